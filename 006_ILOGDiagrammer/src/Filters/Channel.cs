@@ -1,0 +1,16 @@
+namespace ILOG.Diagrammer.Filters
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum Channel
+    {
+        Red,
+        Green,
+        Blue,
+        Alpha
+    }
+}

@@ -1,0 +1,15 @@
+namespace ILOG.Diagrammer.Filters
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum EdgeMode
+    {
+        Duplicate,
+        Wrap,
+        None
+    }
+}

@@ -1,0 +1,14 @@
+namespace ILOG.Diagrammer.Filters
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum TurbulenceType
+    {
+        FractalNoise,
+        Turbulence
+    }
+}

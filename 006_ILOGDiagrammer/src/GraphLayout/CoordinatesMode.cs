@@ -1,0 +1,15 @@
+namespace ILOG.Diagrammer.GraphLayout
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum CoordinatesMode
+    {
+        InverseViewCoordinates,
+        GraphicContainerCoordinates,
+        ViewCoordinates
+    }
+}

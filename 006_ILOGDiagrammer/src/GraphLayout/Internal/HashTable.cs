@@ -1,0 +1,2 @@
+namespace ILOG.Diagrammer.GraphLayout.Internal {
+}

@@ -1,0 +1,16 @@
+namespace ILOG.Diagrammer.GraphLayout
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum LayoutFlowDirection
+    {
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}

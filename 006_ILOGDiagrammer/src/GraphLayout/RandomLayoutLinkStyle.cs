@@ -1,0 +1,14 @@
+namespace ILOG.Diagrammer.GraphLayout
+{
+    using System;
+
+    /// <summary>
+    /// NoReshape (0) is the default.
+    /// </summary>
+    [Serializable]
+    public enum RandomLayoutLinkStyle
+    {
+        Straight=1,
+        NoReshape=0
+    }
+}

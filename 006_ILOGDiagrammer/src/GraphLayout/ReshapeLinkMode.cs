@@ -1,0 +1,18 @@
+namespace ILOG.Diagrammer.GraphLayout
+{
+    using System;
+
+    /// <summary>
+    /// Marked Flags, but Clip (0x03) equals Move | Fix, so treat the values as distinct modes and
+    /// compare them for equality.
+    /// </summary>
+    [Serializable, Flags]
+    public enum ReshapeLinkMode
+    {
+        Ignore=0,
+        Move=0x01,
+        Fix=0x02,
+        Clip=0x03,
+        MoveAndClip=0x04
+    }
+}

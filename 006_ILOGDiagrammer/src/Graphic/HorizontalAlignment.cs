@@ -1,0 +1,16 @@
+namespace ILOG.Diagrammer.Graphic
+{
+    using System;
+
+    /// <summary>
+    /// Left is 0, so it is the default.
+    /// </summary>
+    [Serializable]
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Right,
+        Stretch
+    }
+}

@@ -1,0 +1,16 @@
+namespace ILOG.Diagrammer.Graphic
+{
+    using System;
+
+    /// <summary>
+    /// Member order fixes the stored values.
+    /// </summary>
+    [Serializable]
+    public enum LinkShapeType
+    {
+        Straight,
+        Orthogonal,
+        Oblique,
+        Free
+    }
+}

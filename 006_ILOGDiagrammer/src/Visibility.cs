@@ -1,0 +1,15 @@
+namespace ILOG.Diagrammer
+{
+    using System;
+
+    /// <summary>
+    /// Visible is 0, so it is the default.
+    /// </summary>
+    [Serializable]
+    public enum Visibility
+    {
+        Visible,
+        Hidden,
+        Collapsed
+    }
+}

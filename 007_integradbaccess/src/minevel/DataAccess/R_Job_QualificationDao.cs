@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Configuration;
+using NHibernate;
+using NHibernate.Criterion; 
+using NHibernate.Burrow;
+
+using minevel.Core;
+using minevel.Domain;
+using minevel.util;
+
+namespace minevel.DataAccess
+{
+    /// <summary>
+    /// Clase de acceso a datos para la entidad R_Job_Qualification.
+    /// </summary>
+    public class R_Job_QualificationDao
+    : GenericDao<R_Job_Qualification, R_Job_Qualification.DomainObjectID>, IR_Job_QualificationDao
+    {
+
+        #region Methods
+
+        /// <summary>
+        /// Obtiene una lista de Titulaciones asociadas a un puesto 
+        /// </summary>
+        public List<R_Job_Qualification> ListByJob(int jobID)
+        {
+            // Eager fetch of the identifier loads its associations in the same query rather than
+            // lazily per row.
+            Dictionary<string, FetchMode> lazyRelations = new Dictionary<string, FetchMode>();
+            lazyRelations.Add("ID", FetchMode.Eager);
+
+            // Filters on the job part of the composite identifier; a job with no qualifications
+            // gives an empty list.
+            return this.ListByCriteria(lazyRelations, Restrictions.Eq("ID.JobID", jobID));  
+        }
+
+        public DataTable GetQualificationsSummaryByJob(int jobID)
+        {
+            try
+            {
+                // The stored procedure takes the job ID and a password argument in this order; the
+                // connection string comes from the "conn" app setting.
+                DataSet results = SqlHelper.ExecuteDataset( ConfigurationManager.AppSettings["conn"], 
+                                                            "I_R_Job_Qualification_GetQualificationsSummaryByJob",
+                                                            jobID, "YOUR_PROCEDURE_PASSWORD");
+                // The method returns null both when there is no first table and when a SQL error
+                // occurs, so callers must handle null rather than an empty table.
+                if (results.Tables[0]!=null)
+                {
+                    Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID, 0);
+                    return results.Tables[0];
+                }
+
+                return null;
+            }
+            catch (SqlException ex)
+            {
+                // Only SqlException is caught here; any other exception reaches the caller.
+                Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID + "ex=" + ex.Message, 2);
+                return null;
+            }
+        }
+
+        #endregion
+
+    }// end R_Job_QualificationDao
+}

@@ -1,0 +1,23 @@
+using integradbaccess.util;
+
+namespace NeoUtils
+{
+	public class NeoExceptionManagement
+	{
+		public static void ManageException( System.Exception ex )
+		{
+			ManageException( ex, null );
+		}
+
+		/// <summary>
+		/// An empty or null message logs only the exception text; both paths log at level 2.
+		/// </summary>
+		public static void ManageException( System.Exception ex, string message )
+		{
+			if (message == null || message == "")
+				Log.Write("Excepción: " + ex.Message, 2 );
+			else
+				Log.Write(message + ". Excepción: " + ex.Message, 2 );
+		}
+	}
+}
