@@ -45,6 +45,16 @@ namespace NeoUtils
             return NeoMessage.Show(NeoMessage.QUESTION_BOX, sTitle, "", sContent, null, bCancelButton ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);    
         }
 
+        public static DialogResult Show(int iType, string sTitle, string sHighlight, string sContent, IWin32Window oOwner)
+        {
+            return NeoMessage.Show(iType, sTitle, sHighlight, sContent, oOwner, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+        }
+
+        public static DialogResult Show(int iType, string sTitle, string sHighlight, string sContent, IWin32Window oOwner, MessageBoxButtons oButtons)
+        {
+            return NeoMessage.Show(iType, sTitle, sHighlight, sContent, oOwner, oButtons, MessageBoxDefaultButton.Button1);
+        }
+
         /// <summary>
         /// Null highlight, content or title are treated as empty and all are trimmed before use.
         /// </summary>

@@ -229,7 +229,7 @@ namespace integradbaccess.Core {
                 // Keys are association paths; values must be FetchMode, or the cast throws and an
                 // empty list is returned.
                 foreach (Object key in fetchModes.Keys) {
-                    criteria.FetchModes.Add(key.ToString(), (FetchMode)fetchModes[key]);
+                    criteria.SetFetchMode(key.ToString(), (FetchMode)fetchModes[key]);
                 }
 
                 return (criteria.List<T>() as List<T>);
@@ -574,7 +574,7 @@ namespace integradbaccess.Core {
 		#endregion
 
         #region Fields
-		private NHibernate.ISession NHibernateSession {
+		protected NHibernate.ISession NHibernateSession {
 			get {
 				// A new BurrowFramework on every access. Burrow hands back the current
 				// conversation's session, so all calls within one conversation share it.

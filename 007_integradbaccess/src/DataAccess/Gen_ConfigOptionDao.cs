@@ -2,7 +2,6 @@ using System;
 
 using IntegraDBAccess.Core;
 using integradbaccess.util;
-using integradbaccess.generated.DataAccess;
 using integradbaccess.Core;
 using integradbaccess.Domain;
 

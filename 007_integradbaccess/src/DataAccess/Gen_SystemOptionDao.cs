@@ -31,7 +31,7 @@ namespace integradbaccess.DataAccess
             catch(Exception e)
             {
                 // Every exception, including a missing option, is logged and turned into null.
-                Log.Write(e.ToString(), Log.MSGTYPE_ERROR, false);
+                Log.Write(e.ToString(), Log.ERROR, false);
                 return null;
             }
         }

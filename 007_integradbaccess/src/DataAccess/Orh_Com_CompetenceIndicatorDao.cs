@@ -1,4 +1,3 @@
-using integradbaccess.DALInterfaces;
 using integradbaccess.Domain;
 using NHibernate.Criterion;
 using System.Collections.Generic;

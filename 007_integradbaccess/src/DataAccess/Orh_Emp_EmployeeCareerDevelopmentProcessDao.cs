@@ -7,7 +7,6 @@ using NHibernate.Burrow;
 using JallaRa;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using integradbaccess.DALInterfaces;
 
 namespace integradbaccess.DataAccess
 {

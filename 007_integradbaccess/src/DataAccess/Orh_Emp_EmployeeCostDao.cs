@@ -42,7 +42,7 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(connectionString, "I_EmployeeCosts_GetReport", "YOUR_REPORT_KEY");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeCostDao.GetEmployeeCostsReport", Log.DBINF);
+                    Log.Write("Orh_Emp_EmployeeCostDao.GetEmployeeCostsReport", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -51,7 +51,7 @@ namespace integradbaccess.DataAccess
             {
                 // A SqlException is logged and turned into null, the same as when no table is
                 // returned.
-                Log.Write("Orh_Emp_EmployeeCostDao.GetEmployeeCostsReport  " + ex.ToString(), Log.SQLER);
+                Log.Write("Orh_Emp_EmployeeCostDao.GetEmployeeCostsReport  " + ex.ToString(), Log.ERROR);
                 return null;
             }
 

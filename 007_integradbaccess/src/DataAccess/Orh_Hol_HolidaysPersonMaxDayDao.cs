@@ -5,7 +5,6 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Util;
 using integradbaccess.Domain;
-using integradbaccess.Lib;
 
 namespace integradbaccess.DataAccess
 {

@@ -107,7 +107,7 @@ namespace integradbaccess.DataAccess
             {
                 text = "Orh_Sch_EmployeeScheduleRequestDao.GetAbsenceTable: workCenterID=" + workCenterID +
                                     " begin=" + begin + " end= " + end + ";" + ex.ToString();
-                Log.Write(text, Log.TRACE_ERRORS);
+                Log.Write(text, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(text);
                 return null;
             }
@@ -139,7 +139,7 @@ namespace integradbaccess.DataAccess
             {
                 text = "Orh_Sch_EmployeeScheduleRequestDao.GetAllCentersAbsenceTable: begin=" + from +
                                     " end= " + to + ";" + ex.ToString();
-                Log.Write(text, Log.TRACE_ERRORS);
+                Log.Write(text, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(text);
                 return null;
             }
@@ -172,7 +172,7 @@ namespace integradbaccess.DataAccess
             {
                 text = "Orh_Sch_EmployeeScheduleRequestDao.GetAllUserCentersAbsenceTable: begin=" + from +
                                     " end= " + to + ";" + ex.ToString();
-                Log.Write(text, Log.TRACE_ERRORS);
+                Log.Write(text, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(text);
                 return null;
             }

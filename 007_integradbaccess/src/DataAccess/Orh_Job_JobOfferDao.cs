@@ -12,9 +12,6 @@ using System.Configuration;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using System.Data;
-using HrMatching;
-using integradbaccess.Service;
-using GeneticAlgorithm;
 using System.Collections;
 
 namespace integradbaccess.DataAccess
@@ -91,7 +88,7 @@ namespace integradbaccess.DataAccess
                 // Only SqlException is caught here, and the caller then gets null rather than an
                 // empty list. Any other failure, such as a missing "conn" setting, propagates.
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR:  Orh_Job_JobOffer.GetJobOfferListCompletionListByName: cadsearch=" + cadsearch + ex.ToString(), Log.Error);
+                Log.Write("ERROR:  Orh_Job_JobOffer.GetJobOfferListCompletionListByName: cadsearch=" + cadsearch + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -232,7 +229,7 @@ namespace integradbaccess.DataAccess
                 // null. So is any exception, so a null result does not tell a missing score apart
                 // from a failure.
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeBusinessUnit", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtBusinessUnit offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtBusinessUnit offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -240,7 +237,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtBusinessUnit: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtBusinessUnit: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -258,7 +255,7 @@ namespace integradbaccess.DataAccess
                 // The same pattern as the business-unit score, using the functional-area
                 // procedure.
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeFunctionalArea", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtFunctionalArea offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtFunctionalArea offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -266,7 +263,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtFunctionalArea: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtFunctionalArea: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -282,7 +279,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeCountry", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCountry offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCountry offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -290,7 +287,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCountry: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCountry: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -306,7 +303,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeQualifications", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtQualifications offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtQualifications offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -314,7 +311,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtQualifications: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtQualifications: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -330,7 +327,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeExperience", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtExperience offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtExperience offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -338,7 +335,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtExperience: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtExperience: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -354,7 +351,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeByLevelAndType", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchVacancyEmployeeByLevelAndType offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchVacancyEmployeeByLevelAndType offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -362,7 +359,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchVacancyEmployeeByLevelAndType: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchVacancyEmployeeByLevelAndType: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -378,7 +375,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeCompetences", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCompetences offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCompetences offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -386,7 +383,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCompetences: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeAtCompetences: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -404,7 +401,7 @@ namespace integradbaccess.DataAccess
                 // The total score comes from its own procedure and is not computed from the
                 // partial scores above.
                 object oIntResult = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_JobOffer_GetMatchVacancyEmployeeTotal", new object[] { offerID, employeeID });
-                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeTotal offerID=" + offerID + " employeeID=" + employeeID, Log.Debug);
+                Log.Write("DEBUG: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeTotal offerID=" + offerID + " employeeID=" + employeeID, Log.DEBUG);
                 if (oIntResult != null && oIntResult != DBNull.Value)
                     return Convert.ToInt32(oIntResult);
                 else
@@ -412,7 +409,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeTotal: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.Error);
+                Log.Write("ERROR: Orh_Job_JobOfferDao.GetMatchingBetweenJobOfferAndEmployeeTotal: offerID=" + offerID + " employeeID=" + employeeID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -443,7 +440,7 @@ namespace integradbaccess.DataAccess
                 // If cadsearch is null, this line throws inside the catch block, and that
                 // exception escapes the method.
                 string error = "Orh_Job_JobOfferDao.ListByNameByMatchingEmployee cadsearch=" + cadsearch.ToString() + " employeeID=" + employeeID.ToString() +"  " +  ex.ToString();
-                Log.Write(error, Log.Error);
+                Log.Write(error, Log.ERROR);
                 return new List<Orh_Job_JobOffer>();
             }
                        

@@ -1,7 +1,6 @@
 using System;
 using NHibernate;
 using NHibernate.Burrow;
-using NHibernate.Expression;
 using integradbaccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.util;
@@ -51,7 +50,7 @@ public class Orh_Job_LockedFieldDao: GenericDao<Orh_Job_LockedField, Orh_Job_Loc
             // Any failure is logged and reported as not locked, so an error lets the process go
             // ahead as if no lock existed.
             string strMessage = "Orh_Job_LockedFieldDao.IsLockedByGenericJob. cGenericJobID=" + cGenericJobID + ", ctypeOfLock=" + ctypeOfLock + " " + e.ToString();
-            Log.Write(strMessage, Log.SQLERROR);
+            Log.Write(strMessage, Log.ERROR);
             return false;
         }
     }

@@ -51,7 +51,7 @@ namespace integradbaccess.DataAccess
                 msg = "Orh_Sch_NightHourDao.ListByWorkCenterByDate: workCenterID=" + workCenterID 
                     + " date=" + date.ToShortDateString()
                     + ";" + ex.ToString();
-                Log.Write(msg, Log.Level.Error_2);
+                Log.Write(msg, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(msg);
                 return null;
             }

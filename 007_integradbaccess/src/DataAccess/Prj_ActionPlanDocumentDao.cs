@@ -33,7 +33,7 @@ public class Prj_ActionPlanDocumentDao : GenericDao<Prj_ActionPlanDocument, int>
 		{
 			// Every SQL failure is logged and turned into null, so callers must check for null and
 			// cannot tell an error apart from an empty result.
-			Log.Write("Projects.ProjectSectionDocuments.GetPrj_ActionPlanDocuments_ListAllDocumentsByProject"+e.ToString(),Log.SQLERROR);
+			Log.Write("Projects.ProjectSectionDocuments.GetPrj_ActionPlanDocuments_ListAllDocumentsByProject"+e.ToString(),Log.ERROR);
 			return null;
 		}
 	}
@@ -95,7 +95,7 @@ public class Prj_ActionPlanDocumentDao : GenericDao<Prj_ActionPlanDocument, int>
         }
         catch (SqlException e)
         {
-            Log.Write("Prj_ActionPlanWorkTimeDao.ListByFilterTable " + e.ToString(), Log.SQLERROR);
+            Log.Write("Prj_ActionPlanWorkTimeDao.ListByFilterTable " + e.ToString(), Log.ERROR);
             return null;
         }
     }
@@ -141,7 +141,7 @@ public class Prj_ActionPlanDocumentDao : GenericDao<Prj_ActionPlanDocument, int>
         }
         catch (SqlException e)
         {
-            Log.Write("Projects.ProjectSectionDocuments.GetPrj_ActionPlanDocuments_ListAllDocumentsByProjectExtended projectID=" + projectID + e.ToString(), Log.SQLERROR);
+            Log.Write("Projects.ProjectSectionDocuments.GetPrj_ActionPlanDocuments_ListAllDocumentsByProjectExtended projectID=" + projectID + e.ToString(), Log.ERROR);
             return null;
         }
     }

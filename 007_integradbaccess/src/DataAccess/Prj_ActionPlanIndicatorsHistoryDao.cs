@@ -8,7 +8,6 @@ using NHibernate;
 using NHibernate.Burrow;
 using NHibernate.Criterion;
 using integradbaccess.Core;
-using integradbaccess.generated.DataAccess;
 using integradbaccess.Domain;
 using Iesi.Collections.Generic;
 using System.Collections.Generic;

@@ -33,7 +33,7 @@ namespace integradbaccess.DataAccess
                 // SqlException.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicatorsTargetDao.GetMonthlySumByProjectByIndicatorType projectID=" + proyID.ToString(), Log.INFORMATION);
+                    Log.Write("Prj_ActionPlanIndicatorsTargetDao.GetMonthlySumByProjectByIndicatorType projectID=" + proyID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else return null;

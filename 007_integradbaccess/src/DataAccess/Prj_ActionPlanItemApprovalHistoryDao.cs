@@ -52,14 +52,14 @@ namespace integradbaccess.DataAccess
 	            // gives none or when it fails with a SqlException.
 	            if (ds.Tables[0] != null)
 	            {
-			        Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetPrj_ActionPlanItemApprovalHistory_ListApprovalRecord ", Log.DBINF);
+			        Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetPrj_ActionPlanItemApprovalHistory_ListApprovalRecord ", Log.DEBUG);
 	                return ds.Tables[0];
 	            }
 	            return null;
 	        }
 	        catch (SqlException ex)
 	        {
-	            Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetPrj_ActionPlanItemApprovalHistory_ListApprovalRecord " + ex.ToString(), Log.SQLER);
+	            Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetPrj_ActionPlanItemApprovalHistory_ListApprovalRecord " + ex.ToString(), Log.ERROR);
 	            return null;
 	        }
 	
@@ -96,7 +96,7 @@ namespace integradbaccess.DataAccess
 			
 				Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetExistApprovalHistoryByTypeByDate " +
 					"projectID=" + actionPlanItemID.ToString() + " " +
-					"date=" + date.ToShortDateString(), Log.DBINF);
+					"date=" + date.ToShortDateString(), Log.DEBUG);
 				return (countApproval > 0);
 	        }
 	        catch (SqlException ex)
@@ -104,7 +104,7 @@ namespace integradbaccess.DataAccess
 			    Log.Write("Prj_ActionPlanItemApprovalHistoryDao.GetExistApprovalHistoryByTypeByDate " +
 					"projectID=" + actionPlanItemID.ToString() + " " +
 					"date=" + date.ToShortDateString() + " " +
-					ex.ToString(), Log.SQLER);
+					ex.ToString(), Log.ERROR);
 				// A SqlException also gives false, so "no record" and "query failed" look the same
 				// to the caller.
 				return false;

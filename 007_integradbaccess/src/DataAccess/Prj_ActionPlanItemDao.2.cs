@@ -45,7 +45,7 @@ namespace integradbaccess.DataAccess
                     case 'N':
                         // The recipients come from the center, the project and the user type. The
                         // resulting DataTable is passed as is to the mail sender.
-                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID, (int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprov);
+                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID, (int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprov);
                         MailSend.SendMailProjectPendendtToAprob(mails, project, " ");
                         break;
                     case 'G':
@@ -58,24 +58,24 @@ namespace integradbaccess.DataAccess
                         {
 		                    if (mailComissionOrganizationalUnit)
 		                    {
-			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovR_R);
+			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovR_R);
 		                    }
 		                    else
 		                    {
 			                    // When the director flag is off, center 0 is passed instead of
 			                    // project.CenterType.ID.
-			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovResponsables);
+			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovResponsables);
 		                    }
                             MailSend.SendMailProjectPendendtToAprob(mails, project, " ");
 		                }
 		                else if (mailComissionOrganizationalUnit)
 		                {
-			                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovRU);
+			                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovRU);
                             MailSend.SendMailProjectPendendtToAprob(mails, project, " ");
 		                }
                         break;
                     case 'V':
-                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToClose);
+                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToClose);
                         MailSend.SendMailProjectPendentClose(mails, project, " ");
                         break;
                     case 'E':
@@ -87,22 +87,22 @@ namespace integradbaccess.DataAccess
 		                    {
                                 if (mailOpeningApproving)
                                 {
-            		                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
+            		                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
                                 }
                             }
                             else
                             {
                                 if (mailOpeningApproving)
                                 {
-			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
+			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR);
                                 }
                             }
 		                }
@@ -112,22 +112,22 @@ namespace integradbaccess.DataAccess
 		                    {
                                 if (mailOpeningApproving)
                                 {
-		                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
+		                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU);
                                 }
                             }
                             else
                             {
                                 if (mailOpeningApproving)
                                 {
-		                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRA);
+		                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
                                 }
                             }
 		                }
@@ -140,22 +140,22 @@ namespace integradbaccess.DataAccess
 		                    {
                                 if (mailOpeningApproving)
                                 {
-			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
+			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
                                 }
                             }
                             else
                             {
                                 if (mailOpeningApproving)
                                 {
-			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
+			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR);
                                 }
                             }
 		                }
@@ -165,22 +165,22 @@ namespace integradbaccess.DataAccess
 		                    {
                                 if (mailOpeningApproving)
                                 {
-			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
+			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU);
                                 }
                             }
                             else
                             {
                                 if (mailOpeningApproving)
                                 {
-			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRA);
+			                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRA);
                                 }
                                 else
                                 {
-                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
                                 }
                             }
 		                }
@@ -194,7 +194,7 @@ namespace integradbaccess.DataAccess
                         switch (prevState)
                         {
                             case 'P':
-                                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+                                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
                                 MailSend.SendMailProjectCanceled(mails, project, " ",nameUser );
                                 break;
                             case 'R':
@@ -205,22 +205,22 @@ namespace integradbaccess.DataAccess
                                 {
 		                            if (mailComissionOrganizationalUnit)
 		                            {
-			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
+			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
 		                            }
 		                            else
 		                            {
-			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR);
+			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR);
 		                            }
                                 }
                                 else
                                 {
 		                            if (mailComissionOrganizationalUnit)
 		                            {
-			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU);
+			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU);
 		                            }
 		                            else
 		                            {
-			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+			                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
 		                            }
                                 }
                                 MailSend.SendMailProjectCanceled(mails, project, " ",nameUser );
@@ -232,22 +232,22 @@ namespace integradbaccess.DataAccess
 		                            {
                                         if (mailOpeningApproving)
                                         {
-            		                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
+            		                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU_RA);
                                         }
                                         else
                                         {
-                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
+                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRUR_RU);
                                         }
                                     }
                                     else
                                     {
                                         if (mailOpeningApproving)
                                         {
-			                                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
+			                                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR_RA);
                                         }
                                         else
                                         {
-                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRR);
+                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRR);
                                         }
                                     }
 		                        }
@@ -257,22 +257,22 @@ namespace integradbaccess.DataAccess
 		                            {
                                         if (mailOpeningApproving)
                                         {
-		                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
+		                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU_RA);
                                         }
                                         else
                                         {
-                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRU);
+                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRU);
                                         }
                                     }
                                     else
                                     {
                                         if (mailOpeningApproving)
                                         {
-		                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionRA);
+		                                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionRA);
                                         }
                                         else
                                         {
-                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+                                            mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
                                         }
                                     }
 		                        }
@@ -288,7 +288,7 @@ namespace integradbaccess.DataAccess
                 // Failures are reported by mail and log and then swallowed, so the caller's state
                 // change goes ahead even when no mail was sent.
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ReportType.Database);
+                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ERROR);
             }
         }
 
@@ -323,11 +323,11 @@ namespace integradbaccess.DataAccess
                         {
 		                    if (mailComissionOrganizationalUnit)
 		                    {
-			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovR_R);
+			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovR_R);
 		                    }
 		                    else
 		                    {
-			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovResponsables);
+			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(0, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovResponsables);
 		                    }
                             MailSend.SendMailProjectBackToPendentToAprob(mails, project, " ",nameUser );
 		                }
@@ -335,7 +335,7 @@ namespace integradbaccess.DataAccess
 		                {
 		                    if (mailComissionOrganizationalUnit)
 		                    {
-			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprovRU);
+			                    mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprovRU);
                                 MailSend.SendMailProjectBackToPendentToAprob(mails, project, " ",nameUser );
 		                    }
 		                }
@@ -344,7 +344,7 @@ namespace integradbaccess.DataAccess
                         MailSend.SendMailProjectBackToEditAproving(MailSend.GetEmployeeMail(project.Responsible.ID), project, " ",nameUser );
                         break;
                     case 'N':
-                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToApprov);
+                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToApprov);
                         MailSend.SendMailProjectBackToPendentToAprob(mails, project, " ",nameUser );
                         break;
                     case 'G':
@@ -353,11 +353,11 @@ namespace integradbaccess.DataAccess
                     case 'E':
 		                // Going back to execution ignores the flags and always uses the
 		                // responsibles list.
-		                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
+		                mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectInExecutionResponsables);
                         MailSend.SendMailProjectBackToExecution(mails, project, " ",nameUser );
                         break;
                     case 'V':
-                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Employee.UserTypeToMailSend.ProjectPendentToClose);
+                        mails = new Orh_Emp_EmployeeDao().GetEmployessRelationatedWithProjectToSendMail(project.CenterType.ID, project.ID,(int)Orh_Emp_Employee.UserTypeToMailSend.ProjectPendentToClose);
                         MailSend.SendMailProjectBackToClosingRevision(mails, project, " ",nameUser );
                         break;
                 }
@@ -367,7 +367,7 @@ namespace integradbaccess.DataAccess
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
                 // The log text names SendMailChangeNextState even though it comes from this
                 // method, so search for both names when tracing errors.
-                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ReportType.Database);
+                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ERROR);
             }
         }
 
@@ -486,7 +486,7 @@ namespace integradbaccess.DataAccess
             catch (Exception ex)
             {
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveIndicators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ReportType.Database);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveIndicators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
             } 
         }
 
@@ -522,7 +522,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ReportType.Database);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
 			}
         }
 
@@ -562,7 +562,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ReportType.Database);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
 			}
         }
 
@@ -583,13 +583,13 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], 
                                           "I_Prj_ActionPlanItem_MakePlanningBackup", 
                                           new object[] {actionplanitemid,planningbackupType,date});
-    			Log.Write("DEBUG: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid, (int)Log.ReportType.Debug);
+    			Log.Write("DEBUG: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid, (int)Log.DEBUG);
 				return true;
             }
             catch (SqlException sqlex)
             {
 				MailSend.SendMailErrorOnCatchOnDataAccess(sqlex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid + " " + sqlex.ToString(), (int)Log.ReportType.Database);
+				Log.Write("ERROR: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid + " " + sqlex.ToString(), (int)Log.ERROR);
 				// false is returned only for SqlException. Other exceptions, such as a missing
 				// "conn" setting, reach the caller.
 				return false;
@@ -629,7 +629,7 @@ namespace integradbaccess.DataAccess
 			catch (SqlException ex) 
 			{	
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.MakeBackup: id=" + item.ID + " " + ex.ToString(), (int)Log.ReportType.Database);
+				Log.Write("ERROR: Prj_ActionPlanItem.MakeBackup: id=" + item.ID + " " + ex.ToString(), (int)Log.ERROR);
 				return false;
 			}
         }

@@ -98,7 +98,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -108,7 +108,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -123,7 +123,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItems_ListProjectsExecute areaID=" + areaID.ToString()
-                                + " stage=" + stage.ToString(), IntegraDBAccess.OK);
+                                + " stage=" + stage.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -134,7 +134,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItems_ListProjectsExecute areaID=" + areaID.ToString()
-                                + " stage=" + stage.ToString() + " " + e.ToString(), IntegraDBAccess.ERROR);
+                                + " stage=" + stage.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -148,7 +148,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.Prj_ActionPlanItemListInfoCountProjectsExecute ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.Prj_ActionPlanItemListInfoCountProjectsExecute ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -158,7 +158,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListInfoCountProjectsExecute " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListInfoCountProjectsExecute " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -172,7 +172,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsByAllStates ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsByAllStates ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -182,7 +182,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsByAllStates " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsByAllStates " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -196,7 +196,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("MyProjects.GetPrj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmployee ", IntegraDBAccess.OK);
+                    Log.Write("MyProjects.GetPrj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmployee ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -206,7 +206,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("MyProjects.GetPrj_ActionPlanItems_ListAllProjectsByState " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("MyProjects.GetPrj_ActionPlanItems_ListAllProjectsByState " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -220,7 +220,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("MyProjects.GetPrj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee ", IntegraDBAccess.OK);
+                    Log.Write("MyProjects.GetPrj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -230,7 +230,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("MyProjects.GetPrj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("MyProjects.GetPrj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -330,7 +330,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_MySearchProjects_ByFilter ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_MySearchProjects_ByFilter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -340,7 +340,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_SearchMyProjects_ByFilter " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_SearchMyProjects_ByFilter " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -409,7 +409,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_SearchMyProjectsFavorite_ByFilter ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_SearchMyProjectsFavorite_ByFilter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -419,7 +419,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("MyProjects.GetPrj_SearchMyProjectsFavorite_ByFilter " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("MyProjects.GetPrj_SearchMyProjectsFavorite_ByFilter " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -497,7 +497,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Projects.GetPrj_ActionPlanItem_ListAllProjectsByFilter ", IntegraDBAccess.OK);
+                    Log.Write("Projects.GetPrj_ActionPlanItem_ListAllProjectsByFilter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -507,7 +507,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Projects.GetPrj_ActionPlanItem_ListAllProjectsByFilter " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Projects.GetPrj_ActionPlanItem_ListAllProjectsByFilter " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -584,7 +584,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Projects.GetPrj_SearchAllProjects_ByState_ByArea_ByFilter ", IntegraDBAccess.OK);
+                    Log.Write("Projects.GetPrj_SearchAllProjects_ByState_ByArea_ByFilter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -594,7 +594,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Projects.GetPrj_SearchAllProjects_ByState_ByArea_ByFilter " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Projects.GetPrj_SearchAllProjects_ByState_ByArea_ByFilter " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -615,7 +615,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListCollaboratorsAndTaskByItem ", IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListCollaboratorsAndTaskByItem ", Log.DEBUG);
                     // The output table copies the column names only, so every column holds
                     // strings. Rows.Add below passes five values, so the result needs at least
                     // five columns.
@@ -682,7 +682,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListCollaboratorsAndTaskByItem " + e.ToString(), IntegraDBAccess.ERROR);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItemListCollaboratorsAndTaskByItem " + e.ToString(), Log.ERROR);
                 result = null;
             }
 
@@ -698,7 +698,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTable areaID=" + areaID.ToString(), IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTable areaID=" + areaID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -709,7 +709,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTable :areaID=" + areaID.ToString() 
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -724,7 +724,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTable employeeID=" + employeeID.ToString(), 
-                                IntegraDBAccess.OK);
+                                Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -735,7 +735,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTable :employeeID=" + employeeID.ToString() 
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -750,7 +750,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTableFavorite ",
-                                IntegraDBAccess.OK);
+                                Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -761,7 +761,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanArea_ListProjectsDataTableFavorite " + e.ToString()
-                                , IntegraDBAccess.ERROR);
+                                , Log.ERROR);
                 return null;
             }
         }
@@ -778,7 +778,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsDataTableByEmployee employeeID=" + employeeID.ToString(),
-                                IntegraDBAccess.OK);
+                                Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -789,7 +789,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsDataTableByEmployee :employeeID=" + employeeID.ToString()
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -805,7 +805,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write("ProjectList.GetPrj_Prj_ActionPlanItem_ReturnIDByStateAndResponsible stateProject="
                         + stateProject.ToString() + "responsibleID="
-                        + responsibleID, IntegraDBAccess.OK);
+                        + responsibleID, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -817,7 +817,7 @@ namespace integradbaccess.DataAccess
             {
                 Log.Write("ProjectList.GetPrj_Prj_ActionPlanItem_ReturnIDByStateAndResponsible stateProject="
                             + stateProject.ToString() + "responsibleID="
-                            + responsibleID + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + responsibleID + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -831,7 +831,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanification projectID=" + projectID.ToString(), IntegraDBAccess.OK);
+                    Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanification projectID=" + projectID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -842,7 +842,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanification :projectID=" + projectID.ToString() 
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -866,7 +866,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByActualEndByDateByAlertDays. date: " + date.ToString()
-                            + "; AlertDays: " + AlertDays.ToString(), IntegraDBAccess.OK);
+                            + "; AlertDays: " + AlertDays.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -879,7 +879,7 @@ namespace integradbaccess.DataAccess
                 // Only the exception message is logged here, not the full stack trace.
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByActualEndByDateByAlertDays. date: " + date.ToString()
                             + "; AlertDays: " + AlertDays.ToString()
-                            + ". Exception: " + e.Message, IntegraDBAccess.OK);
+                            + ". Exception: " + e.Message, Log.DEBUG);
                 return null;
             }
         }
@@ -912,7 +912,7 @@ namespace integradbaccess.DataAccess
                 catch (IndexOutOfRangeException e)
                 {
                     Log.Write("ERROR: Index out of range in ListAllTaskAndSubtaskByProject with project.Code: " 
-                        + project.Code + "; Error: " + e.Message, IntegraDBAccess.ERROR);
+                        + project.Code + "; Error: " + e.Message, Log.ERROR);
 
                     return null;
                 }
@@ -930,14 +930,14 @@ namespace integradbaccess.DataAccess
                 }           
 
                 Log.Write("Prj_ActionPlanItemDao.ListAllTaskAndSubtaskByProject projectID=" + project.ID.ToString(), 
-                            IntegraDBAccess.OK);
+                            Log.DEBUG);
 
                 return taskList;
             }
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.ListAllTaskAndSubtaskByProject :projectID=" + project.ID.ToString()
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -981,7 +981,7 @@ namespace integradbaccess.DataAccess
                 catch (IndexOutOfRangeException e)
                 {
                     Log.Write("ERROR: Index out of range in GetPrj_ActionPlanItem_ListChildrenByProject with startsWith: " 
-                        + startsWith + "; Error: " + e.Message, IntegraDBAccess.ERROR);
+                        + startsWith + "; Error: " + e.Message, Log.ERROR);
                 }
 
                 foreach (Prj_ActionPlanItem project in children)
@@ -993,13 +993,13 @@ namespace integradbaccess.DataAccess
                     dtProjects.Rows.Add(dr);
                 }
 
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListChildrenByProject projectID=" + projectID.ToString(), IntegraDBAccess.OK);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListChildrenByProject projectID=" + projectID.ToString(), Log.DEBUG);
                 return dtProjects;
             }
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListChildrenByProject :projectID=" + projectID.ToString() 
-                            + " " + e.ToString(), IntegraDBAccess.ERROR);
+                            + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -1015,7 +1015,7 @@ namespace integradbaccess.DataAccess
 
             List<Prj_ActionPlanItem> result = new Prj_ActionPlanItemDao().ListByProperties(dictionary);
 
-            Log.Write("Prj_ActionPlanItemDao.ListByCode code=" + code, IntegraDBAccess.OK);
+            Log.Write("Prj_ActionPlanItemDao.ListByCode code=" + code, Log.DEBUG);
             return result;
         }
 
@@ -1052,10 +1052,10 @@ namespace integradbaccess.DataAccess
             }
             catch (IndexOutOfRangeException e)
             {
-                Log.Write("ERROR: Index out of range in GetPrj_ActionPlanItem_ListChildrenByProject with startsWith: " + startsWith + "; Error: " + e.Message, IntegraDBAccess.ERROR);
+                Log.Write("ERROR: Index out of range in GetPrj_ActionPlanItem_ListChildrenByProject with startsWith: " + startsWith + "; Error: " + e.Message, Log.ERROR);
             }
 
-            Log.Write("Prj_ActionPlanItemDao.ListChildrenByProject projectID=" + project.ID.ToString(), IntegraDBAccess.OK);
+            Log.Write("Prj_ActionPlanItemDao.ListChildrenByProject projectID=" + project.ID.ToString(), Log.DEBUG);
             return result;
         }
     }

@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using integradbaccess.util;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
+using integradbaccess.Core;
 using IntegraReport.Styles;
 using NHibernate.Criterion;
 using NHibernate.Burrow;

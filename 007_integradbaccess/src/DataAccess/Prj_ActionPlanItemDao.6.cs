@@ -6,7 +6,6 @@ using System.Text;
 using integradbaccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using NHibernate.Expression;
 using IntegraDBAccess.Spec.SYREREN;
 using IntegraReport.RTFReport;
 using IntegraReport.Styles;

@@ -11,7 +11,6 @@ using NHibernate;
 using NHibernate.Burrow;
 using NHibernate.Criterion;
 using integradbaccess.Core;
-using integradbaccess.generated.DataAccess;
 using integradbaccess.Domain;
 using System.Xml.Serialization;
 namespace integradbaccess.DataAccess
@@ -19,7 +18,7 @@ namespace integradbaccess.DataAccess
 	/// <summary>
 	/// Type for DAO Prj_ActionPlanItemDao
 	/// </summary>
-	public class Prj_ActionPlanItemDao : GenericDao<Prj_ActionPlanItem, int>, IPrj_ActionPlanItemDao
+	public partial class Prj_ActionPlanItemDao : GenericDao<Prj_ActionPlanItem, int>, IPrj_ActionPlanItemDao
 	{
         //Function to read Prj_ActionPlanItem_GetEconomicIndicatorsTableByProject in order to get the table with the Costs and DirectCosts indicators.
         //IN : projectID, project ID

@@ -7,7 +7,6 @@ using integradbaccess.util;
 using NHibernate.Burrow;
 using NHibernate.Criterion;
 using integradbaccess.Core;
-using integradbaccess.generated.DataAccess;
 using integradbaccess.Domain;
 using System.Collections.Generic;
 

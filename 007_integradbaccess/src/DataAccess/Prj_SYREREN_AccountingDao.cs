@@ -31,7 +31,7 @@ namespace integradbaccess.DataAccess
                 // set.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("Prj_SYREREN_AccountingDao.GetAccountingDataFromView"), LogTypes.DEBUG);
+                    Log.Write(string.Format("Prj_SYREREN_AccountingDao.GetAccountingDataFromView"), Log.DEBUG);
 
                     return ds.Tables[0];
                 }
@@ -39,7 +39,7 @@ namespace integradbaccess.DataAccess
                     return null;
             } catch (SqlException ex)
             {
-                Log.Write(string.Format("Prj_SYREREN_AccountingDao.GetAccountingDataFromView {0}", ex.ToString()), LogTypes.ERROR);
+                Log.Write(string.Format("Prj_SYREREN_AccountingDao.GetAccountingDataFromView {0}", ex.ToString()), Log.ERROR);
                 
                 return null;
             }
@@ -61,7 +61,7 @@ namespace integradbaccess.DataAccess
             catch (Exception ex)
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: " + "Prj_SYREREN_AccountingDao.ListByProject:  proyID=" + proyID + ";" + ex.ToString(), LogTypes.ERROR);
+                Log.Write("ERROR: " + "Prj_SYREREN_AccountingDao.ListByProject:  proyID=" + proyID + ";" + ex.ToString(), Log.ERROR);
                 return new List<Prj_SYREREN_Accounting>();
             }
         }

@@ -6,7 +6,6 @@ using NHibernate.Burrow;
 using NHibernate.Criterion;
 using integradbaccess.Core;
 using integradbaccess.Domain;
-using integradbaccess.generated.DataAccess;
 using integradbaccess.util;
 
 namespace integradbaccess.DataAccess

@@ -27,7 +27,7 @@ namespace integradbaccess.DataAccess
                                                 udefinedText);
             if (ds.Tables[0] != null)
             {
-               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceByGroupDescendantDataTable groupID="+groupID.ToString(), LogTypes.DEBUG);
+               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceByGroupDescendantDataTable groupID="+groupID.ToString(), Log.DEBUG);
                return ds.Tables[0];
             }
             else
@@ -35,7 +35,7 @@ namespace integradbaccess.DataAccess
          }
          catch (SqlException ex)
          {
-            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceByGroupDescendantDataTable :groupID="+groupID.ToString()+" "+ ex.ToString(), LogTypes.ERROR);
+            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceByGroupDescendantDataTable :groupID="+groupID.ToString()+" "+ ex.ToString(), Log.ERROR);
             return null;
          }
       }
@@ -59,7 +59,7 @@ namespace integradbaccess.DataAccess
             if ((ds.Tables[0] != null) && (!ds.Tables[0].Rows[0].ItemArray[0].Equals(DBNull.Value)))
             {
                totalBudget = Convert.ToDouble(ds.Tables[0].Rows[0].ItemArray[0]);
-               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetTotalBudgetForSalaryReview groupID=" + groupID.ToString(), LogTypes.DEBUG);
+               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetTotalBudgetForSalaryReview groupID=" + groupID.ToString(), Log.DEBUG);
                return totalBudget;
             }
             else
@@ -67,7 +67,7 @@ namespace integradbaccess.DataAccess
          }
          catch (SqlException ex)
          {
-            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetTotalBudgetForSalaryReview :groupID=" + groupID.ToString() + " " + ex.ToString(), LogTypes.ERROR);
+            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetTotalBudgetForSalaryReview :groupID=" + groupID.ToString() + " " + ex.ToString(), Log.ERROR);
             return 0;
          }
       }
@@ -88,7 +88,7 @@ namespace integradbaccess.DataAccess
             if ((ds.Tables[0] != null) && (!ds.Tables[0].Rows[0].ItemArray[0].Equals(DBNull.Value)))
             {
                usedBudget = Convert.ToDouble(ds.Tables[0].Rows[0].ItemArray[0]);
-               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetUsedBudgetForSalaryReview groupID=" + groupID.ToString(), LogTypes.DEBUG);
+               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetUsedBudgetForSalaryReview groupID=" + groupID.ToString(), Log.DEBUG);
                return usedBudget;
             }
             else
@@ -96,7 +96,7 @@ namespace integradbaccess.DataAccess
          }
          catch (SqlException ex)
          {
-            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetUsedBudgetForSalaryReview :groupID=" + groupID.ToString() + " " + ex.ToString(), LogTypes.ERROR);
+            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetUsedBudgetForSalaryReview :groupID=" + groupID.ToString() + " " + ex.ToString(), Log.ERROR);
             return 0;
          }
       }
@@ -115,7 +115,7 @@ namespace integradbaccess.DataAccess
                                                 "<DATABASE_KEY_PLACEHOLDER>");
             if (ds.Tables[0] != null)
             {
-               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceDataByInstance instanceID=" + instanceID.ToString(), LogTypes.DEBUG);
+               Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceDataByInstance instanceID=" + instanceID.ToString(), Log.DEBUG);
                return ds.Tables[0];
             }
             else
@@ -123,7 +123,7 @@ namespace integradbaccess.DataAccess
          }
          catch (SqlException ex)
          {
-            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceDataByInstance :instanceID=" + instanceID.ToString() + " " + ex.ToString(), LogTypes.ERROR);
+            Log.Write("RALRINIA_Orh_Rec_SalaryReviewInstanceDao.GetRALRINIASalaryReviewInstanceDataByInstance :instanceID=" + instanceID.ToString() + " " + ex.ToString(), Log.ERROR);
             return null;
          }
       }

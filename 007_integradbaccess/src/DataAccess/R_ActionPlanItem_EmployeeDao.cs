@@ -24,7 +24,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.DeleteByProjectByEmployee "+e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.DeleteByProjectByEmployee "+e.ToString(),Log.ERROR);
 				return false;
 			}
 		}
@@ -84,7 +84,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.UpdateByProjectListByEmployee "+e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.UpdateByProjectListByEmployee "+e.ToString(),Log.ERROR);
 				return false;
 			}
 		}
@@ -99,14 +99,14 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null )
 				{
 					Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_ListItemIdByEmployee employeeID=" + employeeID.ToString()
-						,Log.LOG_LEVEL_DEBUG);
+						,Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_ListItemIdByEmployee :projectID="+employeeID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_ListItemIdByEmployee :projectID="+employeeID.ToString()+" " +e.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -118,12 +118,12 @@ namespace integradbaccess.DataAccess
 				// Any positive scalar counts as involvement; SQL errors read as false.
 				int k = System.Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_Prj_ActionPlanItem_IsEmployeeInvolvedInProject",projectID, employeeID));
 				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsEmployeeInvolvedInProject projectID=" + projectID.ToString() + " empID=" + employeeID.ToString()
-				,Log.LOG_LEVEL_DEBUG);
+				,Log.DEBUG);
 				return (k > 0);
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsEmployeeInvolvedInProject projectID="+projectID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsEmployeeInvolvedInProject projectID="+projectID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.ERROR);
 				return false;
 			}
 		}
@@ -134,12 +134,12 @@ namespace integradbaccess.DataAccess
 			{
 				int k = System.Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_Prj_ActionPlanItem_IsProjectUnderResponsability",projectID, employeeID));
 				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsProjectUnderResponsability projectID=" + projectID.ToString() + " empID=" + employeeID.ToString()
-					,Log.LOG_LEVEL_DEBUG);
+					,Log.DEBUG);
 				return (k > 0);
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsProjectUnderResponsability projectID="+projectID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.GetPrj_ActionPlanItem_IsProjectUnderResponsability projectID="+projectID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.ERROR);
 				return false;
 			}
 		}
@@ -157,7 +157,7 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null )
 				{
 					Log.Write("R_ActionPlanItem_EmployeeDao.ListByProjectDescendantByEmployee employeeID=" + employeeID.ToString()
-						,Log.LOG_LEVEL_DEBUG);
+						,Log.DEBUG);
 					foreach (DataRow row in ds.Tables[0].Rows)
 					{
 						int t = 0;
@@ -174,7 +174,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.ListByProjectDescendantByEmployee "+e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.ListByProjectDescendantByEmployee "+e.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -187,14 +187,14 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null)
 				{
 					Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendant projectID=" + projectID.ToString()
-						,Log.LOG_LEVEL_DEBUG);
+						,Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException e)
 			{
-				Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendant :projectID="+projectID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendant :projectID="+projectID.ToString()+" " +e.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -219,13 +219,13 @@ namespace integradbaccess.DataAccess
                     list.AddRange(ListByProperties(properties));
                 }
                 Log.Write("ListByProjectDescendant projectID=" + projectID.ToString()
-                                        , Log.LOG_LEVEL_DEBUG);
+                                        , Log.DEBUG);
 
                 return list;
             }
             catch (SqlException e)
             {
-                Log.Write("ListByProjectDescendant :projectID=" + projectID.ToString() + " " + e.ToString(), Log.LOG_LEVEL_ERROR);
+                Log.Write("ListByProjectDescendant :projectID=" + projectID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -249,13 +249,13 @@ namespace integradbaccess.DataAccess
                     list.AddRange(ListByProperties(properties));
                 }
                 Log.Write("ListByProjectDescendant projectID=" + projectID.ToString()
-                                        , Log.LOG_LEVEL_DEBUG);
+                                        , Log.DEBUG);
 
                 return list;
             }
             catch (SqlException e)
             {
-                Log.Write("ListByProjectDescendant :projectID=" + projectID.ToString() + " " + e.ToString(), Log.LOG_LEVEL_ERROR);
+                Log.Write("ListByProjectDescendant :projectID=" + projectID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -266,7 +266,7 @@ namespace integradbaccess.DataAccess
 			{
 				object temp = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_TotalHoursByProject",projectID);
 				Log.Write("R_ActionPlanItem_EmployeeDao.GetR_ActionPlanItem_Employee_TotalHoursByProject "
-					,Log.LOG_LEVEL_DEBUG);
+					,Log.DEBUG);
 				// A NULL sum arrives as DBNull, whose string is empty, so it maps to 0 hours.
 				if( temp.ToString() != "" )
 					return System.Convert.ToDouble(temp);
@@ -274,7 +274,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.GetR_ActionPlanItem_Employee_TotalHoursByProject "+e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.GetR_ActionPlanItem_Employee_TotalHoursByProject "+e.ToString(),Log.ERROR);
 				return 0;
 			}
 		}
@@ -355,14 +355,14 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null )
 				{
 					Log.Write("GetParticipantsAndUsers_ActionPlanItem_ListByTask projectID=" + taskID.ToString()
-						,Log.LOG_LEVEL_DEBUG);
+						,Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException e)
 			{
-				Log.Write("GetParticipantsAndUsers_ActionPlanItem_ListByTask :projectID="+taskID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("GetParticipantsAndUsers_ActionPlanItem_ListByTask :projectID="+taskID.ToString()+" " +e.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -436,14 +436,14 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null)
 				{
 					Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo projectID=" + projectID.ToString()
-						,Log.LOG_LEVEL_DEBUG);
+						,Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException e)
 			{
-				Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo rojectID="+projectID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo rojectID="+projectID.ToString()+" " +e.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -477,14 +477,14 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("I_R_ActionPlanItem_Employee_ListByProject projectID=" + projectID.ToString()
-                        , Log.LOG_LEVEL_DEBUG);
+                        , Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("I_R_ActionPlanItem_Employee_ListByProject rojectID=" + projectID.ToString() + " " + e.ToString(), Log.LOG_LEVEL_ERROR);
+                Log.Write("I_R_ActionPlanItem_Employee_ListByProject rojectID=" + projectID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -509,13 +509,13 @@ namespace integradbaccess.DataAccess
 				int k = SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"],
 					"I_R_ActionPlanItem_Employee_AddedEmployeeParentTask",itemID, employeeID, priv);
 				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID=" + itemID.ToString() +
-					" empID=" + employeeID.ToString() ,Log.LOG_LEVEL_DEBUG);
+					" empID=" + employeeID.ToString() ,Log.DEBUG);
 				return (k >= 0);
 			}
 			catch (SqlException e)
 			{
 				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID="+itemID.ToString()+" empID="
-					+ employeeID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+					+ employeeID.ToString()+" " +e.ToString(),Log.ERROR);
 				return false;
 			}
 		}
@@ -530,12 +530,12 @@ namespace integradbaccess.DataAccess
 			{
 				int k = System.Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_GetPrivilegeEmployeeInTask",itemID, employeeID));
 				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID=" + itemID.ToString() + " empID=" + employeeID.ToString()
-					,Log.LOG_LEVEL_DEBUG);
+					,Log.DEBUG);
 				return k;
 			}
 			catch (SqlException e)
 			{
-				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID="+itemID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.LOG_LEVEL_ERROR);
+				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID="+itemID.ToString()+" empID="+ employeeID.ToString()+" " +e.ToString(),Log.ERROR);
 				return null;
 			}
 		}

@@ -37,7 +37,7 @@ namespace integradbaccess.DataAccess
                 // Any exception, not only SQL ones, is logged and an empty list is returned, so a
                 // failure looks like a competence with no courses.
                 Log.Write("R_Competence_CourseDao.GetCoursesByCompetenceID() " +
-                    "compID=" + competenceID.ToString() + ex.ToString(), Log.SQLER);
+                    "compID=" + competenceID.ToString() + ex.ToString(), Log.ERROR);
                 return new List<R_Competence_Course>();
             }
         }
@@ -57,7 +57,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("R_Competence_CourseDao.GetR_Competence_CourseBasicDataByCompetenceID " +
-						"competenceID=" + competenceID.ToString(), Log.DBINF);
+						"competenceID=" + competenceID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -68,7 +68,7 @@ namespace integradbaccess.DataAccess
                 // searches must use this text.
                 Log.Write("R_Competence_CourseDao.GetR_Competence_CourseBasicInfoDataByCompetenceID: " + 
 					"competenceID=" + competenceID.ToString() + " " +
-					ex.ToString(), Log.SQLER);
+					ex.ToString(), Log.ERROR);
                 return null;
             }
 

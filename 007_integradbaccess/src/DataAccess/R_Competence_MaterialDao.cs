@@ -36,7 +36,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception e)
             {
-                Log.Write("R_Competence_MaterialDao.GetMaterialByCompetenceID() compID=" + competenceID.ToString() + e.ToString(), Log.Error);
+                Log.Write("R_Competence_MaterialDao.GetMaterialByCompetenceID() compID=" + competenceID.ToString() + e.ToString(), Log.ERROR);
                 return new List<R_Competence_Material>();
             }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlTypes;
 using NHibernate;
-using NHibernate.Expression;
 using integradbaccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.util;
@@ -44,7 +43,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
             // escapes and the log line is never written.
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.Remove: pathID=" + pathID + " jobID=" + jobID + " " + e.ToString(), 
-                        Log.SQLERROR);
+                        Log.ERROR);
             return -1;
         }
     }
@@ -69,7 +68,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.MoveUp: pathID=" + pathID + " jobID=" + jobID + " " + e.ToString(),
-                        Log.SQLERROR);
+                        Log.ERROR);
             return -1;
         }
     }
@@ -94,7 +93,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.MoveDown: pathID=" + pathID + " jobID=" + jobID + " " + e.ToString(),
-                        Log.SQLERROR);
+                        Log.ERROR);
             return -1;
         }
     }
@@ -132,7 +131,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.InsertNext: pathID=" + pathID + " jobTargetID=" + jobTargetID 
-                        + " newJobID=" + newJobID + " "+ e.ToString(), Log.SQLERROR);
+                        + " newJobID=" + newJobID + " "+ e.ToString(), Log.ERROR);
             return -1;
         }
     }
@@ -167,7 +166,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.InsertPrevious: pathID=" + pathID + " jobTargetID=" + jobTargetID
-                        + " newJobID=" + newJobID + " " + e.ToString(), Log.SQLERROR);
+                        + " newJobID=" + newJobID + " " + e.ToString(), Log.ERROR);
             return -1;
         }
     }
@@ -200,7 +199,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.Insert: pathID=" + pathID 
-                        + " newJobID=" + newJobID + " " + e.ToString(), Log.SQLERROR);
+                        + " newJobID=" + newJobID + " " + e.ToString(), Log.ERROR);
             return -1;
         }
     }
@@ -236,7 +235,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
             // This log line carries the MoveDown tag even though it comes from IsJobAtCareerPath.
             // A null path or job would throw again here, inside the catch block.
             Log.Write("ERROR: R_DesiredCareerPaths_StepDao.MoveDown: pathID=" + path.ID + " jobID=" + job.ID+ " " + e.ToString(),
-                        Log.SQLERROR);
+                        Log.ERROR);
             return false;
         }
     }
@@ -276,7 +275,7 @@ public class R_DesiredCareerPaths_StepDao: GenericDao<R_DesiredCareerPaths_Step,
         {
             MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
             // This log line omits the exception details.
-            Log.Write("ERROR: R_DesiredCareerPaths_StepDao.ExistPath: empid=" + emp.ID, Log.SQLERROR);
+            Log.Write("ERROR: R_DesiredCareerPaths_StepDao.ExistPath: empid=" + emp.ID, Log.ERROR);
             return false;
         }
     }

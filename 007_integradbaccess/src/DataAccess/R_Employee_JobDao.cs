@@ -251,14 +251,14 @@ namespace integradbaccess.DataAccess
                 // Callers get null both when the query fails and when there is no first table.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Employee_JobDao.ListBySurnameLetter ", (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write("R_Employee_JobDao.ListBySurnameLetter ", (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write("R_Employee_JobDao.ListBySurnameLetter " + ex.ToString(), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write("R_Employee_JobDao.ListBySurnameLetter " + ex.ToString(), (int)Log.WARN);
                 return null;
             }
         }
@@ -290,7 +290,7 @@ namespace integradbaccess.DataAccess
             catch (System.Exception ex)
             {
                 strApendToLog = "R_Employee_JobDao.getJobHistoryNEO empID=" + employeeID + " isNotConsolidated=" + isNotConsolidated.ToString() + " " + ex.ToString();
-                Log.Write(strApendToLog, (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(strApendToLog, (int)Log.WARN);
                 return null;
             }
         }
@@ -309,14 +309,14 @@ namespace integradbaccess.DataAccess
                     "I_R_Employee_Job_GetNumCollaboratorsAllDescendants", rootJobID, jobStatus);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants ", (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants ", (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants rootJobID=" + rootJobID + " " + ex.ToString(), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants rootJobID=" + rootJobID + " " + ex.ToString(), (int)Log.WARN);
                 return null;
             }
         }
@@ -336,14 +336,14 @@ namespace integradbaccess.DataAccess
                     "R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered", jobID, strEmpName, strEmpSurname);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2}", jobID, strEmpName, strEmpSurname), (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2}", jobID, strEmpName, strEmpSurname), (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2} {3}", jobID, strEmpName, strEmpSurname, ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2} {3}", jobID, strEmpName, strEmpSurname, ex.ToString()), (int)Log.WARN);
                 return null;
             }
         }
@@ -357,7 +357,7 @@ namespace integradbaccess.DataAccess
                 {
                     // The concatenated string holds no format items, so string.Format passes it
                     // through unchanged.
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobColorsByWorkCenter workCenterID: " + workCenterID.ToString()), (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobColorsByWorkCenter workCenterID: " + workCenterID.ToString()), (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -366,7 +366,7 @@ namespace integradbaccess.DataAccess
             {
                 // The exception text goes as a format argument, but the format string has no {0},
                 // so the exception does not appear in the log.
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndJobColorsByWorkCenter workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndJobColorsByWorkCenter workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.WARN);
                 return null;
             }
         }
@@ -378,14 +378,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenterByDates", workCenterID, begin, end);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString()), (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString()), (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.WARN);
                 return null;
             }
         }
@@ -397,14 +397,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListAllEmployeeJobsAndColorsByDates", begin, end);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates"), (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates"), (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates ", ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates ", ex.ToString()), (int)Log.WARN);
                 return null;
             }
         }
@@ -417,14 +417,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListEmployeesAndJobColorsByDates", begin, end, empList);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates "), (int)Log.TraceLevel.level_1_AccDescription);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates "), (int)Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates", ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates", ex.ToString()), (int)Log.WARN);
                 return null;
             }
         }
@@ -454,7 +454,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 Log.Write(string.Format("R_Employee_JobDao.AssignEmployeesAndAddCompetences empsIDs={0} jobID={1} jobType={2} beginDate={3} isNotConsolidated={4} addCompulsoryComps={5}  {6}",
-                    empIDS, jobID, jobType, beginDate.ToShortDateString(), isNotConsolidated, addCompulsoryComps, ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                    empIDS, jobID, jobType, beginDate.ToShortDateString(), isNotConsolidated, addCompulsoryComps, ex.ToString()), (int)Log.WARN);
                 return false;
             }
         }
@@ -471,7 +471,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 Log.Write(string.Format("R_Employee_JobDao.AssignJobCompetencesToEmployees jobID={0} jobType={1} isNotConsolidated={2} compIDS={3}  {4}",
-                    jobID, jobType, isNotConsolidated, compIDS, ex.ToString()), (int)Log.TraceLevel.level_3_SysArchiteEvent);
+                    jobID, jobType, isNotConsolidated, compIDS, ex.ToString()), (int)Log.WARN);
                 return false;
             }
         }
@@ -481,7 +481,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 SqlHelper.ExecuteNonQuery(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_FinishSYRERENIntegration");
-                Log.Write("DEBUG: R_Employee_JobDao.FinishEmployeeJobIntegration ", (int)Log.TraceLevel.level_1_AccDescription);
+                Log.Write("DEBUG: R_Employee_JobDao.FinishEmployeeJobIntegration ", (int)Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)

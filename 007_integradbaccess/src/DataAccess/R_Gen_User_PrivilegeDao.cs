@@ -20,7 +20,7 @@ namespace integradbaccess.DataAccess
 		/// </summary>
 		public List<R_Gen_User_Privilege> GetPrivilegesByUser(int userID)
 		{
-			IBurrowSession session = new BurrowFramework().GetSession();
+			NHibernate.ISession session = new BurrowFramework().GetSession();
 			List<R_Gen_User_Privilege> toret = session.CreateCriteria(typeof(R_Gen_User_Privilege))
                 .Add(NHibernate.Criterion.Restrictions.Eq("ID.UserId", userID))
 				.List<R_Gen_User_Privilege>() as List<R_Gen_User_Privilege>;
@@ -29,7 +29,7 @@ namespace integradbaccess.DataAccess
 
 		public R_Gen_User_Privilege GetByUserByPrivilegeName(int userID, String privilegeName)
 		{
-			IBurrowSession session = new BurrowFramework().GetSession();
+			NHibernate.ISession session = new BurrowFramework().GetSession();
 			List<R_Gen_User_Privilege> listaRes = session.CreateCriteria(typeof(R_Gen_User_Privilege))
 				.Add(NHibernate.Criterion.Restrictions.Eq("ID.UserId", userID))
 				.Add(NHibernate.Criterion.Restrictions.Eq("ID.PrivilegeName", privilegeName))
@@ -51,13 +51,13 @@ namespace integradbaccess.DataAccess
             try
             {
                 bool result = Convert.ToBoolean(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_R_Gen_User_Privilege_SetMassivePrivilegesAndAccess", usersIDList, privilegesIDList, centersIDList));
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveWithEmpList: users=" + usersIDList + " privileges=" + privilegesIDList + " centers=" + centersIDList, Log.LOG_LEVEL_DEBUG);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveWithEmpList: users=" + usersIDList + " privileges=" + privilegesIDList + " centers=" + centersIDList, Log.DEBUG);
                 return result;
             }
             catch (SqlException e)
             {
                 String message = "Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveWithEmpList: users=" + usersIDList + " privileges=" + privilegesIDList + " centers=" + centersIDList + "; " + e.ToString();
-                Log.Write(message, Log.LOG_LEVEL_ERROR);
+                Log.Write(message, Log.ERROR);
                 // Besides logging, SQL failures trigger an error mail.
                 MailSend.SendMailErrorOnCatchOnDataAccess(message);
                 return false;

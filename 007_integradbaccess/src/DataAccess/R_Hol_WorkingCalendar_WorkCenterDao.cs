@@ -29,7 +29,7 @@ namespace integradbaccess.DataAccess
                 // IndexOutOfRange, which is not caught by the SqlException handler.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Hol_WorkingCalendar_WorkCenterDao.GetAllWorkingCalendarAndWorkCenters", Log.Debug);
+                    Log.Write("R_Hol_WorkingCalendar_WorkCenterDao.GetAllWorkingCalendarAndWorkCenters", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -39,7 +39,7 @@ namespace integradbaccess.DataAccess
             catch (System.Data.SqlClient.SqlException ex)
             {
                 string strError = "R_Hol_WorkingCalendar_WorkCenterDao.GetAllWorkingCalendarAndWorkCenters" + ex.ToString();
-                Log.Write(strError, Log.Error);
+                Log.Write(strError, Log.ERROR);
                 return null;
             }
         }

@@ -19,7 +19,7 @@ namespace integradbaccess.DataAccess
 		/// </summary>
 		public List<R_Job_ExternalExperience> ListByJob(Int32 jobID)
 		{
-			IBurrowSession session = new BurrowFramework().GetSession();
+			NHibernate.ISession session = new BurrowFramework().GetSession();
 			NHibernate.ICriteria criteria = session.CreateCriteria(typeof(R_Job_ExternalExperience));
 			criteria.Add(NHibernate.Criterion.Restrictions.Eq("ID.ExperienceJobId", new Orh_Job_Job(jobID).ID)).SetFetchMode("ID.ExperienceJobId", NHibernate.FetchMode.Eager);
 			List<R_Job_ExternalExperience> toret = criteria.List<R_Job_ExternalExperience>() as List<R_Job_ExternalExperience>;

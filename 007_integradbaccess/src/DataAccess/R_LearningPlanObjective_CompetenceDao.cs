@@ -10,7 +10,6 @@ using integradbaccess.util;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Burrow;
-using NHibernate.Burrow.Attribs;
 #endregion
 
 namespace integradbaccess.DataAccess

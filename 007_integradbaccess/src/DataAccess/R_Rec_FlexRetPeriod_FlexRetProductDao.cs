@@ -1,10 +1,8 @@
 using System.Data.SqlClient;
 using JallaRa ;
 using NHibernate;
-using NHibernate.Expression;
 using integradbaccess.Core;
 using integradbaccess.Domain;
-using integradbaccess.exceptions;
 using integradbaccess.util;
 
 namespace integradbaccess.DataAccess

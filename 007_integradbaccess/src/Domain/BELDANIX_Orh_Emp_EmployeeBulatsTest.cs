@@ -98,7 +98,7 @@ namespace integradbaccess.Domain
 	 				{
 						string lerr = "BELDANIX_Orh_Emp_EmployeeBulatsTest.FileName MAX LEN("+Constraints.FileName_MAXLENGTH+") Excedida: "+
 			   			value.Length.ToString() + "; Valor: "+value;
-						util.Log.Write(lerr,util.Log.TRACE_ERRORS);
+						util.Log.Write(lerr,util.Log.ERROR);
 						return;
 					}
 			  this._fileName = value; 

@@ -42,7 +42,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string msg = "Gen_Homepage.Title Asignación de NULL a campo no anulable" ;
-					integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.LOG_LEVEL_ERROR);
+					integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.ERROR);
 					return;
 				}
 				// Over-length values are likewise logged and dropped rather than truncated; the
@@ -50,7 +50,7 @@ namespace integradbaccess.Domain
 				if( value.Length > 100)
 				{
 					string msg = "Gen_Homepage.Title MAX LEN(" + 100 + ") Excedida: "+ value.Length + "; Valor: " + value ;
-					integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.LOG_LEVEL_ERROR);
+					integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_title = value;
@@ -69,7 +69,7 @@ namespace integradbaccess.Domain
 					if(value.Length > 100)
 					{
 						string msg = "Gen_Homepage.FileName MAX LEN(" + 100 + ") Excedida: "+ value.Length + "; Valor: " + value ;
-						integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.LOG_LEVEL_ERROR);
+						integradbaccess.util.Log.Write(msg,integradbaccess.util.Log.ERROR);
 						return;
 					}
 					_fileName = value;

@@ -50,7 +50,7 @@ namespace integradbaccess.Domain {
 				// caller sees no exception, so it cannot tell the value was refused.
 				if(value == null) {
 					string errorMessage = "Gen_MailConstant.Code Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				// The check is strictly greater-than. With the limit of 50, a 50-character code is
@@ -59,7 +59,7 @@ namespace integradbaccess.Domain {
 					// The message includes the full rejected value, so an oversize value also
 					// reaches the log in full.
 					string errorMessage = "Gen_MailConstant.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_code = value;
@@ -73,14 +73,14 @@ namespace integradbaccess.Domain {
 				// Same rule as Code: null is logged and ignored.
 				if(value == null) {
 					string errorMessage = "Gen_MailConstant.Name Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				// Oversize names over 150 characters are logged and ignored; the previous value
 				// stays.
 				if(value.Length > Constraints.Name_MAXLENGTH) {
 					string errorMessage = "Gen_MailConstant.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_name = value;
@@ -98,12 +98,12 @@ namespace integradbaccess.Domain {
 				// Null is refused here. To clear the value, assign an empty string.
 				if(value == null) {
 					string errorMessage = "Gen_MailConstant.Remarks Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				if(value.Length > Constraints.Remarks_MAXLENGTH) {
 					string errorMessage = "Gen_MailConstant.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_remarks = value;
@@ -130,12 +130,12 @@ namespace integradbaccess.Domain {
 				// Null and over-200-character subjects are logged and ignored, as with Code.
 				if(value == null) {
 					string errorMessage = "Gen_MailConstant.Subject Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				if(value.Length > Constraints.Subject_MAXLENGTH) {
 					string errorMessage = "Gen_MailConstant.Subject MAX LEN(" + Constraints.Subject_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_subject = value;

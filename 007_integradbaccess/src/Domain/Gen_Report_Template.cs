@@ -40,7 +40,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string errMsg = "Gen_Report_Template.Name Asignación de NULL a campo no anulable";
-                    Log.Write(errMsg, Log.SQLER);
+                    Log.Write(errMsg, Log.ERROR);
                     return;
                 }
                 // Limit is 50 characters; a 51-character name is logged and dropped.
@@ -48,7 +48,7 @@ namespace integradbaccess.Domain
                 { 
                     string errMsg = "Gen_Report_Template.Name " + 
                         "MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(errMsg, Log.SQLER);	     	    
+                    Log.Write(errMsg, Log.ERROR);	     	    
                     return; 
                 }
                 

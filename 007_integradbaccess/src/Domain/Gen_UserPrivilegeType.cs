@@ -26,7 +26,7 @@ namespace integradbaccess.Domain {
 				// keeping the old text.
 				if(value != null && value.Length > Constraints.Description_MAXLENGTH) {
 					string errorMessage = "Gen_UserPrivilegeType.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_description = value;

@@ -42,7 +42,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Code_MAXLENGTH)
                 {
                     string msg = "Orh_Com_CompetenceArea.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
                     return;
                 }
 
@@ -66,7 +66,7 @@ namespace integradbaccess.Domain
                 {
                     string msg = "Orh_Com_CompetenceArea.Name " +
                             "Asignación de NULL a campo no anulable";
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
 
                     return;
                 }
@@ -75,7 +75,7 @@ namespace integradbaccess.Domain
                 if (value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string msg = "Orh_Com_CompetenceArea.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
                     return;
                 }
 
@@ -154,7 +154,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.EnglishName_MAXLENGTH)
                 {
                     string msg = "Orh_Com_CompetenceArea.EnglishName MAX LEN(" + Constraints.EnglishName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
                     return;
                 }
 

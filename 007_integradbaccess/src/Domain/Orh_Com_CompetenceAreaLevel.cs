@@ -60,7 +60,7 @@ namespace integradbaccess.Domain
                 {
                     string msg = "Orh_Com_CompetenceAreaLevel.Name " +
                             "Asignación de NULL a campo no anulable";
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
 
                     return;
                 }
@@ -70,7 +70,7 @@ namespace integradbaccess.Domain
                 if (value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string msg = "Orh_Com_CompetenceAreaLevel.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
                     return;
                 }
 

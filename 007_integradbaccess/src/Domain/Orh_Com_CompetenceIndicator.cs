@@ -117,14 +117,14 @@ namespace integradbaccess.Domain
 					// A null name is logged and skipped, and the old value stays.
 					if (value==null) {
 						string msgError="Orh_Com_CompetenceIndicator.Name Asignación de NULL a campo no anulable";
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 					// The 1000 limit must equal Name_MAXLENGTH. For example, a 1001-character name
 					// is dropped after logging.
 					if (value.Length>1000) {
 						string msgError = string.Concat(@"Orh_Com_CompetenceIndicator.Name MAX LEN(", 1000 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_name = value; 
@@ -140,7 +140,7 @@ namespace integradbaccess.Domain
 					// value is logged and ignored.
 					if (value!=null &&  value.Length>2000) {
 						string msgError = string.Concat(@"Orh_Com_CompetenceIndicator.KeyPoints MAX LEN(", 2000 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_keyPoints = value; 

@@ -92,6 +92,17 @@ namespace integradbaccess.Domain {
 		private IList<Orh_Emp_EmployeeInOut> _employeeInOut = new List<Orh_Emp_EmployeeInOut>();
 		private Gen_Company _company;
 		#endregion
+		#region Mail
+		/// <summary>
+		/// Destinatarios de los avisos de proyectos: el procedimiento
+		/// I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collaborators recibe el valor como entero.
+		/// </summary>
+		public enum UserTypeToMailSend {
+			ProjectPendentToApprov, ProjectPendentToApprovRU, ProjectPendentToApprovR_R, ProjectPendentToApprovResponsables,
+			ProjectPendentToClose, ProjectInExecutionRA, ProjectInExecutionRR, ProjectInExecutionRR_RA, ProjectInExecutionRU,
+			ProjectInExecutionRUR_RU, ProjectInExecutionRUR_RU_RA, ProjectInExecutionRU_RA, ProjectInExecutionResponsables
+		}
+		#endregion
 		#region Constants
 		/// <summary>
 		/// Single-letter and short code values that are compared against the char and string

@@ -166,7 +166,7 @@ namespace integradbaccess.Domain
 	 				{
 						string lerr = "Orh_Emp_EmployeeCareerDevelopmentData.RevisorName MAX LEN("+Constraints.RevisorName_MAXLENGTH+") Excedida: "+
 			   			value.Length.ToString() + "; Valor: "+value;
-						util.Log.Write(lerr,util.Log.TRACE_ERRORS);
+						util.Log.Write(lerr,util.Log.ERROR);
 						return;
 					}
 			  this._revisorName = value; 
@@ -214,7 +214,7 @@ namespace integradbaccess.Domain
 	 				{
 						string lerr = "Orh_Emp_EmployeeCareerDevelopmentData.HRBPName MAX LEN("+Constraints.HRBPName_MAXLENGTH+") Excedida: "+
 			   			value.Length.ToString() + "; Valor: "+value;
-						util.Log.Write(lerr,util.Log.TRACE_ERRORS);
+						util.Log.Write(lerr,util.Log.ERROR);
 						return;
 					}
 			  this._hRBPName = value; 
@@ -262,7 +262,7 @@ namespace integradbaccess.Domain
 	 				{
 						string lerr = "Orh_Emp_EmployeeCareerDevelopmentData.DirectorName MAX LEN("+Constraints.DirectorName_MAXLENGTH+") Excedida: "+
 			   			value.Length.ToString() + "; Valor: "+value;
-						util.Log.Write(lerr,util.Log.TRACE_ERRORS);
+						util.Log.Write(lerr,util.Log.ERROR);
 						return;
 					}
 			  this._directorName = value; 

@@ -44,7 +44,7 @@ namespace integradbaccess.Domain
                 { 
                     string errMsg = "Orh_Emp_EmployeeCareerDevelopmentMasterStage.Name " + 
                         "MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(errMsg, Log.SQLER);	     	    
+                    Log.Write(errMsg, Log.ERROR);	     	    
                     return; 
                 }
                 
@@ -61,7 +61,7 @@ namespace integradbaccess.Domain
                 { 
                     string errMsg = "Orh_Emp_EmployeeCareerDevelopmentMasterStage.Description " + 
                         "MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(errMsg, Log.SQLER);	     	    
+                    Log.Write(errMsg, Log.ERROR);	     	    
                     return; 
                 }
                 
@@ -78,7 +78,7 @@ namespace integradbaccess.Domain
                 { 
                     string errMsg = "Orh_Emp_EmployeeCareerDevelopmentMasterStage.Type " + 
                         "MAX LEN(" + Constraints.Type_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(errMsg, Log.SQLER);	     	    
+                    Log.Write(errMsg, Log.ERROR);	     	    
                     return; 
                 }
                 

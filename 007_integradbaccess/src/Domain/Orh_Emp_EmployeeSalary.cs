@@ -56,7 +56,7 @@ namespace integradbaccess.Domain
             if ((value != null) && (value.Length > Constraints.ConceptValue_MAXLENGTH))
             {
                string msgContraintError = "Orh_Emp_EmployeeSalary.ConceptValue MAX LEN(" + Constraints.ConceptValue_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-               util.Log.Write(msgContraintError, util.LogTypes.ERROR);
+               util.Log.Write(msgContraintError, util.Log.ERROR);
             }
             else
                _conceptValue = value;

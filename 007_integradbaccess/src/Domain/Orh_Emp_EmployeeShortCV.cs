@@ -106,14 +106,14 @@ namespace integradbaccess.Domain
 					// null until a valid string is set.
 					if (value==null) {
 						string msgError="Orh_Emp_EmployeeShortCV.UrlPicture Asignación de NULL a campo no anulable";
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 					// The 300-character limit must match UrlPicture_MAXLENGTH. Longer URLs are
 					// logged and discarded.
 					if (value.Length>300) {
 						string msgError = string.Concat(@"Orh_Emp_EmployeeShortCV.UrlPicture MAX LEN(", 300 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_urlPicture = value; 

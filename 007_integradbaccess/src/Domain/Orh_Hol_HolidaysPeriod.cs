@@ -1,6 +1,5 @@
 using System;
 using integradbaccess.Core;
-using integradbaccess.security;
 using integradbaccess.util;
 using NHibernate;
 
@@ -48,7 +47,7 @@ namespace integradbaccess.Domain
                 if( value == null )
                 {
                     string logMsj = "Orh_Hol_HolidaysPeriod.Name Asignación de NULL a campo no anulable";
-                    Log.Write(logMsj, Log.SeverityFlags.Warning);
+                    Log.Write(logMsj, Log.WARN);
                     return;
                 }
 
@@ -57,7 +56,7 @@ namespace integradbaccess.Domain
                 if( value.Length > 50)
                 {
                     string logMsj = "Orh_Hol_HolidaysPeriod.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(logMsj, Log.SeverityFlags.Warning);
+                    Log.Write(logMsj, Log.WARN);
                     return;
                 }
                 

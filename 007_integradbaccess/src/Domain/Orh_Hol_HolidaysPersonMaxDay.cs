@@ -1,6 +1,5 @@
 using System;
 using integradbaccess.Core;
-using integradbaccess.security;
 using integradbaccess.util;
 using NHibernate;
 using NHibernate.Criterion;

@@ -90,14 +90,14 @@ namespace integradbaccess.Domain
 					// reaches the caller.
 					if (value==null) {
 						string msgError="Orh_Hol_WorkingCalendar.CalendarName Asignación de NULL a campo no anulable";
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 					// The limit is 256, not 255, and must equal CalendarName_MAXLENGTH. For
 					// example, 256 characters are accepted and 257 are dropped.
 					if (value.Length>256) {
 						string msgError = string.Concat(@"Orh_Hol_WorkingCalendar.CalendarName MAX LEN(", 256 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_calendarName = value; 

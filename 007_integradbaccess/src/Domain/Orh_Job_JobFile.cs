@@ -32,14 +32,14 @@ namespace integradbaccess.Domain {
 				if( value == null )
 				{
 					string s1 = "Orh_Job_JobFile.Name Asignación de NULL a campo no anulable";
-					Log.Write(s1, Log.MSGTYPE_ERROR);
+					Log.Write(s1, Log.ERROR);
 					return;	
 				}
 				/* String Length validator */
 				if (value.Length > Constraints.Name_MAXLENGTH) 
 				{
 					string s = "Orh_Job_JobFile.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(s, Log.MSGTYPE_ERROR);
+					Log.Write(s, Log.ERROR);
 					return;	
 				}
 				_name = value;
@@ -99,7 +99,7 @@ namespace integradbaccess.Domain {
 				if( value!=null && value.Length > Constraints.Desc_MAXLENGTH) 
 				{
 					string s = "Orh_Job_JobFile.Desc MAX LEN(" + Constraints.Desc_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(s, Log.MSGTYPE_ERROR);
+					Log.Write(s, Log.ERROR);
 					return;	
 				}
 				_desc = value;

@@ -1,6 +1,5 @@
 using System;
 using integradbaccess.Core;
-using integradbaccess.security;
 using integradbaccess.util;
 using NHibernate;
 using NHibernate.Criterion;
@@ -245,7 +244,7 @@ namespace integradbaccess.Domain
 				if( value != null && value.Length > 400)
 				{
 					string logMsj = "Orh_Job_JobOffer.ContractLength MAX LEN(" + Constraints.ContractLength_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(logMsj, Log.SeverityFlags.Warning);
+					Log.Write(logMsj, Log.WARN);
 					return;
 				}
 				
@@ -265,7 +264,7 @@ namespace integradbaccess.Domain
 				if( value != null && value.Length > 200)
 				{
 					string logMsj = "Orh_Job_JobOffer.WorkingDayHours MAX LEN(" + Constraints.WorkingDayHours_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(logMsj, Log.SeverityFlags.Warning);
+					Log.Write(logMsj, Log.WARN);
 					return;
 				}
 				
@@ -286,7 +285,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > 200)
                 {
                     string logMsj = "Orh_Job_JobOffer.EmployeeSubstituted MAX LEN(" + Constraints.EmployeeSubstituted_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(logMsj, Log.SeverityFlags.Warning);
+                    Log.Write(logMsj, Log.WARN);
                     return;
                 }
 

@@ -97,12 +97,12 @@ namespace integradbaccess.Domain {
                 if (value == null)
                 {
                     string strMessage = "Orh_Job_JobOrgChart.Name Asignación de NULL a campo no anulable";
-                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.SQLERROR);
+                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.ERROR);
                 }
                 else if (value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string strMessage = "Orh_Job_JobOrgChart.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.SQLERROR);
+                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.ERROR);
                 }
                 else _name = value;
 			}

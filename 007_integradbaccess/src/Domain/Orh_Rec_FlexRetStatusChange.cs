@@ -148,14 +148,14 @@ namespace integradbaccess.Domain
 					// previous value. On a new instance that value is still null.
 					if (value==null) {
 						string msgError="Orh_Rec_FlexRetStatusChange.EmpName Asignación de NULL a campo no anulable";
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 					// The 255 limit must match EmpName_MAXLENGTH. For example, a 256-character
 					// name is logged and dropped.
 					if (value.Length>255) {
 						string msgError = string.Concat(@"Orh_Rec_FlexRetStatusChange.EmpName MAX LEN(", 255 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_empName = value; 

@@ -58,7 +58,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     String str = "Orh_Tra_GenericArea.Name Asignación de NULL a campo no anulable";
-                    Log.Write(str, Log.MessageType.Warning);
+                    Log.Write(str, Log.WARN);
                     return;
                 }
 
@@ -70,7 +70,7 @@ namespace integradbaccess.Domain
                         + Constraints.Name_MAXLENGTH + ") Excedida: "
                         + value.Length + "; Valor: " + value;
 
-                    Log.Write(str, Log.MessageType.Warning);
+                    Log.Write(str, Log.WARN);
                     return;
                 }
                 _name = value;
@@ -96,7 +96,7 @@ namespace integradbaccess.Domain
                         + Constraints.Code_MAXLENGTH + ") Excedida: "
                         + value.Length + "; Valor: " + value;
 
-                    Log.Write(str, Log.MessageType.Warning);
+                    Log.Write(str, Log.WARN);
                     return;
                 }
                 _code = value;
@@ -122,7 +122,7 @@ namespace integradbaccess.Domain
                         + Constraints.Remarks_MAXLENGTH + ") Excedida: "
                         + value.Length + "; Valor: " + value;
 
-                    Log.Write(str, Log.MessageType.Warning);
+                    Log.Write(str, Log.WARN);
                     return;
                 }
                 _remarks = value;
@@ -157,7 +157,7 @@ namespace integradbaccess.Domain
                         + Constraints.WebIndexName_MAXLENGTH + ") Excedida: "
                         + value.Length + "; Valor: " + value;
 
-                    Log.Write(str, Log.MessageType.Warning);
+                    Log.Write(str, Log.WARN);
                     return;
                 }
                 _webIndexName = value;

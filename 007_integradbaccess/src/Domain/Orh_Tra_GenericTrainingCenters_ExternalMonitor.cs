@@ -53,7 +53,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Surname Asignación de NULL a" +
                         " campo no anulable";
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
 
@@ -61,7 +61,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Surname MAX LEN(" + 50
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message,Log.Error);
+                    integradbaccess.util.Log.Write(message,Log.ERROR);
                     return;
                 }
 
@@ -81,7 +81,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Name Asignación de NULL a" +
                         " campo no anulable";
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
 
@@ -89,7 +89,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Name MAX LEN(" + 50
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message,Log.Error);
+                    integradbaccess.util.Log.Write(message,Log.ERROR);
                     return;
                 }
 
@@ -110,7 +110,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Remarks MAX LEN(" + 2000
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
                 _remarks = value;
@@ -129,7 +129,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.IdCard MAX LEN(" + 10
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
                 _idCard = value;
@@ -146,7 +146,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Email MAX LEN(" + 150
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
                 _email = value;
@@ -164,7 +164,7 @@ namespace integradbaccess.Domain
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.Qualifications MAX LEN(" 
                             + 500
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
                 _qualifications = value;
@@ -183,7 +183,7 @@ namespace integradbaccess.Domain
                 {
                     string message = "Orh_Tra_GenericTrainingCenters_ExternalMonitor.PhoneNumber MAX LEN(" + 20
                             + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(message, Log.Error);
+                    integradbaccess.util.Log.Write(message, Log.ERROR);
                     return;
                 }
                 _phoneNumber = value;

@@ -153,6 +153,15 @@ namespace integradbaccess.Domain
 				public const char TYPE_PROJECT = 'P';
 				public const char TYPE_TASK = 'T';
 			}
+			/// <summary>
+			/// Resultado de Prj_ActionPlanItemApprovalHistoryDao.GetTypeChangeState.
+			/// </summary>
+			public struct ApprovalMovesToWorkflow
+			{
+				public const int FUTURE = 1;
+				public const int PAST = 2;
+				public const int REJECT = 3;
+			}
 		}
 
 		#endregion

@@ -50,7 +50,7 @@ namespace integradbaccess.Domain {
 				// characters are logged and ignored.
 				if(value != null && value.Length > Constraints.Employee_MAXLENGTH) {
 					string errorMessage = "Prj_ActionPlanItemApprovalHistory.Employee MAX LEN(" + Constraints.Employee_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR_APP_ASSIGN);
+					integradbaccess.util.Log.Write(errorMessage, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_employee = value;

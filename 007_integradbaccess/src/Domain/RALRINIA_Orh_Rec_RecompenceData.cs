@@ -478,7 +478,7 @@ namespace integradbaccess.Domain
 					if (value!=null &&  value.Length>50) {
 						string msgError = string.Concat(@"RALRINIA_Orh_Rec_RecompenceData.NameBudget MAX LEN(", 50 , ") Excedida: ", value.Length, "; Valor: ", value);
 						// The log message includes the whole rejected value.
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_nameBudget = value; 
@@ -529,7 +529,7 @@ namespace integradbaccess.Domain
 					// logged and ignored, keeping the old value.
 					if (value!=null &&  value.Length>50) {
 						string msgError = string.Concat(@"RALRINIA_Orh_Rec_RecompenceData.NameSalaryReview MAX LEN(", 50 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_nameSalaryReview = value; 
@@ -573,7 +573,7 @@ namespace integradbaccess.Domain
 					// LetterSalaryReview byte content.
 					if (value!=null &&  value.Length>50) {
 						string msgError = string.Concat(@"RALRINIA_Orh_Rec_RecompenceData.LetterNameSalaryReview MAX LEN(", 50 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_letterNameSalaryReview = value; 
@@ -589,7 +589,7 @@ namespace integradbaccess.Domain
 					// literal must match NameVariableRetribution_MAXLENGTH.
 					if (value!=null &&  value.Length>50) {
 						string msgError = string.Concat(@"RALRINIA_Orh_Rec_RecompenceData.NameVariableRetribution MAX LEN(", 50 , ") Excedida: ", value.Length, "; Valor: ", value);
-						integradbaccess.util.Log.Write(msgError, EnumLogType.DataBase);
+						integradbaccess.util.Log.Write(msgError, integradbaccess.util.Log.WARN);
 						return;
 					}
 				_nameVariableRetribution = value; 

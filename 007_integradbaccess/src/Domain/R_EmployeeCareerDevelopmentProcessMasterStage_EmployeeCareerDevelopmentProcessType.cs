@@ -43,7 +43,7 @@ namespace integradbaccess.Domain
             if (value == null)
             {
                string msgNullValueError = "R_EmployeeCareerDevelopmentProcessMasterStage_EmployeeCareerDevelopmentProcessType.Name Asignación de NULL a campo no anulable";
-               util.Log.Write(msgNullValueError, util.LogTypes.ERROR);
+               util.Log.Write(msgNullValueError, util.Log.ERROR);
                return;
             }
             // Over 200 characters is logged and ignored as well, so an invalid assignment never
@@ -51,7 +51,7 @@ namespace integradbaccess.Domain
             if (value.Length > Constraints.Name_MAXLENGTH)
             {
                string msgContraintError = "R_EmployeeCareerDevelopmentProcessMasterStage_EmployeeCareerDevelopmentProcessType.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-               util.Log.Write(msgContraintError, util.LogTypes.ERROR);
+               util.Log.Write(msgContraintError, util.Log.ERROR);
             }
             else
                _name = value;

@@ -45,7 +45,7 @@ namespace integradbaccess.Domain {
 				if( value == null )
 				{
 					string s1 = "R_Employee_InternalHistory.Value Asignación de NULL a campo no anulable";
-					Log.Write(s1, Log.MSGTYPE_ERROR);
+					Log.Write(s1, Log.ERROR);
 					return;	
 				}
 				/* String Length validator */
@@ -54,7 +54,7 @@ namespace integradbaccess.Domain {
 					// The log message includes the full rejected text, so very long or sensitive
 					// values end up in the log.
 					string s = "R_Employee_InternalHistory.Value MAX LEN(" + Constraints.Value_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(s, Log.MSGTYPE_ERROR);
+					Log.Write(s, Log.ERROR);
 					return;	
 				}
 				_value = value;

@@ -33,7 +33,7 @@ namespace integradbaccess.Domain
                 {
                     string strMessage = "R_Employee_Qualification.CentreName MAX LEN("
                                                 + Constraints.CentreName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.SQLERROR);
+                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.ERROR);
                 }
                 else _centreName = value;
             }
@@ -92,7 +92,7 @@ namespace integradbaccess.Domain
                 {
                     string strMessage = "R_Employee_Qualification.Remarks MAX LEN("
                                                 + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.SQLERROR);
+                    integradbaccess.util.Log.Write(strMessage, integradbaccess.util.Log.ERROR);
                 }
                 else _remarks = value;
             }

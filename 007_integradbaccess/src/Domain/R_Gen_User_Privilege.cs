@@ -1,10 +1,7 @@
 using integradbaccess.Core;
 using System;
 using integradbaccess.util;
-using integradbaccess.Core.Cache;
 using NHibernate;
-using NHibernate.Expression;
-using integradbaccess.Criterion;
 
 namespace integradbaccess.Domain
 {

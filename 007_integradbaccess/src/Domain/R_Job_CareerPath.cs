@@ -95,7 +95,7 @@ namespace integradbaccess.Domain
                     // The whole rejected text goes into the log line, so a 401-character remark is
                     // logged in full.
                     string msg = "R_Job_CareerPath.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, Log.Level.Warning_1);
+                    Log.Write(msg, Log.WARN);
                     return;
                 }
 

@@ -1,6 +1,5 @@
 using System;
 using integradbaccess.Core;
-using integradbaccess.exceptions;
 using integradbaccess.util;
 
 namespace integradbaccess.Domain

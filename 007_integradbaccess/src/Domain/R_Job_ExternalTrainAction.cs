@@ -51,7 +51,7 @@ namespace integradbaccess.Domain
             if ((value != null) && (value.Length > Constraints.Remarks_MAXLENGTH))
             {
                string msgContraintError = "R_Job_ExternalTrainAction.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-               util.Log.Write(msgContraintError, util.LogTypes.ERROR);
+               util.Log.Write(msgContraintError, util.Log.ERROR);
             }
             else
                _remarks = value;

@@ -60,21 +60,21 @@ namespace integradbaccess.util
                 if (_ldapEntry.Name != null)
                 {
                     Log.Write("LdapAuthentication.IsAuthenticated=true" + domain + " " + username
-                        , Log.ErrorNotesOn);
+                        , Log.DEBUG);
                     return true;
                 }
             }
             catch (Exception e)
             {
                 Log.Write("LdapAuthentication.IsAuthenticated=false" + domain + " " + username
-                    + " " + e.Message, Log.ErrorNotesOn);
+                    + " " + e.Message, Log.DEBUG);
                 // En caso que no se pueda lograr la conexion con el ldap retornamos 
                 // false en lugar de botar la excepcion.
                 return false;
             }
 
             Log.Write("LdapAuthentication.IsAuthenticated=true" + domain + " " + username
-                , Log.ErrorNotesOn);
+                , Log.DEBUG);
             return true;
         }
 
@@ -122,7 +122,7 @@ namespace integradbaccess.util
             catch (Exception ex)
             {
                 string message = "LdapAuthentication.GetGroups " + ex.ToString();
-                Log.Write(message, Log.Error);
+                Log.Write(message, Log.ERROR);
                 using (IntegraDBAccess.Core.NHSession session = new IntegraDBAccess.Core.NHSession())
                 {
                     MailSend.SendMailErrorOnCatchOnDataAccess(message);
@@ -144,7 +144,7 @@ namespace integradbaccess.util
         /// <returns></returns>
         public bool ChangePwd(string domain, string username, string pwd, string newPwd)
         {
-            Log.Write("LdapAuthentication.ChangePwd", Log.ErrorNotesOn);
+            Log.Write("LdapAuthentication.ChangePwd", Log.DEBUG);
             // user de AD con privilegios suficientes en su grupo de operadores a ser usado para 
             // impersonar cuando hay que realizar operaciones en el AD.
             string adoperatorUser = 
@@ -203,7 +203,7 @@ namespace integradbaccess.util
             // A caught error always forces false, and the message is both logged and mailed.
             if (errorDetected.Length > 0){
                 isChanged = false;
-                Log.Write(errorDetected, Log.Error);
+                Log.Write(errorDetected, Log.ERROR);
                 using (IntegraDBAccess.Core.NHSession session = new IntegraDBAccess.Core.NHSession())
                 {
                     MailSend.SendMailErrorOnCatchOnDataAccess(errorDetected);

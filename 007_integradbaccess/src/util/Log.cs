@@ -23,6 +23,19 @@ namespace integradbaccess.util
             log = LogManager.GetLogger(typeof(Log).Name);
         }
 
+        /// <param name="message">the text to log, at DEBUG level</param>
+        public static void Write(string message)
+        {
+            Write(message, DEBUG);
+        }
+
+        /// <param name="message">the text to log</param>
+        /// <param name="level">log4net level: Error and above is ERROR, Warn is WARN, lower is DEBUG</param>
+        public static void Write(string message, log4net.Core.Level level)
+        {
+            Write(message, level >= log4net.Core.Level.Error ? ERROR : level >= log4net.Core.Level.Warn ? WARN : DEBUG);
+        }
+
         /// <param name="message">the text to log</param>
         /// <param name="level">level of logging. use constants of this class</param>
         public static void Write(string message, int level)

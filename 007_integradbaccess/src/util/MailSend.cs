@@ -2948,7 +2948,7 @@ namespace integradbaccess.util
         public static Gen_MailAddress InitializeMailInfo(string MailInfoID)
         {
             Gen_MailAddress mailaddrInfo;
-            if (Constants.WEB_CFG_USEALWAYSADMINMAILADDRESS.Equals("Y"))
+            if (new Gen_SystemOptionDao().EqualValue(Gen_SystemOption.Constants.WEB_CFG_USEALWAYSADMINMAILADDRESS, "Y"))
             {
                 mailaddrInfo = new Gen_MailAddressDao().Load("ADMINISTRATOR");
             }

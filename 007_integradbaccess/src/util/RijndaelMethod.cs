@@ -192,6 +192,22 @@ namespace integradbaccess.util
         }
 
         /// <summary>
+        /// Encrypt con la clave de la clase, PK_DES.
+        /// </summary>
+        public static string Encrypt(string strEncriptar)
+        {
+            return Encrypt(strEncriptar, PK_DES);
+        }
+
+        /// <summary>
+        /// Decrypt con la clave de la clase, PK_DES.
+        /// </summary>
+        public static string Decrypt(string bytDesEncriptar)
+        {
+            return Decrypt(bytDesEncriptar, PK_DES);
+        }
+
+        /// <summary>
         /// Returns the IV and ciphertext as hex text; derives the key the same way as the file
         /// methods so either can read the other's key.
         /// </summary>

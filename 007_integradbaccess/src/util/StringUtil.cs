@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Web;
 using IntegraReport;
 using IntegraReport.RTFReport;
-using IntegraReport.HTMLReport;
 using System.Text;
 using integradbaccess.Domain;
 

@@ -9,10 +9,8 @@ using Microsoft.Win32;
 using System.Web.UI;
 using System.Web;
 
-using integradbaccess.exceptions;
 using integradbaccess.util;
 using integradbaccess.Domain;
-using NHibernate.Expression;
 
 
 

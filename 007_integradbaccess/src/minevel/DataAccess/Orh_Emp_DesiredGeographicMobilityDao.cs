@@ -4,11 +4,11 @@ using System.Configuration;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Burrow;
-using minevel.Core;
-using minevel.Domain;
-using minevel.util;
+using integradbaccess.Core;
+using integradbaccess.Domain;
+using integradbaccess.util;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
     /// <summary>
     /// Clase de acceso a datos para la entidad Orh_Emp_DesiredGeographicMobility.

@@ -6,16 +6,16 @@ using NHibernate.Criterion;
 using NHibernate.Burrow;
 using System.Collections;
 
-using minevel.util;
-using minevel.Domain;
+using integradbaccess.util;
+using integradbaccess.Domain;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
     /// <summary>
     /// Clase de acceso a datos para la entidad Orh_Emp_EmployeeCareerDevelopmentData.
     /// </summary>
     public class Orh_Emp_EmployeeCareerDevelopmentDataDao
-        : minevel.Core.GenericDao<Orh_Emp_EmployeeCareerDevelopmentData, int>, IOrh_Emp_EmployeeCareerDevelopmentDataDao
+        : integradbaccess.Core.GenericDao<Orh_Emp_EmployeeCareerDevelopmentData, int>, IOrh_Emp_EmployeeCareerDevelopmentDataDao
     {
 
         #region Methods

@@ -4,22 +4,22 @@ using NHibernate;
 using NHibernate.Criterion; 
 using NHibernate.Burrow;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
 	/// <summary>
 	/// Clase de acceso a datos para la entidad Prj_ActionPlanArea.
 	/// </summary>
 	public class Prj_ActionPlanAreaDao
-		: minevel.Core.GenericDao<minevel.Domain.Prj_ActionPlanArea, int>, IPrj_ActionPlanAreaDao
+		: integradbaccess.Core.GenericDao<integradbaccess.Domain.Prj_ActionPlanArea, int>, IPrj_ActionPlanAreaDao
 	{
         /// <summary>
         /// Obtiene una lista de todos los elemeentos del tipo padre
         /// </summary> 
         /// <returns>Una lista de Prj_ActionPlanArea</returns>
-        public List<minevel.Domain.Prj_ActionPlanArea> ListByParentNull()
+        public List<integradbaccess.Domain.Prj_ActionPlanArea> ListByParentNull()
         {
 
-            List<minevel.Domain.Prj_ActionPlanArea> areas;
+            List<integradbaccess.Domain.Prj_ActionPlanArea> areas;
             
             // Top-level areas are those with no parent area.
             areas = this.ListByCriteria(Restrictions.IsNull("ParentArea"));
@@ -27,17 +27,17 @@ namespace minevel.DataAccess
             if (areas.Count >0)
                 return areas;
             else
-                return new List<minevel.Domain.Prj_ActionPlanArea>();
+                return new List<integradbaccess.Domain.Prj_ActionPlanArea>();
         } 
 
         /// <summary>
         /// Obtiene una lista de todos los elemeentos del tipo padre 
         /// </summary>
         /// <returns>Una lista de Prj_ActionPlanArea</returns>
-        public List<minevel.Domain.Prj_ActionPlanArea> ListByParentNullByStatusActive()
+        public List<integradbaccess.Domain.Prj_ActionPlanArea> ListByParentNullByStatusActive()
         {
 
-            List<minevel.Domain.Prj_ActionPlanArea> areas;
+            List<integradbaccess.Domain.Prj_ActionPlanArea> areas;
 
             // Active means Status 'E', and a null Status also counts as active.
             areas = this.ListByCriteria(Restrictions.IsNull("ParentArea") && (Restrictions.Eq("Status", 'E') || Restrictions.IsNull("Status")));
@@ -47,7 +47,7 @@ namespace minevel.DataAccess
             if (areas.Count > 0)
                 return areas;
             else
-                return new List<minevel.Domain.Prj_ActionPlanArea>();
+                return new List<integradbaccess.Domain.Prj_ActionPlanArea>();
         } 
 
 	}// end Prj_ActionPlanAreaDao

@@ -3,10 +3,10 @@ using NHibernate;
 using NHibernate.Criterion; 
 using NHibernate.Burrow;
 
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
 	/// <summary>
 	/// Clase de acceso a datos para la entidad R_Employee_ExternalExperience.

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Configuration;
-using minevel.Domain;
-using minevel.util;
+using integradbaccess.Domain;
+using integradbaccess.util;
 using NHibernate.Criterion;
 using System.Data.SqlClient;
 using NHibernate.Burrow;
@@ -12,12 +12,12 @@ using NHibernate;
 using System.Web;
 using NHibernate.Collection;
 
-namespace minevel.DataAccess {
+namespace integradbaccess.DataAccess {
     /// <summary>
     /// DAO for the job-to-competence link rows; NHibernate queries go through the Burrow-managed
     /// session, stored procedures go straight to ADO.NET through SqlHelper.
     /// </summary>
-    public class R_Job_CompetenceDao : minevel.Core.GenericDao<R_Job_Competence, R_Job_Competence.DomainObjectID>, IR_Job_CompetenceDao {
+    public class R_Job_CompetenceDao : integradbaccess.Core.GenericDao<R_Job_Competence, R_Job_Competence.DomainObjectID>, IR_Job_CompetenceDao {
 
         public List<R_Job_Competence> ListByJob(int jobID) {
             ICriteria criteria = new BurrowFramework().GetSession().CreateCriteria(typeof(R_Job_Competence));
@@ -43,14 +43,14 @@ namespace minevel.DataAccess {
                 // set. This check therefore never catches the no-table case.
                 if (rowReturned.Tables[0] != null)
                 {
-                    Log.Write("R_Job_CompetenceDao.ListCompetencesByJob ", (int)Log.infoMessage.infoOK);
+                    Log.Write("R_Job_CompetenceDao.ListCompetencesByJob ", (int)Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("R_Job_CompetenceDao.ListCompetencesByJob " + e.ToString() , (int)Log.infoMessage.internalError);
+                Log.Write("R_Job_CompetenceDao.ListCompetencesByJob " + e.ToString() , (int)Log.ERROR);
                 return null;
             }
         }
@@ -70,7 +70,7 @@ namespace minevel.DataAccess {
             catch (Exception e)
             {
                 string message = "R_Job_CompetenceDao.getCompetencesAndGroupsByJob jobID=" + jobID + "  " +  e.ToString();
-                Log.Write(message, (int)Log.infoMessage.internalError);
+                Log.Write(message, (int)Log.ERROR);
                 return null;
             }
         }
@@ -86,14 +86,14 @@ namespace minevel.DataAccess {
 
                 if (rowReturned.Tables[0] != null)
                 {
-                    Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob ", (int)Log.infoMessage.infoOK);
+                    Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob ", (int)Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob " + e.ToString(), (int)Log.infoMessage.internalError);
+                Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob " + e.ToString(), (int)Log.ERROR);
                 return null;
             }
         }
@@ -107,13 +107,13 @@ namespace minevel.DataAccess {
                 DataSet rowReturned = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_EmployeeJob_GetCompetencesAndJobsByEmployeeJobs", empID);
 
                 if (rowReturned.Tables[0] != null) {
-                    Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs ", (int)Log.infoMessage.infoOK);
+                    Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs ", (int)Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e) {
-                Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs " + e.ToString(), (int)Log.infoMessage.internalError);
+                Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs " + e.ToString(), (int)Log.ERROR);
                 return null;
             }
 
@@ -147,14 +147,14 @@ namespace minevel.DataAccess {
                 DataSet rowReturned = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_Job_Competence_getCompetencesByJobAreaSorted", jobID, onlyCompulsory);
 
                 if (rowReturned.Tables[0] != null) {
-                    Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted ", (int)Log.infoMessage.infoOK);
+                    Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted ", (int)Log.DEBUG);
                     return rowReturned.Tables[0];
 
                 }
                 return null;
             }
             catch (SqlException e) {
-                Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted jobID=" + jobID + " " + e.ToString(), (int)Log.infoMessage.internalError);
+                Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted jobID=" + jobID + " " + e.ToString(), (int)Log.ERROR);
                 return null;
             }
         }

@@ -6,11 +6,11 @@ using NHibernate;
 using NHibernate.Criterion; 
 using NHibernate.Burrow;
 
-using minevel.Core;
-using minevel.Domain;
-using minevel.util;
+using integradbaccess.Core;
+using integradbaccess.Domain;
+using integradbaccess.util;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
     /// <summary>
     /// Clase de acceso a datos para la entidad R_Job_Qualification.

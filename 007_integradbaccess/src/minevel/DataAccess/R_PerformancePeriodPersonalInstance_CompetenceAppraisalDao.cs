@@ -4,19 +4,19 @@ using NHibernate;
 using NHibernate.Criterion; 
 using NHibernate.Burrow;
 
-namespace minevel.DataAccess
+namespace integradbaccess.DataAccess
 {
     /// <summary>
     /// Clase de acceso a datos para la entidad R_PerformancePeriodPersonalInstance_CompetenceAppraisal.
     /// </summary>
     public class R_PerformancePeriodPersonalInstance_CompetenceAppraisalDao
-        : minevel.Core.GenericDao<minevel.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal, minevel.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal.DomainObjectID>, IR_PerformancePeriodPersonalInstance_CompetenceAppraisalDao
+        : integradbaccess.Core.GenericDao<integradbaccess.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal, integradbaccess.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal.DomainObjectID>, IR_PerformancePeriodPersonalInstance_CompetenceAppraisalDao
     {
 
         /// <summary>
         /// Obtiene una lista de las R_PerformancePeriodPersonalInstance_CompetenceAppraisal filtrados por la instancia personal y el tipo.
         /// </summary>
-        public List<minevel.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal> ListByPersonalInstanceByType(int instanceID, int type)
+        public List<integradbaccess.Domain.R_PerformancePeriodPersonalInstance_CompetenceAppraisal> ListByPersonalInstanceByType(int instanceID, int type)
         {
             // Both keys go into one property map, so a row is returned only when it matches the
             // personal instance and the type together.

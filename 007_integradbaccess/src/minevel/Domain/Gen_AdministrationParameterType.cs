@@ -1,9 +1,9 @@
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// Parameter type keyed by a string code of at most 2 characters. That limit is declared in
     /// Constraints but not checked by this class.
@@ -39,7 +39,7 @@ namespace minevel.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 _name = value;

@@ -1,10 +1,10 @@
-using minevel.Core;
-using minevel.DataAccess;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// Stored file attached to an employee, keyed by file ID plus the consolidation flag.
     /// </summary>
@@ -67,7 +67,7 @@ namespace minevel.Domain {
                 // not told.
                 if ((value == null)) {
                     string message = "Orh_Emp_EmployeeFile.Name Asignación de NULL a campo no anulable";
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 // The 255 here must match Constraints.Name_MAXLENGTH. Longer names are dropped,
@@ -78,7 +78,7 @@ namespace minevel.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 _name = value;
@@ -117,7 +117,7 @@ namespace minevel.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 _desc = value;

@@ -1,9 +1,9 @@
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// History value of an indicator, one row per indicator per date.
     /// </summary>
@@ -69,7 +69,7 @@ namespace minevel.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 _employee = value;
@@ -98,7 +98,7 @@ namespace minevel.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.infoMessage.internalError)));
+                    Log.Write(message, ((int)(Log.ERROR)));
                     return;
                 }
                 _remarks = value;

@@ -1,9 +1,9 @@
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// One progress entry recorded by an employee against an action plan item.
     /// </summary>

@@ -1,8 +1,8 @@
 using System;
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 
-namespace minevel.Domain
+namespace integradbaccess.Domain
 {
     /// <summary>
     /// Clase de Dominio que representa la entidad Prj_ActionPlanWorkTime.
@@ -103,7 +103,7 @@ namespace minevel.Domain
         /// <summary>
         ///	Representa la relacion con la entidad R_ActionPlanItem_Employee.
         /// </summary> 
-        public virtual minevel.Domain.R_ActionPlanItem_Employee ItemEmployee
+        public virtual integradbaccess.Domain.R_ActionPlanItem_Employee ItemEmployee
         {
             get { return this._itemEmployee; }
             set { this._itemEmployee = value; }

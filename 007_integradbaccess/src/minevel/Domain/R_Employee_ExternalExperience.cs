@@ -1,10 +1,10 @@
 using System;
-using minevel.Core;
-using minevel.Domain;
-using minevel.DataAccess;
-using minevel.util;
+using integradbaccess.Core;
+using integradbaccess.Domain;
+using integradbaccess.DataAccess;
+using integradbaccess.util;
 
-namespace minevel.Domain
+namespace integradbaccess.Domain
 {
     /// <summary>
     /// Clase de Dominio que representa la entidad R_Employee_ExternalExperience.
@@ -248,7 +248,7 @@ namespace minevel.Domain
         /// <summary>
         ///	Representa la relacion con la entidad Orh_Emp_Employee.
         /// </summary> 
-        public virtual minevel.Domain.Orh_Emp_Employee Employee
+        public virtual integradbaccess.Domain.Orh_Emp_Employee Employee
         {
             get {return this._employee;}
             set {this._employee = value;}
@@ -257,7 +257,7 @@ namespace minevel.Domain
         /// <summary>
         ///	Representa la relacion con la entidad Gen_AdministrationItem.
         /// </summary> 
-        public virtual minevel.Domain.Gen_AdministrationItem Sector
+        public virtual integradbaccess.Domain.Gen_AdministrationItem Sector
         {
             get {return this._sector;}
             set {this._sector = value;}
@@ -266,7 +266,7 @@ namespace minevel.Domain
         /// <summary>
         ///	Representa la relacion con la entidad Gen_AdministrationItem.
         /// </summary> 
-        public virtual minevel.Domain.Gen_AdministrationItem ProfessionalArea
+        public virtual integradbaccess.Domain.Gen_AdministrationItem ProfessionalArea
         {
             get {return this._professionalArea;}
             set {this._professionalArea = value;}
@@ -275,7 +275,7 @@ namespace minevel.Domain
         /// <summary>
         ///	Representa la relacion con la entidad Gen_AdministrationItem.
         /// </summary> 
-        public virtual minevel.Domain.Gen_AdministrationItem Function
+        public virtual integradbaccess.Domain.Gen_AdministrationItem Function
         {
             get {return this._function;}
             set {this._function = value;}

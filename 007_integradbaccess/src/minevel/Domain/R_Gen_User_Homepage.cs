@@ -1,9 +1,9 @@
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// One homepage widget placed on a user's page, with its position and saved state.
     /// </summary>

@@ -1,9 +1,9 @@
-using minevel.Core;
-using minevel.Domain;
+using integradbaccess.Core;
+using integradbaccess.Domain;
 using System;
-using minevel.util;
+using integradbaccess.util;
 
-namespace minevel.Domain {
+namespace integradbaccess.Domain {
     /// <summary>
     /// Link between an employee acting as trainer and a training group at a training center, keyed
     /// by all three IDs.

@@ -1,0 +1,9 @@
+namespace integradbaccess.DataAccess
+{
+    using integradbaccess.Core;
+    using integradbaccess.Domain;
+
+    public interface IOrh_Sch_ExtraHoursPayedDao : IGenericDao<Orh_Sch_ExtraHoursPayed, int>
+    {
+    }
+}
