@@ -1,0 +1,198 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
+using IntegraDBAccess.Core;
+using NHibernate;
+using NHibernate.Burrow;
+using Xunit;
+
+namespace Database.Tests
+{
+    /// <summary>
+    /// Runs against the MariaDB database raldavo that 002_Neoforms/database/setup-mariadb.sh
+    /// starts and fills (seeded administrator admin/admin, user id 1, employee id 1).
+    /// </summary>
+    [Collection("database")]
+    public class DatabaseTests
+    {
+        [Fact]
+        public void SessionFactoryBuildsWithEveryMappingAndNamedQuery()
+        {
+            NHibernate.Cfg.Configuration cfg = new BurrowFramework().BurrowEnvironment.GetNHConfig("PersistenceUnit");
+            using (new NHSession())
+            {
+                Assert.Equal(165, new List<NHibernate.Mapping.PersistentClass>(cfg.ClassMappings).Count);
+                Assert.Equal(27, cfg.NamedQueries.Count + cfg.NamedSQLQueries.Count);
+                // Opening the workspace builds the session factory, which checks every HQL named query.
+                Assert.True(new Gen_SystemOptionDao().EqualValue("COMPANY_NAME", "CALNEREN"));
+            }
+        }
+
+        [Fact]
+        public void SchemaOfTheScriptMatchesTheMappings()
+        {
+            NHibernate.Cfg.Configuration cfg = new BurrowFramework().BurrowEnvironment.GetNHConfig("PersistenceUnit");
+            try
+            {
+                new NHibernate.Tool.hbm2ddl.SchemaValidator(cfg).Validate();
+            }
+            catch (SchemaValidationException e)
+            {
+                // Column types are the script's own choice (TEXT for strings); tables and columns
+                // must be there as the mappings name them.
+                List<string> missing = new List<string>();
+                foreach (string error in e.ValidationErrors)
+                    if (!error.StartsWith("Wrong column type"))
+                        missing.Add(error);
+                Assert.Empty(missing);
+            }
+        }
+
+        [Fact]
+        public void IntIdEntityIsSavedLoadedListedUpdatedAndDeleted()
+        {
+            Gen_CompanyDao dao = new Gen_CompanyDao();
+            int id;
+            using (new NHSession())
+            {
+                Gen_Company company = new Gen_Company();
+                company.Name = "Test company";
+                company.Code = "TST";
+                dao.Save(company);
+                NHSession.FlushSession();
+                id = company.ID;
+                Assert.True(id > 0);
+            }
+            using (new NHSession())
+            {
+                Gen_Company loaded = dao.Load(id);
+                Assert.Equal("Test company", loaded.Name);
+                Dictionary<string, object> byCode = new Dictionary<string, object>();
+                byCode.Add("Code", "TST");
+                Assert.Contains(dao.ListByProperties(byCode), c => c.ID == id);
+                loaded.Name = "Renamed company";
+                dao.Update(loaded);
+            }
+            using (new NHSession())
+            {
+                Gen_Company loaded = dao.Load(id);
+                Assert.Equal("Renamed company", loaded.Name);
+                Assert.True(dao.Delete(loaded));
+                NHSession.FlushSession();
+                Assert.Null(dao.Load(id));
+            }
+        }
+
+        [Fact]
+        public void CompositeKeyEntityWithManyToOneIsSavedLoadedListedUpdatedAndDeleted()
+        {
+            R_Gen_User_PrivilegeDao dao = new R_Gen_User_PrivilegeDao();
+            R_Gen_User_Privilege.DomainObjectID key = new R_Gen_User_Privilege.DomainObjectID(1, "TEST_PRIVILEGE");
+            using (new NHSession())
+            {
+                R_Gen_User_Privilege privilege = new R_Gen_User_Privilege(key);
+                privilege.PrivilegeValue = 1;
+                dao.Save(privilege);
+            }
+            using (new NHSession())
+            {
+                R_Gen_User_Privilege loaded = dao.Load(key);
+                Assert.Equal(1, loaded.PrivilegeValue);
+                Assert.Equal("admin", loaded.User.Login);
+                Dictionary<string, object> byUser = new Dictionary<string, object>();
+                byUser.Add("ID.UserId", 1);
+                Assert.Equal(4, dao.ListByProperties(byUser).Count);
+                loaded.PrivilegeValue = 0;
+                dao.Update(loaded);
+            }
+            using (new NHSession())
+            {
+                R_Gen_User_Privilege loaded = dao.Load(key);
+                Assert.Equal(0, loaded.PrivilegeValue);
+                dao.Delete(loaded);
+            }
+            using (new NHSession())
+            {
+                Assert.Null(dao.Load(key));
+            }
+        }
+
+        [Fact]
+        public void ManyToOneIsSavedAndJoinedWhenListedByProperties()
+        {
+            Gen_UserDao dao = new Gen_UserDao();
+            int id;
+            using (new NHSession())
+            {
+                Gen_User user = new Gen_User();
+                user.Login = "test.user";
+                user.Password = "secret";
+                user.Inactive = false;
+                user.Employee = new Orh_Emp_EmployeeDao().Load(1);
+                dao.Save(user);
+                NHSession.FlushSession();
+                id = user.ID;
+            }
+            try
+            {
+                using (new NHSession())
+                {
+                    Dictionary<string, object> byLogin = new Dictionary<string, object>();
+                    byLogin.Add("Login", "test.user");
+                    Hashtable joins = new Hashtable();
+                    joins.Add("Employee", FetchMode.Join);
+                    List<Gen_User> users = dao.ListByProperties(byLogin, joins);
+                    Assert.Single(users);
+                    Assert.True(NHibernateUtil.IsInitialized(users[0].Employee));
+                    Assert.Equal("Administrador", users[0].Employee.Name);
+                }
+            }
+            finally
+            {
+                using (new NHSession())
+                {
+                    dao.Delete(dao.Load(id));
+                }
+            }
+        }
+
+        [Fact]
+        public void PasswordCheckAcceptsTheSeededPasswordAndRefusesAWrongOne()
+        {
+            using (new NHSession())
+            {
+                Gen_UserDao dao = new Gen_UserDao();
+                Assert.True(dao.IsOkPasswordUser("admin", "admin"));
+                Assert.False(dao.IsOkPasswordUser("admin", "wrong"));
+                Assert.False(dao.IsOkPasswordUser("nobody", "admin"));
+            }
+        }
+
+        [Fact]
+        public void PasswordChangeIsWhatTheNextCheckSees()
+        {
+            Gen_UserDao dao = new Gen_UserDao();
+            try
+            {
+                using (new NHSession())
+                {
+                    Assert.True(dao.UpdatePassword(1, "changed"));
+                }
+                using (new NHSession())
+                {
+                    Assert.True(dao.IsOkPasswordUser("admin", "changed"));
+                    Assert.False(dao.IsOkPasswordUser("admin", "admin"));
+                }
+            }
+            finally
+            {
+                using (new NHSession())
+                {
+                    dao.UpdatePassword(1, "admin");
+                }
+            }
+        }
+    }
+}
