@@ -433,7 +433,7 @@ namespace Peldevio.forms.application.charts
                             foreach (UltraGridRow row in rows)
                             {
                                 row.Cells["CourseInfoRequestDate"].Value = currentStringDate;
-                                row.Cells["CourseInfoRequestDate"].Appearance.Image = Peldevio.Properties.Resources.check2;
+                                row.Cells["CourseInfoRequestDate"].Appearance.Image = Neo.Properties.Resources.check2;
                                 row.Cells["CourseInfoRequestDate"].Appearance.ImageHAlign = Infragistics.Win.HAlign.Left;
                             }
                             using (new NHSession())
@@ -494,7 +494,7 @@ namespace Peldevio.forms.application.charts
                                 Orh_Dev_DevelopmentPlanDalbetro plan = dao.Load(planID);
 
                                 e.Cell.Row.Cells["CourseInfoRequestDate"].Value = DateTime.Now.ToShortDateString();
-                                e.Cell.Row.Cells["CourseInfoRequestDate"].Appearance.Image = Peldevio.Properties.Resources.check2;
+                                e.Cell.Row.Cells["CourseInfoRequestDate"].Appearance.Image = Neo.Properties.Resources.check2;
                                 e.Cell.Row.Cells["CourseInfoRequestDate"].Appearance.ImageHAlign = Infragistics.Win.HAlign.Left;
 
                                 if (plan != null)

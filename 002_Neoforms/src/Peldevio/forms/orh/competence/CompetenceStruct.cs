@@ -239,7 +239,7 @@ namespace Peldevio.forms.orh.competence
 			{
 				// In the active view, only the change-to-historic action and the switch to the
 				// historical view are offered.
-				this.Icon = Peldevio.Properties.Resources._16_COMPETENCES_ICO;
+				this.Icon = Neo.Properties.Resources._16_COMPETENCES_ICO;
 				this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
 				this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = true;
 				this.explorerToolbar.Tools["btnToHistoricNotSelected"].SharedProps.Visible = false;
@@ -251,7 +251,7 @@ namespace Peldevio.forms.orh.competence
 			{
 				// The historical view mirrors the active one: change-to-active and the switch back
 				// to the active view are offered instead. The icon is the same in both views.
-				this.Icon = Peldevio.Properties.Resources._16_COMPETENCES_ICO;
+				this.Icon = Neo.Properties.Resources._16_COMPETENCES_ICO;
 				this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
 				this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
 				// This button is hidden in both views, and nothing in the constructor shows it.

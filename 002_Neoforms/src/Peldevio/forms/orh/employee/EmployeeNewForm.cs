@@ -75,7 +75,7 @@ namespace Peldevio.forms.orh.employee
             this.LoadI18N();
 
             // show icon
-            this.Icon = global::Peldevio.Properties.Resources._16_USER_ADD_ICO;
+            this.Icon = global::Neo.Properties.Resources._16_USER_ADD_ICO;
 
             // tag form
             this.Tag = "EmployeeNewForm";

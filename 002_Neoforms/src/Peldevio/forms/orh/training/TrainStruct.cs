@@ -14,7 +14,7 @@ namespace Peldevio.forms.orh.training
             // replacements below read these fields.
             InitializeLabesl();
 
-            this.Icon = Properties.Resources._16_E_CALNEREN_ICO;
+            this.Icon = Neo.Properties.Resources._16_E_CALNEREN_ICO;
             String strCadena;
             if (PeldevioGlobal.IsURLAvailable("www.training-portal.example")) {
                 webBrowser.Navigate("http://www.training-portal.example");
