@@ -2414,3 +2414,1737 @@ INSERT INTO R_Gen_User_Privilege (fk_UserPrivilegeUserId, pk_UserPrivilegePrivil
 (1, 'WEB_TIMEMANAGEMENT_USER', 1),
 (1, 'WEB_TRAINING_ADMINISTRATOR', 1);
 GO
+
+-- Stored procedures of the project module (Prj_*), called by the Prj_* DAOs of integradbaccess
+-- through SqlHelper. MariaDB syntax; batches are separated by lines GO. Parameters are bound by
+-- position, so their order and types follow the DAO calls.
+-- MariaDB names are at most 64 characters: the procedures whose DAO names are longer are
+-- created under their first 64 characters, and the SQL Server stand-in looks them up so.
+-- Item states that mark planning copies (see Prj_ActionPlanItemDao.IsCopyVersion): '1', '2', 'Z'.
+
+-- Each item with the project it belongs to: the nearest item of type 'P' among itself and its
+-- ancestors.
+CREATE OR REPLACE VIEW V_Prj_ActionPlanItemProject AS
+WITH RECURSIVE a AS (
+    SELECT pk_ActionPlanItemID AS ItemID, pk_ActionPlanItemID AS CurID, fk_ActionPlanItemParentID AS ParentID, `Type` AS CurType
+    FROM Prj_ActionPlanItem
+    UNION ALL
+    SELECT a.ItemID, p.pk_ActionPlanItemID, p.fk_ActionPlanItemParentID, p.`Type`
+    FROM a JOIN Prj_ActionPlanItem p ON p.pk_ActionPlanItemID = a.ParentID
+    WHERE COALESCE(a.CurType, '') <> 'P')
+SELECT ItemID, CurID AS ProjectID FROM a WHERE a.CurType = 'P'
+GO
+-- ===================== Actions =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_GetAllActions
+GO
+CREATE PROCEDURE I_Prj_ActionPlanAction_GetAllActions(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_status CHAR(1))
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID,
+           COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area, vp.ProjectID AS project, i.pk_ActionPlanItemID AS task,
+           ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           a.Deadline, a.Agreement AS ActionAgreement, a.Hours, a.State AS ActionState, a.Remarks
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+      AND (p_status IS NULL OR a.State = p_status)
+    ORDER BY a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_GetActionsByProject
+GO
+CREATE PROCEDURE I_Prj_ActionPlanAction_GetActionsByProject(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_projectID INT)
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID,
+           COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area, vp.ProjectID AS project, i.pk_ActionPlanItemID AS task,
+           ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           a.Deadline, a.Agreement AS ActionAgreement, a.Hours, a.State AS ActionState, a.Remarks
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE vp.ProjectID = p_projectID
+      AND (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+    ORDER BY a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_GetActionsByProjectByEmployee
+GO
+CREATE PROCEDURE I_Prj_ActionPlanAction_GetActionsByProjectByEmployee(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID,
+           COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area, vp.ProjectID AS project, i.pk_ActionPlanItemID AS task,
+           ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           a.Deadline, a.Agreement AS ActionAgreement, a.Hours, a.State AS ActionState, a.Remarks
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE vp.ProjectID = p_projectID AND a.fk_ActionPlanActionResponsibleID = p_employeeID
+      AND (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+    ORDER BY a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_ListActionsByItemByFilter
+GO
+CREATE PROCEDURE I_Prj_ActionPlanAction_ListActionsByItemByFilter(IN p_itemID INT, IN p_beginDate DATETIME, IN p_endDate DATETIME)
+BEGIN
+    SELECT a.pk_ActionPlanActionID, a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID,
+           a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState, a.Remarks, a.FullfilmentRemarks,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE a.fk_ActionPlanActionItemID = p_itemID
+      AND (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+    ORDER BY a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_ListActionsByActive
+GO
+-- Actions not yet fulfilled ('C'), due by the given date, matching the keyword.
+CREATE PROCEDURE I_Prj_ActionPlanAction_ListActionsByActive(IN p_deadline DATETIME, IN p_keyword VARCHAR(255), IN p_employeeID INT)
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE COALESCE(a.State, '') <> 'C'
+      AND (p_deadline IS NULL OR a.Deadline <= p_deadline)
+      AND (p_employeeID IS NULL OR a.fk_ActionPlanActionResponsibleID = p_employeeID)
+      AND (a.Agreement LIKE p_keyword OR a.Remarks LIKE p_keyword OR i.`Name` LIKE p_keyword OR i.`Code` LIKE p_keyword)
+    ORDER BY a.Deadline;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_ListByPeriodWithWorkItemsResult
+GO
+-- Actions due in the period with the hours invested on their item.
+CREATE PROCEDURE I_Prj_ActionPlanAction_ListByPeriodWithWorkItemsResult(IN p_beginDate DATETIME, IN p_endDate DATETIME)
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           (SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w WHERE w.ActionPlanID = a.fk_ActionPlanActionItemID
+               AND (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate)) AS HoursInvested
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+    ORDER BY a.Deadline;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_ListMyActionsByFilter
+GO
+-- orderType 1 orders by item code, otherwise by deadline.
+CREATE PROCEDURE I_Prj_ActionPlanAction_ListMyActionsByFilter(IN p_areaID INT, IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME,
+    IN p_type CHAR(1), IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_projectState CHAR(1), IN p_orderType INT)
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType, vp.ProjectID AS project, pr.`Name` AS ProjectName,
+           pr.State AS ProjectState, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState, a.Remarks,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE (p_areaID IS NULL OR COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) = p_areaID)
+      AND (i.`Name` LIKE p_name OR pr.`Name` LIKE p_name)
+      AND (p_beginDate IS NULL OR a.Deadline >= p_beginDate) AND (p_endDate IS NULL OR a.Deadline <= p_endDate)
+      AND (p_type IS NULL OR i.`Type` = p_type) AND (p_state IS NULL OR a.State = p_state)
+      AND (a.Agreement LIKE p_keyword OR COALESCE(a.Remarks, '') LIKE p_keyword)
+      AND (p_employeeID IS NULL OR a.fk_ActionPlanActionResponsibleID = p_employeeID)
+      AND (p_projectState IS NULL OR pr.State = p_projectState)
+    ORDER BY CASE WHEN p_orderType = 1 THEN i.`Code` END, a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanAction_ListFavoriteMyActionsByFilter
+GO
+-- As ListMyActionsByFilter, limited to items the employee marked as favourite.
+CREATE PROCEDURE I_Prj_ActionPlanAction_ListFavoriteMyActionsByFilter(IN p_areaID INT, IN p_name VARCHAR(255), IN p_deadline DATETIME,
+    IN p_type CHAR(1), IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_projectState CHAR(1))
+BEGIN
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType, vp.ProjectID AS project, pr.`Name` AS ProjectName,
+           pr.State AS ProjectState, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState, a.Remarks,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    JOIN R_ActionPlanItem_Employee r ON r.fk_ActionPlanItemEmpItemID = COALESCE(
+        (SELECT v.ProjectID FROM V_Prj_ActionPlanItemProject v WHERE v.ItemID = i.pk_ActionPlanItemID), i.pk_ActionPlanItemID)
+        AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID AND r.IsFav = 1
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE (p_areaID IS NULL OR COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) = p_areaID)
+      AND (i.`Name` LIKE p_name OR pr.`Name` LIKE p_name)
+      AND (p_deadline IS NULL OR a.Deadline <= p_deadline)
+      AND (p_type IS NULL OR i.`Type` = p_type) AND (p_state IS NULL OR a.State = p_state)
+      AND (a.Agreement LIKE p_keyword OR COALESCE(a.Remarks, '') LIKE p_keyword)
+      AND (p_projectState IS NULL OR pr.State = p_projectState)
+    ORDER BY a.Deadline, a.pk_ActionPlanActionID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanActions_ActionsFromProjectRevision
+GO
+-- Actions of the item (and its descendants) whose deadline falls within p_days after p_date.
+CREATE PROCEDURE I_Prj_ActionPlanActions_ActionsFromProjectRevision(IN p_itemID INT, IN p_date DATETIME, IN p_days INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_itemID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState,
+           a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    JOIN d ON d.id = a.fk_ActionPlanActionItemID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE a.Deadline >= p_date AND a.Deadline <= DATE_ADD(p_date, INTERVAL p_days DAY)
+    ORDER BY a.Deadline;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanActions_ActionsFromProjectOffer
+GO
+-- Actions of the item (and its descendants) created within p_days before p_date.
+CREATE PROCEDURE I_Prj_ActionPlanActions_ActionsFromProjectOffer(IN p_itemID INT, IN p_date DATETIME, IN p_days INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_itemID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT a.pk_ActionPlanActionID AS ActionID, a.fk_ActionPlanActionItemID AS ActionPlanID, i.`Code` AS ActionPlanItemCode,
+           i.`Name` AS ActionPlanItemName, a.Agreement AS ActionAgreement, a.Deadline, a.Hours, a.State AS ActionState,
+           a.CreationDate, a.fk_ActionPlanActionResponsibleID AS ResponsibleID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanAction a
+    JOIN d ON d.id = a.fk_ActionPlanActionItemID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = a.fk_ActionPlanActionItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    WHERE a.CreationDate <= p_date AND a.CreationDate >= DATE_SUB(p_date, INTERVAL p_days DAY)
+    ORDER BY a.CreationDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetActionsStateByProject
+GO
+-- Number of actions of the project and its tasks by action state.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetActionsStateByProject(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id)
+    SELECT a.State AS state, CAST(COUNT(*) AS SIGNED) AS numActions
+    FROM Prj_ActionPlanAction a JOIN d ON d.id = a.fk_ActionPlanActionItemID
+    GROUP BY a.State;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetActionsStateByProjectByEmployee
+GO
+-- Number of actions of the project and its tasks by action state and responsible.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetActionsStateByProjectByEmployee(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id)
+    SELECT a.State AS state, a.fk_ActionPlanActionResponsibleID AS EmpID, CAST(COUNT(*) AS SIGNED) AS numActions
+    FROM Prj_ActionPlanAction a JOIN d ON d.id = a.fk_ActionPlanActionItemID
+    GROUP BY a.State, a.fk_ActionPlanActionResponsibleID;
+END
+GO
+-- ===================== Documents =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanDocuments_ListAllDocumentsByProject
+GO
+-- Documents of the project and its tasks; private ('V') ones only when p_canSeeAll is set.
+CREATE PROCEDURE I_Prj_ActionPlanDocuments_ListAllDocumentsByProject(IN p_projectID INT, IN p_canSeeAll TINYINT(1))
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT doc.pk_ActionPlanDocumentID, doc.`Name` AS ActionPlanDocumentName, doc.Description AS ActionPlanDocumentDescription,
+           t.`Name` AS ActionPlanDocumentType, doc.LastUpdate AS ActionPlanDocumentLastUpdate, doc.Visibility AS ActionPlanDocumentVisibility,
+           doc.Size AS ActionPlanDocumentSize, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName
+    FROM Prj_ActionPlanDocument doc
+    JOIN d ON d.id = doc.fk_ActionPlanDocumentActionPlanItemsID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = doc.fk_ActionPlanDocumentActionPlanItemsID
+    LEFT JOIN `Gen_AdministrationItem` t ON t.pk_AdmID = doc.fk_ActionPlanDocumentTypeID
+    WHERE COALESCE(doc.IsDeleted, 0) = 0 AND (p_canSeeAll = 1 OR COALESCE(doc.Visibility, 'P') <> 'V')
+    ORDER BY i.`Code`, doc.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanDocuments_ListAllDocumentsByProjectExtended
+GO
+CREATE PROCEDURE I_Prj_ActionPlanDocuments_ListAllDocumentsByProjectExtended(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT doc.pk_ActionPlanDocumentID AS DocumentID, doc.`Name` AS DocumentName, doc.Description AS DocumentDescription,
+           doc.Size AS DocumentSize, i.pk_ActionPlanItemID AS ActionPlanItemID, i.`Code` AS ActionPlanItemCode,
+           doc.LastUpdate AS DocumentLastUpdate, doc.Visibility AS DocumentVisibility, doc.fk_ActionPlanDocumentTypeID AS DocumentTypeID,
+           doc.EmployeeLastUpdate
+    FROM Prj_ActionPlanDocument doc
+    JOIN d ON d.id = doc.fk_ActionPlanDocumentActionPlanItemsID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = doc.fk_ActionPlanDocumentActionPlanItemsID
+    WHERE COALESCE(doc.IsDeleted, 0) = 0
+    ORDER BY i.`Code`, doc.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanDocument_ListByFilter
+GO
+-- Documents by area of their project, type, update period and keyword; p_employeeID limits to
+-- projects the employee is responsible for or takes part in; private documents only with p_all.
+CREATE PROCEDURE I_Prj_ActionPlanDocument_ListByFilter(IN p_areaID INT, IN p_typeID INT, IN p_beginDate DATETIME, IN p_endDate DATETIME,
+    IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_all TINYINT(1))
+BEGIN
+    SELECT doc.pk_ActionPlanDocumentID AS DocumentID, doc.`Name` AS DocumentName, doc.Description AS DocumentDescription,
+           doc.Size AS DocumentSize, doc.LastUpdate AS DocumentLastUpdate, doc.Visibility AS DocumentVisibility,
+           doc.fk_ActionPlanDocumentTypeID AS DocumentTypeID, t.`Name` AS DocumentTypeName, doc.EmployeeLastUpdate,
+           i.pk_ActionPlanItemID AS ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           vp.ProjectID, pr.`Name` AS ProjectName, ar.pk_ActionPlanAreaID AS AreaID, ar.`Name` AS AreaName
+    FROM Prj_ActionPlanDocument doc
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = doc.fk_ActionPlanDocumentActionPlanItemsID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Gen_AdministrationItem` t ON t.pk_AdmID = doc.fk_ActionPlanDocumentTypeID
+    WHERE COALESCE(doc.IsDeleted, 0) = 0
+      AND (p_areaID IS NULL OR ar.pk_ActionPlanAreaID = p_areaID)
+      AND (p_typeID IS NULL OR doc.fk_ActionPlanDocumentTypeID = p_typeID)
+      AND (p_beginDate IS NULL OR doc.LastUpdate >= p_beginDate) AND (p_endDate IS NULL OR doc.LastUpdate <= p_endDate)
+      AND (doc.`Name` LIKE p_keyword OR COALESCE(doc.Description, '') LIKE p_keyword)
+      AND (p_all = 1 OR COALESCE(doc.Visibility, 'P') <> 'V')
+      AND (p_employeeID IS NULL OR pr.fk_ActionPlanItemResponsibleID = p_employeeID
+           OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = COALESCE(vp.ProjectID, i.pk_ActionPlanItemID)
+                      AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY doc.LastUpdate DESC;
+END
+GO
+-- ===================== Indicators =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicator_ListIndicatorsByProjectRoots
+GO
+-- Root indicators (no parent) of the project of the given type. p_key is passed by the DAO and unused.
+CREATE PROCEDURE I_Prj_ActionPlanIndicator_ListIndicatorsByProjectRoots(IN p_projectID INT, IN p_type CHAR(1), IN p_key VARCHAR(255))
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID, n.pk_ActionPlanIndicatorID AS IndicatorID, n.`Name` AS IndicatorName, n.`Type` AS IndicatorType,
+           n.Trend AS IndicatorTrend, n.Target, n.DateReference, n.RevisionSchedule, n.Remarks, n.IsFixed,
+           n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID, n.fk_ActionPlanIndicatorActionPlanItemID AS ProjectID,
+           CAST((SELECT COUNT(*) FROM Prj_ActionPlanIndicator c WHERE c.fk_ActionPlanIndicatorActionPlanIndicatorParentID = n.pk_ActionPlanIndicatorID) AS INT) AS NumChildren
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = p_type
+      AND n.fk_ActionPlanIndicatorActionPlanIndicatorParentID IS NULL
+    ORDER BY n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS GetPrj_ActionPlanIndicator_ListIndicatorsChildren
+GO
+-- Direct children of an indicator. p_key is passed by the DAO and unused.
+CREATE PROCEDURE GetPrj_ActionPlanIndicator_ListIndicatorsChildren(IN p_indicatorID INT, IN p_key VARCHAR(255))
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID, n.pk_ActionPlanIndicatorID AS IndicatorID, n.`Name` AS IndicatorName, n.`Type` AS IndicatorType,
+           n.Trend AS IndicatorTrend, n.Target, n.DateReference, n.RevisionSchedule, n.Remarks, n.IsFixed,
+           n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID, n.fk_ActionPlanIndicatorActionPlanIndicatorParentID AS ParentID,
+           CAST((SELECT COUNT(*) FROM Prj_ActionPlanIndicator c WHERE c.fk_ActionPlanIndicatorActionPlanIndicatorParentID = n.pk_ActionPlanIndicatorID) AS INT) AS NumChildren
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanIndicatorParentID = p_indicatorID
+    ORDER BY n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicator_DeleteActionPlanIndicator
+GO
+-- Deletes the indicator with its descendants, their history and targets.
+CREATE PROCEDURE I_Prj_ActionPlanIndicator_DeleteActionPlanIndicator(IN p_indicatorID INT)
+BEGIN
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_ind (id INT PRIMARY KEY) AS
+        WITH RECURSIVE d AS (SELECT p_indicatorID AS id UNION ALL
+            SELECT c.pk_ActionPlanIndicatorID FROM Prj_ActionPlanIndicator c JOIN d ON c.fk_ActionPlanIndicatorActionPlanIndicatorParentID = d.id)
+        SELECT id FROM d;
+    DELETE FROM Prj_ActionPlanIndicatorsHistory WHERE fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID IN (SELECT id FROM tmp_prj_ind);
+    DELETE FROM Prj_ActionPlanIndicatorsTarget WHERE fk_ActionPlanIndicatorsTargetActionPlanIndicatorID IN (SELECT id FROM tmp_prj_ind);
+    UPDATE Prj_ActionPlanIndicator SET fk_ActionPlanIndicatorActionPlanIndicatorParentID = NULL WHERE pk_ActionPlanIndicatorID IN (SELECT id FROM tmp_prj_ind);
+    DELETE FROM Prj_ActionPlanIndicator WHERE pk_ActionPlanIndicatorID IN (SELECT id FROM tmp_prj_ind);
+    DROP TEMPORARY TABLE tmp_prj_ind;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicator_GetIndicatorsSituation
+GO
+-- Indicators of projects in execution (of one responsible when given) with their last value and
+-- their last target due by today.
+CREATE PROCEDURE I_Prj_ActionPlanIndicator_GetIndicatorsSituation(IN p_responsibleID INT)
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID AS IndicatorID, n.`Name` AS IndicatorName, n.`Type` AS IndicatorType, n.Trend AS IndicatorTrend,
+           i.pk_ActionPlanItemID AS ProjectID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID,
+           (SELECT h.`Value` FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                ORDER BY h.pk_ActionPlanIndicatorsHistoryDate DESC LIMIT 1) AS CurrentValue,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate <= NOW() ORDER BY t.pk_ActionPlanIndicatorsTargetDate DESC LIMIT 1) AS TargetValue
+    FROM Prj_ActionPlanIndicator n
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = n.fk_ActionPlanIndicatorActionPlanItemID
+    WHERE i.State = 'E' AND (p_responsibleID IS NULL OR i.fk_ActionPlanItemResponsibleID = p_responsibleID)
+    ORDER BY i.`Code`, n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicator_ListIndicatorHistoryByIndicator
+GO
+-- History values of one indicator, or (p_all) of all the project's indicators of the type.
+CREATE PROCEDURE I_Prj_ActionPlanIndicator_ListIndicatorHistoryByIndicator(IN p_indicatorID INT, IN p_all TINYINT(1), IN p_type CHAR(1), IN p_projectID INT)
+BEGIN
+    SELECT h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID AS IndicatorID, n.`Name` AS IndicatorName,
+           h.pk_ActionPlanIndicatorsHistoryDate AS `Date`, h.`Value`, h.Employee, h.CreationDate, h.Remarks
+    FROM Prj_ActionPlanIndicatorsHistory h
+    JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+    WHERE (p_all = 0 AND n.pk_ActionPlanIndicatorID = p_indicatorID)
+       OR (p_all = 1 AND n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = p_type)
+    ORDER BY n.`Name`, h.pk_ActionPlanIndicatorsHistoryDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndicatorsHist
+GO
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndicatorsHist(IN p_indicatorID INT, IN p_date DATETIME)
+BEGIN
+    DELETE FROM Prj_ActionPlanIndicatorsHistory
+    WHERE fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = p_indicatorID AND pk_ActionPlanIndicatorsHistoryDate = p_date;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjectByIndica
+GO
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjectByIndica(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
+BEGIN
+    SELECT CAST(YEAR(h.pk_ActionPlanIndicatorsHistoryDate) AS INT) AS `Year`, CAST(MONTH(h.pk_ActionPlanIndicatorsHistoryDate) AS INT) AS MonthNumber,
+           CAST(SUM(h.`Value`) AS DOUBLE) AS Total
+    FROM Prj_ActionPlanIndicatorsHistory h
+    JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = p_type
+      AND h.pk_ActionPlanIndicatorsHistoryDate >= p_begin AND h.pk_ActionPlanIndicatorsHistoryDate <= p_end
+    GROUP BY YEAR(h.pk_ActionPlanIndicatorsHistoryDate), MONTH(h.pk_ActionPlanIndicatorsHistoryDate)
+    ORDER BY 1, 2;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProjectByIndicat
+GO
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProjectByIndicat(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
+BEGIN
+    SELECT CAST(YEAR(t.pk_ActionPlanIndicatorsTargetDate) AS INT) AS `Year`, CAST(MONTH(t.pk_ActionPlanIndicatorsTargetDate) AS INT) AS MonthNumber,
+           CAST(SUM(t.`Value`) AS DOUBLE) AS Total
+    FROM Prj_ActionPlanIndicatorsTarget t
+    JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = p_type
+      AND t.pk_ActionPlanIndicatorsTargetDate >= p_begin AND t.pk_ActionPlanIndicatorsTargetDate <= p_end
+    GROUP BY YEAR(t.pk_ActionPlanIndicatorsTargetDate), MONTH(t.pk_ActionPlanIndicatorsTargetDate)
+    ORDER BY 1, 2;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjectByIndica
+GO
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjectByIndica(IN p_projectID INT, IN p_type CHAR(1))
+BEGIN
+    SELECT CAST(COALESCE(SUM(h.`Value`), 0) AS DOUBLE) AS Total
+    FROM Prj_ActionPlanIndicatorsHistory h
+    JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = p_type;
+END
+GO
+-- ===================== Budgets =====================
+-- Economic indicators: those of trend 'I' (increase) count as income, those of trend 'D' as
+-- expense; planned amounts are their targets, real amounts their recorded values. Budget is the
+-- planned balance; BudgetPercentage how far the real balance is from it, in percent.
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicators_CalculateBudgetByProject
+GO
+CREATE PROCEDURE I_Prj_ActionPlanIndicators_CalculateBudgetByProject(IN p_projectID INT)
+BEGIN
+    SELECT b.ProjectID, b.IncomePlanned, b.ExpensePlanned, b.IncomeReal, b.ExpenseReal,
+           b.IncomePlanned - b.ExpensePlanned AS Budget,
+           CASE WHEN b.IncomePlanned - b.ExpensePlanned = 0 THEN 0
+                ELSE ((b.IncomeReal - b.ExpenseReal) - (b.IncomePlanned - b.ExpensePlanned)) * 100 / (b.IncomePlanned - b.ExpensePlanned) END AS BudgetPercentage
+    FROM (SELECT p_projectID AS ProjectID,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal) b;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicators_CalculateClientBudgetByProject
+GO
+-- As CalculateBudgetByProject, for the client's economic indicators (type 'F').
+CREATE PROCEDURE I_Prj_ActionPlanIndicators_CalculateClientBudgetByProject(IN p_projectID INT)
+BEGIN
+    SELECT b.ProjectID, b.IncomePlanned, b.ExpensePlanned, b.IncomeReal, b.ExpenseReal,
+           b.IncomePlanned - b.ExpensePlanned AS Budget,
+           CASE WHEN b.IncomePlanned - b.ExpensePlanned = 0 THEN 0
+                ELSE ((b.IncomeReal - b.ExpenseReal) - (b.IncomePlanned - b.ExpensePlanned)) * 100 / (b.IncomePlanned - b.ExpensePlanned) END AS BudgetPercentage
+    FROM (SELECT p_projectID AS ProjectID,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'F' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'F' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'F' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'F' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal) b;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicators_CalculateBudgets
+GO
+-- One budget row per project in the given state.
+CREATE PROCEDURE I_Prj_ActionPlanIndicators_CalculateBudgets(IN p_state CHAR(1))
+BEGIN
+    SELECT b.ProjectID, b.IncomePlanned, b.ExpensePlanned, b.IncomeReal, b.ExpenseReal,
+           b.IncomePlanned - b.ExpensePlanned AS Budget
+    FROM (SELECT i.pk_ActionPlanItemID AS ProjectID,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+            CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                 WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal
+          FROM Prj_ActionPlanItem i WHERE i.`Type` = 'P' AND i.State = p_state) b
+    ORDER BY b.ProjectID;
+END
+GO
+-- ===================== Indicator tables of a project =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetEconomicIndicatorsTableByProject
+GO
+-- Indicators of type 'E' of the project with their last value and the targets around p_date. p_key is passed by the DAO and unused.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetEconomicIndicatorsTableByProject(IN p_projectID INT, IN p_date DATETIME, IN p_key VARCHAR(255))
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID AS IndicatorID, n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID,
+           n.`Type` AS IndicatorType, n.`Name` AS IndicatorName,
+           (SELECT h.`Value` FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                ORDER BY h.pk_ActionPlanIndicatorsHistoryDate DESC LIMIT 1) AS CurrentValue,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate LIMIT 1) AS NextTarget,
+           (SELECT MIN(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date) AS NextTargetDate,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate DESC LIMIT 1) AS LastTarget,
+           (SELECT MAX(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date) AS LastTargetDate,
+           (SELECT MAX(h.pk_ActionPlanIndicatorsHistoryDate) FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID) AS LastUpdate,
+           n.Trend AS IndicatorTrend, n.Remarks, n.IsFixed, n.fk_ActionPlanIndicatorActionPlanIndicatorParentID AS ParentID
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'E'
+    ORDER BY n.IsFixed DESC, n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject
+GO
+-- Indicators of type 'I' of the project with their last value and the targets around p_date. p_key is passed by the DAO and unused.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject(IN p_projectID INT, IN p_date DATETIME, IN p_key VARCHAR(255))
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID AS IndicatorID, n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID,
+           n.`Type` AS IndicatorType, n.`Name` AS IndicatorName,
+           (SELECT h.`Value` FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                ORDER BY h.pk_ActionPlanIndicatorsHistoryDate DESC LIMIT 1) AS CurrentValue,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate LIMIT 1) AS NextTarget,
+           (SELECT MIN(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date) AS NextTargetDate,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate DESC LIMIT 1) AS LastTarget,
+           (SELECT MAX(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date) AS LastTargetDate,
+           (SELECT MAX(h.pk_ActionPlanIndicatorsHistoryDate) FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID) AS LastUpdate,
+           n.Trend AS IndicatorTrend, n.Remarks, n.IsFixed, n.fk_ActionPlanIndicatorActionPlanIndicatorParentID AS ParentID
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'I'
+    ORDER BY n.IsFixed DESC, n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject
+GO
+-- Indicators of type 'O' of the project with their last value and the targets around p_date. p_key is passed by the DAO and unused.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject(IN p_projectID INT, IN p_date DATETIME, IN p_key VARCHAR(255))
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID AS IndicatorID, n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID,
+           n.`Type` AS IndicatorType, n.`Name` AS IndicatorName,
+           (SELECT h.`Value` FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                ORDER BY h.pk_ActionPlanIndicatorsHistoryDate DESC LIMIT 1) AS CurrentValue,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate LIMIT 1) AS NextTarget,
+           (SELECT MIN(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= p_date) AS NextTargetDate,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date ORDER BY t.pk_ActionPlanIndicatorsTargetDate DESC LIMIT 1) AS LastTarget,
+           (SELECT MAX(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < p_date) AS LastTargetDate,
+           (SELECT MAX(h.pk_ActionPlanIndicatorsHistoryDate) FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID) AS LastUpdate,
+           n.Trend AS IndicatorTrend, n.Remarks, n.IsFixed, n.fk_ActionPlanIndicatorActionPlanIndicatorParentID AS ParentID
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'O'
+    ORDER BY n.IsFixed DESC, n.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetClientIndicatorsTableByProject
+GO
+-- Indicators of type 'F' of the project with their last value and the targets around p_date.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetClientIndicatorsTableByProject(IN p_projectID INT)
+BEGIN
+    SELECT n.pk_ActionPlanIndicatorID AS IndicatorID, n.fk_ActionPlanIndicatorReferenceIndicatorID AS ReferenceIndicatorID,
+           n.`Type` AS IndicatorType, n.`Name` AS IndicatorName,
+           (SELECT h.`Value` FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                ORDER BY h.pk_ActionPlanIndicatorsHistoryDate DESC LIMIT 1) AS CurrentValue,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= CURDATE() ORDER BY t.pk_ActionPlanIndicatorsTargetDate LIMIT 1) AS NextTarget,
+           (SELECT MIN(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate >= CURDATE()) AS NextTargetDate,
+           (SELECT t.`Value` FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < CURDATE() ORDER BY t.pk_ActionPlanIndicatorsTargetDate DESC LIMIT 1) AS LastTarget,
+           (SELECT MAX(t.pk_ActionPlanIndicatorsTargetDate) FROM Prj_ActionPlanIndicatorsTarget t WHERE t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID = n.pk_ActionPlanIndicatorID
+                AND t.pk_ActionPlanIndicatorsTargetDate < CURDATE()) AS LastTargetDate,
+           (SELECT MAX(h.pk_ActionPlanIndicatorsHistoryDate) FROM Prj_ActionPlanIndicatorsHistory h WHERE h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = n.pk_ActionPlanIndicatorID) AS LastUpdate,
+           n.Trend AS IndicatorTrend, n.Remarks, n.IsFixed, n.fk_ActionPlanIndicatorActionPlanIndicatorParentID AS ParentID
+    FROM Prj_ActionPlanIndicator n
+    WHERE n.fk_ActionPlanIndicatorActionPlanItemID = p_projectID AND n.`Type` = 'F'
+    ORDER BY n.IsFixed DESC, n.`Name`;
+END
+GO
+-- ===================== Project and task lists =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_AllProject_DownRootNode
+GO
+-- Projects in the given state.
+CREATE PROCEDURE I_Prj_ActionPlanItem_AllProject_DownRootNode(IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = p_state
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_AllProject_DownRootNodePendentToAprob
+GO
+-- Projects waiting for approval ('A' approving, 'N' approving by the dean).
+CREATE PROCEDURE I_Prj_ActionPlanItem_AllProject_DownRootNodePendentToAprob()
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State IN ('A', 'N')
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_AllProject_ListProjectClosing
+GO
+-- Projects pending to close.
+CREATE PROCEDURE I_Prj_ActionPlanItem_AllProject_ListProjectClosing()
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = 'C'
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsInClosingAndRevision
+GO
+-- Projects pending to close or in revision.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsInClosingAndRevision()
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State IN ('C', 'R')
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListAllProjectsByState
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListAllProjectsByState(IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = p_state
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_AllProjectsDependToAreaAndSubareas
+GO
+-- Projects in the state of the area and all its subareas.
+CREATE PROCEDURE I_Prj_ActionPlanItem_AllProjectsDependToAreaAndSubareas(IN p_areaID INT, IN p_state CHAR(1))
+BEGIN
+    WITH RECURSIVE sa AS (SELECT p_areaID AS id UNION ALL
+        SELECT c.pk_ActionPlanAreaID FROM Prj_ActionPlanArea c JOIN sa ON c.fk_ActionPlanAreaParentAreaID = sa.id)
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    JOIN sa ON sa.id = i.fk_ActionPlanItemAreaID
+    WHERE i.`Type` = 'P' AND i.State = p_state
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsByAreaByStage
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsByAreaByStage(IN p_areaID INT, IN p_stage CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.fk_ActionPlanItemAreaID = p_areaID AND i.State = p_stage
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_EmployeeResponsibleByItem
+GO
+-- Projects and tasks the employee is responsible for.
+CREATE PROCEDURE I_Prj_ActionPlanItem_EmployeeResponsibleByItem(IN p_employeeID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.fk_ActionPlanItemResponsibleID = p_employeeID AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z')
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsDataTableByEmployee
+GO
+-- Projects the employee is responsible for or takes part in, except those in the two given states (historic 'H' and cancelled 'X' from the DAO).
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsDataTableByEmployee(IN p_employeeID INT, IN p_excludedState1 CHAR(1), IN p_excludedState2 CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND COALESCE(i.State, '') NOT IN (p_excludedState1, p_excludedState2) AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsDataTableByEmployeeByArea
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsDataTableByEmployeeByArea(IN p_areaID INT, IN p_employeeID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.fk_ActionPlanItemAreaID = p_areaID AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsDataTableByEmployeeInvolved
+GO
+-- Projects in which the employee is responsible or takes part in the project or any of its tasks.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsDataTableByEmployeeInvolved(IN p_employeeID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND ((i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID)) OR EXISTS (SELECT 1 FROM V_Prj_ActionPlanItemProject v JOIN R_ActionPlanItem_Employee rt
+        ON rt.fk_ActionPlanItemEmpItemID = v.ItemID WHERE v.ProjectID = i.pk_ActionPlanItemID AND rt.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsDataTableByStageByEmployee
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsDataTableByStageByEmployee(IN p_employeeID INT, IN p_stage CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = p_stage AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsDataTableFavorite
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsDataTableFavorite(IN p_employeeID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID AND r.IsFav = 1)
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee
+GO
+-- Projects of the employee in the state whose deadline is reached by the given day.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsLimitDeadlineByEmployee(IN p_employeeID INT, IN p_dayLimit DATETIME, IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = p_state AND i.DeadLine <= p_dayLimit AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY i.DeadLine;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmploye
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmploye(IN p_employeeID INT, IN p_dayLimit DATETIME, IN p_state CHAR(1))
+BEGIN
+    SELECT p_state AS state, CAST(COUNT(*) AS INT) AS numItems
+    FROM Prj_ActionPlanItem i
+    WHERE i.`Type` = 'P' AND i.State = p_state AND i.DeadLine <= p_dayLimit AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID));
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListByActualEndByDateByAlertDays
+GO
+-- Projects and tasks in execution, not finished, whose planned end falls within the alert days of the date (today when null).
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListByActualEndByDateByAlertDays(IN p_date DATETIME, IN p_alertDays INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.ActualEnd IS NULL AND i.State = 'E' AND i.PlannedEnd <= DATE_ADD(COALESCE(p_date, NOW()), INTERVAL p_alertDays DAY)
+    ORDER BY i.PlannedEnd;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListByFulFillMentDate
+GO
+-- Projects and tasks in execution, not finished, whose deadline falls within the alert days.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListByFulFillMentDate(IN p_alertDays INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.ActualEnd IS NULL AND i.State = 'E' AND i.DeadLine <= DATE_ADD(NOW(), INTERVAL p_alertDays DAY)
+    ORDER BY i.DeadLine;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ReturnIDByStateAndResponsible
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ReturnIDByStateAndResponsible(IN p_state CHAR(1), IN p_responsibleID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID FROM Prj_ActionPlanItem i
+    WHERE i.`Type` = 'P' AND i.State = p_state AND i.fk_ActionPlanItemResponsibleID = p_responsibleID
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListItemIdByEmployee
+GO
+-- Items the employee takes part in.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListItemIdByEmployee(IN p_employeeID INT)
+BEGIN
+    SELECT r.fk_ActionPlanItemEmpItemID FROM R_ActionPlanItem_Employee r
+    WHERE r.fk_ActionPlanItemEmpEmployeeID = p_employeeID ORDER BY r.fk_ActionPlanItemEmpItemID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListTaskByProject
+GO
+-- Direct tasks of the item.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListTaskByProject(IN p_projectID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.fk_ActionPlanItemParentID = p_projectID AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z')
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_InformationByProject
+GO
+-- The project with its responsible, and its subprojects, in the given state.
+CREATE PROCEDURE I_Prj_ActionPlanItem_InformationByProject(IN p_projectID INT, IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE (i.pk_ActionPlanItemID = p_projectID OR (i.fk_ActionPlanItemParentID = p_projectID AND i.`Type` = 'P')) AND i.State = p_state
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListMyProjectsByFilter
+GO
+-- Projects and tasks of the employee by filter; typeDate starting with 'E' dates by planned end, otherwise by planned start; orderType 2 puts favourites first.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListMyProjectsByFilter(IN p_areaID INT, IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_typeDate VARCHAR(50), IN p_collaboratorID INT, IN p_type CHAR(1), IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_orderType INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (p_areaID IS NULL OR i.fk_ActionPlanItemAreaID = p_areaID) AND i.`Name` LIKE p_name
+      AND (p_beginDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) >= p_beginDate) AND (p_endDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) <= p_endDate)
+      AND (p_collaboratorID IS NULL OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee rc WHERE rc.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND rc.fk_ActionPlanItemEmpEmployeeID = p_collaboratorID)) AND (p_type IS NULL OR i.`Type` = p_type) AND (p_state IS NULL OR i.State = p_state) AND (COALESCE(i.`Code`, '') LIKE p_keyword OR COALESCE(i.`Name`, '') LIKE p_keyword OR COALESCE(i.Purpose, '') LIKE p_keyword OR COALESCE(i.Notes, '') LIKE p_keyword)
+      AND (p_employeeID IS NULL OR (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID)))
+    ORDER BY CASE WHEN p_orderType = 2 AND EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID AND r.IsFav = 1) THEN 0 ELSE 1 END, i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListMyProjectsFavouriteByFilter
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListMyProjectsFavouriteByFilter(IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_typeDate VARCHAR(50), IN p_responsibleID INT, IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Name` LIKE p_name AND (p_beginDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) >= p_beginDate) AND (p_endDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) <= p_endDate)
+      AND (p_responsibleID IS NULL OR i.fk_ActionPlanItemResponsibleID = p_responsibleID) AND (p_state IS NULL OR i.State = p_state) AND (COALESCE(i.`Code`, '') LIKE p_keyword OR COALESCE(i.`Name`, '') LIKE p_keyword OR COALESCE(i.Purpose, '') LIKE p_keyword OR COALESCE(i.Notes, '') LIKE p_keyword)
+      AND EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID AND r.IsFav = 1)
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListAllProjectsByFilter
+GO
+-- All projects by filter; private ones only to who may see them or takes part in them.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListAllProjectsByFilter(IN p_areaID INT, IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_typeDate VARCHAR(50), IN p_collaboratorID INT, IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_canSeePrivate TINYINT(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (p_areaID IS NULL OR i.fk_ActionPlanItemAreaID = p_areaID) AND i.`Name` LIKE p_name
+      AND (p_beginDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) >= p_beginDate) AND (p_endDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) <= p_endDate)
+      AND (p_collaboratorID IS NULL OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee rc WHERE rc.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND rc.fk_ActionPlanItemEmpEmployeeID = p_collaboratorID)) AND (p_state IS NULL OR i.State = p_state) AND (COALESCE(i.`Code`, '') LIKE p_keyword OR COALESCE(i.`Name`, '') LIKE p_keyword OR COALESCE(i.Purpose, '') LIKE p_keyword OR COALESCE(i.Notes, '') LIKE p_keyword)
+      AND (p_canSeePrivate = 1 OR COALESCE(i.Private, 0) = 0 OR (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID)))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListAllProjectsByFilterByArea
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListAllProjectsByFilterByArea(IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_typeDate VARCHAR(50), IN p_collaboratorID INT, IN p_state CHAR(1), IN p_keyword VARCHAR(255), IN p_areaID INT, IN p_employeeID INT, IN p_canSeePrivate TINYINT(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (p_areaID IS NULL OR i.fk_ActionPlanItemAreaID = p_areaID) AND i.`Name` LIKE p_name
+      AND (p_beginDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) >= p_beginDate) AND (p_endDate IS NULL OR (CASE WHEN p_typeDate LIKE 'E%' THEN i.PlannedEnd ELSE i.PlannedStart END) <= p_endDate)
+      AND (p_collaboratorID IS NULL OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee rc WHERE rc.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND rc.fk_ActionPlanItemEmpEmployeeID = p_collaboratorID)) AND (p_state IS NULL OR i.State = p_state) AND (COALESCE(i.`Code`, '') LIKE p_keyword OR COALESCE(i.`Name`, '') LIKE p_keyword OR COALESCE(i.Purpose, '') LIKE p_keyword OR COALESCE(i.Notes, '') LIKE p_keyword)
+      AND (p_canSeePrivate = 1 OR COALESCE(i.Private, 0) = 0 OR (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID)))
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsByAllStates
+GO
+-- Number of projects in each state.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsByAllStates()
+BEGIN
+    SELECT i.State AS state, CAST(COUNT(*) AS INT) AS numItems
+    FROM Prj_ActionPlanItem i WHERE i.`Type` = 'P' AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z')
+    GROUP BY i.State ORDER BY i.State;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsByState
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsByState(IN p_state CHAR(1))
+BEGIN
+    SELECT p_state AS state, CAST(COUNT(*) AS INT) AS numItems
+    FROM Prj_ActionPlanItem i WHERE i.`Type` = 'P' AND i.State = p_state;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsOutOfDate
+GO
+-- Projects and tasks in execution that should have started or ended by the given moment.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsOutOfDate(IN p_now DATETIME)
+BEGIN
+    SELECT 'E' AS state,
+        CAST(SUM(i.`Type` = 'P' AND i.ActualStart IS NULL AND i.PlannedStart < p_now) AS INT) AS numPrjStartOutOfDate,
+        CAST(SUM(i.`Type` = 'P' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now) AS INT) AS numPrjEndOutOfDate,
+        CAST(SUM(i.`Type` = 'T' AND i.ActualStart IS NULL AND i.PlannedStart < p_now) AS INT) AS numTaskStartOutOfDate,
+        CAST(SUM(i.`Type` = 'T' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now) AS INT) AS numTaskEndOutOfDate,
+        CAST(SUM(i.`Type` = 'P') AS INT) AS numItems
+    FROM Prj_ActionPlanItem i WHERE i.State = 'E';
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoProjectsAndTaskEmployee
+GO
+-- Number of projects and tasks of the employee by type and state.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoProjectsAndTaskEmployee(IN p_employeeID INT)
+BEGIN
+    SELECT i.`Type` AS `Type`, i.State AS state, CAST(COUNT(*) AS INT) AS numItems
+    FROM Prj_ActionPlanItem i
+    WHERE COALESCE(i.State, '') NOT IN ('1', '2', 'Z') AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    GROUP BY i.`Type`, i.State ORDER BY i.`Type`, i.State;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_IsEmployeeInvolvedInProject
+GO
+-- Number of items of the project (itself and its tasks) the employee is responsible for or takes part in.
+CREATE PROCEDURE I_Prj_ActionPlanItem_IsEmployeeInvolvedInProject(IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id)
+    SELECT CAST(COUNT(*) AS INT) FROM Prj_ActionPlanItem i JOIN d ON d.id = i.pk_ActionPlanItemID
+    WHERE (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID));
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_IsProjectUnderResponsability
+GO
+-- 1 when the employee is responsible for the project or for its area.
+CREATE PROCEDURE I_Prj_ActionPlanItem_IsProjectUnderResponsability(IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    SELECT CAST(COUNT(*) AS INT) FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    WHERE i.pk_ActionPlanItemID = p_projectID
+      AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR ar.fk_ActionPlanAreaResponsibleID = p_employeeID);
+END
+GO
+-- ===================== Hours, trees and bulk changes =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllDescendants
+GO
+-- The item and all its descendants (planning copies left out), depth first, with the hours planned for and invested in each.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllDescendants(IN p_itemID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, d.Lvl AS `Level`,
+           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID) AS DOUBLE) AS HoursPlanned,
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w WHERE w.ActionPlanID = i.pk_ActionPlanItemID) AS DOUBLE) AS HoursInvested
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    ORDER BY d.Path;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProjectsByStat
+GO
+-- Projects in the state with the hours planned and invested in them and their tasks.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProjectsByStat(IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.State = p_state
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursProjectsByArea
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursProjectsByArea(IN p_areaID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.`Type` = 'P' AND i.fk_ActionPlanItemAreaID = p_areaID
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByListProjectsIDs
+GO
+-- Projects whose ids are in the comma-separated list.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByListProjectsIDs(IN p_projectIDs VARCHAR(4000))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE FIND_IN_SET(i.pk_ActionPlanItemID, REPLACE(p_projectIDs, ' ', '')) > 0
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByProject
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByProject(IN p_projectID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
+           i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.pk_ActionPlanItemID = p_projectID
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetInvestedHoursByMonth
+GO
+-- Hours planned for each item of the project and hours invested in it within the period.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetInvestedHoursByMonth(IN p_projectID INT, IN p_begin DATETIME, IN p_end DATETIME)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT t.pk_ActionPlanItemID, t.ActionPlanItemCode, t.ActionPlanItemName, t.TotalHoursPlanned, t.TotalHoursInvested,
+           t.TotalHoursPlanned - t.TotalHoursInvested AS Diff,
+           CASE WHEN t.TotalHoursPlanned = 0 THEN 0 ELSE t.TotalHoursInvested * 100 / t.TotalHoursPlanned END AS Percentage
+    FROM (SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, d.Path,
+                 CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
+                 CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w WHERE w.ActionPlanID = i.pk_ActionPlanItemID
+                       AND w.`Date` >= p_begin AND w.`Date` <= p_end) AS DOUBLE) AS TotalHoursInvested
+          FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id) t
+    ORDER BY t.Path;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanificat
+GO
+-- Direct children of the item in the column order the planning report reads by index (0 id .. 13 state).
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanificat(IN p_projectID INT)
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemParentID AS ParentID, 0 AS `Level`, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           i.PlannedStart, i.PlannedEnd, i.DeadLine, i.ActualStart, i.ActualEnd, i.Progress, i.State
+    FROM Prj_ActionPlanItem i
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.fk_ActionPlanItemParentID = p_projectID AND COALESCE(i.State, '') NOT IN ('1', '2', 'Z')
+    ORDER BY i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListTaskByProjectByEmployeeByState
+GO
+-- Tasks under the project in the state that the employee is responsible for or takes part in; the code is column 13, which the DAO sorts on.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListTaskByProjectByEmployeeByState(IN p_projectID INT, IN p_state CHAR(1), IN p_employeeID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemParentID AS ParentID, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+           i.State, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine, i.Progress,
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.`Code` AS ActionPlanItemCode
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE d.Lvl > 0 AND i.State = p_state
+      AND (i.fk_ActionPlanItemResponsibleID = p_employeeID OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r
+           WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID))
+    ORDER BY d.Path;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetTaskInProjectByResponsible
+GO
+-- Tasks of the project in which the employee takes part, with the hours planned for the employee.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetTaskInProjectByResponsible(IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           r.fk_ActionPlanItemEmpEmployeeID AS IDEmployee, r.fk_ActionPlanItemEmpEmployeeID AS EmpID,
+           CONCAT_WS(', ', e.`Surname`, e.`Name`) AS `Name`, CAST(COALESCE(r.HoursPlanned, 0) AS DOUBLE) AS numHours
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+    JOIN R_ActionPlanItem_Employee r ON r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    WHERE d.Lvl > 0 AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID
+    ORDER BY d.Path;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListCollaboratorsAndTaskByItem
+GO
+-- The people taking part in the item and its tasks, with the task each one is in.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListCollaboratorsAndTaskByItem(IN p_itemID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT r.fk_ActionPlanItemEmpEmployeeID AS EmpID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           r.fk_ActionPlanItemEmployeeEmpRolID, r.DedicationPercent, r.HoursPlanned, r.Privilege, r.CostPerHour
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+    JOIN R_ActionPlanItem_Employee r ON r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    ORDER BY e.`Surname`, e.`Name`, d.Path;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListConflictsByProject
+GO
+-- People of the item's tasks who are at the same time in tasks in execution outside it whose planned periods overlap.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListConflictsByProject(IN p_itemID INT)
+BEGIN
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    SELECT r.fk_ActionPlanItemEmpEmployeeID AS EmpID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.PlannedStart, i.PlannedEnd,
+           o.pk_ActionPlanItemID AS OtherItemID, o.`Code` AS OtherItemCode, o.`Name` AS OtherItemName, o.PlannedStart AS OtherPlannedStart, o.PlannedEnd AS OtherPlannedEnd
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+    JOIN R_ActionPlanItem_Employee r ON r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID
+    JOIN R_ActionPlanItem_Employee ro ON ro.fk_ActionPlanItemEmpEmployeeID = r.fk_ActionPlanItemEmpEmployeeID AND ro.fk_ActionPlanItemEmpItemID <> i.pk_ActionPlanItemID
+    JOIN Prj_ActionPlanItem o ON o.pk_ActionPlanItemID = ro.fk_ActionPlanItemEmpItemID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    WHERE o.State = 'E' AND o.pk_ActionPlanItemID NOT IN (SELECT id FROM d)
+      AND o.PlannedStart <= i.PlannedEnd AND o.PlannedEnd >= i.PlannedStart
+    ORDER BY e.`Surname`, e.`Name`, i.`Code`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetDependingProject
+GO
+-- The project the item belongs to.
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetDependingProject(IN p_itemID INT)
+BEGIN
+    SELECT p.pk_ActionPlanItemID AS ItemID, p.`Code`, p.`Name`, p.State, p.fk_ActionPlanItemResponsibleID AS ResponsibleID
+    FROM V_Prj_ActionPlanItemProject v JOIN Prj_ActionPlanItem p ON p.pk_ActionPlanItemID = v.ProjectID
+    WHERE v.ItemID = p_itemID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetMaxCodeByTask
+GO
+-- The child of the parent in the state with the highest code (a longer code is higher: .10 after .9).
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetMaxCodeByTask(IN p_parentID INT, IN p_state CHAR(1))
+BEGIN
+    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode
+    FROM Prj_ActionPlanItem i
+    WHERE i.fk_ActionPlanItemParentID = p_parentID AND i.State = p_state
+    ORDER BY CHAR_LENGTH(i.`Code`) DESC, i.`Code` DESC
+    LIMIT 1;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_DuplicateProjectAndDescendants
+GO
+-- Copies the project of code p_oldCode as p_newCode, and with p_duplicateAll its tasks at every depth (codes renamed by prefix); planned dates move by p_diffDays, progress and actual dates start empty, the people taking part are copied.
+CREATE PROCEDURE I_Prj_ActionPlanItem_DuplicateProjectAndDescendants(IN p_oldCode VARCHAR(50), IN p_newCode VARCHAR(50), IN p_diffDays INT, IN p_duplicateAll TINYINT(1))
+BEGIN
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_old INT;
+    DECLARE v_parent INT;
+    DECLARE v_code VARCHAR(50);
+    DECLARE v_new INT;
+    DECLARE cur CURSOR FOR SELECT id, parent, newCode FROM tmp_prj_dup ORDER BY Lvl, id;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_dup (id INT PRIMARY KEY, parent INT, Lvl INT, newCode VARCHAR(50)) AS
+        WITH RECURSIVE d AS (
+            SELECT pk_ActionPlanItemID AS id, fk_ActionPlanItemParentID AS parent, 0 AS Lvl, CAST(p_newCode AS CHAR(50)) AS newCode
+            FROM Prj_ActionPlanItem WHERE `Code` = p_oldCode
+            UNION ALL
+            SELECT c.pk_ActionPlanItemID, c.fk_ActionPlanItemParentID, d.Lvl + 1,
+                   CAST(CONCAT(p_newCode, SUBSTRING(c.`Code`, CHAR_LENGTH(p_oldCode) + 1)) AS CHAR(50))
+            FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+            WHERE p_duplicateAll = 1 AND COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+        SELECT id, parent, Lvl, newCode FROM d;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_dupmap (oldID INT PRIMARY KEY, newID INT);
+    OPEN cur;
+    copying: LOOP
+        FETCH cur INTO v_old, v_parent, v_code;
+        IF v_done = 1 THEN LEAVE copying; END IF;
+        INSERT INTO Prj_ActionPlanItem (`Code`, fk_ActionPlanItemParentID, `Name`, `Type`, State, CreationDate, Purpose, PlannedStart, ActualStart, PlannedEnd, ActualEnd, DeadLine, PlannedDuration, ActualDuration,
+            EvaluationState, Progress, Notes, FirstPlannedStart, FirstPlannedEnd, ExecutionTime, ExecutionMeasureUnit, Private, LastUpdate,
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID)
+        SELECT v_code, COALESCE((SELECT m.newID FROM tmp_prj_dupmap m WHERE m.oldID = v_parent), v_parent),
+            `Name`, `Type`, State, NOW(), Purpose, DATE_ADD(PlannedStart, INTERVAL p_diffDays DAY), NULL,
+            DATE_ADD(PlannedEnd, INTERVAL p_diffDays DAY), NULL, DATE_ADD(DeadLine, INTERVAL p_diffDays DAY), PlannedDuration, NULL,
+            EvaluationState, 0, Notes, DATE_ADD(PlannedStart, INTERVAL p_diffDays DAY), DATE_ADD(PlannedEnd, INTERVAL p_diffDays DAY),
+            ExecutionTime, ExecutionMeasureUnit, Private, NOW(),
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID
+        FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = v_old;
+        SET v_new = LAST_INSERT_ID();
+        INSERT INTO tmp_prj_dupmap (oldID, newID) VALUES (v_old, v_new);
+        INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, DedicationPercent, Notes,
+            HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour)
+        SELECT v_new, fk_ActionPlanItemEmpEmployeeID, 0, IsFav, DedicationPercent, Notes, HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour
+        FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmpItemID = v_old;
+    END LOOP;
+    CLOSE cur;
+    DROP TEMPORARY TABLE tmp_prj_dupmap;
+    DROP TEMPORARY TABLE tmp_prj_dup;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_DuplicateTaskAndDescendants
+GO
+-- As DuplicateProjectAndDescendants, for a task: the copy stays under the same parent.
+CREATE PROCEDURE I_Prj_ActionPlanItem_DuplicateTaskAndDescendants(IN p_oldCode VARCHAR(50), IN p_newCode VARCHAR(50), IN p_diffDays INT, IN p_duplicateAll TINYINT(1))
+BEGIN
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_old INT;
+    DECLARE v_parent INT;
+    DECLARE v_code VARCHAR(50);
+    DECLARE v_new INT;
+    DECLARE cur CURSOR FOR SELECT id, parent, newCode FROM tmp_prj_dup ORDER BY Lvl, id;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_dup (id INT PRIMARY KEY, parent INT, Lvl INT, newCode VARCHAR(50)) AS
+        WITH RECURSIVE d AS (
+            SELECT pk_ActionPlanItemID AS id, fk_ActionPlanItemParentID AS parent, 0 AS Lvl, CAST(p_newCode AS CHAR(50)) AS newCode
+            FROM Prj_ActionPlanItem WHERE `Code` = p_oldCode
+            UNION ALL
+            SELECT c.pk_ActionPlanItemID, c.fk_ActionPlanItemParentID, d.Lvl + 1,
+                   CAST(CONCAT(p_newCode, SUBSTRING(c.`Code`, CHAR_LENGTH(p_oldCode) + 1)) AS CHAR(50))
+            FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+            WHERE p_duplicateAll = 1 AND COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+        SELECT id, parent, Lvl, newCode FROM d;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_dupmap (oldID INT PRIMARY KEY, newID INT);
+    OPEN cur;
+    copying: LOOP
+        FETCH cur INTO v_old, v_parent, v_code;
+        IF v_done = 1 THEN LEAVE copying; END IF;
+        INSERT INTO Prj_ActionPlanItem (`Code`, fk_ActionPlanItemParentID, `Name`, `Type`, State, CreationDate, Purpose, PlannedStart, ActualStart, PlannedEnd, ActualEnd, DeadLine, PlannedDuration, ActualDuration,
+            EvaluationState, Progress, Notes, FirstPlannedStart, FirstPlannedEnd, ExecutionTime, ExecutionMeasureUnit, Private, LastUpdate,
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID)
+        SELECT v_code, COALESCE((SELECT m.newID FROM tmp_prj_dupmap m WHERE m.oldID = v_parent), v_parent),
+            `Name`, `Type`, State, NOW(), Purpose, DATE_ADD(PlannedStart, INTERVAL p_diffDays DAY), NULL,
+            DATE_ADD(PlannedEnd, INTERVAL p_diffDays DAY), NULL, DATE_ADD(DeadLine, INTERVAL p_diffDays DAY), PlannedDuration, NULL,
+            EvaluationState, 0, Notes, DATE_ADD(PlannedStart, INTERVAL p_diffDays DAY), DATE_ADD(PlannedEnd, INTERVAL p_diffDays DAY),
+            ExecutionTime, ExecutionMeasureUnit, Private, NOW(),
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID
+        FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = v_old;
+        SET v_new = LAST_INSERT_ID();
+        INSERT INTO tmp_prj_dupmap (oldID, newID) VALUES (v_old, v_new);
+        INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, DedicationPercent, Notes,
+            HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour)
+        SELECT v_new, fk_ActionPlanItemEmpEmployeeID, 0, IsFav, DedicationPercent, Notes, HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour
+        FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmpItemID = v_old;
+    END LOOP;
+    CLOSE cur;
+    DROP TEMPORARY TABLE tmp_prj_dupmap;
+    DROP TEMPORARY TABLE tmp_prj_dup;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_DeleteActionPlanAndDescendants
+GO
+-- Deletes the item, all its descendants (planning copies included) and every row that hangs from them.
+CREATE PROCEDURE I_Prj_ActionPlanItem_DeleteActionPlanAndDescendants(IN p_itemID INT)
+BEGIN
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_del (id INT PRIMARY KEY) AS
+        WITH RECURSIVE d AS (SELECT p_itemID AS id UNION ALL
+            SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id)
+        SELECT id FROM d;
+    DELETE FROM Prj_ActionPlanWorkTime WHERE ActionPlanID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanAction WHERE fk_ActionPlanActionItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanDocument WHERE fk_ActionPlanDocumentActionPlanItemsID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanItemProgress WHERE fk_ActionPlanItemProgressActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanItemInternalHistory WHERE fk_ActionPlanItemIntHisProjectID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanItemApprovalHistory WHERE fk_ActionPlanItemApprovalHistoryActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_SYREREN_Accounting WHERE fk_SYRERENAccountingProjectID IN (SELECT id FROM tmp_prj_del);
+    DELETE h FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+        WHERE n.fk_ActionPlanIndicatorActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE t FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+        WHERE n.fk_ActionPlanIndicatorActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    UPDATE Prj_ActionPlanIndicator SET fk_ActionPlanIndicatorActionPlanIndicatorParentID = NULL WHERE fk_ActionPlanIndicatorActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanIndicator WHERE fk_ActionPlanIndicatorActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmpItemID IN (SELECT id FROM tmp_prj_del);
+    UPDATE Prj_ActionPlanItem SET fk_ActionPlanItemParentID = NULL WHERE pk_ActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DELETE FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID IN (SELECT id FROM tmp_prj_del);
+    DROP TEMPORARY TABLE tmp_prj_del;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_DeleteCopyBacksProjectAndTask
+GO
+-- Deletes the planning copies of the item of the given kind (children in state '1', '2' or 'Z') with everything beneath them.
+CREATE PROCEDURE I_Prj_ActionPlanItem_DeleteCopyBacksProjectAndTask(IN p_itemID INT, IN p_backupType CHAR(1))
+BEGIN
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_id INT;
+    DECLARE cur CURSOR FOR SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE fk_ActionPlanItemParentID = p_itemID AND State = p_backupType;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_copies (id INT PRIMARY KEY);
+    OPEN cur;
+    reading: LOOP
+        FETCH cur INTO v_id;
+        IF v_done = 1 THEN LEAVE reading; END IF;
+        INSERT INTO tmp_prj_copies VALUES (v_id);
+    END LOOP;
+    CLOSE cur;
+    SET v_done = 0;
+    BEGIN
+        DECLARE cur2 CURSOR FOR SELECT id FROM tmp_prj_copies;
+        DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+        OPEN cur2;
+        deleting: LOOP
+            FETCH cur2 INTO v_id;
+            IF v_done = 1 THEN LEAVE deleting; END IF;
+            CALL I_Prj_ActionPlanItem_DeleteActionPlanAndDescendants(v_id);
+        END LOOP;
+        CLOSE cur2;
+    END;
+    DROP TEMPORARY TABLE tmp_prj_copies;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_MakePlanningBackup
+GO
+-- Keeps a copy of the item's planning (the item and its tasks, with their people) as a child of the item in the state of the backup kind, dated p_date.
+CREATE PROCEDURE I_Prj_ActionPlanItem_MakePlanningBackup(IN p_itemID INT, IN p_backupType CHAR(1), IN p_date DATETIME)
+BEGIN
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_old INT;
+    DECLARE v_parent INT;
+    DECLARE v_new INT;
+    DECLARE cur CURSOR FOR SELECT id, parent FROM tmp_prj_bak ORDER BY Lvl, id;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_bak (id INT PRIMARY KEY, parent INT, Lvl INT) AS
+        WITH RECURSIVE d AS (
+            SELECT pk_ActionPlanItemID AS id, fk_ActionPlanItemParentID AS parent, 0 AS Lvl FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID
+            UNION ALL
+            SELECT c.pk_ActionPlanItemID, c.fk_ActionPlanItemParentID, d.Lvl + 1 FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+            WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+        SELECT id, parent, Lvl FROM d;
+    CREATE OR REPLACE TEMPORARY TABLE tmp_prj_bakmap (oldID INT PRIMARY KEY, newID INT);
+    OPEN cur;
+    copying: LOOP
+        FETCH cur INTO v_old, v_parent;
+        IF v_done = 1 THEN LEAVE copying; END IF;
+        INSERT INTO Prj_ActionPlanItem (`Code`, fk_ActionPlanItemParentID, `Name`, `Type`, State, CreationDate, Purpose, PlannedStart, ActualStart, PlannedEnd, ActualEnd, DeadLine, PlannedDuration, ActualDuration,
+            EvaluationState, Progress, Notes, FirstPlannedStart, FirstPlannedEnd, ExecutionTime, ExecutionMeasureUnit, Private, LastUpdate,
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID)
+        SELECT `Code`, CASE WHEN v_old = p_itemID THEN p_itemID ELSE (SELECT m.newID FROM tmp_prj_bakmap m WHERE m.oldID = v_parent) END,
+            `Name`, `Type`, p_backupType, p_date, Purpose, PlannedStart, ActualStart, PlannedEnd, ActualEnd, DeadLine, PlannedDuration, ActualDuration,
+            EvaluationState, Progress, Notes, FirstPlannedStart, FirstPlannedEnd, ExecutionTime, ExecutionMeasureUnit, Private, LastUpdate,
+            PostMortemAnalysis, Objectives, Resources, Supplier, History, Outputs, Metodology, LongTitle, HiddenWeb, SYRERENCostCenter, NotificationInfo,
+            fk_ActionPlanItemAreaID, fk_ActionPlanItemResponsibleID, fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID
+        FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = v_old;
+        SET v_new = LAST_INSERT_ID();
+        INSERT INTO tmp_prj_bakmap (oldID, newID) VALUES (v_old, v_new);
+        INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, DedicationPercent, Notes,
+            HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour)
+        SELECT v_new, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, DedicationPercent, Notes, HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege, CostPerHour
+        FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmpItemID = v_old;
+    END LOOP;
+    CLOSE cur;
+    DROP TEMPORARY TABLE tmp_prj_bakmap;
+    DROP TEMPORARY TABLE tmp_prj_bak;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ClosedTaskNoFinished
+GO
+-- Closes the unfinished tasks under the item as not finished ('G'), with the given end date and, where they never started, the given start date.
+CREATE PROCEDURE I_Prj_ActionPlanItem_ClosedTaskNoFinished(IN p_itemID INT, IN p_endDate DATETIME, IN p_startDate DATETIME)
+BEGIN
+    UPDATE Prj_ActionPlanItem i
+    JOIN (WITH RECURSIVE d AS (SELECT p_itemID AS id UNION ALL
+              SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+              WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+          SELECT id FROM d) d ON d.id = i.pk_ActionPlanItemID
+    SET i.State = 'G', i.ActualStart = COALESCE(i.ActualStart, p_startDate), i.ActualEnd = p_endDate, i.LastUpdate = NOW()
+    WHERE i.pk_ActionPlanItemID <> p_itemID AND i.ActualEnd IS NULL AND COALESCE(i.State, '') NOT IN ('H', 'X', 'G');
+END
+GO
+-- ===================== Approval, internal history and progress =====================
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemApprovalHistory_ListApprovalRecord
+GO
+-- Approval records of the item, newest first.
+CREATE PROCEDURE I_Prj_ActionPlanItemApprovalHistory_ListApprovalRecord(IN p_itemID INT)
+BEGIN
+    SELECT h.fk_ActionPlanItemApprovalHistoryActionPlanItemID AS itemID, h.fk_ActionPlanItemApprovalHistoryActionPlanItemID AS ProyID,
+           h.pk_ActionPlanItemApprovalHistoryDate AS FECHA, h.pk_ActionPlanItemApprovalHistoryDate AS `Date`,
+           h.pk_ActionPlanItemApprovalHistoryType AS `Type`, h.Employee AS RESPONSABLE, h.Result AS RESULTADO,
+           h.Remarks AS ActionPlanItemApprovalHistoryRemarks
+    FROM Prj_ActionPlanItemApprovalHistory h
+    WHERE h.fk_ActionPlanItemApprovalHistoryActionPlanItemID = p_itemID
+    ORDER BY h.pk_ActionPlanItemApprovalHistoryDate DESC;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApprovalHistoryBy
+GO
+-- Number of approval records of the item of the type and result made since the date (the DAO passes result before date).
+CREATE PROCEDURE I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApprovalHistoryBy(IN p_itemID INT, IN p_type CHAR(1), IN p_result CHAR(1), IN p_date DATETIME)
+BEGIN
+    SELECT CAST(COUNT(*) AS INT) FROM Prj_ActionPlanItemApprovalHistory h
+    WHERE h.fk_ActionPlanItemApprovalHistoryActionPlanItemID = p_itemID AND h.pk_ActionPlanItemApprovalHistoryType = p_type
+      AND h.Result = p_result AND h.pk_ActionPlanItemApprovalHistoryDate >= p_date;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemInternalHistory_ListRecordByItem
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItemInternalHistory_ListRecordByItem(IN p_itemID INT)
+BEGIN
+    SELECT h.pk_ActionPlanItemIntHisID, h.Section, h.VariationType, h.`Date`, h.BeginDate, h.`Value`, h.Employee, h.Remarks
+    FROM Prj_ActionPlanItemInternalHistory h WHERE h.fk_ActionPlanItemIntHisProjectID = p_itemID
+    ORDER BY h.`Date` DESC, h.pk_ActionPlanItemIntHisID DESC;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemInternalHistory_ListRecordByItemExtended
+GO
+CREATE PROCEDURE I_Prj_ActionPlanItemInternalHistory_ListRecordByItemExtended(IN p_itemID INT)
+BEGIN
+    SELECT h.pk_ActionPlanItemIntHisID, h.Section AS ActionPlanItemIntHisSection, h.VariationType AS ActionPlanItemIntHisVariationType,
+           h.`Date` AS ActionPlanItemIntHisDate, h.BeginDate AS ActionPlanItemIntHisBeginDate, h.`Value` AS ActionPlanItemIntHisValue,
+           h.Employee AS ActionPlanItemIntHisEmployee, h.Remarks AS ActionPlanItemIntHisRemarks,
+           i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName
+    FROM Prj_ActionPlanItemInternalHistory h JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = h.fk_ActionPlanItemIntHisProjectID
+    WHERE h.fk_ActionPlanItemIntHisProjectID = p_itemID
+    ORDER BY h.`Date` DESC, h.pk_ActionPlanItemIntHisID DESC;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemProgress_ListItemInfo
+GO
+-- Progress records of the item, newest first.
+CREATE PROCEDURE I_Prj_ActionPlanItemProgress_ListItemInfo(IN p_itemID INT)
+BEGIN
+    SELECT p.pk_ActionPlanItemProgressID AS ItemProgressID, p.`Date`, p.Progress, p.Remarks, p.fk_ActionPlanItemProgressEmployeeID AS Employee
+    FROM Prj_ActionPlanItemProgress p WHERE p.fk_ActionPlanItemProgressActionPlanItemID = p_itemID
+    ORDER BY p.`Date` DESC, p.pk_ActionPlanItemProgressID DESC;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemProgress_ListItemsAndEmps
+GO
+-- Progress records of the item with who entered them, newest first.
+CREATE PROCEDURE I_Prj_ActionPlanItemProgress_ListItemsAndEmps(IN p_itemID INT)
+BEGIN
+    SELECT p.pk_ActionPlanItemProgressID AS ItemProgressID, p.`Date`, p.Progress, p.Remarks,
+           p.fk_ActionPlanItemProgressEmployeeID AS Employee, e.`Name` AS EmpName, e.`Surname` AS EmpSurname
+    FROM Prj_ActionPlanItemProgress p LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = p.fk_ActionPlanItemProgressEmployeeID
+    WHERE p.fk_ActionPlanItemProgressActionPlanItemID = p_itemID
+    ORDER BY p.`Date` DESC, p.pk_ActionPlanItemProgressID DESC;
+END
+GO
+-- ===================== Work time =====================
+-- A work-time row holds the hours an employee (fk_ActionPlanWorkTimeItemEmployeeID) invested in
+-- a project or task (ActionPlanID).
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_GetAllWorkTimes
+GO
+-- Work time of the period, of projects in the state when given.
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetAllWorkTimes(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_state CHAR(1))
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_state IS NULL OR pr.State = p_state)
+    ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_GetWorkTimesByProject
+GO
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetWorkTimesByProject(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_projectID INT)
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND vp.ProjectID = p_projectID
+    ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee
+GO
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND vp.ProjectID = p_projectID AND w.fk_ActionPlanWorkTimeItemEmployeeID = p_employeeID
+    ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_ListByPeriodByProjectResponsible
+GO
+-- Work time of the period on the projects of a responsible (all when null).
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListByPeriodByProjectResponsible(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_responsibleID INT)
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_responsibleID IS NULL OR pr.fk_ActionPlanItemResponsibleID = p_responsibleID)
+    ORDER BY pr.`Code`, w.`Date`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_ListNotPlannedByPeriodByResponsible
+GO
+-- Work time of the period entered by people with no hours planned on that project or task.
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListNotPlannedByPeriodByResponsible(IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_responsibleID INT)
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_responsibleID IS NULL OR pr.fk_ActionPlanItemResponsibleID = p_responsibleID)
+      AND NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = w.ActionPlanID
+                      AND r.fk_ActionPlanItemEmpEmployeeID = w.fk_ActionPlanWorkTimeItemEmployeeID AND COALESCE(r.HoursPlanned, 0) > 0)
+    ORDER BY pr.`Code`, w.`Date`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_ListSummaryByPeriod
+GO
+-- Hours of the period by project and employee.
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListSummaryByPeriod(IN p_beginDate DATETIME, IN p_endDate DATETIME)
+BEGIN
+    SELECT vp.ProjectID AS project, pr.`Code` AS ActionPlanItemCode, pr.`Name` AS ProjectName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           CAST(SUM(w.HoursInvested) AS DOUBLE) AS Hours
+    FROM Prj_ActionPlanWorkTime w
+    JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = w.ActionPlanID
+    JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate)
+    GROUP BY vp.ProjectID, pr.`Code`, pr.`Name`, w.fk_ActionPlanWorkTimeItemEmployeeID, e.`Name`, e.`Surname`
+    ORDER BY pr.`Code`, e.`Surname`, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_ListMyEffortsByFilter
+GO
+-- Work time by filter; orderType 1 orders by item code, otherwise newest first.
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListMyEffortsByFilter(IN p_areaID INT, IN p_name VARCHAR(255), IN p_beginDate DATETIME, IN p_endDate DATETIME, IN p_type CHAR(1), IN p_keyword VARCHAR(255), IN p_employeeID INT, IN p_projectState CHAR(1), IN p_orderType INT)
+BEGIN
+    SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
+           vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
+           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description, i.`Code` AS ActionPlanItemCode, i.`Type` AS ActionPlanItemType
+    FROM Prj_ActionPlanWorkTime w
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
+    LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
+    LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
+    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_areaID IS NULL OR COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) = p_areaID)
+      AND (i.`Name` LIKE p_name OR COALESCE(pr.`Name`, '') LIKE p_name) AND (p_type IS NULL OR i.`Type` = p_type)
+      AND (COALESCE(w.Description, '') LIKE p_keyword OR i.`Name` LIKE p_keyword)
+      AND (p_employeeID IS NULL OR w.fk_ActionPlanWorkTimeItemEmployeeID = p_employeeID)
+      AND (p_projectState IS NULL OR pr.State = p_projectState)
+    ORDER BY CASE WHEN p_orderType = 1 THEN i.`Code` END, w.`Date` DESC, w.pk_ActionPlanWorkTimeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_TotalHoursByProject
+GO
+-- Hours invested in the item and all its descendants.
+CREATE PROCEDURE I_Prj_ActionPlanWorkTime_TotalHoursByProject(IN p_projectID INT)
+BEGIN
+    SELECT CAST(COALESCE(SUM(w.HoursInvested), 0) AS DOUBLE)
+    FROM Prj_ActionPlanWorkTime w
+    WHERE w.ActionPlanID IN (WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
+        SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id) SELECT id FROM d);
+END
+GO
+-- ===================== Accounting =====================
+DROP PROCEDURE IF EXISTS SYREREN_GetAccountingDataFromView
+GO
+-- The accounting figures by cost center, project, account and year.
+CREATE PROCEDURE SYREREN_GetAccountingDataFromView()
+BEGIN
+    SELECT a.pk_SYRERENAccountingCostCenterID AS CostCenterID, a.fk_SYRERENAccountingProjectID AS ProjectID,
+           a.fk_SYRERENAccountingAccountID AS AccountID, a.pk_SYRERENAccountingYear AS `Year`, a.`Value`
+    FROM Prj_SYREREN_Accounting a
+    ORDER BY a.pk_SYRERENAccountingYear, a.pk_SYRERENAccountingCostCenterID, a.fk_SYRERENAccountingAccountID;
+END
+GO

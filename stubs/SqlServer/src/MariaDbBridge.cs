@@ -84,7 +84,7 @@ namespace SqlServerStandIn
             }
 
             string[] parts = name == null ? new string[0] : SplitName(name);
-            string procedure = parts.Length == 0 ? "" : parts[parts.Length - 1];
+            string procedure = MariaDbName(parts.Length == 0 ? "" : parts[parts.Length - 1]);
             string catalog = parts.Length >= 3 && parts[parts.Length - 3].Length > 0 ? parts[parts.Length - 3] : null;
 
             if (procedureId == SpExecuteSql || string.Equals(procedure, "sp_executesql", StringComparison.OrdinalIgnoreCase))
@@ -127,7 +127,7 @@ namespace SqlServerStandIn
             foreach (RpcParameter parameter in parameters)
             {
                 if (string.Equals(parameter.Name, "@procedure_name", StringComparison.OrdinalIgnoreCase))
-                    procedure = Convert.ToString(parameter.Value).Split(';')[0];
+                    procedure = MariaDbName(Convert.ToString(parameter.Value).Split(';')[0]);
             }
 
             var columns = new List<TdsColumn>
@@ -380,6 +380,13 @@ namespace SqlServerStandIn
                 }
             }
             return false;
+        }
+
+        /// <summary>SQL Server takes names of up to 128 characters, MariaDB 64: a longer procedure name
+        /// is created in the database script under its first 64 characters.</summary>
+        private static string MariaDbName(string name)
+        {
+            return name.Length > 64 ? name.Substring(0, 64) : name;
         }
 
         private static bool IsSqlServerOnly(string procedure)
