@@ -3988,7 +3988,7 @@ BEGIN
 END
 GO
 -- ===================== Work time =====================
--- A work-time row holds the hours an employee (fk_ActionPlanWorkTimeItemEmployeeID) invested in
+-- A work-time row holds the hours an employee (fk_ActionPlanWorkTimeEmployeeID) invested in
 -- a project or task (ActionPlanID).
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanWorkTime_GetAllWorkTimes
 GO
@@ -3997,14 +3997,14 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetAllWorkTimes(IN p_beginDate DATETIM
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_state IS NULL OR pr.State = p_state)
     ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
 END
@@ -4015,14 +4015,14 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetWorkTimesByProject(IN p_beginDate D
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND vp.ProjectID = p_projectID
     ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
 END
@@ -4033,15 +4033,15 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee(IN p_b
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
-    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND vp.ProjectID = p_projectID AND w.fk_ActionPlanWorkTimeItemEmployeeID = p_employeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
+    WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND vp.ProjectID = p_projectID AND w.fk_ActionPlanWorkTimeEmployeeID = p_employeeID
     ORDER BY w.`Date`, w.pk_ActionPlanWorkTimeID;
 END
 GO
@@ -4052,14 +4052,14 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListByPeriodByProjectResponsible(IN p_
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_responsibleID IS NULL OR pr.fk_ActionPlanItemResponsibleID = p_responsibleID)
     ORDER BY pr.`Code`, w.`Date`;
 END
@@ -4071,17 +4071,17 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListNotPlannedByPeriodByResponsible(IN
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_responsibleID IS NULL OR pr.fk_ActionPlanItemResponsibleID = p_responsibleID)
       AND NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = w.ActionPlanID
-                      AND r.fk_ActionPlanItemEmpEmployeeID = w.fk_ActionPlanWorkTimeItemEmployeeID AND COALESCE(r.HoursPlanned, 0) > 0)
+                      AND r.fk_ActionPlanItemEmpEmployeeID = w.fk_ActionPlanWorkTimeEmployeeID AND COALESCE(r.HoursPlanned, 0) > 0)
     ORDER BY pr.`Code`, w.`Date`;
 END
 GO
@@ -4091,14 +4091,14 @@ GO
 CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListSummaryByPeriod(IN p_beginDate DATETIME, IN p_endDate DATETIME)
 BEGIN
     SELECT vp.ProjectID AS project, pr.`Code` AS ActionPlanItemCode, pr.`Name` AS ProjectName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            CAST(SUM(w.HoursInvested) AS DOUBLE) AS Hours
     FROM Prj_ActionPlanWorkTime w
     JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = w.ActionPlanID
     JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate)
-    GROUP BY vp.ProjectID, pr.`Code`, pr.`Name`, w.fk_ActionPlanWorkTimeItemEmployeeID, e.`Name`, e.`Surname`
+    GROUP BY vp.ProjectID, pr.`Code`, pr.`Name`, w.fk_ActionPlanWorkTimeEmployeeID, e.`Name`, e.`Surname`
     ORDER BY pr.`Code`, e.`Surname`, e.`Name`;
 END
 GO
@@ -4109,18 +4109,18 @@ CREATE PROCEDURE I_Prj_ActionPlanWorkTime_ListMyEffortsByFilter(IN p_areaID INT,
 BEGIN
     SELECT w.pk_ActionPlanWorkTimeID AS WorkTimeID, w.ActionPlanID, COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) AS area,
            vp.ProjectID AS project, i.pk_ActionPlanItemID AS task, ar.`Name` AS AreaName, pr.`Name` AS ProjectName, i.`Name` AS TaskName,
-           w.fk_ActionPlanWorkTimeItemEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
+           w.fk_ActionPlanWorkTimeEmployeeID AS EmployeeID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname,
            w.`Date`, CAST(w.HoursInvested AS DOUBLE) AS Hours, w.Description, i.`Code` AS ActionPlanItemCode, i.`Type` AS ActionPlanItemType
     FROM Prj_ActionPlanWorkTime w
     JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = w.ActionPlanID
     LEFT JOIN V_Prj_ActionPlanItemProject vp ON vp.ItemID = i.pk_ActionPlanItemID
     LEFT JOIN Prj_ActionPlanItem pr ON pr.pk_ActionPlanItemID = vp.ProjectID
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID)
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeItemEmployeeID
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = w.fk_ActionPlanWorkTimeEmployeeID
     WHERE (p_beginDate IS NULL OR w.`Date` >= p_beginDate) AND (p_endDate IS NULL OR w.`Date` <= p_endDate) AND (p_areaID IS NULL OR COALESCE(pr.fk_ActionPlanItemAreaID, i.fk_ActionPlanItemAreaID) = p_areaID)
       AND (i.`Name` LIKE p_name OR COALESCE(pr.`Name`, '') LIKE p_name) AND (p_type IS NULL OR i.`Type` = p_type)
       AND (COALESCE(w.Description, '') LIKE p_keyword OR i.`Name` LIKE p_keyword)
-      AND (p_employeeID IS NULL OR w.fk_ActionPlanWorkTimeItemEmployeeID = p_employeeID)
+      AND (p_employeeID IS NULL OR w.fk_ActionPlanWorkTimeEmployeeID = p_employeeID)
       AND (p_projectState IS NULL OR pr.State = p_projectState)
     ORDER BY CASE WHEN p_orderType = 1 THEN i.`Code` END, w.`Date` DESC, w.pk_ActionPlanWorkTimeID;
 END

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
+using IntegraDBAccess.Core;
+using Xunit;
+
+namespace Procedures.Projects.Tests
+{
+    /// <summary>
+    /// The project jobs through the DAO methods the project forms call, each on a sample project of
+    /// its own (see ProjectData), through SqlHelper and the SQL Server stand-in.
+    /// </summary>
+    [Collection("database")]
+    public class ProjectProcedureTests
+    {
+        private static DataRow Row(DataTable table, string idColumn, int id)
+        {
+            Assert.NotNull(table);
+            foreach (DataRow row in table.Rows)
+                if (Convert.ToInt32(row[idColumn]) == id)
+                    return row;
+            return null;
+        }
+
+        [Fact]
+        public void EmployeeProjectsAreListedWithStateAndProgress()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                DataRow project = Row(new Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListProjectsDataTableByEmployee(d.EmployeeID), "pk_ActionPlanItemID", d.ProjectID);
+                Assert.NotNull(project);
+                Assert.Equal("E", project["State"].ToString());
+                Assert.Equal(40, Convert.ToInt32(project["Progress"]));
+                // The projects tree lists the projects of one state.
+                Assert.NotNull(Row(new Prj_ActionPlanItemDao().ListProjectDownRootNode('E'), "pk_ActionPlanItemID", d.ProjectID));
+                Assert.Null(Row(new Prj_ActionPlanItemDao().ListProjectDownRootNode('C'), "pk_ActionPlanItemID", d.ProjectID));
+            }
+        }
+
+        [Fact]
+        public void EmployeeProjectsLeaveOutTheStatesTheDaoExcludes()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                ProjectData.Execute("UPDATE Prj_ActionPlanItem SET State = 'H' WHERE pk_ActionPlanItemID = @p", "@p", d.ProjectID);
+                Assert.Null(Row(new Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListProjectsDataTableByEmployee(d.EmployeeID), "pk_ActionPlanItemID", d.ProjectID));
+            }
+        }
+
+        [Fact]
+        public void TaskTreeHoldsEveryDescendantWithItsLevelAndHours()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                DataTable tree = new Prj_ActionPlanItemDao().GetPlannedAndInvestedHoursAllDescendants(d.ProjectID);
+                Assert.NotNull(tree);
+                var ids = new List<int>();
+                foreach (DataRow row in tree.Rows)
+                    ids.Add(Convert.ToInt32(row["pk_ActionPlanItemID"]));
+                // Parents come before their children.
+                Assert.Equal(new[] { d.ProjectID, d.Task1ID, d.Task11ID, d.Task2ID }, ids);
+                Assert.Equal(2, Convert.ToInt32(Row(tree, "pk_ActionPlanItemID", d.Task11ID)["Level"]));
+                Assert.Equal(3.5, Convert.ToDouble(Row(tree, "pk_ActionPlanItemID", d.Task1ID)["HoursInvested"]));
+                Assert.Equal(10.0, Convert.ToDouble(Row(tree, "pk_ActionPlanItemID", d.Task2ID)["HoursPlanned"]));
+            }
+        }
+
+        [Fact]
+        public void TaskTreeLeavesOutPlanningCopies()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                new Prj_ActionPlanItemDao().MakePlanningBackup(d.ProjectID, '1', d.Start);
+                DataTable tree = new Prj_ActionPlanItemDao().GetPlannedAndInvestedHoursAllDescendants(d.ProjectID);
+                Assert.Equal(4, tree.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DuplicatingAProjectCopiesItsTasksWithShiftedDates()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                Assert.True(new Prj_ActionPlanItemDao().DuplicateProjectAndTask(d.Code, d.Code + "C", 7, true));
+                int? copy = d.ItemByCode(d.Code + "C");
+                int? task = d.ItemByCode(d.Code + "C.01");
+                int? subtask = d.ItemByCode(d.Code + "C.01.01");
+                Assert.NotNull(copy);
+                Assert.NotNull(task);
+                Assert.NotNull(subtask);
+                Assert.NotNull(d.ItemByCode(d.Code + "C.02"));
+                Assert.Equal(task, Convert.ToInt32(ProjectData.Scalar("SELECT fk_ActionPlanItemParentID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = @i", "@i", subtask)));
+                Assert.Equal(copy, Convert.ToInt32(ProjectData.Scalar("SELECT fk_ActionPlanItemParentID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = @i", "@i", task)));
+                Assert.Equal(d.Start.AddDays(7), Convert.ToDateTime(ProjectData.Scalar("SELECT PlannedStart FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = @i", "@i", subtask)));
+            }
+        }
+
+        [Fact]
+        public void DuplicatingOnlyTheProjectCopiesNoTask()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                Assert.True(new Prj_ActionPlanItemDao().DuplicateProjectAndTask(d.Code, d.Code + "C", 0, false));
+                Assert.NotNull(d.ItemByCode(d.Code + "C"));
+                Assert.Null(d.ItemByCode(d.Code + "C.01"));
+            }
+        }
+
+        [Fact]
+        public void ChangingTheProjectStateRecordsTheApprovalHistory()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                using (new NHSession())
+                {
+                    Prj_ActionPlanItem project = new Prj_ActionPlanItemDao().Load(d.ProjectID);
+                    Assert.True(new Prj_ActionPlanItemDao().SetNextProjectState(project, new Gen_UserDao().Load(1), "closing", true));
+                }
+                var dao = new Prj_ActionPlanItemApprovalHistoryDao();
+                DataTable history = dao.GetPrj_ActionPlanItemApprovalHistory_ListApprovalRecord(d.ProjectID);
+                Assert.NotNull(history);
+                DataRow record = Assert.Single(history.Rows.Cast<DataRow>());
+                Assert.Equal("E", record["Type"].ToString());
+                Assert.Equal("C", record["RESULTADO"].ToString());
+                Assert.Equal("closing", record["ActionPlanItemApprovalHistoryRemarks"].ToString());
+                Assert.True(dao.GetExistApprovalHistoryByTypeByDate(d.ProjectID, 'E', before, 'C'));
+                Assert.False(dao.GetExistApprovalHistoryByTypeByDate(d.ProjectID, 'E', before, 'H'));
+                Assert.False(dao.GetExistApprovalHistoryByTypeByDate(d.ProjectID, 'E', DateTime.Now.AddHours(1), 'C'));
+            }
+        }
+
+        [Fact]
+        public void WorkTimeSummarySumsTheHoursOfTheProjectAndItsTasks()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                var dao = new Prj_ActionPlanWorkTimeDao();
+                Assert.Equal(9.5, dao.GetPrj_ActionPlanWorkTime_TotalHoursByProject(d.ProjectID));
+                DataRow all = Row(dao.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod(d.Start, d.Start.AddMonths(2)), "project", d.ProjectID);
+                Assert.Equal(9.5, Convert.ToDouble(all["Hours"]));
+                Assert.Equal(d.EmployeeID, Convert.ToInt32(all["EmployeeID"]));
+                // Only the hours of the period count.
+                DataRow march = Row(dao.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod(d.Start, d.Start.AddDays(20)), "project", d.ProjectID);
+                Assert.Equal(5.5, Convert.ToDouble(march["Hours"]));
+            }
+        }
+
+        [Fact]
+        public void IndicatorsOfAProjectAreListedAsRootsWithTheirChildren()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                var dao = new Prj_ActionPlanIndicatorDao();
+                DataTable roots = dao.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots(d.ProjectID, 'N');
+                DataRow root = Assert.Single(roots.Rows.Cast<DataRow>());
+                Assert.Equal(d.IndicatorID, Convert.ToInt32(root["IndicatorID"]));
+                Assert.Equal(1, Convert.ToInt32(root["NumChildren"]));
+                Assert.Empty(dao.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots(d.ProjectID, 'E').Rows);
+                DataRow child = Assert.Single(dao.GetPrj_ActionPlanIndicator_ListIndicatorsChildren(d.IndicatorID).Rows.Cast<DataRow>());
+                Assert.Equal(d.ChildIndicatorID, Convert.ToInt32(child["IndicatorID"]));
+                Assert.Equal("Sales north", child["IndicatorName"].ToString());
+            }
+        }
+    }
+}
