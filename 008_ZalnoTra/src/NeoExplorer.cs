@@ -491,7 +491,7 @@ namespace ZalnoTra
                 try
                 {
                     explorerGrid.ExportToExcel(saveExcelDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.MessageType.INFO, "lblExportación terminada", "", "lblLa exportación a Excel ha sido realizada correctamente.\n¿Desea abrir el archivo?",
+                    if (NeoMessage.Show(NeoMessage.INFO_BOX, "lblExportación terminada", "", "lblLa exportación a Excel ha sido realizada correctamente.\n¿Desea abrir el archivo?",
                         this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // The file is opened only if it exists at the chosen path. Process.Start
@@ -564,7 +564,7 @@ namespace ZalnoTra
 
         protected virtual void InitializeTree()
         {
-            explorerTree.SetImageList(Color.White, Resources._16_FOLDER);
+            explorerTree.SetImageList(Color.White, Properties.Resources._16_FOLDER);
 
             // The root node gets the text and Tag "ROOT" so code handling tree events can tell it
             // apart from data nodes.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinEditors;
-using IxverenDBAccess.Core;
-using ixverendbaccess.DataAccess;
-using ixverendbaccess.Domain;
+using IntegraDBAccess.Core;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using Infragistics.Win;
 
 namespace ZalnoTra
@@ -44,7 +44,7 @@ namespace ZalnoTra
             using (new NHSession())
             {
                 Gen_AdministrationItemDao adminItemDao = new Gen_AdministrationItemDao();
-                adminItemDao.ListByType(_AdminItemCode);
+                adminItems = adminItemDao.ListByType(_AdminItemCode);
             }
 
             foreach (Gen_AdministrationItem stateItem in adminItems)
@@ -67,7 +67,7 @@ namespace ZalnoTra
             using (new NHSession())
             {
                 Gen_AdministrationItemDao adminItemDao = new Gen_AdministrationItemDao();
-                adminItemDao.ListByType(admItemCode);
+                admItems = adminItemDao.ListByType(admItemCode);
             }
 
             foreach (Gen_AdministrationItem stateItem in admItems)

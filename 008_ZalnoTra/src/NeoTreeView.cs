@@ -139,7 +139,7 @@ namespace ZalnoTra
         /// Images are appended after any already present. Nodes default to image index 0, so the
         /// first image added becomes every node's default icon.
         /// </summary>
-        public void SetImageList(Color transparentColor, Image[] images)
+        public void SetImageList(Color transparentColor, params Image[] images)
         {
             // ImageList scales each image to its 16x16, 8-bit format.
             imageList.Images.AddRange(images);

@@ -8,7 +8,6 @@ using System.Reflection;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 
-using PeldevioUtils;
 
 namespace ZalnoTra
 {

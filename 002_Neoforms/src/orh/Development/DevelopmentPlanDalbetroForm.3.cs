@@ -18,8 +18,6 @@ using IntegraDBAccess.Core;
 using integradbaccess.Core;
 using Neo.forms.common;
 using NeoUtils;
-using ILOG.Gantt;
-using ILOG.Gantt.Views;
 using NeoGraph;
 using Neo.gui;
 using Infragistics.Win.UltraWinDock;

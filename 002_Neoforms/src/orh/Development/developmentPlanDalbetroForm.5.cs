@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ILOG.Gantt;
 
 using ixverendbaccess.DataAccess;
 using ixverendbaccess.Domain;

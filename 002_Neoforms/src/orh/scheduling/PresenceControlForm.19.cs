@@ -23,8 +23,6 @@ using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinPrintPreviewDialog;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinStatusBar;
-using ILOG.Libraries.Diagrammer.DiagrammerNet;
-using ILOG.Libraries.Layout.LayoutNet;
 
 using ZalnoTra;
 using integradbaccess.util;

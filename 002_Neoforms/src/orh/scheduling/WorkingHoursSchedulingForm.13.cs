@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ILOG.Gantt;
 using IntegraDBAccess.Core;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinSchedule;

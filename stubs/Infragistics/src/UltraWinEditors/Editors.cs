@@ -11,15 +11,7 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public enum SpinButtonItem { NextItem, PreviousItem, First, Last }
 
-    public sealed class NumericType
-    {
-        private NumericType(string name) { Name = name; }
-        public string Name { get; private set; }
-        public static readonly NumericType Integer = new NumericType("Integer");
-        public static readonly NumericType Double = new NumericType("Double");
-        public static readonly NumericType Decimal = new NumericType("Decimal");
-        public override string ToString() { return Name; }
-    }
+    public enum NumericType { Integer, Double, Decimal }
 
     public class SpinButtonClickEventArgs : CancelEventArgs { public SpinButtonItem ButtonType { get; set; } }
     public delegate void SpinButtonClickEventHandler(object sender, SpinButtonClickEventArgs e);
@@ -54,7 +46,7 @@ namespace Infragistics.Win.UltraWinEditors
         public object MaxValue { get { return Maximum; } set { Maximum = Convert.ToDecimal(value); } }
         public bool Nullable { get; set; }
         public char PromptChar { get; set; }
-        public NumericType NumericType { get { return numericType; } set { numericType = value ?? NumericType.Integer; DecimalPlaces = numericType == NumericType.Integer ? 0 : Math.Max(DecimalPlaces, 2); } }
+        public NumericType NumericType { get { return numericType; } set { numericType = value; DecimalPlaces = numericType == NumericType.Integer ? 0 : Math.Max(DecimalPlaces, 2); } }
         public string MaskInput { get; set; }
         public string FormatString { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
@@ -75,8 +67,10 @@ namespace Infragistics.Win.UltraWinEditors
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Nullable) isNull = string.IsNullOrEmpty(Text); }
     }
 
-    public class UltraDateTimeEditor : DateTimePicker
+    public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public SpinIncrementInfo SpinIncrement { get; } = new SpinIncrementInfo();
         public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public Infragistics.Win.ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
@@ -97,7 +91,7 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler SelectionChanged;
         public event EventHandler ValueChanged;
         public new ValueListItemsCollection Items { get { return items; } }
-        public new object SelectedItem { get { return base.SelectedItem; } set { base.SelectedItem = value; } }
+        public new ValueListItem SelectedItem { get { return (ValueListItem)base.SelectedItem; } set { base.SelectedItem = value; } }
         public object Value
         {
             get { ValueListItem i = SelectedItem as ValueListItem; return i != null ? i.DataValue : (DropDownStyle == Infragistics.Win.DropDownStyle.DropDownList ? null : (object)Text); }

@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class BandsCollection : IEnumerable
     {
         internal readonly List<UltraGridBand> Items = new List<UltraGridBand>();
-        public UltraGridBand this[int index] { get { return Items[index]; } }
+        private UltraGridBand empty; public UltraGridBand this[int index] { get { if (index == 0 && Items.Count == 0) return empty ?? (empty = new UltraGridBand("Band 0", -1)); return Items[index]; } }
         public UltraGridBand this[string key] { get { return Items.Find(b => b.Key == key); } }
         public int Count { get { return Items.Count; } }
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }

@@ -549,3 +549,4 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 }
+namespace Infragistics.Win.UltraWinGrid { public static class Resources { public static readonly Infragistics.Shared.ResourceCustomizer Customizer = new Infragistics.Shared.ResourceCustomizer(); } }

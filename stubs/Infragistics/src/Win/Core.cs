@@ -160,7 +160,7 @@ namespace Infragistics.Win
         public override string ToString() { return DisplayText; }
     }
 
-    public class ValueListItemsCollection : IEnumerable
+    public class ValueListItemsCollection : IEnumerable<ValueListItem>
     {
         private readonly List<ValueListItem> items = new List<ValueListItem>();
         public event EventHandler Changed;
@@ -175,7 +175,8 @@ namespace Infragistics.Win
         public void Remove(object item) { items.Remove(item as ValueListItem); OnChanged(); }
         public void RemoveAt(int index) { items.RemoveAt(index); OnChanged(); }
         public void Clear() { items.Clear(); OnChanged(); }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+        public IEnumerator<ValueListItem> GetEnumerator() { return items.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
         private void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
     }
 
