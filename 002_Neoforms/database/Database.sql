@@ -228,7 +228,7 @@ CREATE TABLE `Gen_AdministrationItem` (
   `ItemCode` TEXT NULL,
   `EditionStatus` INT NULL,
   `fk_AdmParentID` INT NULL,
-  `fk_AdmParTypeID` INT NULL,
+  `fk_AdmParTypeID` VARCHAR(100) NULL,
   PRIMARY KEY (`pk_AdmID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
@@ -354,7 +354,7 @@ CREATE TABLE `Gen_User` (
   `InactiveDateStart` DATETIME(6) NULL,
   `IsExternalUser` TINYINT(1) NULL,
   `fk_UserEmployeeID` INT NULL,
-  `fk_UserUserLanguageID` INT NULL,
+  `fk_UserUserLanguageID` VARCHAR(100) NULL,
   `HRManagerInsensitive` TINYINT(1) NULL,
   PRIMARY KEY (`pk_UserID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -2116,7 +2116,7 @@ CREATE TABLE `R_Employee_InternalHistory` (
   `BeginDate` DATETIME(6) NULL,
   `IsFromIntegra` TINYINT(1) NULL,
   `fk_EmployeeInternalHistoryAdmItemID` INT NULL,
-  `fk_EmployeeInternalHistoryTypeID` INT NULL,
+  `fk_EmployeeInternalHistoryTypeID` VARCHAR(100) NULL,
   `fk_EmployeeInternalHistoryEmployeeID` INT NULL,
   PRIMARY KEY (`pk_EmployeeInternalHistoryID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -22,7 +22,6 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Configuration;
-using IntegraDBAccess.Enums;
 
 namespace Neo
 {

@@ -19,11 +19,8 @@ using Infragistics.Win.Misc;
 
 
 
-using Neo.forms.company;
 
-using Neo.forms.timeManagement;
 
-using Neo.forms.projects;
 
 
 

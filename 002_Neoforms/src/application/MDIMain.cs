@@ -17,15 +17,12 @@ using Infragistics.Win.UltraWinDock;
 
 using integradbaccess;
 using integradbaccess.Domain;
-using Neo.forms.tools;
 using Neo.Properties;
 using Neo.classes.integration;
 using Infragistics.Win.UltraWinTree;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
-using IntegraExceptions;
 using Infragistics.Win.Misc;
-using AppExceptions;
 using System.Configuration;
 using System.Reflection;
 using System.Resources;
@@ -431,7 +428,7 @@ namespace Neo.forms.application
         /// </summary>
         private void CloseSessionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("MDIMain.CloseSessionToolStripMenuItem_Click", LogLevels.logINFO);
+            integradbaccess.util.Log.Write("MDIMain.CloseSessionToolStripMenuItem_Click", Log.DEBUG);
             _closingSession = true;
             this.Close();
             Program.CloseSession();
@@ -450,7 +447,7 @@ namespace Neo.forms.application
                 if (e.CloseReason != CloseReason.ApplicationExitCall && !e.Cancel)
                 {
                     // The "$1" placeholder in the exit text is replaced with Program.AppName.
-                    DialogResult res = NeoMessage.Show((int)TypeMessage.Confirmation,
+                    DialogResult res = NeoMessage.Show(NeoMessage.QUESTION_BOX,
                            Program.AppName,
                            "",
                            MDIMain_str_Exit.Replace("$1", Program.AppName),

@@ -23,8 +23,10 @@ using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.Win.UltraWinChart
 {
-    public class UltraChart : Control, IChartCore
+    public class UltraChart : Control, IChartCore, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private static readonly Color[] Palette = { Color.SteelBlue, Color.IndianRed, Color.SeaGreen, Color.Goldenrod, Color.MediumPurple, Color.Coral, Color.CadetBlue, Color.OliveDrab };
         private static readonly Regex Token = new Regex(@"<([A-Za-z_0-9]+)(?::([^>]*))?>");
         private readonly List<KeyValuePair<RectangleF, Hashtable>> _hits = new List<KeyValuePair<RectangleF, Hashtable>>();

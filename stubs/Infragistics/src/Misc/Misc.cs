@@ -42,8 +42,10 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>A group box that collapses to its header; clicking the header toggles it.</summary>
-    public class UltraExpandableGroupBox : GroupBox
+    public class UltraExpandableGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private bool expanded = true;
         private Size expandedSize;
         private Appearance appearance = new Appearance();

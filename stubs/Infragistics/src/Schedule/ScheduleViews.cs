@@ -46,8 +46,10 @@ namespace Infragistics.Win.UltraWinSchedule
     }
 
     /// <summary>Several months on a MonthCalendar; the days that hold appointments are shown in bold.</summary>
-    public class UltraMonthViewMulti : MonthCalendar
+    public class UltraMonthViewMulti : MonthCalendar, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private UltraCalendarInfo _info;
         private DateTime _firstShown;
 

@@ -79,8 +79,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A combo on ComboBox whose items are ValueListItems (data value and display text).</summary>
-    public class UltraComboEditor : ComboBox
+    public class UltraComboEditor : ComboBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly ValueListItemsCollection items = new ValueListItemsCollection();
         public UltraComboEditor()
         {

@@ -51,8 +51,10 @@ namespace Infragistics.Win.UltraWinListView
         public CheckBoxStyle CheckBoxStyle { get { return view.CheckBoxes ? CheckBoxStyle.CheckBox : CheckBoxStyle.None; } set { view.CheckBoxes = value != CheckBoxStyle.None; } }
     }
 
-    public class UltraListView : ListView
+    public class UltraListView : ListView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public UltraListView() { Items = new UltraListViewItemsCollection(this); CheckedItems = new UltraListViewCheckedItemsCollection(this); ViewSettingsList = new UltraListViewListSettings(this); }
         public new UltraListViewItemsCollection Items { get; private set; }
         public new UltraListViewCheckedItemsCollection CheckedItems { get; private set; }

@@ -2,17 +2,8 @@ using System;
 using System.Windows.Forms;
 
 
-using Peldevio.business;
-using Peldevio.classes;
-using Peldevio.classes.util;
-using Peldevio.classes.binding;
-using Peldevio.classes.dao;
-using Peldevio.classes.exception;
-using Peldevio.classes.util.file;
 
-using Peldevio.classes.controller;
 
-using IntegraDBLib;
 
 using Infragistics.Win.Misc;
 using Infragistics.Win;
@@ -28,15 +19,11 @@ using System.Security.Cryptography;
 
 using JallaRa;
 
-using Peldevio.business.UserManagement;
-using Peldevio.forms.usermanagement;
-using Peldevio.forms.StartUp;
-using Peldevio.forms.Session;
 
 
 #endregion
 
-namespace Peldevio.forms.application
+namespace Neo.forms.application
 {
 	public partial class MDIMain :  Form
 	{

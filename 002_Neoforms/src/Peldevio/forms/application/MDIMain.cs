@@ -1,7 +1,3 @@
-#if DEBUG
-#else
-using GarnerexLib.EAccessControl;
-#endif
 using Infragistics.Win.UltraWinTabs;
 using System;
 using System.Collections.Generic;
@@ -21,33 +17,16 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinEditors;
 
 using ZalnoTra;
-using PeldevioUtils;
-using PeldevioUtils.misc;
-using PeldevioReports;
-using Peldevio.forms.reports;
 
-using Peldevio.forms.grids.jobs;
-using Peldevio.forms.grids.pa;
-using Peldevio.forms.grids.com;
-using Peldevio.forms.grids.workingPlanning;
 
-using Peldevio.forms.utils;
-using Peldevio.forms.main;
-using Peldevio.forms.chart;
-using Peldevio.forms.dialogs;
-using Peldevio.forms.pctrl;
 
 using integradbaccess;
 using integradbaccess.Domain;
-using integradbaccess.DataLayer;
 
 using JallaRa;
-using form = ZalnoTra.form;
-using panel = ZalnoTra.panel;
 using static System.Configuration.ConfigurationManager;
 
-using Label = ZalnoTra.label;
-namespace Peldevio.forms.application {
+namespace Neo.forms.application {
     public partial class MDIMain : Form {
         #region Public Constants
 
@@ -363,9 +342,9 @@ namespace Peldevio.forms.application {
         private string MDIMain_lbl_lblPresenceControlRRHH;
         private string MDIMain_str_strMessageUserWithoutCenters;
 
-        private string MDIMain_lbl_lblLAIETab;
+        private string MDIMain_lbl_lblLANNETIXTab;
 
-        private static string Program_str_strUserWithoutProjectPrivileges;
+        private string Program_str_strUserWithoutProjectPrivileges;
 
         private bool _hasPotentialEmployees;
         private UltraDesktopAlert _desktopAlert;
