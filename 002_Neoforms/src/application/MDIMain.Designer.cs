@@ -54,6 +54,7 @@ namespace Neo.forms.application
             this.ultraToolbarsManager1.ShowFullMenusDelay = 500;
             this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
             this.ultraToolbarsManager1.BeforeToolbarListDropdown += new Infragistics.Win.UltraWinToolbars.BeforeToolbarListDropdownEventHandler(this.ultraToolbarsManager1_BeforeToolbarListDropdown);
+            this.ultraToolbarsManager1.BeforeNavigation += new Infragistics.Win.UltraWinToolbars.BeforeNavigationEventHandler(this.ultraToolbarsManager1_BeforeNavigation);
             // 
             // _MDIMain_Toolbars_Dock_Area_Left
             // 

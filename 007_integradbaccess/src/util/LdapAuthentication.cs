@@ -86,7 +86,7 @@ namespace integradbaccess.util
         /// </summary>
         public string GetGroups()
         {
-            DirectorySearcher search = new DirectorySearcher(_path);
+            DirectorySearcher search = new DirectorySearcher(new DirectoryEntry(_path));
             search.Filter = "(cn=" + EscapeLdapFilterValue(_filterAttribute) + ")";
             search.PropertiesToLoad.Add("memberOf");
             System.Text.StringBuilder groupNames = new System.Text.StringBuilder();

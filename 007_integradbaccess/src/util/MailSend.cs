@@ -70,6 +70,7 @@ namespace integradbaccess.util
 
                 message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
                 message.IsBodyHtml = true;
+                StoreSentMessage(message, null, attachFile, attachName);
                 smtpClient.Send(message);
                 Log.Write("DEBUG: SendMail (subject=" + subject + ") ", Log.DEBUG);
                 return true;
@@ -115,6 +116,7 @@ namespace integradbaccess.util
 
                 message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
                 message.IsBodyHtml = true;
+                StoreSentMessage(message, null, attachFile, attachName);
                 smtpClient.Send(message);
                 Log.Write("DEBUG: SendMail (subject=" + subject + ") ", Log.DEBUG);
                 return true;

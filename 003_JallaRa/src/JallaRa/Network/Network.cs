@@ -32,7 +32,9 @@ namespace JallaRa.Network
         public static string GetExternalIP()
         {
             string ip = "";
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://www.whatismyip.com/automation/n09230945.asp");
+            // The address service comes from the appSetting "externalIPUrl" when it is set.
+            string url = System.Configuration.ConfigurationManager.AppSettings["externalIPUrl"];
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.IsNullOrEmpty(url) ? "http://www.whatismyip.com/automation/n09230945.asp" : url);
 
             request.ContentType = "text/html; charset=utf-8";
             HttpWebResponse response;

@@ -123,6 +123,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public event ToolEventHandler ToolValueChanged;
         public event ToolKeyEventHandler ToolKeyDown;
         public event BeforeToolbarListDropdownEventHandler BeforeToolbarListDropdown;
+        public event BeforeNavigationEventHandler BeforeNavigation;
 
         public RootToolsCollection Tools { get; private set; }
         public ToolbarsCollection Toolbars { get; private set; }
