@@ -12,7 +12,6 @@ using IntegraDBAccess;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.FormattedLinkLabel;
-using NeoDialogs;
 using System.Data;
 using System.Linq;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Neo.forms.orh.training.util;
 using NeoUtils;
 using Neo.forms.orh.tree;
 using integradbaccess.util;

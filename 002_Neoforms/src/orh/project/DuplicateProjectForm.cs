@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using System.Data;
 using integradbaccess.Domain;
-using integradbaccess.User;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
 using System.Resources;

@@ -167,7 +167,7 @@ namespace Neo.forms.orh.project
                         {
                             if (e.Cell.Text.ToString().Equals(Convert.ToDateTime(((row.Cells["TargetDateColumn"].Value).ToString())).ToShortDateString()))
                             {
-                                NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EditIndicatorsForm_lbl_TargetDateAlreadyExistsMessage + " " + row.Cells["TargetDateColumn"].Text, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EditIndicatorsForm_lbl_TargetDateAlreadyExistsMessage + " " + row.Cells["TargetDateColumn"].Text, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 e.Cancel = true;
                                 Log.Write("EditIndicatorsForm.neoUltraGridTarget_beforeCellUpdateEvent: target date already exists " + row.Cells["TargetDateColumn"].Text, Log.DEBUG);
                             }
@@ -220,7 +220,7 @@ namespace Neo.forms.orh.project
                                 // The history message holds a $DATE$ placeholder that is replaced
                                 // by the clashing date. The target message instead has the date
                                 // appended.
-                                NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EditIndicatorsForm_lbl_HistoryDateAlreadyExistsMessage.Replace("$DATE$", row.Cells["HistoryDateColumn"].Text), this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EditIndicatorsForm_lbl_HistoryDateAlreadyExistsMessage.Replace("$DATE$", row.Cells["HistoryDateColumn"].Text), this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 e.Cancel = true;
                                 Log.Write("EditIndicatorsForm.neoUltraGridHistory_beforeCellUpdateEvent: history date already exists " + row.Cells["HistoryDateColumn"].Text, Log.DEBUG);
                                 break;
@@ -251,7 +251,7 @@ namespace Neo.forms.orh.project
                                     if (!((otherRow.Cells["HistoryValueColumn"].Value.ToString()) == "") &&
                                     Convert.ToDouble((otherRow.Cells["HistoryValueColumn"].Value.ToString())) > actualValue)
                                     {
-                                        NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EditIndicatorsForm_lbl_lblHistoryValueMustBeGreaterThanPrevious, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                        NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EditIndicatorsForm_lbl_lblHistoryValueMustBeGreaterThanPrevious, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         e.Cancel = true;
                                     }
                                 }
@@ -343,7 +343,7 @@ namespace Neo.forms.orh.project
             // Deletion needs at least one selected row and a Yes answer.
             List<UltraGridRow> rows = neoUltraGridTarget.GetSelectedRows();
 
-            if (rows.Count > 0 && System.Windows.Forms.DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", EditIndicatorsForm_uGrid_confirmDeleteMessage,
+            if (rows.Count > 0 && System.Windows.Forms.DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EditIndicatorsForm_uGrid_confirmDeleteMessage,
 
             this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
@@ -418,7 +418,7 @@ namespace Neo.forms.orh.project
 
             List<UltraGridRow> rows = neoUltraGridHistory.GetSelectedRows();
 
-            if (rows.Count > 0 && System.Windows.Forms.DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", EditIndicatorsForm_uGrid_confirmDeleteMessage,
+            if (rows.Count > 0 && System.Windows.Forms.DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EditIndicatorsForm_uGrid_confirmDeleteMessage,
              this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
                 foreach (UltraGridRow r in rows)
@@ -901,7 +901,7 @@ namespace Neo.forms.orh.project
                 catch (Exception ex)
                 {
                     Log.Write("EditIndicatorsForm.UpdateHistoryTab " + ex.ToString(), Log.ERROR);
-                    NeoMessage.Show(NeoMessage.MessageType.ERROR, Program.AppName, "", EditIndicatorsForm_lbl_messageSaveError + ": " + _indicator.Name, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EditIndicatorsForm_lbl_messageSaveError + ": " + _indicator.Name, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 }
                 // The grid is rebuilt from the database even after a failure. All flags go back to
                 // "", and any row that was not written disappears, including an added row left
@@ -1083,7 +1083,7 @@ namespace Neo.forms.orh.project
                 catch (Exception ex)
                 {
                     Log.Write("EditIndicatorsForm.UpdateTargetTab " + ex.ToString(), Log.ERROR);
-                    NeoMessage.Show(NeoMessage.MessageType.ERROR, Program.AppName, "", EditIndicatorsForm_lbl_messageSaveError + ": " + _indicator.Name, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EditIndicatorsForm_lbl_messageSaveError + ": " + _indicator.Name, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 }
                 // The grid is rebuilt from the database even after a failure. All flags go back to
                 // "", and any row that was not written disappears.

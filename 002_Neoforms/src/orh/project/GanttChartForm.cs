@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ILOG.Views;
-using ILOG.Views.Windows.Forms;
 using ILOG.Views.Gantt.Data;
 using ILOG.Views.Gantt.Windows.Forms;
 using System.Reflection;

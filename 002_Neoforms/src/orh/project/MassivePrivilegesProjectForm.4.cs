@@ -14,10 +14,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.Core;
 using integradbaccess.util;
-using ILOG.Gantt;
-using ILOG.Gantt.Model;
-using ILOG.Gantt.Charting;
-using ILOG.Gantt.TableRendering;
 using NeoUtils;
 
 using System.Linq;

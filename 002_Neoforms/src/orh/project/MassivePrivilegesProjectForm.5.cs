@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinTree;
 using IntegraDBAccess.Core;
+using NeoUtils;
 
 namespace Neo.forms.orh.project
 {
@@ -99,7 +100,7 @@ namespace Neo.forms.orh.project
 
                 if (messageResponsibleProject.Length > 0)
                 {
-                    Neo.MessageForm mForm = new MessageForm(messageResponsibleProject);
+                    MessageForm mForm = new MessageForm(messageResponsibleProject);
                     mForm.ShowDialog();
                 }
             }
@@ -113,14 +114,14 @@ namespace Neo.forms.orh.project
 
             if (!errorBool)
             {
-                Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, MassivePrivilegesProjectForm_str_AssignedPrivilegesOk);
+                NeoMessage.ShowInfo(Program.AppName, MassivePrivilegesProjectForm_str_AssignedPrivilegesOk);
                 
                 // The tree is refreshed only after a full success.
                 RefreshTreeAssignPrivileges(_nodesProjectList, 1);
             }
             else
             {
-                Neo.NeoUtils.NeoMessage.ShowError(Program.AppName, MassivePrivilegesProjectForm_str_AssignedPrivilegesError);
+                NeoMessage.ShowError(Program.AppName, MassivePrivilegesProjectForm_str_AssignedPrivilegesError);
             }
 
             // Both lists belong to the caller and are emptied on every outcome, so they must be
@@ -294,7 +295,7 @@ namespace Neo.forms.orh.project
                                             }
                                             
                                             messageResponsibleNexTask += Environment.NewLine + MassivePrivilegesProjectForm_str_AssignNewResponsibleTaskTop;
-                                            Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageResponsibleNexTask);
+                                            NeoMessage.ShowInfo(Program.AppName, messageResponsibleNexTask);
 
                                             using (NHSession nhSessionPrjDelPrivilege = new NHSession())
                                             {
@@ -382,7 +383,7 @@ namespace Neo.forms.orh.project
                                         // A refusal for hours or activities is shown at once, one
                                         // dialog per pair. The row stays and the node is not added
                                         // to the deleted list.
-                                        Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageWorkTimeAction);
+                                        NeoMessage.ShowInfo(Program.AppName, messageWorkTimeAction);
                                     }
                                     #endregion
                                 }
@@ -451,7 +452,7 @@ namespace Neo.forms.orh.project
                                             }
 
                                             messageResponsibleNexTask += Environment.NewLine + MassivePrivilegesProjectForm_str_AssignNewResponsibleTaskTop;
-                                            Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageResponsibleNexTask);
+                                            NeoMessage.ShowInfo(Program.AppName, messageResponsibleNexTask);
                                         }
 
                                         using (NHSession nhSessionPrjDelPermission = new NHSession())
@@ -561,7 +562,7 @@ namespace Neo.forms.orh.project
                                     {
                                         String employeeName = pEmp.Name + " " + pEmp.Surname;
                                         String messageWorkTimeAction = MassivePrivilegesProjectForm_str_EmployeeHasActionsAndWorkTimeTask.Replace("$1", employeeName).Replace("$2", pApiResponsibleProject.Name);
-                                        Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageWorkTimeAction);
+                                        NeoMessage.ShowInfo(Program.AppName, messageWorkTimeAction);
                                     }
                                     #endregion
                                 }
@@ -590,10 +591,10 @@ namespace Neo.forms.orh.project
                     if (messageResponsibleProject.Length > 0)
                     {
                         messageResponsibleProject += MassivePrivilegesProjectForm_str_DeletedResponsibleProjectCard;
-                        Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageResponsibleProject);
+                        NeoMessage.ShowInfo(Program.AppName, messageResponsibleProject);
                     }
 
-                    Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, MassivePrivilegesProjectForm_str_DeletedPrivilegesOk);
+                    NeoMessage.ShowInfo(Program.AppName, MassivePrivilegesProjectForm_str_DeletedPrivilegesOk);
 
                     UncheckedNodes(_nodesProjectDeleted);
                     _nodesProjectDeleted.Clear();
@@ -603,13 +604,13 @@ namespace Neo.forms.orh.project
                     if (messageResponsibleProject.Length > 0)
                     {
                         messageResponsibleProject += MassivePrivilegesProjectForm_str_DeletedResponsibleProjectCard;
-                        Neo.NeoUtils.NeoMessage.ShowInfo(Program.AppName, messageResponsibleProject);
+                        NeoMessage.ShowInfo(Program.AppName, messageResponsibleProject);
                     }
                 }
             }
             else
             {
-                Neo.NeoUtils.NeoMessage.ShowError(Program.AppName, MassivePrivilegesProjectForm_str_DeletedPrivilegesError);
+                NeoMessage.ShowError(Program.AppName, MassivePrivilegesProjectForm_str_DeletedPrivilegesError);
             }
 
             // This pairs with IncWaitCursor at the start. It is reached on every path because the

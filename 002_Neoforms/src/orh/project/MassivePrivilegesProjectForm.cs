@@ -16,7 +16,6 @@ using NeoUtils;
 using Neo.forms.application;
 
 using integradbaccess.util;
-using integradbaccess.forms;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 

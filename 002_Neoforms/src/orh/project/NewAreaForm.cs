@@ -121,13 +121,13 @@ namespace Neo.forms.orh.project
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("NewAreaForm.btnCancel_Click", ApplicationLog.MessageType.SIMPLE_STAMP);
+            Log.Write("NewAreaForm.btnCancel_Click", Log.DEBUG);
             this.Close();
         }
 
         private void btnAcept_Click(object sender, EventArgs e)
         {
-            Log.Write("NewAreaForm.btnAcept_Click", ApplicationLog.MessageType.SIMPLE_STAMP);
+            Log.Write("NewAreaForm.btnAcept_Click", Log.DEBUG);
             // Both branches fall through to the DecWaitCursor at the end, so the wait-cursor count
             // stays balanced.
             Program.IncWaitCursor();
@@ -136,7 +136,7 @@ namespace Neo.forms.orh.project
             // rejected as well as an empty one.
             if (this.neoTextBoxName.Text == "" || this.neoTextBoxName.Text.TrimStart(new char[] { }).Length == 0)
             {
-                NeoMessage.Show((int)NeoMessage.MessageType.ERROR, Program.AppName, "",
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "",
                     NewAreaForm_str_NameArea,
                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
@@ -189,13 +189,13 @@ namespace Neo.forms.orh.project
                 if (hasError)
                 {
                     NeoMessage.ShowError(Program.AppName, NewAreaForm_lbl_SaveError);
-                    Log.Write("NewAreaForm.btnAcep_Click:" + NewAreaForm_lbl_SaveError, ApplicationLog.MessageType.WARNING);
+                    Log.Write("NewAreaForm.btnAcep_Click:" + NewAreaForm_lbl_SaveError, Log.WARN);
                     this.Close();
                 }
                 else
                 {
                     Program.SetProgressBarValue(0.8);
-                    Log.Write("NewAreaForm.btnAcep_Click: new area created with area"+area.ID, ApplicationLog.MessageType.SIMPLE_STAMP);
+                    Log.Write("NewAreaForm.btnAcep_Click: new area created with area"+area.ID, Log.DEBUG);
                     NeoMessage.ShowInfo(Program.AppName, NewAreaForm_lbl_SaveOk);
                     // The dialog closes before the tree refresh, which still uses the local area
                     // and the stored parent window.

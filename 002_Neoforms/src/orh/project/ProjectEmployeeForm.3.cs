@@ -28,7 +28,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void UpdateJobHistory()
         {
-            Log.Write("EmployeeForm.UpdateJobHistory", (int) eLogLevel.DEBUG_LEVEL_0);
+            Log.Write("EmployeeForm.UpdateJobHistory", Log.DEBUG);
 
             bool anyChanges = false;
 
@@ -100,14 +100,14 @@ namespace Neo.forms.orh.project
 
                                 if (dao.Insert(employeeJobAdded) == null)
                                 {
-                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Adding JobID=" + employeeJobAdded.ID.JobID + " beginDate=" + employeeJobAdded.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int) eLogLevel.DEBUG_LEVEL_2);
+                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Adding JobID=" + employeeJobAdded.ID.JobID + " beginDate=" + employeeJobAdded.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                     // Any failed insert, update or delete throws. This stops the
                                     // remaining rows, and the catch below reports one generic save
                                     // error for the whole grid.
                                     throw new Exception(ProjectEmployeeForm_lbl_messageSaveError);
                                 }
                                 else
-                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Added JobID=" + employeeJobAdded.ID.JobID + " beginDate=" + employeeJobAdded.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_0);
+                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Added JobID=" + employeeJobAdded.ID.JobID + " beginDate=" + employeeJobAdded.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
 
                                 break;
                             case "U":
@@ -133,11 +133,11 @@ namespace Neo.forms.orh.project
                                 {
                                     if (!dao.Delete(dbObject))
                                     {
-                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleting JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_2);
+                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleting JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                         throw new Exception(ProjectEmployeeForm_lbl_messageSaveError);
                                     }
                                     else
-                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleted JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_0);
+                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleted JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
 
                                     R_Employee_Job.DomainObjectID idUpdated = new R_Employee_Job.DomainObjectID("EO", Convert.ToDateTime(row.Cells["BeginDate"].Text), false, _employee.ID, Convert.ToInt32(row.Cells["JobID"].Text));
 
@@ -163,11 +163,11 @@ namespace Neo.forms.orh.project
 
                                     if (dao.Insert(employeeJobUpdated) == null)
                                     {
-                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Adding JobID=" + employeeJobUpdated.ID.JobID + " beginDate=" + employeeJobUpdated.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_2);
+                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Adding JobID=" + employeeJobUpdated.ID.JobID + " beginDate=" + employeeJobUpdated.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                         throw new Exception(ProjectEmployeeForm_lbl_messageSaveError);
                                     }
                                     else
-                                        Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + employeeJobUpdated.ID.JobID + " beginDate=" + employeeJobUpdated.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_0);
+                                        Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + employeeJobUpdated.ID.JobID + " beginDate=" + employeeJobUpdated.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                 }
                                 else
                                 {
@@ -190,11 +190,11 @@ namespace Neo.forms.orh.project
 
                                     if (dao.Update(dbObject) == null)
                                     {
-                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Updating JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_2);
+                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Updating JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                         throw new Exception(ProjectEmployeeForm_lbl_messageSaveError);
                                     }
                                     else
-                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Updated JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_0);
+                                        Log.Write("ProjectEmployeeForm.UpdateJobHistory: Updated JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                 }
 
                                 break;
@@ -214,11 +214,11 @@ namespace Neo.forms.orh.project
 
                                 if (!dao.Delete(dbObject))
                                 {
-                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleting JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_2);
+                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleting JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
                                     throw new Exception(ProjectEmployeeForm_lbl_messageSaveError);
                                 }
                                 else
-                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleted JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, (int)eLogLevel.DEBUG_LEVEL_0);
+                                    Log.Write("ProjectEmployeeForm.UpdateJobHistory: Deleted JobID=" + dbObject.ID.JobID + " beginDate=" + dbObject.ID.BeginDate.ToShortDateString() + " empID=" + _employee.ID, Log.DEBUG);
 
                                 break;
                         }
@@ -228,7 +228,7 @@ namespace Neo.forms.orh.project
             }
             catch (Exception e)
             {
-                Log.Write("ProjectEmployeeForm.UpdateJobHistory " + e.ToString(), (int)eLogLevel.DEBUG_LEVEL_2);
+                Log.Write("ProjectEmployeeForm.UpdateJobHistory " + e.ToString(), Log.DEBUG);
                 NeoMessage.Show(1, Program.AppName, "", ProjectEmployeeForm_lbl_messageSaveError + ": " + ProjectEmployeeForm_uGrid_neoUltraGridJobHistory_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
 
@@ -320,7 +320,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridContracts_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("ProjectEmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent", (int)eLogLevel.DEBUG_LEVEL_0);
+            Log.Write("ProjectEmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent", Log.DEBUG);
             if (!_settingContractsData)
             {
                 _settingContractsData = true;
@@ -365,7 +365,7 @@ namespace Neo.forms.orh.project
                                     NeoMessage.Show(4, Program.AppName, "", ProjectEmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                                     e.Cancel = true;
-                                    Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate", (int) eLogLevel.DEBUG_LEVEL_0);
+                                    Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate", Log.DEBUG);
                                 }
                             }
                         }
@@ -385,7 +385,7 @@ namespace Neo.forms.orh.project
                                         NeoMessage.Show(4, Program.AppName, "", ProjectEmployeeForm_lbl_ContractStartDateAlreadyExistsMessage + " " + row.Cells["InDate"].Text, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                                         e.Cancel = true;
-                                        Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message start date already exists " + row.Cells["InDate"].Text, (int)eLogLevel.DEBUG_LEVEL_0);
+                                        Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message start date already exists " + row.Cells["InDate"].Text, Log.DEBUG);
                                     }
                                 }
                             }
@@ -411,7 +411,7 @@ namespace Neo.forms.orh.project
                                 NeoMessage.Show(4, Program.AppName, "", ProjectEmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                                 e.Cancel = true;
-                                Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate", (int)eLogLevel.DEBUG_LEVEL_0);
+                                Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate", Log.DEBUG);
                             }
                         }
                         break;
@@ -427,7 +427,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridContracts_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("ProjectEmployeeForm.Contracts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + ((e.Cell.Value)).ToString(), (int)eLogLevel.DEBUG_LEVEL_0);
+            Log.Write("ProjectEmployeeForm.Contracts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + ((e.Cell.Value)).ToString(), Log.DEBUG);
             if (!_settingContractsData)
             {
                 _settingContractsData = true;
@@ -463,7 +463,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridContracts_addEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectEmployeeForm.btnAddContract_Click", (int)eLogLevel.DEBUG_LEVEL_0);
+            Log.Write("ProjectEmployeeForm.btnAddContract_Click", Log.DEBUG);
 
             _settingContractsData = true;
 
@@ -525,7 +525,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridContracts_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectEmployeeForm.btnExportContracts_Click", (int) eLogLevel.DEBUG_LEVEL_0);
+            Log.Write("ProjectEmployeeForm.btnExportContracts_Click", Log.DEBUG);
 
             _settingContractsData = true;
 

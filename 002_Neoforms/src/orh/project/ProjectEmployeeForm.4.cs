@@ -16,14 +16,12 @@ using Infragistics.Win;
 using Activation = Infragistics.Win.UltraWinGrid.Activation;
 using Infragistics.Shared;
 using System.Drawing.Drawing2D;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.project
 {
     public partial class ProjectEmployeeForm : Form
     {
-        private UltraTabControl ultraTabControl1;
-        private NeoUltraGrid neoUltraGridContracts;
-        private TextBox txtRemarks;
 
         #region Translations
         private string ProjectEmployeeForm_lbl_messageSaveError = "No se ha sido posible guardar los cambios"; // (RaldaVo.Neo.Forms.orh.project.ProjectEmployeeForm.lbl_messageSaveError)
@@ -40,17 +38,8 @@ namespace Neo.forms.orh.project
         private string ProjectEmployeeForm_str_strFillInDate = "Tiene que rellenar la fecha de antigüedad"; // (RaldaVo.Neo.Forms.orh.project.ProjectEmployeeForm.str_strFillInDate)
         #endregion
 
-        Orh_Emp_Employee _employee;
-        private bool _settingContractsData = false;
-        private bool _contractsTabModified = false;
 
-        private bool _settingRemarksData = false;
-        private bool _remarksTabModified = false;
 
-        private ValueList _workCentersItems;
-        private ValueList _contractTypesItems;
-        private ValueList _inReasonsItems;
-        private ValueList _outReasonsItems;
   
         /// <summary>
         /// Handles the grid's delete action for the selected contract rows. It does not remove
@@ -68,7 +57,7 @@ namespace Neo.forms.orh.project
             List<UltraGridRow> rowsList = neoUltraGridContracts.GetSelectedRows();
             // Nothing happens unless at least one row is selected and the user answers Yes. With
             // no selection, no question is shown.
-            if (rowsList.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.Icon.question, Program.AppName, "", ProjectEmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+            if (rowsList.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ProjectEmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
                 foreach (UltraGridRow row in rowsList)
                 {
@@ -684,7 +673,7 @@ namespace Neo.forms.orh.project
                 Log.Write("ProjectEmployeeForm.UpdateContracts " + ex.ToString(), Log.ERROR);
                 // The user sees the generic save error with the grid title. The details go only to
                 // the log.
-                NeoMessage.Show(NeoMessage.Icon.critical, Program.AppName, "", ProjectEmployeeForm_lbl_messageSaveError + ": " + ProjectEmployeeForm_uGrid_neoUltraGridContracts_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", ProjectEmployeeForm_lbl_messageSaveError + ": " + ProjectEmployeeForm_uGrid_neoUltraGridContracts_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
             SetContractsTabData();
         }

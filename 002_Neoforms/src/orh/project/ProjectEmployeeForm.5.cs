@@ -13,7 +13,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void UpdateRemarks()
         {
-            Log.Write("ProjectEmployeeForm.UpdateRemarks", LogLevel.Info);
+            Log.Write("ProjectEmployeeForm.UpdateRemarks", Log.DEBUG);
             _employee.Remarks = txtRemarks.Text;
         }
     }

@@ -86,11 +86,9 @@ namespace Neo.forms.orh.project
         private string ProjectEmployeeForm_str_strEmailNotValid;
         private string ProjectEmployeeForm_str_FillCardID;
         private string ProjectEmployeeForm_str_FillEmail;
-        private string ProjectEmployeeForm_lbl_messageSaveError;
         private string ProjectEmployeeForm_lbl_SaveChangesEmptyFormMessage;
         private string ProjectEmployeeForm_str_wrongData;
         private string ProjectEmployeeForm_lbl_StartDateGreaterEndDateMessage;
-        private string ProjectEmployeeForm_uGrid_confirmDeleteMessage;
         private string ProjectEmployeeForm_uGrid_confirmOpenExcelFile;
         private string ProjectEmployeeForm_strErrorExportToExcel;
         private string ProjectEmployeeForm_str_strQuestionSendToSecretarysOffice;
@@ -121,18 +119,8 @@ namespace Neo.forms.orh.project
         private string ProjectEmployeeForm_ultraTabControl_tabJobHistory_title;
         private string ProjectEmployeeForm_lbl_ContractStartDateAlreadyExistsMessage;
         private string ProjectEmployeeForm_lbl_ContractOpenAlreadyExists;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_INDATE;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_INREASON;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_CONTRACT;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_CENTRE;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_OUTDATE;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_OUTREASON;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_REMARKS;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_Header;
-        private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_column_DAILYPERCENT;
         private string ProjectEmployeeForm_uGrid_neoUltraGridContracts_strInvalidDates;
         private string ProjectEmployeeForm_ultraTab1Control_tab1Contracts_title;
-        private string ProjectEmployeeForm_str_strFillInDate;
         private string ProjectEmployeeForm_ultraTab1Control_tab1Remarks_title;
 
         private integradbaccess.Domain.Orh_Emp_Employee _employee;

@@ -5,9 +5,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabbedMdi;
 
-using Neo.controls.orh.employee;
 using Neo.forms.application;
-using NeoDrawingComponents;
 using ZalnoTra;
 
 namespace Neo.forms.orh.project

@@ -2,16 +2,12 @@
 
 using System;
 using System.Windows.Forms;
-using Neo.ApplicationServices;
 
-using Neo.Main.QueryBuilder;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using IntegraDBAccess.Core;
 using integradbaccess;
-using integradbaccess.Component.Reports;
 using integradbaccess.util;
-using Neo.forms.Html;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
@@ -20,11 +16,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
-using Log = Neo.forms.Html.Log;
 
-using ArgusPresentationTool;
 using Infragistics.Shared;
-using integradbaccess.DomainActions;
 
 #endregion
 

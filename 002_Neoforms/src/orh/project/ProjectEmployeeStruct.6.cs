@@ -24,24 +24,24 @@ namespace Neo.forms.orh.project
             Infragistics.Win.UltraWinTree.UltraTreeNode activeNode;
             int num;
             Log.Write("ProjectEmployeeStruct.RefreshList", 0);
-            ((ComboBoxTool)base.explorerToolbar.Tools["cmbViews"]).SharedProps.Enabled = true;
-            base.explorerToolbar.Tools["lblViews"].SharedProps.Enabled = true;
-            base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
+            ((ComboBoxTool)this.explorerToolbar.Tools["cmbViews"]).SharedProps.Enabled = true;
+            this.explorerToolbar.Tools["lblViews"].SharedProps.Enabled = true;
+            this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
             // With nothing selected the method returns before the wait cursor is raised and before
             // the notify button check at the end runs.
-            if (base.employeeExplorer.explorerTree.SelectedNodes.Count == 0)
+            if (this.employeeExplorer.explorerTree.SelectedNodes.Count == 0)
             {
                 return;
             }
             // Item actions apply to one person only, so a multi-selection disables them and leaves
             // the grid as it is.
-            if (base.employeeExplorer.explorerTree.SelectedNodes.Count > 1)
+            if (this.employeeExplorer.explorerTree.SelectedNodes.Count > 1)
             {
-                base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
+                this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
             }
             else
             {
-                activeNode = base.employeeExplorer.explorerTree.SelectedNodes[0];
+                activeNode = this.employeeExplorer.explorerTree.SelectedNodes[0];
                 // Raised here and lowered once at the end of the method, so every path after this
                 // point must fall through to the DecWaitCursor call.
                 Program.IncWaitCursor();
@@ -49,10 +49,10 @@ namespace Neo.forms.orh.project
                 {
                     if (activeNode.Tag.Equals("ROOT"))
                     {
-                        base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
-                        base.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
-                        base.employeeExplorer.SelectListTab();
-                        Convert.ToInt32(((ComboBoxTool)base.explorerToolbar.Tools["cmbViews"]).Value);
+                        this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
+                        this.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
+                        this.employeeExplorer.SelectListTab();
+                        Convert.ToInt32(((ComboBoxTool)this.explorerToolbar.Tools["cmbViews"]).Value);
                         List<Orh_Emp_Employee> list3 = new List<Orh_Emp_Employee>();
                         List<Gen_User> list4 = new List<Gen_User>();
                         using (new NHSession())
@@ -75,21 +75,21 @@ namespace Neo.forms.orh.project
                             // session so both lists are read from one NHibernate session.
                             this._employeeTable = this.CreateDataTable(list3, list4);
                         }
-                        base.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
+                        this.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
                         // The sort is added only when absent, so repeated refreshes do not stack
                         // duplicate FullName sort entries on the band.
-                        if (!base.employeeExplorer.explorerGrid.Column("FullName").Band.SortedColumns.Exists("FullName"))
+                        if (!this.employeeExplorer.explorerGrid.Column("FullName").Band.SortedColumns.Exists("FullName"))
                         {
-                            base.employeeExplorer.explorerGrid.Column("FullName").Band.SortedColumns.Add("FullName", false);
+                            this.employeeExplorer.explorerGrid.Column("FullName").Band.SortedColumns.Add("FullName", false);
                         }
                         this.FormatList();
                     }
                     else if (activeNode.Tag.Equals("LETTER"))
                     {
-                        base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
-                        base.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
-                        base.employeeExplorer.SelectListTab();
-                        int selectedView = ((ComboBoxTool) base.explorerToolbar.Tools["cmbViews"]).SelectedIndex;
+                        this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = false;
+                        this.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio;
+                        this.employeeExplorer.SelectListTab();
+                        int selectedView = ((ComboBoxTool) this.explorerToolbar.Tools["cmbViews"]).SelectedIndex;
                         List<Orh_Emp_Employee> list5 = new List<Orh_Emp_Employee>();
                         List<Gen_User> list6 = new List<Gen_User>();
                         using (new NHSession())
@@ -111,7 +111,7 @@ namespace Neo.forms.orh.project
                             }
                             this._employeeTable = this.CreateDataTable(list5, list6);
                         }
-                        base.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
+                        this.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
                         this.FormatList();
                     }
                     else if (!this._userClickedOnList)
@@ -124,92 +124,92 @@ namespace Neo.forms.orh.project
                         // filled; all others get only the main report.
                         if (Program.CompanyName == "SYREREN")
                         {
-                            base.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
-                            base.employeeExplorer.ShowBothReportTabs();
+                            this.employeeExplorer.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
+                            this.employeeExplorer.ShowBothReportTabs();
                             this.BuildHTMLReport(num);
                             this.BuildHTMLReport2(num);
                         }
                         else
                         {
                             this.BuildHTMLReport(num);
-                            base.employeeExplorer.SelectReportTab();
+                            this.employeeExplorer.SelectReportTab();
                         }
 
                         // Tags with prefix "AI" get the action menu with every status, delete and
                         // notify entry hidden; other prefixes get entries chosen by status below.
                         if (((object)activeNode.Tag).ToString().Split(new char[] { '-' })[0].ToString() == "AI")
                         {
-                            base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
-                            base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
-                            base.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
+                            this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
+                            this.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
                         }
                         else
                         {
-                            base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
+                            this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
                             if (this._selectedStatus == 'A')
                             {
-                                base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = true;
-                                base.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = true;
+                                this.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = true;
                             }
                             else if (this._selectedStatus == 'H')
                             {
-                                base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
+                                this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
                             }
                             else if (this._selectedStatus == 'P')
                             {
-                                base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
                                 // In status 'P' the view selector and its label are hidden as
                                 // well, and item actions are forced visible and enabled.
-                                base.explorerToolbar.Tools["btnNew"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnNew"].SharedProps.Visible = false;
 
-                                base.explorerToolbar.Tools["cmbViews"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["lblViews"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnItemActions"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
+                                this.explorerToolbar.Tools["cmbViews"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["lblViews"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnItemActions"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
 
                             }
                             else if (this._selectedStatus == 'X')
                             {
-                                base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = true;
-                                base.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = true;
+                                this.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = true;
                             }
                             else if (this._selectedStatus == 'Y')
                             {
-                                base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
-                                base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
+                                this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
+                                this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
                             }
                             else if (this._selectedStatus == 'Z')
                             {
@@ -220,23 +220,23 @@ namespace Neo.forms.orh.project
                                 }
                                 if (employee.Status == 'Y')
                                 {
-                                    base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
-                                    base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
-                                    base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = true;
+                                    this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
+                                    this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
                                 }
                                 else if (employee.Status == 'H')
                                 {
-                                    base.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
-                                    base.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
-                                    base.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
-                                    base.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = true;
+                                    this.explorerToolbar.Tools["btnChangeStatusH"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusP"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusX"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnChangeStatusY"].SharedProps.Visible = false;
+                                    this.explorerToolbar.Tools["btnDelete"].SharedProps.Visible = true;
+                                    this.explorerToolbar.Tools["btnNew"].SharedProps.Enabled = false;
                                 }
                             }
                         }
@@ -245,8 +245,8 @@ namespace Neo.forms.orh.project
                     // The root node keeps its label and shows the headcount in brackets. "Staff
                     // (12)" is cut at the first '(' to "Staff " and rebuilt as "Staff (15)". A
                     // label that itself contains '(' loses everything from that character on.
-                    string text = base.employeeExplorer.explorerTree.RootNodes[0].Text;
-                    base.employeeExplorer.explorerTree.RootNodes[0].Text = text.Split(new char[] { '(' })[0] + "(" + this.getNumEmployeesByStatus(this._selectedStatus) + ")";
+                    string text = this.employeeExplorer.explorerTree.RootNodes[0].Text;
+                    this.employeeExplorer.explorerTree.RootNodes[0].Text = text.Split(new char[] { '(' })[0] + "(" + this.getNumEmployeesByStatus(this._selectedStatus) + ")";
                 }
                 else
                 {
@@ -254,7 +254,7 @@ namespace Neo.forms.orh.project
                     // formatted with no rows.
                     List<Orh_Emp_Employee> emptyList = new List<Orh_Emp_Employee>();
                     this._employeeTable = this.CreateDataTable(emptyList);
-                    base.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
+                    this.employeeExplorer.explorerGrid.DataSource = this._employeeTable;
                     this.FormatList();
                 }
             }
@@ -264,11 +264,11 @@ namespace Neo.forms.orh.project
             // allow.
             if (this._academicSecretaryMail == null)
             {
-                base.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
+                this.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
             }
             else if (string.IsNullOrEmpty(this._academicSecretaryMail.Value))
             {
-                base.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
+                this.explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
             }
             Program.DecWaitCursor();
         }
@@ -293,7 +293,7 @@ namespace Neo.forms.orh.project
                 htmlReport = htmlReport.Replace("$FAX$", this.ProjectEmployeeStruct_report2_Fax);
                 htmlReport = htmlReport.Replace("$EMPLOYEE_PICTURE$", this.ProjectEmployeeStruct_report2_EmployeePicture);
             }
-            base.employeeExplorer.webBrowserReport2.DocumentText = htmlReport;
+            this.employeeExplorer.webBrowserReport2.DocumentText = htmlReport;
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void BuildHTMLReport(int empID)
         {
-            base.employeeExplorer.webBrowser.DocumentText = this.BuildAndReturnHTMLReport(empID);
+            this.employeeExplorer.webBrowser.DocumentText = this.BuildAndReturnHTMLReport(empID);
         }
     }
 }

@@ -16,10 +16,8 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using System.Data.SqlClient;
-using Neo.ApplicationServices;
-using Neo.ApplicationServices.Notifications;
-using Neo.CustomControls;
 using Neo.forms.orh.project;
+using SelectType = Infragistics.Win.UltraWinTree.SelectType;
 
 namespace Neo.forms.orh.project
 {

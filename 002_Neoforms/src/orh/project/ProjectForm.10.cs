@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Neo.Properties;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.project
 {

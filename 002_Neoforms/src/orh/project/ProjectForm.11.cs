@@ -11,18 +11,13 @@ using ZalnoTra;
 using System.Data;
 using System.Drawing;
 using Infragistics.Win;
-using ILOG.Diagrammer.GDF;
 using Infragistics.Win.UltraWinTree;
-using IntegraDBAccess.Domain;
+using integradbaccess.Domain;
 using IntegraDBAccess;
 using IntegraDBAccess.Core;
-using Neo.forms.orh.project.PostmortemAnalysis;
-using IntegraDBAccess.Helper;
 using Infragistics.Win.UltraWinSchedule;
-using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.util;
-using Neo.forms.orh.activities;
-using Neo.forms.orh.evaluations;
+using integradbaccess.DataAccess;
+using integradbaccess.util;
 
 namespace Neo.forms.orh.project
 {
@@ -47,7 +42,7 @@ namespace Neo.forms.orh.project
                 try
                 {
                     neoUltraGridChecking.ExportToExcel(saveFileDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.eType.QUESTION, Program.AppName, "",
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                         ProjectForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo,
                         MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
@@ -506,7 +501,7 @@ namespace Neo.forms.orh.project
                 try
                 {
                     neoUltraGridHistoryChecking.ExportToExcel(saveFileDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.eType.QUESTION, Program.AppName, "",
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                         ProjectForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo,
                         MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {

@@ -16,6 +16,7 @@ using integradbaccess.Domain;
 using IntegraDBAccess;
 using IntegraDBAccess.Core;
 using NeoUtils;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 
 namespace Neo.forms.orh.project

@@ -8,17 +8,10 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using IntegraDBAccess.Core;
-using integradbaccess.common;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using Neo.control;
-using Neo.forms.orh.positions;
-using Neo.reports;
-using ZalnoTra.ControlUtils;
-using ZalnoTra.form;
 using NeoUtils;
-using CommonData = integradbaccess.common.CommonData;
 using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.project

@@ -8,27 +8,15 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using System.Text;
-using Neodynamic.UltraControls;
-using RaldaVo.Charts;
-using RaldaVo;
-using neo.uControls;
-using ILOG.Gantt.Data;
 using ILOG.Views;
 using Infragistics.Excel;
 using ILOG.Diagrammer;
 using Infragistics.Win;
-using NeoColours;
 using ZalnoTra;
-using Neo.ApplicationServices;
-using integradbaccess.report;
 using integradbaccess.util;
-using Category = Neo.ApplicationServices.Category;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using security;
-using Neo.forms.labels;
 using System.Reflection;
 using System.Resources;
-using procedure.report;
 using integradbaccess;
 
 namespace Neo.forms.orh.project

@@ -2,33 +2,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
-using Neo.orh;
-using integradbaccess.Application.Accounts;
 using IntegraDBAccess.Core;
-using Neo.app.orh.project;
 using Infragistics.Win;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
-using integradbaccess.facade;
 using Infragistics.Win.UltraWinToolbars;
-using integradbaccess.Domain.Orh_View_Usr_Employee;
-using Orh.Syreren;
 using Infragistics.Win.UltraWinEditors;
 using System.Resources;
-using integradbaccess.DataAccess.Orh;
 using integradbaccess.Domain;
-using integradbaccess.Domain.Exp;
 using Infragistics.Win.Misc;
-using integradbaccess.DataAccess.ORH;
-using Neo.LookupNames;
-using integradbaccess.Domain.BaseObjects;
-using integradbaccess.Domain.Orh_Usr;
-using integradbaccess.Domain.Gen;
-using Neo.forms.orh.common;
-using NeoUtils.Soap.WSReflection;
-using Neo.orh.project;
-using Neo.orh.Common;
-using Neo.Soap.DomainProxy;
 
 namespace Neo.forms.orh.project
 {
@@ -413,7 +395,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void LoadI18N()
         {
-            Log.Write("ProjectForm.LoadI18N", LogLevel.INFO);
+            Log.Write("ProjectForm.LoadI18N", Log.DEBUG);
             //
             //menu
             //

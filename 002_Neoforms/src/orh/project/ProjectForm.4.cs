@@ -27,7 +27,6 @@ using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using integradbaccess.Domain.excepcion;
 using NeoUtils;
 using Neo.forms.orh.tree;
 
@@ -752,7 +751,7 @@ namespace Neo.forms.orh.project
                         if (!closeBeforeSave)
                         {
                             if ((_projectFormModified == true) &&
-                            (DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName,
+                            (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName,
                                                                  "", ProjectForm_msg_QuestionSaveData.Replace("$1", projectName),
                                                                  this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
                             {
@@ -815,7 +814,7 @@ namespace Neo.forms.orh.project
                         
                         // File.Exists is checked after the user answers, so the file is only
                         // opened if it is still there.
-                        if (NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "",
+                        if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                                             ProjectForm_report_ConfirmOpenReportFile,
                                             this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes &&
                             File.Exists(saveFileDialog.FileName))

@@ -101,7 +101,7 @@ namespace Neo.forms.orh.project
             List<UltraGridRow> selectedRows = neoUltraGridParticipants.GetSelectedRows();
             if (selectedRows.Count > 0)
             {
-                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", ProjectForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ProjectForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
@@ -197,7 +197,7 @@ namespace Neo.forms.orh.project
                         // In edit mode the prompt names the project by substituting its name for
                         // "$1". Other modes use a blank instead, because there is no stored name
                         // to show.
-                        result = NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", ProjectForm_msg_SaveChangesMessageClose.Replace("$1", _proj.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+                        result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ProjectForm_msg_SaveChangesMessageClose.Replace("$1", _proj.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
                         if (result == DialogResult.Yes)
                         {
                             ultraToolbarsManager1_buttonSaveClick(true);
@@ -211,7 +211,7 @@ namespace Neo.forms.orh.project
                         }
                         break;
                     default:
-                        result = NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", ProjectForm_msg_SaveChangesMessageClose.Replace("$1", " "), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+                        result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ProjectForm_msg_SaveChangesMessageClose.Replace("$1", " "), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
                         if (result == DialogResult.Yes)
                         {
                             ultraToolbarsManager1_buttonSaveClick(true);

@@ -13,6 +13,7 @@ using IntegraDBAccess.Core;
 using integradbaccess.util;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.project
 {

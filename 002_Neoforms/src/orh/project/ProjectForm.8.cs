@@ -4,6 +4,7 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
 using Infragistics.Win.UltraWinTabControl;
+using NeoUtils;
 
 #endregion
 
@@ -13,7 +14,6 @@ namespace Neo.forms.orh.project
     {
         #region Variables
 
-        private const string NEW = "New";
 
         #endregion
 
@@ -22,7 +22,7 @@ namespace Neo.forms.orh.project
         // Desde 'neoUltraGridParticipants' a los campos
         public void UpdateGridParticipants()
         {
-            integradbaccess.util.Log.Write("ProjectForm.UpdateGridParticipants", integradbaccess.eTraceLevel.fulldebug);
+            integradbaccess.util.Log.Write("ProjectForm.UpdateGridParticipants", integradbaccess.util.Log.DEBUG);
             neoUltraGridParticipants.Grid.DisplayLayout.ClearGroupByColumns();
 
             try {
@@ -84,10 +84,10 @@ namespace Neo.forms.orh.project
                                 // caught below, so the rows that come after this one are not
                                 // saved.
                                 if (participantDao.Insert(participant) == null) {
-                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Adding ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.eTraceLevel.error);
+                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Adding ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.util.Log.ERROR);
                                     throw new System.Exception(ProjectForm_msg_ErrorSavaData);
                                 } else {
-                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Added ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.eTraceLevel.fulldebug);
+                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Added ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.util.Log.DEBUG);
                                 }
 
                                 // The flag is cleared only after a successful insert, so a failed
@@ -182,7 +182,7 @@ namespace Neo.forms.orh.project
                             // The project responsible can never be removed from the grid. The row
                             // is skipped with a message and _notDeleted is set to false.
                             if (System.Convert.ToBoolean(row.Cells["Responsible"].Value)) {
-                                NeoUtils.NeoMessage.Show(eModoError.ErrorConfirmacion, Program.AppName, "", ProjectForm_msg_ParticipanIsResponsible.Replace("$1", row.Cells["Name"].Text), this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                NeoUtils.NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", ProjectForm_msg_ParticipanIsResponsible.Replace("$1", row.Cells["Name"].Text), this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 _notDeleted = false;
                             } else {
                                 // A participant can be removed only when they have no logged work
@@ -226,7 +226,7 @@ namespace Neo.forms.orh.project
                                             _listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee(_proj.ID, System.Convert.ToInt32(row.Cells["IDEmployee"].Value));
 
                                             if (participantDao.DeleteByProjectByEmployee(_proj.ID, System.Convert.ToInt32(row.Cells["IDEmployee"].Value))) {
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.eTraceLevel.fulldebug);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.util.Log.DEBUG);
                                                 _somethingSaved = true;
 
                                                 // Buscamos si el proyecto esta en Mi Equipo
@@ -246,7 +246,7 @@ namespace Neo.forms.orh.project
                                                     }
                                                 }
                                             } else {
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.eTraceLevel.error);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.util.Log.ERROR);
                                                 throw new System.Exception(ProjectForm_msg_ErrorSavaData);
                                             }
                                         }
@@ -350,16 +350,16 @@ namespace Neo.forms.orh.project
                                                     }
                                                 }
 
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.eTraceLevel.fulldebug);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.util.Log.DEBUG);
                                             } else {
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.eTraceLevel.error);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + _proj.ID + " empID=" + System.Convert.ToInt32(row.Cells["IDEmployee"].Value), integradbaccess.util.Log.ERROR);
                                                 throw new System.Exception(ProjectForm_msg_ErrorSavaData);
                                             }
                                         }
                                     }
                                 } else {
                                     string msgHasActionsAndEfforts = ProjectForm_msg_ParticipanHasActionsAndEfforts.Replace("$1", row.Cells["Name"].Value.ToString());
-                                    NeoUtils.NeoMessage.Show(eModoError.ErrorConfirmacion, Program.AppName, "", msgHasActionsAndEfforts, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                    NeoUtils.NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", msgHasActionsAndEfforts, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 
                                     _dateSaveOk = false;
                                 }
@@ -424,10 +424,10 @@ namespace Neo.forms.orh.project
                                     } 
 
                                     if (participantDao.Update(participant) == null) {
-                                        integradbaccess.util.Log.Write("UpdateResourcesInfo: Updating ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.eTraceLevel.error);
+                                        integradbaccess.util.Log.Write("UpdateResourcesInfo: Updating ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.util.Log.ERROR);
                                         throw new System.Exception(ProjectForm_msg_ErrorSavaData);
                                     } else {
-                                        integradbaccess.util.Log.Write("UpdateResourcesInfo: Updated ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.eTraceLevel.fulldebug);
+                                        integradbaccess.util.Log.Write("UpdateResourcesInfo: Updated ProjectID =" + participant.ItemID + " empID=" + participant.EmployeeID, integradbaccess.util.Log.DEBUG);
                                     }
 
                                     // The flag is cleared only after the update succeeds, so a
@@ -489,7 +489,7 @@ namespace Neo.forms.orh.project
                     _nodes.Clear();
                 }
             } catch (System.Exception err) {
-                integradbaccess.util.Log.Write("ProjectForm.UpdateResourcesInfo " + err.ToString(), integradbaccess.eTraceLevel.error);
+                integradbaccess.util.Log.Write("ProjectForm.UpdateResourcesInfo " + err.ToString(), integradbaccess.util.Log.ERROR);
                 _errorCatch = true;
             }
             // The tab data is refreshed whether the save succeeded or not.
@@ -500,7 +500,7 @@ namespace Neo.forms.orh.project
         /// Evento de la grilla de los participantes
         /// </summary>
         private void neoUltraGridParticipants_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e) {
-            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridParticipants_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + (e.Cell.Value).ToString(), integradbaccess.eTraceLevel.fulldebug);
+            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridParticipants_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + (e.Cell.Value).ToString(), integradbaccess.util.Log.DEBUG);
 
             // Setting the Flag cell below fires this event again. The _settingResourcesInfoData
             // guard stops that nested call from running the switch a second time.
@@ -537,7 +537,7 @@ namespace Neo.forms.orh.project
         /// Asociamos el ComboEditor de Privilege con los valores que puede tomar.
         /// </summary>
         private void BindComboPrivilegeGridParticipant() {
-            integradbaccess.util.Log.Write("ProjectForm.BindComboPrivilegeGridParticipant", integradbaccess.eTraceLevel.fulldebug);
+            integradbaccess.util.Log.Write("ProjectForm.BindComboPrivilegeGridParticipant", integradbaccess.util.Log.DEBUG);
             // These are the stored privilege codes: 3 is no privilege, 1 is read and 2 is write.
             // The grid saves these integers.
             _privilegesItem.ValueListItems.Add(3, ProjectForm_Combo_NoPrivilege);

@@ -18,6 +18,8 @@ using integradbaccess.DataAccess;
 using ZalnoTra;
 using NeoUtils;
 using IntegraDBAccess;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using ButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle;
 
 namespace Neo.forms.orh.project
 {
@@ -360,7 +362,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void neoUltraGridParticipants_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("Project.neoUltraGridParticipants_exportToExcelEvent", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("Project.neoUltraGridParticipants_exportToExcelEvent", integradbaccess.util.Log.DEBUG);
             SaveFileDialog sfd = new SaveFileDialog();
 
             sfd.Filter = "Excel(*.xls)|*.xls";
@@ -376,7 +378,7 @@ namespace Neo.forms.orh.project
                 {
                     neoUltraGridParticipants.ExportToExcel(sfd.FileName);
 
-                    if (NeoMessage.Show(NeoMessage.KIND.Confirm, Program.AppName, "",
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                             ProjectForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)
                         == DialogResult.Yes)
                     {
@@ -420,7 +422,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void outputsInfo_modified(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.planingInfo_modified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.planingInfo_modified", integradbaccess.util.Log.DEBUG);
 
             if (!_settingOutputsInfoData)
             {
@@ -430,7 +432,7 @@ namespace Neo.forms.orh.project
 
         private void SetOutputInfoModified()
         {
-            Log.Write("ProjectForm.SetOutputInfoModified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetOutputInfoModified", integradbaccess.util.Log.DEBUG);
 
             _OutputsTabModified = true;
 
@@ -445,7 +447,7 @@ namespace Neo.forms.orh.project
 
         private void SetOutputTabData()
         {
-            Log.Write("ProjectForm.SetOutputTabData", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetOutputTabData", integradbaccess.util.Log.DEBUG);
 
             // While the boxes are being filled from _proj, this flag is true, so their change
             // events do not mark the Outputs tab as modified. Clearing it only after both
@@ -462,7 +464,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void UpdateOutputInfo()
         {
-            Log.Write("ProjectForm.UpdateOutputInfo", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.UpdateOutputInfo", integradbaccess.util.Log.DEBUG);
 
             _proj.Outputs = neoTextBoxOutputs.Text;
             _proj.History = neoTextBoxHistory.Text;
@@ -474,7 +476,7 @@ namespace Neo.forms.orh.project
 
         private void descriptionInfo_modified(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.descriptionInfo_modified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.descriptionInfo_modified", integradbaccess.util.Log.DEBUG);
 
             if (!_settingDescriptionInfoData)
             {
@@ -484,7 +486,7 @@ namespace Neo.forms.orh.project
 
         private void SetDescriptionInfoModified()
         {
-            Log.Write("ProjectForm.SetDescriptionInfoModified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetDescriptionInfoModified", integradbaccess.util.Log.DEBUG);
 
             _DescriptionTabModified = true;
 
@@ -498,7 +500,7 @@ namespace Neo.forms.orh.project
 
         private void SetDescriptionData()
         {
-            Log.Write("ProjectForm.SetDescriptionData", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetDescriptionData", integradbaccess.util.Log.DEBUG);
 
             // Same guard as for outputs: loading the description must not flag the tab.
             _settingDescriptionInfoData = true;
@@ -509,7 +511,7 @@ namespace Neo.forms.orh.project
 
         private void UpdateDescriptionInfo()
         {
-            Log.Write("ProjectForm.UpdateOutputInfo", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.UpdateOutputInfo", integradbaccess.util.Log.DEBUG);
             _proj.Purpose = neoTextBoxDescription.Text;
         }
 
@@ -519,7 +521,7 @@ namespace Neo.forms.orh.project
 
         private void metodologyInfo_modified(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.metodologyInfo_modified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.metodologyInfo_modified", integradbaccess.util.Log.DEBUG);
 
             if (!_settingMetodologyInfoData)
             {
@@ -529,7 +531,7 @@ namespace Neo.forms.orh.project
 
         private void SetMetodologyInfoModified()
         {
-            Log.Write("ProjectForm.SetMetodologyInfoModified", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetMetodologyInfoModified", integradbaccess.util.Log.DEBUG);
 
             _MetodologyTabModified = true;
 
@@ -543,7 +545,7 @@ namespace Neo.forms.orh.project
 
         private void SetMetodologyTabData()
         {
-            Log.Write("ProjectForm.SetMetodologyTabData", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.SetMetodologyTabData", integradbaccess.util.Log.DEBUG);
 
             // Same guard as for outputs: loading the methodology must not flag the tab.
             _settingMetodologyInfoData = true;
@@ -553,7 +555,7 @@ namespace Neo.forms.orh.project
 
         private void UpdateMetodologyInfo()
         {
-            Log.Write("ProjectForm.UpdateMetodologyInfo", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm.UpdateMetodologyInfo", integradbaccess.util.Log.DEBUG);
 
             _proj.Metodology = neoTextBoxMetodology.Text;
         }
@@ -592,12 +594,12 @@ namespace Neo.forms.orh.project
                                 // saved on this pass.
                                 if (historyDAO.Update(hist) == null)
                                 {
-                                    Log.Write("UpdateCheckingInfo: Updating ID =" + hist.ID.ToString() + " proyID=" + hist.ActionPlanItemID.ToString(), (int)integradbaccess.util.Log.LogType.ERROR);
+                                    Log.Write("UpdateCheckingInfo: Updating ID =" + hist.ID.ToString() + " proyID=" + hist.ActionPlanItemID.ToString(), integradbaccess.util.Log.ERROR);
                                     throw new Exception(ProjectForm_msg_ErrorSavaData);
                                 }
                                 else
                                 {
-                                    Log.Write("UpdateResourcesInfo: Updated ID =" + hist.ID.ToString() + " proyID=" + hist.ActionPlanItemID.ToString(), (int)integradbaccess.util.Log.LogType.DEBUG);
+                                    Log.Write("UpdateResourcesInfo: Updated ID =" + hist.ID.ToString() + " proyID=" + hist.ActionPlanItemID.ToString(), integradbaccess.util.Log.DEBUG);
                                 }
                                 // Setting Flag back to empty means the next save skips this row
                                 // unless Observation is edited again. That edit is what sets the
@@ -619,7 +621,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void BindGridChecking()
         {
-            Log.Write("ProjectForm. BindGridChecking", (int)integradbaccess.util.Log.LogType.DEBUG);
+            Log.Write("ProjectForm. BindGridChecking", integradbaccess.util.Log.DEBUG);
 
 
             // The copy-state flags are reset every time the history grid is rebuilt.

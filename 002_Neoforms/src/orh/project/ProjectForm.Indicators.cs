@@ -9,12 +9,12 @@ using IntegraDBAccess.Util;
 using integradbaccess;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.Query;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using NeoUtils;
 using Log = integradbaccess.util.Log;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.project
 {

@@ -1,14 +1,12 @@
 using System;
 using System.Windows.Forms;
 using IntegraDBAccess;
-using ILOG.Gantt;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
 using IntegraDBAccess.Core;
 using integradbaccess;
 using Infragistics.Shared;
-using integradbaccess.ConfigurationManager;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using Infragistics.Win;

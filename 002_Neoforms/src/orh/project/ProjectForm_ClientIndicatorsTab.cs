@@ -9,7 +9,6 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using NeoUtils;
 using ZalnoTra;
-using ZalnoTra.neoUltraGrid;
 using System.Diagnostics;
 using System.IO;
 
@@ -286,7 +285,7 @@ namespace Neo.forms.orh.project
             _settingClientIndicatorsData = true;
 
             //SI EL GANTT ESTA MARCADO COMO NUEVO NO SE PUEDEN AÑADIR INDICADORES
-            if (this.TAG_STATE == this.NEW)
+            if (this.TAG_STATE == NEW)
             {
                 // The early return leaves _settingClientIndicatorsData set to true, so later user
                 // edits are not flagged as modifications until something resets it.

@@ -15,14 +15,11 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabbedMdi;
 
-using ZalnoTra.Navigation;
 
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using integradbaccess.Filters;
 using IntegraDBAccess.Core;
-using Neo.forms.supertable;
 
 namespace Neo.forms.orh.project
 {

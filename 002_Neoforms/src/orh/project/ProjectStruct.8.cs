@@ -8,16 +8,11 @@ using JallaRa;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;
 using NeoUtils;
-using NeoUtils.Printing;
-using PrintPreviewDialog = Neo.presentationLogic.application.PrintPreviewDialog;
-using Neo.presentationLogic.orh.project;
 using integradbaccess.Core;
 using integradbaccess.DataAccess;
-using saludaccess.DataAccess;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using saludaccess.Domain;
 using integradbaccess.Domain;
 
 namespace Neo.forms.orh.project

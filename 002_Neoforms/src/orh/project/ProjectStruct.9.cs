@@ -14,13 +14,7 @@ using Infragistics.Win.UltraWinTree;
 
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
-using integradbaccess.User;
-using Header;
 using IntegraDBAccess.Core;
-using integradbaccess.Util;
-using Login;
-using Neo.Utils;
-using Neo.Forms.ws.social.project.management;
 
 namespace Neo.forms.orh.project
 {

@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinGrid;
 using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using garnerex.componentes;
 using integradbaccess.util;
 using Neo.forms.orh.tree;
 using Neo;

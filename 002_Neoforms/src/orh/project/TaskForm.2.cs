@@ -2,96 +2,43 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NeoComponents.TreeViewTasks;
 using ZalnoTra;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using User = IntegraDBAccess.Domain.User;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
-using NeoComponents.DatesComponents;
 using System.Data;
 using Neo;
-using OfficeAutomationHelper;
 using integradbaccess;
 using integradbaccess.util;
-using JallaRa.Office;
-using ZalnoTra.MessageBox;
-using Neo.Forms.Dalbetro;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 
 namespace Neo.forms.orh.project
 {
-    public class TaskForm : Form
+    public partial class TaskForm : Form
     {
-        private ZalnoTra.NeoUltraGrid neoUltraGridMonitoring;
-        private ZalnoTra.NeoUltraGrid neoUltraGridFiles;
-        private ZalnoTra.NeoUltraGrid neoUltraGridParticipants;
 
         #region "Variables"
 
-        private System.Nullable<int> _taskID;
-        private System.Nullable<int> _parentID;
-        private bool _tabParticipantsModified = false;
-        private string _listTask;
         private bool _ShowColRol = true;
-        private bool _ShowColPermission;
-        private bool _AssingPrivileges = false; //permiso asignacion de permisos de escritura
-        private integradbaccess.Domain.Prj_ActionPlanItem _task;
 
         #endregion
 
         #region "UI Strings"
 
-        private string TaskForm_GridMonitoring_column_DATE;
-        private string TaskForm_GridMonitoring_column_EMPLOYEE;
-        private string TaskForm_GridMonitoring_column_PROGRESS;
-        private string TaskForm_GridMonitoring_column_INFO;
-        private string TaskForm_GridFiles_column_NAME;
-        private string TaskForm_GridFiles_column_DESCRIPTION;
-        private string TaskForm_GridFiles_column_SIZE;
-        private string TaskForm_GridFiles_column_DATE;
-        private string TaskForm_GridFiles_column_VISIBILITY;
-        private string TaskForm_GridFiles_column_TYPE;
-        private string TaskForm_GridFiles_column_TASKCODE;
-        private string TaskForm_str_Public;
-        private string TaskForm_str_Private;
-        private string TaskForm_GridFiles_column_EMPLOYEE_UPDATE;
-        private string TaskForm_GridParticipant_column_ANTICIPATEHOUR;
-        private string TaskForm_GridParticipant_column_ASIGNEDTASK;
-        private string TaskForm_GridParticipant_column_INVESTHOUR;
-        private string TaskForm_GridParticipant_column_NAME;
-        private string TaskForm_GridParticipant_column_NOTES;
-        private string TaskForm_GridParticipant_column_NUMBERTAKS;
-        private string TaskForm_GridParticipant_column_PRIVILEGE;
-        private string TaskForm_GridParticipant_column_RESPONSIBLE;
-        private string TaskForm_GridParticipant_column_ROLE;
-        private string TaskForm_GridParticipant_column_TOTALHOUR;
-        private string TaskForm_Combo_Privilege_Read;
-        private string TaskForm_Combo_Privilege_Write;
-        private string TaskForm_Combo_NoPrivilege;
 
 
         //Columnas Grid
-        private string TaskForm_Grids_ColumnFlag;
-        private string TaskForm_Grids_ColumnIDEmployee;
 
         #endregion
 
         #region "Get Values"
 
-        private int _empID;
-        private ValueList _progressValueList;
-        private ValueList _documentTypesValueList;
-        private ValueList _participantsRol;
-        private ValueList _privilegesItem;
 
-        private List<Orh_Emp_Employee> _listMailEmployee;
 
         #endregion
 
@@ -112,7 +59,7 @@ namespace Neo.forms.orh.project
         }
         private void BindGridMonitoring()
         {
-            Log.Write("TaskForm.BindGridMonitoring", Log.Level.only_trace);
+            Log.Write("TaskForm.BindGridMonitoring", Log.DEBUG);
 
             // _taskID must have a value here, because .Value throws when it is null.
             DataTable tblProgress = new Prj_ActionPlanItemProgressDao().GetPrj_ActionPlanItemProgress_ListItemsAndEmps(_taskID.Value);
@@ -188,7 +135,7 @@ namespace Neo.forms.orh.project
         }
         private void BindGridFiles()
         {
-            Log.Write("TaskForm.BindGridFiles", Log.Level.only_trace);
+            Log.Write("TaskForm.BindGridFiles", Log.DEBUG);
 
             DataTable tblFiles;
             // Without a task ID the grid still receives the full column schema and simply has no
@@ -299,7 +246,7 @@ namespace Neo.forms.orh.project
         }
         private void BindComboRolGridParticipant()
         {
-            Log.Write("TaskForm.BindComboRolGridParticipant", Log.Level.only_trace);
+            Log.Write("TaskForm.BindComboRolGridParticipant", Log.DEBUG);
 
             //BIND: Rol de participantes
             _participantsRol.ValueListItems.Add("", "");
@@ -317,7 +264,7 @@ namespace Neo.forms.orh.project
 
         private void BindComboPrivilegeGridParticipant()
         {
-            Log.Write("TaskForm.BindComboPrivilegeGridParticipant", Log.Level.only_trace);
+            Log.Write("TaskForm.BindComboPrivilegeGridParticipant", Log.DEBUG);
 
             // The privilege values 1, 2 and 3 are the keys stored in the Privilege column. The
             // column is a string, so the matching depends on how the grid compares its values.

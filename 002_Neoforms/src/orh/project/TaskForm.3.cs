@@ -129,13 +129,13 @@ namespace Neo.forms.orh.project
                 if ( int.TryParse(r["ActionPlanItemIntHisVariationType"].ToString(), out type)){
                     // The branch sets isDate and hasTwoValues, which choose how the values are
                     // shown. With isDate false the value columns stay unset for that record.
-                    if (type == ((int)Element_Change.TASK_REPLANNED))
+                    if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ACTUALDURATION)
                     {
                         // Replanificar tarea
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeActualDuration; //"Duración real";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.DELAY_END_DATE))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ACTUALEND)
                     {
                         // Modificar fecha fin imputada
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeActualEnd; // "Fecha fin real";
@@ -144,14 +144,14 @@ namespace Neo.forms.orh.project
                         isDate = true;
                         hasTwoValues = true;
                     }
-                    else if (type == ((int)Element_Change.DELAY_START_DATE))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ACTUALSTART)
                     {
                         // Modificar fecha de inicio imputado
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeActualStart; // "Fecha inicio real";
                         isDate = true;
                         hasTwoValues = true;
                     }
-                    else if (type == ((int)Element_Change.CREATE_SUBTREE))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ADDEDTASK)
                     {
                         // Crear Subnodo
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeAddedTask; // "Tarea añadida";
@@ -160,129 +160,129 @@ namespace Neo.forms.orh.project
                         // shown.
                         isDate = true;
                     }
-                    else if (type == ((int)Element_Change.TASK_SWAPPED))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.AREA)
                     {
                         // Cambiar de Área
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeArea; // "Área";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.BUDGETENTRY_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.BUDGETENTRY)
                     {
                         // Modificar imputado
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeBudgetEntry; // "Imputado";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.CODE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.CODE)
                     {
                         // Modificar Código
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeCode; // "Código";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.COLLABORATOR_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.COLLABORATORS)
                     {
                         // Modificar colaboradores
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeCollaborators; // "Colaboradores";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.CREATION_DATE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.CREATIONDATE)
                     {
                         // Modificar Fecha creación
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeCreationDate; // "Fecha creación";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.DEADLINE_DATE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.DEADLINE)
                     {
                         // Modificar Fecha límite
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeDeadline; // "Fecha límite";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.EVALUATION_STATE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.EVALUATIONSTATE)
                     {
                         // Modificar estado evaluación
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeEvaluationState; // "Estado de evaluación";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.UNITTYPE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.EXECUTIONMEASUREUNIT)
                     {
                         // Modificar Unidad Medida Ejecución
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeExecutionMeasureUnit; // "Unidad de medida ejecución";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.EXECUTION_TIME_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.EXECUTIONTIME)
                     {
                         // Modificar Tiempo Ejecución
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeExecutionTime; // "Tiempo ejecución";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.FIRSTPLANNED_END))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.FIRSTPLANNEDEND)
                     {
                         // Modificar Fecha Planificación Fin
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeFirstPlannedEnd; // "Primera fecha planificada de fin";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.FIRSTPLANNED_START))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.FIRSTPLANNEDSTART)
                     {
                         // Modificar Fecha Planificación Inicio
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeFirstPlannedStart; // "Primera fecha planificada de inicio";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.LAST_UPDATE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.LASTUPDATE)
                     {
                         // Modificar Última actialización
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeLastUpdate; // "Última actualización";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.NAME_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.NAME)
                     {
                         // Modificar Nombre
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeName; // "Nombre";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.NOTES_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.NOTES)
                     {
                         // Modificar Notas
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeNotes; // "Notas";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.PARENTID_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PARENT)
                     {
                         // Modificar subnodo
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeParent; // "Tarea superior";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.PLANNED_DURATION_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PLANNEDDURATION)
                     {
                         // Modificar Duración Planificada
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePlannedDuration; // "Duración planificada";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.DATEB_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PLANNEDEND)
                     {
                         // Modificar Fecha Fin Planificada
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePlannedEnd; // "Fecha fin planificada";
                         isDate = true;
                         hasTwoValues = true;
                     }
-                    else if (type == ((int)Element_Change.DATEA_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PLANNEDSTART)
                     {
                         // Modificar Fecha Inicio Planificada
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePlannedStart; // "Fecha inicio planificada";
                         isDate = true;
                         hasTwoValues = true;
                     }
-                    else if (type == ((int)Element_Change.POSTMORTEM_ANALYSIS_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.POSTMORTEMANALYSIS)
                     {
                         // Modificar Análisis Postmortem
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePostmortemAnalysis; // "Análisis postmortem";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.ISPRIVATE_CHANGE))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PRIVATE)
                     {
                         // Modificar privado
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePrivate; // "Privado";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.PERCENT_COMPLETION_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PROGRESS)
                     {
                         // Modificar Porcentaje Completado
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeProgress; // "Progreso";
@@ -290,31 +290,31 @@ namespace Neo.forms.orh.project
                         // raw text, not parsed as dates.
                         isDate = true;
                     }
-                    else if (type == ((int)Element_Change.PURPOSE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.PURPOSE)
                     {
                         // Modificar Objetivo
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypePurpose; // "Propósito";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.DELETE_SUBTREE))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.REMOVEDTASK)
                     {
                         // Borrar Subnodo
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeRemovedTask; // "Tarea eliminada";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.RESPONSIBLE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.RESPONSIBLE)
                     {
                         // Modificar responsable
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeResponsible; // "Responsable";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.STATE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.STATE)
                     {
                         // Modificar estado
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeState; // "Estado";
                         isDate = false;
                     }
-                    else if (type == ((int)Element_Change.TYPE_MODIFY))
+                    else if (type == Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.TYPE)
                     {
                         // Modificar Tipo
                         dtRow["Type"] = TaskForm_GridHistoryChecking_TypeType; // "Tipo";
@@ -350,13 +350,13 @@ namespace Neo.forms.orh.project
                         // string.
                         dtRow["PreviousValue"] = r["ActionPlanItemIntHisValue"].ToString();
 
-                        // Subtree creation, copy and move records have no meaningful previous
-                        // value, so it is cleared. COPY_SUBTREE and MOVE_SUBTREE only reach this
+                        // Added, activated and canceled task records have no meaningful previous
+                        // value, so it is cleared. ACTIVATEDTASK and CANCELEDTASK only reach this
                         // switch if the branch above flagged them as isDate.
                         switch (type){
-                            case ((int)Element_Change.CREATE_SUBTREE):
-                            case ((int)Element_Change.COPY_SUBTREE):
-                            case ((int)Element_Change.MOVE_SUBTREE):
+                            case Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ADDEDTASK:
+                            case Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ACTIVATEDTASK:
+                            case Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.CANCELEDTASK:
                                 dtRow["PreviousValue"] = "";
                                 break;
                         }

@@ -481,7 +481,7 @@ namespace Neo.forms.orh.project
                             // An add-task history record is written only for tasks in state 'E'.
                             if (item.State == 'E')
                             {
-                                new Prj_ActionPlanItemInternalHistoryDao().SaveItemVariationRecord(item, item.Name, Convert.ToInt32(Prj_ActionPlanItemInternalHistory.VariationType.TaskDailyRegionWithoutState_AddTask), Convert.ToInt32(Prj_ActionPlanItemInternalHistory.HistoryType.Normal), userName);
+                                new Prj_ActionPlanItemInternalHistoryDao().SaveItemVariationRecord(item, item.Name, Convert.ToInt32(Prj_ActionPlanItemInternalHistory.Constants.VARTYPE.ADDEDTASK), Convert.ToInt32(Prj_ActionPlanItemInternalHistory.Constants.SECTION.PLANIFICATION), userName);
                             }
                         }
                         #endregion

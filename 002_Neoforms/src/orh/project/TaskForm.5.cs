@@ -2,9 +2,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.forms.util;
 using Neo.forms.orh.tree;
-using Neo.forms.util.controls;
 using ZalnoTra;
 using NeoUtils;
 using System;
@@ -456,7 +454,7 @@ namespace Neo.forms.orh.project
                 try
                 {
                     neoUltraGridMonitoring.ExportToExcel(saveDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.messageType.Question, Program.AppName, "",
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                             TaskForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo,
                             MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
@@ -713,7 +711,7 @@ namespace Neo.forms.orh.project
                 {
                     neoUltraGridFiles.ExportToExcel(saveDialog.FileName);
 
-                    if (NeoMessage.Show(NeoMessage.messageType.Question, Program.AppName, "",
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                             TaskForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo,
                             MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {

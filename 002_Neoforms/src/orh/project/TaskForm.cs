@@ -11,10 +11,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinSchedule;
-using Neo.ApplicationServices;
-using Neo.Problem;
 using Neo.forms.orh.project;
-using Neo.addins.orh;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
@@ -286,7 +283,7 @@ namespace Neo.forms.orh.project{
                 finally
                 {
                     if (session != null)
-                        session.Dispose();
+                        ((IDisposable)session).Dispose();
                 }
             }
             //Obtener el proyecto al que pertenece
@@ -305,7 +302,7 @@ namespace Neo.forms.orh.project{
                 finally
                 {
                     if (session != null)
-                        session.Dispose();
+                        ((IDisposable)session).Dispose();
                 }
             }
             else if (_parentID!=null)

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using IntegraDBAccess.Core;
 using integradbaccess.Domain;
-using integradbaccess.Services;
 using integradbaccess.Core;
 using Infragistics.Win.UltraWinTree;
-using JallaRa.Utils;
-using Neo.DBAccess;
-using Neo.forms.Orh.HR_Managment;
 
 namespace Neo.forms.orh.project
 {

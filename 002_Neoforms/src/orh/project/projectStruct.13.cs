@@ -10,15 +10,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinStatusBar;
 
-using NeoForms;
 using NeoUtils;
-using integradbaccess.Forms;
-using integradbaccess.AppInfo;
 using integradbaccess.Domain;
 
-using Neo.ApplicationManager;
-using Neo.ApplicationManager.Forms;
-using Neo.Trace;
 using Neo.Properties;
 using ZalnoTra;
 

@@ -1,4 +1,3 @@
-using Neo.ApplicationFramework.Controls;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -526,6 +525,14 @@ namespace Neo.forms.orh.project
                 body_report = body_report.Replace("$OBJECTIVES_SECTION$", block_Objectives);
 
             return body_report;
+        }
+
+        /// <summary>
+        /// Builds the html-document of the selected project in the report tab.
+        /// </summary>
+        private void BuildHTMLReport(int proyID)
+        {
+            neoUltraExplorerProject1.webBrowser.DocumentText = BuildAndReturnHTMLReport(proyID);
         }
 
     }

@@ -10,23 +10,14 @@ using ZalnoTra;
 using NeoUtils;
 using IntegraDBAccess;
 using IntegraDBAccess.Core;
-using integradbaccess.BusinessObjects;
-using integradbaccess.BusinessInterfaces;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
-using ILOG.Diagrammer.Internal.GDF;
 
-using ILOG.Views.Sheet;
 using ILOG.Views;
 using ILOG.Views.Gantt;
 using ILOG.Views.Gantt.Windows.Forms;
-using ILOG.Views.Gantt.Windows.Forms.Style;
 using ILOG.Views.Gantt.Data;
 using ILOG.Views.Gantt.Windows.Forms.Printing;
-using ILOG.Views.Windows.Forms;
-using ILOG.Views.Windows.Misc;
-using ILOG.Views.Diagrammer;
-using ILOG.Views.Diagrammer.Graphic;
 using Neo.forms.application;
 
 namespace Neo.forms.orh.project

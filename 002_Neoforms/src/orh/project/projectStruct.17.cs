@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using NeoUtils;
-using Neo.forms.util;
-using Neo.forms.components;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.forms.components.custom;
 using integradbaccess.DataAccess;
 using Infragistics.Win.UltraWinTree;
 using ILOG.Views.Gantt.Windows.Forms;
 using ILOG.Views.Gantt.Data;
 using System.IO;
-using ILOG.Gantt;
 using Infragistics.Win.UltraWinExplorerBar;
 using IntegraDBAccess.Core;
 

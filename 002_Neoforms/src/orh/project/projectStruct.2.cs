@@ -4,22 +4,14 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using NeoRRHH;
 using NeoUtils;
 using ZalnoTra;
-using integradbaccess.fields;
-using integradbaccess.data;
 using integradbaccess.Domain;
-using integradbaccess.Factories;
 using integradbaccess.util;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinChart.Design;
 using Infragistics.Win.UltraWinGrid;
-using ZalnoTra.util;
-using Neo.forms.orh.library;
-using Neo.forms.util;
-using Neo.participants;
 
 
 namespace Neo.forms.orh.project

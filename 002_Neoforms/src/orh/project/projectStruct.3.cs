@@ -5,19 +5,11 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
-using NeoComboBox;
 using NeoUtils;
-using NeoDataGrid;
-using scs.forms.os.orderOut.sql;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.Core;
 using System.Collections.Generic;
-using integradbaccess.Utils;
-using integradbaccess.BusinessComponents;
-using NeoParse;
-using scs.forms.os.task.sql;
-using TabItemAddingEventArgs = NeoUltraExplorer.TabItemAddingEventArgs;
 
 namespace Neo.forms.orh.project
 {

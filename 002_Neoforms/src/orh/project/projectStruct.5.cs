@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Neo.controller.orh.project;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using Neo.forms.application;
 using integradbaccess.util;
-using Neo.forms.orh.report;
 using Infragistics.Win.UltraWinTree;
-using ZalnoTra.Util;
 using Infragistics.Win.UltraWinToolbars;
 using NeoUtils;
 
@@ -400,7 +397,7 @@ namespace Neo.forms.orh.project
                             }
                         }
 
-                        UltraTreeNodesCollection parentNodes = nodeSel.Parent.Nodes;
+                        TreeNodesCollection parentNodes = nodeSel.Parent.Nodes;
                         UltraTreeNode nextNodeSel = nodeSel.Parent;
                         // The parent's code is the first word of its text. Sibling codes are
                         // rebuilt under that prefix followed by a dot. For example, a parent "3.2

@@ -14,7 +14,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
 using Neo.forms.application;
-using Neo.forms.util;
 
 namespace Neo.forms.orh.project
 {
@@ -49,7 +48,7 @@ namespace Neo.forms.orh.project
 
             #region If Type Item Project
 
-            if (actionItemFromID.Type == Prj_ActionPlanItem.TYPE_PROJECT)
+            if (actionItemFromID.Type == Prj_ActionPlanItem.Constants.Type.TYPE_PROJECT)
             {
                 try
                 {
@@ -98,7 +97,7 @@ namespace Neo.forms.orh.project
                             // The new node is added to the tree only when the explorer is showing
                             // projects. In other views the copy exists in the database but gets no
                             // node until the next refresh.
-                            if (_TextView.Equals(Prj_ActionPlanItem.TYPE_PROJECT))
+                            if (_TextView.Equals(Prj_ActionPlanItem.Constants.Type.TYPE_PROJECT))
                             {
                                 // Creo el Nodo y lo Añado
                                 UltraTreeNode nodeNew = new UltraTreeNode();
@@ -129,7 +128,7 @@ namespace Neo.forms.orh.project
                         else
                         {
                             result = new Prj_ActionPlanItemDao().DuplicateProjectAndTask(actionItemFromID.Code, resultCode, daysToAdd, false);
-                            if (_TextView.Equals(Prj_ActionPlanItem.TYPE_PROJECT))
+                            if (_TextView.Equals(Prj_ActionPlanItem.Constants.Type.TYPE_PROJECT))
                             {
                                 // Creo el Nodo y lo Añado
                                 UltraTreeNode nodeNew = new UltraTreeNode();
@@ -255,7 +254,7 @@ namespace Neo.forms.orh.project
 
                             // Task node keys end in TYPE_TASK. RefreshTaskNodeDescendants reads
                             // the ID back from the part of the key before '|'.
-                            nodeNew.Key = actionPlanItem.ID + "|" + Prj_ActionPlanItem.TYPE_TASK;
+                            nodeNew.Key = actionPlanItem.ID + "|" + Prj_ActionPlanItem.Constants.Type.TYPE_TASK;
                             nodeNew.LeftImages.Add(global::Neo.Properties.Resources._16_TASK2);
                             nodeNew.Tag = actionPlanItem.ID + "|" + actionPlanItem.State;
                             nodeNew.Text = CreateNameNode(actionPlanItem.Code) + " " + actionPlanItem.Name;
@@ -277,7 +276,7 @@ namespace Neo.forms.orh.project
                             filters.Add("Code", newCode);
                             Prj_ActionPlanItem actionPlanItem = new Prj_ActionPlanItemDao().Load(filters);
 
-                            nodeNew.Key = actionPlanItem.ID + "|" + Prj_ActionPlanItem.TYPE_TASK;
+                            nodeNew.Key = actionPlanItem.ID + "|" + Prj_ActionPlanItem.Constants.Type.TYPE_TASK;
                             nodeNew.LeftImages.Add(global::Neo.Properties.Resources._16_TASK2);
                             nodeNew.Tag = actionPlanItem.ID + "|" + actionPlanItem.State;
                             nodeNew.Text = CreateNameNode(actionPlanItem.Code) + " " + actionPlanItem.Name;
@@ -342,7 +341,7 @@ namespace Neo.forms.orh.project
                 {
                     UltraTreeNode childNode = new UltraTreeNode();
                     childNode.Text = CreateNameNode(child.Code) + " " + child.Name;
-                    childNode.Key = child.ID + "|" + Prj_ActionPlanItem.TYPE_TASK;
+                    childNode.Key = child.ID + "|" + Prj_ActionPlanItem.Constants.Type.TYPE_TASK;
                     char? tempEstado = child.State;
                     // In view 'E', cancelled tasks (state 'X') are drawn in red with a cancel
                     // icon, and their tag state is rewritten to 'J'. Code reading the state from
@@ -483,7 +482,7 @@ namespace Neo.forms.orh.project
                 }
                 #endregion
             }
-            else if (type[0].Equals(Prj_ActionPlanItem.TYPE_TASK))
+            else if (type[0].Equals(Prj_ActionPlanItem.Constants.Type.TYPE_TASK))
             {
                 #region Load TaskForm for Edit
                 // A task editor needs its parent ID, which is taken from the parent node's tag. A
@@ -571,7 +570,7 @@ namespace Neo.forms.orh.project
             // neither.
             char type = Convert.ToChar(elementClicked.Cells["Type"].Text);
 
-            if (type == Prj_ActionPlanItem.TYPE_PROJECT)
+            if (type == Prj_ActionPlanItem.Constants.Type.TYPE_PROJECT)
             {
                 #region Load Project
 

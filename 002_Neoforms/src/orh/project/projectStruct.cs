@@ -14,27 +14,17 @@ using Neo.Properties;
 using ZalnoTra;
 using ILOG.Views.Gantt;
 using ILOG.Views.Gantt.Data;
-using ILOG.Views.Gantt.Drawing;
-using ILOG.Views.Gantt.Interactors;
-using ILOG.Views.Gantt.Objects;
-using ILOG.Views.Windows.Coordinates;
-using ILOG.Views.Gantt.Control;
 using Infragistics.Win.UltraWinToolbars;
 using NeoUtils;
 using System.Net.Mail;
 
 using JallaRa;
-using JallaRa.clases;
 
 
-using ProjectLibrary;
 using System.Resources;
 using ILOG.Views.Gantt.Windows.Forms;
 using ILOG.Views.Gantt.Windows.Forms.Printing;
-using ILOG.Views.Gantt.View;
 using Infragistics.Win.UltraWinTree;
-using ProjectLibraryV2;
-using JallaRa.clases;
 
 namespace Neo.forms.orh.project
 {

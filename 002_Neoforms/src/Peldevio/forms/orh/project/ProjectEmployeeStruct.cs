@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using integradbaccess;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.logic;
-using integradbaccess.logic.Biometry;
-using integradbaccess.logic.Report;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
 using NHibernate;
@@ -16,9 +13,8 @@ using System.Resources;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
 
-using JallaRa.I18N;
 
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
     /// <summary>
     /// Form to manage company employees (Project module)
@@ -92,20 +88,20 @@ namespace Peldevio.forms.orh.project
 
                 // Column title 5 has no label key, so that grid column keeps whatever title it
                 // already had.
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_0 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_0");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_1 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_1");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_2 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_2");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_3 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_3");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_4 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_4");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_6 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_6");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_7 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_7");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_8 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_8");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnIntCat = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnIntCat");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblMale = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblMale");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblFemale = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblFemale");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnCardID = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnCardID");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnBirthDate = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnBirthDate");
-                ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnGender = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnGender");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_0 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_0");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_1 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_1");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_2 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_2");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_3 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_3");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_4 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_4");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_6 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_6");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_7 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_7");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnTitle_8 = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_8");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnIntCat = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnIntCat");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_lblMale = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblMale");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_lblFemale = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_lblFemale");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnCardID = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnCardID");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnBirthDate = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnBirthDate");
+                ProjectEmployeeStruct_neoDG_neoUltraGrid1_ColumnGender = rm.GetString("ProjectEmployeeStruct_peldevioDG_peldevioUltraGrid1_ColumnGender");
 
                 ProjectEmployeeStruct_str_strNoMatchesFound = rm.GetString("ProjectEmployeeStruct_str_strNoMatchesFound");
                 ProjectEmployeeStruct_str_strNoMoreMatchesFound = rm.GetString("ProjectEmployeeStruct_str_strNoMoreMatchesFound");

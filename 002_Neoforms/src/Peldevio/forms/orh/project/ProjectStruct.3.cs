@@ -5,7 +5,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using ZalnoTra;
-using PeldevioUtils;
 using Infragistics.Win.UltraWinDock;
 using System;
 using System.Collections.Generic;
@@ -21,8 +20,9 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.UltraWinTree;
+using NeoUtils;
 
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
     public partial class projectStruct : Form
     {
@@ -50,7 +50,7 @@ namespace Peldevio.forms.orh.project
                     return;
                 }
 
-                UltraTreeNode destNode = peldevioUltraExplorerProject1.explorerTree.SelectedNodes[0];
+                UltraTreeNode destNode = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
 
                 // Node keys have the form "ID|Type". A key without '|' throws here, and the catch
                 // below reports it as a failed operation.
@@ -97,7 +97,7 @@ namespace Peldevio.forms.orh.project
                             // slot under the new one.
                             if (destNode.Parent != _dragDropNode.Parent && apisource.Parent.ID!=apidest.Parent.ID)
                             {
-                                if (PeldevioMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
+                                if (NeoMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
                                 {
                                     Cursor = Cursors.Default;
                                     return;
@@ -187,13 +187,13 @@ namespace Peldevio.forms.orh.project
                                 // Both parents are refreshed because each one's children changed.
                                 RefreshTaskNodeDescendants(destNode.Parent);
                                 RefreshTaskNodeDescendants(_dragDropNode.Parent);
-                                LocateInTree(peldevioUltraExplorerProject1.explorerTree.treeView.Nodes, Convert.ToInt32(destNodeID));
+                                LocateInTree(neoUltraExplorerProject1.explorerTree.treeView.Nodes, Convert.ToInt32(destNodeID));
 
 
                             }
                             else if (destNode.Parent == _dragDropNode.Parent && apisource.Parent.ID == apidest.Parent.ID)
                             {
-                                if (PeldevioMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
+                                if (NeoMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
                                 {
                                     Cursor = Cursors.Default;
                                     return;
@@ -314,7 +314,7 @@ namespace Peldevio.forms.orh.project
                                 }
 
                                 RefreshTaskNodeDescendants(destNode.Parent);
-                                LocateInTree(peldevioUltraExplorerProject1.explorerTree.treeView.Nodes, Convert.ToInt32(destNodeID));
+                                LocateInTree(neoUltraExplorerProject1.explorerTree.treeView.Nodes, Convert.ToInt32(destNodeID));
 
                             }
                         }
@@ -323,7 +323,7 @@ namespace Peldevio.forms.orh.project
             }
             catch (Exception exc)
             {
-                PeldevioUtils.PeldevioMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
+                NeoMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
                 Log.Write("ProjectStruct.toolStripMenuItemMoveTasks_Click " + exc.ToString(), 2);
             }
             Cursor = Cursors.Default;
@@ -438,10 +438,10 @@ namespace Peldevio.forms.orh.project
             {
                 using (NHSession se = new NHSession())
                 {
-                    UltraTreeNode destNode = peldevioUltraExplorerProject1.explorerTree.SelectedNodes[0];
+                    UltraTreeNode destNode = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
 
                     int sourceNodeID = Convert.ToInt32(_dragDropNode.Key.ToString().Split('|')[0]);
-                    int destNodeID = Convert.ToInt32(peldevioUltraExplorerProject1.explorerTree.SelectedNodes[0].Key.ToString().Split('|')[0]);
+                    int destNodeID = Convert.ToInt32(neoUltraExplorerProject1.explorerTree.SelectedNodes[0].Key.ToString().Split('|')[0]);
 
                     Prj_ActionPlanItem apisource = new Prj_ActionPlanItemDao().Load(sourceNodeID);
                     Prj_ActionPlanItem apidest = new Prj_ActionPlanItemDao().Load(destNodeID);
@@ -454,7 +454,7 @@ namespace Peldevio.forms.orh.project
                         sure = this.projectStruct_str_SureToMoveTaskUnderTask.Replace("$1", destNode.Text);
                         sure = sure.Replace("$2", _dragDropNode.Text);
 
-                        if (PeldevioMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
+                        if (NeoMessage.ShowQuestion(Program.AppName, sure) == DialogResult.No)
                         {
                             return;
                         }
@@ -530,7 +530,7 @@ namespace Peldevio.forms.orh.project
             }
             catch (Exception exc)
             {
-                PeldevioUtils.PeldevioMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
+                NeoMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
                 Log.Write("ProjectStruct.toolStripMenuItemUnder_Click " + exc.ToString(), 2);
             }
         }

@@ -8,11 +8,10 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinToolbars;
 using ZalnoTra;
 using System.IO;
-using PeldevioUtils;
 using IntegraDBAccess.Core;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
     public partial class projectStruct : Form
     {
@@ -520,7 +519,7 @@ namespace Peldevio.forms.orh.project
 
             // Setting DocumentText loads the built page directly, without a file on disk. The
             // image paths in it point to the application folder.
-            peldevioUltraExplorerProject1.webBrowserBudget.DocumentText = html;
+            neoUltraExplorerProject1.webBrowserBudget.DocumentText = html;
         }
 
         #region *** DATA ***
@@ -552,9 +551,9 @@ namespace Peldevio.forms.orh.project
         {
             // BeginUpdate stops the grid from repainting during the layout changes. Every exit
             // from this method must reach EndUpdate, or the grid stays frozen.
-            peldevioUltraExplorerProject1.explorerGrid.Grid.BeginUpdate();
+            neoUltraExplorerProject1.explorerGrid.Grid.BeginUpdate();
 
-            peldevioUltraExplorerProject1.explorerGrid.Grid.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
+            neoUltraExplorerProject1.explorerGrid.Grid.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
 
             string[] texts = {
 			                 "Name", "Responsible", "Code", 
@@ -563,42 +562,42 @@ namespace Peldevio.forms.orh.project
 			                 ,"EndRealDate"
 			                 };
 
-            peldevioUltraExplorerProject1.explorerGrid.SetColumnsHAlign(texts, Infragistics.Win.HAlign.Left);
+            neoUltraExplorerProject1.explorerGrid.SetColumnsHAlign(texts, Infragistics.Win.HAlign.Left);
 
-            peldevioUltraExplorerProject1.explorerGrid.Column("Name").Width = 200;
-            peldevioUltraExplorerProject1.explorerGrid.Column("Responsible").Width = 200;
-            peldevioUltraExplorerProject1.explorerGrid.Column("Code").Width = 150;
-            peldevioUltraExplorerProject1.explorerGrid.Column("EndDate").Width = 80;
+            neoUltraExplorerProject1.explorerGrid.Column("Name").Width = 200;
+            neoUltraExplorerProject1.explorerGrid.Column("Responsible").Width = 200;
+            neoUltraExplorerProject1.explorerGrid.Column("Code").Width = 150;
+            neoUltraExplorerProject1.explorerGrid.Column("EndDate").Width = 80;
             // Center, CancelDate and CancelBy are configured here but are not in the alignment
             // list. CancelDate and CancelBy are hidden below.
-            peldevioUltraExplorerProject1.explorerGrid.Column("Center").Width = 200;
-            peldevioUltraExplorerProject1.explorerGrid.Column("StartDate").Width = 80;
-            peldevioUltraExplorerProject1.explorerGrid.Column("StartRealDate").Width = 80;
-            peldevioUltraExplorerProject1.explorerGrid.Column("EndRealDate").Width = 80;
-            peldevioUltraExplorerProject1.explorerGrid.Column("CancelDate").Width = 80;
-            peldevioUltraExplorerProject1.explorerGrid.Column("CancelBy").Width = 150;
+            neoUltraExplorerProject1.explorerGrid.Column("Center").Width = 200;
+            neoUltraExplorerProject1.explorerGrid.Column("StartDate").Width = 80;
+            neoUltraExplorerProject1.explorerGrid.Column("StartRealDate").Width = 80;
+            neoUltraExplorerProject1.explorerGrid.Column("EndRealDate").Width = 80;
+            neoUltraExplorerProject1.explorerGrid.Column("CancelDate").Width = 80;
+            neoUltraExplorerProject1.explorerGrid.Column("CancelBy").Width = 150;
 
             // Every listed column is read-only, so the grid is used only for browsing and
             // selecting.
-            peldevioUltraExplorerProject1.explorerGrid.Column("Name").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("Responsible").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("Code").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("EndDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("Center").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("StartDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("StartRealDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("EndRealDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("CancelDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
-            peldevioUltraExplorerProject1.explorerGrid.Column("CancelBy").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("Name").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("Responsible").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("Code").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("EndDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("Center").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("StartDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("StartRealDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("EndRealDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("CancelDate").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            neoUltraExplorerProject1.explorerGrid.Column("CancelBy").CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
 
             // These columns stay in the data source, where code can read them, but are not shown.
             string[] hiddencols = {
                                       "ProyID", "Type",
                                       "CancelDate", "CancelBy"
 			                 };
-            peldevioUltraExplorerProject1.explorerGrid.SetHiddenColumns(hiddencols, true);
+            neoUltraExplorerProject1.explorerGrid.SetHiddenColumns(hiddencols, true);
 
-            peldevioUltraExplorerProject1.explorerGrid.Grid.EndUpdate();
+            neoUltraExplorerProject1.explorerGrid.Grid.EndUpdate();
         }
         #endregion
         #endregion

@@ -1,4 +1,4 @@
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
     public partial class projectStruct : System.Windows.Forms.Form
     {
@@ -7,7 +7,7 @@ namespace Peldevio.forms.orh.project
             this.components = new System.ComponentModel.Container();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab3 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Peldevio.forms.orh.project.projectStruct));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Neo.forms.orh.project.projectStruct));
             Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("UltraToolbar1");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool btnAdd = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("btnAdd");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool btnItemActions = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("btnItemActions");
@@ -72,7 +72,7 @@ namespace Peldevio.forms.orh.project
             Infragistics.Win.UltraWinToolbars.ButtonTool btnSendMail1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("btnSendMail");
             Infragistics.Win.Appearance appearance88 = new Infragistics.Win.Appearance();
             this.projectStruct_Fill_Panel = new System.Windows.Forms.Panel();
-            this.peldevioUltraExplorerProject1 = new ZalnoTra.PeldevioUltraExplorerProjects();
+            this.neoUltraExplorerProject1 = new ZalnoTra.PeldevioUltraExplorerProjects();
             this._projectStruct_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this.ultraToolbarsManager1 = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._projectStruct_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -94,7 +94,7 @@ namespace Peldevio.forms.orh.project
             // 
             // projectStruct_Fill_Panel
             // 
-            this.projectStruct_Fill_Panel.Controls.Add(this.peldevioUltraExplorerProject1);
+            this.projectStruct_Fill_Panel.Controls.Add(this.neoUltraExplorerProject1);
             this.projectStruct_Fill_Panel.Cursor = System.Windows.Forms.Cursors.Default;
             this.projectStruct_Fill_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.projectStruct_Fill_Panel.Location = new System.Drawing.Point(0, 28);
@@ -102,68 +102,68 @@ namespace Peldevio.forms.orh.project
             this.projectStruct_Fill_Panel.Size = new System.Drawing.Size(897, 484);
             this.projectStruct_Fill_Panel.TabIndex = 0;
             // 
-            // peldevioUltraExplorerProject1
+            // neoUltraExplorerProject1
             // 
-            this.peldevioUltraExplorerProject1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.peldevioUltraExplorerProject1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.peldevioUltraExplorerProject1.FilterTabVisible = false;
-            this.peldevioUltraExplorerProject1.GridAllowUpdate = false;
-            this.peldevioUltraExplorerProject1.GridAutoResizeColumns = true;
-            this.peldevioUltraExplorerProject1.GridButtonAddVisible = false;
-            this.peldevioUltraExplorerProject1.GridButtonDeleteVisible = false;
-            this.peldevioUltraExplorerProject1.GridButtonExcelExportVisible = true;
-            this.peldevioUltraExplorerProject1.GridButtonRefreshVisible = false;
-            this.peldevioUltraExplorerProject1.GridButtonUndoVisible = false;
-            this.peldevioUltraExplorerProject1.GridButtonViewVisible = false;
-            this.peldevioUltraExplorerProject1.GridHeaderLabel = "";
-            this.peldevioUltraExplorerProject1.GridHeaderLabelVisible = false;
-            this.peldevioUltraExplorerProject1.GridToolBarVisible = true;
-            this.peldevioUltraExplorerProject1.GridUsePercentualWidths = true;
-            this.peldevioUltraExplorerProject1.Location = new System.Drawing.Point(0, 0);
-            this.peldevioUltraExplorerProject1.Name = "peldevioUltraExplorerProject1";
-            this.peldevioUltraExplorerProject1.ReportHeaderEditLabel = "Editar";
-            this.peldevioUltraExplorerProject1.ReportHeaderPrintLabel = "Imprimir";
-            this.peldevioUltraExplorerProject1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.neoUltraExplorerProject1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.neoUltraExplorerProject1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.neoUltraExplorerProject1.FilterTabVisible = false;
+            this.neoUltraExplorerProject1.GridAllowUpdate = false;
+            this.neoUltraExplorerProject1.GridAutoResizeColumns = true;
+            this.neoUltraExplorerProject1.GridButtonAddVisible = false;
+            this.neoUltraExplorerProject1.GridButtonDeleteVisible = false;
+            this.neoUltraExplorerProject1.GridButtonExcelExportVisible = true;
+            this.neoUltraExplorerProject1.GridButtonRefreshVisible = false;
+            this.neoUltraExplorerProject1.GridButtonUndoVisible = false;
+            this.neoUltraExplorerProject1.GridButtonViewVisible = false;
+            this.neoUltraExplorerProject1.GridHeaderLabel = "";
+            this.neoUltraExplorerProject1.GridHeaderLabelVisible = false;
+            this.neoUltraExplorerProject1.GridToolBarVisible = true;
+            this.neoUltraExplorerProject1.GridUsePercentualWidths = true;
+            this.neoUltraExplorerProject1.Location = new System.Drawing.Point(0, 0);
+            this.neoUltraExplorerProject1.Name = "neoUltraExplorerProject1";
+            this.neoUltraExplorerProject1.ReportHeaderEditLabel = "Editar";
+            this.neoUltraExplorerProject1.ReportHeaderPrintLabel = "Imprimir";
+            this.neoUltraExplorerProject1.RightToLeft = System.Windows.Forms.RightToLeft.No;
             appearance26.Image = ((object)(resources.GetObject("appearance26.Image")));
             ultraTab3.Appearance = appearance26;
             ultraTab3.Key = "LIST";
             ultraTab3.Text = "Seguimiento";
-            this.peldevioUltraExplorerProject1.SelectedTab = ultraTab3;
-            this.peldevioUltraExplorerProject1.Size = new System.Drawing.Size(897, 484);
-            this.peldevioUltraExplorerProject1.SplitterColor = System.Drawing.Color.FromArgb(191, 219, 255);
-            this.peldevioUltraExplorerProject1.SplitterWidth = new System.Drawing.Size(5, 484);
-            this.peldevioUltraExplorerProject1.TabActionsVisible = false;
-            this.peldevioUltraExplorerProject1.TabBudgetVisible = true;
-            this.peldevioUltraExplorerProject1.TabEffortVisible = true;
-            this.peldevioUltraExplorerProject1.TabIndex = 0;
-            this.peldevioUltraExplorerProject1.TabLeftStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
-            this.peldevioUltraExplorerProject1.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
-            this.peldevioUltraExplorerProject1.TabStop = false;
-            this.peldevioUltraExplorerProject1.TreeButtonExcelExportVisible = false;
-            this.peldevioUltraExplorerProject1.TreeButtonFindVisible = false;
-            this.peldevioUltraExplorerProject1.TreeButtonRefreshVisible = false;
-            this.peldevioUltraExplorerProject1.TreeHeaderLabel = "";
-            this.peldevioUltraExplorerProject1.TreeHeaderLabelVisible = true;
-            this.peldevioUltraExplorerProject1.TreeMultiSelect = true;
-            this.peldevioUltraExplorerProject1.TreeToolBarVisible = true;
-            this.peldevioUltraExplorerProject1.listRowDoubleClicked += new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.peldevioUltraExplorer1_listRowDoubleClicked);
-            this.peldevioUltraExplorerProject1.browserActionsDocumentCompleted += new System.EventHandler(this.peldevioUltraExplorerProject1_browserActionsDocumentCompleted);
-            this.peldevioUltraExplorerProject1.btnExpandGanttClicked += new System.EventHandler(this.peldevioUltraExplorer1_btnExpandGanttClicked);
-            this.peldevioUltraExplorerProject1.treeNodeDragDrop += new System.Windows.Forms.DragEventHandler(this.peldevioUltraExplorerProject1_treeNodeDragDrop);
-            this.peldevioUltraExplorerProject1.btnPrintGanttClicked += new System.EventHandler(this.peldevioUltraExplorer1_btnPrintGanttClicked);
-            this.peldevioUltraExplorerProject1.selectedTabChanged += new Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventHandler(this.peldevioUltraExplorerProject1_selectedTabChanged);
-            this.peldevioUltraExplorerProject1.btnEditClicked += new System.EventHandler(this.peldevioUltraExplorerProject1_btnEditClicked);
-            this.peldevioUltraExplorerProject1.btnZoomOutClicked += new System.EventHandler(this.peldevioUltraExplorer1_btnZoomOutClicked);
-            this.peldevioUltraExplorerProject1.listRowInitialized += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.peldevioUltraExplorer1_listRowInitialized);
-            this.peldevioUltraExplorerProject1.listSelectChanged += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.peldevioUltraExplorer1_listSelectChanged);
-            this.peldevioUltraExplorerProject1.btnParticipantsClicked += new System.EventHandler(this.peldevioUltraExplorer1_btnParticipantsClicked);
-            this.peldevioUltraExplorerProject1.treeNodeDragOver += new System.Windows.Forms.DragEventHandler(this.peldevioUltraExplorerProject1_treeNodeDragOver);
-            this.peldevioUltraExplorerProject1.treeSelectionDragStart += new System.EventHandler(this.peldevioUltraExplorerProject1_treeSelectionDragStart);
-            this.peldevioUltraExplorerProject1.treeNodesSelected += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.peldevioUltraExplorer1_treeNodesSelected);
-            this.peldevioUltraExplorerProject1.treeNodeDoubleClicked += new Infragistics.Win.UltraWinTree.AfterNodeChangedEventHandler(this.peldevioUltraExplorer1_treeNodeDoubleClicked);
-            this.peldevioUltraExplorerProject1.browserWorkTimeDocumentCompleted += new System.EventHandler(this.peldevioUltraExplorerProject1_browserWorkTimeDocumentCompleted);
-            this.peldevioUltraExplorerProject1.btnPrintClicked += new System.EventHandler(this.peldevioUltraExplorerProject1_btnPrintClicked_1);
-            this.peldevioUltraExplorerProject1.btnZoomInClicked += new System.EventHandler(this.peldevioUltraExplorer1_btnZoomInClicked);
+            this.neoUltraExplorerProject1.SelectedTab = ultraTab3;
+            this.neoUltraExplorerProject1.Size = new System.Drawing.Size(897, 484);
+            this.neoUltraExplorerProject1.SplitterColor = System.Drawing.Color.FromArgb(191, 219, 255);
+            this.neoUltraExplorerProject1.SplitterWidth = new System.Drawing.Size(5, 484);
+            this.neoUltraExplorerProject1.TabActionsVisible = false;
+            this.neoUltraExplorerProject1.TabBudgetVisible = true;
+            this.neoUltraExplorerProject1.TabEffortVisible = true;
+            this.neoUltraExplorerProject1.TabIndex = 0;
+            this.neoUltraExplorerProject1.TabLeftStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
+            this.neoUltraExplorerProject1.TabRightStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Default;
+            this.neoUltraExplorerProject1.TabStop = false;
+            this.neoUltraExplorerProject1.TreeButtonExcelExportVisible = false;
+            this.neoUltraExplorerProject1.TreeButtonFindVisible = false;
+            this.neoUltraExplorerProject1.TreeButtonRefreshVisible = false;
+            this.neoUltraExplorerProject1.TreeHeaderLabel = "";
+            this.neoUltraExplorerProject1.TreeHeaderLabelVisible = true;
+            this.neoUltraExplorerProject1.TreeMultiSelect = true;
+            this.neoUltraExplorerProject1.TreeToolBarVisible = true;
+            this.neoUltraExplorerProject1.listRowDoubleClicked += new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.neoUltraExplorer1_listRowDoubleClicked);
+            this.neoUltraExplorerProject1.browserActionsDocumentCompleted += new System.EventHandler(this.neoUltraExplorerProject1_browserActionsDocumentCompleted);
+            this.neoUltraExplorerProject1.btnExpandGanttClicked += new System.EventHandler(this.neoUltraExplorer1_btnExpandGanttClicked);
+            this.neoUltraExplorerProject1.treeNodeDragDrop += new System.Windows.Forms.DragEventHandler(this.neoUltraExplorerProject1_treeNodeDragDrop);
+            this.neoUltraExplorerProject1.btnPrintGanttClicked += new System.EventHandler(this.neoUltraExplorer1_btnPrintGanttClicked);
+            this.neoUltraExplorerProject1.selectedTabChanged += new Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventHandler(this.neoUltraExplorerProject1_selectedTabChanged);
+            this.neoUltraExplorerProject1.btnEditClicked += new System.EventHandler(this.neoUltraExplorerProject1_btnEditClicked);
+            this.neoUltraExplorerProject1.btnZoomOutClicked += new System.EventHandler(this.neoUltraExplorer1_btnZoomOutClicked);
+            this.neoUltraExplorerProject1.listRowInitialized += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.neoUltraExplorer1_listRowInitialized);
+            this.neoUltraExplorerProject1.listSelectChanged += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.neoUltraExplorer1_listSelectChanged);
+            this.neoUltraExplorerProject1.btnParticipantsClicked += new System.EventHandler(this.neoUltraExplorer1_btnParticipantsClicked);
+            this.neoUltraExplorerProject1.treeNodeDragOver += new System.Windows.Forms.DragEventHandler(this.neoUltraExplorerProject1_treeNodeDragOver);
+            this.neoUltraExplorerProject1.treeSelectionDragStart += new System.EventHandler(this.neoUltraExplorerProject1_treeSelectionDragStart);
+            this.neoUltraExplorerProject1.treeNodesSelected += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.neoUltraExplorer1_treeNodesSelected);
+            this.neoUltraExplorerProject1.treeNodeDoubleClicked += new Infragistics.Win.UltraWinTree.AfterNodeChangedEventHandler(this.neoUltraExplorer1_treeNodeDoubleClicked);
+            this.neoUltraExplorerProject1.browserWorkTimeDocumentCompleted += new System.EventHandler(this.neoUltraExplorerProject1_browserWorkTimeDocumentCompleted);
+            this.neoUltraExplorerProject1.btnPrintClicked += new System.EventHandler(this.neoUltraExplorerProject1_btnPrintClicked_1);
+            this.neoUltraExplorerProject1.btnZoomInClicked += new System.EventHandler(this.neoUltraExplorer1_btnZoomInClicked);
             // 
             // _projectStruct_Toolbars_Dock_Area_Left
             // 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 
-using Neodatis.Windows.UI.Controls;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -15,15 +14,9 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid;
 
-using Peldevio.IntegraNet.Filters;
-using Peldevio.IntegraNet.ApplicationBlocks.DataAccess;
-using Peldevio.ApplicationBlocks.ExcelManager;
-using Ilog.Gantt;
-using Ilog.Diagrammer;
 
-using com.oddlabs;
 
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
 	#region Class projectStruct
 	public partial class projectStruct : System.Windows.Forms.Form

@@ -12,12 +12,9 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
 using Infragistics.Shared;
-using PeldevioUtils;
-using Peldevio.util;
-using PeldevioUtils.utilities;
-using RaldaVo.Properties;
+using NeoUtils;
 
-namespace Peldevio.forms.orh.project
+namespace Neo.forms.orh.project
 {
     public partial class projectStruct : Form
     {
@@ -192,17 +189,17 @@ namespace Peldevio.forms.orh.project
                 textHtml = textHtml.Replace("$DETAILS_SECTION$", "<br/>");
             }
 
-            peldevioUltraExplorerProject1.webBrowserActions.DocumentText = textHtml;
+            neoUltraExplorerProject1.webBrowserActions.DocumentText = textHtml;
         }
 
-        private void peldevioUltraExplorerProject1_treeNodeDragOver(object sender, DragEventArgs e)
+        private void neoUltraExplorerProject1_treeNodeDragOver(object sender, DragEventArgs e)
         {
 
             // Convert the mouse pointer into the tree's coordinate system.   
-            Point p = peldevioUltraExplorerProject1.explorerTree.PointToClient(new Point(e.X, e.Y - 20));
+            Point p = neoUltraExplorerProject1.explorerTree.PointToClient(new Point(e.X, e.Y - 20));
 
             // Determine which node the mouse is over, if any.   
-            UltraTreeNode targetUltraNode = peldevioUltraExplorerProject1.explorerTree.GetNodeFromPoint(p);
+            UltraTreeNode targetUltraNode = neoUltraExplorerProject1.explorerTree.GetNodeFromPoint(p);
 
             // The first time a node is dragged over, it becomes the remembered node, so the
             // clearing code below always has a node to work on.
@@ -222,7 +219,7 @@ namespace Peldevio.forms.orh.project
 
             // The tree-wide background is reset, and so is the node highlighted last, so that only
             // the node under the pointer stays yellow.
-            peldevioUltraExplorerProject1.explorerTree.Override.NodeAppearance.BackColor = Color.Transparent;
+            neoUltraExplorerProject1.explorerTree.Override.NodeAppearance.BackColor = Color.Transparent;
 
             if (_previousDraggedOverNode != null) _previousDraggedOverNode.Override.NodeAppearance.BackColor = Color.Transparent;
 
@@ -234,16 +231,16 @@ namespace Peldevio.forms.orh.project
         }
 
 
-        private void peldevioUltraExplorerProject1_treeNodeDragDrop(object sender, DragEventArgs e)
+        private void neoUltraExplorerProject1_treeNodeDragDrop(object sender, DragEventArgs e)
         {
             // Convert the mouse pointer into the tree's coordinate system.   
-            Point p = peldevioUltraExplorerProject1.explorerTree.PointToClient(new Point(e.X, e.Y - 20));
+            Point p = neoUltraExplorerProject1.explorerTree.PointToClient(new Point(e.X, e.Y - 20));
 
             // Determine which node the mouse is over, if any.   
-            UltraTreeNode targetUltraNode = peldevioUltraExplorerProject1.explorerTree.GetNodeFromPoint(p);
+            UltraTreeNode targetUltraNode = neoUltraExplorerProject1.explorerTree.GetNodeFromPoint(p);
 
             //NODVO PADRE
-            UltraTreeNode dragUltraNode = peldevioUltraExplorerProject1.explorerTree.SelectedNodes[0];
+            UltraTreeNode dragUltraNode = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
 
             // Dropping a node onto itself does nothing but clear the highlight.
             if (dragUltraNode == targetUltraNode)
@@ -264,7 +261,7 @@ namespace Peldevio.forms.orh.project
                 pa = tv.Parent;
                 if (pa == dragUltraNode)
                 {
-                    PeldevioMessage.ShowInfo(Program.AppName, projectStruct_str_MoveNotAllowed);
+                    NeoMessage.ShowInfo(Program.AppName, projectStruct_str_MoveNotAllowed);
                     e.Effect = DragDropEffects.None;
                     if (_previousDraggedOverNode != null) _previousDraggedOverNode.Override.NodeAppearance.BackColor = Color.Transparent;
                     targetUltraNode.Override.NodeAppearance.BackColor = Color.Transparent;
@@ -343,7 +340,7 @@ namespace Peldevio.forms.orh.project
                             st = projectStruct_str_SureToMoveProjectToArea.Replace("$1", dragUltraNode.Text);
                             st = st.Replace("$2", targetUltraNode.Text);
 
-                            if (PeldevioMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
+                            if (NeoMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
                             {
                                 //CANCELA
                                 e.Effect = DragDropEffects.None;
@@ -364,8 +361,8 @@ namespace Peldevio.forms.orh.project
                 }
                 catch (Exception err)
                 {
-                    PeldevioMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.peldevioUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected2 = true;
+                    NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected2 = true;
                 }
 
                 // The tree node moves only after a save that raised no error; a cancelled question
@@ -411,7 +408,7 @@ namespace Peldevio.forms.orh.project
                             st = projectStruct_str_SureToMoveTaskToProject.Replace("$1", dragUltraNode.Text);
                             st = st.Replace("$2", targetUltraNode.Text);
 
-                            if (PeldevioMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
+                            if (NeoMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
                             {
                                 //CANCELA
                                 e.Effect = DragDropEffects.None;
@@ -481,8 +478,8 @@ namespace Peldevio.forms.orh.project
                 }
                 catch (Exception err)
                 {
-                    PeldevioMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.peldevioUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2);
+                    NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2);
                 }
             }
             #endregion
@@ -517,7 +514,7 @@ namespace Peldevio.forms.orh.project
                             st = projectStruct_str_SureToMoveAreaToArea.Replace("$1", dragUltraNode.Text);
                             st = st.Replace("$2", targetUltraNode.Text);
 
-                            if (PeldevioMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
+                            if (NeoMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
                             {
                                 //CANCELA
                                 e.Effect = DragDropEffects.None;
@@ -535,8 +532,8 @@ namespace Peldevio.forms.orh.project
                 }
                 catch (Exception err)
                 {
-                    PeldevioMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.peldevioUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected3 = true;
+                    NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected3 = true;
                 }
 
                 if (!errorDetected3) dragUltraNode.Reposition(_dragDropNode.Nodes);
@@ -583,7 +580,7 @@ namespace Peldevio.forms.orh.project
                                     st = projectStruct_str_SureToMoveAreaToRootNode.Replace("$1", dragUltraNode.Text);
                                     st = st.Replace("$2", targetUltraNode.Text);
 
-                                    if (PeldevioMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
+                                    if (NeoMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
                                     {
                                         //CANCELA
                                         e.Effect = DragDropEffects.None;
@@ -602,8 +599,8 @@ namespace Peldevio.forms.orh.project
                         }
                         catch (Exception err)
                         {
-                            PeldevioMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                            Log.Write("ProjectStruct.peldevioUltraExplorerProject1_treeNodeDragDrop AreaSobreRoot " + err.ToString(), 2); errorDetected5 = true;
+                            NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
+                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop AreaSobreRoot " + err.ToString(), 2); errorDetected5 = true;
                         }
 
                         if (!errorDetected5) dragUltraNode.Reposition(_dragDropNode.Nodes);
@@ -661,7 +658,7 @@ namespace Peldevio.forms.orh.project
                                     st = projectStruct_str_SureToMoveProjectToRootNode.Replace("$1", dragUltraNode.Text);
                                     st = st.Replace("$2", targetUltraNode.Text);
 
-                                    if (PeldevioMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
+                                    if (NeoMessage.ShowQuestion(Program.AppName, st) == DialogResult.No)
                                     {
                                         //CANCELA
                                         e.Effect = DragDropEffects.None;
@@ -683,8 +680,8 @@ namespace Peldevio.forms.orh.project
                         }
                         catch (Exception err)
                         {
-                            PeldevioMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                            Log.Write("ProjectStruct.peldevioUltraExplorerProject1_treeNodeDragDrop ProyectoSobreRoot " + err.ToString(), 2); errorDetected6 = true;
+                            NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
+                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop ProyectoSobreRoot " + err.ToString(), 2); errorDetected6 = true;
                         }
 
                         if (errorDetected6) break;
@@ -709,12 +706,12 @@ namespace Peldevio.forms.orh.project
             if (_previousDraggedOverNode != null) _previousDraggedOverNode.Override.NodeAppearance.BackColor = Color.Transparent;
             targetUltraNode.Override.NodeAppearance.BackColor = Color.Transparent;
         }
-        private void peldevioUltraExplorerProject1_treeSelectionDragStart(object sender, EventArgs e)
+        private void neoUltraExplorerProject1_treeSelectionDragStart(object sender, EventArgs e)
         {
             // Perform the drag and drop, depending upon the effect.  
-            if (peldevioUltraExplorerProject1.explorerTree.SelectedNodes.Count == 1)
+            if (neoUltraExplorerProject1.explorerTree.SelectedNodes.Count == 1)
             {
-                peldevioUltraExplorerProject1.explorerTree.DoDragDrop(peldevioUltraExplorerProject1.explorerTree.SelectedNodes[0],
+                neoUltraExplorerProject1.explorerTree.DoDragDrop(neoUltraExplorerProject1.explorerTree.SelectedNodes[0],
                      DragDropEffects.Move);
             }
         }
