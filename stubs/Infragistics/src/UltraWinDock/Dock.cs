@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinDock
         public bool ShowUnpinnedTabAreas { get; set; }
         public int SplitterBarWidth { get; set; }
         public DefaultableBoolean UseDefaultContextMenus { get; set; }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public void BeginInit() { }
         public void EndInit() { Show(); }
 

@@ -135,7 +135,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal DataGridViewRowCollection BaseRows { get { return base.Rows; } }
         internal UltraGridBand Band { get { return DisplayLayout.Bands.Count > 0 ? DisplayLayout.Bands[0] : null; } }
         public UpdateMode UpdateMode { get; set; }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
         public void BeginUpdate() { SuspendLayout(); }

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinProgressBar
         public UIElementBorderStyle BorderStyle { get; set; }
         public int SegmentWidth { get; set; }
         public bool TextVisible { get; set; }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public new ProgressBarStyle Style { get { return base.Style == System.Windows.Forms.ProgressBarStyle.Continuous ? ProgressBarStyle.Continuous : ProgressBarStyle.Segmented; } set { base.Style = value == ProgressBarStyle.Continuous ? System.Windows.Forms.ProgressBarStyle.Continuous : System.Windows.Forms.ProgressBarStyle.Blocks; } }
         public void IncrementValue(int amount) { Value = Math.Max(Minimum, Math.Min(Maximum, Value + amount)); }
     }
