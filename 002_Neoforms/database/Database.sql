@@ -416,6 +416,9 @@ CREATE TABLE `Orh_Com_CompetenceAppraisal` (
 GO
 CREATE TABLE `Orh_Com_CompetenceAppraisalCoach` (
   `pk_CompetenceAppraisalCoachID` INT NOT NULL AUTO_INCREMENT,
+  `fk_CompetenceAppraisalCoachAppraiseeID` INT NULL,
+  `fk_CompetenceAppraisalCoachPeriodID` INT NULL,
+  `fk_CompetenceAppraisalCoachCoachID` INT NULL,
   PRIMARY KEY (`pk_CompetenceAppraisalCoachID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
@@ -4146,5 +4149,1981 @@ BEGIN
            a.fk_SYRERENAccountingAccountID AS AccountID, a.pk_SYRERENAccountingYear AS `Year`, a.`Value`
     FROM Prj_SYREREN_Accounting a
     ORDER BY a.pk_SYRERENAccountingYear, a.pk_SYRERENAccountingCostCenterID, a.fk_SYRERENAccountingAccountID;
+END
+GO
+
+-- Stored procedures of the people, jobs, competences, assistant, development plan, salary and
+-- user parts, called by the DAOs of integradbaccess through integradbaccess.util.SqlHelper
+-- (issue 18). MariaDB syntax; one batch between lines GO, each CREATE PROCEDURE sent whole.
+-- Lists of ids arrive as one comma separated string and are matched with FIND_IN_SET; key and
+-- password arguments that callers pass are taken as parameters and not used.
+-- Active rows have Status 'A', historic rows 'H'; an employee's current job is his real ('EO'),
+-- consolidated R_Employee_Job row that has begun and not ended.
+-- ===================== Assistant =====================
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetSectionPeopleInfo
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetSectionPeopleInfo(IN p_currentDate DATETIME)
+BEGIN
+    DECLARE v_active INT;
+    SELECT COUNT(*) INTO v_active FROM Orh_Emp_Employee WHERE `Status` = 'A';
+    SELECT v_active AS numActiveEmps,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'H') AS numHistoricEmps,
+        (SELECT COUNT(*) FROM Gen_AdministrationItem WHERE fk_AdmParTypeID = 'CT') AS numWorkCenters,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'A' AND EndContract IS NOT NULL
+            AND EndContract >= p_currentDate AND EndContract <= DATE_ADD(p_currentDate, INTERVAL 30 DAY)) AS numEmpsFinishContractIn30Days,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'A' AND (BirthDate IS NULL OR COALESCE(Gender, '') = ''
+            OR COALESCE(CardID, '') = '' OR COALESCE(Address, '') = '' OR COALESCE(PostalCode, '') = '' OR COALESCE(City, '') = '')) AS numEmpsPersonalDataNotCompleted,
+        CAST(COALESCE((SELECT ROUND(100 * SUM((BirthDate IS NOT NULL) + (COALESCE(Gender, '') <> '') + (COALESCE(CardID, '') <> '')
+            + (COALESCE(Address, '') <> '') + (COALESCE(PostalCode, '') <> '') + (COALESCE(City, '') <> '')) / (6 * COUNT(*)))
+            FROM Orh_Emp_Employee WHERE `Status` = 'A'), 100) AS SIGNED) AS personalDataFieldsCompletePercentage,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'A' AND (COALESCE(Code, '') = '' OR EnterDate IS NULL
+            OR COALESCE(Email, '') = '' OR COALESCE(WorkPhoneNumber, '') = '' OR fk_EmpWorkLevelID IS NULL OR fk_EmpProfessionalGroupID IS NULL)) AS numEmpsProfessionalDataNotCompleted,
+        CAST(COALESCE((SELECT ROUND(100 * SUM((COALESCE(Code, '') <> '') + (EnterDate IS NOT NULL) + (COALESCE(Email, '') <> '')
+            + (COALESCE(WorkPhoneNumber, '') <> '') + (fk_EmpWorkLevelID IS NOT NULL) + (fk_EmpProfessionalGroupID IS NOT NULL)) / (6 * COUNT(*)))
+            FROM Orh_Emp_Employee WHERE `Status` = 'A'), 100) AS SIGNED) AS professionalDataFieldsCompletePercentage,
+        IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem), 'True', 'False') AS administrativeAdministrationItemsOK,
+        IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem WHERE fk_AdmParTypeID = 'TC'), 'True', 'False') AS admItemsContractsOK,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'A' AND fk_EmpContractTypeID IS NULL) AS numEmpsWithoutContract,
+        IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem WHERE fk_AdmParTypeID = 'ES'), 'True', 'False') AS admItemsQualificationOK,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Qualification q
+            WHERE q.fk_EmployeeQualificationEmployeeID = e.pk_EmpID AND q.pk_EmployeeQualificationIsNotConsolidated = 0 AND COALESCE(q.IsDeleted, 0) = 0)) AS numEmpsWithoutQualification,
+        IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem WHERE fk_AdmParTypeID = 'SE'), 'True', 'False') AS admItemsExtExpOK,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_ExternalExperience x
+            WHERE x.fk_EmployeeExternalExperienceEmployeeID = e.pk_EmpID AND x.pk_EmployeeExternalExperienceIsNotConsolidated = 0 AND COALESCE(x.IsDeleted, 0) = 0)) AS numEmpsWithoutExtExp,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_EmployeeSalary s
+            WHERE s.fk_EmployeeSalaryEmployeeID = e.pk_EmpID AND s.BeginDate <= p_currentDate AND (s.EndDate IS NULL OR s.EndDate >= p_currentDate))) AS numEmpsWithoutSalary,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_EmployeeCost c
+            WHERE c.fk_EmployeeCostEmployeeID = e.pk_EmpID AND c.BeginDate <= p_currentDate AND (c.EndDate IS NULL OR c.EndDate >= p_currentDate))) AS numEmpsWithoutCosts,
+        IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem WHERE fk_AdmParTypeID = 'CT'), 'True', 'False') AS admItemsWorkCenterOK,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee WHERE `Status` = 'A' AND fk_EmpWorkCenterID IS NULL) AS numEmpsWithoutWorkCenter,
+        (SELECT COUNT(*) FROM Gen_AdministrationItem w WHERE w.fk_AdmParTypeID = 'CT' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_Employee e
+            WHERE e.fk_EmpWorkCenterID = w.pk_AdmID AND e.`Status` = 'A')) AS numWorkCentersWithoutEmps;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetSectionJobsInfo
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetSectionJobsInfo()
+BEGIN
+    SELECT (SELECT COUNT(*) FROM Orh_Job_Job WHERE `Status` = 'A') AS numActiveJobs,
+        (SELECT COUNT(*) FROM Orh_Job_Job WHERE `Status` = 'H') AS numHistoricJobs,
+        (SELECT COUNT(*) FROM Orh_Job_Job WHERE `Status` = 'A' AND COALESCE(Mission, '') = '') AS numJobsWithoutMission,
+        (SELECT COUNT(*) FROM Orh_Job_Job WHERE `Status` = 'A' AND COALESCE(Roles, '') = '') AS numJobsWithoutResp,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Job r
+            WHERE r.fk_EmpJobEmpID = e.pk_EmpID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+              AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW()))) AS numEmpsNotInOrgChart;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetJobsWithoutMission
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetJobsWithoutMission()
+BEGIN
+    SELECT pk_JobID AS JobID, `Name` AS JobName FROM Orh_Job_Job
+    WHERE `Status` = 'A' AND COALESCE(Mission, '') = '' ORDER BY `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetJobsWithoutResponsabilities
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetJobsWithoutResponsabilities()
+BEGIN
+    SELECT pk_JobID AS JobID, `Name` AS JobName FROM Orh_Job_Job
+    WHERE `Status` = 'A' AND COALESCE(Roles, '') = '' ORDER BY `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetSectionCompetencesInfo
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetSectionCompetencesInfo()
+BEGIN
+    SELECT (SELECT COUNT(*) FROM Orh_Com_Competence WHERE `Status` = 'A') AS numActiveCompetences,
+        (SELECT COUNT(*) FROM Orh_Com_Competence WHERE `Status` = 'H') AS numHistoricCompetences,
+        (SELECT COUNT(DISTINCT c.pk_CompetenceID) FROM Orh_Com_Competence c JOIN R_Job_Competence jc ON jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID
+            JOIN Orh_Job_Job j ON j.pk_JobID = jc.fk_JobCompetenceJobID AND j.`Status` = 'A' WHERE c.`Status` = 'A') AS numCompsInProfiles,
+        (SELECT COUNT(*) FROM Orh_Com_Competence WHERE `Status` = 'A' AND COALESCE(IsLateral, 0) = 1) AS numLateralCompetences,
+        (SELECT COUNT(*) FROM Orh_Job_Job j WHERE j.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Job_Competence jc WHERE jc.fk_JobCompetenceJobID = j.pk_JobID)) AS numJobsWithoutCompetences,
+        (SELECT COUNT(*) FROM Orh_Emp_Employee e WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID)) AS numEmpsWithoutCompetences;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetJobsWithoutCompetences
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetJobsWithoutCompetences()
+BEGIN
+    SELECT j.pk_JobID AS JobID, j.`Name` AS JobName FROM Orh_Job_Job j
+    WHERE j.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Job_Competence jc WHERE jc.fk_JobCompetenceJobID = j.pk_JobID)
+    ORDER BY j.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutCompetences
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutCompetences()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutPersonalDataCompleted
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutPersonalDataCompleted()
+BEGIN
+    SELECT pk_EmpID AS EmpID, `Name` AS EmpName, Surname AS EmpSurname FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND (BirthDate IS NULL OR COALESCE(Gender, '') = '' OR COALESCE(CardID, '') = ''
+        OR COALESCE(Address, '') = '' OR COALESCE(PostalCode, '') = '' OR COALESCE(City, '') = '')
+    ORDER BY Surname, `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutProfessionalDataCompleted
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutProfessionalDataCompleted()
+BEGIN
+    SELECT pk_EmpID AS EmpID, `Name` AS EmpName, Surname AS EmpSurname FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND (COALESCE(Code, '') = '' OR EnterDate IS NULL OR COALESCE(Email, '') = ''
+        OR COALESCE(WorkPhoneNumber, '') = '' OR fk_EmpWorkLevelID IS NULL OR fk_EmpProfessionalGroupID IS NULL)
+    ORDER BY Surname, `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesFinishContractSoon
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesFinishContractSoon(IN p_currentDate DATETIME, IN p_limitDate DATETIME)
+BEGIN
+    SELECT pk_EmpID AS EmpID, `Name` AS EmpName, Surname AS EmpSurname, EndContract FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND EndContract IS NOT NULL AND EndContract >= p_currentDate AND EndContract <= p_limitDate
+    ORDER BY EndContract, Surname, `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutOpenContract
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutOpenContract(IN p_currentDate DATETIME)
+BEGIN
+    SELECT pk_EmpID AS EmpID, `Name` AS EmpName, Surname AS EmpSurname FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND (fk_EmpContractTypeID IS NULL OR (EndContract IS NOT NULL AND EndContract < p_currentDate))
+    ORDER BY Surname, `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutQualifications
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutQualifications()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Qualification q WHERE q.fk_EmployeeQualificationEmployeeID = e.pk_EmpID
+        AND q.pk_EmployeeQualificationIsNotConsolidated = 0 AND COALESCE(q.IsDeleted, 0) = 0)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutLanguages
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutLanguages()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_Language l WHERE l.fk_EmployeeLanguageEmpID = e.pk_EmpID
+        AND l.pk_EmployeeLanguageIsNotConsolidated = 0 AND COALESCE(l.IsDeleted, 0) = 0)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutExternalExperience
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutExternalExperience()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM R_Employee_ExternalExperience x WHERE x.fk_EmployeeExternalExperienceEmployeeID = e.pk_EmpID
+        AND x.pk_EmployeeExternalExperienceIsNotConsolidated = 0 AND COALESCE(x.IsDeleted, 0) = 0)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutSalary
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutSalary(IN p_currentDate DATETIME)
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_EmployeeSalary s WHERE s.fk_EmployeeSalaryEmployeeID = e.pk_EmpID
+        AND s.BeginDate <= p_currentDate AND (s.EndDate IS NULL OR s.EndDate >= p_currentDate))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutCosts
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutCosts(IN p_currentDate DATETIME)
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.`Status` = 'A' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_EmployeeCost c WHERE c.fk_EmployeeCostEmployeeID = e.pk_EmpID
+        AND c.BeginDate <= p_currentDate AND (c.EndDate IS NULL OR c.EndDate >= p_currentDate))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter()
+BEGIN
+    SELECT pk_EmpID AS EmpID, `Name` AS EmpName, Surname AS EmpSurname FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND fk_EmpWorkCenterID IS NULL ORDER BY Surname, `Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetWorkCentersWithoutEmployees
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetWorkCentersWithoutEmployees()
+BEGIN
+    SELECT w.pk_AdmID AS WorkCenterID, w.`Name` AS WorkCenterName FROM Gen_AdministrationItem w
+    WHERE w.fk_AdmParTypeID = 'CT' AND NOT EXISTS (SELECT 1 FROM Orh_Emp_Employee e WHERE e.fk_EmpWorkCenterID = w.pk_AdmID AND e.`Status` = 'A')
+    ORDER BY w.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod
+GO
+CREATE PROCEDURE I_RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod(IN p_periodYear INT)
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           IF(MAX(c.`Status` = 'A') = 1, 'A', 'H') AS ComStatus
+    FROM Orh_Dev_DevelopmentPlanDalbetro d
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = d.fk_DevelopmentPlanDalbetroEmployeeID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = d.fk_DevelopmentPlanDalbetroCompetenceID
+    WHERE d.Period = p_periodYear AND e.`Status` = 'A'
+    GROUP BY e.pk_EmpID, e.`Name`, e.Surname
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RaldaVo_GetCompetencesReport
+GO
+CREATE PROCEDURE I_RaldaVo_GetCompetencesReport()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           j.`Name` AS JobName, p.`Name` AS DepartmentName, c.pk_CompetenceID AS CompID, c.`Name` AS CompName,
+           ec.`Level` AS EmpLevel, jc.BasicLevel AS JobLevel
+    FROM R_Employee_Competence ec
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = ec.fk_EmployeeCompetenceEmpId
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = ec.fk_EmployeeCompetenceCompId
+    LEFT JOIN R_Employee_Job r ON r.fk_EmpJobEmpID = e.pk_EmpID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    LEFT JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    LEFT JOIN Orh_Job_Job p ON p.pk_JobID = j.fk_JobParentID
+    LEFT JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = j.pk_JobID AND jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID
+    WHERE e.`Status` = 'A' AND c.`Status` = 'A'
+    ORDER BY e.Surname, e.`Name`, c.`Name`;
+END
+GO
+-- ===================== Jobs =====================
+DROP PROCEDURE IF EXISTS I_Job_CountJobChildren
+GO
+CREATE PROCEDURE I_Job_CountJobChildren(IN p_jobID INT, IN p_status CHAR(1))
+BEGIN
+    SELECT COUNT(*) FROM Orh_Job_Job WHERE fk_JobParentID = p_jobID AND `Status` = p_status;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_GetJobsReport
+GO
+CREATE PROCEDURE I_Job_GetJobsReport(IN p_key VARCHAR(255))
+BEGIN
+    WITH RECURSIVE anc AS (
+        SELECT pk_JobID AS jobID, pk_JobID AS ancID, fk_JobParentID AS parentID, Department, 0 AS depth FROM Orh_Job_Job
+        UNION ALL
+        SELECT anc.jobID, p.pk_JobID, p.fk_JobParentID, p.Department, anc.depth + 1 FROM anc JOIN Orh_Job_Job p ON p.pk_JobID = anc.parentID
+        WHERE anc.depth < 100),
+    dep AS (SELECT a.jobID, a.ancID FROM anc a WHERE COALESCE(a.Department, 0) = 1
+        AND a.depth = (SELECT MIN(b.depth) FROM anc b WHERE b.jobID = a.jobID AND COALESCE(b.Department, 0) = 1))
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           j.pk_JobID AS JobID, j.`Name` AS JobName, j.`Status` AS JobStatus, d.`Name` AS DepartmentName,
+           w.`Name` AS WorkCenterName, r.pk_EmpJobBeginDate AS BeginDate, r.EndDate
+    FROM Orh_Job_Job j
+    LEFT JOIN R_Employee_Job r ON r.fk_EmpJobJobID = j.pk_JobID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+    LEFT JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID
+    LEFT JOIN dep ON dep.jobID = j.pk_JobID
+    LEFT JOIN Orh_Job_Job d ON d.pk_JobID = dep.ancID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = COALESCE(e.fk_EmpWorkCenterID, j.fk_JobWorkCenterID)
+    ORDER BY j.`Name`, e.Surname, e.`Name`, r.pk_EmpJobBeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_GetSummaryByStatus
+GO
+CREATE PROCEDURE I_Job_GetSummaryByStatus(IN p_status CHAR(1))
+BEGIN
+    SELECT j.pk_JobID, j.`Name`, j.`Code`, j.fk_JobParentID, j.Department, j.Vacancies,
+           (SELECT COUNT(*) FROM R_Employee_Job r WHERE r.fk_EmpJobJobID = j.pk_JobID AND r.pk_EmpJobType = 'EO'
+               AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())) AS numEmployees,
+           (SELECT COUNT(*) FROM R_Job_Competence jc WHERE jc.fk_JobCompetenceJobID = j.pk_JobID) AS numCompetences
+    FROM Orh_Job_Job j WHERE j.`Status` = p_status ORDER BY j.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_ObtainAllDepartmentsActiveAndNumEmployees
+GO
+CREATE PROCEDURE I_Job_ObtainAllDepartmentsActiveAndNumEmployees()
+BEGIN
+    WITH RECURSIVE sub AS (
+        SELECT pk_JobID AS depID, pk_JobID AS jobID FROM Orh_Job_Job WHERE `Status` = 'A' AND COALESCE(Department, 0) = 1
+        UNION ALL
+        SELECT sub.depID, j.pk_JobID FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.jobID AND j.`Status` = 'A')
+    SELECT sub.depID AS DepartmentID, COUNT(DISTINCT r.fk_EmpJobEmpID) AS numEmployees
+    FROM sub LEFT JOIN R_Employee_Job r ON r.fk_EmpJobJobID = sub.jobID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    GROUP BY sub.depID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_ObtainAllDescendantsByJob
+GO
+CREATE PROCEDURE I_Job_ObtainAllDescendantsByJob(IN p_jobID INT)
+BEGIN
+    WITH RECURSIVE sub AS (
+        SELECT pk_JobID, 0 AS depth FROM Orh_Job_Job WHERE fk_JobParentID = p_jobID
+        UNION ALL
+        SELECT j.pk_JobID, sub.depth + 1 FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.pk_JobID)
+    SELECT j.pk_JobID AS jobID, j.`Name` AS JobName, j.`Code` AS JobCode, j.`Status` AS JobStatus
+    FROM sub JOIN Orh_Job_Job j ON j.pk_JobID = sub.pk_JobID ORDER BY sub.depth DESC, j.pk_JobID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_ObtainAllEmployeesAndSalariesInDescendantJobsByJob
+GO
+CREATE PROCEDURE I_Job_ObtainAllEmployeesAndSalariesInDescendantJobsByJob(IN p_jobID INT, IN p_salaryConcept VARCHAR(255))
+BEGIN
+    WITH RECURSIVE sub AS (
+        SELECT pk_JobID FROM Orh_Job_Job WHERE fk_JobParentID = p_jobID AND `Status` = 'A'
+        UNION ALL
+        SELECT j.pk_JobID FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.pk_JobID AND j.`Status` = 'A')
+    SELECT e.pk_EmpID AS EmpID, e.`Code` AS EmpCode, e.Surname AS EmpSurname, e.`Name` AS EmpName,
+           j.pk_JobID AS JobID, j.`Name` AS JobName, s.ConceptValue AS EmployeeSalaryConceptValue
+    FROM sub JOIN Orh_Job_Job j ON j.pk_JobID = sub.pk_JobID
+    JOIN R_Employee_Job r ON r.fk_EmpJobJobID = j.pk_JobID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN Orh_Emp_EmployeeSalary s ON s.fk_EmployeeSalaryEmployeeID = e.pk_EmpID AND s.BeginDate <= NOW() AND (s.EndDate IS NULL OR s.EndDate >= NOW())
+    JOIN Gen_AdministrationItem c ON c.pk_AdmID = s.fk_EmployeeSalarySalaryConceptID AND c.ItemCode = p_salaryConcept
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_ObtainAllEmployeesAndSalariesInOrganizativeUnit
+GO
+CREATE PROCEDURE I_Job_ObtainAllEmployeesAndSalariesInOrganizativeUnit(IN p_jobID INT, IN p_salaryConcept VARCHAR(255))
+BEGIN
+    WITH RECURSIVE sub AS (
+        SELECT pk_JobID FROM Orh_Job_Job WHERE pk_JobID = p_jobID
+        UNION ALL
+        SELECT j.pk_JobID FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.pk_JobID AND j.`Status` = 'A')
+    SELECT e.pk_EmpID AS EmpID, e.`Code` AS EmpCode, e.Surname AS EmpSurname, e.`Name` AS EmpName,
+           j.pk_JobID AS JobID, j.`Name` AS JobName, s.ConceptValue AS EmployeeSalaryConceptValue
+    FROM sub JOIN Orh_Job_Job j ON j.pk_JobID = sub.pk_JobID
+    JOIN R_Employee_Job r ON r.fk_EmpJobJobID = j.pk_JobID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN Orh_Emp_EmployeeSalary s ON s.fk_EmployeeSalaryEmployeeID = e.pk_EmpID AND s.BeginDate <= NOW() AND (s.EndDate IS NULL OR s.EndDate >= NOW())
+    JOIN Gen_AdministrationItem c ON c.pk_AdmID = s.fk_EmployeeSalarySalaryConceptID AND c.ItemCode = p_salaryConcept
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_StatusToHistoricAndDetachEmployeesAllDescendants
+GO
+CREATE PROCEDURE I_Job_StatusToHistoricAndDetachEmployeesAllDescendants(IN p_jobID INT, IN p_date DATETIME)
+BEGIN
+    CREATE TEMPORARY TABLE IF NOT EXISTS tmp_job_sub (jobID INT PRIMARY KEY);
+    DELETE FROM tmp_job_sub;
+    INSERT INTO tmp_job_sub (jobID)
+    WITH RECURSIVE sub AS (
+        SELECT pk_JobID FROM Orh_Job_Job WHERE pk_JobID = p_jobID
+        UNION ALL
+        SELECT j.pk_JobID FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.pk_JobID)
+    SELECT pk_JobID FROM sub;
+    UPDATE R_Employee_Job SET EndDate = p_date, LastUpdate = NOW()
+    WHERE fk_EmpJobJobID IN (SELECT jobID FROM tmp_job_sub) AND (EndDate IS NULL OR EndDate > p_date);
+    UPDATE Orh_Job_Job SET `Status` = 'H' WHERE pk_JobID IN (SELECT jobID FROM tmp_job_sub);
+    DROP TEMPORARY TABLE tmp_job_sub;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Job_UpdateStatusSYREREN2Integra
+GO
+CREATE PROCEDURE I_Job_UpdateStatusSYREREN2Integra(IN p_codes TEXT)
+BEGIN
+    UPDATE Orh_Job_Job SET `Status` = 'H'
+    WHERE `Status` = 'A' AND FIND_IN_SET(`Code`, REPLACE(REPLACE(p_codes, '''', ''), ' ', '')) > 0;
+END
+GO
+-- ===================== Job offers =====================
+DROP PROCEDURE IF EXISTS I_JobOffer_GetJobOfferListCompletionListByName
+GO
+CREATE PROCEDURE I_JobOffer_GetJobOfferListCompletionListByName(IN p_search VARCHAR(255))
+BEGIN
+    SELECT DISTINCT j.`Name` FROM Orh_Job_JobOffer o JOIN Orh_Job_Job j ON j.pk_JobID = o.fk_JobOfferJobID
+    WHERE j.`Name` LIKE CONCAT('%', COALESCE(p_search, ''), '%') ORDER BY j.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeBusinessUnit
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeBusinessUnit(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- 100 when the employee wants to move to the offer's business unit (job centre), else 0.
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Orh_Job_JobOffer o JOIN Orh_Emp_DesiredBusinessUnitMobility m
+        ON m.fk_DesiredBusinessUnitMobilityBusinessUnitID = o.fk_JobOfferJobCenterID
+        WHERE o.pk_JobOfferID = p_offerID AND m.fk_DesiredBusinessUnitMobilityEmployeeID = p_employeeID), 100, 0) AS SIGNED) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeCountry
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeCountry(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Orh_Job_JobOffer o JOIN Orh_Job_JobCenter c ON c.pk_JobCenterID = o.fk_JobOfferJobCenterID
+        JOIN Orh_Emp_Employee e ON e.pk_EmpID = p_employeeID AND e.fk_EmpCountryID = c.fk_JobCenterCountryID
+        WHERE o.pk_JobOfferID = p_offerID), 100, 0) AS SIGNED) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeFunctionalArea
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeFunctionalArea(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- 100 when the employee holds or held a job of the offer job's generic area.
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Orh_Job_JobOffer o JOIN Orh_Job_Job oj ON oj.pk_JobID = o.fk_JobOfferJobID
+        JOIN R_Employee_Job r ON r.fk_EmpJobEmpID = p_employeeID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        JOIN Orh_Job_Job ej ON ej.pk_JobID = r.fk_EmpJobJobID AND ej.fk_JobGenericAreaID = oj.fk_JobGenericAreaID
+        WHERE o.pk_JobOfferID = p_offerID), 100, 0) AS SIGNED) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeQualifications
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeQualifications(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- Share of the offer job's qualifications the employee has.
+    SELECT CAST(COALESCE(ROUND(100 * SUM(EXISTS (SELECT 1 FROM R_Employee_Qualification q
+            WHERE q.fk_EmployeeQualificationEmployeeID = p_employeeID AND q.fk_EmployeeQualificationQualificationID = jq.fk_JobQuaQualificationID
+              AND q.pk_EmployeeQualificationIsNotConsolidated = 0 AND COALESCE(q.IsDeleted, 0) = 0)) / COUNT(*)), 100) AS SIGNED) AS Result
+    FROM Orh_Job_JobOffer o JOIN R_Job_Qualification jq ON jq.fk_JobQuaJobID = o.fk_JobOfferJobID
+    WHERE o.pk_JobOfferID = p_offerID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeExperience
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeExperience(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- Share of the offer job's external experience areas the employee has worked in.
+    SELECT CAST(COALESCE(ROUND(100 * SUM(EXISTS (SELECT 1 FROM R_Employee_ExternalExperience x
+            WHERE x.fk_EmployeeExternalExperienceEmployeeID = p_employeeID AND x.fk_EmployeeExternalExperienceProfessionalAreaID = je.fk_JobExternalExperienceExperienceId
+              AND x.pk_EmployeeExternalExperienceIsNotConsolidated = 0 AND COALESCE(x.IsDeleted, 0) = 0)) / COUNT(*)), 100) AS SIGNED) AS Result
+    FROM Orh_Job_JobOffer o JOIN R_Job_ExternalExperience je ON je.fk_JobExternalExperienceExperienceJobId = o.fk_JobOfferJobID
+    WHERE o.pk_JobOfferID = p_offerID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeByLevelAndType
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeByLevelAndType(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- 100 when the employee's type matches the offer's job type, else 0.
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Orh_Job_JobOffer o JOIN Orh_Emp_Employee e ON e.pk_EmpID = p_employeeID
+        WHERE o.pk_JobOfferID = p_offerID AND o.fk_JobOfferJobTypeID IS NOT NULL AND e.fk_EmpTypeID = o.fk_JobOfferJobTypeID), 100, 0) AS SIGNED) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeCompetences
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeCompetences(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- Share of the offer job's competences whose basic level the employee reaches.
+    SELECT CAST(COALESCE(ROUND(100 * SUM(COALESCE((SELECT CAST(ec.`Level` AS DOUBLE) FROM R_Employee_Competence ec
+            WHERE ec.fk_EmployeeCompetenceEmpId = p_employeeID AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID LIMIT 1), -1)
+            >= COALESCE(jc.BasicLevel, 0)) / COUNT(*)), 100) AS SIGNED) AS Result
+    FROM Orh_Job_JobOffer o JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = o.fk_JobOfferJobID
+    WHERE o.pk_JobOfferID = p_offerID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_JobOffer_GetMatchVacancyEmployeeTotal
+GO
+CREATE PROCEDURE I_JobOffer_GetMatchVacancyEmployeeTotal(IN p_offerID INT, IN p_employeeID INT)
+BEGIN
+    -- Mean of the competences, qualifications and experience matches.
+    DECLARE v_comp, v_qua, v_exp INT;
+    SELECT COALESCE(ROUND(100 * SUM(COALESCE((SELECT CAST(ec.`Level` AS DOUBLE) FROM R_Employee_Competence ec
+            WHERE ec.fk_EmployeeCompetenceEmpId = p_employeeID AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID LIMIT 1), -1)
+            >= COALESCE(jc.BasicLevel, 0)) / COUNT(*)), 100) INTO v_comp
+    FROM Orh_Job_JobOffer o JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = o.fk_JobOfferJobID WHERE o.pk_JobOfferID = p_offerID;
+    SELECT COALESCE(ROUND(100 * SUM(EXISTS (SELECT 1 FROM R_Employee_Qualification q
+            WHERE q.fk_EmployeeQualificationEmployeeID = p_employeeID AND q.fk_EmployeeQualificationQualificationID = jq.fk_JobQuaQualificationID
+              AND q.pk_EmployeeQualificationIsNotConsolidated = 0 AND COALESCE(q.IsDeleted, 0) = 0)) / COUNT(*)), 100) INTO v_qua
+    FROM Orh_Job_JobOffer o JOIN R_Job_Qualification jq ON jq.fk_JobQuaJobID = o.fk_JobOfferJobID WHERE o.pk_JobOfferID = p_offerID;
+    SELECT COALESCE(ROUND(100 * SUM(EXISTS (SELECT 1 FROM R_Employee_ExternalExperience x
+            WHERE x.fk_EmployeeExternalExperienceEmployeeID = p_employeeID AND x.fk_EmployeeExternalExperienceProfessionalAreaID = je.fk_JobExternalExperienceExperienceId
+              AND x.pk_EmployeeExternalExperienceIsNotConsolidated = 0 AND COALESCE(x.IsDeleted, 0) = 0)) / COUNT(*)), 100) INTO v_exp
+    FROM Orh_Job_JobOffer o JOIN R_Job_ExternalExperience je ON je.fk_JobExternalExperienceExperienceJobId = o.fk_JobOfferJobID WHERE o.pk_JobOfferID = p_offerID;
+    IF NOT EXISTS (SELECT 1 FROM Orh_Job_JobOffer WHERE pk_JobOfferID = p_offerID) THEN
+        SELECT NULL AS Result;
+    ELSE
+        SELECT CAST(ROUND((v_comp + v_qua + v_exp) / 3) AS SIGNED) AS Result;
+    END IF;
+END
+GO
+-- ===================== Employee jobs =====================
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_AssignEmployeesAndAddCompetences
+GO
+CREATE PROCEDURE I_R_Employee_Job_AssignEmployeesAndAddCompetences(IN p_empIDs TEXT, IN p_jobID INT, IN p_jobType VARCHAR(10),
+    IN p_beginDate DATETIME, IN p_isNotConsolidated TINYINT, IN p_addCompulsoryComps INT)
+BEGIN
+    -- Each listed employee gets the job from the begin date (100% occupation) unless he already
+    -- holds it from that date; then the job's competences he lacks are added at the job's basic
+    -- level: none for 0, the compulsory ones for 1, all for 2.
+    INSERT INTO R_Employee_Job (pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, fk_EmpJobEmpID, fk_EmpJobJobID,
+        OccupationPercentage, EndDate, IsTemporary, LastUpdate, IsTransition)
+    SELECT p_jobType, p_beginDate, COALESCE(p_isNotConsolidated, 0), e.pk_EmpID, p_jobID, 100, NULL, 0, NOW(), 0
+    FROM Orh_Emp_Employee e
+    WHERE FIND_IN_SET(e.pk_EmpID, REPLACE(p_empIDs, ' ', '')) > 0
+      AND NOT EXISTS (SELECT 1 FROM R_Employee_Job r WHERE r.fk_EmpJobEmpID = e.pk_EmpID AND r.fk_EmpJobJobID = p_jobID
+          AND r.pk_EmpJobType = p_jobType AND r.pk_EmpJobBeginDate = p_beginDate AND r.pk_EmpJobIsNotConsolidated = COALESCE(p_isNotConsolidated, 0));
+    IF p_addCompulsoryComps > 0 THEN
+        INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, `Level`, LastUpdate)
+        SELECT e.pk_EmpID, jc.fk_JobCompetenceCompetenceID, CAST(jc.BasicLevel AS CHAR), NOW()
+        FROM Orh_Emp_Employee e JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = p_jobID
+        WHERE FIND_IN_SET(e.pk_EmpID, REPLACE(p_empIDs, ' ', '')) > 0
+          AND (p_addCompulsoryComps >= 2 OR COALESCE(jc.IsCompulsory, 0) = 1)
+          AND NOT EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID
+              AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID);
+    END IF;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_AssignJobCompetencesToEmployees
+GO
+CREATE PROCEDURE I_R_Employee_Job_AssignJobCompetencesToEmployees(IN p_jobID INT, IN p_jobType VARCHAR(10), IN p_isNotConsolidated TINYINT, IN p_compIDs TEXT)
+BEGIN
+    -- The listed competences of the job go to the employees who hold it now and lack them.
+    INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, `Level`, LastUpdate)
+    SELECT DISTINCT r.fk_EmpJobEmpID, jc.fk_JobCompetenceCompetenceID, CAST(jc.BasicLevel AS CHAR), NOW()
+    FROM R_Employee_Job r JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+    WHERE r.fk_EmpJobJobID = p_jobID AND r.pk_EmpJobType = p_jobType AND r.pk_EmpJobIsNotConsolidated = COALESCE(p_isNotConsolidated, 0)
+      AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+      AND FIND_IN_SET(jc.fk_JobCompetenceCompetenceID, REPLACE(p_compIDs, ' ', '')) > 0
+      AND NOT EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceEmpId = r.fk_EmpJobEmpID
+          AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_FinishSYRERENIntegration
+GO
+CREATE PROCEDURE I_R_Employee_Job_FinishSYRERENIntegration()
+BEGIN
+    -- Open assignments of historic employees or to historic jobs end today.
+    UPDATE R_Employee_Job r JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    SET r.EndDate = NOW(), r.LastUpdate = NOW()
+    WHERE r.EndDate IS NULL AND (e.`Status` = 'H' OR j.`Status` = 'H');
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_GetNumCollaboratorsAllDescendants
+GO
+CREATE PROCEDURE I_R_Employee_Job_GetNumCollaboratorsAllDescendants(IN p_rootJobID INT, IN p_jobStatus CHAR(1))
+BEGIN
+    -- For each job of the tree: its own employees (numEmps) and those of all jobs below it (numCollaborators).
+    WITH RECURSIVE tree AS (
+        SELECT pk_JobID AS jobID FROM Orh_Job_Job WHERE pk_JobID = p_rootJobID
+        UNION ALL
+        SELECT j.pk_JobID FROM tree JOIN Orh_Job_Job j ON j.fk_JobParentID = tree.jobID AND j.`Status` = p_jobStatus),
+    below AS (
+        SELECT jobID AS topID, jobID, 0 AS depth FROM tree
+        UNION ALL
+        SELECT below.topID, j.pk_JobID, below.depth + 1 FROM below JOIN Orh_Job_Job j ON j.fk_JobParentID = below.jobID AND j.`Status` = p_jobStatus),
+    emps AS (
+        SELECT r.fk_EmpJobJobID AS jobID, COUNT(DISTINCT r.fk_EmpJobEmpID) AS n FROM R_Employee_Job r
+        WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+          AND (p_jobStatus = 'H' OR (r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())))
+        GROUP BY r.fk_EmpJobJobID)
+    SELECT b.topID AS jobID,
+           CAST(SUM(IF(b.depth = 0, COALESCE(emps.n, 0), 0)) AS SIGNED) AS numEmps,
+           CAST(SUM(IF(b.depth > 0, COALESCE(emps.n, 0), 0)) AS SIGNED) AS numCollaborators
+    FROM below b LEFT JOIN emps ON emps.jobID = b.jobID
+    GROUP BY b.topID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_ListAllEmployeeJobsAndColorsByDates
+GO
+CREATE PROCEDURE I_R_Employee_Job_ListAllEmployeeJobsAndColorsByDates(IN p_begin DATETIME, IN p_end DATETIME)
+BEGIN
+    SELECT r.fk_EmpJobEmpID AS EmpID, j.pk_JobID AS JobID, j.`Name` AS JobName, j.Color,
+           COALESCE(g.pk_JobID, j.pk_JobID) AS GenericJobID, COALESCE(g.`Name`, j.`Name`) AS GenericJobName, COALESCE(g.Color, j.Color) AS GenericColor,
+           r.pk_EmpJobBeginDate AS BeginDate, r.EndDate
+    FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    LEFT JOIN Orh_Job_Job g ON g.pk_JobID = j.fk_JobGenericJobID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+      AND r.pk_EmpJobBeginDate <= p_end AND (r.EndDate IS NULL OR r.EndDate >= p_begin)
+    ORDER BY r.fk_EmpJobEmpID, r.pk_EmpJobBeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_ListEmployeesAndJobColorsByDates
+GO
+CREATE PROCEDURE I_R_Employee_Job_ListEmployeesAndJobColorsByDates(IN p_begin DATETIME, IN p_end DATETIME, IN p_empList TEXT)
+BEGIN
+    SELECT r.fk_EmpJobEmpID AS EmpID, j.pk_JobID AS JobID, j.`Name` AS JobName, j.Color,
+           COALESCE(g.pk_JobID, j.pk_JobID) AS GenericJobID, COALESCE(g.`Name`, j.`Name`) AS GenericJobName, COALESCE(g.Color, j.Color) AS GenericColor,
+           r.pk_EmpJobBeginDate AS BeginDate, r.EndDate
+    FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    LEFT JOIN Orh_Job_Job g ON g.pk_JobID = j.fk_JobGenericJobID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND FIND_IN_SET(r.fk_EmpJobEmpID, REPLACE(p_empList, ' ', '')) > 0
+      AND r.pk_EmpJobBeginDate <= p_end AND (r.EndDate IS NULL OR r.EndDate >= p_begin)
+    ORDER BY r.fk_EmpJobEmpID, r.pk_EmpJobBeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenter
+GO
+CREATE PROCEDURE I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenter(IN p_workCenterID INT)
+BEGIN
+    SELECT r.fk_EmpJobEmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, j.pk_JobID AS JobID, j.`Name` AS JobName, j.Color,
+           COALESCE(g.pk_JobID, j.pk_JobID) AS GenericJobID, COALESCE(g.`Name`, j.`Name`) AS GenericJobName, COALESCE(g.Color, j.Color) AS GenericColor,
+           r.pk_EmpJobBeginDate AS BeginDate, r.EndDate
+    FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID
+    LEFT JOIN Orh_Job_Job g ON g.pk_JobID = j.fk_JobGenericJobID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND e.fk_EmpWorkCenterID = p_workCenterID AND e.`Status` = 'A'
+      AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenterByDates
+GO
+CREATE PROCEDURE I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenterByDates(IN p_workCenterID INT, IN p_begin DATETIME, IN p_end DATETIME)
+BEGIN
+    SELECT r.fk_EmpJobEmpID AS EmpID, j.pk_JobID AS JobID, j.`Name` AS JobName, j.Color,
+           COALESCE(g.pk_JobID, j.pk_JobID) AS GenericJobID, COALESCE(g.`Name`, j.`Name`) AS GenericJobName, COALESCE(g.Color, j.Color) AS GenericColor,
+           r.pk_EmpJobBeginDate AS BeginDate, r.EndDate
+    FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID
+    LEFT JOIN Orh_Job_Job g ON g.pk_JobID = j.fk_JobGenericJobID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND e.fk_EmpWorkCenterID = p_workCenterID
+      AND r.pk_EmpJobBeginDate <= p_end AND (r.EndDate IS NULL OR r.EndDate >= p_begin)
+    ORDER BY r.fk_EmpJobEmpID, r.pk_EmpJobBeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Job_ListBySurnameLetter
+GO
+CREATE PROCEDURE I_R_Employee_Job_ListBySurnameLetter(IN p_isNotConsolidated TINYINT, IN p_letter VARCHAR(10), IN p_empStatus CHAR(1), IN p_key VARCHAR(255))
+BEGIN
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.`Code` AS EmpCode,
+           j.pk_JobID, j.`Name` AS JobName, j.`Code` AS JobCode, r.pk_EmpJobBeginDate, r.EndDate AS EmpJobEndDate,
+           w.`Name` AS WorkCenterName
+    FROM Orh_Emp_Employee e
+    LEFT JOIN R_Employee_Job r ON r.fk_EmpJobEmpID = e.pk_EmpID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = COALESCE(p_isNotConsolidated, 0)
+        AND (e.`Status` = 'H' OR r.EndDate IS NULL OR r.EndDate > NOW())
+    LEFT JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = e.fk_EmpWorkCenterID
+    WHERE e.`Status` = p_empStatus AND (COALESCE(p_letter, '') = '' OR e.Surname LIKE CONCAT(p_letter, '%'))
+    ORDER BY e.Surname, e.`Name`, r.pk_EmpJobBeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered
+GO
+CREATE PROCEDURE R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered(IN p_jobID INT, IN p_empName VARCHAR(255), IN p_empSurname VARCHAR(255))
+BEGIN
+    -- Current employees (of the job when p_jobID > 0) whose name and surname contain the given texts, with their photos.
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, j.pk_JobID, j.`Name` AS JobName,
+           r.pk_EmpJobBeginDate, p.Image AS EmpPhotoImage
+    FROM R_Employee_Job r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID
+    JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    LEFT JOIN Orh_Emp_EmployeePhoto p ON p.pk_EmployeePhotoID = e.pk_EmpID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND e.`Status` = 'A'
+      AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+      AND (p_jobID IS NULL OR p_jobID <= 0 OR j.pk_JobID = p_jobID)
+      AND (COALESCE(p_empName, '') = '' OR e.`Name` LIKE CONCAT('%', p_empName, '%'))
+      AND (COALESCE(p_empSurname, '') = '' OR e.Surname LIKE CONCAT('%', p_empSurname, '%'))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_EmployeeJob_GetCompetencesAndJobsByEmployeeJobs
+GO
+CREATE PROCEDURE I_R_EmployeeJob_GetCompetencesAndJobsByEmployeeJobs(IN p_empID INT)
+BEGIN
+    -- The competences of the employee's current jobs with the level each job asks.
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, j.pk_JobID AS JobID, j.`Name` AS JobName,
+           jc.BasicLevel AS JobBasicLevel, jc.ExcellentLevel AS JobExcellentLevel, jc.IsCompulsory,
+           ec.`Level` AS EmpLevel
+    FROM R_Employee_Job r
+    JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = j.pk_JobID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID AND c.`Status` = 'A'
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = r.fk_EmpJobEmpID AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID
+    WHERE r.fk_EmpJobEmpID = p_empID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+      AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    ORDER BY c.`Name`, j.`Name`;
+END
+GO
+-- ===================== Job competences and qualifications =====================
+DROP PROCEDURE IF EXISTS I_R_Job_Competence_getCompetencesByJobAreaSorted
+GO
+CREATE PROCEDURE I_R_Job_Competence_getCompetencesByJobAreaSorted(IN p_jobID INT, IN p_onlyCompulsory TINYINT)
+BEGIN
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, a.pk_CompetenceAreaID AS AreaID, a.`Name` AS AreaName,
+           jc.BasicLevel AS JobComBasicLevel, jc.ExcellentLevel AS JobComExcellentLevel, jc.IsCompulsory
+    FROM R_Job_Competence jc
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID
+    LEFT JOIN Orh_Com_CompetenceArea a ON a.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    WHERE jc.fk_JobCompetenceJobID = p_jobID AND c.`Status` = 'A' AND (COALESCE(p_onlyCompulsory, 0) = 0 OR jc.IsCompulsory = 1)
+    ORDER BY a.`Name`, c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Job_Competence_ListByJobByIsCompulsoryModified
+GO
+CREATE PROCEDURE I_R_Job_Competence_ListByJobByIsCompulsoryModified(IN p_jobID INT)
+BEGIN
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, jc.BasicLevel, jc.ExcellentLevel, jc.IsCompulsory, jc.Remarks
+    FROM R_Job_Competence jc JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID
+    WHERE jc.fk_JobCompetenceJobID = p_jobID AND jc.IsCompulsory = 1 AND c.`Status` = 'A'
+    ORDER BY c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Job_Competence_ListCompetencesByJob
+GO
+CREATE PROCEDURE I_R_Job_Competence_ListCompetencesByJob(IN p_jobID INT)
+BEGIN
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, c.`Code` AS ComCode, a.`Name` AS AreaName,
+           jc.BasicLevel, jc.ExcellentLevel, jc.IsCompulsory, jc.Remarks
+    FROM R_Job_Competence jc JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID
+    LEFT JOIN Orh_Com_CompetenceArea a ON a.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    WHERE jc.fk_JobCompetenceJobID = p_jobID
+    ORDER BY c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Job_Qualification_GetQualificationsSummaryByJob
+GO
+CREATE PROCEDURE I_R_Job_Qualification_GetQualificationsSummaryByJob(IN p_jobID INT, IN p_password VARCHAR(255))
+BEGIN
+    SELECT q.fk_JobQuaQualificationID, q.fk_JobQuaJobID, a.`Name` AS AdmName, q.IsCompulsory AS JobQuaIsCompulsory, q.Remarks AS JobQuaRemarks
+    FROM R_Job_Qualification q LEFT JOIN Gen_AdministrationItem a ON a.pk_AdmID = q.fk_JobQuaQualificationID
+    WHERE q.fk_JobQuaJobID = p_jobID
+    ORDER BY a.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Employee_Competence_ListEmpsWithGapsByCompID
+GO
+CREATE PROCEDURE I_R_Employee_Competence_ListEmpsWithGapsByCompID(IN p_compID INT, IN p_filterJob INT)
+BEGIN
+    -- Current employees whose level in the competence is under the basic level their job asks.
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, j.pk_JobID AS JobID, j.`Name` AS JobName,
+           CAST(ec.`Level` AS DOUBLE) AS EmpLevel, jc.BasicLevel AS JobLevel
+    FROM R_Employee_Job r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+    JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = j.pk_JobID AND jc.fk_JobCompetenceCompetenceID = p_compID
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = p_compID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+      AND (p_filterJob IS NULL OR p_filterJob <= 0 OR j.pk_JobID = p_filterJob)
+      AND COALESCE(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), 0) < COALESCE(jc.BasicLevel, 0)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Competence_Course_BasicDataByCompetenceID
+GO
+CREATE PROCEDURE I_R_Competence_Course_BasicDataByCompetenceID(IN p_competenceID INT)
+BEGIN
+    -- Columns by position: the course (action), the level from and the level to.
+    SELECT g.`Name` AS Action, cc.FromLevel, cc.ToLevel, g.pk_GenericCourseID AS CourseID
+    FROM R_Competence_Course cc JOIN Orh_Tra_GenericCourse g ON g.pk_GenericCourseID = cc.fk_CompetenceCourseCourseId
+    WHERE cc.fk_CompetenceCourseCompId = p_competenceID
+    ORDER BY cc.FromLevel, g.`Name`;
+END
+GO
+-- ===================== Users, centres and calendars =====================
+DROP PROCEDURE IF EXISTS I_R_Gen_User_Center_GetActiveWorkCenters
+GO
+CREATE PROCEDURE I_R_Gen_User_Center_GetActiveWorkCenters(IN p_userID INT, IN p_key VARCHAR(255))
+BEGIN
+    SELECT w.pk_AdmID AS CenterID, w.`Name` AS CenterName, w.fk_AdmParentID AS ParentCenterID
+    FROM R_Gen_User_Center uc JOIN Gen_AdministrationItem w ON w.pk_AdmID = uc.fk_UserCenterCenterId
+    WHERE uc.fk_UserCenterUserId = p_userID AND COALESCE(w.EditionStatus, 0) = 0
+    ORDER BY w.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Gen_User_Center_GetAllActiveWorkCenters
+GO
+CREATE PROCEDURE I_R_Gen_User_Center_GetAllActiveWorkCenters(IN p_key VARCHAR(255))
+BEGIN
+    SELECT w.pk_AdmID AS CenterID, w.`Name` AS CenterName, w.fk_AdmParentID AS ParentCenterID
+    FROM Gen_AdministrationItem w
+    WHERE w.fk_AdmParTypeID = 'CT' AND COALESCE(w.EditionStatus, 0) = 0
+    ORDER BY w.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Gen_User_Center_GetActiveWorkCentersAndCalendars
+GO
+CREATE PROCEDURE I_R_Gen_User_Center_GetActiveWorkCentersAndCalendars(IN p_userID INT, IN p_key VARCHAR(255))
+BEGIN
+    SELECT w.pk_AdmID AS CenterID, w.`Name` AS CenterName, w.fk_AdmParentID AS ParentCenterID,
+           c.pk_WorkingCalendarID AS CalendarID, c.CalendarName
+    FROM R_Gen_User_Center uc JOIN Gen_AdministrationItem w ON w.pk_AdmID = uc.fk_UserCenterCenterId
+    LEFT JOIN R_Hol_WorkingCalendar_WorkCenter cw ON cw.fk_HolWorkingCalendarWorkCenterWorkCenterID = w.pk_AdmID
+    LEFT JOIN Orh_Hol_WorkingCalendar c ON c.pk_WorkingCalendarID = cw.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
+    WHERE uc.fk_UserCenterUserId = p_userID AND COALESCE(w.EditionStatus, 0) = 0
+    ORDER BY w.`Name`, c.CalendarName;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Gen_User_Center_GetAllActiveWorkCentersAndCalendars
+GO
+CREATE PROCEDURE I_R_Gen_User_Center_GetAllActiveWorkCentersAndCalendars(IN p_key VARCHAR(255))
+BEGIN
+    SELECT w.pk_AdmID AS CenterID, w.`Name` AS CenterName, w.fk_AdmParentID AS ParentCenterID,
+           c.pk_WorkingCalendarID AS CalendarID, c.CalendarName
+    FROM Gen_AdministrationItem w
+    LEFT JOIN R_Hol_WorkingCalendar_WorkCenter cw ON cw.fk_HolWorkingCalendarWorkCenterWorkCenterID = w.pk_AdmID
+    LEFT JOIN Orh_Hol_WorkingCalendar c ON c.pk_WorkingCalendarID = cw.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
+    WHERE w.fk_AdmParTypeID = 'CT' AND COALESCE(w.EditionStatus, 0) = 0
+    ORDER BY w.`Name`, c.CalendarName;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAndWorkCente
+GO
+CREATE PROCEDURE I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAndWorkCente()
+BEGIN
+    SELECT c.pk_WorkingCalendarID AS CalendarID, c.CalendarName, w.pk_AdmID AS CenterID, w.`Name` AS CenterName
+    FROM Orh_Hol_WorkingCalendar c
+    LEFT JOIN R_Hol_WorkingCalendar_WorkCenter cw ON cw.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = c.pk_WorkingCalendarID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = cw.fk_HolWorkingCalendarWorkCenterWorkCenterID
+    ORDER BY c.CalendarName, w.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_Gen_User_Privilege_SetMassivePrivilegesAndAccess
+GO
+CREATE PROCEDURE I_R_Gen_User_Privilege_SetMassivePrivilegesAndAccess(IN p_users TEXT, IN p_privileges TEXT, IN p_centers TEXT)
+BEGIN
+    -- Every listed user gets every listed privilege (value 1) and access to every listed centre.
+    DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN ROLLBACK; SELECT 0 AS Result; END;
+    START TRANSACTION;
+    IF COALESCE(p_privileges, '') <> '' THEN
+        INSERT INTO R_Gen_User_Privilege (fk_UserPrivilegeUserId, pk_UserPrivilegePrivilegeName, PrivilegeValue)
+        WITH RECURSIVE s (item, rest) AS (
+            SELECT CAST(TRIM(SUBSTRING_INDEX(p_privileges, ',', 1)) AS CHAR(255)),
+                   CAST(IF(LOCATE(',', p_privileges) > 0, SUBSTRING(p_privileges, LOCATE(',', p_privileges) + 1), NULL) AS CHAR(10000))
+            UNION ALL
+            SELECT TRIM(SUBSTRING_INDEX(rest, ',', 1)), IF(LOCATE(',', rest) > 0, SUBSTRING(rest, LOCATE(',', rest) + 1), NULL) FROM s WHERE rest IS NOT NULL)
+        SELECT u.pk_UserID, s.item, 1 FROM Gen_User u JOIN s ON s.item <> ''
+        WHERE FIND_IN_SET(u.pk_UserID, REPLACE(p_users, ' ', '')) > 0
+        ON DUPLICATE KEY UPDATE PrivilegeValue = 1;
+    END IF;
+    IF COALESCE(p_centers, '') <> '' THEN
+        INSERT INTO R_Gen_User_Center (fk_UserCenterUserId, fk_UserCenterCenterId)
+        SELECT u.pk_UserID, w.pk_AdmID FROM Gen_User u JOIN Gen_AdministrationItem w ON FIND_IN_SET(w.pk_AdmID, REPLACE(p_centers, ' ', '')) > 0
+        WHERE FIND_IN_SET(u.pk_UserID, REPLACE(p_users, ' ', '')) > 0
+          AND NOT EXISTS (SELECT 1 FROM R_Gen_User_Center uc WHERE uc.fk_UserCenterUserId = u.pk_UserID AND uc.fk_UserCenterCenterId = w.pk_AdmID);
+    END IF;
+    COMMIT;
+    SELECT 1 AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Gen_User_ListAdministrator
+GO
+CREATE PROCEDURE I_Gen_User_ListAdministrator()
+BEGIN
+    SELECT u.pk_UserID, u.Login, u.fk_UserEmployeeID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email
+    FROM Gen_User u LEFT JOIN Orh_Emp_Employee e ON e.pk_EmpID = u.fk_UserEmployeeID
+    WHERE u.IsAdmin = 1 AND COALESCE(u.Inactive, 0) = 0
+    ORDER BY u.Login;
+END
+GO
+-- ===================== Desired career path steps =====================
+-- The steps of a path form a chain through fk_DesiredCareerPathsStepPreviousStepID; a step is
+-- named by its path and its job (fk_DesiredCareerPathsStepProffesionID).
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_Insert
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_Insert(IN p_pathID INT, IN p_newJobID INT, IN p_start DATETIME, IN p_end DATETIME)
+BEGIN
+    DECLARE v_last INT DEFAULT NULL;
+    SELECT s.pk_DesiredCareerPathsStepID INTO v_last FROM R_DesiredCareerPaths_Step s
+    WHERE s.fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID
+      AND NOT EXISTS (SELECT 1 FROM R_DesiredCareerPaths_Step n WHERE n.fk_DesiredCareerPathsStepPreviousStepID = s.pk_DesiredCareerPathsStepID)
+    ORDER BY s.pk_DesiredCareerPathsStepID DESC LIMIT 1;
+    INSERT INTO R_DesiredCareerPaths_Step (fk_DesiredCareerPathsStepDesiredCareerPathID, fk_DesiredCareerPathsStepProffesionID,
+        fk_DesiredCareerPathsStepPreviousStepID, StepBeginDate, StepEndDate)
+    VALUES (p_pathID, p_newJobID, v_last, p_start, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_InsertNext
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_InsertNext(IN p_pathID INT, IN p_jobTargetID INT, IN p_newJobID INT, IN p_start DATETIME, IN p_end DATETIME)
+BEGIN
+    DECLARE v_target, v_new INT DEFAULT NULL;
+    SELECT pk_DesiredCareerPathsStepID INTO v_target FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepProffesionID = p_jobTargetID LIMIT 1;
+    INSERT INTO R_DesiredCareerPaths_Step (fk_DesiredCareerPathsStepDesiredCareerPathID, fk_DesiredCareerPathsStepProffesionID,
+        fk_DesiredCareerPathsStepPreviousStepID, StepBeginDate, StepEndDate)
+    VALUES (p_pathID, p_newJobID, v_target, p_start, p_end);
+    SET v_new = LAST_INSERT_ID();
+    UPDATE R_DesiredCareerPaths_Step SET fk_DesiredCareerPathsStepPreviousStepID = v_new
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepPreviousStepID = v_target
+      AND pk_DesiredCareerPathsStepID <> v_new;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_InsertPrevious
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_InsertPrevious(IN p_pathID INT, IN p_jobTargetID INT, IN p_newJobID INT, IN p_start DATETIME, IN p_end DATETIME)
+BEGIN
+    DECLARE v_target, v_prev, v_new INT DEFAULT NULL;
+    SELECT pk_DesiredCareerPathsStepID, fk_DesiredCareerPathsStepPreviousStepID INTO v_target, v_prev FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepProffesionID = p_jobTargetID LIMIT 1;
+    INSERT INTO R_DesiredCareerPaths_Step (fk_DesiredCareerPathsStepDesiredCareerPathID, fk_DesiredCareerPathsStepProffesionID,
+        fk_DesiredCareerPathsStepPreviousStepID, StepBeginDate, StepEndDate)
+    VALUES (p_pathID, p_newJobID, v_prev, p_start, p_end);
+    SET v_new = LAST_INSERT_ID();
+    UPDATE R_DesiredCareerPaths_Step SET fk_DesiredCareerPathsStepPreviousStepID = v_new WHERE pk_DesiredCareerPathsStepID = v_target;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_Delete
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_Delete(IN p_pathID INT, IN p_jobID INT)
+BEGIN
+    DECLARE v_step, v_prev INT DEFAULT NULL;
+    SELECT pk_DesiredCareerPathsStepID, fk_DesiredCareerPathsStepPreviousStepID INTO v_step, v_prev FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepProffesionID = p_jobID LIMIT 1;
+    UPDATE R_DesiredCareerPaths_Step SET fk_DesiredCareerPathsStepPreviousStepID = v_prev
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepPreviousStepID = v_step;
+    DELETE FROM R_DesiredCareerPaths_Step WHERE pk_DesiredCareerPathsStepID = v_step;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_MoveUp
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_MoveUp(IN p_pathID INT, IN p_jobID INT)
+BEGIN
+    -- The step changes places with the one before it: the two swap their jobs and dates.
+    DECLARE v_step, v_other INT DEFAULT NULL;
+    SELECT pk_DesiredCareerPathsStepID, fk_DesiredCareerPathsStepPreviousStepID INTO v_step, v_other FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepProffesionID = p_jobID LIMIT 1;
+    IF v_step IS NOT NULL AND v_other IS NOT NULL THEN
+        UPDATE R_DesiredCareerPaths_Step a JOIN R_DesiredCareerPaths_Step b ON a.pk_DesiredCareerPathsStepID = v_step AND b.pk_DesiredCareerPathsStepID = v_other
+        SET a.fk_DesiredCareerPathsStepProffesionID = b.fk_DesiredCareerPathsStepProffesionID, b.fk_DesiredCareerPathsStepProffesionID = a.fk_DesiredCareerPathsStepProffesionID,
+            a.StepBeginDate = b.StepBeginDate, b.StepBeginDate = a.StepBeginDate, a.StepEndDate = b.StepEndDate, b.StepEndDate = a.StepEndDate;
+    END IF;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_DesiredCareerPaths_Step_MoveDown
+GO
+CREATE PROCEDURE I_R_DesiredCareerPaths_Step_MoveDown(IN p_pathID INT, IN p_jobID INT)
+BEGIN
+    -- The step changes places with the one after it: the two swap their jobs and dates.
+    DECLARE v_step, v_other INT DEFAULT NULL;
+    SELECT pk_DesiredCareerPathsStepID INTO v_step FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepProffesionID = p_jobID LIMIT 1;
+    SELECT pk_DesiredCareerPathsStepID INTO v_other FROM R_DesiredCareerPaths_Step
+    WHERE fk_DesiredCareerPathsStepDesiredCareerPathID = p_pathID AND fk_DesiredCareerPathsStepPreviousStepID = v_step LIMIT 1;
+    IF v_step IS NOT NULL AND v_other IS NOT NULL THEN
+        UPDATE R_DesiredCareerPaths_Step a JOIN R_DesiredCareerPaths_Step b ON a.pk_DesiredCareerPathsStepID = v_step AND b.pk_DesiredCareerPathsStepID = v_other
+        SET a.fk_DesiredCareerPathsStepProffesionID = b.fk_DesiredCareerPathsStepProffesionID, b.fk_DesiredCareerPathsStepProffesionID = a.fk_DesiredCareerPathsStepProffesionID,
+            a.StepBeginDate = b.StepBeginDate, b.StepBeginDate = a.StepBeginDate, a.StepEndDate = b.StepEndDate, b.StepEndDate = a.StepEndDate;
+    END IF;
+END
+GO
+-- ===================== Desired mobility =====================
+DROP PROCEDURE IF EXISTS I_Orh_Emp_DesiredBusinessUnitMobility_Delete
+GO
+CREATE PROCEDURE I_Orh_Emp_DesiredBusinessUnitMobility_Delete(IN p_employeeID INT, IN p_mobID INT)
+BEGIN
+    -- The later wishes of the employee move up one place.
+    DECLARE v_order INT DEFAULT NULL;
+    SELECT DesiredOrder INTO v_order FROM Orh_Emp_DesiredBusinessUnitMobility
+    WHERE pk_DesiredBusinessUnitMobilityID = p_mobID AND fk_DesiredBusinessUnitMobilityEmployeeID = p_employeeID;
+    DELETE FROM Orh_Emp_DesiredBusinessUnitMobility WHERE pk_DesiredBusinessUnitMobilityID = p_mobID AND fk_DesiredBusinessUnitMobilityEmployeeID = p_employeeID;
+    UPDATE Orh_Emp_DesiredBusinessUnitMobility SET DesiredOrder = DesiredOrder - 1
+    WHERE fk_DesiredBusinessUnitMobilityEmployeeID = p_employeeID AND v_order IS NOT NULL AND DesiredOrder > v_order;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Orh_Emp_DesiredBusinessUnitMobility_Move
+GO
+CREATE PROCEDURE I_Orh_Emp_DesiredBusinessUnitMobility_Move(IN p_employeeID INT, IN p_newOrder INT, IN p_oldOrder INT)
+BEGIN
+    UPDATE Orh_Emp_DesiredBusinessUnitMobility
+    SET DesiredOrder = CASE WHEN DesiredOrder = p_oldOrder THEN p_newOrder
+                            WHEN p_newOrder < p_oldOrder THEN DesiredOrder + 1 ELSE DesiredOrder - 1 END
+    WHERE fk_DesiredBusinessUnitMobilityEmployeeID = p_employeeID
+      AND DesiredOrder BETWEEN LEAST(p_newOrder, p_oldOrder) AND GREATEST(p_newOrder, p_oldOrder);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Orh_Emp_DesiredGeographicMobility_Delete
+GO
+CREATE PROCEDURE I_Orh_Emp_DesiredGeographicMobility_Delete(IN p_employeeID INT, IN p_mobID INT)
+BEGIN
+    DECLARE v_order INT DEFAULT NULL;
+    SELECT DesiredOrder INTO v_order FROM Orh_Emp_DesiredGeographicMobility
+    WHERE pk_DesiredGeographicMobilityID = p_mobID AND fk_DesiredGeographicMobilityEmployeeID = p_employeeID;
+    DELETE FROM Orh_Emp_DesiredGeographicMobility WHERE pk_DesiredGeographicMobilityID = p_mobID AND fk_DesiredGeographicMobilityEmployeeID = p_employeeID;
+    UPDATE Orh_Emp_DesiredGeographicMobility SET DesiredOrder = DesiredOrder - 1
+    WHERE fk_DesiredGeographicMobilityEmployeeID = p_employeeID AND v_order IS NOT NULL AND DesiredOrder > v_order;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Orh_Emp_DesiredGeographicMobility_Move
+GO
+CREATE PROCEDURE I_Orh_Emp_DesiredGeographicMobility_Move(IN p_employeeID INT, IN p_newOrder INT, IN p_oldOrder INT)
+BEGIN
+    UPDATE Orh_Emp_DesiredGeographicMobility
+    SET DesiredOrder = CASE WHEN DesiredOrder = p_oldOrder THEN p_newOrder
+                            WHEN p_newOrder < p_oldOrder THEN DesiredOrder + 1 ELSE DesiredOrder - 1 END
+    WHERE fk_DesiredGeographicMobilityEmployeeID = p_employeeID
+      AND DesiredOrder BETWEEN LEAST(p_newOrder, p_oldOrder) AND GREATEST(p_newOrder, p_oldOrder);
+END
+GO
+-- ===================== Project participants =====================
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_AddedEmployeeParentTask
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_AddedEmployeeParentTask(IN p_itemID INT, IN p_employeeID INT, IN p_privilege INT)
+BEGIN
+    -- The employee joins the item and every item above it up to the project where he is not yet in.
+    INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, Privilege)
+    WITH RECURSIVE up AS (
+        SELECT pk_ActionPlanItemID, fk_ActionPlanItemParentID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemParentID, up.depth + 1 FROM up JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = up.fk_ActionPlanItemParentID
+        WHERE up.depth < 100)
+    SELECT up.pk_ActionPlanItemID, p_employeeID, 0, 0, p_privilege FROM up
+    WHERE NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = up.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_DeleteByProjectDescendantByEmployee
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_DeleteByProjectDescendantByEmployee(IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    DELETE r FROM R_ActionPlanItem_Employee r
+    JOIN (WITH RECURSIVE d AS (
+            SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+            UNION ALL
+            SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+          SELECT pk_ActionPlanItemID FROM d) sub ON sub.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    WHERE r.fk_ActionPlanItemEmpEmployeeID = p_employeeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_GetEmployeeAndUsersInTask
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_GetEmployeeAndUsersInTask(IN p_taskID INT)
+BEGIN
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email, u.pk_UserID, u.Login,
+           r.fk_ActionPlanItemEmployeeEmpRolID, r.Privilege
+    FROM R_ActionPlanItem_Employee r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    LEFT JOIN Gen_User u ON u.fk_UserEmployeeID = e.pk_EmpID
+    WHERE r.fk_ActionPlanItemEmpItemID = p_taskID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_GetEmployeesAndHoursByProject
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_GetEmployeesAndHoursByProject(IN p_projectID INT)
+BEGIN
+    -- Per participant of the project or its items: hours planned and hours worked.
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT e.pk_EmpID, CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           CAST(COALESCE((SELECT SUM(r.HoursPlanned) FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+                WHERE r.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS TotalHoursPlanned,
+           CAST(COALESCE((SELECT SUM(w.HoursInvested) FROM Prj_ActionPlanWorkTime w JOIN d ON d.pk_ActionPlanItemID = w.fk_ActionPlanWorkTimeItemID
+                WHERE w.fk_ActionPlanWorkTimeEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS TotalHoursInvested
+    FROM Orh_Emp_Employee e
+    WHERE e.pk_EmpID IN (SELECT r.fk_ActionPlanItemEmpEmployeeID FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID)
+       OR e.pk_EmpID IN (SELECT w.fk_ActionPlanWorkTimeEmployeeID FROM Prj_ActionPlanWorkTime w JOIN d ON d.pk_ActionPlanItemID = w.fk_ActionPlanWorkTimeItemID)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_GetPrivilegeEmployeeInTask
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_GetPrivilegeEmployeeInTask(IN p_itemID INT, IN p_employeeID INT)
+BEGIN
+    SELECT r.Privilege FROM R_ActionPlanItem_Employee r
+    WHERE r.fk_ActionPlanItemEmpItemID = p_itemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID LIMIT 1;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProject
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProject(IN p_projectID INT, IN p_key VARCHAR(255))
+BEGIN
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email,
+           r.fk_ActionPlanItemEmpItemID, r.fk_ActionPlanItemEmpEmployeeID, r.fk_ActionPlanItemEmployeeEmpRolID,
+           rol.`Name` AS RolName, r.Privilege, r.Privilege AS Privileges, r.Notes, r.HoursPlanned, r.DedicationPercent, r.CostPerHour,
+           IF(i.fk_ActionPlanItemResponsibleID = e.pk_EmpID, 1, 0) AS IsResponsible
+    FROM R_ActionPlanItem_Employee r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    LEFT JOIN Gen_AdministrationItem rol ON rol.pk_AdmID = r.fk_ActionPlanItemEmployeeEmpRolID
+    WHERE r.fk_ActionPlanItemEmpItemID = p_projectID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectAllDescendant
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectAllDescendant(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT DISTINCT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email
+    FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInf
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInf(IN p_projectID INT, IN p_key VARCHAR(255))
+BEGIN
+    -- One row per participant of the project tree: his role and privileges on the project, his
+    -- tasks (names and count), the hours planned and the hours worked.
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID, d.depth + 1 FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           pr.fk_ActionPlanItemEmployeeEmpRolID, rol.`Name` AS RolName, pg.`Name` AS IntCategory,
+           pr.Privilege AS Privileges, pr.Notes AS Remarks,
+           (SELECT GROUP_CONCAT(i.`Name` ORDER BY i.`Name` SEPARATOR ', ') FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID AND d.depth > 0
+                JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID) AS Tasks,
+           (SELECT COUNT(*) FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID AND d.depth > 0
+                WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID) AS numTasks,
+           CAST(COALESCE((SELECT SUM(t.HoursPlanned) FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID
+                WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS HoursPlanned,
+           CAST(COALESCE((SELECT SUM(w.HoursInvested) FROM Prj_ActionPlanWorkTime w JOIN d ON d.pk_ActionPlanItemID = w.fk_ActionPlanWorkTimeItemID
+                WHERE w.fk_ActionPlanWorkTimeEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS Hours
+    FROM Orh_Emp_Employee e
+    LEFT JOIN R_ActionPlanItem_Employee pr ON pr.fk_ActionPlanItemEmpItemID = p_projectID AND pr.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID
+    LEFT JOIN Gen_AdministrationItem rol ON rol.pk_AdmID = pr.fk_ActionPlanItemEmployeeEmpRolID
+    LEFT JOIN Gen_AdministrationItem pg ON pg.pk_AdmID = e.fk_EmpProfessionalGroupID
+    WHERE e.pk_EmpID IN (SELECT r.fk_ActionPlanItemEmpEmployeeID FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectDescendantByEmployee
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectDescendantByEmployee(IN p_projectID INT, IN p_employeeID INT)
+BEGIN
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT r.fk_ActionPlanItemEmpItemID, i.pk_ActionPlanItemID, i.`Name` AS ActionPlanItemName, r.fk_ActionPlanItemEmpEmployeeID
+    FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    WHERE r.fk_ActionPlanItemEmpEmployeeID = p_employeeID
+    ORDER BY i.pk_ActionPlanItemID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectGanttInfo
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectGanttInfo(IN p_projectID INT)
+BEGIN
+    -- The project and its items for the Gantt chart; the project row has no ParentID.
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID, d.depth + 1 FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT i.pk_ActionPlanItemID AS ItemID, IF(d.depth = 0, NULL, i.fk_ActionPlanItemParentID) AS ParentID,
+           i.`Name` AS ItemName, i.`Type` AS ItemType, i.State AS ItemState, i.Progress,
+           COALESCE(i.ActualStart, i.PlannedStart) AS ItemStart, COALESCE(i.ActualEnd, i.PlannedEnd) AS ItemEnd,
+           CONCAT(COALESCE(resp.Surname, ''), IF(resp.pk_EmpID IS NULL, '', ', '), COALESCE(resp.`Name`, '')) AS Responsible,
+           (SELECT GROUP_CONCAT(CONCAT(COALESCE(e.Surname, ''), ' ', COALESCE(e.`Name`, '')) ORDER BY e.Surname SEPARATOR ', ')
+                FROM R_ActionPlanItem_Employee r JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+                WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID) AS Participants
+    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.pk_ActionPlanItemID
+    LEFT JOIN Orh_Emp_Employee resp ON resp.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    ORDER BY d.depth, COALESCE(i.ActualStart, i.PlannedStart), i.pk_ActionPlanItemID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_TotalHoursByProject
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_TotalHoursByProject(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT CAST(SUM(r.HoursPlanned) AS DOUBLE) AS TotalHours
+    FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_UpdateByProjectListByEmployee
+GO
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_UpdateByProjectListByEmployee(IN p_addList TEXT, IN p_deleteList TEXT, IN p_employeeID INT,
+    IN p_notes TEXT, IN p_rol INT, IN p_privilege INT, IN p_hours DOUBLE)
+BEGIN
+    -- The employee joins (or has his data set on) the items of the first list and leaves those of the second.
+    UPDATE R_ActionPlanItem_Employee SET Notes = p_notes, fk_ActionPlanItemEmployeeEmpRolID = p_rol, Privilege = p_privilege, HoursPlanned = p_hours
+    WHERE fk_ActionPlanItemEmpEmployeeID = p_employeeID AND FIND_IN_SET(fk_ActionPlanItemEmpItemID, REPLACE(COALESCE(p_addList, ''), ' ', '')) > 0;
+    INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, Notes,
+        HoursPlanned, fk_ActionPlanItemEmployeeEmpRolID, Privilege)
+    SELECT i.pk_ActionPlanItemID, p_employeeID, 0, 0, p_notes, p_hours, p_rol, p_privilege FROM Prj_ActionPlanItem i
+    WHERE FIND_IN_SET(i.pk_ActionPlanItemID, REPLACE(COALESCE(p_addList, ''), ' ', '')) > 0
+      AND NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID);
+    DELETE FROM R_ActionPlanItem_Employee
+    WHERE fk_ActionPlanItemEmpEmployeeID = p_employeeID AND FIND_IN_SET(fk_ActionPlanItemEmpItemID, REPLACE(COALESCE(p_deleteList, ''), ' ', '')) > 0;
+END
+GO
+-- ===================== Employees =====================
+DROP PROCEDURE IF EXISTS I_Employee_ListAllCollaboratorsByProjectID
+GO
+CREATE PROCEDURE I_Employee_ListAllCollaboratorsByProjectID(IN p_projectID INT)
+BEGIN
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT DISTINCT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email
+    FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employee_ListCollaboratorsOrResponsiblesInActionPlanDescendant
+GO
+CREATE PROCEDURE I_Employee_ListCollaboratorsOrResponsiblesInActionPlanDescendant(IN p_actionPlanID INT)
+BEGIN
+    WITH RECURSIVE d AS (
+        SELECT pk_ActionPlanItemID, fk_ActionPlanItemResponsibleID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_actionPlanID
+        UNION ALL
+        SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemResponsibleID FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname FROM Orh_Emp_Employee e
+    WHERE e.pk_EmpID IN (SELECT fk_ActionPlanItemResponsibleID FROM d)
+       OR e.pk_EmpID IN (SELECT r.fk_ActionPlanItemEmpEmployeeID FROM R_ActionPlanItem_Employee r JOIN d ON d.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employee_ListByEmployeeDescendantByStringSearch
+GO
+CREATE PROCEDURE I_Employee_ListByEmployeeDescendantByStringSearch(IN p_employeeID INT, IN p_keyword VARCHAR(255), IN p_seeOnlyCollaborators TINYINT)
+BEGIN
+    -- Active employees whose name, surname or code contain the keyword: those in the jobs under
+    -- the employee's current jobs (only the direct ones when p_seeOnlyCollaborators), or all.
+    WITH RECURSIVE d AS (
+        SELECT j.pk_JobID, 0 AS depth FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+        WHERE r.fk_EmpJobEmpID = p_employeeID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+          AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+        UNION ALL
+        SELECT j.pk_JobID, d.depth + 1 FROM d JOIN Orh_Job_Job j ON j.fk_JobParentID = d.pk_JobID AND j.`Status` = 'A' WHERE d.depth < 100)
+    SELECT DISTINCT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.`Code` AS EmpCode, j.pk_JobID, j.`Name` AS JobName
+    FROM d JOIN R_Employee_Job r ON r.fk_EmpJobJobID = d.pk_JobID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN Orh_Job_Job j ON j.pk_JobID = d.pk_JobID
+    WHERE e.pk_EmpID <> p_employeeID AND d.depth > 0 AND (COALESCE(p_seeOnlyCollaborators, 0) = 0 OR d.depth = 1)
+      AND (COALESCE(p_keyword, '') = '' OR e.`Name` LIKE CONCAT('%', p_keyword, '%') OR e.Surname LIKE CONCAT('%', p_keyword, '%')
+           OR e.`Code` LIKE CONCAT('%', p_keyword, '%'))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employee_ListByKeyword
+GO
+CREATE PROCEDURE I_Employee_ListByKeyword(IN p_search VARCHAR(255), IN p_maxResults INT)
+BEGIN
+    SELECT CONCAT(COALESCE(Surname, ''), ', ', COALESCE(`Name`, '')) AS Employee, pk_EmpID
+    FROM Orh_Emp_Employee
+    WHERE `Status` = 'A' AND (`Name` LIKE CONCAT('%', COALESCE(p_search, ''), '%') OR Surname LIKE CONCAT('%', COALESCE(p_search, ''), '%'))
+    ORDER BY Surname, `Name`
+    LIMIT p_maxResults;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employee_ListBySurnameLetter
+GO
+CREATE PROCEDURE I_Employee_ListBySurnameLetter(IN p_letter VARCHAR(10), IN p_empStatus CHAR(1), IN p_key VARCHAR(255))
+BEGIN
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.`Code` AS EmpCode, e.HealthID AS EmpHealthID, e.CardID AS EmpCardID,
+           e.BirthDate AS EmpBirthDate, e.Gender AS EmpGender, e.Address AS EmpAddress, e.PostalCode AS EmpPostalCode, e.City AS EmpCity,
+           e.Region AS EmpRegion, e.Email AS EmpEmail, e.PersonalEmail AS EmpPersonalEmail, e.WorkPhoneNumber AS EmpWorkPhoneNumber,
+           e.WorkMobilePhoneNumber AS EmpWorkMobilePhoneNumber, e.PersonalPhoneNumber AS EmpPersonalPhoneNumber,
+           e.PersonalMobilePhoneNumber AS EmpPersonalMobilePhoneNumber, e.Extension AS EmpExtension, e.Fax AS EmpFax,
+           e.CivilStatus AS EmpCivilStatus, e.IsHandicapped AS EmpIsHandicapped, e.HandicapPercentage AS EmpHandicapPercentage,
+           wc.`Name` AS WorkCenterName, ws.`Name` AS WorkSubdivisionName, ct.`Name` AS ContractTypeName, cc.`Name` AS CostCenterName,
+           gr.`Name` AS EmpGroupName, ty.`Name` AS EmpTypeName, n1.`Name` AS Nationality1Name, n2.`Name` AS Nationality2Name,
+           pg.`Name` AS ProfessionalGroupName, sg.`Name` AS SalaryGroupName, wl.`Name` AS WorkLevelName
+    FROM Orh_Emp_Employee e
+    LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = e.fk_EmpWorkCenterID
+    LEFT JOIN Gen_AdministrationItem ws ON ws.pk_AdmID = e.fk_EmpWorkSubdivisionID
+    LEFT JOIN Gen_AdministrationItem ct ON ct.pk_AdmID = e.fk_EmpContractTypeID
+    LEFT JOIN Gen_AdministrationItem cc ON cc.pk_AdmID = e.fk_EmpCostCenterID
+    LEFT JOIN Gen_AdministrationItem gr ON gr.pk_AdmID = e.fk_EmpGroupID
+    LEFT JOIN Gen_AdministrationItem ty ON ty.pk_AdmID = e.fk_EmpTypeID
+    LEFT JOIN Gen_AdministrationItem n1 ON n1.pk_AdmID = e.fk_EmpNacionality1ID
+    LEFT JOIN Gen_AdministrationItem n2 ON n2.pk_AdmID = e.fk_EmpNacionality2ID
+    LEFT JOIN Gen_AdministrationItem pg ON pg.pk_AdmID = e.fk_EmpProfessionalGroupID
+    LEFT JOIN Gen_AdministrationItem sg ON sg.pk_AdmID = e.fk_EmpSalaryGroupID
+    LEFT JOIN Gen_AdministrationItem wl ON wl.pk_AdmID = e.fk_EmpWorkLevelID
+    WHERE e.`Status` = p_empStatus AND (COALESCE(p_letter, '') = '' OR e.Surname LIKE CONCAT(p_letter, '%'))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employee_UpdateStatusSYREREN2Integra
+GO
+CREATE PROCEDURE I_Employee_UpdateStatusSYREREN2Integra(IN p_codes TEXT)
+BEGIN
+    UPDATE Orh_Emp_Employee SET `Status` = 'H'
+    WHERE `Status` = 'A' AND FIND_IN_SET(`Code`, REPLACE(REPLACE(p_codes, '''', ''), ' ', '')) > 0;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collabor
+GO
+CREATE PROCEDURE I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collabor(IN p_centerID INT, IN p_projectID INT, IN p_typeList INT)
+BEGIN
+    -- The mail addresses to tell of a project's state: the active users with access to the
+    -- project's centre (when one is given) and the project's responsible and participants.
+    SELECT DISTINCT e.Email AS Column1 FROM Gen_User u JOIN R_Gen_User_Center uc ON uc.fk_UserCenterUserId = u.pk_UserID
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = u.fk_UserEmployeeID
+    WHERE p_centerID > 0 AND uc.fk_UserCenterCenterId = p_centerID AND COALESCE(u.Inactive, 0) = 0 AND COALESCE(e.Email, '') <> ''
+    UNION
+    SELECT e.Email FROM Prj_ActionPlanItem i JOIN Orh_Emp_Employee e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+    WHERE i.pk_ActionPlanItemID = p_projectID AND COALESCE(e.Email, '') <> ''
+    UNION
+    SELECT e.Email FROM R_ActionPlanItem_Employee r JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
+    WHERE r.fk_ActionPlanItemEmpItemID = p_projectID AND COALESCE(e.Email, '') <> '';
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employees_GetEmployeeCompetencesScore
+GO
+CREATE PROCEDURE I_Employees_GetEmployeeCompetencesScore(IN p_empID INT, IN p_jobID INT, IN p_onlyCompulsory TINYINT)
+BEGIN
+    -- Over the job's competences: how many the employee has and the sum of his levels, against
+    -- how many the job asks and the sum of its basic levels.
+    SELECT CAST(COUNT(ec.fk_EmployeeCompetenceCompId) AS SIGNED) AS NumCompetencesEmp,
+           CAST(COALESCE(SUM(CAST(NULLIF(ec.`Level`, '') AS DOUBLE)), 0) AS DOUBLE) AS TotalScoreEmp,
+           CAST(COUNT(*) AS SIGNED) AS NumCompsInJob,
+           CAST(COALESCE(SUM(jc.BasicLevel), 0) AS DOUBLE) AS TotalScoreJob
+    FROM R_Job_Competence jc JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID AND c.`Status` = 'A'
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = p_empID AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID
+    WHERE jc.fk_JobCompetenceJobID = p_jobID AND (COALESCE(p_onlyCompulsory, 0) = 0 OR jc.IsCompulsory = 1);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employees_GetEmployeeExpectativesLastUpdate
+GO
+CREATE PROCEDURE I_Employees_GetEmployeeExpectativesLastUpdate(IN p_empID INT)
+BEGIN
+    -- The latest change among the employee's desired career paths and mobility wishes; no row
+    -- when there is none, so that the caller reads null.
+    SELECT MAX(d) AS LastUpdate FROM (
+        SELECT LastUpdate AS d FROM Orh_Emp_DesiredCareerPaths WHERE fk_DesiredCareerPathsEmployeeID = p_empID
+        UNION ALL SELECT LastUpdate FROM Orh_Emp_DesiredBusinessUnitMobility WHERE fk_DesiredBusinessUnitMobilityEmployeeID = p_empID
+        UNION ALL SELECT LastUpdate FROM Orh_Emp_DesiredGeographicMobility WHERE fk_DesiredGeographicMobilityEmployeeID = p_empID) x
+    HAVING MAX(d) IS NOT NULL;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Employees_GetEmployeesSuitableForJob
+GO
+CREATE PROCEDURE I_Employees_GetEmployeesSuitableForJob(IN p_jobID INT, IN p_onlyCompulsory TINYINT, IN p_getPhotos TINYINT,
+    IN p_maxResults INT, IN p_onlyEmpsWithoutJob TINYINT, IN p_empIDs TEXT)
+BEGIN
+    -- Active employees ranked by how far their levels cover the job's competences.
+    DECLARE v_numComps INT;
+    DECLARE v_jobScore DOUBLE;
+    SELECT COUNT(*), COALESCE(SUM(jc.BasicLevel), 0) INTO v_numComps, v_jobScore
+    FROM R_Job_Competence jc JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID AND c.`Status` = 'A'
+    WHERE jc.fk_JobCompetenceJobID = p_jobID AND (COALESCE(p_onlyCompulsory, 0) = 0 OR jc.IsCompulsory = 1);
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurName,
+           (SELECT j.`Name` FROM R_Employee_Job r JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+             WHERE r.fk_EmpJobEmpID = e.pk_EmpID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+               AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW()) ORDER BY r.pk_EmpJobBeginDate DESC LIMIT 1) AS JobName,
+           IF(COALESCE(p_getPhotos, 0) = 1, ph.Image, NULL) AS EmpPhotoImage,
+           CAST(COUNT(ec.fk_EmployeeCompetenceCompId) AS SIGNED) AS numCompsEmp, v_numComps AS numCompsJob,
+           CAST(COALESCE(SUM(LEAST(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), jc.BasicLevel)), 0) AS DOUBLE) AS EmpScore, v_jobScore AS JobScore,
+           CAST(IF(v_jobScore > 0, 100 * COALESCE(SUM(LEAST(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), jc.BasicLevel)), 0) / v_jobScore, 0) AS DOUBLE) AS EmpScorePercentage
+    FROM Orh_Emp_Employee e
+    LEFT JOIN Orh_Emp_EmployeePhoto ph ON ph.pk_EmployeePhotoID = e.pk_EmpID
+    LEFT JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = p_jobID AND (COALESCE(p_onlyCompulsory, 0) = 0 OR jc.IsCompulsory = 1)
+        AND EXISTS (SELECT 1 FROM Orh_Com_Competence c WHERE c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID AND c.`Status` = 'A')
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID
+    WHERE e.`Status` = 'A'
+      AND (COALESCE(p_empIDs, '') = '' OR FIND_IN_SET(e.pk_EmpID, REPLACE(p_empIDs, ' ', '')) > 0)
+      AND (COALESCE(p_onlyEmpsWithoutJob, 0) = 0 OR NOT EXISTS (SELECT 1 FROM R_Employee_Job r WHERE r.fk_EmpJobEmpID = e.pk_EmpID
+          AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())))
+    GROUP BY e.pk_EmpID, e.`Name`, e.Surname, ph.Image
+    ORDER BY EmpScorePercentage DESC, e.Surname, e.`Name`
+    LIMIT p_maxResults;
+END
+GO
+-- ===================== Salaries, costs and recompence =====================
+DROP PROCEDURE IF EXISTS I_EmployeeSalary_GetReport
+GO
+CREATE PROCEDURE I_EmployeeSalary_GetReport()
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, s.BeginDate, s.EndDate,
+           c.ItemCode AS ConceptName, s.ConceptValue, cc.`Name` AS CostCenterName, w.`Name` AS WorkCenterName
+    FROM Orh_Emp_EmployeeSalary s
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = s.fk_EmployeeSalaryEmployeeID
+    LEFT JOIN Gen_AdministrationItem c ON c.pk_AdmID = s.fk_EmployeeSalarySalaryConceptID
+    LEFT JOIN Gen_AdministrationItem cc ON cc.pk_AdmID = e.fk_EmpCostCenterID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = e.fk_EmpWorkCenterID
+    WHERE e.`Status` = 'A'
+    ORDER BY e.Surname, e.`Name`, e.pk_EmpID, s.BeginDate, c.ItemCode;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeSalary_ListSalaryGrossEmpsSameWorkLevel
+GO
+CREATE PROCEDURE I_EmployeeSalary_ListSalaryGrossEmpsSameWorkLevel(IN p_empID INT, IN p_datesList TEXT)
+BEGIN
+    -- For each listed date, the gross salaries then in force of the other employees of the
+    -- employee's work level. Dates come as short date texts (day/month/year or year-month-day).
+    WITH RECURSIVE s (item, rest) AS (
+        SELECT CAST(TRIM(SUBSTRING_INDEX(COALESCE(p_datesList, ''), ',', 1)) AS CHAR(40)),
+               CAST(IF(LOCATE(',', COALESCE(p_datesList, '')) > 0, SUBSTRING(p_datesList, LOCATE(',', p_datesList) + 1), NULL) AS CHAR(10000))
+        UNION ALL
+        SELECT TRIM(SUBSTRING_INDEX(rest, ',', 1)), IF(LOCATE(',', rest) > 0, SUBSTRING(rest, LOCATE(',', rest) + 1), NULL) FROM s WHERE rest IS NOT NULL),
+    dates AS (SELECT DISTINCT COALESCE(STR_TO_DATE(item, '%Y-%m-%d'), STR_TO_DATE(item, '%d/%m/%Y'), STR_TO_DATE(item, '%m/%d/%Y')) AS d
+        FROM s WHERE item <> '')
+    SELECT CAST(dates.d AS DATETIME) AS indexDate, sal.fk_EmployeeSalaryEmployeeID AS EmpID, sal.ConceptValue AS EmployeeSalaryConceptValue
+    FROM dates
+    JOIN Orh_Emp_Employee me ON me.pk_EmpID = p_empID
+    JOIN Orh_Emp_Employee o ON o.fk_EmpWorkLevelID = me.fk_EmpWorkLevelID AND o.pk_EmpID <> me.pk_EmpID AND o.`Status` = 'A'
+    JOIN Orh_Emp_EmployeeSalary sal ON sal.fk_EmployeeSalaryEmployeeID = o.pk_EmpID AND sal.BeginDate <= dates.d AND (sal.EndDate IS NULL OR sal.EndDate >= dates.d)
+    JOIN Gen_AdministrationItem c ON c.pk_AdmID = sal.fk_EmployeeSalarySalaryConceptID AND c.ItemCode = 'ADMITEM_SALARY_GROSS'
+    WHERE dates.d IS NOT NULL
+    ORDER BY dates.d, sal.fk_EmployeeSalaryEmployeeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeCosts_GetReport
+GO
+CREATE PROCEDURE I_EmployeeCosts_GetReport(IN p_key VARCHAR(255))
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           c.BeginDate, c.EndDate, YEAR(c.BeginDate) AS `Year`, c.GrossSalary AS Gross, c.VariableSalary AS Variable, c.SocialSecurity,
+           c.Accidents, c.Training, c.Bonus, c.MedicalInsurance, c.Others,
+           cc.`Name` AS CostCenterName, w.`Name` AS WorkCenterName
+    FROM Orh_Emp_EmployeeCost c
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = c.fk_EmployeeCostEmployeeID
+    LEFT JOIN Gen_AdministrationItem cc ON cc.pk_AdmID = e.fk_EmpCostCenterID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = e.fk_EmpWorkCenterID
+    ORDER BY e.Surname, e.`Name`, e.pk_EmpID, c.BeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeRecompenceData_GetValueAtDate
+GO
+CREATE PROCEDURE I_EmployeeRecompenceData_GetValueAtDate(IN p_empID INT, IN p_date DATETIME, IN p_key VARCHAR(255))
+BEGIN
+    -- The employee's recompence data in force at the date: the latest at or before it.
+    SELECT fk_EmployeeRecompenceDataEmployeeID, pk_EmployeeRecompenceDataDate AS EmployeeRecompenceDataDate,
+           GrossSalary AS EmployeeRecompenceDataGrossSalary, BaseSalary AS EmployeeRecompenceDataBaseSalary,
+           EarnedSalary AS EmployeeRecompenceDataEarnedSalary, Plus AS EmployeeRecompenceDataPlus, Plus2 AS EmployeeRecompenceDataPlus2
+    FROM Orh_Rec_EmployeeRecompenceData
+    WHERE fk_EmployeeRecompenceDataEmployeeID = p_empID AND pk_EmployeeRecompenceDataDate <= p_date
+    ORDER BY pk_EmployeeRecompenceDataDate DESC LIMIT 1;
+END
+GO
+-- ===================== Administration items =====================
+DROP PROCEDURE IF EXISTS I_AdministrationItem_Add
+GO
+CREATE PROCEDURE I_AdministrationItem_Add(IN p_parentID INT, IN p_name TEXT, IN p_typeID VARCHAR(50), IN p_remarks TEXT,
+    IN p_orderCode INT, IN p_itemCode TEXT, IN p_password VARCHAR(255))
+BEGIN
+    -- Parent 0 means none. Returns the new item's id.
+    INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, Remarks, ItemCode, EditionStatus, fk_AdmParentID, fk_AdmParTypeID)
+    VALUES (p_name, p_orderCode, p_remarks, p_itemCode, 0, NULLIF(p_parentID, 0), p_typeID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS ID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_AdministrationItem_Update
+GO
+CREATE PROCEDURE I_AdministrationItem_Update(IN p_id INT, IN p_parentID INT, IN p_name TEXT, IN p_typeID VARCHAR(50), IN p_remarks TEXT,
+    IN p_orderCode INT, IN p_itemCode TEXT, IN p_password VARCHAR(255))
+BEGIN
+    UPDATE Gen_AdministrationItem SET `Name` = p_name, OrderCode = p_orderCode, Remarks = p_remarks, ItemCode = p_itemCode,
+        fk_AdmParentID = NULLIF(p_parentID, 0), fk_AdmParTypeID = p_typeID
+    WHERE pk_AdmID = p_id;
+END
+GO
+DROP PROCEDURE IF EXISTS I_AdministrationItem_ListByTypes
+GO
+CREATE PROCEDURE I_AdministrationItem_ListByTypes(IN p_types TEXT, IN p_separator CHAR(1), IN p_password VARCHAR(255))
+BEGIN
+    SELECT a.pk_AdmID, a.`Name` AS AdmName, a.fk_AdmParTypeID, a.fk_AdmParentID, a.OrderCode, a.ItemCode, a.Remarks, a.EditionStatus
+    FROM Gen_AdministrationItem a
+    WHERE FIND_IN_SET(a.fk_AdmParTypeID, REPLACE(REPLACE(p_types, COALESCE(p_separator, ','), ','), ' ', '')) > 0
+    ORDER BY a.fk_AdmParTypeID, a.OrderCode, a.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_AdministrationItem_HasDependencies
+GO
+CREATE PROCEDURE I_AdministrationItem_HasDependencies(IN p_admItemID INT)
+BEGIN
+    -- 1 when the item has children or employees, jobs, salaries, qualifications or user centres refer to it.
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Gen_AdministrationItem WHERE fk_AdmParentID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM Orh_Emp_Employee WHERE p_admItemID IN (fk_EmpContractTypeID, fk_EmpCostCenterID, fk_EmpProfessionalGroupID,
+            fk_EmpSalaryGroupID, fk_EmpTypeID, fk_EmpWorkCenterID, fk_EmpWorkLevelID, fk_EmpWorkSubdivisionID, fk_EmpGroupID,
+            fk_EmpNacionality1ID, fk_EmpNacionality2ID, fk_EmpCountryID, fk_EmpProfessionalProfileID))
+        OR EXISTS (SELECT 1 FROM Orh_Job_Job WHERE fk_JobWorkCenterID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM Orh_Emp_EmployeeSalary WHERE fk_EmployeeSalarySalaryConceptID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM R_Employee_Qualification WHERE fk_EmployeeQualificationQualificationID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM R_Job_Qualification WHERE fk_JobQuaQualificationID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM R_Employee_Language WHERE fk_EmployeeLanguageLanguageID = p_admItemID)
+        OR EXISTS (SELECT 1 FROM R_Gen_User_Center WHERE fk_UserCenterCenterId = p_admItemID), 1, 0) AS SIGNED) AS HasDependencies;
+END
+GO
+DROP PROCEDURE IF EXISTS I_AdministrationItem_HasDependenciesProjects
+GO
+CREATE PROCEDURE I_AdministrationItem_HasDependenciesProjects(IN p_admItemID INT)
+BEGIN
+    -- 1 when a project or task, or a participant's role, refers to the item.
+    SELECT CAST(IF(EXISTS (SELECT 1 FROM Prj_ActionPlanItem WHERE p_admItemID IN (fk_ActionPlanItemBudgetEntryID, fk_ActionPlanItemScopeTypeID,
+            fk_ActionPlanItemProjectTypeID, fk_ActionPlanItemIniciativeTypeID, fk_ActionPlanItemFinancialTypeID, fk_ActionPlanItemCenterTypeID,
+            fk_ActionPlanItemNotificationTypeID, fk_ActionPlanItemParticipationTypeID))
+        OR EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmployeeEmpRolID = p_admItemID), 1, 0) AS SIGNED) AS HasDependencies;
+END
+GO
+-- ===================== Competence appraisal coaches =====================
+DROP PROCEDURE IF EXISTS I_CompetenceAppraisalCoach_Add
+GO
+CREATE PROCEDURE I_CompetenceAppraisalCoach_Add(IN p_appraiseeID INT, IN p_periodID INT, IN p_coachID INT)
+BEGIN
+    INSERT INTO Orh_Com_CompetenceAppraisalCoach (fk_CompetenceAppraisalCoachAppraiseeID, fk_CompetenceAppraisalCoachPeriodID, fk_CompetenceAppraisalCoachCoachID)
+    SELECT p_appraiseeID, p_periodID, p_coachID FROM DUAL
+    WHERE NOT EXISTS (SELECT 1 FROM Orh_Com_CompetenceAppraisalCoach WHERE fk_CompetenceAppraisalCoachAppraiseeID = p_appraiseeID
+        AND fk_CompetenceAppraisalCoachPeriodID <=> p_periodID AND fk_CompetenceAppraisalCoachCoachID = p_coachID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_CompetenceAppraisalCoach_Delete
+GO
+CREATE PROCEDURE I_CompetenceAppraisalCoach_Delete(IN p_appraiseeID INT, IN p_periodID INT, IN p_coachID INT)
+BEGIN
+    DELETE FROM Orh_Com_CompetenceAppraisalCoach WHERE fk_CompetenceAppraisalCoachAppraiseeID = p_appraiseeID
+        AND fk_CompetenceAppraisalCoachPeriodID <=> p_periodID AND fk_CompetenceAppraisalCoachCoachID = p_coachID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_CompetenceAppraisalCoach_Get
+GO
+CREATE PROCEDURE I_CompetenceAppraisalCoach_Get(IN p_appraiseeID INT, IN p_periodID INT, IN p_coachID INT)
+BEGIN
+    SELECT pk_CompetenceAppraisalCoachID, fk_CompetenceAppraisalCoachAppraiseeID, fk_CompetenceAppraisalCoachPeriodID, fk_CompetenceAppraisalCoachCoachID
+    FROM Orh_Com_CompetenceAppraisalCoach WHERE fk_CompetenceAppraisalCoachAppraiseeID = p_appraiseeID
+        AND fk_CompetenceAppraisalCoachPeriodID <=> p_periodID AND fk_CompetenceAppraisalCoachCoachID = p_coachID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_CompetenceAppraisalCoach_ListByAppraiseeByPeriod
+GO
+CREATE PROCEDURE I_CompetenceAppraisalCoach_ListByAppraiseeByPeriod(IN p_appraiseeID INT, IN p_periodID INT)
+BEGIN
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, c.fk_CompetenceAppraisalCoachPeriodID
+    FROM Orh_Com_CompetenceAppraisalCoach c JOIN Orh_Emp_Employee e ON e.pk_EmpID = c.fk_CompetenceAppraisalCoachCoachID
+    WHERE c.fk_CompetenceAppraisalCoachAppraiseeID = p_appraiseeID AND c.fk_CompetenceAppraisalCoachPeriodID <=> p_periodID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_CompetenceAppraisalCoach_ListByCoachByPeriod
+GO
+CREATE PROCEDURE I_CompetenceAppraisalCoach_ListByCoachByPeriod(IN p_coachID INT, IN p_periodID INT)
+BEGIN
+    -- Without a period, the coach's appraisees of every period.
+    SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, c.fk_CompetenceAppraisalCoachPeriodID
+    FROM Orh_Com_CompetenceAppraisalCoach c JOIN Orh_Emp_Employee e ON e.pk_EmpID = c.fk_CompetenceAppraisalCoachAppraiseeID
+    WHERE c.fk_CompetenceAppraisalCoachCoachID = p_coachID AND (p_periodID IS NULL OR c.fk_CompetenceAppraisalCoachPeriodID = p_periodID)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+-- ===================== Competence areas and gaps =====================
+DROP PROCEDURE IF EXISTS I_CompetenceArea_ChangeStatusAllAreasAndCompetencesDescendants
+GO
+CREATE PROCEDURE I_CompetenceArea_ChangeStatusAllAreasAndCompetencesDescendants(IN p_areaIDs TEXT, IN p_status CHAR(1))
+BEGIN
+    CREATE TEMPORARY TABLE IF NOT EXISTS tmp_area_sub (areaID INT PRIMARY KEY);
+    DELETE FROM tmp_area_sub;
+    INSERT IGNORE INTO tmp_area_sub (areaID)
+    WITH RECURSIVE d AS (
+        SELECT pk_CompetenceAreaID FROM Orh_Com_CompetenceArea WHERE FIND_IN_SET(pk_CompetenceAreaID, REPLACE(p_areaIDs, ' ', '')) > 0
+        UNION
+        SELECT a.pk_CompetenceAreaID FROM d JOIN Orh_Com_CompetenceArea a ON a.fk_CompetenceAreaParentID = d.pk_CompetenceAreaID)
+    SELECT pk_CompetenceAreaID FROM d;
+    UPDATE Orh_Com_CompetenceArea SET `Status` = p_status WHERE pk_CompetenceAreaID IN (SELECT areaID FROM tmp_area_sub);
+    UPDATE Orh_Com_Competence SET `Status` = p_status WHERE fk_CompetenceAreaID IN (SELECT areaID FROM tmp_area_sub);
+    DROP TEMPORARY TABLE tmp_area_sub;
+END
+GO
+DROP PROCEDURE IF EXISTS I_CompetenceArea_GetCompetencesUsedInEmpsOrJobProfile
+GO
+CREATE PROCEDURE I_CompetenceArea_GetCompetencesUsedInEmpsOrJobProfile(IN p_areaIDs TEXT)
+BEGIN
+    -- The competences of the areas (and the areas below them) that an employee or a job has.
+    WITH RECURSIVE d AS (
+        SELECT pk_CompetenceAreaID FROM Orh_Com_CompetenceArea WHERE FIND_IN_SET(pk_CompetenceAreaID, REPLACE(p_areaIDs, ' ', '')) > 0
+        UNION
+        SELECT a.pk_CompetenceAreaID FROM d JOIN Orh_Com_CompetenceArea a ON a.fk_CompetenceAreaParentID = d.pk_CompetenceAreaID)
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, c.fk_CompetenceAreaID AS AreaID
+    FROM Orh_Com_Competence c JOIN d ON d.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    WHERE EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID)
+       OR EXISTS (SELECT 1 FROM R_Job_Competence jc WHERE jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID)
+    ORDER BY c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Competences_CalculateGapsInfo
+GO
+CREATE PROCEDURE I_Competences_CalculateGapsInfo()
+BEGIN
+    CALL I_Competences_CalculateGapsInfoSecondVersion();
+END
+GO
+DROP PROCEDURE IF EXISTS I_Competences_CalculateGapsInfoSecondVersion
+GO
+CREATE PROCEDURE I_Competences_CalculateGapsInfoSecondVersion()
+BEGIN
+    -- Per competence asked by the current jobs of active employees: how many people it is asked
+    -- of, how many fall short and by how much (gaps of 1, 2 and 3 or more levels), the levels
+    -- held and asked, and the development plans of the current year that treat it.
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS ComName, c.`Status` AS ComStatus,
+           COALESCE(pa.`Name`, a.`Name`) AS SectorName, a.`Name` AS ActivityName,
+           CAST(COUNT(DISTINCT x.empID) AS SIGNED) AS PeopleWhoRequireComp,
+           CAST(SUM(x.gap > 0) AS SIGNED) AS PeopleWithGap,
+           CAST(SUM(GREATEST(x.gap, 0)) AS DOUBLE) AS NumGaps,
+           CAST(SUM(x.own) AS DOUBLE) AS TotalLevelsOwned,
+           CAST(SUM(x.req) AS DOUBLE) AS TotalLevelsRequired,
+           CAST(SUM(x.gap > 0 AND x.gap <= 1) AS SIGNED) AS PeopleWithMediumGaps,
+           CAST(SUM(x.gap > 1 AND x.gap <= 2) AS SIGNED) AS PeopleWithAdvancedGaps,
+           CAST(SUM(x.gap > 2) AS SIGNED) AS PeopleWithExpertGaps,
+           CAST((SELECT COUNT(*) FROM Orh_Dev_DevelopmentPlanDalbetro dp WHERE dp.fk_DevelopmentPlanDalbetroCompetenceID = c.pk_CompetenceID
+                AND dp.Period = YEAR(NOW())) AS SIGNED) AS NumDevelopmentPlans
+    FROM (SELECT r.fk_EmpJobEmpID AS empID, jc.fk_JobCompetenceCompetenceID AS compID,
+                 MAX(COALESCE(jc.BasicLevel, 0)) AS req,
+                 MAX(COALESCE(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), 0)) AS own,
+                 MAX(COALESCE(jc.BasicLevel, 0)) - MAX(COALESCE(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), 0)) AS gap
+          FROM R_Employee_Job r
+          JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+          JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+          LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = r.fk_EmpJobEmpID AND ec.fk_EmployeeCompetenceCompId = jc.fk_JobCompetenceCompetenceID
+          WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+          GROUP BY r.fk_EmpJobEmpID, jc.fk_JobCompetenceCompetenceID) x
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = x.compID
+    LEFT JOIN Orh_Com_CompetenceArea a ON a.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    LEFT JOIN Orh_Com_CompetenceArea pa ON pa.pk_CompetenceAreaID = a.fk_CompetenceAreaParentID
+    GROUP BY c.pk_CompetenceID, c.`Name`, c.`Status`, pa.`Name`, a.`Name`
+    ORDER BY SectorName, ActivityName, c.`Name`;
+END
+GO
+-- ===================== Development plans =====================
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_GetPeriods
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_GetPeriods()
+BEGIN
+    SELECT DISTINCT Period FROM Orh_Dev_DevelopmentPlanDalbetro WHERE Period IS NOT NULL ORDER BY Period DESC;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_ListByPeriod
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_ListByPeriod(IN p_year INT)
+BEGIN
+    SELECT d.pk_DevelopmentPlanDalbetroID AS PlanID, d.Period, d.`Date`, d.CourseInfoRequestDate,
+           c.pk_CompetenceID AS CompID, c.`Name` AS CompName, c.Remarks AS CompRemarks, c.IsLateral AS CompIsLateral,
+           e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           d.EmpLevel, (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(d.EmpLevel) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS EmpLevelName,
+           d.JobLevel, (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(d.JobLevel) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS JobLevelName,
+           d.JobName, d.Description, d.ExpectedResults, d.ObtainedResults, d.EmpLevelAfterPlan,
+           CAST(EXISTS (SELECT 1 FROM R_Employee_Competence ec WHERE ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID
+                AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID) AS SIGNED) AS CompInPersonProfile,
+           CAST(EXISTS (SELECT 1 FROM R_Employee_Job r JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+                WHERE r.fk_EmpJobEmpID = e.pk_EmpID AND jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID AND r.pk_EmpJobType = 'EO'
+                  AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())) AS SIGNED) AS CompInEmpJobsProfile
+    FROM Orh_Dev_DevelopmentPlanDalbetro d
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = d.fk_DevelopmentPlanDalbetroEmployeeID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = d.fk_DevelopmentPlanDalbetroCompetenceID
+    WHERE d.Period = p_year
+    ORDER BY c.`Name`, e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_ListByPeriodByFilterJob
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_ListByPeriodByFilterJob(IN p_compID INT, IN p_period INT, IN p_filterJob INT)
+BEGIN
+    -- The plans of one competence and period; with a job filter (> 0), only those of the job's current employees.
+    SELECT d.pk_DevelopmentPlanDalbetroID AS PlanID, e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee, d.JobName,
+           d.EmpLevel, (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = p_compID
+                AND l.Number = ROUND(d.EmpLevel) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS EmpLevelName,
+           d.JobLevel, (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = p_compID
+                AND l.Number = ROUND(d.JobLevel) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS JobLevelName,
+           d.Description, d.ExpectedResults, d.ObtainedResults, d.EmpLevelAfterPlan, d.`Date`
+    FROM Orh_Dev_DevelopmentPlanDalbetro d
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = d.fk_DevelopmentPlanDalbetroEmployeeID
+    WHERE d.fk_DevelopmentPlanDalbetroCompetenceID = p_compID AND d.Period = p_period
+      AND (p_filterJob IS NULL OR p_filterJob <= 0 OR EXISTS (SELECT 1 FROM R_Employee_Job r WHERE r.fk_EmpJobEmpID = e.pk_EmpID
+          AND r.fk_EmpJobJobID = p_filterJob AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+          AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())))
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_Report
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_Report(IN p_key VARCHAR(255))
+BEGIN
+    SELECT d.pk_DevelopmentPlanDalbetroID AS PlanID, d.Period, d.`Date`, c.pk_CompetenceID AS CompID, c.`Name` AS CompName,
+           e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, d.JobName, w.`Name` AS WorkCenter,
+           d.EmpLevel, d.JobLevel, d.Description, d.ExpectedResults, d.ObtainedResults, d.EmpLevelAfterPlan
+    FROM Orh_Dev_DevelopmentPlanDalbetro d
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = d.fk_DevelopmentPlanDalbetroEmployeeID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = d.fk_DevelopmentPlanDalbetroCompetenceID
+    LEFT JOIN Gen_AdministrationItem w ON w.pk_AdmID = e.fk_EmpWorkCenterID
+    ORDER BY d.Period DESC, e.Surname, e.`Name`, c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_UpdateRequestDateCurrentPeriod
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_UpdateRequestDateCurrentPeriod(IN p_requestDate DATETIME)
+BEGIN
+    UPDATE Orh_Dev_DevelopmentPlanDalbetro SET CourseInfoRequestDate = p_requestDate
+    WHERE Period = YEAR(NOW()) AND CourseInfoRequestDate IS NULL;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_GetSummaryByPeriod
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_GetSummaryByPeriod(IN p_year INT)
+BEGIN
+    -- Each active employee with each competence of his current jobs' profiles: his level, the
+    -- job's level, whether he has it, and the plan of the period for it if there is one.
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           c.pk_CompetenceID AS CompID, c.`Name` AS CompName,
+           CAST(NULLIF(ec.`Level`, '') AS DOUBLE) AS EmpLevel, MAX(jc.BasicLevel) AS JobLevel,
+           CAST(ec.fk_EmployeeCompetenceEmpId IS NOT NULL AS SIGNED) AS CompInPersonProfile,
+           CAST(d.pk_DevelopmentPlanDalbetroID IS NOT NULL AS SIGNED) AS InDevelopmentPlan,
+           d.pk_DevelopmentPlanDalbetroID AS PlanID, d.EmpLevel AS DevPlanEmpLevel, d.JobLevel AS DevPlanJobLevel
+    FROM R_Employee_Job r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID AND c.`Status` = 'A'
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID
+    LEFT JOIN Orh_Dev_DevelopmentPlanDalbetro d ON d.fk_DevelopmentPlanDalbetroEmployeeID = e.pk_EmpID
+        AND d.fk_DevelopmentPlanDalbetroCompetenceID = c.pk_CompetenceID AND d.Period = p_year
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    GROUP BY e.pk_EmpID, e.`Name`, e.Surname, c.pk_CompetenceID, c.`Name`, ec.`Level`, ec.fk_EmployeeCompetenceEmpId,
+             d.pk_DevelopmentPlanDalbetroID, d.EmpLevel, d.JobLevel
+    ORDER BY e.Surname, e.`Name`, c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_GetCompsUsedInProfiles
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_GetCompsUsedInProfiles()
+BEGIN
+    -- The active competences in the profiles of active jobs: how many current employees need
+    -- them, how many have them, and how many plans of the current year treat them.
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS CompName, a.`Name` AS AreaName, COALESCE(pa.`Name`, a.`Name`) AS ActivityName,
+           CAST((SELECT COUNT(DISTINCT r.fk_EmpJobEmpID) FROM R_Employee_Job r JOIN R_Job_Competence jc2 ON jc2.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+                JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+                WHERE jc2.fk_JobCompetenceCompetenceID = c.pk_CompetenceID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+                  AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())) AS SIGNED) AS PeopleWhoRequireComp,
+           CAST((SELECT COUNT(*) FROM R_Employee_Competence ec JOIN Orh_Emp_Employee e ON e.pk_EmpID = ec.fk_EmployeeCompetenceEmpId AND e.`Status` = 'A'
+                WHERE ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID) AS SIGNED) AS numEmpsUseComp,
+           CAST((SELECT COUNT(*) FROM Orh_Dev_DevelopmentPlanDalbetro d WHERE d.fk_DevelopmentPlanDalbetroCompetenceID = c.pk_CompetenceID
+                AND d.Period = YEAR(NOW())) AS SIGNED) AS NumDevelopmentPlans
+    FROM Orh_Com_Competence c
+    LEFT JOIN Orh_Com_CompetenceArea a ON a.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    LEFT JOIN Orh_Com_CompetenceArea pa ON pa.pk_CompetenceAreaID = a.fk_CompetenceAreaParentID
+    WHERE c.`Status` = 'A' AND EXISTS (SELECT 1 FROM R_Job_Competence jc JOIN Orh_Job_Job j ON j.pk_JobID = jc.fk_JobCompetenceJobID AND j.`Status` = 'A'
+        WHERE jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID)
+    ORDER BY c.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_GetSelectTrainingInfo
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_GetSelectTrainingInfo(IN p_compIDs TEXT)
+BEGIN
+    -- For each listed competence, the current employees whose jobs ask it, with their level, the
+    -- job's level and how many plans they already had for it.
+    SELECT c.pk_CompetenceID AS CompID, c.`Name` AS CompName, e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CAST(NULLIF(ec.`Level`, '') AS DOUBLE) AS EmpLevel, CAST(NULLIF(ec.`Level`, '') AS DOUBLE) AS EmpCompLevel,
+           (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(CAST(NULLIF(ec.`Level`, '') AS DOUBLE)) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS EmpLevelName,
+           MAX(jc.BasicLevel) AS JobLevel,
+           (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(MAX(jc.BasicLevel)) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS JobLevelName,
+           CAST((SELECT COUNT(*) FROM Orh_Dev_DevelopmentPlanDalbetro d WHERE d.fk_DevelopmentPlanDalbetroEmployeeID = e.pk_EmpID
+                AND d.fk_DevelopmentPlanDalbetroCompetenceID = c.pk_CompetenceID) AS SIGNED) AS numTimesInDevelopmentPlan
+    FROM R_Employee_Job r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
+    JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID
+    WHERE FIND_IN_SET(c.pk_CompetenceID, REPLACE(p_compIDs, ' ', '')) > 0
+      AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+    GROUP BY c.pk_CompetenceID, c.`Name`, e.pk_EmpID, e.`Name`, e.Surname, ec.`Level`
+    ORDER BY c.`Name`, e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetro_GetLevelsInfoByEmpIdsByCompetence
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetro_GetLevelsInfoByEmpIdsByCompetence(IN p_compID INT, IN p_empIDs TEXT)
+BEGIN
+    -- For each listed employee: his level in the competence, the level his current jobs ask, and
+    -- his plan of the current year for it if there is one.
+    SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
+           c.pk_CompetenceID AS CompID, c.`Name` AS CompName,
+           CAST(NULLIF(ec.`Level`, '') AS DOUBLE) AS EmpLevel,
+           (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(CAST(NULLIF(ec.`Level`, '') AS DOUBLE)) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS EmpLevelName,
+           j.lvl AS JobLevel,
+           (SELECT l.`Name` FROM Orh_Com_CompetenceLevel l WHERE l.fk_CompetenceLevelCompetenceID = c.pk_CompetenceID
+                AND l.Number = ROUND(j.lvl) AND COALESCE(l.IsEnglish, 0) = 0 LIMIT 1) AS JobLevelName,
+           j.jobName AS JobName, d.pk_DevelopmentPlanDalbetroID AS PlanID, d.Description, d.ExpectedResults
+    FROM Orh_Emp_Employee e
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = p_compID
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID
+    LEFT JOIN (SELECT r.fk_EmpJobEmpID AS empID, MAX(jc.BasicLevel) AS lvl, MAX(jb.`Name`) AS jobName FROM R_Employee_Job r
+            JOIN Orh_Job_Job jb ON jb.pk_JobID = r.fk_EmpJobJobID
+            LEFT JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = r.fk_EmpJobJobID AND jc.fk_JobCompetenceCompetenceID = p_compID
+            WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+            GROUP BY r.fk_EmpJobEmpID) j ON j.empID = e.pk_EmpID
+    LEFT JOIN Orh_Dev_DevelopmentPlanDalbetro d ON d.fk_DevelopmentPlanDalbetroEmployeeID = e.pk_EmpID
+        AND d.fk_DevelopmentPlanDalbetroCompetenceID = c.pk_CompetenceID AND d.Period = YEAR(NOW())
+    WHERE FIND_IN_SET(e.pk_EmpID, REPLACE(p_empIDs, ' ', '')) > 0
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetroHistoric_DeleteByCompByPeriod
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetroHistoric_DeleteByCompByPeriod(IN p_compID INT, IN p_period INT)
+BEGIN
+    DELETE FROM Orh_Dev_DevelopmentPlanDalbetroHistoric
+    WHERE fk_DevelopmentPlanDalbetroHistoricCompetenceID = p_compID AND Period = p_period;
+END
+GO
+DROP PROCEDURE IF EXISTS I_DevelopmentPlanDalbetroHistoric_DeleteByCompByPeriodByEmp
+GO
+CREATE PROCEDURE I_DevelopmentPlanDalbetroHistoric_DeleteByCompByPeriodByEmp(IN p_compID INT, IN p_period INT, IN p_empID INT)
+BEGIN
+    DELETE FROM Orh_Dev_DevelopmentPlanDalbetroHistoric
+    WHERE fk_DevelopmentPlanDalbetroHistoricCompetenceID = p_compID AND Period = p_period AND fk_DevelopmentPlanDalbetroHistoricEmployeeID = p_empID;
+END
+GO
+-- ===================== Training appraisals =====================
+-- An appraisal is pending for the employee until EmployeeStatus is 'F' and for the responsible
+-- until ResponsibleStatus is 'F'; only active ('A') appraisals count.
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByJob
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByJob(IN p_jobID INT, IN p_employeeID INT, IN p_level INT)
+BEGIN
+    -- The current employees of the jobs under the job (down p_level levels; all when 0 or less)
+    -- with their appraisals: total, pending, and pending with the given employee as responsible.
+    WITH RECURSIVE d AS (
+        SELECT pk_JobID, 1 AS depth FROM Orh_Job_Job WHERE fk_JobParentID = p_jobID AND `Status` = 'A'
+        UNION ALL
+        SELECT j.pk_JobID, d.depth + 1 FROM d JOIN Orh_Job_Job j ON j.fk_JobParentID = d.pk_JobID AND j.`Status` = 'A'
+        WHERE p_level <= 0 OR d.depth < p_level)
+    SELECT e.pk_EmpID AS empID, CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS empName,
+           CAST(COUNT(t.pk_TrainingAppraisalsZALVAVIAID) AS SIGNED) AS total,
+           CAST(COALESCE(SUM(t.EmployeeStatus IS NULL OR t.EmployeeStatus <> 'F'), 0) AS SIGNED) AS pending,
+           CAST(COALESCE(SUM(t.fk_TrainingAppraisalsZALVAVIAResponsibleID = p_employeeID AND (t.ResponsibleStatus IS NULL OR t.ResponsibleStatus <> 'F')), 0) AS SIGNED) AS responsible
+    FROM Orh_Emp_Employee e
+    LEFT JOIN Orh_Tra_TrainingAppraisalsZALVAVIA t ON t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId = e.pk_EmpID AND t.`Status` = 'A'
+    WHERE e.`Status` = 'A' AND e.pk_EmpID IN (SELECT r.fk_EmpJobEmpID FROM d JOIN R_Employee_Job r ON r.fk_EmpJobJobID = d.pk_JobID
+        AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0 AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW()))
+    GROUP BY e.pk_EmpID, e.Surname, e.`Name`
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmployeeHasTr
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmployeeHasTr(IN p_employeeID INT, IN p_search VARCHAR(255))
+BEGIN
+    -- The employees with appraisals whose responsible is the given employee, by name or surname.
+    SELECT e.pk_EmpID AS empID, CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS empName,
+           CAST(COUNT(*) AS SIGNED) AS total,
+           CAST(SUM(t.EmployeeStatus IS NULL OR t.EmployeeStatus <> 'F') AS SIGNED) AS pending
+    FROM Orh_Tra_TrainingAppraisalsZALVAVIA t JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId
+    WHERE t.fk_TrainingAppraisalsZALVAVIAResponsibleID = p_employeeID AND t.`Status` = 'A'
+      AND (COALESCE(p_search, '') = '' OR e.`Name` LIKE CONCAT('%', p_search, '%') OR e.Surname LIKE CONCAT('%', p_search, '%'))
+    GROUP BY e.pk_EmpID, e.Surname, e.`Name`
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingByEmployee
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingByEmployee(IN p_employeeID INT)
+BEGIN
+    SELECT t.pk_TrainingAppraisalsZALVAVIAID AS ID, t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId AS EmpID,
+           t.fk_TrainingAppraisalsZALVAVIATraGrEmpTrainingGroupId AS TrainingGroupID, g.`Name` AS TrainingGroupName,
+           t.EmployeeStatus, t.EmployeeBeginDate, t.EmployeeEndDate, t.fk_TrainingAppraisalsZALVAVIAResponsibleID AS ResponsibleID
+    FROM Orh_Tra_TrainingAppraisalsZALVAVIA t
+    LEFT JOIN Orh_Tra_TrainingGroup g ON g.pk_TrainingGroupID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpTrainingGroupId
+    WHERE t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId = p_employeeID AND t.`Status` = 'A'
+      AND (t.EmployeeStatus IS NULL OR t.EmployeeStatus <> 'F')
+    ORDER BY t.EmployeeEndDate, g.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingByResponsible
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingByResponsible(IN p_responsibleID INT)
+BEGIN
+    -- Responsible 0: the pending appraisals of every responsible.
+    SELECT t.pk_TrainingAppraisalsZALVAVIAID AS ID, t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId AS EmpID,
+           e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           t.fk_TrainingAppraisalsZALVAVIATraGrEmpTrainingGroupId AS TrainingGroupID, g.`Name` AS TrainingGroupName,
+           t.ResponsibleStatus, t.ResponsibleBeginDate, t.ResponsibleEndDate, t.fk_TrainingAppraisalsZALVAVIAResponsibleID AS ResponsibleID
+    FROM Orh_Tra_TrainingAppraisalsZALVAVIA t
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId
+    LEFT JOIN Orh_Tra_TrainingGroup g ON g.pk_TrainingGroupID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpTrainingGroupId
+    WHERE (p_responsibleID = 0 OR t.fk_TrainingAppraisalsZALVAVIAResponsibleID = p_responsibleID) AND t.`Status` = 'A'
+      AND (t.ResponsibleStatus IS NULL OR t.ResponsibleStatus <> 'F')
+    ORDER BY t.ResponsibleEndDate, e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingAssistantByCompromiseDate
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingAssistantByCompromiseDate(IN p_date DATETIME)
+BEGIN
+    -- Employees whose appraisal, still pending, was due on the date.
+    SELECT t.pk_TrainingAppraisalsZALVAVIAID AS ID, e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, e.Email,
+           t.fk_TrainingAppraisalsZALVAVIAResponsibleID AS ResponsibleID, g.`Name` AS TrainingGroupName, t.EmployeeEndDate
+    FROM Orh_Tra_TrainingAppraisalsZALVAVIA t
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpEmpId
+    LEFT JOIN Orh_Tra_TrainingGroup g ON g.pk_TrainingGroupID = t.fk_TrainingAppraisalsZALVAVIATraGrEmpTrainingGroupId
+    WHERE t.`Status` = 'A' AND (t.EmployeeStatus IS NULL OR t.EmployeeStatus <> 'F') AND DATE(t.EmployeeEndDate) = DATE(p_date)
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCompromiseDa
+GO
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCompromiseDa(IN p_date DATETIME)
+BEGIN
+    -- Responsibles with an appraisal, still pending, due on the date.
+    SELECT DISTINCT r.pk_EmpID AS ResponsibleID, r.`Name` AS ResponsibleName, r.Surname AS ResponsibleSurname, r.Email
+    FROM Orh_Tra_TrainingAppraisalsZALVAVIA t
+    JOIN Orh_Emp_Employee r ON r.pk_EmpID = t.fk_TrainingAppraisalsZALVAVIAResponsibleID
+    WHERE t.`Status` = 'A' AND (t.ResponsibleStatus IS NULL OR t.ResponsibleStatus <> 'F') AND DATE(t.ResponsibleEndDate) = DATE(p_date)
+    ORDER BY r.Surname, r.`Name`;
+END
+GO
+-- ===================== Salary review =====================
+DROP PROCEDURE IF EXISTS I_RALRINIASalaryReviewInstance_ListByGroupDescendantDataTable
+GO
+CREATE PROCEDURE I_RALRINIASalaryReviewInstance_ListByGroupDescendantDataTable(IN p_groupID INT, IN p_key VARCHAR(255), IN p_undefinedText VARCHAR(255))
+BEGIN
+    -- The salary review instances of the group and the groups under it; a missing job reads as the given text.
+    WITH RECURSIVE g AS (
+        SELECT pk_RecompenceGroupID FROM RALRINIA_Orh_Rec_RecompenceGroup WHERE pk_RecompenceGroupID = p_groupID
+        UNION ALL
+        SELECT c.pk_RecompenceGroupID FROM g JOIN RALRINIA_Orh_Rec_RecompenceGroup c ON c.fk_RecompenceGroupParentID = g.pk_RecompenceGroupID)
+    SELECT i.pk_SalaryReviewInstanceID, i.fk_SalaryReviewInstanceEmployeeID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
+           COALESCE(j.`Name`, p_undefinedText) AS JobName, grp.`Name` AS GroupName, i.QuantityPercentage, i.WorkingDayPercentage,
+           i.Communicated, i.IsBlocked, i.CommunicationDate, i.RemarksDirector, i.RemarksRRHH, i.RemarksManagement, i.LastUpdateDate, i.LastUpdateEmployee
+    FROM RALRINIA_Orh_Rec_SalaryReviewInstance i JOIN g ON g.pk_RecompenceGroupID = i.fk_SalaryReviewInstanceRecompenceGroupID
+    JOIN RALRINIA_Orh_Rec_RecompenceGroup grp ON grp.pk_RecompenceGroupID = i.fk_SalaryReviewInstanceRecompenceGroupID
+    LEFT JOIN Orh_Emp_Employee e ON e.pk_EmpID = i.fk_SalaryReviewInstanceEmployeeID
+    LEFT JOIN Orh_Job_Job j ON j.pk_JobID = i.fk_SalaryReviewInstanceJobID
+    ORDER BY e.Surname, e.`Name`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RALRINIASalaryReviewInstance_ListDataByInstance
+GO
+CREATE PROCEDURE I_RALRINIASalaryReviewInstance_ListDataByInstance(IN p_instanceID INT, IN p_key VARCHAR(255))
+BEGIN
+    -- The instance with the employee's latest recompence data.
+    SELECT i.pk_SalaryReviewInstanceID, i.fk_SalaryReviewInstanceEmployeeID AS EmpID, i.QuantityPercentage, i.WorkingDayPercentage,
+           d.pk_EmployeeRecompenceDataDate AS RecompenceDataDate, d.GrossSalary, d.EarnedSalary, d.Plus, d.Plus2,
+           CAST(d.GrossSalary * COALESCE(i.QuantityPercentage, 0) / 100 AS DOUBLE) AS Quantity
+    FROM RALRINIA_Orh_Rec_SalaryReviewInstance i
+    LEFT JOIN RALRINIA_Orh_Emp_EmployeeRecompenceData d ON d.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID
+        AND d.pk_EmployeeRecompenceDataDate = (SELECT MAX(x.pk_EmployeeRecompenceDataDate) FROM RALRINIA_Orh_Emp_EmployeeRecompenceData x
+            WHERE x.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID)
+    WHERE i.pk_SalaryReviewInstanceID = p_instanceID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_RALRINIASalaryReviewInstance_GetTotalBudgetForSalaryReview
+GO
+CREATE PROCEDURE I_RALRINIASalaryReviewInstance_GetTotalBudgetForSalaryReview(IN p_groupID INT, IN p_key VARCHAR(255))
+BEGIN
+    -- The latest gross salaries of the employees under review in the group tree, raised by the
+    -- mean salary increment of the recompence data.
+    WITH RECURSIVE g AS (
+        SELECT pk_RecompenceGroupID FROM RALRINIA_Orh_Rec_RecompenceGroup WHERE pk_RecompenceGroupID = p_groupID
+        UNION ALL
+        SELECT c.pk_RecompenceGroupID FROM g JOIN RALRINIA_Orh_Rec_RecompenceGroup c ON c.fk_RecompenceGroupParentID = g.pk_RecompenceGroupID)
+    SELECT CAST(SUM(d.GrossSalary) * COALESCE((SELECT MAX(SalaryMediumPercentageIncrement) FROM RALRINIA_Orh_Rec_RecompenceData), 0) / 100 AS DOUBLE) AS TotalBudget
+    FROM RALRINIA_Orh_Rec_SalaryReviewInstance i JOIN g ON g.pk_RecompenceGroupID = i.fk_SalaryReviewInstanceRecompenceGroupID
+    JOIN RALRINIA_Orh_Emp_EmployeeRecompenceData d ON d.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID
+        AND d.pk_EmployeeRecompenceDataDate = (SELECT MAX(x.pk_EmployeeRecompenceDataDate) FROM RALRINIA_Orh_Emp_EmployeeRecompenceData x
+            WHERE x.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_RALRINIASalaryReviewInstance_GetUsedBudgetForSalaryReview
+GO
+CREATE PROCEDURE I_RALRINIASalaryReviewInstance_GetUsedBudgetForSalaryReview(IN p_groupID INT, IN p_key VARCHAR(255))
+BEGIN
+    -- The increments given in the group tree: each instance's percentage of the employee's latest gross salary.
+    WITH RECURSIVE g AS (
+        SELECT pk_RecompenceGroupID FROM RALRINIA_Orh_Rec_RecompenceGroup WHERE pk_RecompenceGroupID = p_groupID
+        UNION ALL
+        SELECT c.pk_RecompenceGroupID FROM g JOIN RALRINIA_Orh_Rec_RecompenceGroup c ON c.fk_RecompenceGroupParentID = g.pk_RecompenceGroupID)
+    SELECT CAST(SUM(d.GrossSalary * COALESCE(i.QuantityPercentage, 0) / 100) AS DOUBLE) AS UsedBudget
+    FROM RALRINIA_Orh_Rec_SalaryReviewInstance i JOIN g ON g.pk_RecompenceGroupID = i.fk_SalaryReviewInstanceRecompenceGroupID
+    JOIN RALRINIA_Orh_Emp_EmployeeRecompenceData d ON d.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID
+        AND d.pk_EmployeeRecompenceDataDate = (SELECT MAX(x.pk_EmployeeRecompenceDataDate) FROM RALRINIA_Orh_Emp_EmployeeRecompenceData x
+            WHERE x.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID);
 END
 GO
