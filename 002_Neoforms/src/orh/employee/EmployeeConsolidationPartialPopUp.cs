@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using ZalnoTra;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {

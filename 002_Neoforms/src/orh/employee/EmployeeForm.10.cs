@@ -21,15 +21,13 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using System.Net.Mail;
 
-using ZalnoTra.UserParameters;
-using ZalnoTra.UserParameters.Dialogs;
 
-using integradbaccess.Filters;
 
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Drawing.Printing;
 using System.Collections;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 
 namespace Neo.forms.orh.employee
@@ -358,41 +356,41 @@ namespace Neo.forms.orh.employee
                                     R_Employee_Job.DomainObjectID insertEmpJobID1 = new R_Employee_Job.DomainObjectID("EO",
                                     Convert.ToDateTime(r.Cells["BeginDate"].Text), false, _empleado.ID, Convert.ToInt32(r.Cells["JobID"].Text));
 
-                                    R_Employee_Job empJobInsert = new R_Employee_Job(insertEmpJobID1);
+                                    R_Employee_Job empJobInsert1 = new R_Employee_Job(insertEmpJobID1);
 
                                     if (DBNull.Value.Equals(r.Cells["EndDate"].Value) || String.IsNullOrEmpty(r.Cells["EndDate"].Value.ToString()))
                                     {
-                                        empJobInsert.EndDate = null;
+                                        empJobInsert1.EndDate = null;
                                     }
                                     else
                                     {
-                                        empJobInsert.EndDate = Convert.ToDateTime(r.Cells["EndDate"].Value);
+                                        empJobInsert1.EndDate = Convert.ToDateTime(r.Cells["EndDate"].Value);
                                     }
-                                    empJobInsert.Remarks = r.Cells["Remarks"].Value.ToString();
+                                    empJobInsert1.Remarks = r.Cells["Remarks"].Value.ToString();
                                     if (DBNull.Value.Equals(r.Cells["IsTemporary"].Value) || String.IsNullOrEmpty(r.Cells["IsTemporary"].Value.ToString()))
                                     {
-                                        empJobInsert.IsTemporary = null;
+                                        empJobInsert1.IsTemporary = null;
                                     }
                                     else
                                     {
-                                        empJobInsert.IsTemporary = Convert.ToBoolean(r.Cells["IsTemporary"].Value);
+                                        empJobInsert1.IsTemporary = Convert.ToBoolean(r.Cells["IsTemporary"].Value);
                                     }
-                                    empJobInsert.LastUpdate = DateTime.Now;
+                                    empJobInsert1.LastUpdate = DateTime.Now;
 
                                     double percentageDoubleInsert1 = 0;
                                     double.TryParse(r.Cells["JobOccupationPercentage"].Value.ToString(), out percentageDoubleInsert1);
-                                    empJobInsert.OccupationPercentage = percentageDoubleInsert1;
+                                    empJobInsert1.OccupationPercentage = percentageDoubleInsert1;
 
-                                    if (dao.Insert(empJobInsert) == null)
+                                    if (dao.Insert(empJobInsert1) == null)
                                     {
-                                        Log.Write("EmployeeForm.UpdateJobHistory: Adding JobID=" + empJobInsert.ID.JobID +
-                                              " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                        Log.Write("EmployeeForm.UpdateJobHistory: Adding JobID=" + empJobInsert1.ID.JobID +
+                                              " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
 
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
 
-                                    Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + empJobInsert.ID.JobID +
-                                          " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                    Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + empJobInsert1.ID.JobID +
+                                          " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
                                 }
                                 else
                                 {

@@ -24,6 +24,7 @@ using integradbaccess.DataAccess;
 using IntegraDBAccess.Core;
 using ZalnoTra;
 using NeoUtils;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 #endregion
 
@@ -60,7 +61,7 @@ namespace Neo.forms.orh.employee
         if (string.IsNullOrEmpty(abierto.Cells["OutDate"].Value.ToString()))
         {
           NeoMessage.Show(
-            MessageType.Info,
+            NeoMessage.INFO_BOX,
             Program.AppName,
             "",
             EmployeeForm_lbl_ContractOpenAlreadyExists,
@@ -142,7 +143,7 @@ namespace Neo.forms.orh.employee
       List<UltraGridRow> selRows = neoUltraGridContracts.GetSelectedRows();
       if (selRows.Count > 0)
         if (DialogResult.Yes == NeoMessage.Show(
-          MessageType.Warning,
+          NeoMessage.WARNING_BOX,
           Program.AppName,
           "",
           EmployeeForm_uGrid_confirmDeleteMessage,
@@ -200,7 +201,7 @@ namespace Neo.forms.orh.employee
           // Preguntar si se quiere abrir el archivo
 
           if (NeoMessage.Show(
-            MessageType.Warning,
+            NeoMessage.WARNING_BOX,
             Program.AppName,
             "",
             EmployeeForm_uGrid_confirmOpenExcelFile,

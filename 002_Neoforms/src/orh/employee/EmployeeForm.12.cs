@@ -17,10 +17,7 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using Neo;
 using Neo.forms.application;
-using Neo.forms.orh.licenses;
-using Neo.forms.orh.position;
 using Neo.forms.orh.tree;
-using IntegraDBAccess.License;
 using Neo.forms.orh.job;
  
 
@@ -37,7 +34,7 @@ namespace Neo.forms.orh.employee
         private void UpdateContracts()
         {
             
-            Log.Write("EmployeeForm.UpdateContracts", (int)Log.Levels.info);
+            Log.Write("EmployeeForm.UpdateContracts", Log.DEBUG);
 
             // Grouping is cleared before walking the rows, so the loop visits the data rows
             // themselves rather than group-by rows.
@@ -81,11 +78,11 @@ namespace Neo.forms.orh.employee
                                     {
                                         if (!eiDao.Delete(eiO))
                                         {
-                                            Log.Write("EmployeeForm.UpdateContracts: Deleting inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.error);
+                                            Log.Write("EmployeeForm.UpdateContracts: Deleting inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.ERROR);
 
                                             throw (new Exception(EmployeeForm_lbl_messageSaveError)); // "No s'ha pogut desar"
                                         }
-                                        Log.Write("EmployeeForm.UpdateContracts: Deleted inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.info);
+                                        Log.Write("EmployeeForm.UpdateContracts: Deleted inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.DEBUG);
 
                                         #region Tractament igual que en les files afegides
                                         //Creem clau amb la data del grid per si ha estat modificada
@@ -131,12 +128,12 @@ namespace Neo.forms.orh.employee
 
                                         if (eiDao.Insert(eiO) == null)
                                         {
-                                            Log.Write("EmployeeForm.UpdateContracts: Adding inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.error);
+                                            Log.Write("EmployeeForm.UpdateContracts: Adding inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.ERROR);
 
                                             throw (new Exception(EmployeeForm_lbl_messageSaveError)); // "No s'ha pogut desar"
                                         }
 
-                                        Log.Write("EmployeeForm.UpdateContracts: Added inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.info);
+                                        Log.Write("EmployeeForm.UpdateContracts: Added inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.DEBUG);
                                         #endregion 
                                     }
                                     else // Si la data de inici no ha estat modificada simplement fem l'update dels valors del grid en l'objecte
@@ -177,12 +174,12 @@ namespace Neo.forms.orh.employee
 
                                         if (eiDao.Update(eiO) == null)
                                         {
-                                            Log.Write("EmployeeForm.UpdateContracts: Updating inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.error);
+                                            Log.Write("EmployeeForm.UpdateContracts: Updating inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.ERROR);
 
                                             throw (new Exception(EmployeeForm_lbl_messageSaveError)); // "No s'ha pogut desar"
                                         }
 
-                                        Log.Write("EmployeeForm.UpdateContracts: Updated inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.info);
+                                        Log.Write("EmployeeForm.UpdateContracts: Updated inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.DEBUG);
                                     }
                                 }
                                 else
@@ -200,11 +197,11 @@ namespace Neo.forms.orh.employee
 
                                 if (!eiDao.Delete(eiO))
                                 {
-                                    Log.Write("EmployeeForm.UpdateContracts: Deleting inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.error);
+                                    Log.Write("EmployeeForm.UpdateContracts: Deleting inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.ERROR);
 
                                     throw (new Exception(EmployeeForm_lbl_messageSaveError)); // "No s'ha pogut desar"
                                 }
-                                Log.Write("EmployeeForm.UpdateContracts: Deleted inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, (int)Log.Levels.info);
+                                Log.Write("EmployeeForm.UpdateContracts: Deleted inDate=" + eiO.ID.InDate + " empID=" + _empleado.ID, Log.DEBUG);
 
                                 break;
                         }
@@ -214,8 +211,8 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                Log.Write("EmployeeForm.UpdateContracts " + ex.ToString(), (int)Log.Levels.error);
-                NeoMessage.Show((int)Neo.Program.MessageTypes.error, Program.AppName, "",EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridContracts_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1); // No s'ha pogut desar
+                Log.Write("EmployeeForm.UpdateContracts " + ex.ToString(), Log.ERROR);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "",EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridContracts_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1); // No s'ha pogut desar
             }
             // Runs whether or not the save failed, so the tab is reloaded from the database and
             // shows what was really stored.
@@ -229,7 +226,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void Competences_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("EmployeeForm.Competences_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " NewValue=" + e.Cell.Value.ToString(), (int)Log.Levels.info);
+            Log.Write("EmployeeForm.Competences_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " NewValue=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             // This guard stops re-entry: setting Flag below raises this event again, and the add,
             // delete and export handlers set the same flag while they change cells.
@@ -260,7 +257,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void neoUltraGridCompetences_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write(String.Format("EmployeeForm.neoUltraGridCompetences_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), (int)Log.Levels.info);
+            Log.Write(String.Format("EmployeeForm.neoUltraGridCompetences_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), Log.DEBUG);
 
             if (!_settingCompetencesData)
             {
@@ -280,10 +277,10 @@ namespace Neo.forms.orh.employee
                             double maxLevelCompetencia = Convert.ToDouble(e.Cell.Row.Cells["MaxLevel"].Text);
                             if (intNewValue > maxLevelCompetencia)
                             {
-                                NeoMessage.Show((int)Neo.Program.MessageTypes.warning, Program.AppName, "",EmployeeForm_uGrid_neoUltraGridCompetences_lbl_MaxLevelPassed + " " + maxLevelCompetencia.ToString(), this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1); // NIVELL MÀXIM TREBALLAT: 
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "",EmployeeForm_uGrid_neoUltraGridCompetences_lbl_MaxLevelPassed + " " + maxLevelCompetencia.ToString(), this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1); // NIVELL MÀXIM TREBALLAT: 
                                 e.Cancel = true;
 
-                                Log.Write("EmployeeForm.neoUltraGridCompetences_beforeCellUpdateEvent: MessageBox NivelCompetencia > maxLevelCompetencia", (int)Log.Levels.info);
+                                Log.Write("EmployeeForm.neoUltraGridCompetences_beforeCellUpdateEvent: MessageBox NivelCompetencia > maxLevelCompetencia", Log.DEBUG);
                             }
                         }
                         break;
@@ -300,7 +297,7 @@ namespace Neo.forms.orh.employee
         private void btnAddCompetence_Click(object sender, EventArgs e)
         {
 
-            Log.Write("EmployeeForm.btnAddCompetence_Click", (int)Log.Levels.info);
+            Log.Write("EmployeeForm.btnAddCompetence_Click", Log.DEBUG);
 
             TreeDialog MDITree = new TreeDialog(TreeDialog.Type.Competences);
             MDITree.CompetencesAccepted += new TreeDialog.CompetencesAcceptHandler(MDITree_CompetencesAccepted);
@@ -341,6 +338,38 @@ namespace Neo.forms.orh.employee
 
         }
 
+        /// <summary>
+        /// Shows the org chart in an MDI tab as the navigation does. If the org chart is already
+        /// open, that tab is reused instead of opening a second form.
+        /// </summary>
+        private void OpenOrgChart()
+        {
+            MDIMain mdiMain = (MDIMain)MdiParent;
+            MdiTab tab;
+            foreach (Form childForm in this.ParentForm.MdiChildren)
+            {
+                if (childForm.Tag != null && childForm.Tag.ToString() == MDIMain.NAV_OM_ORGCHART)
+                {
+                    tab = mdiMain.ultraTabbedMdiManager1.TabFromForm(childForm);
+                    tab.Reposition(mdiMain.ultraTabbedMdiManager1.ActiveTab, MdiTabPosition.Next);
+                    childForm.Activate();
+                    return;
+                }
+            }
+
+            bool allowEditJobStruct;
+            using (new NHSession())
+                allowEditJobStruct = new Gen_SystemOptionDao().EqualValue("WEB_CFG_ALLOWEDITJOBSTRUCT", "Y");
+            var form = new Neo.forms.application.orgchart.OrgChartForm(allowEditJobStruct);
+            form.Tag = MDIMain.NAV_OM_ORGCHART;
+            form.MdiParent = MdiParent;
+            form.WindowState = FormWindowState.Maximized;
+            form.Text = rm.GetString("JobStruct_lbl_lblOrgChart");
+            form.Show();
+            tab = mdiMain.ultraTabbedMdiManager1.TabFromForm(form);
+            tab.Reposition(mdiMain.ultraTabbedMdiManager1.TabFromForm(this), MdiTabPosition.Next);
+        }
+
         private void MDITree_OpenJobButtonClicked(object sender, EventArgs e)
         {
             _openJobButtonClicked = true;
@@ -358,7 +387,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void MDITree_CompetencesAccepted(object sender, TreeDialog.CompetencesAcceptEventArgs e)
         {
-            Log.Write("EmployeeForm.MDITree_CompetencesAccepted competenceList=" + e.SelectedCompetencesList.ToString(), (int)Log.Levels.info);
+            Log.Write("EmployeeForm.MDITree_CompetencesAccepted competenceList=" + e.SelectedCompetencesList.ToString(), Log.DEBUG);
 
             // Set for the whole loop so that filling the new rows' cells doesn't mark them as
             // updated.
@@ -441,7 +470,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnDeleteCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteCompetences_Click", (int)Log.Levels.info);
+            Log.Write("EmployeeForm.btnDeleteCompetences_Click", Log.DEBUG);
 
             List<UltraGridRow> selectedRows = neoUltraGridCompetences.GetSelectedRows();
 
@@ -449,7 +478,7 @@ namespace Neo.forms.orh.employee
             // turned into "U".
             _settingCompetencesData = true;
 
-            if (selectedRows.Count > 0 && DialogResult.Yes == NeoMessage.Show((int)Neo.Program.MessageTypes.confirm, Program.AppName, "",EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) // Voleu eliminar els registres seleccionats
+            if (selectedRows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) // Voleu eliminar els registres seleccionats
             {
                 foreach (UltraGridRow uGridRow in selectedRows)
                 {
@@ -494,7 +523,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnExportCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportCompetences_Click", (int)Log.Levels.info);
+            Log.Write("EmployeeForm.btnExportCompetences_Click", Log.DEBUG);
 
             _settingCompetencesData = true;
 
@@ -513,7 +542,7 @@ namespace Neo.forms.orh.employee
 
                     // The file is opened only when the user agrees and the file exists, through
                     // the shell's default program for its type.
-                    if (NeoMessage.Show((int)Neo.Program.MessageTypes.confirm, Program.AppName, "",EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes && File.Exists(saveExcelDialog.FileName))
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes && File.Exists(saveExcelDialog.FileName))
                     {
                         Process proc = new Process();
                         proc.StartInfo.FileName = saveExcelDialog.FileName;
@@ -542,7 +571,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void neoUltraGridCompetences_viewEvent(object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.neoUltraGridCompetences_viewEvent", (int)Log.Levels.info);
+            Log.Write("EmployeeForm.neoUltraGridCompetences_viewEvent", Log.DEBUG);
 
             List<UltraGridRow> selectedRows = neoUltraGridCompetences.GetSelectedRows();
 

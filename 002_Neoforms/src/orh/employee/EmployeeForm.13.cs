@@ -11,9 +11,7 @@ using Neo.forms.application;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using Neo.Plugins;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using ZalnoTra.Common;
 using integradbaccess;
 
 namespace Neo.forms.orh.employee

@@ -9,7 +9,6 @@ using NeoUtils;
 using ZalnoTra;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.util.Reports;
 using integradbaccess.util;
 using Neo.forms.application;
 using Neo.forms.orh.job;
@@ -218,7 +217,7 @@ namespace Neo.forms.orh.employee
             catch (Exception ex)
             {
                 Log.Write("EmployeeForm.UpdateCompetences " + ex.ToString(), 2);
-                NeoMessage.Show((int)NeoMessage.MessageType.ERROR, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridCompetences_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridCompetences_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
             // Runs on both success and failure, so the grid always shows the database state and
             // the row flags are rebuilt.
@@ -393,7 +392,7 @@ namespace Neo.forms.orh.employee
                                         }
                                         catch
                                         {
-                                            NeoMessage.Show((int)NeoMessage.MessageType.ERROR, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                            NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                     }
                                 }
@@ -486,7 +485,7 @@ namespace Neo.forms.orh.employee
             Log.Write("EmployeeForm.btnDeleteFilesPersonal_Click", 0);
             this._settingFilesPersonalData = true;
             List<UltraGridRow> aRows = neoUltraGridFilesPersonal.GetSelectedRows();
-            if ((aRows.Count > 0) && (DialogResult.Yes == NeoMessage.Show((int)NeoMessage.MessageType.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
+            if ((aRows.Count > 0) && (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
             {
                 foreach (UltraGridRow row in aRows)
                 {
@@ -529,7 +528,7 @@ namespace Neo.forms.orh.employee
                 {
                     this.neoUltraGridFilesPersonal.ExportToExcel(saveExcelDialog.FileName);
                     // The file is opened only if the user agrees and the export file exists.
-                    if ((DialogResult.Yes == NeoMessage.Show((int)NeoMessage.MessageType.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) && File.Exists(saveExcelDialog.FileName))
+                    if ((DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) && File.Exists(saveExcelDialog.FileName))
                     {
                         System.Diagnostics.Process excelF = new System.Diagnostics.Process();
                         excelF.StartInfo.FileName = saveExcelDialog.FileName;

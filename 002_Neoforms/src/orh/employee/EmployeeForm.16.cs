@@ -18,6 +18,7 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using HAlign = Infragistics.Win.HAlign;
 using VAlign = Infragistics.Win.VAlign;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {
@@ -25,7 +26,7 @@ namespace Neo.forms.orh.employee
     {
         private void FormatFilesCVList()
         {
-            Log.Write("EmployeeForm.FormatFilesCVList", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.FormatFilesCVList", Log.DEBUG);
             neoUltraGridFilesCV.Grid.DisplayLayout.ClearGroupByColumns();
             // Status is hidden even though it is given a drop-down list; the value is still kept
             // in the row and saved.
@@ -53,7 +54,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesCVModified()
         {
-            Log.Write("EmployeeForm.SetFilesCVModified", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.SetFilesCVModified", Log.DEBUG);
             // Records that this tab has unsaved changes and marks the tab title, then marks the
             // form as modified.
             _filesCVTabModified = true;
@@ -63,7 +64,7 @@ namespace Neo.forms.orh.employee
 
         private void UpdateFilesCV()
         {
-            Log.Write("EmployeeForm.UpdateFilesCV", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.UpdateFilesCV", Log.DEBUG);
             neoUltraGridFilesCV.Grid.DisplayLayout.ClearGroupByColumns();
             // Any failure stops the loop at the failing row; rows before it stay saved, and the
             // grid is reloaded from the database in either case.
@@ -119,7 +120,7 @@ namespace Neo.forms.orh.employee
                                     Log.Write("EmployeeForm.UpdateFilesCV: Adding fileID=" + oFiles.FileID + " empID=" + oFiles.Employee, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                else Log.Write("EmployeeForm.UpdateFilesCV: Added fileID=" + oFiles.FileID + " empID=" + oFiles.Employee, Log.MESSAGE);
+                                else Log.Write("EmployeeForm.UpdateFilesCV: Added fileID=" + oFiles.FileID + " empID=" + oFiles.Employee, Log.DEBUG);
                                 break;
                             case "U":
                                 // Rows flagged "U" or "X" were loaded from the database, and the
@@ -145,7 +146,7 @@ namespace Neo.forms.orh.employee
                                     Log.Write("EmployeeForm.UpdateFilesCV: Updating fileID=" + oOriginalFile.FileID + " empID=" + oOriginalFile.Employee, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                else Log.Write("EmployeeForm.UpdateFilesCV: Updated fileID=" + oOriginalFile.FileID + " empID=" + oOriginalFile.Employee, Log.MESSAGE);
+                                else Log.Write("EmployeeForm.UpdateFilesCV: Updated fileID=" + oOriginalFile.FileID + " empID=" + oOriginalFile.Employee, Log.DEBUG);
                                 break;
                             case "X":
                                 // Deletion works on the stored entity, not on the grid row, so the
@@ -158,7 +159,7 @@ namespace Neo.forms.orh.employee
                                     Log.Write("EmployeeForm.UpdateFilesCV: Deleting fileID=" + oDeleteFile.FileID + " empID=" + oDeleteFile.Employee, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                else Log.Write("EmployeeForm.UpdateFilesCV: Deleted fileID=" + oDeleteFile.FileID + " empID=" + oDeleteFile.Employee, Log.MESSAGE);
+                                else Log.Write("EmployeeForm.UpdateFilesCV: Deleted fileID=" + oDeleteFile.FileID + " empID=" + oDeleteFile.Employee, Log.DEBUG);
                                 break;
                         }
                     }
@@ -167,7 +168,7 @@ namespace Neo.forms.orh.employee
             catch (Exception ex)
             {
                 Log.Write("EmployeeForm.UpdateFilesCV " + ex, Log.ERROR);
-                NeoMessage.Show(TypeMessage.ERROR, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
             // Reloading rebuilds the table from the database, which clears every Flag and drops
             // rows that were only added or marked.
@@ -176,7 +177,7 @@ namespace Neo.forms.orh.employee
         
         private void FilesCompetences_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesCompetences_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG_MED);
+            Log.Write("EmployeeForm.FilesCompetences_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
             // The guard stops a change made inside this handler, or while the tab is being filled,
             // from running the checks again.
             if (!_settingFilesCompetencesData)
@@ -199,7 +200,7 @@ namespace Neo.forms.orh.employee
 
         private void FilesCompetences_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesCompetences_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG_MED);
+            Log.Write("EmployeeForm.FilesCompetences_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
             if (!_settingFilesCompetencesData)
             {
                 _settingFilesCompetencesData = true;
@@ -227,7 +228,7 @@ namespace Neo.forms.orh.employee
 
         private void btnViewFilesCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnViewFilesCompetences_Click", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.btnViewFilesCompetences_Click", Log.DEBUG);
             try
             {
                 using (new NHSession())
@@ -250,7 +251,7 @@ namespace Neo.forms.orh.employee
                                 var oFilesDao = new Orh_Emp_EmployeeFileDao();
                                 // The entity in the grid has no content, so it is loaded again by
                                 // ID before its bytes are written to the temporary file.
-                                oFiles = oFilesDao.Load(new Orh_Emp_EmployeeFile.DomainObjectID(oFiles.FileID));
+                                oFiles = oFilesDao.Load(new Orh_Emp_EmployeeFile.DomainObjectID(oFiles.FileID, false));
                                 fs.Write(oFiles.File, 0, oFiles.File.Length);
                                 fs.Close();
                                 if (File.Exists(strPathtTemp))
@@ -276,7 +277,7 @@ namespace Neo.forms.orh.employee
                                         }
                                         catch
                                         {
-                                            NeoMessage.Show(TypeMessage.ERROR, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                            NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                     }
                                 }
@@ -297,7 +298,7 @@ namespace Neo.forms.orh.employee
 
         private void btnAddFileCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnAddFileCompetences_Click", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.btnAddFileCompetences_Click", Log.DEBUG);
             // Setting the guard first keeps the cell events raised while filling the new row from
             // flagging it as "U".
             _settingFilesCompetencesData = true;
@@ -353,12 +354,12 @@ namespace Neo.forms.orh.employee
 
         private void btnDeleteFilesCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteFilesCompetences_Click", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.btnDeleteFilesCompetences_Click", Log.DEBUG);
             _settingFilesCompetencesData = true;
             var rows = neoUltraGridFilesCompetences.GetSelectedRows();
             if (rows.Count > 0)
             {
-                if (NeoMessage.Show(TypeMessage.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     foreach (UltraGridRow row in rows)
                     {
@@ -388,7 +389,7 @@ namespace Neo.forms.orh.employee
 
         private void btnExportFilesCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportFilesCompetences_Click", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.btnExportFilesCompetences_Click", Log.DEBUG);
             _settingFilesCompetencesData = true;
             if (saveExcelDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -396,7 +397,7 @@ namespace Neo.forms.orh.employee
                 try
                 {
                     neoUltraGridFilesCompetences.ExportToExcel(saveExcelDialog.FileName);
-                    if (NeoMessage.Show(TypeMessage.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         if (File.Exists(saveExcelDialog.FileName))
                         {
@@ -424,7 +425,7 @@ namespace Neo.forms.orh.employee
 
         private void InitializeFilesCompetencesTab()
         {
-            Log.Write("EmployeeForm.InitializeFilesCompetencesTab", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.InitializeFilesCompetencesTab", Log.DEBUG);
             _fileCompetencesStatusItems = new ValueList();
             _fileCompetencesStatusItems.ValueListItems.Add('P', EmployeeForm_uGrid_neoUltraGridFiles_lblPublic);
             _fileCompetencesStatusItems.ValueListItems.Add('V', EmployeeForm_uGrid_neoUltraGridFiles_lblPrivate);
@@ -434,7 +435,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesCompetencesTabData()
         {
-            Log.Write("EmployeeForm.SetFilesCompetencesTabData", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.SetFilesCompetencesTabData", Log.DEBUG);
             _settingFilesCompetencesData = true;
             neoUltraGridFilesCompetences.AutoResizeColumns = false;
             // The guard is held while the data source is replaced so binding does not trigger the
@@ -446,7 +447,7 @@ namespace Neo.forms.orh.employee
 
         private DataTable CreateDataTable_FilesCompetences()
         {
-            Log.Write("EmployeeForm.CreateDataTable_FilesCompetences", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.CreateDataTable_FilesCompetences", Log.DEBUG);
             List<Orh_Emp_EmployeeFile> oList = new List<Orh_Emp_EmployeeFile>();
             Orh_Emp_EmployeeFileDao oRFilesDao;
             using (new NHSession())
@@ -518,7 +519,7 @@ namespace Neo.forms.orh.employee
 
         private void FormatFilesCompetencesList()
         {
-            Log.Write("EmployeeForm.FormatFilesCompetencesList", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.FormatFilesCompetencesList", Log.DEBUG);
             neoUltraGridFilesCompetences.Grid.DisplayLayout.ClearGroupByColumns();
             neoUltraGridFilesCompetences.SetHiddenColumns(new[] { "Flag", "EmployeeFiles", "EmployeeFiles_Original", "FilePath", "Status" }, true);
             neoUltraGridFilesCompetences.SetColumnsStyle(new[] { "Status" }, ColumnStyle.DropDownList);
@@ -542,7 +543,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesCompetencesModified()
         {
-            Log.Write("EmployeeForm.SetFilesCompetencesModified", Log.DEBUG_MED);
+            Log.Write("EmployeeForm.SetFilesCompetencesModified", Log.DEBUG);
             _filesCompetencesTabModified = true;
             SetTabNameModified(ultraTabControl1.Tabs["FILESCOMPETENCES"]);
             SetModified();

@@ -9,7 +9,6 @@ using System.Security.Principal;
 using Neo.forms;
 using Neo.forms.orh;
 using ZalnoTra;
-using restriction = NeoUtils.Common.Restriction;
 
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinGrid;
@@ -22,7 +21,7 @@ using integradbaccess.DataAccess;
 using integradbaccess.util;
 using NeoUtils;
 using System.Data;
-using Neo.reports.orh.employee.salary;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {
@@ -32,7 +31,7 @@ namespace Neo.forms.orh.employee
 
         private void UpdateFilesSalary()
         {
-            Log.Write("EmployeeForm.UpdateFilesSalary", Log.TRACE);
+            Log.Write("EmployeeForm.UpdateFilesSalary", Log.DEBUG);
 
             // Grouping is cleared first because a grouped grid lists group rows at the top level,
             // and the loop below would then not reach the data rows and their cells.
@@ -93,7 +92,7 @@ namespace Neo.forms.orh.employee
                                 }
                                 else
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesSalary: Added fileID=" + eFile0.FileID.ToString() + " empID=" + eFile0.Employee, Log.TRACE);
+                                    Log.Write("EmployeeForm.UpdateFilesSalary: Added fileID=" + eFile0.FileID.ToString() + " empID=" + eFile0.Employee, Log.DEBUG);
                                 }
                                 break;
                             case EmployeeFile.FLAG_UPDATED:
@@ -121,7 +120,7 @@ namespace Neo.forms.orh.employee
                                 }
                                 else
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesSalary: Updated fileID=" + eFile.FileID.ToString() + " empID=" + eFile.Employee, Log.TRACE);
+                                    Log.Write("EmployeeForm.UpdateFilesSalary: Updated fileID=" + eFile.FileID.ToString() + " empID=" + eFile.Employee, Log.DEBUG);
                                 }
                                 break;
 
@@ -138,7 +137,7 @@ namespace Neo.forms.orh.employee
                                 }
                                 else
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesSalary: Deleted fileID=" + eFile1.FileID.ToString() + " empID=" + eFile1.Employee, Log.TRACE);
+                                    Log.Write("EmployeeForm.UpdateFilesSalary: Deleted fileID=" + eFile1.FileID.ToString() + " empID=" + eFile1.Employee, Log.DEBUG);
                                 }
                                 break;
                         }
@@ -148,7 +147,7 @@ namespace Neo.forms.orh.employee
             catch (Exception ex)
             {
                 Log.Write("EmployeeForm.UpdateFilesSalary " + ex.ToString(), Log.ERROR);
-                NeoMessage.Show((int)NeoMessage.NeoMessageTypes.Error, Program.AppName, String.Empty, this.EmployeeForm_lbl_messageSaveError + ": " + this.EmployeeForm_uGrid_neoUltraGridFiles_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, String.Empty, this.EmployeeForm_lbl_messageSaveError + ": " + this.EmployeeForm_uGrid_neoUltraGridFiles_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
 
             // The tab is always reloaded from the database, even after an error. This drops every
@@ -158,7 +157,7 @@ namespace Neo.forms.orh.employee
 
         private void FilesCosts_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesCosts_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.TRACE);
+            Log.Write("EmployeeForm.FilesCosts_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
             // This guard stops a handler from running while code is filling or changing cells
             // itself. Otherwise, setting Flag in the after-update handler would re-enter these
@@ -186,7 +185,7 @@ namespace Neo.forms.orh.employee
 
         private void FilesCosts_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesCosts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.TRACE);
+            Log.Write("EmployeeForm.FilesCosts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
 
             if (!_settingFilesCostsData)
             {
@@ -219,7 +218,7 @@ namespace Neo.forms.orh.employee
 
         private void btnViewFilesCosts_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnViewFilesCosts_Click", Log.TRACE);
+            Log.Write("EmployeeForm.btnViewFilesCosts_Click", Log.DEBUG);
 
             try
             {
@@ -275,7 +274,7 @@ namespace Neo.forms.orh.employee
                                         }
                                         catch
                                         {
-                                            NeoMessage.Show((int)NeoMessage.NeoMessageTypes.Error, Program.AppName, string.Empty, this.EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                            NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, string.Empty, this.EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                     }
                                 }
@@ -298,7 +297,7 @@ namespace Neo.forms.orh.employee
 
         private void btnAddFileCosts_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnAddFileCosts_Click", Log.TRACE);
+            Log.Write("EmployeeForm.btnAddFileCosts_Click", Log.DEBUG);
             // The guard stays on while the new row is filled, so these assignments do not trigger
             // the after-update handler and mark the row as updated.
             this._settingFilesCostsData = true;
@@ -372,10 +371,10 @@ namespace Neo.forms.orh.employee
 
         private void btnDeleteFilesCosts_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteFilesCosts_Click", Log.TRACE);
+            Log.Write("EmployeeForm.btnDeleteFilesCosts_Click", Log.DEBUG);
             _settingFilesCostsData = true;
             List<UltraGridRow> rows = this.neoUltraGridFilesCosts.GetSelectedRows();
-            if (rows.Count > 0 && DialogResult.Yes == NeoMessage.Show((int)NeoMessage.NeoMessageTypes.Warning, Program.AppName, String.Empty, this.EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+            if (rows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, String.Empty, this.EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
                 foreach (UltraGridRow row in rows)
                 {
@@ -407,7 +406,7 @@ namespace Neo.forms.orh.employee
 
         private void btnExportFilesCosts_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportFilesCosts_Click", Log.TRACE);
+            Log.Write("EmployeeForm.btnExportFilesCosts_Click", Log.DEBUG);
             // The guard is set during export so that grid changes made by the export are not seen
             // as edits.
             _settingFilesCostsData = true;
@@ -421,7 +420,7 @@ namespace Neo.forms.orh.employee
                 {
                     this.neoUltraGridFilesCosts.ExportToExcel(this.saveExcelDialog.FileName);
 
-                    if (NeoMessage.Show((int)NeoMessage.NeoMessageTypes.Warning, Program.AppName, String.Empty, this.EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, String.Empty, this.EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         if (File.Exists(this.saveExcelDialog.FileName))
                         {
@@ -448,7 +447,7 @@ namespace Neo.forms.orh.employee
 
         private void InitializeFilesCostsTab()
         {
-            Log.Write("EmployeeForm.InitializeFilesCostsTab", Log.TRACE);
+            Log.Write("EmployeeForm.InitializeFilesCostsTab", Log.DEBUG);
 
             this._fileCostsStatusItems = new ValueList();
             this._fileCostsStatusItems.ValueListItems.Add('P', this.EmployeeForm_uGrid_neoUltraGridFiles_lblPublic);
@@ -459,7 +458,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesCostsTabData()
         {
-            Log.Write("EmployeeForm.SetFilesCostsTabData", Log.TRACE);
+            Log.Write("EmployeeForm.SetFilesCostsTabData", Log.DEBUG);
             this._settingFilesCostsData = true;
 
             // The guard is set while the data source is replaced, so loading rows is not treated
@@ -472,7 +471,7 @@ namespace Neo.forms.orh.employee
 
         private System.Data.DataTable CreateDataTable_FilesCosts()
         {
-            Log.Write("EmployeeForm.CreateDataTable_FilesCosts", Log.TRACE);
+            Log.Write("EmployeeForm.CreateDataTable_FilesCosts", Log.DEBUG);
 
             List<Orh_Emp_EmployeeFile> listFiles = new List<Orh_Emp_EmployeeFile>();
             using (new NHSession())
@@ -571,7 +570,7 @@ namespace Neo.forms.orh.employee
 
         private void FormatFilesCostsList()
         {
-            Log.Write("EmployeeForm.FormatFilesCostsList", Log.TRACE);
+            Log.Write("EmployeeForm.FormatFilesCostsList", Log.DEBUG);
 
             // Grouping is cleared so the rebuilt list shows plain data rows.
             neoUltraGridFilesCosts.Grid.DisplayLayout.ClearGroupByColumns();
@@ -616,7 +615,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void SetFilesCostsModified()
         {
-            Log.Write("EmployeeForm.SetFilesCostsModified", Log.TRACE);
+            Log.Write("EmployeeForm.SetFilesCostsModified", Log.DEBUG);
 
             this._filesCostsTabModified = true;
             this.SetTabNameModified(this.ultraTabControl1.Tabs["FILESCOSTS"]);

@@ -22,7 +22,7 @@ namespace Neo.forms.orh.employee
     {
         private void UpdateFilesCosts()
         {
-            Log.Write("EmployeeForm.UpdateFilesCosts", LogLevel.Debug);
+            Log.Write("EmployeeForm.UpdateFilesCosts", Log.DEBUG);
             this.neoUltraGridFilesCosts.Grid.DisplayLayout.ClearGroupByColumns();
 
             // The first failing row throws and stops the loop. Rows already saved stay saved, and
@@ -81,12 +81,12 @@ namespace Neo.forms.orh.employee
                                     Orh_Emp_EmployeeFileDao employeesFilesDaoIns = new Orh_Emp_EmployeeFileDao();
                                     if (employeesFilesDaoIns.Insert(employee) == null)
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Adding fileID=" + employee.FileID.ToString() + " empID=" + employee.Employee.ToString(), LogLevel.Error);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Adding fileID=" + employee.FileID.ToString() + " empID=" + employee.Employee.ToString(), Log.ERROR);
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Added fileID=" + employee.FileID.ToString() + " empID=" + employee.Employee.ToString(), LogLevel.Debug);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Added fileID=" + employee.FileID.ToString() + " empID=" + employee.Employee.ToString(), Log.DEBUG);
                                     }
                                     break;
 
@@ -111,12 +111,12 @@ namespace Neo.forms.orh.employee
                                     Orh_Emp_EmployeeFileDao employeesFilesDaoUpd = new Orh_Emp_EmployeeFileDao();
                                     if (employeesFilesDaoUpd.Update(empleado) == null)
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Updating fileID=" + empleado.FileID.ToString() + " empID=" + empleado.Employee.ToString(), LogLevel.Error);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Updating fileID=" + empleado.FileID.ToString() + " empID=" + empleado.Employee.ToString(), Log.ERROR);
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Updated fileID=" + empleado.FileID.ToString() + " empID=" + empleado.Employee.ToString(), LogLevel.Debug);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Updated fileID=" + empleado.FileID.ToString() + " empID=" + empleado.Employee.ToString(), Log.DEBUG);
                                     }
                                     break;
 
@@ -128,12 +128,12 @@ namespace Neo.forms.orh.employee
                                     daoEmployeeFileDelete.Delete(employeefileDelete);
                                     if (daoEmployeeFileDelete.Delete(employeefileDelete) == false)
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Deleting fileID=" + employeefileDelete.FileID.ToString() + " empID=" + employeefileDelete.Employee.ToString(), LogLevel.Error);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Deleting fileID=" + employeefileDelete.FileID.ToString() + " empID=" + employeefileDelete.Employee.ToString(), Log.ERROR);
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
-                                        Log.Write("EmployeeForm.UpdateFilesCosts: Deleted fileID=" + employeefileDelete.FileID.ToString() + " empID=" + employeefileDelete.Employee.ToString(), LogLevel.Debug);
+                                        Log.Write("EmployeeForm.UpdateFilesCosts: Deleted fileID=" + employeefileDelete.FileID.ToString() + " empID=" + employeefileDelete.Employee.ToString(), Log.DEBUG);
                                     }
 
                                     break;
@@ -145,7 +145,7 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                Log.Write("EmployeeForm.UpdateFilesCosts " + ex.ToString(), LogLevel.Error);
+                Log.Write("EmployeeForm.UpdateFilesCosts " + ex.ToString(), Log.ERROR);
                 NeoMessage.Show(1, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this);
             }
             //Refresh the data
@@ -155,7 +155,7 @@ namespace Neo.forms.orh.employee
 
         private void Salary_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("EmployeeForm.Salary_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), LogLevel.Debug);
+            Log.Write("EmployeeForm.Salary_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             // _settingSalaryData guards against re-entry: changes made by code set it, so these
             // events skip their checks. Every early return must set it back to false, or later
@@ -196,7 +196,7 @@ namespace Neo.forms.orh.employee
                                     //Mensaje:La fecha inicial debe ser menor a la fecha final
                                     NeoMessage.Show(4, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this);
                                     e.Cancel = true;
-                                    Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message StartDate>EndDate", LogLevel.Debug);
+                                    Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
                                     this._settingSalaryData = false;
                                     return;
                                 }
@@ -211,7 +211,7 @@ namespace Neo.forms.orh.employee
                                         //Mensaje:Ya existe un salario con esa fecha inicial
                                         NeoMessage.Show(4, Program.AppName, "", EmployeeForm_lbl_messageSalaryBeginDateAlreadyExist, this);
                                         e.Cancel = true;
-                                        Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message Ya existe un salario con esa fecha inicial", LogLevel.Debug);
+                                        Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message Ya existe un salario con esa fecha inicial", Log.DEBUG);
                                         this._settingSalaryData = false;
                                         return;
                                     }
@@ -234,7 +234,7 @@ namespace Neo.forms.orh.employee
                                 //Mensaje:Fecha fin del registro menor a fecha de inicio.
                                 NeoMessage.Show(4, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this);
                                 e.Cancel = true;
-                                Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message StartDate>EndDate", LogLevel.Debug);
+                                Log.Write("EmployeeForm.neoUltraGridSalary_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
                                 this._settingSalaryData = false;
                                 return;
                             }
@@ -313,7 +313,7 @@ namespace Neo.forms.orh.employee
 
         private void Salary_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("EmployeeForm.Salary_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), LogLevel.Debug);
+            Log.Write("EmployeeForm.Salary_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
             
             if (!this._settingSalaryData)
             {
@@ -368,7 +368,7 @@ namespace Neo.forms.orh.employee
         #region btnAddSalary_Click
         private void btnAddSalary_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnAddSalary_Click", LogLevel.Debug);
+            Log.Write("EmployeeForm.btnAddSalary_Click", Log.DEBUG);
             // Only one open period is allowed at a time: every existing row must have an end date
             // before a new row is added.
             foreach (UltraGridRow rw in this.neoUltraGridSalary.Rows)
@@ -426,7 +426,7 @@ namespace Neo.forms.orh.employee
 
         private void btnDeleteSalary_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteSalary_Click", LogLevel.Debug);
+            Log.Write("EmployeeForm.btnDeleteSalary_Click", Log.DEBUG);
             this._settingSalaryData = true;
             List<UltraGridRow> selRows = neoUltraGridSalary.GetSelectedRows();
             if (selRows.Count > 0)
@@ -461,7 +461,7 @@ namespace Neo.forms.orh.employee
         #region btnExportSalary_Click
         private void btnExportSalary_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportSalary_Click", LogLevel.Debug);
+            Log.Write("EmployeeForm.btnExportSalary_Click", Log.DEBUG);
             this._settingSalaryData = true;
             if (saveExcelDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -501,7 +501,7 @@ namespace Neo.forms.orh.employee
         #region SetSalaryTabData
         private void SetSalaryTabData()
         {
-            Log.Write("EmployeeForm.SetSalaryTabData", LogLevel.Debug);
+            Log.Write("EmployeeForm.SetSalaryTabData", Log.DEBUG);
 
             // The flag stays set while the data source is rebuilt, so binding does not fire the
             // edit handlers.
@@ -521,7 +521,7 @@ namespace Neo.forms.orh.employee
         /// <returns>Objeto DataTable.</returns>
         private DataTable CreateDataTable_Salary()
         {
-            Log.Write("EmployeeForm.CreateDataTable_Salary", LogLevel.Debug);
+            Log.Write("EmployeeForm.CreateDataTable_Salary", Log.DEBUG);
 
             IList<Gen_AdministrationItem> SalaryGross= new List<Gen_AdministrationItem>();
             IList<Gen_AdministrationItem> SalaryVariable = new List<Gen_AdministrationItem>();

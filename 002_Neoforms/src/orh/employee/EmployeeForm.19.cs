@@ -2,11 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ILOG.Gantt;
-using ILOG.Gantt.Model;
-using ILOG.Gantt.Graphic;
-using ILOG.Diagrammer.GDI;
-using ILOG.Diagrammer.GDI.Styles;
 using ILOG.Diagrammer;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
@@ -294,7 +289,7 @@ namespace Neo.forms.orh.employee
                 catch (Exception ex)
                 {
                     Log.Write("EmployeeForm.UpdateSalary " + ex.ToString(), Log.ERROR);
-                    NeoMessage.Show(NeoMessage.MessageType.ERROR, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridSalary_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridSalary_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 }
                 // Indicar que el tab no está cargado
                 ultraTabControl1.Tabs["SALARYCHART"].Tag = TAB_IS_UNLOADED;
@@ -352,7 +347,7 @@ namespace Neo.forms.orh.employee
                                 // equal to Begin through the EndDate branch is allowed.
                                 if (Convert.ToDateTime(beginDate) >= Convert.ToDateTime(endDate))
                                 {
-                                    NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                    NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                     e.Cancel = true;
                                     Log.Write("EmployeeForm.neoUltraGridCosts_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
                                     _settingCostsData = false;
@@ -370,7 +365,7 @@ namespace Neo.forms.orh.employee
                                     // expected to hold a date.
                                     if (Convert.ToDateTime(row.Cells["BeginDate"].Value) == Convert.ToDateTime(e.NewValue))
                                     {
-                                        NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_messageCostsBeginDateAlreadyExist, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                        NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_messageCostsBeginDateAlreadyExist, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         e.Cancel = true;
                                         Log.Write("EmployeeForm.neoUltraGridCosts_beforeCellUpdateEvent: Message Ya existe un salario con esa fecha inicial", Log.DEBUG);
                                         _settingCostsData = false;
@@ -393,7 +388,7 @@ namespace Neo.forms.orh.employee
                             // (Begin = End) is accepted here.
                             if (Convert.ToDateTime(beginDate) > Convert.ToDateTime(endDate))
                             {
-                                NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 e.Cancel = true;
                                 Log.Write("EmployeeForm.neoUltraGridCosts_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
                                 _settingCostsData = false;
@@ -434,7 +429,7 @@ namespace Neo.forms.orh.employee
                             if (validNumRowsEndNULL > 1)
                             {
                                 e.Cancel = true;
-                                NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_messageCostsActiveEmployeeMustHaveOnlyOneOpen, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_messageCostsActiveEmployeeMustHaveOnlyOneOpen, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 Log.Write("EmployeeForm.neoUltraGridCosts_beforeCellUpdateEvent: Message CostsActiveEmployeeMustHaveOnlyOneOpen", Log.DEBUG);
                                 _settingCostsData = false;
                                 return;
@@ -445,7 +440,7 @@ namespace Neo.forms.orh.employee
                             if (validNumRowsEndNULL > 0)
                             {
                                 e.Cancel = true;
-                                NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_messageCostsHistoricEmployeeMustHaveAllClosed, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_messageCostsHistoricEmployeeMustHaveAllClosed, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 Log.Write("EmployeeForm.neoUltraGridCosts_beforeCellUpdateEvent: Message CostsHistoricEmployeeMustHaveAllClosed", Log.DEBUG);
                                 _settingCostsData = false;
                                 return;
@@ -573,7 +568,7 @@ namespace Neo.forms.orh.employee
             {
                 if (String.IsNullOrEmpty(row.Cells["EndDate"].Value.ToString()))
                 {
-                    NeoMessage.Show(NeoMessage.MessageType.WARNING, Program.AppName, "", EmployeeForm_lbl_messageCostsEndDateOpenAlreadyExists, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_messageCostsEndDateOpenAlreadyExists, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     return;
                 }
             }
@@ -637,7 +632,7 @@ namespace Neo.forms.orh.employee
             // changes as user edits.
             _settingCostsData = true;
             List<UltraGridRow> selectedRows = neoUltraGridCosts.GetSelectedRows();
-            if (selectedRows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+            if (selectedRows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
                 foreach (UltraGridRow row in selectedRows)
                 {
@@ -683,7 +678,7 @@ namespace Neo.forms.orh.employee
                 try
                 {
                     neoUltraGridCosts.ExportToExcel(saveExcelDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // The saved file is opened with the program that Windows associates with
                         // its extension, and only if the export actually produced the file.

@@ -7,18 +7,13 @@ using ZalnoTra;
 
 using IntegraDBAccess;
 using IntegraDBAccess.Core;  // must import DomainObject.
-using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.DataAccess.statics;
-using IntegraDBAccess.Domain;
-using IntegraDBAccess.util;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
+using integradbaccess.util;
 
 using NeoUtils;
-using NeoUtils.Parameters;
 
-using Garnerex.RecursosHumanos.FormBase;
-using Garnerex.LookAndFeel;
 
-using Garnerex.GestorColasBigStar;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinListView;

@@ -8,18 +8,8 @@ namespace Neo.forms.orh.employee
 	using Infragistics.Win.UltraWinEditors;
 	using Infragistics.Win.UltraWinTabControl;
 	using integradbaccess.util;
-	using integradbaccess.dal;
     using Neo.forms;
-    using Neo.eus.util;
-    using Neo.ApplicationServices;
-    using eus = Neo.eus;
-    using eushr = Neo.eusHr;
-    using eusFiles = Neo.eus.generic.file;
     using Neo;
-    using DalbetroUtils;
-    using eus_forms = Neo.eus.forms;
-    using eus_gvs = Neo.eus.forms.gridViewSelector;
-    using GarnerexLibTeleTrab;
 using System.Reflection;
 using System.Data;
 

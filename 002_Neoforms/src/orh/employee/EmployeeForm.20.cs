@@ -34,7 +34,7 @@ namespace Neo.forms.orh.employee
         {
             #region # Inicializa variables
 
-            Log.Write("EmployeeForm.CreateDataTable_CompetencesChart", Log.Level.Debug);
+            Log.Write("EmployeeForm.CreateDataTable_CompetencesChart", Log.DEBUG);
             List<R_Employee_Competence> employeeCompetencesList = new List<R_Employee_Competence>();
             DataTable allJobCompetences = new DataTable();
             DataTable dtCompetenceChartScore = new DataTable();
@@ -315,7 +315,7 @@ namespace Neo.forms.orh.employee
 
         private void neoUltraGridDevelopmentPlan_addEvent(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.neoUltraGridDevelopmentPlan_addEvent", Log.Level.Debug);
+            Log.Write("EmployeeForm.neoUltraGridDevelopmentPlan_addEvent", Log.DEBUG);
             TreeDialog frmMDITree = new TreeDialog(TreeDialog.Type.Competences);
             frmMDITree.CompetencesAccepted += new TreeDialog.CompetencesAcceptHandler(MDITree_DevelopmentPlanCompetencesAccepted);
             frmMDITree.ShowDialog();
@@ -323,7 +323,7 @@ namespace Neo.forms.orh.employee
 
         private void MDITree_DevelopmentPlanCompetencesAccepted(object sender, TreeDialog.CompetencesAcceptEventArgs e)
         {
-            Log.Write("EmployeeForm.MDITree_CompetencesAccepted competenceList=" + e.SelectedCompetencesList.ToString(), Log.Level.Debug);
+            Log.Write("EmployeeForm.MDITree_CompetencesAccepted competenceList=" + e.SelectedCompetencesList.ToString(), Log.DEBUG);
 
             // Grid edits here should not be handled as user changes; the flag is cleared again at
             // the end.
@@ -396,13 +396,13 @@ namespace Neo.forms.orh.employee
 
         private void neoUltraGridDevelopmentPlan_deleteEvent(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteDevelopmentPlan_Click", Log.Level.Debug);
+            Log.Write("EmployeeForm.btnDeleteDevelopmentPlan_Click", Log.DEBUG);
             _settingDevelopmentPlanData = true;
             List<UltraGridRow> selectedRows = neoUltraGridDevelopmentPlan.GetSelectedRows();
 
             if (selectedRows.Count > 0)
             {
-                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.Type.Question, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
@@ -434,7 +434,7 @@ namespace Neo.forms.orh.employee
 
         private void neoUltraGridDevelopmentPlan_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportDevelopmentPlan_Click", Log.Level.Debug);
+            Log.Write("EmployeeForm.btnExportDevelopmentPlan_Click", Log.DEBUG);
 
             // Hiding and showing columns below must not be taken as user edits.
             _settingDevelopmentPlanData = true;
@@ -460,7 +460,7 @@ namespace Neo.forms.orh.employee
                 try
                 {
                     neoUltraGridDevelopmentPlan.ExportToExcel(saveExcelDialog.FileName);
-                    if (NeoMessage.Show(NeoMessage.Type.Question, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // The file is opened with its associated program only if the export really
                         // created it.

@@ -2,11 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ILOG.Gantt.Charts;
-using ILOG.Gantt.Common;
-using ILOG.Gantt.Data;
-using ILOG.Gantt.Graphics;
-using ILOG.Gantt.Model;
 using IntegraDBAccess.Core;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -22,17 +17,12 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinStatusBar;
-using Neo.csc;
-using Neo.reports;
 using ZalnoTra;
 using NeoUtils;
 using integradbaccess;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.Services;
 using JallaRa;
-using NeoEmployee;
-using Neo.forms.orh.vacations;
 
 namespace Neo.forms.orh.employee
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using NeoUtils;
-using NeoUtils.Key;
-using ZalnoTra.Print;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
@@ -13,15 +11,9 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.print;
 using integradbaccess.util;
-using integradbaccess.reports.orh.ficha;
-using integradbaccess.reports.orh.organisation;
 using ZalnoTra;
-using ZalnoTra.Charts;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.Core.Exceptions;
-using integradbaccess.DataAccess.Database;
 
 
 namespace Neo.forms.orh.employee
@@ -29,40 +21,20 @@ namespace Neo.forms.orh.employee
     public partial class EmployeeForm : Form
     {
 
-        private const string TAB_IS_UNLOADED = "Unloaded";
-        private const string TAB_IS_LOADED = "Loaded";
 
         #region Component constants
 
-	private string EmployeeForm_strFillNameOrSurname;
-	private string EmployeeForm_ultraTabControl_tabDevelopmentPlan_title;
 
-	private string EmployeeForm_lbl_SaveChangesMessage ;
-	private string EmployeeForm_lbl_messageSaveError ;
 	#endregion
 
         #region Fields for member EmployeeForm
 
-        private bool _employeeFormModified;
-        private bool _closeWithoutSave;
-        private string _lastTabSelectedInPersonal;
-        private string _lastTabSelectedInProfessional;
-        private string _lastTabSelectedInCV;
-        private string _lastTabSelectedInCompetences;
-        private string _lastTabSelectedInSalary;
-        private string _lastTabSelectedInCosts;
 
         #endregion
 
         #region Properties for member EmployeeForm
 
-        private Orh_Emp_Employee _empleado;
-        public Orh_Emp_Employee Employee { get; set; }
 
-        private UltraGroupBox ultraGroupBoxHeader;
-        private NeoTextBox neoTxtName;
-        private NeoTextBox neoTxtSurname;
-        private NeoUltraGrid neoUltraGridDevelopmentPlan;
 
         #endregion    
 
@@ -207,7 +179,7 @@ namespace Neo.forms.orh.employee
             catch (Exception ex)
             {
                 integradbaccess.util.Log.Write("EmployeeForm.UpdateDevelopmentPlan " + ex.ToString(), 2);
-                NeoUtils.NeoMessage.Show(NeoUtils.MessageType.Error, Program.AppName, "",
+                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "",
                     EmployeeForm_lbl_messageSaveError+": "+EmployeeForm_ultraTabControl_tabDevelopmentPlan_title,
                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
@@ -387,7 +359,7 @@ namespace Neo.forms.orh.employee
                     // changes away and reloads, and Cancel does nothing.
                     if (_employeeFormModified)
                     {
-                        result = NeoMessage.Show(MessageType.Question, Program.AppName, "",
+                        result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                             EmployeeForm_lbl_SaveChangesMessage.Replace(
                             "$1", this._empleado.Surname + "," + this._empleado.Name),
                             this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
@@ -425,7 +397,7 @@ namespace Neo.forms.orh.employee
                     ultraGroupBoxHeader.Focus();
                     // Save writes only when there are changes and the user confirms. When nothing
                     // is modified, the button does nothing.
-                    if (_employeeFormModified && DialogResult.Yes == NeoMessage.Show(MessageType.Question, Program.AppName, "",
+                    if (_employeeFormModified && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                         EmployeeForm_lbl_SaveChangesMessage.Replace(
                         "$1", this._empleado.Surname + "," + this._empleado.Name), this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                     {
@@ -444,7 +416,7 @@ namespace Neo.forms.orh.employee
             if (_employeeFormModified == true &&
                 e.CloseReason != CloseReason.ApplicationExitCall && _closeWithoutSave == false)
             {
-                DialogResult result = NeoMessage.Show(MessageType.Question, Program.AppName, "",
+                DialogResult result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                     EmployeeForm_lbl_SaveChangesMessage.Replace(
                     "$1", this._empleado.Surname + "," + this._empleado.Name),
                     this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);

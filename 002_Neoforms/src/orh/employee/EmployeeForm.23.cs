@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using HBK.IntegraDBAccess.ClassManagement;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.Extensions;
 using integradbaccess.Domain;
 using Infragistics.Win.UltraWinTabControl;
 using NeoUtils;
-using Neo.libraries.application.messages;
 using integradbaccess.DataAccess;
 using Neo.forms.orh.job;
 
@@ -39,7 +36,7 @@ namespace Neo.forms.orh.employee
                         // today. An empty end date, or one after today, blocks the save.
                         if (((dtp_EndDate != null) && (dtp_EndDate > DateTime.Today)) || (string.IsNullOrEmpty(row.Cells["EndDate"].Value.ToString())))
                         {
-                            NeoMessage.Show(NeoMessage.MessageType.INFORMATION, EmployeeForm_uGrid_neoUltraGridSalary_Header,
+                            NeoMessage.Show(NeoMessage.INFO_BOX, EmployeeForm_uGrid_neoUltraGridSalary_Header,
                             "", EmployeeForm_lbl_messageSalaryHistoricEmployeeMustHaveAllClosed, this);
                             return false;
                         }
@@ -48,7 +45,7 @@ namespace Neo.forms.orh.employee
                     // Comprobar que no se solapen fechas
                     if (SalaryDatesOverride(Convert.ToDateTime(row.Cells["BeginDate"].Value.ToString()), dtp_EndDate, row.Index))
                     {
-                        NeoMessage.Show(NeoMessage.MessageType.INFORMATION, EmployeeForm_uGrid_neoUltraGridSalary_Header,
+                        NeoMessage.Show(NeoMessage.INFO_BOX, EmployeeForm_uGrid_neoUltraGridSalary_Header,
                         "", EmployeeForm_lbl_messageSalaryDatesOverride, this);
                         return false;
                     }
@@ -67,7 +64,7 @@ namespace Neo.forms.orh.employee
                     {
                         if (((dtp_EndDate != null) && (dtp_EndDate > DateTime.Today)) || (string.IsNullOrEmpty(row.Cells["EndDate"].Value.ToString())))
                         {
-                            NeoMessage.Show(NeoMessage.MessageType.INFORMATION, EmployeeForm_uGrid_neoUltraGridCosts_Header,
+                            NeoMessage.Show(NeoMessage.INFO_BOX, EmployeeForm_uGrid_neoUltraGridCosts_Header,
                             "", EmployeeForm_lbl_messageCostsHistoricEmployeeMustHaveAllClosed, this);
                             return false;
                         }
@@ -76,7 +73,7 @@ namespace Neo.forms.orh.employee
                     // Comprobar que no se solapen fechas
                     if (CostsDatesOverride(Convert.ToDateTime(row.Cells["BeginDate"].Value.ToString()), dtp_EndDate, row.Index))
                     {
-                        NeoMessage.Show(NeoMessage.MessageType.INFORMATION, EmployeeForm_uGrid_neoUltraGridCosts_Header,
+                        NeoMessage.Show(NeoMessage.INFO_BOX, EmployeeForm_uGrid_neoUltraGridCosts_Header,
                         "", EmployeeForm_lbl_messageSalaryDatesOverride, this);
                         return false;
                     }
@@ -332,7 +329,7 @@ namespace Neo.forms.orh.employee
                                 // that placeholder can appear in either message part.
                                 message = message.Replace("$empName$", _empleado.Name + " " + _empleado.Surname);
                                 // Cinfirmación de guardado con código de empleado ya usado
-                                if (DialogResult.No == NeoMessage.Show(NeoMessage.MessageType.ASK_YES_NO, Program.AppName, "",
+                                if (DialogResult.No == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                                 message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                                 {
                                     return false;
@@ -579,7 +576,7 @@ namespace Neo.forms.orh.employee
                 if (bSaved)
                 {
                     if (Program.CompanyName == "CALNEREN")
-                        NeoMessage.Show(NeoMessage.MessageType.INFORMATION, Program.AppName, "",
+                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "",
                         EmployeeForm_lbl_ChangesSavedOkMessage, this);
 
 

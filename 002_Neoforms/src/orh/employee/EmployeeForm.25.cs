@@ -19,21 +19,10 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Neo.ApplicationManager;
-using Neo.Applications;
-using Neo.Applications.Program;
 using ZalnoTra;
-using ApplicationManager;
 
 
 
-using Garnerex.DataAccess;
-using Garnerex.DataAccess.Utilities;
-using ILOG.Gantt;
-using ILOG.Gantt.Expressions;
-using ILOG.Gantt.Model;
-using ILOG.Gantt.Server;
-using Neo.Library.Planner;
 
 using Calendar = System.Globalization.Calendar;
 using Color=System.Drawing.Color;

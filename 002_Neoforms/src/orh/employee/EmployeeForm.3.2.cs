@@ -2,18 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using LookAndFeel;
 
 using Infragistics.Win.UltraWinToolTip;
 
-using IntegraDBAccess.util;
-using IntegraDBAccess.Domain;
+using integradbaccess.util;
+using integradbaccess.Domain;
 
 using ZalnoTra;
 using NeoUtils;
-using NeoUtils.Parameters;
 
-using Garnerex.LookAndFeel;
 
 namespace Neo.forms.orh.employee
 {

@@ -16,12 +16,9 @@ using Infragistics.Win.UltraWinPrintPreviewDialog;
 using Infragistics.Win.UltraWinToolTip;
 
 using ZalnoTra;
-using ZalnoTra.utils;
-using ZalnoTra.utils.crud;
 
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
-using integradbaccess.BusinessLogic;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
 using NeoUtils;
@@ -29,7 +26,7 @@ using NeoUtils;
 using Neo.Properties;
 using Neo.forms;
 using Neo.forms.orh;
-using Neo.forms.prg;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.employee
 {

@@ -2,14 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using IntegraDBAccess.util;
-using IntegraDBAccess.Domain;
+using integradbaccess.util;
+using integradbaccess.Domain;
 
 using ZalnoTra;
 using NeoUtils;
-using NeoUtils.Parameters;
 
-using Garnerex.LookAndFeel;
 
 using Infragistics.Win.UltraWinToolTip;
 
@@ -318,6 +316,42 @@ namespace Neo.forms.orh.employee
                 return;
             }
             System.Diagnostics.Process.Start("mailto:" + neoTxtProfessionalEmail.Text);
+        }
+
+        /// <summary>
+        /// Change handler for the remarks text. It ignores changes raised while SetRemarksData
+        /// fills the text.
+        /// </summary>
+        private void remarksTab_Modified(object sender, EventArgs e)
+        {
+            Log.Write("EmployeeForm.remarksTab_Modified");
+            if (!_settingRemarksData)
+            {
+                _remarksTabModified = true;
+
+                SetTabNameModified(ultraTabControl1.Tabs["REMARKS"]);
+                SetModified();
+            }
+        }
+
+        /// <summary>
+        /// The remarks tab shows the internal HR remarks of the employee.
+        /// </summary>
+        private void SetRemarksData()
+        {
+            Log.Write("EmployeeForm.SetRemarksData");
+            _settingRemarksData = true;
+
+            txtRemarks.Text = _empleado.Remarks;
+
+            _settingRemarksData = false;
+        }
+
+        private void UpdateRemarks()
+        {
+            Log.Write("EmployeeForm.UpdateRemarks");
+
+            _empleado.Remarks = txtRemarks.Text;
         }
     }
 }

@@ -2,18 +2,14 @@ using System;
 using System.Windows.Forms;
 
 using IntegraDBAccess;
-using IntegraDBAccess.IntegraDBAccessExcelExport;
 using IntegraDBAccess.Core;  // must import DomainObject.
 using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.DataAccess.querys;
-using IntegraDBAccess.Domain;
-using IntegraDBAccess.util;
+using integradbaccess.Domain;
+using integradbaccess.util;
 
 using ZalnoTra;
 using NeoUtils;
-using NeoUtils.Parameters;
 
-using Garnerex.LookAndFeel;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -101,7 +97,7 @@ namespace Neo.forms.orh.employee
                                 if ((e.Cell.Row.Index != r.Index) && (e.NewValue.ToString() == r.Cells["DNI"].Text))
                                 {
                                     // DNI already exists, the change is cancelled.
-                                    NeoMessage.Show(MessageTypes.Warning, Program.AppName, "",
+                                    NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "",
                                         EmployeeForm_uGrid_neoUltraGridFamilyInfo_EmailAlreadyExistsMessage,
                                         this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 

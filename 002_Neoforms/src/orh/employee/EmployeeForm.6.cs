@@ -15,9 +15,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTree;
 using IntegraDBAccess.Core;
-using NeoLanguageStore;
 using NeoUtils;
-using Action=Neo.forms.orh.employee.EmployeeDTO.Action;
 using ColumnStyle=Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Font=System.Drawing.Font;
 using FormBorderStyle=System.Windows.Forms.FormBorderStyle;
@@ -43,7 +41,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnAddFamilyInfo_Click(object sender, EventArgs e)
             {
-            Log.Write("EmployeeForm.btnAddFamilyInfo_Click", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.btnAddFamilyInfo_Click", Log.DEBUG);
             // Held true while the handler edits cells, so cell-update handlers that check this
             // flag can tell program changes from user edits and skip them.
             _settingFamilyInfoData = true;
@@ -82,7 +80,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnDeleteFamilyInfo_Click(object sender, EventArgs e)
             {
-            Log.Write("EmployeeForm.btnDeleteFamilyInfo_Click", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.btnDeleteFamilyInfo_Click", Log.DEBUG);
             _settingFamilyInfoData = true;
 
             List<UltraGridRow> selectedRows = neoUltraGridFamilyInfo.GetSelectedRows();
@@ -92,7 +90,7 @@ namespace Neo.forms.orh.employee
                 DialogResult result;
 
                 // Pregunta si quiere borrar el/los relativo/s seleccionado/s
-                result = NeoMessage.Show(DialogType.Question, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage,
+                result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage,
                                          this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
 
                 if (result == DialogResult.Yes)
@@ -140,7 +138,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnExportFamilyInfo_Click(object sender, EventArgs e)
             {
-            Log.Write("EmployeeForm.btnExportFamilyInfo_Click", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.btnExportFamilyInfo_Click", Log.DEBUG);
             _settingFamilyInfoData = true;
 
             // Cancelling the dialog does nothing; the wait cursor is increased only after a file
@@ -154,7 +152,7 @@ namespace Neo.forms.orh.employee
                     // Exporta fichero Excel
                     neoUltraGridFamilyInfo.ExportToExcel(saveExcelDialog.FileName);
                     // Pregunta si quiere abrirlo
-                    if (NeoMessage.Show(DialogType.Question, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) ==
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) ==
                         DialogResult.Yes)
                         {
                         // Lo abre
@@ -186,7 +184,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void InitializeFamilyInfoTab()
             {
-            Log.Write("EmployeeForm.InitializeFamilyInfoTab", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.InitializeFamilyInfoTab", Log.DEBUG);
 
             // Tipo de Relación familiar
             _familyRelativeTypeItems = new ValueList();
@@ -239,7 +237,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void SetFamilyInfoTabData()
             {
-            Log.Write("EmployeeForm.SetFamilyInfoTabData", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.SetFamilyInfoTabData", Log.DEBUG);
             _settingFamilyInfoData = true;
 
             // The data source has to be set before formatting, because FormatFamilyInfoList looks
@@ -258,7 +256,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private DataTable CreateDataTable_FamilyInfo()
             {
-            Log.Write("EmployeeForm.CreateDataTable_FamilyInfo", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.CreateDataTable_FamilyInfo", Log.DEBUG);
 
             List<integradbaccess.Domain.Orh_Emp_EmployeeRelative> employeeRelatives = new List<Orh_Emp_EmployeeRelative>();
             // Abre session
@@ -388,7 +386,7 @@ namespace Neo.forms.orh.employee
         private void AddDataToTable_FamilyInfo(integradbaccess.Domain.Orh_Emp_EmployeeRelative relative,
                                                DataTable myTable)
             {
-            Log.Write("EmployeeForm.AddDataToTable_FamilyInfo", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.AddDataToTable_FamilyInfo", Log.DEBUG);
 
             DataRow row = myTable.NewRow();
 
@@ -440,7 +438,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void FormatFamilyInfoList()
             {
-            Log.Write("EmployeeForm.FormatFamilyInfoList", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.FormatFamilyInfoList", Log.DEBUG);
 
             // Borra posibles agrupaciones realizadas en ultragrid
             neoUltraGridFamilyInfo.Grid.DisplayLayout.ClearGroupByColumns();
@@ -535,7 +533,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void SetFamilyInfoModified()
             {
-            Log.Write("EmployeeForm.SetFamilyInfoModified", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.SetFamilyInfoModified", Log.DEBUG);
             // Marca como modificado
             _familyInfoTabModified = true;
             // Cambia apariencia del nombre del Tab
@@ -556,7 +554,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void UpdateFamilyInfo()
             {
-            Log.Write("EmployeeForm.UpdateFamilyInfo", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.UpdateFamilyInfo", Log.DEBUG);
 
             // Borra posibles agrupaciones realizadas en ultragrid
             neoUltraGridFamilyInfo.Grid.DisplayLayout.ClearGroupByColumns();
@@ -652,10 +650,10 @@ namespace Neo.forms.orh.employee
                                 // Si hay que actualizar el registro da error salta a catch
                                 if (myOrh_Emp_EmployeeRelativeDao0.Insert(myOrh_Emp_EmployeeRelative) == null)
                                     {
-                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Adding relativeID=" + myOrh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR_LVL);
+                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Adding relativeID=" + myOrh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
-                                Log.Write("EmployeeForm.UpdateFamilyInfo: Added relativeID=" + myOrh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG_LVL);
+                                Log.Write("EmployeeForm.UpdateFamilyInfo: Added relativeID=" + myOrh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG);
                                 break;
 
                             // La fila fue modificada, habrá que actualizar
@@ -726,10 +724,10 @@ namespace Neo.forms.orh.employee
                                 // Si hay que actualizar el registro da error salta a catch
                                 if (myOrh_Emp_EmployeeRelativeDao1.Update(myUpdate_Orh_Emp_EmployeeRelative) == null)
                                     {
-                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Updating relativeID=" + myUpdate_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR_LVL);
+                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Updating relativeID=" + myUpdate_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
-                                Log.Write("EmployeeForm.UpdateFamilyInfo: Updated relativeID=" + myUpdate_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG_LVL);
+                                Log.Write("EmployeeForm.UpdateFamilyInfo: Updated relativeID=" + myUpdate_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG);
                                 break;
 
                             // La fila fue eliminada, habrá que eliminar
@@ -747,10 +745,10 @@ namespace Neo.forms.orh.employee
                                     myOrh_Emp_EmployeeRelativeDao2.Delete(myDelete_Orh_Emp_EmployeeRelative) ==
                                     false)
                                     {
-                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Deleting relativeID=" + myDelete_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR_LVL);
+                                    Log.Write("EmployeeForm.UpdateFamilyInfo: Deleting relativeID=" + myDelete_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
-                                Log.Write("EmployeeForm.UpdateFamilyInfo: Deleted relativeID=" + myDelete_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG_LVL);
+                                Log.Write("EmployeeForm.UpdateFamilyInfo: Deleted relativeID=" + myDelete_Orh_Emp_EmployeeRelative.RelativeID + " empID=" + _empleado.ID, Log.DEBUG);
                                 break;
                             }
                         }
@@ -758,10 +756,10 @@ namespace Neo.forms.orh.employee
                 }
             catch (Exception ex)
                 {
-                Log.Write("EmployeeForm.UpdateFamilyInfo " + ex, Log.ERROR_LVL);
+                Log.Write("EmployeeForm.UpdateFamilyInfo " + ex, Log.ERROR);
                 // The same general message is shown for any failure; the details go only to the
                 // log.
-                NeoMessage.Show(DialogType.Error, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFamilyInfo_Header,
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFamilyInfo_Header,
                                 this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 }
 
@@ -779,7 +777,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void Qualifications_afterCellUpdateEvent(object sender, CellEventArgs e)
             {
-            Log.Write("EmployeeForm.Qualifications_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.Qualifications_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
 
             if (!_settingQualificationsData)
                 {
@@ -817,7 +815,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnAddQualification_Click(object sender, EventArgs e)
             {
-            Log.Write("EmployeeForm.btnAddQualification_Click", Log.DEBUG_LVL);
+            Log.Write("EmployeeForm.btnAddQualification_Click", Log.DEBUG);
             
             // Set for the whole time the dialog is open, so any rows added by the accept handler
             // are not flagged as user edits.

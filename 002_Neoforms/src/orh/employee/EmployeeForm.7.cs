@@ -11,7 +11,8 @@ using IntegraDBAccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
-using Neo.forms.orh.tree.TreeDialog;
+using QualificationsAcceptEventArgs = Neo.forms.orh.tree.TreeDialog.QualificationsAcceptEventArgs;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {

@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using ZalnoTra;
 using NeoUtils;
-using Neo.nutils;
 
 namespace Neo.forms.orh.employee
 {

@@ -38,7 +38,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void UpdateExtTraining()
 		{
-			Log.Write("EmployeeForm.UpdateExtTraining", Log.Level.Debug);
+			Log.Write("EmployeeForm.UpdateExtTraining", Log.DEBUG);
 			
 			// Group-by is cleared first so that Rows holds the data rows rather than group-by
 			// header rows, whose cells could not be read by key.
@@ -99,10 +99,10 @@ namespace Neo.forms.orh.employee
 								// into an exception so that the catch below reports it.
 								if (rExtTDao.Insert(rExtT) == null)
 								{
-									Log.Write("EmployeeForm.UpdateExtTraining: Adding extTrainID=" + rExtT.ExternalTrainID + " empID=" + rExtT.Employee, Log.Level.Error);
+									Log.Write("EmployeeForm.UpdateExtTraining: Adding extTrainID=" + rExtT.ExternalTrainID + " empID=" + rExtT.Employee, Log.ERROR);
 									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("EmployeeForm.UpdateExtTraining: Added extTrainID=" + rExtT.ExternalTrainID + " empID=" + rExtT.Employee, Log.Level.Debug);
+								Log.Write("EmployeeForm.UpdateExtTraining: Added extTrainID=" + rExtT.ExternalTrainID + " empID=" + rExtT.Employee, Log.DEBUG);
 				
 								break;
 
@@ -144,10 +144,10 @@ namespace Neo.forms.orh.employee
 								R_Employee_ExternalTrainActionDao rExtTDaoUpdate = new R_Employee_ExternalTrainActionDao();
 								if (rExtTDaoUpdate.Update(rExtTToUpdate) == null)
 								{
-									Log.Write("EmployeeForm.UpdateExtTraining: Updating extTrainID=" + rExtTToUpdate.ExternalTrainID + " empID=" + rExtTToUpdate.Employee, Log.Level.Error);
+									Log.Write("EmployeeForm.UpdateExtTraining: Updating extTrainID=" + rExtTToUpdate.ExternalTrainID + " empID=" + rExtTToUpdate.Employee, Log.ERROR);
 									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("EmployeeForm.UpdateExtTraining: Updated extTrainID=" + rExtTToUpdate.ExternalTrainID + " empID=" + rExtTToUpdate.Employee, Log.Level.Debug);
+								Log.Write("EmployeeForm.UpdateExtTraining: Updated extTrainID=" + rExtTToUpdate.ExternalTrainID + " empID=" + rExtTToUpdate.Employee, Log.DEBUG);
 								break;
 
 
@@ -158,10 +158,10 @@ namespace Neo.forms.orh.employee
 								// and Update.
 								if (!rExtTDaoDelete.Delete(rExtTToDelete))
 								{
-									Log.Write("EmployeeForm.UpdateExtTraining: Deleting extTrainID=" + rExtTToDelete.ExternalTrainID + " empID=" + rExtTToDelete.Employee, Log.Level.Error);
+									Log.Write("EmployeeForm.UpdateExtTraining: Deleting extTrainID=" + rExtTToDelete.ExternalTrainID + " empID=" + rExtTToDelete.Employee, Log.ERROR);
 									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("EmployeeForm.UpdateExtTraining: Deleted extTrainID=" + rExtTToDelete.ExternalTrainID + " empID=" + rExtTToDelete.Employee, Log.Level.Debug);
+								Log.Write("EmployeeForm.UpdateExtTraining: Deleted extTrainID=" + rExtTToDelete.ExternalTrainID + " empID=" + rExtTToDelete.Employee, Log.DEBUG);
 								break;
 						}
 					}
@@ -170,9 +170,9 @@ namespace Neo.forms.orh.employee
 			}
 			catch (Exception ex)
 			{
-				Log.Write("EmployeeForm.UpdateExtTraining " + ex.ToString(), Log.Level.Error);
+				Log.Write("EmployeeForm.UpdateExtTraining " + ex.ToString(), Log.ERROR);
 				NeoMessage.Show(
-					NeoMessage.MessageType.WARNING,
+					NeoMessage.WARNING_BOX,
 					Program.AppName,
 					"",
 					EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridExtTraining_Header,
@@ -186,6 +186,102 @@ namespace Neo.forms.orh.employee
 			SetExtTrainingTabData();
 		}
 
+		/// <summary>
+		/// Saves the external experience grid as UpdateExtTraining saves its grid: "A" inserts,
+		/// "U" updates and "X" deletes, and the grid is rebuilt from the database afterwards.
+		/// </summary>
+		private void UpdateExtExperience()
+		{
+			Log.Write("EmployeeForm.UpdateExtExperience", Log.DEBUG);
+
+			neoUltraGridExtExperience.Grid.DisplayLayout.ClearGroupByColumns();
+
+			try
+			{
+				using (new NHSession())
+				{
+					R_Employee_ExternalExperienceDao rExtExpDao = new R_Employee_ExternalExperienceDao();
+					foreach (UltraGridRow row in neoUltraGridExtExperience.Rows)
+					{
+						R_Employee_ExternalExperience rExtExp;
+						switch (row.Cells["Flag"].Text)
+						{
+							case "A":
+								rExtExp = new R_Employee_ExternalExperience(new R_Employee_ExternalExperience.DomainObjectID(false));
+								SetExtExperienceFromRow(rExtExp, row);
+								rExtExp.IsDeleted = false;
+								if (rExtExpDao.Insert(rExtExp) == null)
+								{
+									Log.Write("EmployeeForm.UpdateExtExperience: Adding extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.ERROR);
+									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
+								}
+								Log.Write("EmployeeForm.UpdateExtExperience: Added extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.DEBUG);
+								break;
+
+							case "U":
+								rExtExp = (R_Employee_ExternalExperience)row.Cells["R_Employee_ExternalExperience_Original"].Value;
+								SetExtExperienceFromRow(rExtExp, row);
+								if (rExtExpDao.Update(rExtExp) == null)
+								{
+									Log.Write("EmployeeForm.UpdateExtExperience: Updating extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.ERROR);
+									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
+								}
+								Log.Write("EmployeeForm.UpdateExtExperience: Updated extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.DEBUG);
+								break;
+
+							case "X":
+								rExtExp = (R_Employee_ExternalExperience)row.Cells["R_Employee_ExternalExperience_Original"].Value;
+								if (!rExtExpDao.Delete(rExtExp))
+								{
+									Log.Write("EmployeeForm.UpdateExtExperience: Deleting extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.ERROR);
+									throw new Exception(this.EmployeeForm_lbl_messageSaveError);
+								}
+								Log.Write("EmployeeForm.UpdateExtExperience: Deleted extExpID=" + rExtExp.ExternalExperienceID + " empID=" + rExtExp.Employee, Log.DEBUG);
+								break;
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write("EmployeeForm.UpdateExtExperience " + ex.ToString(), Log.ERROR);
+				NeoMessage.Show(
+					NeoMessage.WARNING_BOX,
+					Program.AppName,
+					"",
+					EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridExtExperience_Header,
+					this,
+					MessageBoxButtons.OK,
+					MessageBoxDefaultButton.Button1);
+			}
+
+			SetExtExperienceTabData();
+		}
+
+		/// <summary>
+		/// Copies the row's cells to the record, the reverse of AddDataToTable_ExtExperience. Empty
+		/// list and date cells are stored as null.
+		/// </summary>
+		private void SetExtExperienceFromRow(R_Employee_ExternalExperience rExtExp, UltraGridRow row)
+		{
+			rExtExp.ProfessionalArea = IsEmptyCell(row, "ProfArea") ? null : new Gen_AdministrationItem(Convert.ToInt32(row.Cells["ProfArea"].Value));
+			rExtExp.Sector = IsEmptyCell(row, "Sector") ? null : new Gen_AdministrationItem(Convert.ToInt32(row.Cells["Sector"].Value));
+			rExtExp.Function = IsEmptyCell(row, "Function") ? null : new Gen_AdministrationItem(Convert.ToInt32(row.Cells["Function"].Value));
+			rExtExp.EnterpriseName = row.Cells["Organization"].Text;
+			rExtExp.JobName = row.Cells["Job"].Text;
+			rExtExp.BeginDate = IsEmptyCell(row, "Begin") ? (DateTime?)null : Convert.ToDateTime(row.Cells["Begin"].Value);
+			rExtExp.EndDate = IsEmptyCell(row, "End") ? (DateTime?)null : Convert.ToDateTime(row.Cells["End"].Value);
+			rExtExp.Country = row.Cells["Country"].Text;
+			rExtExp.Remarks = row.Cells["Details"].Text;
+			rExtExp.Employee = new Orh_Emp_Employee(_empleado.ID);
+			rExtExp.LastUpdate = DateTime.Now;
+		}
+
+		private static bool IsEmptyCell(UltraGridRow row, string key)
+		{
+			return DBNull.Value.Equals(row.Cells[key].Value) || String.IsNullOrEmpty(row.Cells[key].Value.ToString());
+		}
+
 		#region GRID EVENTS
 		/// <summary>
 		/// Marks a row as changed after one of its visible fields is edited; ProfArea is not in the
@@ -193,7 +289,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void ExtExperience_afterCellUpdateEvent(object sender, CellEventArgs e)
 		{
-			Log.Write("EmployeeForm.ExtExperience_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.Level.Debug);
+			Log.Write("EmployeeForm.ExtExperience_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
 
 			// The guard stops this handler from running again when it sets the Flag cell itself,
 			// and while the grid is being filled or rows are added, deleted or exported.
@@ -231,7 +327,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void neoUltraGridExtExperience_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
 		{
-			Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.Level.Debug);
+			Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
 			if (!_settingExtExperienceData)
 			{
@@ -257,7 +353,7 @@ namespace Neo.forms.orh.employee
 						if (Convert.ToDateTime(strBeginDate) >= Convert.ToDateTime(strEndDate))
 						{
 							NeoMessage.Show(
-											NeoMessage.MessageType.INFORMATION,
+											NeoMessage.INFO_BOX,
 											Program.AppName,
 											"",
 											EmployeeForm_lbl_StartDateGreaterEndDateMessage,
@@ -265,7 +361,7 @@ namespace Neo.forms.orh.employee
 											MessageBoxButtons.OK,
 											MessageBoxDefaultButton.Button1);
 							e.Cancel = true;
-							Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: Message BeginDate>EndDate", Log.Level.Debug);
+							Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: Message BeginDate>EndDate", Log.DEBUG);
 						}
 						break;
 
@@ -277,7 +373,7 @@ namespace Neo.forms.orh.employee
 							if (Convert.ToDateTime(strBeginDate) > Convert.ToDateTime(strEndDate))
 							{
 								NeoMessage.Show(
-												NeoMessage.MessageType.INFORMATION,
+												NeoMessage.INFO_BOX,
 												Program.AppName,
 												"",
 												EmployeeForm_lbl_StartDateGreaterEndDateMessage,
@@ -285,7 +381,7 @@ namespace Neo.forms.orh.employee
 												MessageBoxButtons.OK,
 												MessageBoxDefaultButton.Button1);
 								e.Cancel = true;
-								Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: Message BeginDate>EndDate", Log.Level.Debug);
+								Log.Write("EmployeeForm.neoUltraGridExtExperience_beforeCellUpdateEvent: Message BeginDate>EndDate", Log.DEBUG);
 							}
 						}
 						break;
@@ -303,7 +399,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void btnAddExtExperience_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnAddExtExperience_Click", Log.Level.Debug);
+			Log.Write("EmployeeForm.btnAddExtExperience_Click", Log.DEBUG);
 
 			if (_profAreaItems.ValueListItems.Count == 0)
 			{
@@ -338,14 +434,14 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void btnDeleteExtExperience_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnDeleteExtExperience_Click", Log.Level.Debug);
+			Log.Write("EmployeeForm.btnDeleteExtExperience_Click", Log.DEBUG);
 
 			_settingExtExperienceData = true;
 			List<UltraGridRow> selectedRows = neoUltraGridExtExperience.GetSelectedRows();
 			if (selectedRows.Count > 0)
 			{
 				if (DialogResult.Yes == NeoMessage.Show(
-					NeoMessage.MessageType.QUESTION,
+					NeoMessage.QUESTION_BOX,
 					Program.AppName,
 					"",
 					EmployeeForm_uGrid_confirmDeleteMessage,
@@ -388,7 +484,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void btnExportExtExperience_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnExportExtExperience_Click", Log.Level.Debug);
+			Log.Write("EmployeeForm.btnExportExtExperience_Click", Log.DEBUG);
 
 			// The guard is held so that cell events raised during export do not mark rows as
 			// changed.
@@ -401,7 +497,7 @@ namespace Neo.forms.orh.employee
 					neoUltraGridExtExperience.ExportToExcel(saveExcelDialog.FileName);
 
 					if ((NeoMessage.Show(
-						NeoMessage.MessageType.QUESTION,
+						NeoMessage.QUESTION_BOX,
 						Program.AppName,
 						"",
 						EmployeeForm_uGrid_confirmOpenExcelFile,
@@ -432,7 +528,7 @@ namespace Neo.forms.orh.employee
 		#region INIT
 		private void InitializeExtExperienceTab()
 		{
-			Log.Write("EmployeeForm.InitializeExtExperienceTab", Log.Level.Debug);
+			Log.Write("EmployeeForm.InitializeExtExperienceTab", Log.DEBUG);
 
 			// An empty entry is added only when no areas were loaded, so the add-button check can
 			// detect that case.
@@ -452,7 +548,7 @@ namespace Neo.forms.orh.employee
 
 		private void SetExtExperienceTabData()
 		{
-			Log.Write("EmployeeForm.SetExtExperienceTabData", Log.Level.Debug);
+			Log.Write("EmployeeForm.SetExtExperienceTabData", Log.DEBUG);
 
 			// Binding a new DataSource raises cell events; the guard keeps them from flagging
 			// loaded rows as modified.
@@ -471,7 +567,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private DataTable CreateDataTable_ExtExperience()
 		{
-			Log.Write("EmployeeForm.CreateDataTable_ExtExperience", Log.Level.Debug);
+			Log.Write("EmployeeForm.CreateDataTable_ExtExperience", Log.DEBUG);
 
 			List<R_Employee_ExternalExperience> rElementList = new List<R_Employee_ExternalExperience>();
 			using (new NHSession())
@@ -551,7 +647,7 @@ namespace Neo.forms.orh.employee
 
 		private void AddDataToTable_ExtExperience(R_Employee_ExternalExperience rExtExp, DataTable myTable)
 		{
-			Log.Write("EmployeeForm.AddDataToTable_ExtExperience", Log.Level.Debug);
+			Log.Write("EmployeeForm.AddDataToTable_ExtExperience", Log.DEBUG);
 
 			DataRow newRow = myTable.NewRow();
 
@@ -587,7 +683,7 @@ namespace Neo.forms.orh.employee
 
 		private void FormatExtExpList()
 		{
-			Log.Write("EmployeeForm.FormatExtExpList", Log.Level.Debug);
+			Log.Write("EmployeeForm.FormatExtExpList", Log.DEBUG);
 
 			this.neoUltraGridExtExperience.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -659,7 +755,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		void SetExtExperienceModified()
 		{
-			Log.Write("EmployeeForm.SetExtExperienceModified", Log.Level.Debug);
+			Log.Write("EmployeeForm.SetExtExperienceModified", Log.DEBUG);
 
 			_extExperienceTabModified = true;
 			SetTabNameModified(ultraTabControl1.Tabs["EXTEXPERIENCE"]);

@@ -2,9 +2,7 @@ using IntegraDBAccess.Core;
 using Infragistics.Win.UltraWinChart;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.Party;
 using integradbaccess.util;
-using Neo.common;
 using Neo.forms.application;
 using Neo.forms.application.charts;
 using ZalnoTra;
@@ -633,7 +631,7 @@ namespace Neo.forms.orh.employee
                 dicFilter.Add("EndDate", null);
 
                 Dictionary<string, object> dicExtraColumns = new Dictionary<string, object>();
-                dicExtraColumns.Add("Job", (int)Criteria.FETCH);
+                dicExtraColumns.Add("Job", (int)NHibernate.FetchMode.Join);
 
                 empJobs = new R_Employee_JobDao().ListByProperties(dicFilter, dicExtraColumns);
             }

@@ -58,7 +58,7 @@ namespace Neo.forms.orh.employee {
                                             global::System.Diagnostics.ProcessStartInfo psi = new global::System.Diagnostics.ProcessStartInfo(path);
                                             global::System.Diagnostics.Process.Start(psi);
                                         } catch {
-                                            NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Error, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                            NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                         }
                                     }
                                 }
@@ -126,7 +126,7 @@ namespace Neo.forms.orh.employee {
             _settingFilesProfessionalData = true;
             global::System.Collections.Generic.List<Infragistics.Win.UltraWinGrid.UltraGridRow> sRows = neoUltraGridFilesProfessional.GetSelectedRows();
             if ((sRows.Count > 0)
-                    && (System.Windows.Forms.DialogResult.Yes == NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Question, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1))) {
+                    && (System.Windows.Forms.DialogResult.Yes == NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1))) {
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow sRow in sRows) {
                     switch ((string)sRow.Cells["Flag"].Text) {
                         // Delete Row which was added in this moment
@@ -159,7 +159,7 @@ namespace Neo.forms.orh.employee {
                     neoUltraGridFilesProfessional.ExportToExcel(saveExcelDialog.FileName);
 
                     // Show created file
-                    if ((NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Question, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    if ((NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             && (global::System.IO.File.Exists(saveExcelDialog.FileName))) {
                         global::System.Diagnostics.Process excelPr = new System.Diagnostics.Process();
                         excelPr.StartInfo.FileName = saveExcelDialog.FileName;
@@ -399,7 +399,7 @@ namespace Neo.forms.orh.employee {
                 }
             } catch (global::System.Exception ex) {
                 integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional " + ex.ToString(), 2);
-                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Error, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
             }
             SetFilesProfessionalTabData();
         }
@@ -447,7 +447,7 @@ namespace Neo.forms.orh.employee {
                                 if ( !String.IsNullOrEmpty(e.Cell.Row.Cells["OutDate"].Value.ToString()) ) {
                                   sOutDate = e.Cell.Row.Cells["OutDate"].Value.ToString();
                                   if (Convert.ToDateTime(sInDate)>=Convert.ToDateTime(sOutDate)) {
-                                      NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Warning, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                      NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                       e.Cancel = true;
                                       integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",0);
                                     }
@@ -456,7 +456,7 @@ namespace Neo.forms.orh.employee {
                                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow Row in neoUltraGridContracts.Rows) {
                                     if ((Row.Index != e.Cell.Row.Index) && (!String.IsNullOrEmpty(Row.Cells["InDate"].Value.ToString()))) {
                                         if ((e.Cell.Text.ToString()) == Convert.ToDateTime(Row.Cells["InDate"].Value.ToString()).ToShortDateString()) {
-                                            NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Warning, Program.AppName, "", EmployeeForm_lbl_ContractStartDateAlreadyExistsMessage + " " + Row.Cells["InDate"].Text, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                            NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_ContractStartDateAlreadyExistsMessage + " " + Row.Cells["InDate"].Text, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                             e.Cancel = true;
                                             integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message start date already exists " + Row.Cells["InDate"].Text, 0);
                                         }
@@ -476,7 +476,7 @@ namespace Neo.forms.orh.employee {
                         if ((!String.IsNullOrEmpty(sOutDate)) && (!String.IsNullOrEmpty(e.Cell.Row.Cells["InDate"].Value.ToString()))) {
                             sInDate = e.Cell.Row.Cells["InDate"].Value.ToString();
                             if ( Convert.ToDateTime(sInDate)>Convert.ToDateTime(sOutDate)) {
-                                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessageIcon.Warning, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 e.Cancel = true;
                                 integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",0);
                             }       

@@ -4,8 +4,6 @@ using System.Data;
 using System.Resources;
 using System.Data.SqlClient;
 
-using Neo.business.masterFile;
-using integradbaccess.Orh;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -16,23 +14,18 @@ using System.Runtime.InteropServices;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.Printing;
-using ILOG.Gantt;
-using ILOG.Gantt.Model;
-using ILOG.Serializer;
-using ILOG.Gantt.Model.Serialize;
 using Infragistics.Win.UltraWinSchedule;
 
-using integradbaccess.Orh;
-using integradbaccess.Orh.Domain;
 using Infragistics.Common;
 using Infragistics.Win.UltraWinGrid.MultiBand;
-using neoUtils;
 using integradbaccess;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 
 using Infragistics.Win.UltraWinStatusBar;
 using ZalnoTra;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 
 namespace Neo.forms.orh.employee
 {
@@ -71,6 +64,16 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private const string TAB_IS_UNLOADED = "Unloaded";
         private const string TAB_IS_LOADED = "Loaded";
+
+        /// <summary>
+        /// Values of the hidden Flag column of the file grids: added, updated and deleted rows.
+        /// </summary>
+        private static class EmployeeFile
+        {
+            public const string FLAG_ADDED = "A";
+            public const string FLAG_UPDATED = "U";
+            public const string FLAG_DELETED = "X";
+        }
 
         /// <summary>
         /// Localized UI text fields. Each string holds the text for the control or message that its
@@ -562,11 +565,6 @@ namespace Neo.forms.orh.employee
         private string _lastTabSelectedInSalary;
         private string _lastTabSelectedInCosts;
 
-        /// <summary>
-        /// The employee entity being edited. The header and tab controls are filled from it and
-        /// written back to it on save.
-        /// </summary>
-        private integradbaccess.Domain.Orh_Emp_Employee _empleado;
         /// <summary>
         /// Competence names used as chart categories; their order has to match the order of the
         /// values plotted.

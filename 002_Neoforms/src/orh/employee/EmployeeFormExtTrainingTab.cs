@@ -15,23 +15,14 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using ZalnoTra;
 using NeoUtils;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {
 
   public partial class EmployeeForm : Form
   {
-    private ValueList _externalTrainingItems;
-    private bool _extTrainingTabModified;
-    private bool _settingExtTrainingData;
 
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_NAME;
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_COURSE;
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_CENTER;
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_DATE;
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_HOURS;
-    private string EmployeeForm_uGrid_neoUltraGridExtTraining_column_REMARKS;
-    private ZalnoTra.NeoUltraGrid neoUltraGridExtTraining;
 
 
     /// <summary>
@@ -125,7 +116,7 @@ namespace Neo.forms.orh.employee
       _settingExtTrainingData = true;
       var rowsSelec = neoUltraGridExtTraining.GetSelectedRows();
       if (rowsSelec.Count > 0 && DialogResult.Yes ==
-        NeoMessage.Show(NeoMessage.MessageType.INFO, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
       {
         foreach (UltraGridRow row in rowsSelec)
         {
@@ -166,7 +157,7 @@ namespace Neo.forms.orh.employee
         {
           neoUltraGridExtTraining.ExportToExcel(saveExcelDialog.FileName);
           if (
-            NeoMessage.Show(NeoMessage.MessageType.INFO, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this,
+            NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this,
                             MessageBoxButtons.YesNo,
                             MessageBoxDefaultButton.Button1) == DialogResult.Yes)
           {

@@ -15,28 +15,12 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using ZalnoTra;
 using NeoUtils;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {
   public partial class EmployeeForm : Form
   {
-    private ValueList _langItems;
-    private ValueList _langLevelItems;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_Header;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_column_NAME;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_column_READ;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_column_WRITE;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_column_SPEAK;
-    private string EmployeeForm_uGrid_neoUltraGridLanguage_column_REMARKS;
-    private string EmployeeForm_uGrid_confirmDeleteMessage;
-    private string EmployeeForm_uGrid_confirmOpenExcelFile;
-    private string EmployeeForm_strErrorExportToExcel;
-    private string EmployeeForm_lbl_messageSaveError;
-    private bool _languagesTabModified;
-    private bool _settingLanguagesData;
-    private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControl1;
-    private ZalnoTra.NeoUltraGrid neoUltraGridLanguage;
-    private System.Windows.Forms.SaveFileDialog saveExcelDialog;
 
     /// <summary>
     /// The busy flag is held for the whole export so grid events raised while the dialog or export
@@ -55,7 +39,7 @@ namespace Neo.forms.orh.employee
         {
           neoUltraGridLanguage.ExportToExcel(saveExcelDialog.FileName);
           if (
-            NeoMessage.Show(NeoMessage.MessageType.INFO, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this,
+            NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmOpenExcelFile, this,
                             MessageBoxButtons.YesNo,
                             MessageBoxDefaultButton.Button1) == DialogResult.Yes)
           {
@@ -347,7 +331,7 @@ namespace Neo.forms.orh.employee
       {
         Log.Write("EmployeeForm.UpdateLanguages " + ex, Log.ERROR);
         // Errors are shown to the user, not rethrown, so the reload below still runs.
-        NeoMessage.Show(NeoMessage.MessageType.ERROR, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridLanguage_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+        NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridLanguage_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
       }
       SetLanguagesTabData();
     }

@@ -21,6 +21,7 @@ using integradbaccess.util;
 using NeoUtils;
 using ZalnoTra;
 using IntegraDBAccess.Core;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {
@@ -28,7 +29,7 @@ namespace Neo.forms.orh.employee
     {
         private void SetCostsTabData()
         {
-            Log.Write("EmployeeForm.SetCostsTabData", Log.INF);
+            Log.Write("EmployeeForm.SetCostsTabData", Log.DEBUG);
 
             // Held true for the whole rebind and format pass and cleared only after
             // FormatCostsList returns, so code that checks this flag can tell these grid changes
@@ -48,7 +49,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private DataTable CreateDataTable_Costs() 
         {
-            Log.Write("EmployeeForm.CreateDataTable_Costs", Log.INF);
+            Log.Write("EmployeeForm.CreateDataTable_Costs", Log.DEBUG);
             List<Orh_Emp_EmployeeCost> employeeCostList = new List<Orh_Emp_EmployeeCost>();
 
             using(new NHSession())
@@ -222,7 +223,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void FormatCostsList()
         {
-            Log.Write("EmployeeForm.FormatCostsList", Log.INF);
+            Log.Write("EmployeeForm.FormatCostsList", Log.DEBUG);
 
             neoUltraGridCosts.SetHiddenColumns(new string[] { "Flag", "EmployeeCostID", "EmployeeCost_Original" }, true);
             neoUltraGridCosts.SetColumnsStyle (new string[] { "BeginDate", "EndDate" }, ColumnStyle.DropDownCalendar);
@@ -288,7 +289,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         void SetCostsModified()
         {
-            Log.Write("EmployeeForm.SetCostsModified", Log.INF);
+            Log.Write("EmployeeForm.SetCostsModified", Log.DEBUG);
 
             _costsTabModified = true;
             SetTabNameModified(ultraTabControl1.Tabs["COSTS"]);
@@ -301,7 +302,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void UpdateCosts()
         {
-            Log.Write("EmployeeForm.UpdateCosts", Log.INF);
+            Log.Write("EmployeeForm.UpdateCosts", Log.DEBUG);
 
             // Grouping is removed first because a grouped grid returns group-by rows at the top
             // level instead of data rows, and the Flag loop below would then miss the real
@@ -479,9 +480,9 @@ namespace Neo.forms.orh.employee
             {
                 // Errors are logged in full, and the user sees a single generic save-failure
                 // message for the costs grid.
-                Log.Write("EmployeeForm.UpdateCosts " + error.ToString(), Log.ERR);
+                Log.Write("EmployeeForm.UpdateCosts " + error.ToString(), Log.ERROR);
                 NeoMessage.Show(
-                   NeoMessage.MessageType.ERROR,
+                   NeoMessage.ERROR_BOX,
                    Program.AppName,
                    "",
                    string.Format("{0}: {1}", EmployeeForm_lbl_messageSaveError, EmployeeForm_uGrid_neoUltraGridCosts_Header),
@@ -498,7 +499,7 @@ namespace Neo.forms.orh.employee
         #region SALARYCHART
         private void btnSalaryChartExportImage_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnSalaryChartExportImage_Click:", Log.INF);
+            Log.Write("EmployeeForm.btnSalaryChartExportImage_Click:", Log.DEBUG);
 
             SaveFileDialog sd = new SaveFileDialog();
             sd.Filter = "Portable Network Graphics (*.png)|*.png|" +
@@ -526,7 +527,7 @@ namespace Neo.forms.orh.employee
                 // The file is opened only if the user answers Yes and the saved file actually
                 // exists on disk.
                 if (NeoMessage.Show(
-                        NeoMessage.MessageType.QUESTION,
+                        NeoMessage.QUESTION_BOX,
                         Program.AppName,
                         "",
                         EmployeeForm_salaryChart_msgconfirmOpenExcelFile,
@@ -545,7 +546,7 @@ namespace Neo.forms.orh.employee
             catch
             {
                 NeoMessage.Show(
-                    NeoMessage.MessageType.ERROR,
+                    NeoMessage.ERROR_BOX,
                     Program.AppName,
                     "",
                     EmployeeForm_salaryChart_msgExportToImageFAIL,
@@ -553,13 +554,13 @@ namespace Neo.forms.orh.employee
                     MessageBoxButtons.OK,
                     MessageBoxDefaultButton.Button1
                     );
-                Log.Write("EmployeeForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERR);
+                Log.Write("EmployeeForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERROR);
             }
         }
 
         private void btnSalaryChartFilter_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnSalaryChartFilter_Click:", Log.INF);
+            Log.Write("EmployeeForm.btnSalaryChartFilter_Click:", Log.DEBUG);
 
             FilterSalaryChartEmployeeForm f = new FilterSalaryChartEmployeeForm();
             // If the filter dialog is cancelled, the chart keeps its current date range.

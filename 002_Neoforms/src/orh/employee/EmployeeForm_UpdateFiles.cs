@@ -19,10 +19,10 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using ZalnoTra;
 using NeoUtils;
-using ILOG.Gantt;
 using System.IO;
 using System.Resources;
 using Infragistics.Win.UltraWinSchedule;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.employee
 {	
@@ -30,42 +30,15 @@ namespace Neo.forms.orh.employee
     {
         #region - Resources files    -
 
-        string EmployeeForm_uGrid_neoUltraGridFiles_lblPublic;
-        string EmployeeForm_uGrid_neoUltraGridFiles_lblPrivate;
-        string EmployeeForm_uGrid_neoUltraGridFiles_Header;
-        string EmployeeForm_uGrid_neoUltraGridFiles_column_NAME;
-        string EmployeeForm_uGrid_neoUltraGridFiles_column_DESCRIPTION;
-        string EmployeeForm_uGrid_neoUltraGridFiles_column_SIZE;
-        string EmployeeForm_uGrid_neoUltraGridFiles_column_DATE;
-        string EmployeeForm_uGrid_neoUltraGridFiles_column_STATUS;
-        string EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile;
-        string EmployeeForm_lbl_messageSaveError;
-        string EmployeeForm_uGrid_confirmDeleteMessage;
-        string EmployeeForm_uGrid_confirmOpenExcelFile;
-        string EmployeeForm_strErrorExportToExcel;
-        string EmployeeForm_strErrorOpenExcel;
-        string EmployeeForm_gridFiles_btn_btnViewFile_Text;
-        string EmployeeForm_gridFiles_btn_btnViewFile_ToolTipText;
-        string EmployeeForm_uGrid_neoultraGridFiles_strSaveBeforeOpen;
         #endregion
 
-        private UltraTabControl ultraTabControl1;
-		private bool _filesSalaryTabModified;
-		private bool _settingFilesSalaryData = false;
-        private SaveFileDialog saveExcelDialog;
-        private OpenFileDialog openFileDialog;
-        private Orh_Emp_Employee _empleado = null;
-        private NeoUltraGrid neoUltraGridFilesCompetences;
-        private NeoUltraGrid neoUltraGridFilesSalary;
-        private ValueList _fileSalaryStatusItems;
-        public Orh_Emp_Employee Employee { get; set; }
 
         /// <summary>
         /// Update files in competence tab
         /// </summary>
         private void UpdateFilesCompetences()
         {
-            Log.Write("EmployeeForm.UpdateFilesCompetences", (int)Log.levels.info);
+            Log.Write("EmployeeForm.UpdateFilesCompetences", Log.DEBUG);
             this.neoUltraGridFilesCompetences.Grid.DisplayLayout.ClearGroupByColumns();
             try
             {
@@ -116,11 +89,11 @@ namespace Neo.forms.orh.employee
                                 GenericDao<Orh_Emp_EmployeeFile, Orh_Emp_EmployeeFile.DomainObjectID> efileDao = new Orh_Emp_EmployeeFileDao();
                                 if (efileDao.Insert(employeeFile) == null)
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Adding fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.error);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Adding fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
                                 else
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Added fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.info);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Added fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.DEBUG);
                                 break;
                             case "U":
                                 // For stored rows the domain object kept in EmployeeFiles_Original
@@ -143,11 +116,11 @@ namespace Neo.forms.orh.employee
                                 GenericDao<Orh_Emp_EmployeeFile, Orh_Emp_EmployeeFile.DomainObjectID> efileDao1 = new Orh_Emp_EmployeeFileDao();
                                 if (efileDao1.Update(employeeFile) == null)
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Updating fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.error);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Updating fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
                                 else
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Updated fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.info);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Updated fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.DEBUG);
                                 break;
                             case "X":
                                 // Deletion uses the object loaded with the grid, so only rows that
@@ -157,11 +130,11 @@ namespace Neo.forms.orh.employee
                                 efileDao2.Delete(employeeFile);
                                 if (!efileDao2.Delete(employeeFile))
                                 {
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Deleting fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.error);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Deleting fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
                                 else
-                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Deleted fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), (int)Log.levels.info);
+                                    Log.Write("EmployeeForm.UpdateFilesCompetences: Deleted fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.DEBUG);
                                 break;
                         }
                     }
@@ -169,8 +142,8 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                Log.Write("EmployeeForm.UpdateFilesCompetences " + ex.ToString(), (int)Log.levels.error);
-                NeoUtils.NeoMessage.Show((int)NeoUtils.NeoMessage.messageMode.Error, Program.AppName, "", this.EmployeeForm_lbl_messageSaveError + ": " + this.EmployeeForm_uGrid_neoUltraGridFiles_Header,
+                Log.Write("EmployeeForm.UpdateFilesCompetences " + ex.ToString(), Log.ERROR);
+                NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "", this.EmployeeForm_lbl_messageSaveError + ": " + this.EmployeeForm_uGrid_neoUltraGridFiles_Header,
                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
 
@@ -181,7 +154,7 @@ namespace Neo.forms.orh.employee
 
         private void FilesSalary_beforeCellUpdateEvent(Object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesSalary_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), (int)Log.levels.info);
+            Log.Write("EmployeeForm.FilesSalary_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             // Programmatic changes set _settingFilesSalaryData so that this handler ignores them.
             // Only user edits are validated here.
@@ -202,7 +175,7 @@ namespace Neo.forms.orh.employee
 
         private void FilesSalary_afterCellUpdateEvent(Object sender, CellEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesSalary_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), (int)Log.levels.info);
+            Log.Write("EmployeeForm.FilesSalary_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             if (!this._settingFilesSalaryData)
             {
@@ -234,7 +207,7 @@ namespace Neo.forms.orh.employee
 
         private void btnViewFilesSalary_Click(System.Object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnViewFilesSalary_Click", (int)Log.levels.info);
+            Log.Write("EmployeeForm.btnViewFilesSalary_Click", Log.DEBUG);
 
             try
             {
@@ -290,7 +263,7 @@ namespace Neo.forms.orh.employee
                                         }
                                         catch
                                         {
-                                            NeoUtils.NeoMessage.Show((int)NeoUtils.NeoMessage.messageMode.Error, Program.AppName, "", this.EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile,
+                                            NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "", this.EmployeeForm_uGrid_neoUltraGridFiles_strNoAppToOpenFile,
                                                 this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                     }
@@ -309,7 +282,7 @@ namespace Neo.forms.orh.employee
 
         private void btnAddFileSalary_Click(System.Object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnAddFileSalary_Click", (int)Log.levels.info);
+            Log.Write("EmployeeForm.btnAddFileSalary_Click", Log.DEBUG);
             // This suppresses the after-update handler while the new row's cells are filled, so
             // the added row is not turned into an update.
             this._settingFilesSalaryData = true;
@@ -363,7 +336,7 @@ namespace Neo.forms.orh.employee
                 }
                 catch (Exception ex)
                 {
-                    Log.Write("EmployeeForm.btnAddFileSalary_Click: " + ex.ToString(), (int)Log.levels.error);
+                    Log.Write("EmployeeForm.btnAddFileSalary_Click: " + ex.ToString(), Log.ERROR);
                 }
             }
            
@@ -372,14 +345,14 @@ namespace Neo.forms.orh.employee
 
         private void btnDeleteFilesSalary_Click(System.Object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteFilesSalary_Click", (int)Log.levels.info);
+            Log.Write("EmployeeForm.btnDeleteFilesSalary_Click", Log.DEBUG);
             // This keeps the flag and cell changes below from reaching the after-update handler.
             this._settingFilesSalaryData = true;
 
             List<UltraGridRow> selectedRows = this.neoUltraGridFilesSalary.GetSelectedRows();
             if (selectedRows.Count > 0)
             {
-                if (DialogResult.Yes == NeoUtils.NeoMessage.Show((int)NeoUtils.NeoMessage.messageMode.Input, Program.AppName, "", this.EmployeeForm_uGrid_confirmDeleteMessage,
+                if (DialogResult.Yes == NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", this.EmployeeForm_uGrid_confirmDeleteMessage,
                         this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow selectedRow in selectedRows)
@@ -412,7 +385,7 @@ namespace Neo.forms.orh.employee
 
         private void btnExportFilesSalary_Click(System.Object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportFilesSalary_Click", (int)Log.levels.info);
+            Log.Write("EmployeeForm.btnExportFilesSalary_Click", Log.DEBUG);
 
             this._settingFilesSalaryData = true;
 
@@ -424,7 +397,7 @@ namespace Neo.forms.orh.employee
                 try
                 {
                     this.neoUltraGridFilesSalary.ExportToExcel(saveExcelDialog.FileName);
-                    if (NeoUtils.NeoMessage.Show((int)NeoUtils.NeoMessage.messageMode.Input, Program.AppName, "", this.EmployeeForm_uGrid_confirmOpenExcelFile,
+                    if (NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", this.EmployeeForm_uGrid_confirmOpenExcelFile,
                         this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // The exported file is opened with its default application, and only if
@@ -455,7 +428,7 @@ namespace Neo.forms.orh.employee
 
         private void InitializeFilesSalaryTab()
         {
-            Log.Write("EmployeeForm.InitializeFilesSalaryTab", (int)Log.levels.info);
+            Log.Write("EmployeeForm.InitializeFilesSalaryTab", Log.DEBUG);
 
             this._fileSalaryStatusItems = new ValueList();
             this._fileSalaryStatusItems.ValueListItems.Add('P', this.EmployeeForm_uGrid_neoUltraGridFiles_lblPublic);
@@ -467,7 +440,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesSalaryTabData()
         {
-            Log.Write("EmployeeForm.SetFilesSalaryTabData", (int)Log.levels.info);
+            Log.Write("EmployeeForm.SetFilesSalaryTabData", Log.DEBUG);
 
             // This guard stays set while the data source is replaced and formatted, so the binding
             // does not mark rows as modified.
@@ -482,7 +455,7 @@ namespace Neo.forms.orh.employee
 
         private DataTable CreateDataTable_FilesSalary()
         {
-            Log.Write("EmployeeForm.CreateDataTable_FilesSalary", (int)Log.levels.info);
+            Log.Write("EmployeeForm.CreateDataTable_FilesSalary", Log.DEBUG);
 
             List<Orh_Emp_EmployeeFile> efiles = new List<Orh_Emp_EmployeeFile>();
             using (NHSession nhSession = new NHSession())
@@ -567,7 +540,7 @@ namespace Neo.forms.orh.employee
 
         private void FormatFilesSalaryList()
         {
-            Log.Write("EmployeeForm.FormatFilesSalaryList", (int)Log.levels.info);
+            Log.Write("EmployeeForm.FormatFilesSalaryList", Log.DEBUG);
 
             this.neoUltraGridFilesSalary.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -603,7 +576,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesSalaryModified()
         {
-            Log.Write("EmployeeForm.SetFilesSalaryModified", (int)Log.levels.info);
+            Log.Write("EmployeeForm.SetFilesSalaryModified", Log.DEBUG);
 
             // The flag, the tab caption and the form-wide modified state are all set together, so
             // the pending change shows on the tab and on the form.

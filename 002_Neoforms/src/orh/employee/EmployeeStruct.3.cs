@@ -20,7 +20,6 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using ZalnoTra;
 using NeoUtils;
-using Neo.forms.advanced;
 using Neo.forms.application;
 
 namespace Neo.forms.orh.employee

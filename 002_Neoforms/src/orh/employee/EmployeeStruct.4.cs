@@ -9,16 +9,12 @@ using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using integradbaccess.tools;
-using Neo.forms.orh.Orh_Cpv_Courses;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using System.Diagnostics;
 using NeoUtils;
-using Neo.forms.orh.Orh_Dev_DevelopmentPlan.Dalbetro;
 using System.Drawing;
 using JallaRa;
-using integradbaccess.parameters;
 
 namespace Neo.forms.orh.employee
 {
@@ -52,7 +48,7 @@ namespace Neo.forms.orh.employee
 
             if (selectedNodes.Count == 0)
             {
-                NeoMessage.Show(MessageType.Message, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageNoItemsSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageNoItemsSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 // Nothing is confirmed or changed when only grouping nodes or no nodes are
                 // selected.
                 return;
@@ -79,7 +75,7 @@ namespace Neo.forms.orh.employee
                 }
             }
 
-            if (NeoMessage.Show(MessageType.Question, Program.AppName, "", sMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != System.Windows.Forms.DialogResult.Yes)
+            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", sMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != System.Windows.Forms.DialogResult.Yes)
                 return;
 
             Program.IncWaitCursor();
@@ -238,7 +234,7 @@ namespace Neo.forms.orh.employee
             // The success message is suppressed only when the limit stopped the loop. The
             // parse-failure stop still reaches it.
             if(!isMaxEmployeesReached)
-                NeoMessage.Show(MessageType.Message, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
         }
 
         /// <summary>
@@ -265,7 +261,7 @@ namespace Neo.forms.orh.employee
 
             if (selectedNodes.Count == 0)
             {
-                NeoMessage.Show(MessageType.Message, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageNoItemsSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageNoItemsSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 return;
             }
             else if (selectedNodes.Count == 1)
@@ -279,7 +275,7 @@ namespace Neo.forms.orh.employee
                 sMessage = sMessage.Replace("$1", Convert.ToString(selectedNodes.Count));
             }
 
-            if (NeoMessage.Show(MessageType.Question, Program.AppName, "", sMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != System.Windows.Forms.DialogResult.Yes)
+            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", sMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != System.Windows.Forms.DialogResult.Yes)
                 return;
 
             Program.IncWaitCursor();
@@ -312,7 +308,7 @@ namespace Neo.forms.orh.employee
             RefreshEmployeeStructForm();
 
             Program.DecWaitCursor();
-            NeoMessage.Show(MessageType.Message, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+            NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", EmployeeStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
         }
 
         private void employeeToolBar_buttonEditClick(object sender)

@@ -12,14 +12,13 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinChart;
 using Neo;
 using NeoUtils;
-using NeoUtils.Security;
-using NeoUtils.gui;
 using ZalnoTra;
 using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.Core;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.employee
 {
@@ -49,17 +48,17 @@ namespace Neo.forms.orh.employee
                 // These associations are fetched eagerly so the entity's related objects are
                 // filled while this session is open, before it is disposed at the end of the
                 // block.
-                Dictionary<string, Neo.forms.NeoListEntityComponent.FetchType> associationsFilter = new Dictionary<string, Neo.forms.NeoListEntityComponent.FetchType>();
-                associationsFilter.Add("WorkCenter", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("CostCenter", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("ProfessionalGroup", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("SalaryGroup", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("Type", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("WorkLevel", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("WorkSubdivision", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("Group", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("Nacionality1", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
-                associationsFilter.Add("Nacionality2", Neo.forms.NeoListEntityComponent.FetchType.EAGER);
+                Dictionary<string, NHibernate.FetchMode> associationsFilter = new Dictionary<string, NHibernate.FetchMode>();
+                associationsFilter.Add("WorkCenter", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("CostCenter", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("ProfessionalGroup", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("SalaryGroup", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("Type", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("WorkLevel", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("WorkSubdivision", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("Group", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("Nacionality1", NHibernate.FetchMode.Eager);
+                associationsFilter.Add("Nacionality2", NHibernate.FetchMode.Eager);
 
 
                 List<Orh_Emp_Employee> empList = new Orh_Emp_EmployeeDao().ListByProperties(filtro, associationsFilter);

@@ -7,6 +7,12 @@ namespace Neo.forms.orh.employee
         private const string TAG_ROOT = "ROOT";
         private const string TAG_LETTER = "LETTER";
         private const string TAB_MODIFIED_MARK = "* ";
+        private readonly string TOOLBAR_TAG_NEW = "NEW";
+        private readonly string TOOLBAR_TAG_DELETE = "DELETE";
+        private readonly string TOOLBAR_TAG_MAIL_PERSONAL = "MAIL_PERSONAL";
+        private readonly string TOOLBAR_TAG_MAIL_WORK = "MAIL_WORK";
+        private readonly string TOOLBAR_TAG_CHECKDATA = "CHECKDATA";
+        private enum ComboView { BasicData = LISTVIEW_GENERALDATA, EmployeeAndJob = LISTVIEW_JOBDATA }
 
         private System.ComponentModel.IContainer components;
         private ZalnoTra.NeoUltraExplorer employeeExplorer;

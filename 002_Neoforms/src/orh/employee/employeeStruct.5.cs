@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ILOG.Gantt;
 using IntegraDBAccess.Core;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

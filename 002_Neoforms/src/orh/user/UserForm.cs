@@ -826,7 +826,7 @@ namespace Neo.forms.orh.user
 					// Save does nothing when nothing changed, and it asks for confirmation first.
 					if (_userFormModified)
 					{
-						if (DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.Question,Program.AppName,"", UserForm_lbl_SaveChangesMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+						if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX,Program.AppName,"", UserForm_lbl_SaveChangesMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
 						{
 							UpdateUserForm();
 						}						
@@ -843,7 +843,7 @@ namespace Neo.forms.orh.user
 			// close if saving fails. No closes without saving.
 			if (_userFormModified && e.CloseReason != CloseReason.ApplicationExitCall)
 			{
-				DialogResult dr = NeoMessage.Show(NeoMessage.MessageType.Question,Program.AppName,"", UserForm_lbl_SaveChangesMessage, 	this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
+				DialogResult dr = NeoMessage.Show(NeoMessage.QUESTION_BOX,Program.AppName,"", UserForm_lbl_SaveChangesMessage, 	this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
 				bool result = false;
 				if (dr == DialogResult.Yes)
 				{

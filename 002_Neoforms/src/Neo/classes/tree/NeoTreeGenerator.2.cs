@@ -6,6 +6,7 @@ using integradbaccess.Domain;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using IntegraDBAccess.Core;
+using NHibernate;
 using System.Resources;
 
 namespace Neo.classes.tree
@@ -46,7 +47,7 @@ namespace Neo.classes.tree
                     var fetchColID = new Dictionary<string, object>();
                     // The employee is fetched by join so its code and names come back with the
                     // assignments and can still be read after the session ends.
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_GREEN;
                 }
@@ -61,7 +62,7 @@ namespace Neo.classes.tree
                     var filterColID = new Dictionary<string, object>();
                     filterColID.Add("ID.Type", "EO");
                     var fetchColID = new Dictionary<string, object>();
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_RED;
                 }
@@ -74,7 +75,7 @@ namespace Neo.classes.tree
                     var filterColID = new Dictionary<string, object>();
                     filterColID.Add("ID.Type", "EO");
                     var fetchColID = new Dictionary<string, object>();
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_SUIT;
                 }
@@ -173,7 +174,7 @@ namespace Neo.classes.tree
                     var fetchColID = new Dictionary<string, object>();
                     // The employee is fetched by join so its code and names come back with the
                     // assignments and can still be read after the session ends.
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_GREEN;
                 }
@@ -188,7 +189,7 @@ namespace Neo.classes.tree
                     var filterColID = new Dictionary<string, object>();
                     filterColID.Add("ID.Type", "EO");
                     var fetchColID = new Dictionary<string, object>();
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_RED;
                 }
@@ -201,7 +202,7 @@ namespace Neo.classes.tree
                     var filterColID = new Dictionary<string, object>();
                     filterColID.Add("ID.Type", "EO");
                     var fetchColID = new Dictionary<string, object>();
-                    fetchColID.Add("Employee", FetchMode.JOIN);
+                    fetchColID.Add("Employee", FetchMode.Join);
                     _rEmpCol = new R_Employee_JobDao().ListByProperties(filterColID, fetchColID);
                     imageUser = Neo.Properties.Resources._16_USER_SUIT;
                 }

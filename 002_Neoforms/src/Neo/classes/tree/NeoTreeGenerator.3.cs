@@ -7,9 +7,7 @@ using integradbaccess.Domain;
 using System.Drawing;
 using Neo.Properties;
 using System.Data;
-using GarnerexWindowsControls.Classes.utils;
 using System.Windows.Forms;
-using GarnerexWindowsControls.Forms;
 using System.Xml.Serialization;
 using Infragistics.Win;
 namespace Neo.classes.tree

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using StateInterchangeSpace;
 using NeoUtils;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -11,16 +10,10 @@ using Neo.Properties;
 using ZalnoTra;
 using IntegraDBAccess;
 using IntegraDBAccess.Core;
-using The_Barcode;
-using integradbaccess.classes.emp;
 using integradbaccess.Domain;
-using integradbaccess.Domain.AdministrationItemTypes;
 using integradbaccess.DataAccess;
 using integradbaccess.Core;
 using System.Collections;
-using integradbaccess.DataAccess.SmartSchedule;
-using integradbaccess.Domain.SmartSchedule;
-using integradbaccess.Core.VOs;
 
 namespace Neo.classes.tree
 {

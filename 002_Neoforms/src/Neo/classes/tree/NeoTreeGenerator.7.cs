@@ -11,8 +11,6 @@ using IntegraDBAccess.Core;
 using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using Neo.Forms;
-using Neo.Forms.Resources;
 using Neo.Properties;
 
 #endregion
@@ -382,9 +380,9 @@ namespace Neo.classes.tree
 					// and active Evaluacion read _comActualCol; Historic and historic Evaluacion
 					// read _comHistoricCol. Any other type adds areas but no competences and does
 					// not recurse.
-					if (typeOfTree == (int)TreeGenerator.TypeOfCourses.Actual ||
-						typeOfTree == (int)TreeGenerator.TypeOfCourses.AreaAffected ||
-					    (typeOfTree == (int)TreeGenerator.TypeOfCourses.Evaluacion && status == 'A'))
+					if (typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.Actual ||
+						typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.AreaAffected ||
+					    (typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.Evaluacion && status == 'A'))
 					{
 						foreach (Orh_Com_Competence competence in _comActualCol)
 						{
@@ -416,7 +414,7 @@ namespace Neo.classes.tree
 								// In AreaAffected trees competences are built but hidden, so only
 								// the area structure is visible while competence nodes still exist
 								// under their keys.
-								if (typeOfTree == (int)TreeGenerator.TypeOfCourses.AreaAffected)
+								if (typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.AreaAffected)
 								{
 									nodoCompetencia.Visible = false;
 								}
@@ -433,8 +431,8 @@ namespace Neo.classes.tree
 							LoadAreas(node.Nodes, nodeStyle, status, typeOfTree);
 						}
 					}
-					else if (typeOfTree == (int)TreeGenerator.TypeOfCourses.Historic ||
-					         (typeOfTree == (int)TreeGenerator.TypeOfCourses.Evaluacion && status == 'H'))
+					else if (typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.Historic ||
+					         (typeOfTree == (int)NeoTreeGenerator.TypeOfCourses.Evaluacion && status == 'H'))
 					{
 						foreach (Orh_Com_Competence competence in _comHistoricCol)
 						{
@@ -499,7 +497,7 @@ namespace Neo.classes.tree
 
                 //Generamos la cabecera de producto con estado activo
                 UltraTreeNode nodoActivo = new UltraTreeNode();
-                nodoActivo.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.ACTIVE };
+                nodoActivo.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Active };
                 nodoActivo.Key = "A-R";
                 nodoActivo.Text = NeoTreeGenerator_lbl_lblRetFlexibleActiveProducts;
                 nodoActivo.LeftImages.Add(Resources._16_FOLDER);
@@ -512,7 +510,7 @@ namespace Neo.classes.tree
 
                 //Generamos la cabecera de producto con estado historico
                 UltraTreeNode nodoHistorico = new UltraTreeNode();
-                nodoHistorico.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.HISTORIC };
+                nodoHistorico.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Historic };
                 nodoHistorico.Key = "H-R";
                 nodoHistorico.Text = NeoTreeGenerator_lbl_lblRetFlexibleHistoricProducts;
                 nodoHistorico.LeftImages.Add(Resources._16_FOLDER);
@@ -525,7 +523,7 @@ namespace Neo.classes.tree
 
                 //Generamos la cabecera de producto con estado planificado
                 UltraTreeNode nodoPlanificado = new UltraTreeNode();
-                nodoPlanificado.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.PLANNED };
+                nodoPlanificado.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Planned };
                 nodoPlanificado.Key = "P-R";
                 nodoPlanificado.Text = NeoTreeGenerator_lbl_lblRetFlexiblePlannedProducts;
                 nodoPlanificado.LeftImages.Add(Resources._16_FOLDER);
@@ -551,33 +549,33 @@ namespace Neo.classes.tree
                     // built but never added to the tree.
                     switch (product.Status)
                     {
-                        case Orh_Rec_FlexRetProduct.ProductStatus.ACTIVE:
+                        case Orh_Rec_FlexRetProduct.ProductStatus.Active:
                             productNode.Tag = new ProductNodeInfo
                             {
                                 IsRoot = false,
-                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.ACTIVE,
+                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Active,
                                 ProductID = product.ID
                             };
 
                             //Lo añadimos a los de producto activo
                             nodoActivo.Nodes.Add(productNode);
                             break;
-                        case Orh_Rec_FlexRetProduct.ProductStatus.HISTORIC:
+                        case Orh_Rec_FlexRetProduct.ProductStatus.Historic:
                             productNode.Tag = new ProductNodeInfo
                             {
                                 IsRoot = false,
-                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.HISTORIC,
+                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Historic,
                                 ProductID = product.ID
                             };
                             
                             //Lo añadimos a los productos historicos
                             nodoHistorico.Nodes.Add(productNode);
                             break;
-                        case Orh_Rec_FlexRetProduct.ProductStatus.PLANNED:
+                        case Orh_Rec_FlexRetProduct.ProductStatus.Planned:
                             productNode.Tag = new ProductNodeInfo
                             {
                                 IsRoot = false,
-                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.PLANNED,
+                                ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Planned,
                                 ProductID = product.ID
                             };
                             
@@ -603,25 +601,25 @@ namespace Neo.classes.tree
                 // default style, but products are still added under it.
                 switch (productStatus)
                 {
-                    case Orh_Rec_FlexRetProduct.ProductStatus.ACTIVE:
+                    case Orh_Rec_FlexRetProduct.ProductStatus.Active:
                         rootNode.Text = NeoTreeGenerator_lbl_lblRetFlexibleRootActiveProducts;
-                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.ACTIVE };
+                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Active };
                         rootNode.Override.NodeAppearance.FontData.Bold = DefaultableBoolean.True;
                         rootNode.Override.NodeStyle = NodeStyle.Default;
                         rootNode.CheckedState = CheckState.Unchecked;
                         rootNode.Expanded = true;
                         break;
-                    case Orh_Rec_FlexRetProduct.ProductStatus.HISTORIC:
+                    case Orh_Rec_FlexRetProduct.ProductStatus.Historic:
                         rootNode.Text = NeoTreeGenerator_lbl_lblRetFlexibleRootHistoricProducts;
-                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.HISTORIC };
+                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Historic };
                         rootNode.Override.NodeAppearance.FontData.Bold = DefaultableBoolean.True;
                         rootNode.Override.NodeStyle = NodeStyle.Default;
                         rootNode.CheckedState = CheckState.Unchecked;
                         rootNode.Expanded = true;
                         break;
-                    case Orh_Rec_FlexRetProduct.ProductStatus.PLANNED:
+                    case Orh_Rec_FlexRetProduct.ProductStatus.Planned:
                         rootNode.Text = NeoTreeGenerator_lbl_lblRetFlexibleRootPlannedProducts;
-                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.PLANNED };
+                        rootNode.Tag = new ProductNodeInfo { IsRoot = true, ProductStatus = Orh_Rec_FlexRetProduct.ProductStatus.Planned };
                         rootNode.Override.NodeAppearance.FontData.Bold = DefaultableBoolean.True;
                         rootNode.Override.NodeStyle = NodeStyle.Default;
                         rootNode.CheckedState = CheckState.Unchecked;

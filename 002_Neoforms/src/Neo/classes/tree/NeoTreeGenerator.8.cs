@@ -104,6 +104,9 @@ namespace Neo.classes.tree
 
         #region Administration
 
+        /// <summary>Node kinds written after the ID in a Tag; I is an administration item.</summary>
+        private enum NodeType { I }
+
         private void LoadAdmItemsRecursive(UltraTreeNode node, DataTable table)
         {
             node.Override.NodeSpacingBefore = 2;

@@ -10,7 +10,7 @@ using Neo.Properties;
 using IntegraDBAccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
-using Neo.gestionProyectos;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.classes.tree
 {
@@ -20,6 +20,18 @@ namespace Neo.classes.tree
         public const int COMPETENCE_TREE_ACTIVE = 1;
         public const int COMPETENCE_TREE_HISTORIC = 2;
         public const int COMPETENCE_TREE_FILTER = 3;
+
+        /// <summary>
+        /// The competence tree types as LoadAreas tells them apart: the all-statuses tree reads the
+        /// active or historic list by the status it is loading, the filter tree hides competences.
+        /// </summary>
+        public enum TypeOfCourses
+        {
+            Evaluacion = COMPETENCE_TREE_ALL,
+            Actual = COMPETENCE_TREE_ACTIVE,
+            Historic = COMPETENCE_TREE_HISTORIC,
+            AreaAffected = COMPETENCE_TREE_FILTER
+        }
 
         public const int JOB_TREE_ACTIVE = 0;
         public const int JOB_TREE_HISTORIC = 1;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Resources;
 
-namespace Peldevio.forms.orh.employee
+namespace Neo.forms.orh.employee
 {
     public partial class EmployeeForm : Form
     {

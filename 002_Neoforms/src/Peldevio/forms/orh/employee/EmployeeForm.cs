@@ -19,21 +19,14 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using Peldevio.ApplicationFramework.Common.App_Layer;
 using Peldevio.forms;
-using Peldevio.IntegraMiddleLayer.BS;
-using Peldevio.IntegraMiddleLayer.BS.Criterias;
-using ZalnoTra.ExceptionControl;
 
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
-using integradbaccess.ProfileQueryParams;
 
-using Peldevio.forms.orh.employee.driving;
-using JallaRa.util;
-using PeldevioUtils;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
-namespace Peldevio.forms.orh.employee
+namespace Neo.forms.orh.employee
 {
 	/// <summary>
 	/// Employee card dialog form.
@@ -42,10 +35,10 @@ namespace Peldevio.forms.orh.employee
 	{
         private void InitializeDevelopmentPlanTab()
         {
-            _developmentPlanLevels.ValueListItems.Add(1, EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Basic);
-            _developmentPlanLevels.ValueListItems.Add(2, EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Medium);
-            _developmentPlanLevels.ValueListItems.Add(3, EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Advanced);
-            _developmentPlanLevels.ValueListItems.Add(4, EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Expert);
+            _developmentPlanLevels.ValueListItems.Add(1, EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Basic);
+            _developmentPlanLevels.ValueListItems.Add(2, EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Medium);
+            _developmentPlanLevels.ValueListItems.Add(3, EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Advanced);
+            _developmentPlanLevels.ValueListItems.Add(4, EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Expert);
             //The default must be added, its for competences with no level assigned.
             _developmentPlanLevels.ValueListItems.Add(0, " ");
 
@@ -83,10 +76,10 @@ namespace Peldevio.forms.orh.employee
             _settingDevelopmentPlanData = true;
             // Auto-resize is turned off so it does not override the fixed widths that
             // FormatDevelopmentPlanList sets next.
-            peldevioUltraGridDevelopmentPlan.AutoResizeColumns = false;
+            neoUltraGridDevelopmentPlan.AutoResizeColumns = false;
             // The data source is assigned before formatting, because FormatDevelopmentPlanList
             // looks columns up by name and those columns exist only after binding.
-            peldevioUltraGridDevelopmentPlan.DataSource = CreateDataTable_DevelopmentPlan();
+            neoUltraGridDevelopmentPlan.DataSource = CreateDataTable_DevelopmentPlan();
             FormatDevelopmentPlanList();
             _settingDevelopmentPlanData = false;
         }
@@ -125,18 +118,18 @@ namespace Peldevio.forms.orh.employee
 
             dc = new DataColumn();
             dc.ColumnName = "Period";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_PERIOD;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_PERIOD;
             dc.DataType = Type.GetType("System.Int32");
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
             dc.ColumnName = "CompName";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_COMPETENCE;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_COMPETENCE;
             dt.Columns.Add(dc);
             
             dc = new DataColumn();
             dc.ColumnName = "JobName";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_JOB;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_JOB;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
@@ -169,7 +162,7 @@ namespace Peldevio.forms.orh.employee
 
             dc = new DataColumn();
             dc.ColumnName = "EmpLevelName";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_EMPLEVEL;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_EMPLEVEL;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
@@ -194,32 +187,32 @@ namespace Peldevio.forms.orh.employee
 
             dc = new DataColumn();
             dc.ColumnName = "JobLevelName";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_JOBLEVEL;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_JOBLEVEL;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
             dc.ColumnName = "Description";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_DESCRIPTION;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_DESCRIPTION;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
             dc.ColumnName = "Details";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_DETAILS;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_DETAILS;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
             dc.ColumnName = "ExpectedResults";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_EXPECTEDRESULTS;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_EXPECTEDRESULTS;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
             dc.ColumnName = "Date";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_DATE;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_DATE;
             dt.Columns.Add(dc);
             
             dc = new DataColumn();
             dc.ColumnName = "ObtainedResults";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_OBTAINEDRESULTS;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_OBTAINEDRESULTS;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
@@ -244,7 +237,7 @@ namespace Peldevio.forms.orh.employee
 
             dc = new DataColumn();
             dc.ColumnName = "ReachedLevelName";
-            dc.Caption = EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_column_EMLEVELAFTERPLAN;
+            dc.Caption = EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_column_EMLEVELAFTERPLAN;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();
@@ -340,7 +333,7 @@ namespace Peldevio.forms.orh.employee
 
             // These are the internal and numeric columns; the readable *LevelName columns are
             // shown instead of the raw levels.
-            peldevioUltraGridDevelopmentPlan.SetHiddenColumns(
+            neoUltraGridDevelopmentPlan.SetHiddenColumns(
                 new String[] 
                 { 
                     "JobName",  
@@ -356,139 +349,139 @@ namespace Peldevio.forms.orh.employee
                 },
                 true);
 
-            peldevioUltraGridDevelopmentPlan.SetColumnsStyle(new String[] { "Date" }, ColumnStyle.DropDownCalendar);            
+            neoUltraGridDevelopmentPlan.SetColumnsStyle(new String[] { "Date" }, ColumnStyle.DropDownCalendar);            
             // Period edits are limited to the years built in InitializeDevelopmentPlanTab. A
             // stored period outside that list would have no matching item.
-            peldevioUltraGridDevelopmentPlan.SetColumnsValueList(new String[] { "Period" }, this._developmentPlanPeriods);
+            neoUltraGridDevelopmentPlan.SetColumnsValueList(new String[] { "Period" }, this._developmentPlanPeriods);
             // The Date bounds come from the program-wide limits, which keeps what the user can
             // pick within the range Program allows.
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].MaxValue = Program.MAXDATE;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].MinValue = Program.MINDATE;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].MaxValue = Program.MAXDATE;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].MinValue = Program.MINDATE;
 
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Period"].Header.Fixed = true;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["CompName"].Header.Fixed = true;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Period"].Header.Fixed = true;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["CompName"].Header.Fixed = true;
             // Only Period, Description, and the unlisted columns stay editable. The two editable
             // ones are tinted LemonChiffon below to mark them.
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ExpectedResults"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ObtainedResults"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelAfterPlan"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ExpectedResults"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ObtainedResults"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelAfterPlan"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].CellActivation = Activation.Disabled;
             // UseFixedHeaders has to be on for the Header.Fixed settings on Period and CompName to
             // take effect. It is also needed for the fixed-header indicators set further down to
             // appear.
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.UseFixedHeaders = true;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.UseFixedHeaders = true;
 
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["CompName"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelName"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["JobLevelName"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Details"].CellActivation = Activation.Disabled;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ReachedLevelName"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["CompName"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelName"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["JobLevelName"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Details"].CellActivation = Activation.Disabled;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ReachedLevelName"].CellActivation = Activation.Disabled;
 
             //Deshabilitar agrupacion en todas las columnas.
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Description"].AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ExpectedResults"].AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ObtainedResults"].AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelAfterPlan"].AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Date"].AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["Description"].AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ExpectedResults"].AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["ObtainedResults"].AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.Bands[0].Columns["EmpLevelAfterPlan"].AllowGroupBy = DefaultableBoolean.False;
 
-            peldevioUltraGridDevelopmentPlan.SetColumnsHAlign(new String[] { "Period", "CompName", "EmpLevel", "JobLevel", "Description", "ExpectedResults", "ObtainedResults", "EmpLevelAfterPlan" }, HAlign.Left);
-            peldevioUltraGridDevelopmentPlan.SetMultilineColumns(new String[] { "Description", "ExpectedResults", "ObtainedResults" }, 3);
+            neoUltraGridDevelopmentPlan.SetColumnsHAlign(new String[] { "Period", "CompName", "EmpLevel", "JobLevel", "Description", "ExpectedResults", "ObtainedResults", "EmpLevelAfterPlan" }, HAlign.Left);
+            neoUltraGridDevelopmentPlan.SetMultilineColumns(new String[] { "Description", "ExpectedResults", "ObtainedResults" }, 3);
 
-            peldevioUltraGridDevelopmentPlan.ResetFilteredColumns();         
+            neoUltraGridDevelopmentPlan.ResetFilteredColumns();         
             // Filters are reset first, so repeated calls do not stack up earlier filter setup. For
             // Period and EmpLevelAfterPlan, the default operator is Contains.
-            peldevioUltraGridDevelopmentPlan.SetFilteredColumns(new String[] { "Period", "EmpLevelName", "JobLevelName", "EmpLevelAfterPlan" }, true);
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").FilterOperatorDropDownItems = FilterOperatorDropDownItems.All;
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
-            peldevioUltraGridDevelopmentPlan.Column("Period").FilterOperatorDropDownItems = FilterOperatorDropDownItems.All;
-            peldevioUltraGridDevelopmentPlan.Column("Period").FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            neoUltraGridDevelopmentPlan.SetFilteredColumns(new String[] { "Period", "EmpLevelName", "JobLevelName", "EmpLevelAfterPlan" }, true);
+            neoUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").FilterOperatorDropDownItems = FilterOperatorDropDownItems.All;
+            neoUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            neoUltraGridDevelopmentPlan.Column("Period").FilterOperatorDropDownItems = FilterOperatorDropDownItems.All;
+            neoUltraGridDevelopmentPlan.Column("Period").FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
 
             // ExtendLastColumn stretches the last visible column to fill any leftover width. The
             // explicit widths below apply to the other columns.
-            peldevioUltraGridDevelopmentPlan.Grid.DisplayLayout.AutoFitStyle = AutoFitStyle.ExtendLastColumn;
-            peldevioUltraGridDevelopmentPlan.Column("Period").Width = 75;
-            peldevioUltraGridDevelopmentPlan.Column("CompName").Width = 180;           
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevel").Width = 120;
-            peldevioUltraGridDevelopmentPlan.Column("JobLevel").Width = 120;
-            peldevioUltraGridDevelopmentPlan.Column("Description").Width = 200;
-            peldevioUltraGridDevelopmentPlan.Column("Date").Width = 120;
-            peldevioUltraGridDevelopmentPlan.Column("ExpectedResults").Width = 200;
-            peldevioUltraGridDevelopmentPlan.Column("ObtainedResults").Width = 200;            
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").Width = 140;
-            peldevioUltraGridDevelopmentPlan.Column("UpdateProfile").Width = 100;
+            neoUltraGridDevelopmentPlan.Grid.DisplayLayout.AutoFitStyle = AutoFitStyle.ExtendLastColumn;
+            neoUltraGridDevelopmentPlan.Column("Period").Width = 75;
+            neoUltraGridDevelopmentPlan.Column("CompName").Width = 180;           
+            neoUltraGridDevelopmentPlan.Column("EmpLevel").Width = 120;
+            neoUltraGridDevelopmentPlan.Column("JobLevel").Width = 120;
+            neoUltraGridDevelopmentPlan.Column("Description").Width = 200;
+            neoUltraGridDevelopmentPlan.Column("Date").Width = 120;
+            neoUltraGridDevelopmentPlan.Column("ExpectedResults").Width = 200;
+            neoUltraGridDevelopmentPlan.Column("ObtainedResults").Width = 200;            
+            neoUltraGridDevelopmentPlan.Column("EmpLevelAfterPlan").Width = 140;
+            neoUltraGridDevelopmentPlan.Column("UpdateProfile").Width = 100;
 
             // MinWidth and MaxWidth are both set to 100, which pins UpdateProfile at exactly 100.
-            peldevioUltraGridDevelopmentPlan.Column("UpdateProfile").MinWidth = 100;
-            peldevioUltraGridDevelopmentPlan.Column("UpdateProfile").MaxWidth = 100;
+            neoUltraGridDevelopmentPlan.Column("UpdateProfile").MinWidth = 100;
+            neoUltraGridDevelopmentPlan.Column("UpdateProfile").MaxWidth = 100;
             // The B/M/A/E columns are 18 wide, which fits their one-letter captions.
-            peldevioUltraGridDevelopmentPlan.Column("EmpBasicLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("EmpMediumLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("EmpExpertLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("JobBasicLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("JobMediumLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("JobExpertLevel").Width = 18;            
+            neoUltraGridDevelopmentPlan.Column("EmpBasicLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("EmpMediumLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("EmpExpertLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("JobBasicLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("JobMediumLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("JobExpertLevel").Width = 18;            
             
-            peldevioUltraGridDevelopmentPlan.Column("EmpBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("EmpMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("EmpExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("JobBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("JobMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("JobExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelName").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("JobLevelName").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
-            peldevioUltraGridDevelopmentPlan.Column("Details").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("EmpBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("EmpMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("EmpExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("JobBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("JobMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("JobExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("EmpLevelName").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("JobLevelName").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
+            neoUltraGridDevelopmentPlan.Column("Details").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
             // Column moving is blocked on the level columns so each B/M/A/E group stays next to
             // its level-name column.
-            peldevioUltraGridDevelopmentPlan.Column("EmpBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("EmpMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("EmpExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("JobBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("JobMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("JobExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("JobLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("EmpBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("EmpMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("EmpExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("JobBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("JobMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("JobAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("JobExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("EmpLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("JobLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
+            neoUltraGridDevelopmentPlan.Column("ReachedLevelName").Layout.Override.AllowColMoving = AllowColMoving.NotAllowed;
             
 
             //Deshabilitar agrupacion en todas las columnas desde el codigo.
-            peldevioUltraGridDevelopmentPlan.Column("EmpBasicLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("EmpMediumLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("EmpExpertLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("JobBasicLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("JobMediumLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("JobAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("JobExpertLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("EmpLevelName").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("JobLevelName").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedBasicLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedMediumLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedExpertLevel").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedLevelName").AllowGroupBy = DefaultableBoolean.False;
-            peldevioUltraGridDevelopmentPlan.Column("Details").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("EmpBasicLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("EmpMediumLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("EmpAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("EmpExpertLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("JobBasicLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("JobMediumLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("JobAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("JobExpertLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("EmpLevelName").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("JobLevelName").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("ReachedBasicLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("ReachedMediumLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("ReachedExpertLevel").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("ReachedLevelName").AllowGroupBy = DefaultableBoolean.False;
+            neoUltraGridDevelopmentPlan.Column("Details").AllowGroupBy = DefaultableBoolean.False;
 
-            peldevioUltraGridDevelopmentPlan.Column("Period").CellAppearance.BackColor = Color.LemonChiffon;
-            peldevioUltraGridDevelopmentPlan.Column("Description").CellAppearance.BackColor = Color.LemonChiffon;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Width = 18;
-            peldevioUltraGridDevelopmentPlan.Column("Details").Width = 120;
+            neoUltraGridDevelopmentPlan.Column("Period").CellAppearance.BackColor = Color.LemonChiffon;
+            neoUltraGridDevelopmentPlan.Column("Description").CellAppearance.BackColor = Color.LemonChiffon;
+            neoUltraGridDevelopmentPlan.Column("ReachedBasicLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("ReachedMediumLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("ReachedAdvancedLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("ReachedExpertLevel").Width = 18;
+            neoUltraGridDevelopmentPlan.Column("Details").Width = 120;
             
       }
 
@@ -502,13 +495,13 @@ namespace Peldevio.forms.orh.employee
             switch (level)
             {
                 case 1:
-                    return EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Basic;
+                    return EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Basic;
                 case 2:
-                    return EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Medium;
+                    return EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Medium;
                 case 3:
-                    return EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Advanced;
+                    return EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Advanced;
                 case 4:
-                    return EmployeeForm_uGrid_peldevioUltraGridDevelopmentPlan_lblLevel_Expert;
+                    return EmployeeForm_uGrid_neoUltraGridDevelopmentPlan_lblLevel_Expert;
                 default:
                     return "";
             }

@@ -6,7 +6,7 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using ZalnoTra;
-using PeldevioUtils;
+using NeoUtils;
 using System.Reflection;
 using IntegraDBAccess.Core;
 using integradbaccess;
@@ -14,10 +14,9 @@ using integradbaccess.util;
 using integradbaccess.Domain;
 using integradbaccess.Core;
 using integradbaccess.DataAccess;
-using Peldevio.forms.orh.employee;
-using Peldevio.forms.application;
+using Neo.forms.application;
 
-namespace Peldevio.forms.orh.employee
+namespace Neo.forms.orh.employee
 {
     /// <summary>
     /// Modal-style entry form for a new employee. The constructor's ParentForm is used as the MDI
@@ -182,7 +181,7 @@ namespace Peldevio.forms.orh.employee
 
             {
                 // information is missing
-                PeldevioMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strFillAllFields);
+                NeoMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strFillAllFields);
 
                 // do not continue
                 return;
@@ -205,7 +204,7 @@ namespace Peldevio.forms.orh.employee
             if (!int.TryParse(intMaxEmployees, out intMaxEmployeesValue))
             {
                 // suspicion of fraudulent activity
-                PeldevioMessage.ShowError(Program.AppName, EmployeeNewForm_str_strFraudulentAttempt);
+                NeoMessage.ShowError(Program.AppName, EmployeeNewForm_str_strFraudulentAttempt);
 
                 // do not continue
                 return;
@@ -216,7 +215,7 @@ namespace Peldevio.forms.orh.employee
             if (intCurrentEmployees >= intMaxEmployeesValue)
             {
                 // max number of employees reached
-                PeldevioMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strErrorMaxEmployeesReached.Replace("$1", intMaxEmployees));
+                NeoMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strErrorMaxEmployeesReached.Replace("$1", intMaxEmployees));
 
                 // do not continue
                 return;
@@ -247,7 +246,7 @@ namespace Peldevio.forms.orh.employee
             if (boSaveError)
             {
                 // error    
-                PeldevioMessage.ShowError(Program.AppName, EmployeeNewForm_str_strSaveFAIL);
+                NeoMessage.ShowError(Program.AppName, EmployeeNewForm_str_strSaveFAIL);
 
                 Log.Write("EmployeeNewForm.btnSave_Click: Error al insertar nuevo empleado", 2);
                 // do not continue
@@ -269,7 +268,7 @@ namespace Peldevio.forms.orh.employee
             
 
             // Saved ok
-            PeldevioMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strSaveOK);
+            NeoMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strSaveOK);
 
             // reset controls
             this.peldevioTextBoxName.Text = "";
@@ -295,7 +294,7 @@ namespace Peldevio.forms.orh.employee
 
             {
                 // information is missing
-                PeldevioMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strFillAllFields);
+                NeoMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strFillAllFields);
 
                 // do not continue
                 return;
@@ -317,7 +316,7 @@ namespace Peldevio.forms.orh.employee
             if (!int.TryParse(intMaxEmployees, out intMaxEmployeesValue))
             {
                 // suspicion of fraudulent activity
-                PeldevioMessage.ShowError(Program.AppName, EmployeeNewForm_str_strFraudulentAttempt);
+                NeoMessage.ShowError(Program.AppName, EmployeeNewForm_str_strFraudulentAttempt);
 
                 // do not continue
                 return;
@@ -326,7 +325,7 @@ namespace Peldevio.forms.orh.employee
             if (intCurrentEmployees >= intMaxEmployeesValue)
             {
                 // max number of employees reached
-                PeldevioMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strErrorMaxEmployeesReached.Replace("$1", intMaxEmployees));
+                NeoMessage.ShowInfo(Program.AppName, EmployeeNewForm_str_strErrorMaxEmployeesReached.Replace("$1", intMaxEmployees));
 
                 // do not continue
                 return;
@@ -355,7 +354,7 @@ namespace Peldevio.forms.orh.employee
             if (boSaveError)
             {
                 // error
-                PeldevioMessage.ShowError(Program.AppName, EmployeeNewForm_str_strSaveFAIL);
+                NeoMessage.ShowError(Program.AppName, EmployeeNewForm_str_strSaveFAIL);
 
                 // Unlike the plain save, a failed insert here closes the form, so the typed values
                 // are lost.
