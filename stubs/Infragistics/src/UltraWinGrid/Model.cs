@@ -13,7 +13,7 @@ using WinForms = System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
-    public enum ColumnStyle { Default, Edit, EditButton, DropDown, DropDownList, DropDownValidate, DropDownCalendar, Date, DateTime, Double, DoubleNonNegative, Integer, Button, CheckBox }
+    public enum ColumnStyle { Default, Edit, EditButton, DropDown, DropDownList, DropDownValidate, DropDownCalendar, Date, DateTime, Double, DoubleNonNegative, Integer, Button, CheckBox, ImageWithShadow }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
     public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
     public enum ColumnDisplayOrder { OrderSetInDesigner, Alphabetical, ByCategoryAlphabetical }

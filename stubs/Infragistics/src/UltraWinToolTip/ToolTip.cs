@@ -35,6 +35,8 @@ namespace Infragistics.Win.UltraWinToolTip
             tip.SetToolTip(control, info == null ? null : info.ToolTipText);
         }
         public void ShowToolTip(Control control) { ShowToolTip(control, new Point(0, control.Height)); }
+        public void ShowToolTip(Control control, bool locationInScreen) { ShowToolTip(control); }
+        public void ShowToolTip(Control control, bool locationInScreen, Point location) { ShowToolTip(control, locationInScreen ? control.PointToClient(location) : location); }
         public void ShowToolTip(Control control, Point location)
         {
             UltraToolTipInfo i = GetUltraToolTip(control);

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinTree
     public enum NodeStyle { Default, Standard, CheckBox, CheckBoxTriState, CheckBoxTriStateWithFilter, OptionButton, OptionTree, ToggleButtons, ExpandToggleIcons, PlusMinusText, TreeConnectorsOnly }
     public enum SelectType { Default, None, Single, SingleAutoDrag, Extended, ExtendedAutoDrag }
     public enum SortType { Default, None, Ascending, Descending }
-    public enum SelectionBehavior { Default, Standard, OneNode, ActiveNodeAndCheckedNodes, ArrowKey, Independent, KeepAllSelected, MultiPath, OnMouseUp, Row, ShowAll }
+    public enum SelectionBehavior { Default, Standard, OneNode, ActiveNodeAndCheckedNodes, ArrowKey, Independent, KeepAllSelected, MultiPath, OnMouseUp, Row, ShowAll, Single }
     public enum HideExpansionIndicators { Default, True, False }
     public enum NodePosition { First, Last, Previous, Next }
 
