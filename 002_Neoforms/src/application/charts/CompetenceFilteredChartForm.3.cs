@@ -10,8 +10,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.Domain;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using Neo.classes.tree;
 using Neo.forms.orh.competence;
 using ZalnoTra;
@@ -21,6 +21,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.application.charts
 {

@@ -15,12 +15,9 @@ using Infragistics.UltraChart.Data.OLEDB;
 using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Layout.Core;
 using Infragistics.Shared;
-using Neo.view.legacy.common.classes;
-using Neo.common;
 using System.Resources;
 using System.Reflection;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.vsforms;
 
 namespace Neo.forms.application.charts
 {

@@ -20,11 +20,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
-using NeoCommon.DataParser;
-using NeoCommon.Utils;
 
-using Neo.controls;
-using Neo.lib.parser;
 
 namespace Neo.forms.application.charts {
 	/// <summary>

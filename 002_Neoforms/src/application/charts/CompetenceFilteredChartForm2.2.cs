@@ -27,7 +27,6 @@ using System.Diagnostics;
 using Neo;
 using ZalnoTra;
 using NeoUtils;
-using nbs.framics.Controller;
 
 
 namespace Neo.forms.application.charts

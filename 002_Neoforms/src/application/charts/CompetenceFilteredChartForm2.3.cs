@@ -16,9 +16,9 @@ using integradbaccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using Neo.forms.orh.competence;
-using Neo.forms.orh.competence.compsused;
 
 using Infragistics.Excel;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 
 namespace Neo.forms.application.charts

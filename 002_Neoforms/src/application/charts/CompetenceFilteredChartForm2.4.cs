@@ -11,6 +11,8 @@ using NeoUtils;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
 using Infragistics.Win.UltraWinToolbars;
+using ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.application.charts
 {

@@ -21,7 +21,6 @@ using Infragistics.Win.UltraWinStatusBar;
 
 using ZalnoTra;
 using NeoUtils;
-using NeoBusinessEntities;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
@@ -29,11 +28,10 @@ using IntegraDBAccess.Core;
 
 
 using integradbaccess.Core;
-using ZalnoTra.Colorpicker;
-using ZalnoTra.Forms;
 using Neo.forms;
 using Infragistics.Win.UltraWinChart;
 using Neo.forms.application.charts;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.application.charts
 {

@@ -190,67 +190,6 @@ namespace Neo.forms.application.charts
         /// edits made by hand here can be lost.
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceFilteredChartForm_Toolbars_Dock_Area_Left;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceFilteredChartForm_Toolbars_Dock_Area_Right;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceFilteredChartForm_Toolbars_Dock_Area_Top;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceFilteredChartForm_Toolbars_Dock_Area_Bottom;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControlMAIN;
-        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanel1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxFilter;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanelRight;
-        private ZalnoTra.NeoUltraTree neoUltraTree1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControlCHARTS;
-        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage2;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl4;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanelSubTab1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl6;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl5;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanel2;
-        private Infragistics.Win.UltraWinChart.UltraChart gapBubbleChart;
-        private ZalnoTra.NeoUltraGrid neoUltraGridGaps;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanelSubTab2;
-        private Infragistics.Win.UltraWinChart.UltraChart gapBarChart;
-        private System.Windows.Forms.Panel panel1;
-        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanelBottom;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor ultraNumericEditorNumItems;
-        private System.Windows.Forms.Label lblNumItems;
-        private System.Windows.Forms.Button btnFilter;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxHeaderAnalize;
-        private System.Windows.Forms.Label lblNumber1;
-        private System.Windows.Forms.Label lblHeaderAnalize_Title;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxHeaderSelectTraining;
-        private System.Windows.Forms.Label lblNumber2;
-        private System.Windows.Forms.Label lblHeaderSelectTraining_Title;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxHeaderPlan;
-        private System.Windows.Forms.Label lblNumber3;
-        private System.Windows.Forms.Label lblHeaderPlan_Title;
-        private System.Windows.Forms.Label label15;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxHeaderResults;
-        private System.Windows.Forms.Label lblNumber4;
-        private System.Windows.Forms.Label lblHeaderResults_Title;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxHEADER;
-        private System.Windows.Forms.Panel panel2;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl7;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl8;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl9;
-        private System.Windows.Forms.ComboBox cmbView;
-        private ZalnoTra.NeoUltraGrid neoUltraGridTraining;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl10;
-        private ZalnoTra.NeoUltraGrid neoUltraGridAllCompetences;
-        private System.Windows.Forms.ComboBox cmbAllCompetences;
-        private ZalnoTra.NeoUltraGrid neoUltraGridPlan;
-        private System.Windows.Forms.ComboBox cmbPeriod;
-        private ZalnoTra.NeoUltraGrid neoUltraGridResults;
-        private System.Windows.Forms.ComboBox cmbPeriodGridResults;
-        private System.Windows.Forms.Label lblPeriod2;
-        private System.Windows.Forms.Label lblPeriod1;
-        private System.Windows.Forms.Label lblNumEmpsInDevPlan;
 
         #endregion
 

@@ -21,11 +21,11 @@ using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinToolbars;
 
-using Neo_RaldaVo.integradbaccess.DataAccess;
-using Neo_RaldaVo.integradbaccess.Domain;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using System.Diagnostics;
 using System.IO;
-using Neo_RaldaVo.integradbaccess.util;
+using integradbaccess.util;
 
 namespace Neo.forms.application.charts
 {
@@ -563,7 +563,7 @@ namespace Neo.forms.application.charts
 
         private void SetCompetencesChartTabData()
         {
-            Log.Write("EmployeeCompetencesChart.SetCompetencesChartTabData", NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.SetCompetencesChartTabData", Log.DEBUG);
             DataTable dt = CreateDataTable_CompetencesChart();
             this.competencesChart.DataSource = dt;
             FormatCompetencesChart();
@@ -625,7 +625,7 @@ namespace Neo.forms.application.charts
 
         private DataTable CreateDataTable_CompetencesChart()
         {
-            Log.Write("EmployeeCompetencesChart.CreateDataTable_CompetencesChart", NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.CreateDataTable_CompetencesChart", Log.DEBUG);
             List<R_Employee_Competence> empCompsList = new List<R_Employee_Competence>();
             List<R_Employee_Job> infos = new List<R_Employee_Job>();
             DataTable compatibilityChart = new DataTable();
@@ -961,7 +961,7 @@ namespace Neo.forms.application.charts
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            Log.Write("EmployeeCompetencesChart.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "btnExport":
@@ -977,7 +977,7 @@ namespace Neo.forms.application.charts
 
         private void ultraToolbarsManager1_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
         {
-            Log.Write("EmployeeCompetencesChart.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "cmbJobs":
@@ -991,7 +991,7 @@ namespace Neo.forms.application.charts
 
         private void btnCompetencesChartExportImage_Click()
         {
-            Log.Write("EmployeeCompetencesChart.btnExport_Click:", NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.btnExport_Click:", Log.DEBUG);
 
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             {
@@ -1045,14 +1045,14 @@ namespace Neo.forms.application.charts
                     NeoMessage.Show(1, Program.AppName, "",
                                     EmployeeCompetencesChart_salaryChart_msgExportToImageFAIL, this,
                                     MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("EmployeeCompetencesChart_btnCompetencesChartExportImage_Click: error al exportar la grafica", NeoLoggerLogLevel.Error);
+                    Log.Write("EmployeeCompetencesChart_btnCompetencesChartExportImage_Click: error al exportar la grafica", Log.ERROR);
                 }
             }
         }
 
         private void btnShowOnlyCompulsory_Click()
         {
-            Log.Write("EmployeeCompetencesChart.btnShowOnlyCompulsory_Click:", NeoLoggerLogLevel.Debug);
+            Log.Write("EmployeeCompetencesChart.btnShowOnlyCompulsory_Click:", Log.DEBUG);
             // The flag flips on each click. The checkbox image shows the new state, and the chart
             // is rebuilt with or without the compulsory filter.
             _compChartShowOnlyCompulsory = !_compChartShowOnlyCompulsory;

@@ -18,8 +18,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.UltraChart.Shared.Events;
 using IntegraDBAccess;
-using ZalnoTra.Internationalization;
-using Neo.ApplicationServices;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinChart;
@@ -243,7 +241,7 @@ namespace Neo.forms.application.charts
                         // true. That nested call finds Value below _numElementsToShow and removes
                         // a row. The warning is shown after that.
                         this.ultraNumericEditorNumItems.Value = cont;
-                        NeoMessage.Show((int)NeoMessage.IconType.Warning, Program.AppName, "", CompetenceFilteredChartForm_NumItems_ValueChanged_noMoreItems, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_NumItems_ValueChanged_noMoreItems, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     }
 
                 }
@@ -397,7 +395,7 @@ namespace Neo.forms.application.charts
                 }
                 else
                 {
-                    NeoMessage.Show((int)NeoMessage.IconType.Warning, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noItemsInSelectedAreas, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noItemsInSelectedAreas, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                     // When the selected areas hold no competences, the user's checks and
                     // highlights are cleared, and the unfiltered view is shown again.
@@ -426,7 +424,7 @@ namespace Neo.forms.application.charts
             }
             else
             {
-                NeoMessage.Show((int)NeoMessage.IconType.Warning, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noAreasSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noAreasSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 showNewGroupOfItems(false);
             }
 

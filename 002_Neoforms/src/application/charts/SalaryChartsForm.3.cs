@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using JallaRa;
 using Neo.forms;
-using Neo.forms.core;
 using Neo.Properties;
 using NeoUtils;
 using IntegraDBAccess.Core;

@@ -1,10 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Neo.services;
-using Neo.forms.application.OrgChart;
 using Neo.classes;
-using Neo.classes.utils;
 
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.GraphLayout;

@@ -15,6 +15,7 @@ using NeoUtils;
 using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
+using SelectType = Infragistics.Win.UltraWinTree.SelectType;
 
 namespace Neo.forms.application.orgchart
 {
@@ -359,7 +360,7 @@ namespace Neo.forms.application.orgchart
             // mode.
             if (tbJobName.Text.Trim() == "")
             {
-                NeoMessage.Show( NeoMessage.MessageType.WARNING, Program.AppName,"", JobEmployeeForm_str_EnterJobName , this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show( NeoMessage.WARNING_BOX, Program.AppName,"", JobEmployeeForm_str_EnterJobName , this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 return;
             }
 
@@ -373,7 +374,7 @@ namespace Neo.forms.application.orgchart
             {
                 if (_empIdsList.Count == 0)
                 {
-                    NeoMessage.Show( NeoMessage.MessageType.WARNING, Program.AppName,"", JobEmployeeForm_str_MustSelectEmployee,this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show( NeoMessage.WARNING_BOX, Program.AppName,"", JobEmployeeForm_str_MustSelectEmployee,this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     return;
                 }
 
@@ -381,7 +382,7 @@ namespace Neo.forms.application.orgchart
                 // assigned.
                 if (neoDatePicker1.Value < new DateTime(1990, 1 , 1) || neoDatePicker1.Value > new DateTime(2079, 6, 6))
                 {
-                    NeoMessage.Show( NeoMessage.MessageType.WARNING, Program.AppName,"", JobEmployeeForm_str_DateNotValid , this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show( NeoMessage.WARNING_BOX, Program.AppName,"", JobEmployeeForm_str_DateNotValid , this,   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     return;
                 }
             }            

@@ -15,6 +15,7 @@ using ILOG.Diagrammer.Printing;
 using Neo;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.Misc;
+using Garnerex.RaldaVo.Controls;
 
 
 namespace Neo.forms.application.orgchart

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Neo.Properties;
-using NeoContext;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using IntegraDBAccess.Core;
 using IntegraDBAccess;
-using IntegraDBAccess.Model;
 using System.Data;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinSchedule;
@@ -15,15 +13,12 @@ using integradbaccess.DataAccess;
 using integradbaccess.util;
 using NeoUtils;
 using System.Drawing;
-using integradbaccess.json;
 
 
-using Neo.integradbaccess.Model;
-using Neo.business;
-using Neo.integradbaccess.DataAccess;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.development
 {

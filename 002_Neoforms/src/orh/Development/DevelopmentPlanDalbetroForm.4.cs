@@ -17,10 +17,8 @@ using IntegraDBAccess.Core;
 using ZalnoTra;
 using NeoUtils;
 using Neo.forms.orh.tree;
-using RaldaVo;
-using Neo.forms.evolution;
-using integradbaccess.eevv;
-using integradbaccess.DataAccess.eevv;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using SelectType = Infragistics.Win.UltraWinTree.SelectType;
 
 namespace Neo.forms.orh.development
 {
@@ -61,7 +59,7 @@ namespace Neo.forms.orh.development
         {
           
 
-            Log.Write("DevelopmentPlanDalbetroForm.BindGrid1()", DebugLevel.Debug);
+            Log.Write("DevelopmentPlanDalbetroForm.BindGrid1()", Log.DEBUG);
 
             // This is true while the grid is being rebuilt, so change handlers can ignore the
             // edits made by loading. It is reset before the sort below.
@@ -415,7 +413,7 @@ namespace Neo.forms.orh.development
             }
             catch (Exception ex)
             {
-                Log.Write(ex.ToString(), DebugLevel.Error);
+                Log.Write(ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);               
 
             }

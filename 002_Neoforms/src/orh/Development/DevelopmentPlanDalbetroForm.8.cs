@@ -15,6 +15,8 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Neo.Properties;
 using integradbaccess.Domain;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.development
 {
@@ -22,31 +24,12 @@ namespace Neo.forms.orh.development
     /// Form for the Development Plans.
     /// Plan Dalbetro window on Development Tab
     /// </summary>
-    public class DevelopmentPlanDalbetroForm : Form
+    public partial class DevelopmentPlanDalbetroForm : Form
     {
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
-        private ZalnoTra.NeoUltraGrid neoUltraGrid3;
-        private System.Windows.Forms.Button btnGroupByGrid3;
 
-        private string DevelopmentPlanDalbetroForm_grid_Column_Competence;
-        private string DevelopmentPlanDalbetroForm_grid_Column_Employee;
-        private string DevelopmentPlanDalbetroForm_grid_Column_EmpLevel;
-        private string DevelopmentPlanDalbetroForm_grid_Column_JobLevel;
-        private string DevelopmentPlanDalbetroForm_grid_Column_Details;
-        private string DevelopmentPlanDalbetroForm_str_strIsACompromise;
-        private string DevelopmentPlanDalbetroForm_btn_btnGroupBy_Competence;
-        private string DevelopmentPlanDalbetroForm_btn_btnGroupBy_Person;
-        private string DevelopmentPlanDalbetroForm_str_strError;
-        private string DevelopmentPlanDalbetroForm_grid_Column_ObtainedResults;
-        private string DevelopmentPlanDalbetroForm_message_ExportToImageFAIL;
-        private string DevelopmentPlanDalbetroForm_message_confirmOpenExcelFile;
-        private string DevelopmentPlanDalbetroForm_grid_Column_ReachedLevel;
-        private string DevelopmentPlanDalbetroForm_grid_Column_EvalDate;
 
         #region Atributes
 
-        private Boolean _grid3Modified;
-        private Boolean _settingGrid3Info;
 
 
         #endregion

@@ -14,17 +14,10 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
 
 using integradbaccess;
-using integradbaccess.BBDD_accessClasses;
 using integradbaccess.Domain;
-using integradbaccess.Domain.Orh_Courses;
-using integradbaccess.Domain.Orh_JobDescriptions;
-using integradbaccess.Domain.orh_Login;
-using integradbaccess.Domain.Orh_Plan_DevelopmentPlan;
 
 using Neo;
-using Neo.forms.Common;
 using Neo.forms.orh.development;
-using Neo.forms.orh.development.development15;
 
 using NeoUtils;
 #endregion Using Directives

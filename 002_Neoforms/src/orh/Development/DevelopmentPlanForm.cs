@@ -10,16 +10,13 @@ using Neo.forms.orh.development;
 using Neo.forms.application;
 using System.Resources;
 using System.Reflection;
-using Neo.forms.orh.common;
-using Neo.forms.orh.evaluation;
-using Neo.forms.orh.candidate;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
-using Neo.forms.application.SmartObjectRelationship;
 using IntegraDBAccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.Development
 {

@@ -5,30 +5,23 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using ixverendbaccess.DataAccess;
-using ixverendbaccess.Domain;
-using ixverendbaccess.util;
-using ixverendbaccess.validation;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
+using integradbaccess.util;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using NeoUtils;
-using IxverenWSBusiness;
 
-using Neo.classes.communication;
 using Neo.classes;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win;
-using Neo.classes.ixverention;
-using Neo.classes.util;
 using Neo.classes.orh;
-using IxverenMessageBox = Neo.classes.IxverenMessageBox;
+using Neo.classes.integration;
 using System.Windows.Forms.VisualStyles;
 using Neo.Properties;
-using Neo.classes.sysint;
-using IxverenDBAccess.Core;
-using Logger = IxverenWSBusiness.Logger;
+using IntegraDBAccess.Core;
 
 
 namespace Neo.forms.orh.development
@@ -380,7 +373,7 @@ namespace Neo.forms.orh.development
           /// </summary>
           private void neoUltraGrid2_exportToExcelEvent(object sender, EventArgs e)
           {
-               Log.Write("JobForm.neoUltraGrid2_exportToExcelEvent", LogLevels.logINFO);
+               Log.Write("JobForm.neoUltraGrid2_exportToExcelEvent", Log.DEBUG);
 
                _settingGrid2Info = true;
                SaveFileDialog diag = new SaveFileDialog();
@@ -425,7 +418,7 @@ namespace Neo.forms.orh.development
                     catch
                     {
                          NeoMessage.Show(1, Program.AppName, "", DevelopmentPlanDalbetroForm_message_ExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                         Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", LogLevels.logERROR);
+                         Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERROR);
                     }
 
                     // The star columns are shown again after both a successful and a failed
@@ -453,7 +446,7 @@ namespace Neo.forms.orh.development
           private void btnGroupByGrid2_Click(object sender, EventArgs e)
           {
 
-               Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid2_Click()", LogLevels.logINFO);
+               Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid2_Click()", Log.DEBUG);
 
                if (this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0)
                {
@@ -603,7 +596,7 @@ namespace Neo.forms.orh.development
                          // Each row adds a bulleted line under its competence heading.
                          comunication += "     · " + development + " " + description + Environment.NewLine;
 
-                         DalbetroIxverention ws = new DalbetroIxverention();
+                         DalbetroIntegration ws = new DalbetroIntegration();
 
                          // The request is sent once per row. The PlanID goes into plans only on
                          // success, so only rows the portal accepted get a request date written

@@ -885,7 +885,7 @@ namespace Neo.forms.orh.competence
 								Convert.ToInt32(e.Cell.Row.Cells["Number"].Text);
 							} catch (Exception exc) {
 								Log.Write("neoUltraGridDevelopmentLevel_beforeCellUpdateEvent: " + exc.ToString());
-								NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+								NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
 								//Damos de baja la fila en la grid
 								e.Cancel = true;
@@ -925,7 +925,7 @@ namespace Neo.forms.orh.competence
 
 			_settingDevelopLevelsData = true;
 			List<UltraGridRow> rows = neoUltraGridDevelopmentLevel.GetSelectedRows();
-			if (rows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.MsgType.QUESTION, Program.AppName, "", CompetenceAreaForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) {
+			if (rows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", CompetenceAreaForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) {
 				foreach (UltraGridRow row in rows) {
 
 					switch (row.Cells["Flag"].Text) {
@@ -1122,7 +1122,7 @@ namespace Neo.forms.orh.competence
 									modifiedRows = true;
 									Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Updated levelID=" + updLevel.ID + " areaID=" + _competenceArea.ID);
 								} else {
-									NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+									NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 								}
 							break;
 
@@ -1147,7 +1147,7 @@ namespace Neo.forms.orh.competence
 
 			catch (Exception ex) {
 				Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo " + ex.ToString(), 2);
-				NeoMessage.Show(NeoMessage.MsgType.ERROR, Program.AppName, "", CompetenceAreaForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+				NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceAreaForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 
 			SetDevelopmentLevelsTabData();
@@ -1183,10 +1183,10 @@ namespace Neo.forms.orh.competence
 					modifiedRows = true;
 					Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + newLevel.ID + " areaID=" + _competenceArea.ID);
 				} else {
-					NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_EmptyLevel, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+					NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_EmptyLevel, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 				}
 			} else {
-				NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+				NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 
 			return modifiedRows;
@@ -1291,7 +1291,7 @@ namespace Neo.forms.orh.competence
 				switch (e.Tool.Key) {
 					case "Refresh":
 						if (_competenceAreaFormModified) {
-							DialogResult result = NeoMessage.Show(NeoMessage.MsgType.QUESTION, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+							DialogResult result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
 							if (result == DialogResult.Yes) {
 								UpdateCompetenceAreaForm();
 							} else if (result == DialogResult.No) {
@@ -1309,7 +1309,7 @@ namespace Neo.forms.orh.competence
 
 						//Comprobamos que el usuario haya introducido un nombre para el área
 						if (neoTxtName.Text == null || neoTxtName.Text == "") {
-							NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+							NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 						} else {
 							if (_newArea) {
 								_competenceArea.Name = neoTxtName.Text;
@@ -1324,7 +1324,7 @@ namespace Neo.forms.orh.competence
 								}
 							}
 
-							if (_competenceAreaFormModified && DialogResult.Yes == NeoMessage.Show(NeoMessage.MsgType.QUESTION, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) {
+							if (_competenceAreaFormModified && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)) {
 								UpdateCompetenceAreaForm();
 							}
 						}
@@ -1342,7 +1342,7 @@ namespace Neo.forms.orh.competence
 		private void CompetenceAreaForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (_competenceAreaFormModified && e.CloseReason != CloseReason.ApplicationExitCall) {
-				DialogResult result = NeoMessage.Show(NeoMessage.MsgType.QUESTION, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+				DialogResult result = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", CompetenceAreaForm_lbl_SaveChangesMessage.Replace("$1", _competenceArea.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
 				if (result == DialogResult.Yes) {
 					UpdateCompetenceAreaForm();
 				} else if (result == DialogResult.Cancel) {
@@ -1406,7 +1406,7 @@ namespace Neo.forms.orh.competence
 				SetUnmodified();
 				if (updateStudy) {
 					if (Program.CompanyName == "CALNEREN") {
-						NeoMessage.Show(NeoMessage.MsgType.WARN, Program.AppName, "", CompetenceAreaForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+						NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceAreaForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 					}
 
 					using (new NHSession()) {

@@ -13,7 +13,6 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
 using integradbaccess.Core;
-using Neo.classes.standard;
 using NeoUtils;
 using Neo.classes.integration;
 using System.Net;
@@ -141,7 +140,7 @@ namespace Neo.forms.orh.competence
         public CompetenceForm(Orh_Com_Competence comp)
         {
             InitializeComponent();
-            Log.Write("CompetenceForm.CompetenceForm compID=" + comp.ID.ToString(), LogLevels.logINFO);
+            Log.Write("CompetenceForm.CompetenceForm compID=" + comp.ID.ToString(), Log.DEBUG);
             switch (comp.Status)
             {
                 case 'A':
@@ -284,7 +283,7 @@ namespace Neo.forms.orh.competence
             }
 
             _newCompetence = newCompetence;
-            Log.Write("CompetenceForm.CompetenceForm compID=" + comp.ID.ToString(), LogLevels.logINFO);
+            Log.Write("CompetenceForm.CompetenceForm compID=" + comp.ID.ToString(), Log.DEBUG);
 
             // As in the other constructor, seven steps of 0.05 reach 0.35 before progress is set
             // to 1.
@@ -366,7 +365,7 @@ namespace Neo.forms.orh.competence
 
         private void InitializeLabels()
         {
-            Log.Write("CompetenceForm.InitializeLabels", LogLevels.logINFO);
+            Log.Write("CompetenceForm.InitializeLabels", Log.DEBUG);
 
             System.Reflection.Assembly a = System.Reflection.Assembly.Load("labels");
             rm = new System.Resources.ResourceManager("labels", a);
@@ -444,7 +443,7 @@ namespace Neo.forms.orh.competence
 
         private void LoadI18N()
         {
-            Log.Write("CompetenceForm.LoadI18N", LogLevels.logINFO);
+            Log.Write("CompetenceForm.LoadI18N", Log.DEBUG);
             this.ultraToolbarsManager.Tools["Save"].SharedProps.Caption = this.CompetenceForm_ultraToolbarsManager_btnSave;
             this.ultraToolbarsManager.Tools["Save"].SharedProps.ToolTipText = this.CompetenceForm_ultraToolbarsManager_lblSave_ToolTip;
             this.ultraToolbarsManager.Tools["Refresh"].SharedProps.Caption = this.CompetenceForm_ultraToolbarsManager_btnRefresh;
@@ -475,7 +474,7 @@ namespace Neo.forms.orh.competence
 
         private void headerInfo_Modified(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.headerInfo_Modified", LogLevels.logINFO);
+            Log.Write("CompetenceForm.headerInfo_Modified", Log.DEBUG);
             // Changed also fires when SetHeaderData assigns the texts; the guard keeps that load
             // from marking the form modified.
             if (_settingHeaderInfoData == false)
@@ -487,7 +486,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetHeaderData()
         {
-            Log.Write("CompetenceForm.SetHeaderData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetHeaderData", Log.DEBUG);
             _settingHeaderInfoData = true;
 
             this.neoTxtName.Text = _competence.Name;
@@ -502,7 +501,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void UpdateHeaderInfo()
         {
-            Log.Write("CompetenceForm.UpdateHeaderInfo", LogLevels.logINFO);
+            Log.Write("CompetenceForm.UpdateHeaderInfo", Log.DEBUG);
 
             _competence.Name = this.neoTxtName.Text;
             _competence.Remarks = this.neoTxtDescription.Text;
@@ -514,7 +513,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetHeaderInfoModified()
         {
-            Log.Write("CompetenceForm.SetHeaderInfoModified", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetHeaderInfoModified", Log.DEBUG);
             if (_settingHeaderInfoData == false)
             {
                 this._headerInfoModified = true;
@@ -569,7 +568,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridIndicators_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridIndicators_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridIndicators_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
 
             // The guard stops re-entry. Setting the Flag cell below raises this event again, and
             // loads done by code must not count as user edits.
@@ -603,7 +602,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridIndicators_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridFamilyInfo_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridFamilyInfo_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
             if (_settingIndicatorsData == false)
             {
@@ -629,7 +628,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnAddIndicators_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnAddIndicators_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnAddIndicators_Click", Log.DEBUG);
             _settingIndicatorsData = true;
             // The sort is cleared so that the new empty row stays where it was added instead of
             // being moved by the sort. FormatIndicatorsList restores the sort on the next reload.
@@ -648,12 +647,12 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnDeleteIndicators_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnDeleteIndicators_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnDeleteIndicators_Click", Log.DEBUG);
             _settingIndicatorsData = true;
 
             List<UltraGridRow> selectedRows = this.neoUltraGridIndicators.GetSelectedRows();
             if (selectedRows.Count > 0)
-                if (DialogResult.Yes == NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
@@ -695,7 +694,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnExportIndicators_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnExportIndicators_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnExportIndicators_Click", Log.DEBUG);
             // The guard stays raised during the dialog and the export, so no cell event raised
             // meanwhile is taken for a user edit.
             _settingIndicatorsData = true;
@@ -722,7 +721,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetIndicatorsTabData()
         {
-            Log.Write("CompetenceForm.SetIndicatorsTabData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetIndicatorsTabData", Log.DEBUG);
             this._settingIndicatorsData = true;
             this.neoUltraGridIndicators.DataSource = this.CreateDataTable_Indicators();
             FormatIndicatorsList();
@@ -733,7 +732,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private DataTable CreateDataTable_Indicators()
         {
-            Log.Write("CompetenceForm.CreateDataTable_Indicators", LogLevels.logINFO);
+            Log.Write("CompetenceForm.CreateDataTable_Indicators", Log.DEBUG);
             List<Orh_Com_CompetenceIndicator> compIndicators = new List<Orh_Com_CompetenceIndicator>();
 
             using (NHSession nhSession = new NHSession())
@@ -788,7 +787,7 @@ namespace Neo.forms.orh.competence
 
         private void FormatIndicatorsList()
         {
-            Log.Write("CompetenceForm.FormatIndicatorsList", LogLevels.logINFO);
+            Log.Write("CompetenceForm.FormatIndicatorsList", Log.DEBUG);
             this.neoUltraGridIndicators.SetHiddenColumns(new string[] { "KeyPoints", "Flag", "CompetenceIndicator_Original" }, true);
             neoUltraGridIndicators.ResetMultilineColumns();
             neoUltraGridIndicators.ResetFilteredColumns();
@@ -811,7 +810,7 @@ namespace Neo.forms.orh.competence
         private bool UpdateIndicatorsInfo()
         {
             bool updatedRow = false;
-            Log.Write("CompetenceForm.UpdateIndicatorsInfo", LogLevels.logINFO);
+            Log.Write("CompetenceForm.UpdateIndicatorsInfo", Log.DEBUG);
 
             // With group-by active, the top-level Rows would be group rows rather than data rows,
             // so grouping is cleared before Rows is walked.
@@ -832,7 +831,7 @@ namespace Neo.forms.orh.competence
                                     // The break leaves only the switch, so the loop goes on with
                                     // the next row.
                                     if (string.IsNullOrEmpty(row.Cells["Indicator"].Text) == true) {
-                                        NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", CompetenceForm_lbl_lblMessageNoIndicatorName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", CompetenceForm_lbl_lblMessageNoIndicatorName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         break;
                                     }
 
@@ -848,13 +847,13 @@ namespace Neo.forms.orh.competence
                                     // one are not saved in this pass.
                                     if (compIndicatorID == null)
                                     {
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Adding indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Adding indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.ERROR);
                                         throw new Exception(CompetenceForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
                                         updatedRow = true;
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Added indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Added indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                                     }
                                     break;
                                 }
@@ -864,7 +863,7 @@ namespace Neo.forms.orh.competence
 
                                     if (string.IsNullOrEmpty(row.Cells["Indicator"].Text) == true)
                                     {
-                                        NeoMessage.Show(NeoMessageIcon.Error, Program.AppName, "", CompetenceForm_lbl_lblMessageNoIndicatorName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                        NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceForm_lbl_lblMessageNoIndicatorName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         break;
                                     }
 
@@ -876,13 +875,13 @@ namespace Neo.forms.orh.competence
 
                                     if (compIndicatorID == null)
                                     {
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Updating indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Updating indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.ERROR);
                                         throw new Exception(CompetenceForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
                                         updatedRow = true;
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Updated indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Updated indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                                     }
                                     break;
                                 }
@@ -892,13 +891,13 @@ namespace Neo.forms.orh.competence
                                     Orh_Com_CompetenceIndicatorDao compIndicatorInfoDao = new Orh_Com_CompetenceIndicatorDao();
                                     if (compIndicatorInfoDao.Delete(compIndicator) == false)
                                     {
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Deleting indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Deleting indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.ERROR);
                                         throw new Exception(CompetenceForm_lbl_messageSaveError);
                                     }
                                     else
                                     {
                                         updatedRow = true;
-                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Deleted indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                                        Log.Write("CompetenceForm.UpdateIndicatorsInfo: Deleted indicatorID=" + compIndicator.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                                     }
                                     break;
                                 }
@@ -908,8 +907,8 @@ namespace Neo.forms.orh.competence
             }
             catch (Exception e)
             {
-                Log.Write("CompetenceForm.UpdateIndicatorsInfo " + e.ToString(), LogLevels.logERROR);
-                NeoMessage.Show(NeoMessageIcon.Error, Program.AppName, "", CompetenceForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                Log.Write("CompetenceForm.UpdateIndicatorsInfo " + e.ToString(), Log.ERROR);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
 
             // The grid is rebuilt from the database whether the save succeeded or not. This clears
@@ -920,7 +919,7 @@ namespace Neo.forms.orh.competence
 
         private void SetIndicatorsDataModified()
         {
-            Log.Write("CompetenceForm.SetIndicatorsDataModified", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetIndicatorsDataModified", Log.DEBUG);
             _indicatorsTabModified = true;
             SetTabNameModified(this.ultraTabControl1.Tabs["INDICATORS"]);
             SetModified();
@@ -933,7 +932,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridDevelopmentLevel_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridDevelopmentLevel_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridDevelopmentLevel_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
 
             // Same re-entry guard as for indicators: setting Flag below raises this event again.
             if (_settingDevelopLevelsData == false)
@@ -966,7 +965,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridDevelopmentLevel_beforeCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridDevelopmentLevel_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridDevelopmentLevel_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
             if (_settingDevelopLevelsData == false)
             {
@@ -985,9 +984,9 @@ namespace Neo.forms.orh.competence
                             }
                             catch (Exception exc)
                             {
-                                Log.Write("neoUltraGridDevelopmentLevel_beforeCellUpdateEvent: " + exc.ToString(), LogLevels.logINFO);
+                                Log.Write("neoUltraGridDevelopmentLevel_beforeCellUpdateEvent: " + exc.ToString(), Log.DEBUG);
 
-                                NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 // A rejected number cancels the edit and removes the whole row,
                                 // not just the value.
                                 e.Cancel = true;
@@ -1012,7 +1011,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnAddDevelopLevel_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnAddDevelopLevel_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnAddDevelopLevel_Click", Log.DEBUG);
             _settingDevelopLevelsData = true;
             // The sort is cleared so that the new row is not repositioned;
             // FormatDevelopmentLevelsList sorts by Number again on reload.
@@ -1031,12 +1030,12 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnDeleteDevelopLevel_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnDeleteDevelopLevel_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnDeleteDevelopLevel_Click", Log.DEBUG);
             _settingDevelopLevelsData = true;
 
             List<UltraGridRow> selectedRows = this.neoUltraGridDevelopmentLevel.GetSelectedRows();
             if (selectedRows.Count > 0)
-                if (DialogResult.Yes == NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
@@ -1072,7 +1071,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnExportDevelopLevels_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnExportDevelopLevels_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnExportDevelopLevels_Click", Log.DEBUG);
             _settingDevelopLevelsData = true;
 
             if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
@@ -1092,7 +1091,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetDevelopmentLevelsTabData()
         {
-            Log.Write("CompetenceForm.SetDevelopmentLevelsTabData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetDevelopmentLevelsTabData", Log.DEBUG);
             _settingDevelopLevelsData = true;
 
             this.neoUltraGridDevelopmentLevel.DataSource = this.CreateDataTable_DevelopmentLevels();
@@ -1106,7 +1105,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private DataTable CreateDataTable_DevelopmentLevels()
         {
-            Log.Write("CompetenceForm.CreateDataTable_DevelopmentLevels", LogLevels.logINFO);
+            Log.Write("CompetenceForm.CreateDataTable_DevelopmentLevels", Log.DEBUG);
 
             System.Data.DataTable DevLevels = new System.Data.DataTable();
 
@@ -1200,7 +1199,7 @@ namespace Neo.forms.orh.competence
 
         private void FormatDevelopmentLevelsList()
         {
-            Log.Write("CompetenceForm.FormatDevelopmentLevelsList", LogLevels.logINFO);
+            Log.Write("CompetenceForm.FormatDevelopmentLevelsList", Log.DEBUG);
             this.neoUltraGridDevelopmentLevel.SetHiddenColumns(new string[] { "Flag", "CompetenceLevel_Original", "CompetenceAreaLevel_Original" }, true);
             this.neoUltraGridDevelopmentLevel.ResetMultilineColumns();
             this.neoUltraGridDevelopmentLevel.ResetFilteredColumns();
@@ -1223,7 +1222,7 @@ namespace Neo.forms.orh.competence
         private bool UpdateDevelopmentLevelsInfo()
         {
             bool updatedRow = false;
-            Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo", LogLevels.logINFO);
+            Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo", Log.DEBUG);
 
             // Grouping is cleared for the same reason as for indicators, so that Rows yields data
             // rows.
@@ -1269,18 +1268,18 @@ namespace Neo.forms.orh.competence
 
                                             if (compLevelID == null)
                                             {
-                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Updating levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Updating levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.ERROR);
                                                 throw new Exception(CompetenceForm_lbl_messageSaveError);
                                             }
                                             else
                                             {
                                                 updatedRow = true;
-                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Updated levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Updated levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                                             }
                                         }
                                         else
                                         {
-                                            NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                            NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                         break;
                                     }
@@ -1299,13 +1298,13 @@ namespace Neo.forms.orh.competence
                                             Orh_Com_CompetenceLevelDao compLevelInfoDao = new Orh_Com_CompetenceLevelDao();
                                             if (compLevelInfoDao.Delete(compLevel) == false)
                                             {
-                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Deleting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Deleting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.ERROR);
                                                 throw new Exception(CompetenceForm_lbl_messageSaveError);
                                             }
                                             else
                                             {
                                                 updatedRow = true;
-                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Deleted levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                                                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Deleted levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                                             }
                                             break;
                                         }
@@ -1326,8 +1325,8 @@ namespace Neo.forms.orh.competence
             }
             catch (Exception e)
             {
-                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo " + e.ToString(), LogLevels.logERROR);
-                NeoMessage.Show(NeoMessageIcon.Error, Program.AppName, "", CompetenceForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo " + e.ToString(), Log.ERROR);
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
 
             SetDevelopmentLevelsTabData();
@@ -1366,21 +1365,21 @@ namespace Neo.forms.orh.competence
 
                     if (compLevelID == null)
                     {
-                        Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logERROR);
+                        Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.ERROR);
                         throw new Exception(CompetenceForm_lbl_messageSaveError);
                     }
                     else
                     {
                         updatedRow = true;
-                        Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, LogLevels.logINFO);
+                        Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + compLevel.ID + " competenceID=" + _competence.ID, Log.DEBUG);
                     }
 
                 }
                 else
-                    NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_EmptyLevel, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_EmptyLevel, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
             else
-                NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_uGrid_neoUltraGridDevelopmentLevel_lbl_IncorrectNumber, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
             return updatedRow;
         }
@@ -1388,7 +1387,7 @@ namespace Neo.forms.orh.competence
 
         private void SetDevelopLevelDataModified()
         {
-            Log.Write("CompetenceForm.SetDevelopLevelDataModified", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetDevelopLevelDataModified", Log.DEBUG);
             _developLevelsTabModified = true;
             SetTabNameModified(this.ultraTabControl1.Tabs["DEVELOPLEVEL"]);
             SetModified();
@@ -1400,7 +1399,7 @@ namespace Neo.forms.orh.competence
 
         private void SetDevelopmentGuideTabData()
         {
-            Log.Write("CompetenceForm.SetDevelopmentGuideTabData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetDevelopmentGuideTabData", Log.DEBUG);
             this.neoHTMLEditor1.HtmlContent = _competence.DevelopmentGuide;
         }
 
@@ -1423,7 +1422,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridRecommendedActions_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridRecommendedActions_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridRecommendedActions_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
             if (_settingRecommendedActionsData == false)
             {
                 this._settingRecommendedActionsData = true;
@@ -1451,7 +1450,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void neoUltraGridRecommendedActions_beforeCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventArgs e)
         {
-            Log.Write("CompetenceForm.neoUltraGridRecommendedActions_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, LogLevels.logINFO);
+            Log.Write("CompetenceForm.neoUltraGridRecommendedActions_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
             if (_settingRecommendedActionsData == false)
             {
@@ -1465,7 +1464,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnAddRecommendedActions_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnAddRecommendedActions_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnAddRecommendedActions_Click", Log.DEBUG);
             _settingRecommendedActionsData = true;
             this.neoUltraGridRecommendedActions.Column("Action").Band.SortedColumns.Clear();
 
@@ -1482,12 +1481,12 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnDeleteRecommendedActions_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnDeleteRecommendedActions_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnDeleteRecommendedActions_Click", Log.DEBUG);
             _settingRecommendedActionsData = true;
 
             List<UltraGridRow> selectedRows = this.neoUltraGridRecommendedActions.GetSelectedRows();
             if (selectedRows.Count > 0)
-                if (DialogResult.Yes == NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
@@ -1521,7 +1520,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnExportRecommendedActions_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnExportRecommendedActions_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnExportRecommendedActions_Click", Log.DEBUG);
             _settingRecommendedActionsData = true;
 
             if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
@@ -1648,7 +1647,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetRecommendedActionsTabData()
         {
-            Log.Write("CompetenceForm.SetRecommendedActionsTabData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetRecommendedActionsTabData", Log.DEBUG);
             _settingRecommendedActionsData = true;
             
             this.neoUltraGridRecommendedActions.DataSource = this.CreateDataTable_RecommendedActions();
@@ -1662,7 +1661,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private DataTable CreateDataTable_RecommendedActions()
         {
-            Log.Write("CompetenceForm.CreateDataTable_RecommendedActions", LogLevels.logINFO);
+            Log.Write("CompetenceForm.CreateDataTable_RecommendedActions", Log.DEBUG);
 
             R_Competence_CourseDao r_Competence_CourseDao = new R_Competence_CourseDao();
             System.Data.DataTable compCourse;
@@ -1713,12 +1712,12 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void UpdateRecommendedActionsInfo()
         {
-            Log.Write("CompetenceForm.UpdateRecommendedActionsInfo", LogLevels.logINFO);
+            Log.Write("CompetenceForm.UpdateRecommendedActionsInfo", Log.DEBUG);
         }
 
         private void SetRecommendedActionsDataModified()
         {
-            Log.Write("CompetenceForm.SetRecommendedActionsDataModified", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetRecommendedActionsDataModified", Log.DEBUG);
             _recommendedActionsTabModified = true;
             SetTabNameModified(this.ultraTabControl1.Tabs["RECOMACTIONS"]);
             SetModified();
@@ -1731,7 +1730,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void btnExportDidacticResources_Click(object sender, EventArgs e)
         {
-            Log.Write("CompetenceForm.btnExportRecommendedActions_Click", LogLevels.logINFO);
+            Log.Write("CompetenceForm.btnExportRecommendedActions_Click", Log.DEBUG);
 
             if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
             { //Exportamos y mostramos el mensaje de finalización
@@ -1752,7 +1751,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void SetDidacticResourcesTabData()
         {
-            Log.Write("CompetenceForm.SetDidacticResourcesTabData", LogLevels.logINFO);
+            Log.Write("CompetenceForm.SetDidacticResourcesTabData", Log.DEBUG);
             this.neoUltraGridDidacticResources.DataSource = this.CreateDataTable_DidacticResources();
             FormatDidacticResourcesList();
         }
@@ -1762,7 +1761,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private DataTable CreateDataTable_DidacticResources()
         {
-            Log.Write("CompetenceForm.CreateDataTable_DidacticResources", LogLevels.logINFO);
+            Log.Write("CompetenceForm.CreateDataTable_DidacticResources", Log.DEBUG);
             List<R_Competence_Material> competenceTrainingMaterials = new List<R_Competence_Material>();
 
             using (NHSession nhSession = new NHSession())
@@ -1872,7 +1871,7 @@ namespace Neo.forms.orh.competence
         {
             try
             {
-                integradbaccess.util.Log.Write("CompetenceForm.ultraToolbarsManager_ToolClick: Tool = " + e.Tool.SharedProps.Caption, LogLevels.logINFO);
+                integradbaccess.util.Log.Write("CompetenceForm.ultraToolbarsManager_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
                 DialogResult resp;
                 switch (e.Tool.Key)
                 {
@@ -1883,7 +1882,7 @@ namespace Neo.forms.orh.competence
                                 // Yes saves, and UpdateCompetenceForm reloads the competence
                                 // itself. No discards the edits by reloading. Cancel falls through
                                 // to the last break and leaves everything as it is.
-                                resp = NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+                                resp = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
                                 if (resp == DialogResult.Yes)
                                 {
                                     this.UpdateCompetenceForm();
@@ -1909,7 +1908,7 @@ namespace Neo.forms.orh.competence
                             //validamos que el nombre de la competencia no se quede en blanco
                             if (this.neoTxtName.Text == null || this.neoTxtName.Text == "")
                             {
-                                NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                             }
                             else
                             {
@@ -1935,7 +1934,7 @@ namespace Neo.forms.orh.competence
                                 // Save still asks for confirmation. Answering No leaves the flags
                                 // set, so the close prompt will ask again.
                                 if (this._competenceFormModified == true)
-                                    if (DialogResult.Yes == NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                                    if (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                                         this.UpdateCompetenceForm();
                             }
 
@@ -1947,7 +1946,7 @@ namespace Neo.forms.orh.competence
             {
                 // Balances the IncWaitCursor of UpdateCompetenceForm or RefreshData when they
                 // throw after raising the wait cursor.
-                Log.Write(exp.StackTrace, LogLevels.logINFO);
+                Log.Write(exp.StackTrace, Log.DEBUG);
                 Program.DecWaitCursor();
             }
         }
@@ -1958,7 +1957,7 @@ namespace Neo.forms.orh.competence
             // edits; Cancel keeps the form open.
             if (_competenceFormModified == true && e.CloseReason != CloseReason.ApplicationExitCall)
             {
-                DialogResult resp = NeoMessage.Show(NeoMessageIcon.Question, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
+                DialogResult resp = NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", this.CompetenceForm_lbl_SaveChangesMessage.Replace("$1", this._competence.Name), this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
                 if (resp == DialogResult.Yes)
                 {
                     this.UpdateCompetenceForm();
@@ -2083,7 +2082,7 @@ namespace Neo.forms.orh.competence
                 if (updateMessage == true)
                 {
                     if (Program.CompanyName.Equals("CALNEREN"))
-                        NeoMessage.Show(NeoMessageIcon.Information, Program.AppName, "", this.CompetenceForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", this.CompetenceForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                     using (new NHSession())
                     { //recuperamos la versión actual de la competencia

@@ -6,7 +6,6 @@ namespace Neo.forms.orh.competence
     using integradbaccess.DataAccess;
     using integradbaccess.util;
     using ZalnoTra;
-    using ZalnoTra.Utils;
     using NeoUtils;
     using Neo.forms;
     using Neo.forms.orh;

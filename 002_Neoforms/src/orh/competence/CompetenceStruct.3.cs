@@ -16,7 +16,6 @@ using IntegraDBAccess;
 using IntegraDBAccess.Core;
 using ZalnoTra;
 using NeoUtils;
-using Neo.forms.hlp;
 using Neo.forms.application;
 
 namespace Neo.forms.orh.competence
@@ -196,7 +195,7 @@ namespace Neo.forms.orh.competence
             if (CompetencesExplorer.explorerTree.SelectedNodes.Count == 0)
             {
                 NeoUtils.NeoMessage.Show(
-               NeoUtils.NeoMessage.Caixa.Message, Program.AppName,
+               NeoUtils.NeoMessage.INFO_BOX, Program.AppName,
                CompetenceStruct_explorerToolbar_btnDelete_Caption,
                CompetenceStruct_explorerToolbar_MessageNoItemsSelected, this,
                MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -225,7 +224,7 @@ namespace Neo.forms.orh.competence
                 if (CompetencesExplorer.explorerTree.SelectedNodes.Count == 1)
                 {
                     NeoUtils.NeoMessage.Show(
-                NeoUtils.NeoMessage.Caixa.Message, Program.AppName,
+                NeoUtils.NeoMessage.INFO_BOX, Program.AppName,
                 CompetenceStruct_explorerToolbar_btnDelete_Caption,
                 CompetenceStruct_explorerToolbar_MessageNoItemsSelected, this,
                 MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -239,7 +238,7 @@ namespace Neo.forms.orh.competence
             }
 
             if (NeoUtils.NeoMessage.Show(
-                NeoUtils.NeoMessage.Caixa.Question, Program.AppName,
+                NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName,
                 CompetenceStruct_explorerToolbar_btnDelete_Caption,
                message, this,
                 MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
@@ -320,7 +319,7 @@ namespace Neo.forms.orh.competence
 
             Program.DecWaitCursor();
             NeoUtils.NeoMessage.Show(
-             NeoUtils.NeoMessage.Caixa.Message, Program.AppName,
+             NeoUtils.NeoMessage.INFO_BOX, Program.AppName,
              CompetenceStruct_explorerToolbar_btnDelete_Caption,
               CompetenceStruct_explorerToolbar_MessageSuccessfulOperation, this,
              MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);

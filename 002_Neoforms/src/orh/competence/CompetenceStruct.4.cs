@@ -19,6 +19,7 @@ using Neo.forms.application;
 using Neo.Properties;
 
 using ZalnoTra;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.competence
 {
@@ -230,35 +231,35 @@ namespace Neo.forms.orh.competence
             // CompetencesExplorer_gridViewEvent ("CompetenceID"). The columns keep the default
             // string type, so IDs are stored as text and parsed back with Convert.ToInt32.
             column.ColumnName = "SectorName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_SECTORNAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_SECTORNAME;
             tableReturn.Columns.Add(column);
 
             // Columna Nombre actividad
             column = new DataColumn();
             column.ColumnName = "ActivityName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_ACTIVITYNAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_ACTIVITYNAME;
             tableReturn.Columns.Add(column);
 
             // Columna Nombre competencia
             column = new DataColumn();
             column.ColumnName = "CompetenceName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_COMPETENCENAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_COMPETENCENAME;
             tableReturn.Columns.Add(column);
 
             column = new DataColumn();
             column.ColumnName = "SectorID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_SECTORID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_SECTORID;
             tableReturn.Columns.Add(column);
 
             column = new DataColumn();
             column.ColumnName = "ActivityID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_ACTIVITYID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_ACTIVITYID;
             tableReturn.Columns.Add(column);
 
             // Columna ID competencia
             column = new DataColumn();
             column.ColumnName = "CompetenceID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_COMPETENCEID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_COMPETENCEID;
             tableReturn.Columns.Add(column);
 
             IList<Orh_Com_Competence> competenceList;
@@ -335,37 +336,37 @@ namespace Neo.forms.orh.competence
             // Columna Nombre sector
             column = new DataColumn();
             column.ColumnName = "SectorName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_SECTORNAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_SECTORNAME;
             tableReturn.Columns.Add(column);
 
             // Columna Nombre actividad
             column = new DataColumn();
             column.ColumnName = "ActivityName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_ACTIVITYNAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_ACTIVITYNAME;
             tableReturn.Columns.Add(column);
 
             // Columna Nombre competencia
             column = new DataColumn();
             column.ColumnName = "CompetenceName";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_COMPETENCENAME;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_COMPETENCENAME;
             tableReturn.Columns.Add(column);
 
             // Columna ID sector
             column = new DataColumn();
             column.ColumnName = "SectorID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_SECTORID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_SECTORID;
             tableReturn.Columns.Add(column);
 
             // Columna ID actividad
             column = new DataColumn();
             column.ColumnName = "ActivityID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_ACTIVITYID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_ACTIVITYID;
 
             tableReturn.Columns.Add(column);
             // Columna ID competencia
             column = new DataColumn();
             column.ColumnName = "CompetenceID";
-            column.Caption = CompetenceStruct_neoDG_neoUltraGrid1_ColumnTitle_COMPETENCEID;
+            column.Caption = CompetenceStruct_peldevioDG_peldevioUltraGrid1_ColumnTitle_COMPETENCEID;
 
             tableReturn.Columns.Add(column);
 

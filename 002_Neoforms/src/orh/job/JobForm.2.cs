@@ -6,12 +6,9 @@ using System.Windows.Forms;
 
 using Neo;
 using ZalnoTra;
-using Neo.forms.orh.dialogs;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using integradbaccess.ORHDataAccessHelper;
-using IntegraDBAccess.PopupCalendar;
 using IntegraDBAccess;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
@@ -22,7 +19,6 @@ using Infragistics.Win;
 using IntegraDBAccess.Core;
 using NeoUtils;
 using ZalnoTra;
-using IntegraDBAccess.CalendarGrid;
 using integradbaccess;
 
 namespace Neo.forms.orh.job

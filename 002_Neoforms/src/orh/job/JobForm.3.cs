@@ -227,7 +227,7 @@ namespace Neo.forms.orh.job
 				default:
 					if ( _jobFormModified )
 					{
-						DialogResult dr = NeoMessage.Show( NeoMessage.MessageType.Question, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1 );
+						DialogResult dr = NeoMessage.Show( NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1 );
 						if ( dr == DialogResult.Yes )
 						{
 							UpdateJobForm();
@@ -365,7 +365,7 @@ namespace Neo.forms.orh.job
                     // The "saved" confirmation is shown only for this one company name.
                     if (Program.CompanyName == "CALNEREN")
                     {
-                        NeoMessage.Show(NeoMessage.MessageType.Ok, Program.AppName, "", JobForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobForm_lbl_ChangesSavedOkMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     }
 
 					using ( new IntegraDBAccess.Core.NHSession() )
@@ -532,7 +532,7 @@ namespace Neo.forms.orh.job
 				case "Refresh":
 					if ( _jobFormModified )
 					{
-						DialogResult dr = NeoMessage.Show( NeoMessage.MessageType.Question, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1 );
+						DialogResult dr = NeoMessage.Show( NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1 );
 						if ( dr == DialogResult.Yes )
 						{
 							this.UpdateJobForm();
@@ -558,7 +558,7 @@ namespace Neo.forms.orh.job
 					// A job with an empty name is never saved.
 					if (neoTxtName.Text == null || neoTxtName.Text == "")
 					{
-						NeoMessage.Show(NeoMessage.MessageType.Ok, Program.AppName, "", JobForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+						NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobForm_ultraToolbarsManager_ToolClick_lbl_NoName, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 					}
 					else
 					{
@@ -580,7 +580,7 @@ namespace Neo.forms.orh.job
 
 						// A new job with no other edits is inserted without this prompt. Here No
 						// skips saving the sections.
-						if ( _jobFormModified && DialogResult.Yes == NeoMessage.Show( NeoMessage.MessageType.Question, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1 ) )
+						if ( _jobFormModified && DialogResult.Yes == NeoMessage.Show( NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_lbl_SaveChangesMessage.Replace( "$1", _job.Name ) , this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1 ) )
 							this.UpdateJobForm();
 					}
 					break;

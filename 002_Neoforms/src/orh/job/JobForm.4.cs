@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZalnoTra.Events;
 using integradbaccess.Core;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;

@@ -5,18 +5,16 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using Neo.forms.ghcf;
 using ZalnoTra;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.Domain.Gen;
-using integradbaccess.Domain.Org;
 using IntegraDBAccess.Core;
 using integradbaccess.util;
 using NeoUtils;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Neo.forms.orh.job
 {
@@ -29,7 +27,7 @@ namespace Neo.forms.orh.job
         /// <param name="e"></param>
         private void btnDeleteRequiredProfessionalExp_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnDeleteRequiredProfessionalExp_Click", Log.RECORD);
+            Log.Write("JobForm.btnDeleteRequiredProfessionalExp_Click", Log.DEBUG);
 
             List<UltraGridRow> selectedRows = neoUltraGridReqProfessionalExp.GetSelectedRows();
 
@@ -62,7 +60,7 @@ namespace Neo.forms.orh.job
 
         private void btnExportRequiredProfessionalExp_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnExportRequiredProfessionalExperience_Click", Log.RECORD);
+            Log.Write("JobForm.btnExportRequiredProfessionalExperience_Click", Log.DEBUG);
 
             if (this.saveExcelDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
@@ -122,7 +120,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void UpdateRequiredProfessionalExp()
         {
-            Log.Write("JobForm.UpdateRequiredQualifications", Log.RECORD);
+            Log.Write("JobForm.UpdateRequiredQualifications", Log.DEBUG);
 
             // This first pass only checks whether any row is flagged, so a save with no edits
             // never opens a session.
@@ -231,7 +229,7 @@ namespace Neo.forms.orh.job
 
         private DataTable CreateDataTable_ReqQualifications()
         {
-            Log.Write("JobForm.CreateDataTable_Qualifications", Log.RECORD);
+            Log.Write("JobForm.CreateDataTable_Qualifications", Log.DEBUG);
 
             DataTable readQualificationsTable = new DataTable();
 
@@ -271,7 +269,7 @@ namespace Neo.forms.orh.job
 
         private void AddDataToTable_ReqQualifications(DataTable qualificationsTable)
         {
-            Log.Write("JobForm.AddDataToTable_Qualifications", Log.RECORD);
+            Log.Write("JobForm.AddDataToTable_Qualifications", Log.DEBUG);
 
             using (new NHSession())
             {
@@ -299,7 +297,7 @@ namespace Neo.forms.orh.job
 
         private void FormatReqQualificationsList()
         {
-            Log.Write("JobForm.FormatReqQualificationsList", Log.RECORD);
+            Log.Write("JobForm.FormatReqQualificationsList", Log.DEBUG);
 
             this.neoUltraGridReqQualifications.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -327,7 +325,7 @@ namespace Neo.forms.orh.job
 
         private void btnAddRequiredQualification_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnAddRequiredQualification_Click", Log.RECORD);
+            Log.Write("JobForm.btnAddRequiredQualification_Click", Log.DEBUG);
 
             tree.TreeDialog childDialog = new tree.TreeDialog(tree.TreeDialog.Type.Qualifications);
             childDialog.QualificationsAccepted += new tree.TreeDialog.QualificationsAcceptHandler(MDITree_RequiredQualificationsAccepted);
@@ -345,7 +343,7 @@ namespace Neo.forms.orh.job
 
         private void MDITree_RequiredQualificationsAccepted(object sender, tree.TreeDialog.QualificationsAcceptEventArgs e)
         {
-            Log.Write("JobForm.MDITree_RequiredQualificationsAccepted", Log.RECORD);
+            Log.Write("JobForm.MDITree_RequiredQualificationsAccepted", Log.DEBUG);
                        
             Boolean qualificationAlreadyExists;
             String idQualification;
@@ -386,7 +384,7 @@ namespace Neo.forms.orh.job
 
         private void btnDeleteRequiredQualification_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnDeleteRequiredQualification_Click", Log.RECORD);
+            Log.Write("JobForm.btnDeleteRequiredQualification_Click", Log.DEBUG);
 
             List<UltraGridRow> selectedRows = neoUltraGridReqQualifications.GetSelectedRows();
 
@@ -415,7 +413,7 @@ namespace Neo.forms.orh.job
 
         private void btnExportRequiredQualifications_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnExportRequiredQualifications_Click", Log.RECORD);
+            Log.Write("JobForm.btnExportRequiredQualifications_Click", Log.DEBUG);
 
             if (this.saveExcelDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
@@ -469,7 +467,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void UpdateRequiredQualifications()
         {
-            Log.Write("JobForm.UpdateRequiredQualifications", Log.RECORD);
+            Log.Write("JobForm.UpdateRequiredQualifications", Log.DEBUG);
 
             Boolean isModified = false;
             foreach (UltraGridRow row in neoUltraGridReqQualifications.Rows)
@@ -570,7 +568,7 @@ namespace Neo.forms.orh.job
 
         private void InitializeJobFilesTab()
         {
-            Log.Write("JobForm.InitializeJobFilesTab", Log.RECORD);
+            Log.Write("JobForm.InitializeJobFilesTab", Log.DEBUG);
 
             this._jobFileStatusItems = new ValueList();
             // Order matters here. Item 0 ('P', public) is the status given to newly attached
@@ -582,7 +580,7 @@ namespace Neo.forms.orh.job
 
         private void SetFilesTabData()
         {
-            Log.Write("JobForm.SetFilesTabData", Log.RECORD);
+            Log.Write("JobForm.SetFilesTabData", Log.DEBUG);
 
             this.neoUltraGridJobFiles.AutoResizeColumns = false;
             this.neoUltraGridJobFiles.DataSource = CreateDataTable_JobFiles();
@@ -592,7 +590,7 @@ namespace Neo.forms.orh.job
 
         private DataTable CreateDataTable_JobFiles()
        {
-            Log.Write("JobForm.CreateDataTable_JobFiles", Log.RECORD);
+            Log.Write("JobForm.CreateDataTable_JobFiles", Log.DEBUG);
 
             DataTable readFilesTable = new DataTable();
 
@@ -668,7 +666,7 @@ namespace Neo.forms.orh.job
 
         private void FormatJObFilesList()
         {
-            Log.Write("JobForm.FormatJObFilesList", Log.RECORD);
+            Log.Write("JobForm.FormatJObFilesList", Log.DEBUG);
 
             this.neoUltraGridJobFiles.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -706,7 +704,7 @@ namespace Neo.forms.orh.job
 
         private void btnAddJobFile_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnAddJobFile_Click", Log.RECORD);
+            Log.Write("JobForm.btnAddJobFile_Click", Log.DEBUG);
 
             if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {

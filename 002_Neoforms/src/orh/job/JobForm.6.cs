@@ -7,12 +7,10 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
-using Neo.gantt.Schedule;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 
-using IntegraDBAccess.Internationalisation;
 using Infragistics.Win.UltraWinEditors;
 using System.Diagnostics;
 using Infragistics.Win.UltraWinTabControl;
@@ -273,7 +271,7 @@ namespace Neo.forms.orh.job
 
                                 if (jobFileDao.Update(jobFileSave) == null)
                                 {
-                                    Log.Write("JobForm.UpdateJobFiles: Updating fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, LogLevel.ERROR);
+                                    Log.Write("JobForm.UpdateJobFiles: Updating fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, Log.ERROR);
                                     throw new Exception(this.JobForm_lbl_messageSaveError);
                                 }
 
@@ -288,7 +286,7 @@ namespace Neo.forms.orh.job
 
                                 if (!jobFileDao.Delete(jobFileSave))
                                 {
-                                    Log.Write("JobForm.UpdateJobFiles: Deleting fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, LogLevel.ERROR);
+                                    Log.Write("JobForm.UpdateJobFiles: Deleting fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, Log.ERROR);
                                     throw new Exception(this.JobForm_lbl_messageSaveError);
                                 }
 
@@ -308,7 +306,7 @@ namespace Neo.forms.orh.job
                         // Hacer la operacion sobre la base de datos
                         if (jobFileDao.Insert(jobFileSave) == null)
                         {
-                            Log.Write("JobForm.UpdateJobFiles: Adding fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, LogLevel.ERROR);
+                            Log.Write("JobForm.UpdateJobFiles: Adding fileID=" + jobFileSave.ID + " jobID=" + jobFileSave.Job.ID, Log.ERROR);
                             throw new Exception(this.JobForm_lbl_messageSaveError);
                         }
                       
@@ -318,7 +316,7 @@ namespace Neo.forms.orh.job
             }
             catch (Exception ex)
             {
-                Log.Write("JobForm.UpdateJobFiles " + ex.ToString(), LogLevel.ERROR);
+                Log.Write("JobForm.UpdateJobFiles " + ex.ToString(), Log.ERROR);
                 NeoUtils.NeoMessage.Show(1, Program.AppName, String.Empty, this.JobForm_lbl_messageSaveError + ": " + JobForm_ultraTabControl_tabFiles_Title, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
             }
 

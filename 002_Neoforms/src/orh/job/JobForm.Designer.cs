@@ -8,10 +8,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid;
-using Neo.controls;
 using IntegraDBAccess;
-using Neo.common;
-using Neo.Utils;
 
 
 namespace Neo.forms.orh.job

@@ -6,18 +6,17 @@ using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using IntegraDBAccess.util;
+using integradbaccess.util;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.DataAccess;
-using IntegraDBAccess.Domain;
+using integradbaccess.Core;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using IntegraDBAccess.Util;
 
 using NeoUtils;
 
-using Neo.forms.general.printing;
 using Neo.forms.orh.job;
 using Neo.forms.orh.competence;
-using Neo.forms.orh.report;
 using Neo.forms.application;
 using Neo.forms.orh.tree;
 
@@ -469,7 +468,7 @@ namespace Neo.forms.orh.job
 
             List<UltraGridRow> selectedrows = neoUltraGridCompetences.GetSelectedRows();
             _settingCompetencesData = true;
-            if (selectedrows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", JobForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+            if (selectedrows.Count > 0 && DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
                 foreach (UltraGridRow row in selectedrows)    //Elimina filas seleccionadas
                 {
@@ -488,7 +487,7 @@ namespace Neo.forms.orh.job
 
                         case "G":
                             //Las competencias asignadas por un puesto genérico no pueden borrarse, solo modificarse.
-                            NeoMessage.Show(NeoMessage.MessageType.EXCLAMATION, Program.AppName, "", JobForm_uGrid_DeleteNotAllowedMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                            NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", JobForm_uGrid_DeleteNotAllowedMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                             break;
 
                         default:
@@ -532,7 +531,7 @@ namespace Neo.forms.orh.job
                     Program.DecWaitCursor();
 
                     // Preguntamos si se desea abrir el fichero excel generado     
-                    if ((NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", JobForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes) &&
+                    if ((NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes) &&
                         File.Exists(saveExcelDialog.FileName))
                     {
                         // Starting a process with the file name opens it with the program
@@ -544,8 +543,8 @@ namespace Neo.forms.orh.job
                 }
                 catch
                 {
-                    NeoMessage.Show(NeoMessage.MessageType.ERROR, Program.AppName, "", JobForm_uGrid_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.NORMAL);
+                    NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", JobForm_uGrid_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.DEBUG);
                 }
                 neoUltraGridCompetences.Column("BasicLevel").Hidden = false;
                 neoUltraGridCompetences.Column("MediumLevel").Hidden = false;

@@ -9,17 +9,11 @@ using integradbaccess.DataAccess;
 using integradbaccess.util;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using ZalnoTra.Competences;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Excel;
-using Neo.ApplicationManager;
-using Neo.forms.orh.job.wizards;
-using ZalnoTra.Viewer;
-using NeoPermisos.Task;
 using System.Collections;
-using ZalnoTra.GridPropertyBrowser;
 using IntegraDBAccess.Core;
 
 namespace Neo.forms.orh.job

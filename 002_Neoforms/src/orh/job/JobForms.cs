@@ -51,6 +51,7 @@ namespace Neo.forms.orh.job
         private const string _JobFileCol_Descritpion = "Description";
         private const string _JobFileCol_Status = "Status";
         private const string _JobFileCol_FilePath = "FilePath";
+        // The hidden column that records each row's pending change ("A", "U" or "X").
         private const string _JobFileCol_Flag = "Flag";
         private const string _JobFileCol_Original = "Original";
 
@@ -266,6 +267,8 @@ namespace Neo.forms.orh.job
         /// </summary>
         private bool _jobFormModified;
         private bool _headerInfoModified;
+        // Of these flags, only the competences, mission and responsibilities ones are checked when
+        // the generic job changes.
         private bool _competencesTabModified;
         private bool _missionTabModified;
         private bool _responsabilitiesTabModified;

@@ -13,7 +13,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using Neo.forms.application.orgchart;
-using Neo.forms.training;
 using Neo.Properties;
 using ZalnoTra;
 using NeoUtils;
@@ -244,7 +243,7 @@ namespace Neo.forms.orh.job
 
                             if (flag)
                             {
-                                NeoMessage.Show(DialogType.Information, Program.AppName, "", JobStruct_str_MessageNodeIsNotLeaf, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageNodeIsNotLeaf, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                 n2.Override.NodeAppearance.BackColor = System.Drawing.Color.Transparent;
                                 return;
                             }
@@ -309,7 +308,7 @@ namespace Neo.forms.orh.job
                         msg = msg.Replace("$2", jobOrigin.Name);
                         msg = msg.Replace("$3", jobDest.Name);
 
-                        if (NeoMessage.Show(DialogType.Question, Program.AppName, "", msg, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+                        if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", msg, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                         {
                             n2.Override.NodeAppearance.BackColor = System.Drawing.Color.Transparent;
                             return;
@@ -323,7 +322,7 @@ namespace Neo.forms.orh.job
                         msg = msg.Replace("$1", employee.Name + " " + employee.Surname);
                         msg = msg.Replace("$2", jobDest.Name);
 
-                        if (NeoMessage.Show(DialogType.Question, Program.AppName, "", msg, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+                        if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", msg, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                         {
                             n2.Override.NodeAppearance.BackColor = System.Drawing.Color.Transparent;
                             return;
@@ -344,7 +343,7 @@ namespace Neo.forms.orh.job
                             return;
                         }
 
-                        NeoMessage.Show(DialogType.Information, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                         n2.Override.NodeAppearance.BackColor = System.Drawing.Color.Transparent;
                     }
 
@@ -410,7 +409,7 @@ namespace Neo.forms.orh.job
 
                                 RefreshTree();
                                 RefreshList();
-                                NeoMessage.Show(DialogType.Information, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                             }
                             else
                             {

@@ -14,7 +14,6 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 
 using ZalnoTra;
-using Neo.forms.performance;
 using Neo.forms.application;
 using NeoUtils;
 
@@ -24,7 +23,7 @@ namespace Neo.forms.orh.job
 	{
 		private void explorerToolBar_buttonNewJobClick(UltraTreeNode parentNode) 
 		{
-			Log.Write("JobStruct.explorerToolBar_buttonNewClick: START", Log.DebugLevel.Debug);
+			Log.Write("JobStruct.explorerToolBar_buttonNewClick: START", Log.DEBUG);
 
 			// Node tags have the form "<id>-<kind>", and the part before the first '-' is the
 			// database ID. For example, "42-J" gives 42. A non-numeric first part makes
@@ -81,8 +80,8 @@ namespace Neo.forms.orh.job
 
 		private void explorerToolBar_buttonDeleteClick()
 		{
-			Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: START", Log.DebugLevel.Debug);
-			Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Items selected = " + Convert.ToString(jobExplorer.explorerTree.SelectedNodes.Count), Log.DebugLevel.Debug);
+			Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: START", Log.DEBUG);
+			Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Items selected = " + Convert.ToString(jobExplorer.explorerTree.SelectedNodes.Count), Log.DEBUG);
 
 			string message;
 
@@ -163,7 +162,7 @@ namespace Neo.forms.orh.job
 						}
 						if (job != null)
 						{
-							Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DebugLevel.Debug);
+							Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DEBUG);
 							using (NHSession session = new NHSession())
 							{
 								new Orh_Job_JobDao().Delete(job);
@@ -200,7 +199,7 @@ namespace Neo.forms.orh.job
 									job = new Orh_Job_JobDao().Load(numEmployeesInTheJob);
 									if (job != null)
 									{
-										Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DebugLevel.Debug);
+										Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DEBUG);
 										new Orh_Job_JobDao().Delete(job);
 										node.Selected = false;
 									}
@@ -249,7 +248,7 @@ namespace Neo.forms.orh.job
 							job = new Orh_Job_JobDao().Load(Convert.ToInt32(node.Tag.ToString().Split('-')[0]));
 							if (job != null)
 							{
-								Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DebugLevel.Debug);
+								Log.Write("JobStruct.explorerToolBar_buttonDeleteClick: Deleting job = " + Convert.ToString(job.ID), Log.DEBUG);
 								if (new Orh_Job_JobDao().Delete(job) == false)
 								{
 									anyErrorDeleting = true;
@@ -293,7 +292,7 @@ namespace Neo.forms.orh.job
 					}
 					if (job != null)
 					{
-						Log.Write("JobStruct.DeleteSubJobs: Deleting job = " + Convert.ToString(job.ID), Log.DebugLevel.Debug);
+						Log.Write("JobStruct.DeleteSubJobs: Deleting job = " + Convert.ToString(job.ID), Log.DEBUG);
 						using (NHSession session = new NHSession())
 						{
 							new Orh_Job_JobDao().Delete(job);
@@ -344,7 +343,7 @@ namespace Neo.forms.orh.job
 					}
 
 					NodeEventArgs e = new NodeEventArgs(node);
-					Log.Write("JobStruct.explorerToolBar_buttonEditClick: START", Log.DebugLevel.Debug);
+					Log.Write("JobStruct.explorerToolBar_buttonEditClick: START", Log.DEBUG);
 					jobExplorer_treeNodeDoubleClicked(sender, e);
 				}
 			}

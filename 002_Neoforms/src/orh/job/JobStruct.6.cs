@@ -45,7 +45,7 @@ namespace Neo.forms.orh.job
            // With nothing selected the user is told so and nothing changes.
            if (jobExplorer.explorerTree.SelectedNodes.Count == 0)
            {
-               NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_explorerToolbar_MessageNoItemsSelected, this);
+               NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageNoItemsSelected, this);
                return;
            }
 
@@ -60,7 +60,7 @@ namespace Neo.forms.orh.job
                // selected node, nothing is left, so the method stops here.
                if (jobExplorer.explorerTree.SelectedNodes.Count == 0)
                {
-                   NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_explorerToolbar_MessageNoItemsSelected, this);
+                   NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageNoItemsSelected, this);
                    return;
                }
            }
@@ -114,7 +114,7 @@ namespace Neo.forms.orh.job
                    mensaje = mensaje.Replace("$1", Convert.ToString(listDeactivateNodes.Count));
                }
                // Any answer other than Yes leaves every job unchanged.
-               if (NeoMessage.Show(NeoMessage.ShowOption.Question, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+               if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                {
                    return; // Cancela
                }
@@ -171,7 +171,7 @@ namespace Neo.forms.orh.job
 
                             // Si confirma desactivar, desactiva, la fecha fin en las empJobs y elimina el padre puesto
 
-                            if (NeoMessage.Show(NeoMessage.ShowOption.Question, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             {
                                 Log.Write("JobStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Job = " + jobActive.ID, Log.DEBUG);
                                 // 'H' moves the job to the historical tree, and clearing Parent
@@ -219,7 +219,7 @@ namespace Neo.forms.orh.job
                // "$1" is the number of jobs deactivated, which can be lower than the number
                // selected.
                mensaje = mensaje.Replace("$1", numberOfJobDeactivated.ToString());
-               NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", mensaje, this);
+               NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", mensaje, this);
 
            }
            # endregion
@@ -241,7 +241,7 @@ namespace Neo.forms.orh.job
                }
                
                // Any answer other than Yes leaves every job inactive.
-               if (NeoMessage.Show(NeoMessage.ShowOption.Question, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+               if (NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", mensaje, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                {
                    return; // Cancel
                }
@@ -316,7 +316,7 @@ namespace Neo.forms.orh.job
                                     List<Orh_Job_Job> listRoot = new Orh_Job_JobDao().ListByStatusRootNodes('A');
                                     if (listRoot.Count >=1)
                                     {
-                                        NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_strErrorCantCreateMoreJobRoots, this);
+                                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_strErrorCantCreateMoreJobRoots, this);
                                         break;
                                     }
 
@@ -336,7 +336,7 @@ namespace Neo.forms.orh.job
                                    // or one holder is accepted.
                                    if (assignedEmployeesList.Count > 1)
                                    {
-                                       NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_strParentHasMoreThan1EmployeeAssigned, this);
+                                       NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_strParentHasMoreThan1EmployeeAssigned, this);
                                        break;
                                    }
                                }
@@ -348,17 +348,17 @@ namespace Neo.forms.orh.job
                            // Saved succesfully
                            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Area's status changed succesfully", Log.DEBUG);
                            // Shown once for each job activated.
-                           NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this);
+                           NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this);
                        }
                        else
                        {
                            // Problems while changing status
-                           Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of an area", Log.WARNING);
+                           Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of an area", Log.WARN);
                        }
                    }
                    else
                    {
-                        NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_explorerToolbar_MessageCancel, this);
+                        NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageCancel, this);
                    }
                }
            }
@@ -393,21 +393,21 @@ namespace Neo.forms.orh.job
            #region CHECK SELECTED NODES
             if (jobExplorer.explorerTree.SelectedNodes.Count == 0)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
                 return;
             }
 
             // The root alone cannot receive an employee.
             if (jobExplorer.explorerTree.SelectedNodes.Count == 1 && jobExplorer.explorerTree.SelectedNodes[0].Tag.ToString().EndsWith("0-R"))
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectNotRootNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNotRootNode, this);
                 return;
             }
 
             // Assignment works on a single job only.
             if (jobExplorer.explorerTree.SelectedNodes.Count > 1)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
                 return;
             }
            #endregion CHECK SELECTED NODES
@@ -447,7 +447,7 @@ namespace Neo.forms.orh.job
            
            if (nodeHasChilds)
            {
-               NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageNodeIsNotLeaf, this);
+               NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageNodeIsNotLeaf, this);
                return;
            }
            
@@ -493,13 +493,13 @@ namespace Neo.forms.orh.job
        {
             if (jobExplorer.explorerTree.SelectedNodes.Count == 0)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
                 return;
             }
 
             if (jobExplorer.explorerTree.SelectedNodes.Count > 1)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
                 return;
             }
             
@@ -550,7 +550,7 @@ namespace Neo.forms.orh.job
                        }
                        RefreshTree();
                        RefreshList();
-                       NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this);
+                       NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_explorerToolbar_MessageSuccessfulOperation, this);
                    }
                }
             }
@@ -565,13 +565,13 @@ namespace Neo.forms.orh.job
        {
             if (jobExplorer.explorerTree.SelectedNodes.Count == 0)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
                 return;
             }
 
             if (jobExplorer.explorerTree.SelectedNodes.Count > 1)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
                 return;
             }
 
@@ -583,7 +583,7 @@ namespace Neo.forms.orh.job
             // Id 0 is refused with the single-selection message.
             if (empId == 0)
             {
-                NeoMessage.Show(NeoMessage.ShowOption.InformationKnownError, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectOnlyOneNode, this);
                 return;
             }
           

@@ -20,6 +20,7 @@ using Neo.Properties;
 using Neo.forms.orh.project;
 using Neo.forms.orh.employee;
 using Infragistics.Win.Misc;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.job
 {

@@ -329,12 +329,6 @@ namespace Neo.forms.orh.job
             this.ResumeLayout(false);
         }
 
-        private ZalnoTra.NeoUltraExplorer jobExplorer;
 
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager explorerToolbar;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _JobStruct_Toolbars_Dock_Area_Left;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _JobStruct_Toolbars_Dock_Area_Right;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _JobStruct_Toolbars_Dock_Area_Top;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _JobStruct_Toolbars_Dock_Area_Bottom;
     }
 }

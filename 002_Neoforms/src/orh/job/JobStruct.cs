@@ -8,8 +8,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using JallaRa;
-using Neo.common;
-using Neo.ApplicationManager;
 
 namespace Neo.forms.orh.job
 {

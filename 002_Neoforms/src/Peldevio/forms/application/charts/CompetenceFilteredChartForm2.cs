@@ -5,26 +5,23 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using Peldevio.forms.orh.tree;
+using Neo.forms.orh.tree;
 using System.Collections;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using System.Xml.XPath;
-using PeldevioUtils;
-using Infragistics.Win.DataVisualization;
+using NeoUtils;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.Documents.Report.Document;
-using integradbaccess.Mappers;
 using Infragistics.Documents.Report.Text;
 using IntegraDBAccess.Core;
 using integradbaccess.util;
-using integradbaccess.Repository;
 using SelectType = Infragistics.Win.UltraWinTree.SelectType;
 
-namespace Peldevio.forms.application.charts
+namespace Neo.forms.application.charts
 {
     public partial class CompetenceFilteredChartForm2 : Form
     {
@@ -32,7 +29,7 @@ namespace Peldevio.forms.application.charts
         /// The _settingGridPlanInfo guard stops re-entry. Setting the Flag cell below would
         /// otherwise raise this event again.
         /// </summary>
-        private void peldevioUltraGridPlan_afterCellUpdateEvent(object sender, CellEventArgs e)
+        private void neoUltraGridPlan_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
             if (!_settingGridPlanInfo)
             {
@@ -46,7 +43,7 @@ namespace Peldevio.forms.application.charts
                     // insert.
                     if (e.Cell.Row.Cells["Flag"].Value.Equals(""))
                     {
-                        peldevioUltraGridPlan.SetRowModifiedImage(e.Cell.Row, "Employee");
+                        neoUltraGridPlan.SetRowModifiedImage(e.Cell.Row, "Employee");
                         e.Cell.Row.Cells["Flag"].Value = "U";
 
                         _gridPlanInfoModified = true;
@@ -69,7 +66,7 @@ namespace Peldevio.forms.application.charts
                 using (new NHSession())
                 {
                     Orh_Dev_DevelopmentPlanDalbetroDao planDao = new Orh_Dev_DevelopmentPlanDalbetroDao();
-                    IEnumerable rows = this.peldevioUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow);
+                    IEnumerable rows = this.neoUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow);
 
 
                     foreach (UltraGridRow row in rows)
@@ -151,7 +148,7 @@ namespace Peldevio.forms.application.charts
             catch (Exception exc)
             {
                 integradbaccess.util.Log.Write(exc.ToString(), 2);
-                PeldevioMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
+                NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
             }
 
             // The modified flag is cleared even when the save failed. Changes that were not
@@ -184,7 +181,7 @@ namespace Peldevio.forms.application.charts
         /// Every row gets the button caption and tooltip when it is initialised. The button is
         /// disabled only for new rows, in addModeEvent.
         /// </summary>
-        private void peldevioUltraGridPlan_initializeRowEvent(object sender, InitializeRowEventArgs e)
+        private void neoUltraGridPlan_initializeRowEvent(object sender, InitializeRowEventArgs e)
         {
             e.Row.Cells["SendRequest"].ToolTipText = CompetenceFilterChartForm2_grid_Column_SendRequest_tooltip;
             e.Row.Cells["SendRequest"].Value = CompetenceFilterChartForm2_grid_Column_SendRequest;
@@ -194,16 +191,16 @@ namespace Peldevio.forms.application.charts
         /// A new row ("A") has no database record, so it is simply removed from the grid. Other
         /// rows are only marked "X" and disabled, and SaveGridPlanInfo deletes them later.
         /// </summary>
-        private void peldevioUltraGridPlan_deleteEvent(object sender, EventArgs e)
+        private void neoUltraGridPlan_deleteEvent(object sender, EventArgs e)
         {
             // The guard is set for the whole handler so that the flag changes below do not trigger
             // the cell-update handler.
             _settingGridPlanInfo = true;
 
-            List<UltraGridRow> rows = peldevioUltraGridPlan.GetSelectedRows();
+            List<UltraGridRow> rows = neoUltraGridPlan.GetSelectedRows();
             if (rows.Count > 0)
             {
-                DialogResult dr = PeldevioMessage.Show(2, Program.AppName, "", CompetenceFilterChartForm2_uGrid_confirmDeleteMessage,
+                DialogResult dr = NeoMessage.Show(2, Program.AppName, "", CompetenceFilterChartForm2_uGrid_confirmDeleteMessage,
                     this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
                 if (dr == DialogResult.Yes)
                 {
@@ -216,7 +213,7 @@ namespace Peldevio.forms.application.charts
                                 _gridPlanInfoModified = true;
                                 break;
                             default:
-                                peldevioUltraGridPlan.SetRowDeletedImage(row);
+                                neoUltraGridPlan.SetRowDeletedImage(row);
                                 row.Cells["Flag"].Value = "X";
 
                                 foreach (UltraGridCell cell in row.Cells)
@@ -237,7 +234,7 @@ namespace Peldevio.forms.application.charts
         /// Adding is two steps: pick one competence, then pick employees. One "A" row is added for
         /// each employee.
         /// </summary>
-        private void peldevioUltraGridPlan_addEvent(object sender, EventArgs e)
+        private void neoUltraGridPlan_addEvent(object sender, EventArgs e)
         {
             _selectedEmpsList = null;
             _selectedCompetences = null;
@@ -246,12 +243,12 @@ namespace Peldevio.forms.application.charts
             // The option buttons with exclusive checking allow only one competence. Only
             // _selectedCompetences[0] is used further down.
             dlgCompetences.ExclusiveCheckingStyle = true;
-            dlgCompetences.peldevioUltraTree1.RootNodes[0].Override.NodeStyle = NodeStyle.OptionButton;
-            dlgCompetences.peldevioUltraTree1.RootNodes[0].Override.SelectionType = SelectType.ExtendedAutoDrag;
-            dlgCompetences.peldevioUltraTree1.RootNodes[1].Override.NodeStyle = NodeStyle.OptionButton;
-            dlgCompetences.peldevioUltraTree1.RootNodes[1].Override.SelectionType = SelectType.ExtendedAutoDrag;
+            dlgCompetences.neoUltraTree1.RootNodes[0].Override.NodeStyle = NodeStyle.OptionButton;
+            dlgCompetences.neoUltraTree1.RootNodes[0].Override.SelectionType = SelectType.ExtendedAutoDrag;
+            dlgCompetences.neoUltraTree1.RootNodes[1].Override.NodeStyle = NodeStyle.OptionButton;
+            dlgCompetences.neoUltraTree1.RootNodes[1].Override.SelectionType = SelectType.ExtendedAutoDrag;
 
-            this.FormatCompetenceTree(dlgCompetences.peldevioUltraTree1.RootNodes);
+            this.FormatCompetenceTree(dlgCompetences.neoUltraTree1.RootNodes);
 
             dlgCompetences.SelectionType = SelectType.None;
             dlgCompetences.MultiCheckingDescendantsEnabled = false;
@@ -291,11 +288,11 @@ namespace Peldevio.forms.application.charts
                                 // Sorting and grouping are cleared before the row is added, and
                                 // the CompName sort is added back afterwards. The new row then
                                 // lands in its competence group.
-                                this.peldevioUltraGridPlan.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
-                                this.peldevioUltraGridPlan.Grid.DisplayLayout.ClearGroupByColumns();
+                                this.neoUltraGridPlan.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                                this.neoUltraGridPlan.Grid.DisplayLayout.ClearGroupByColumns();
 
-                                UltraGridRow row = this.peldevioUltraGridPlan.AddRow();
-                                this.peldevioUltraGridPlan.SetRowAddedImage(row, "Employee");
+                                UltraGridRow row = this.neoUltraGridPlan.AddRow();
+                                this.neoUltraGridPlan.SetRowAddedImage(row, "Employee");
                                 // A PlanID of "0" marks a row with no database record yet. Save
                                 // inserts it rather than loading it.
                                 row.Cells["PlanID"].Value = "0";
@@ -320,7 +317,7 @@ namespace Peldevio.forms.application.charts
                                 row.Cells["ExpectedResults"].Value = "";
                                 row.Cells["Flag"].Value = "A";
 
-                                this.peldevioUltraGridPlan.Grid.DisplayLayout.Bands[0].SortedColumns.Add("CompName", false, true);
+                                this.neoUltraGridPlan.Grid.DisplayLayout.Bands[0].SortedColumns.Add("CompName", false, true);
 
                                 // no se puede enviar petición de un curso de una competencia nueva
                                 row.Cells["SendRequest"].Activation = Activation.Disabled;
@@ -343,20 +340,20 @@ namespace Peldevio.forms.application.charts
         /// grid. On success it stamps the same request date on every data row and on every plan of
         /// the current period.
         /// </summary>
-        private void peldevioUltraGridPlan_sendEvent(object sender, EventArgs e)
+        private void neoUltraGridPlan_sendEvent(object sender, EventArgs e)
         {
             if (Program.IsDemo)
             {
-                PeldevioMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strNotAvailableOnDemoVersion);
+                NeoMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strNotAvailableOnDemoVersion);
             }
             else
             {
-                if (peldevioUltraGridPlan.Rows.Count > 0)
+                if (neoUltraGridPlan.Rows.Count > 0)
                 {
-                    if (PeldevioMessage.ShowQuestion(Program.AppName, CompetenceFilterChartForm2_strSureToSendEmailAllPeriod) == DialogResult.Yes)
+                    if (NeoMessage.ShowQuestion(Program.AppName, CompetenceFilterChartForm2_strSureToSendEmailAllPeriod) == DialogResult.Yes)
                     {
                         //Obtengo en esta tabla, el nombre de la competencia, el número de empleados que piden cada nivel, y los que no se han evaluado
-                        IEnumerable groupRows = this.peldevioUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.GroupByRow);
+                        IEnumerable groupRows = this.neoUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.GroupByRow);
                         DataTable dtCompetences = new DataTable();
                         dtCompetences.Columns.Add("CompName");
                         dtCompetences.Columns.Add("numBasic");
@@ -424,7 +421,7 @@ namespace Peldevio.forms.application.charts
 
                         if (sendEmailOK)
                         {
-                            IEnumerable rows = this.peldevioUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow);
+                            IEnumerable rows = this.neoUltraGridPlan.Grid.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow);
 
                             // The date is stored as a short date string and parsed back for the
                             // database. This drops the time of day, so the grid and the database
@@ -440,11 +437,11 @@ namespace Peldevio.forms.application.charts
                             {
                                 new Orh_Dev_DevelopmentPlanDalbetroDao().UpdateRequestDateCurrentPeriod(Convert.ToDateTime(currentStringDate));
                             }
-                            PeldevioMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strSendEmailOK);
+                            NeoMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strSendEmailOK);
                         }
                         else
                         {
-                            PeldevioMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_strSendEmailError);
+                            NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_strSendEmailError);
                         }
                     }
                 }
@@ -457,18 +454,18 @@ namespace Peldevio.forms.application.charts
         /// stored only if the send reports success, so a failed send leaves the row and the plan
         /// untouched.
         /// </summary>
-        private void peldevioUltraGridPlan_clickCellButtonEvent(object sender, CellEventArgs e)
+        private void neoUltraGridPlan_clickCellButtonEvent(object sender, CellEventArgs e)
         {
             if (e.Cell.Column.Key == "SendRequest")
             {
                 if (Program.IsDemo)
                 {
-                    PeldevioMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strNotAvailableOnDemoVersion);
+                    NeoMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strNotAvailableOnDemoVersion);
                 }
                 else
                 {
 
-                    if (PeldevioMessage.ShowQuestion(Program.AppName, CompetenceFilterChartForm2_strSureToSendEmail) == DialogResult.Yes)
+                    if (NeoMessage.ShowQuestion(Program.AppName, CompetenceFilterChartForm2_strSureToSendEmail) == DialogResult.Yes)
                     {
                         String competence = e.Cell.Row.Cells["CompName"].Value.ToString();
                         String level = e.Cell.Row.Cells["JobLevelName"].Value.ToString();
@@ -503,11 +500,11 @@ namespace Peldevio.forms.application.charts
                                     dao.Update(plan);
                                 }                               
                             }
-                            PeldevioMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strSendEmailOK);
+                            NeoMessage.ShowInfo(Program.AppName, CompetenceFilterChartForm2_strSendEmailOK);
                         }
                         else
                         {
-                            PeldevioMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_strSendEmailError);
+                            NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_strSendEmailError);
                         }
                     }
                 }

@@ -6,12 +6,9 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
-using Peldevio.Applications;
-using Peldevio.ApplicationServices;
-using Peldevio.Applications.JallaRa;
 using System.Text;
 
-namespace Peldevio.forms.orh.competence
+namespace Neo.forms.orh.competence
 {
 	public partial class CompetenceStruct : Form
 	{
@@ -165,7 +162,7 @@ namespace Peldevio.forms.orh.competence
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceStruct_Toolbars_Dock_Area_Right;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceStruct_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceStruct_Toolbars_Dock_Area_Bottom;
-		public ZalnoTra.PeldevioUltraExplorer CompetencesExplorer;
+		public ZalnoTra.NeoUltraExplorer CompetencesExplorer;
 		int _indexLastFinded;
 
 		/// <summary>

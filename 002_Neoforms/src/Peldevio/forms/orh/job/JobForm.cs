@@ -12,66 +12,26 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
 using IntegraDBAccess.Core;
-using Peldevio.forms.orh.tree;
+using Neo.forms.orh.tree;
 using ZalnoTra;
-using PeldevioUtils;
+using NeoUtils;
 
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 
-namespace Peldevio.forms.orh.job
+namespace Neo.forms.orh.job
 {
     public partial class JobForm : System.Windows.Forms.Form
     {
         #region Constantes
-        /// <summary>
-        /// This is the name of the hidden column that records each row's pending change ("A", "U"
-        /// or "X").
-        /// </summary>
-        private const string _JobFileCol_Flag = "Flag";
         #endregion
     
         #region Controles
-        private UltraTabControl ultraTabControl1;
-        private SaveFileDialog saveExcelDialog;
-        private PeldevioListBox peldevioLstBxGenericJob;
-        private UltraTabControl ultraTabControlRequirements;
-        private PeldevioUltraGrid peldevioUltraGridReqQualifications;
-        private PeldevioUltraGrid peldevioUltraGridReqProfessionalExp;
-        private PeldevioUltraGrid peldevioUltraGridReqExternalTraining;
-        private PeldevioUltraGrid peldevioUltraGridReqTraining;
-        private PeldevioUltraGrid peldevioUltraGridReqCompetences;               
-        private string JobForm_ultraTabControl_tabRequirements_title;
-        private string JobForm_uGrid_msgExportToImageFAIL;
-        private string JobForm_Requirements_TabExternalTraining_column_Name;
-        private string JobForm_Requirements_TabExternalTraining_column_Key;
-        private string JobForm_Requirements_TabExternalTraining_column_Remarks;
-        private string JobForm_Requirements_TabCompetences_column_Group;
-        private string JobForm_Requirements_TabCompetences_column_Subgroup;
-        private string JobForm_Requirements_TabCompetences_column_Name;
-        private string JobForm_Requirements_TabCompetences_column_Basic;
-        private string JobForm_Requirements_TabCompetences_column_Advanced;
-        private string JobForm_Requirements_TabCompetences_column_Key;
-        private string JobForm_lbl_messageSaveError;
-        private string JobForm_uGrid_confirmDeleteMessage;
-        private string JobForm_uGrid_confirmOpenExcelFile;
         #endregion
 
         #region Atributos
-        /// <summary>
-        /// Of these flags, only the competences, mission and responsibilities ones are checked when
-        /// the generic job changes.
-        /// </summary>
-        private bool _competencesTabModified = false;
-        private bool _missionTabModified = false;
-        private bool _responsabilitiesTabModified = false;
-        private bool _externalTrainingModified = false;
-        private bool _reqCompetencesModified = false;
-        private Orh_Job_Job _job;
         //indica si es la la primera carga del formulario para que no se siga la logica del evento OnSelectedIndexChanged
-        private bool _firstLoad = true;
-        private Bitmap _imageIsCompulsory;
         #endregion
 
         #region Events
@@ -114,7 +74,7 @@ namespace Peldevio.forms.orh.job
             }
         }
         
-        private void peldevioLstBxGenericJob_SelectionChanged(object sender, EventArgs e)
+        private void neoLstBxGenericJob_SelectionChanged(object sender, EventArgs e)
         {
             // The list raises this event while the form is loading. The first call is only
             // consumed, so the job is neither updated nor reloaded then.
@@ -125,10 +85,10 @@ namespace Peldevio.forms.orh.job
             else
             {
                 // An empty tag means no generic job is selected.
-                if (!string.IsNullOrEmpty(peldevioLstBxGenericJob.SelectedItemTag.ToString())) //si hay una GenericJob seleccionada en la lista
+                if (!string.IsNullOrEmpty(neoLstBxGenericJob.SelectedItemTag.ToString())) //si hay una GenericJob seleccionada en la lista
                 {
                     // The tag must hold an integer ID; any other text throws here.
-                    int genJobID = Convert.ToInt32(peldevioLstBxGenericJob.SelectedItemTag.ToString());
+                    int genJobID = Convert.ToInt32(neoLstBxGenericJob.SelectedItemTag.ToString());
 
                     if (_job.GenericJob != null) // si el puesto ya tiene una GenericJob
                     {
@@ -142,7 +102,7 @@ namespace Peldevio.forms.orh.job
                             // question.
                             if (_competencesTabModified || _missionTabModified || _responsabilitiesTabModified)
                             {
-                                result = PeldevioMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
+                                result = NeoMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
                                 if (result == DialogResult.Yes) // si contesta que Si
                                 {
                                     // The header is refreshed from the list in every path before
@@ -178,7 +138,7 @@ namespace Peldevio.forms.orh.job
 
                         if (_competencesTabModified || _missionTabModified || _responsabilitiesTabModified)
                         {
-                            result = PeldevioMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
+                            result = NeoMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
                             if (result == DialogResult.Yes) // si contesta que Si
                             {
                                 headerInfo_Modified(sender, e);
@@ -214,7 +174,7 @@ namespace Peldevio.forms.orh.job
 
                         if (_competencesTabModified || _missionTabModified || _responsabilitiesTabModified)
                         {
-                            result = PeldevioMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
+                            result = NeoMessage.Show(2, Program.AppName, string.Empty, "¿Desea guardar los cambios realizados hasta ahora?", this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1);
                             if (result == DialogResult.Yes) // si contesta que Si
                             {
                                 headerInfo_Modified(sender, e);
@@ -251,19 +211,19 @@ namespace Peldevio.forms.orh.job
         {
             Log.Write("JobForm.SetRequirementsTabData", 0);
 
-            peldevioUltraGridReqQualifications.DataSource = CreateDataTable_ReqQualifications();
+            neoUltraGridReqQualifications.DataSource = CreateDataTable_ReqQualifications();
             FormatReqQualificationsList();
 
-            peldevioUltraGridReqProfessionalExp.DataSource = CreateDataTable_ReqProfessionalExp();
+            neoUltraGridReqProfessionalExp.DataSource = CreateDataTable_ReqProfessionalExp();
             FormatReqProfessionalExpList();
 
-            peldevioUltraGridReqExternalTraining.DataSource = CreateDataTable_ExternalTraining();
+            neoUltraGridReqExternalTraining.DataSource = CreateDataTable_ExternalTraining();
             FormatExternalTrainingList();
 
-            peldevioUltraGridReqCompetences.DataSource = CreateDataTable_ReqCompetences();
+            neoUltraGridReqCompetences.DataSource = CreateDataTable_ReqCompetences();
             FormatReqCompetencesList();
 
-            peldevioUltraGridReqTraining.DataSource = CreateDataTable_ReqTraining();
+            neoUltraGridReqTraining.DataSource = CreateDataTable_ReqTraining();
             FormatReqTrainingList();
         }
 
@@ -387,27 +347,27 @@ namespace Peldevio.forms.orh.job
             Log.Write("JobForm.FormatExternalTrainingList", 0);
 
             // Grouping left over from earlier filtering is cleared before the layout is reapplied.
-            peldevioUltraGridReqExternalTraining.Grid.DisplayLayout.ClearGroupByColumns(); // se quitan las agrupaciones debidas a los filtrados
+            neoUltraGridReqExternalTraining.Grid.DisplayLayout.ClearGroupByColumns(); // se quitan las agrupaciones debidas a los filtrados
 
-            peldevioUltraGridReqExternalTraining.ResetMultilineColumns();
-            peldevioUltraGridReqExternalTraining.SetHiddenColumns(new string[] { "TrainActionID", _JobFileCol_Flag }, true);
+            neoUltraGridReqExternalTraining.ResetMultilineColumns();
+            neoUltraGridReqExternalTraining.SetHiddenColumns(new string[] { "TrainActionID", _JobFileCol_Flag }, true);
 
-            peldevioUltraGridReqExternalTraining.SetColumnsHAlign(new string[] { "Key" }, HAlign.Center);
-            peldevioUltraGridReqExternalTraining.SetColumnsActivation(new string[] { "Name", "Key"}, Activation.NoEdit, true);
+            neoUltraGridReqExternalTraining.SetColumnsHAlign(new string[] { "Key" }, HAlign.Center);
+            neoUltraGridReqExternalTraining.SetColumnsActivation(new string[] { "Name", "Key"}, Activation.NoEdit, true);
 
             // Remarks longer than 400 characters cannot be typed.
-            peldevioUltraGridReqExternalTraining.Column("Remarks").MaxLength = 400;
+            neoUltraGridReqExternalTraining.Column("Remarks").MaxLength = 400;
 
             // The "True"/"False" text is drawn fully transparent so only the compulsory image
             // shows.
-            peldevioUltraGridReqExternalTraining.Grid.DisplayLayout.Bands[0].Columns["Key"].CellAppearance.ForegroundAlpha = Alpha.Transparent;
-            ChangeBooleanToImage(peldevioUltraGridReqExternalTraining, new string[] { "Key" });
+            neoUltraGridReqExternalTraining.Grid.DisplayLayout.Bands[0].Columns["Key"].CellAppearance.ForegroundAlpha = Alpha.Transparent;
+            ChangeBooleanToImage(neoUltraGridReqExternalTraining, new string[] { "Key" });
 
             // There is one width per DataTable column in creation order: Name, Key, Remarks,
             // TrainActionID, Flag. The two hidden columns get 0. Adding a column means adding a
             // width here.
             int[] colWidths = { 40, 5, 55, 0, 0 };
-            peldevioUltraGridReqExternalTraining.ColumnWidths = colWidths;
+            neoUltraGridReqExternalTraining.ColumnWidths = colWidths;
         }
 
         #endregion
@@ -447,7 +407,7 @@ namespace Peldevio.forms.orh.job
                 isHere = false;
                 // Rows flagged "X" are still in the grid. An item marked for deletion therefore
                 // counts as present and cannot be re-added before saving.
-                foreach (UltraGridRow row in peldevioUltraGridReqExternalTraining.Rows)
+                foreach (UltraGridRow row in neoUltraGridReqExternalTraining.Rows)
                 {
                     id = row.Cells["TrainActionID"].Value.ToString();
                     // Both IDs are compared as decimal text.
@@ -459,8 +419,8 @@ namespace Peldevio.forms.orh.job
 
                 if (!isHere)
                 {
-                    newRow = peldevioUltraGridReqExternalTraining.AddRow();
-                    peldevioUltraGridReqExternalTraining.SetRowAddedImage(newRow);
+                    newRow = neoUltraGridReqExternalTraining.AddRow();
+                    neoUltraGridReqExternalTraining.SetRowAddedImage(newRow);
 
                     newRow.Cells["TrainActionID"].Value = administrationItem.ID;
                     newRow.Cells["Name"].Value = administrationItem.Name;
@@ -482,10 +442,10 @@ namespace Peldevio.forms.orh.job
         {
             Log.Write("JobForm.btnDeleteExternalTraining_Click", 0);
 
-            List<UltraGridRow> rows = peldevioUltraGridReqExternalTraining.GetSelectedRows();
+            List<UltraGridRow> rows = neoUltraGridReqExternalTraining.GetSelectedRows();
 
             if (rows.Count > 0 &&
-                DialogResult.Yes == PeldevioMessage.Show(2, Program.AppName, string.Empty,
+                DialogResult.Yes == NeoMessage.Show(2, Program.AppName, string.Empty,
                                                     JobForm_uGrid_confirmDeleteMessage,
                                                     this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
             {
@@ -493,7 +453,7 @@ namespace Peldevio.forms.orh.job
                 // still issue the delete for each one.
                 foreach (UltraGridRow row in rows)
                 {
-                    peldevioUltraGridReqExternalTraining.SetRowDeletedImage(row);
+                    neoUltraGridReqExternalTraining.SetRowDeletedImage(row);
                     foreach (UltraGridCell cell in row.Cells)
                     {
                         cell.Activation = Activation.NoEdit;
@@ -518,12 +478,12 @@ namespace Peldevio.forms.orh.job
 
                 try
                 {
-                    peldevioUltraGridReqExternalTraining.ExportToExcel(saveExcelDialog.FileName);
+                    neoUltraGridReqExternalTraining.ExportToExcel(saveExcelDialog.FileName);
                     // The wait cursor is released before the question so the user does not see a
                     // busy cursor while answering.
                     Program.DecWaitCursor();
 
-                    if (PeldevioMessage.Show(2, Program.AppName, string.Empty, JobForm_uGrid_confirmOpenExcelFile,
+                    if (NeoMessage.Show(2, Program.AppName, string.Empty, JobForm_uGrid_confirmOpenExcelFile,
                                                 this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // Starting a process with a file name opens the file with the program
@@ -539,7 +499,7 @@ namespace Peldevio.forms.orh.job
                 }
                 catch
                 {
-                    PeldevioMessage.Show(1, Program.AppName, string.Empty, JobForm_uGrid_msgExportToImageFAIL,
+                    NeoMessage.Show(1, Program.AppName, string.Empty, JobForm_uGrid_msgExportToImageFAIL,
                                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     Log.Write("btnExportExternalTraining_Click: error al exportar la grafica", 2);
                 }
@@ -550,14 +510,14 @@ namespace Peldevio.forms.orh.job
 
         #region External training events
 
-        private void peldevioUltraGridExternalTraining_clickCell(object sender, ClickCellEventArgs e)
+        private void neoUltraGridExternalTraining_clickCell(object sender, ClickCellEventArgs e)
         {
             if (e.Cell.Column.Key == "Key")
             {
                 // The cell text is "True" or "False", so it is parsed and inverted, and then the
                 // images are redrawn for the whole grid.
                 e.Cell.Value = !bool.Parse(e.Cell.Value.ToString());
-                ChangeBooleanToImage(peldevioUltraGridReqExternalTraining, new string[] { "Key" });
+                ChangeBooleanToImage(neoUltraGridReqExternalTraining, new string[] { "Key" });
 
                 //Si la celda de la columna flag no pertenece a un fila nueva (insert) marco la fila con update
                 if (string.IsNullOrEmpty(e.Cell.Row.Cells[_JobFileCol_Flag].Value as string))
@@ -565,7 +525,7 @@ namespace Peldevio.forms.orh.job
                     e.Cell.Row.Cells[_JobFileCol_Flag].Value = "U"; // Update 
                 }
 
-                peldevioUltraGridReqExternalTraining.SetRowModifiedImage(e.Cell.Row);
+                neoUltraGridReqExternalTraining.SetRowModifiedImage(e.Cell.Row);
                 SetExternalTrainingModified();
             }
         }
@@ -580,7 +540,7 @@ namespace Peldevio.forms.orh.job
 
             bool updateData = false;
 
-            foreach (UltraGridRow row in peldevioUltraGridReqExternalTraining.Rows)
+            foreach (UltraGridRow row in neoUltraGridReqExternalTraining.Rows)
             {
                 if (row.Cells != null)
                 {
@@ -611,7 +571,7 @@ namespace Peldevio.forms.orh.job
                     int trainActionId = new int();
                     R_Job_ExternalTrainAction trainAction;
 
-                    foreach (UltraGridRow row in peldevioUltraGridReqExternalTraining.Rows)
+                    foreach (UltraGridRow row in neoUltraGridReqExternalTraining.Rows)
                     {
                         switch (row.Cells[_JobFileCol_Flag].Text)
                         {
@@ -652,14 +612,14 @@ namespace Peldevio.forms.orh.job
             catch (Exception e)
             {
                 Log.Write("JobForm.UpdateExternalTraining " + e, 2);
-                PeldevioMessage.Show(1, Program.AppName, string.Empty, JobForm_lbl_messageSaveError + ": " + JobForm_ultraTabControl_tabRequirements_title,
+                NeoMessage.Show(1, Program.AppName, string.Empty, JobForm_lbl_messageSaveError + ": " + JobForm_ultraTabControl_tabRequirements_title,
                                 this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
         }
 
         #endregion
 
-        private void peldevioUltraGridExternalTraining_afterCellUpdateEvent(object sender, CellEventArgs e)
+        private void neoUltraGridExternalTraining_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
             // A change to the flag column itself is not a user edit and must not mark the row.
             if (e.Cell.Column.Key == _JobFileCol_Flag)
@@ -671,7 +631,7 @@ namespace Peldevio.forms.orh.job
             if (string.IsNullOrEmpty(e.Cell.Row.Cells[_JobFileCol_Flag].Value.ToString()))
             {
                 e.Cell.Row.Cells[_JobFileCol_Flag].Value = "U"; // Update 
-                peldevioUltraGridReqExternalTraining.SetRowModifiedImage(e.Cell.Row);
+                neoUltraGridReqExternalTraining.SetRowModifiedImage(e.Cell.Row);
                 SetExternalTrainingModified();
             }
         }
@@ -795,42 +755,42 @@ namespace Peldevio.forms.orh.job
 
             // Grouping left over from earlier filtering is cleared before the layout, merge and
             // sort are reapplied.
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.ClearGroupByColumns(); // se quitan las agrupaciones debidas a los filtrados
+            neoUltraGridReqCompetences.Grid.DisplayLayout.ClearGroupByColumns(); // se quitan las agrupaciones debidas a los filtrados
 
-            peldevioUltraGridReqCompetences.ResetMultilineColumns();
-            peldevioUltraGridReqCompetences.SetHiddenColumns(new string[] { "CompetenceID", _JobFileCol_Flag }, true);
+            neoUltraGridReqCompetences.ResetMultilineColumns();
+            neoUltraGridReqCompetences.SetHiddenColumns(new string[] { "CompetenceID", _JobFileCol_Flag }, true);
 
-            peldevioUltraGridReqCompetences.SetColumnsHAlign(new string[] { "Key", "Group", "Subgroup", "Basic", "Advanced" }, HAlign.Center);
-            peldevioUltraGridReqCompetences.SetColumnsVAlign(new string[] { "Group", "Subgroup" }, VAlign.Middle);
-            peldevioUltraGridReqCompetences.SetColumnsActivation(new string[] { "Name", "Key", "Group", "Subgroup" }, Activation.NoEdit, true);
+            neoUltraGridReqCompetences.SetColumnsHAlign(new string[] { "Key", "Group", "Subgroup", "Basic", "Advanced" }, HAlign.Center);
+            neoUltraGridReqCompetences.SetColumnsVAlign(new string[] { "Group", "Subgroup" }, VAlign.Middle);
+            neoUltraGridReqCompetences.SetColumnsActivation(new string[] { "Name", "Key", "Group", "Subgroup" }, Activation.NoEdit, true);
 
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Key"].CellAppearance.ForegroundAlpha = Alpha.Transparent;
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Key"].CellAppearance.ForegroundAlpha = Alpha.Transparent;
 
             // Merging only joins adjacent equal cells, so it depends on the Group, Subgroup, Name
             // sort added below.
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Group"].MergedCellStyle = MergedCellStyle.Always;
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Subgroup"].MergedCellStyle = MergedCellStyle.Always;
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Group"].MergedCellStyle = MergedCellStyle.Always;
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].Columns["Subgroup"].MergedCellStyle = MergedCellStyle.Always;
 
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Group", false, false);
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Subgroup", false, false);
-            peldevioUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Name", false, false);
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Group", false, false);
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Subgroup", false, false);
+            neoUltraGridReqCompetences.Grid.DisplayLayout.Bands[0].SortedColumns.Add("Name", false, false);
 
-            peldevioUltraGridReqCompetences.Column("Basic").MinValue = 0;
-            peldevioUltraGridReqCompetences.Column("Basic").MaxValue = 5;
-            peldevioUltraGridReqCompetences.Column("Advanced").MinValue = 0;
-            peldevioUltraGridReqCompetences.Column("Advanced").MaxValue = 5;
+            neoUltraGridReqCompetences.Column("Basic").MinValue = 0;
+            neoUltraGridReqCompetences.Column("Basic").MaxValue = 5;
+            neoUltraGridReqCompetences.Column("Advanced").MinValue = 0;
+            neoUltraGridReqCompetences.Column("Advanced").MaxValue = 5;
 
             // Three characters allow values such as "2.5" or "5" within the 0 to 5 range, but a
             // value like "4.25" cannot be typed.
-            peldevioUltraGridReqCompetences.Column("Basic").MaxLength = 3;
-            peldevioUltraGridReqCompetences.Column("Advanced").MaxLength = 3;
+            neoUltraGridReqCompetences.Column("Basic").MaxLength = 3;
+            neoUltraGridReqCompetences.Column("Advanced").MaxLength = 3;
 
-            ChangeBooleanToImage(peldevioUltraGridReqCompetences, new string[] { "Key" });
+            ChangeBooleanToImage(neoUltraGridReqCompetences, new string[] { "Key" });
 
             // Widths follow the column order Group, Subgroup, Name, Basic, Advanced, Key,
             // CompetenceID, Flag. The hidden ID and flag get 0.
             int[] colWidths = { 20, 20, 45, 5, 5, 5, 0, 0 };
-            peldevioUltraGridReqCompetences.ColumnWidths = colWidths;
+            neoUltraGridReqCompetences.ColumnWidths = colWidths;
         }
 
         #endregion
