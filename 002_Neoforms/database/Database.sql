@@ -2421,8 +2421,8 @@ GO
 -- Stored procedures of the project module (Prj_*), called by the Prj_* DAOs of integradbaccess
 -- through SqlHelper. MariaDB syntax; batches are separated by lines GO. Parameters are bound by
 -- position, so their order and types follow the DAO calls.
--- MariaDB names are at most 64 characters: the procedures whose DAO names are longer are
--- created under their first 64 characters, and the SQL Server stand-in looks them up so.
+-- MariaDB names are at most 64 characters: a longer name the DAO calls is created as its first
+-- 55 characters, '_' and 8 hex digits of its MD5, as the SQL Server stand-in looks it up.
 -- Item states that mark planning copies (see Prj_ActionPlanItemDao.IsCopyVersion): '1', '2', 'Z'.
 
 -- Each item with the project it belongs to: the nearest item of type 'P' among itself and its
@@ -2808,17 +2808,17 @@ BEGIN
     ORDER BY n.`Name`, h.pk_ActionPlanIndicatorsHistoryDate;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndicatorsHist
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndic_2578cd0a
 GO
-CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndicatorsHist(IN p_indicatorID INT, IN p_date DATETIME)
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndic_2578cd0a(IN p_indicatorID INT, IN p_date DATETIME)
 BEGIN
     DELETE FROM Prj_ActionPlanIndicatorsHistory
     WHERE fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID = p_indicatorID AND pk_ActionPlanIndicatorsHistoryDate = p_date;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjectByIndica
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjec_36e55df0
 GO
-CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjectByIndica(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetMonthlySumByProjec_36e55df0(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
 BEGIN
     SELECT CAST(YEAR(h.pk_ActionPlanIndicatorsHistoryDate) AS INT) AS `Year`, CAST(MONTH(h.pk_ActionPlanIndicatorsHistoryDate) AS INT) AS MonthNumber,
            CAST(SUM(h.`Value`) AS DOUBLE) AS Total
@@ -2830,9 +2830,9 @@ BEGIN
     ORDER BY 1, 2;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProjectByIndicat
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProject_fb41d778
 GO
-CREATE PROCEDURE I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProjectByIndicat(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsTarget_GetMonthlySumByProject_fb41d778(IN p_projectID INT, IN p_type CHAR(1), IN p_begin DATETIME, IN p_end DATETIME)
 BEGIN
     SELECT CAST(YEAR(t.pk_ActionPlanIndicatorsTargetDate) AS INT) AS `Year`, CAST(MONTH(t.pk_ActionPlanIndicatorsTargetDate) AS INT) AS MonthNumber,
            CAST(SUM(t.`Value`) AS DOUBLE) AS Total
@@ -2844,9 +2844,9 @@ BEGIN
     ORDER BY 1, 2;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjectByIndica
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjec_809be323
 GO
-CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjectByIndica(IN p_projectID INT, IN p_type CHAR(1))
+CREATE PROCEDURE I_Prj_ActionPlanIndicatorsHistory_GetTotalValueByProjec_809be323(IN p_projectID INT, IN p_type CHAR(1))
 BEGIN
     SELECT CAST(COALESCE(SUM(h.`Value`), 0) AS DOUBLE) AS Total
     FROM Prj_ActionPlanIndicatorsHistory h
@@ -3238,9 +3238,9 @@ BEGIN
     ORDER BY i.DeadLine;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmploye
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadline_d11ed74f
 GO
-CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadlineByEmploye(IN p_employeeID INT, IN p_dayLimit DATETIME, IN p_state CHAR(1))
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsLimitDeadline_d11ed74f(IN p_employeeID INT, IN p_dayLimit DATETIME, IN p_state CHAR(1))
 BEGIN
     SELECT p_state AS state, CAST(COUNT(*) AS INT) AS numItems
     FROM Prj_ActionPlanItem i
@@ -3488,10 +3488,10 @@ BEGIN
     ORDER BY d.Path;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProjectsByStat
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProje_33b64835
 GO
 -- Projects in the state with the hours planned and invested in them and their tasks.
-CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProjectsByStat(IN p_state CHAR(1))
+CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProje_33b64835(IN p_state CHAR(1))
 BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
@@ -3577,10 +3577,10 @@ BEGIN
     ORDER BY t.Path;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanificat
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataP_ff9a5f1a
 GO
 -- Direct children of the item in the column order the planning report reads by index (0 id .. 13 state).
-CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataPlanificat(IN p_projectID INT)
+CREATE PROCEDURE I_Prj_ActionPlanItem_ListProjectsChildrenByProjectDataP_ff9a5f1a(IN p_projectID INT)
 BEGIN
     SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemParentID AS ParentID, 0 AS `Level`, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
@@ -3936,10 +3936,10 @@ BEGIN
     ORDER BY h.pk_ActionPlanItemApprovalHistoryDate DESC;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApprovalHistoryBy
+DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApproval_0a2df285
 GO
 -- Number of approval records of the item of the type and result made since the date (the DAO passes result before date).
-CREATE PROCEDURE I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApprovalHistoryBy(IN p_itemID INT, IN p_type CHAR(1), IN p_result CHAR(1), IN p_date DATETIME)
+CREATE PROCEDURE I_Prj_ActionPlanItemApprovalHistoryDao_GetExistApproval_0a2df285(IN p_itemID INT, IN p_type CHAR(1), IN p_result CHAR(1), IN p_date DATETIME)
 BEGIN
     SELECT CAST(COUNT(*) AS INT) FROM Prj_ActionPlanItemApprovalHistory h
     WHERE h.fk_ActionPlanItemApprovalHistoryActionPlanItemID = p_itemID AND h.pk_ActionPlanItemApprovalHistoryType = p_type
@@ -4951,9 +4951,9 @@ BEGIN
     ORDER BY w.`Name`, c.CalendarName;
 END
 GO
-DROP PROCEDURE IF EXISTS I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAndWorkCente
+DROP PROCEDURE IF EXISTS I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAnd_59169db6
 GO
-CREATE PROCEDURE I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAndWorkCente()
+CREATE PROCEDURE I_R_WorkingCalendar_WorkCenter_GetAllWorkingCalendarAnd_59169db6()
 BEGIN
     SELECT c.pk_WorkingCalendarID AS CalendarID, c.CalendarName, w.pk_AdmID AS CenterID, w.`Name` AS CenterName
     FROM Orh_Hol_WorkingCalendar c
@@ -5239,9 +5239,9 @@ BEGIN
     ORDER BY e.Surname, e.`Name`;
 END
 GO
-DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInf
+DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectAllDescendantW_1e3c8704
 GO
-CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInf(IN p_projectID INT, IN p_key VARCHAR(255))
+CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectAllDescendantW_1e3c8704(IN p_projectID INT, IN p_key VARCHAR(255))
 BEGIN
     -- One row per participant of the project tree: his role and privileges on the project, his
     -- tasks (names and count), the hours planned and the hours worked.
@@ -5348,9 +5348,9 @@ BEGIN
     ORDER BY e.Surname, e.`Name`;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Employee_ListCollaboratorsOrResponsiblesInActionPlanDescendant
+DROP PROCEDURE IF EXISTS I_Employee_ListCollaboratorsOrResponsiblesInActionPlanD_d5ca6f09
 GO
-CREATE PROCEDURE I_Employee_ListCollaboratorsOrResponsiblesInActionPlanDescendant(IN p_actionPlanID INT)
+CREATE PROCEDURE I_Employee_ListCollaboratorsOrResponsiblesInActionPlanD_d5ca6f09(IN p_actionPlanID INT)
 BEGIN
     WITH RECURSIVE d AS (
         SELECT pk_ActionPlanItemID, fk_ActionPlanItemResponsibleID FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_actionPlanID
@@ -5433,9 +5433,9 @@ BEGIN
     WHERE `Status` = 'A' AND FIND_IN_SET(`Code`, REPLACE(REPLACE(p_codes, '''', ''), ' ', '')) > 0;
 END
 GO
-DROP PROCEDURE IF EXISTS I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collabor
+DROP PROCEDURE IF EXISTS I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_6ccf417b
 GO
-CREATE PROCEDURE I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collabor(IN p_centerID INT, IN p_projectID INT, IN p_typeList INT)
+CREATE PROCEDURE I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_6ccf417b(IN p_centerID INT, IN p_projectID INT, IN p_typeList INT)
 BEGIN
     -- The mail addresses to tell of a project's state: the active users with access to the
     -- project's centre (when one is given) and the project's responsible and participants.
@@ -5987,9 +5987,9 @@ BEGIN
     ORDER BY e.Surname, e.`Name`;
 END
 GO
-DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmployeeHasTr
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmpl_308e986c
 GO
-CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmployeeHasTr(IN p_employeeID INT, IN p_search VARCHAR(255))
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListCollaboratorsInfoByEmpl_308e986c(IN p_employeeID INT, IN p_search VARCHAR(255))
 BEGIN
     -- The employees with appraisals whose responsible is the given employee, by name or surname.
     SELECT e.pk_EmpID AS empID, CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS empName,
@@ -6047,9 +6047,9 @@ BEGIN
     ORDER BY e.Surname, e.`Name`;
 END
 GO
-DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCompromiseDa
+DROP PROCEDURE IF EXISTS I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCom_882af489
 GO
-CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCompromiseDa(IN p_date DATETIME)
+CREATE PROCEDURE I_TrainingAppraisalZALVAVIA_ListPendingResponsibleByCom_882af489(IN p_date DATETIME)
 BEGIN
     -- Responsibles with an appraisal, still pending, due on the date.
     SELECT DISTINCT r.pk_EmpID AS ResponsibleID, r.`Name` AS ResponsibleName, r.Surname AS ResponsibleSurname, r.Email
@@ -6125,5 +6125,1706 @@ BEGIN
     JOIN RALRINIA_Orh_Emp_EmployeeRecompenceData d ON d.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID
         AND d.pk_EmployeeRecompenceDataDate = (SELECT MAX(x.pk_EmployeeRecompenceDataDate) FROM RALRINIA_Orh_Emp_EmployeeRecompenceData x
             WHERE x.fk_EmployeeRecompenceDataEmployeeID = i.fk_SalaryReviewInstanceEmployeeID);
+END
+GO
+
+-- Time management stored procedures (scheduling, presence control, extra hours, working
+-- calendars, holiday requests, employee in/out), called through integradbaccess.util.SqlHelper.
+-- MariaDB names are at most 64 characters: a longer name the DAO calls is created as its first
+-- 55 characters, '_' and 8 hex digits of its MD5, as the SQL Server stand-in looks it up.
+-- Conventions used below:
+--   * Shift times travel as DATETIME on 1900-01-01 (only the time of day counts); requests and
+--     realities keep Start/End that way and DayDate holds the day.
+--   * Request status 'P' is planned. Reality and extra-hours status: 'C' in progress, 'E' sent
+--     to human resources, 'V' verified by human resources.
+--   * A scheduling period is closed by a row of Orh_Sch_SchedulingCalendarValidity with Status
+--     'C' and opened again by one with Status 'O'; for a day the latest row covering it decides.
+--   * Lists of ids (employees, requests, work centres, weeks) come as comma separated text and
+--     are read with FIND_IN_SET.
+--   * Warning tables: WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate, shift columns,
+--     centre and employee names. Codes: 0 authorised holiday request, 1 same shift already
+--     planned, 3 the employee has an overlapping schedule that day, 5 holiday in the calendar,
+--     10 closed period.
+GO
+DROP FUNCTION IF EXISTS I_Sch_IsClosedDay
+GO
+CREATE FUNCTION I_Sch_IsClosedDay(p_calendarID INT, p_day DATETIME) RETURNS INT
+READS SQL DATA
+BEGIN
+    DECLARE v_status CHAR(1) DEFAULT NULL;
+    SELECT v.Status INTO v_status FROM Orh_Sch_SchedulingCalendarValidity v
+     WHERE v.fk_SchedulingCalendarValidityWorkingCalendarID = p_calendarID
+       AND DATE(p_day) BETWEEN DATE(v.BeginDate) AND DATE(v.EndDate)
+     ORDER BY v.pk_SchedulingCalendarValidityID DESC LIMIT 1;
+    RETURN IF(v_status = 'C', 1, 0);
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_CalendarWorkCenter
+GO
+CREATE FUNCTION I_Sch_CalendarWorkCenter(p_calendarID INT) RETURNS INT
+READS SQL DATA
+BEGIN
+    RETURN (SELECT MIN(r.fk_HolWorkingCalendarWorkCenterWorkCenterID) FROM R_Hol_WorkingCalendar_WorkCenter r
+             WHERE r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = p_calendarID);
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_TimeOf
+GO
+CREATE FUNCTION I_Sch_TimeOf(p_value DATETIME) RETURNS DATETIME
+DETERMINISTIC
+BEGIN
+    RETURN IF(p_value IS NULL, NULL, TIMESTAMP('1900-01-01', TIME(p_value)));
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_DayMatches
+GO
+CREATE FUNCTION I_Sch_DayMatches(p_day DATETIME, p_mon BOOLEAN, p_tue BOOLEAN, p_wed BOOLEAN, p_thu BOOLEAN,
+    p_fri BOOLEAN, p_sat BOOLEAN, p_sun BOOLEAN) RETURNS INT
+DETERMINISTIC
+BEGIN
+    RETURN CASE DAYOFWEEK(p_day) WHEN 1 THEN p_sun WHEN 2 THEN p_mon WHEN 3 THEN p_tue WHEN 4 THEN p_wed
+        WHEN 5 THEN p_thu WHEN 6 THEN p_fri ELSE p_sat END;
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_NightMinutes
+GO
+-- Minutes of a shift that fall after the night start of the calendar's work centre.
+CREATE FUNCTION I_Sch_NightMinutes(p_calendarID INT, p_day DATETIME, p_start DATETIME, p_end DATETIME) RETURNS INT
+READS SQL DATA
+BEGIN
+    DECLARE v_night DATETIME DEFAULT NULL;
+    SELECT I_Sch_TimeOf(n.Start) INTO v_night FROM Orh_Sch_NightHour n
+     WHERE n.fk_NightHourWorkCenterID = I_Sch_CalendarWorkCenter(p_calendarID)
+       AND DATE(p_day) BETWEEN DATE(n.BeginDate) AND DATE(n.EndDate)
+     ORDER BY n.pk_NightHourID DESC LIMIT 1;
+    IF v_night IS NULL OR p_start IS NULL OR p_end IS NULL THEN RETURN 0; END IF;
+    RETURN GREATEST(0, TIMESTAMPDIFF(MINUTE, GREATEST(I_Sch_TimeOf(p_start), v_night), I_Sch_TimeOf(p_end)));
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_TypeOfDay
+GO
+-- 'O' holiday in the calendar, 'W' weekend, 'L' working day.
+CREATE FUNCTION I_Sch_TypeOfDay(p_calendarID INT, p_day DATETIME) RETURNS CHAR(1)
+READS SQL DATA
+BEGIN
+    IF EXISTS (SELECT 1 FROM Orh_Hol_WorkingCalendarsDay d WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+                AND d.IsHoliday = 1 AND DATE(p_day) BETWEEN DATE(d.BeginDay) AND DATE(d.EndDay)) THEN
+        RETURN 'O';
+    END IF;
+    RETURN IF(DAYOFWEEK(p_day) IN (1, 7), 'W', 'L');
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_GenericJobName
+GO
+CREATE FUNCTION I_Sch_GenericJobName(p_empID INT) RETURNS TEXT
+READS SQL DATA
+BEGIN
+    RETURN (SELECT COALESCE(g.Name, j.Name) FROM R_Employee_Job ej
+              JOIN Orh_Job_Job j ON j.pk_JobID = ej.fk_EmpJobJobID
+              LEFT JOIN Orh_Job_Job g ON g.pk_JobID = j.fk_JobGenericJobID
+             WHERE ej.fk_EmpJobEmpID = p_empID AND ej.EndDate IS NULL
+             ORDER BY ej.pk_EmpJobBeginDate DESC LIMIT 1);
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_ContractHours
+GO
+-- Hours of the calendar between two days, weighted by the employee's daily percent.
+CREATE FUNCTION I_Sch_ContractHours(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME) RETURNS DOUBLE
+READS SQL DATA
+BEGIN
+    DECLARE v_percent DOUBLE DEFAULT NULL;
+    SELECT io.DailyPercent INTO v_percent FROM Orh_Emp_EmployeeInOut io
+     WHERE io.fk_EmployeeInOutEmployeeId = p_empID AND io.pk_EmployeeInOutInDate <= p_end
+       AND (io.OutDate IS NULL OR io.OutDate >= p_begin)
+     ORDER BY io.pk_EmployeeInOutInDate DESC LIMIT 1;
+    RETURN COALESCE((SELECT SUM(COALESCE(d.Hours, 0)) FROM Orh_Hol_WorkingCalendarsDay d
+                      WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+                        AND DATE(d.BeginDay) BETWEEN DATE(p_begin) AND DATE(p_end)), 0)
+           * COALESCE(v_percent, 100) / 100;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_CollectRequestWarnings
+GO
+-- Adds to tmp_sch_warnings the warnings of planning one shift for one employee on one day.
+CREATE PROCEDURE I_Sch_CollectRequestWarnings(p_calendarID INT, p_day DATETIME, p_start DATETIME, p_end DATETIME,
+    p_empID INT, p_ignoreRequestID INT)
+BEGIN
+    IF I_Sch_IsClosedDay(p_calendarID, p_day) = 1 THEN
+        INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+        VALUES (p_empID, 10, DATE(p_day), DATE(p_day), DATE(p_day));
+    END IF;
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+    SELECT p_empID, 5, d.BeginDay, d.EndDay, DATE(p_day) FROM Orh_Hol_WorkingCalendarsDay d
+     WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID AND d.IsHoliday = 1
+       AND DATE(p_day) BETWEEN DATE(d.BeginDay) AND DATE(d.EndDay) LIMIT 1;
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+    SELECT p_empID, 0, h.BeginDate, h.EndDate, DATE(p_day) FROM Orh_Hol_HolidaysRequest h
+     WHERE h.fk_HolidaysRequestEmployeeID = p_empID AND h.Status = 5
+       AND DATE(p_day) BETWEEN DATE(h.BeginDate) AND DATE(h.EndDate);
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate,
+        WarningShift1Begin, WarningShift1End, WarningWorkCenterName, WarningCenterID, WarningRequestID)
+    SELECT p_empID, IF(r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+                       AND r.Start = I_Sch_TimeOf(p_start) AND r.`End` = I_Sch_TimeOf(p_end), 1, 3),
+           r.Start, r.`End`, DATE(p_day), r.Start, r.`End`, wc.Name, wc.pk_AdmID, r.pk_EmployeeScheduleRequestID
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRequestWorkingCalendarID)
+     WHERE r.fk_EmployeeScheduleRequestEmployeeID = p_empID AND DATE(r.DayDate) = DATE(p_day)
+       AND r.pk_EmployeeScheduleRequestID <> COALESCE(p_ignoreRequestID, 0)
+       AND r.Start < I_Sch_TimeOf(p_end) AND r.`End` > I_Sch_TimeOf(p_start);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_NewWarningsTable
+GO
+CREATE PROCEDURE I_Sch_NewWarningsTable()
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_warnings;
+    CREATE TEMPORARY TABLE tmp_sch_warnings (
+        WarningEmpID INT NULL, CodeID INT NULL, WarningStart DATETIME NULL, WarningEnd DATETIME NULL,
+        WarningDate DATETIME NULL, WarningShift1Begin DATETIME NULL, WarningShift1End DATETIME NULL,
+        WarningShift2Begin DATETIME NULL, WarningShift2End DATETIME NULL, WarningWorkCenterName TEXT NULL,
+        WarningCenterID INT NULL, WarningRequestID INT NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_SelectWarnings
+GO
+CREATE PROCEDURE I_Sch_SelectWarnings()
+BEGIN
+    SELECT w.WarningEmpID, w.CodeID, w.WarningStart, w.WarningEnd, w.WarningDate,
+           w.WarningShift1Begin, w.WarningShift1End, w.WarningShift2Begin, w.WarningShift2End,
+           w.WarningWorkCenterName, e.Name AS WarningEmpName, e.Surname AS WarningEmpSurname,
+           w.WarningCenterID, w.WarningShift1Begin AS WarningShiftBegin, w.WarningShift1End AS WarningShiftEnd
+      FROM tmp_sch_warnings w LEFT JOIN Orh_Emp_Employee e ON e.pk_EmpID = w.WarningEmpID
+     ORDER BY w.WarningDate, w.WarningEmpID, w.CodeID;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_MassiveRequests
+GO
+-- Plans (or checks) the massive schedule: p_mode 0 only collects warnings, 1 inserts the
+-- shifts of the employee days without warnings, 2 deletes the overlapping requests and inserts
+-- wherever the day is open and not a holiday. p_employees NULL means nobody.
+CREATE PROCEDURE I_Sch_MassiveRequests(p_mode INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME,
+    p_mon BOOLEAN, p_tue BOOLEAN, p_wed BOOLEAN, p_thu BOOLEAN, p_fri BOOLEAN, p_sat BOOLEAN, p_sun BOOLEAN,
+    p_s1Start DATETIME, p_s1End DATETIME, p_s2Start DATETIME, p_s2End DATETIME, p_employees TEXT)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_begin);
+    DECLARE v_rest TEXT;
+    DECLARE v_emp INT;
+    DECLARE v_shift INT;
+    DECLARE v_start DATETIME;
+    DECLARE v_end DATETIME;
+    DECLARE v_warnings INT;
+    CALL I_Sch_NewWarningsTable();
+    WHILE v_day <= DATE(p_end) DO
+        IF I_Sch_DayMatches(v_day, p_mon, p_tue, p_wed, p_thu, p_fri, p_sat, p_sun) = 1 THEN
+            SET v_rest = p_employees;
+            WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+                SET v_emp = CAST(TRIM(SUBSTRING_INDEX(v_rest, ',', 1)) AS SIGNED);
+                SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+                SET v_shift = 1;
+                WHILE v_shift <= 2 DO
+                    SET v_start = IF(v_shift = 1, p_s1Start, p_s2Start);
+                    SET v_end = IF(v_shift = 1, p_s1End, p_s2End);
+                    IF v_start IS NOT NULL AND v_end IS NOT NULL AND I_Sch_TimeOf(v_start) < I_Sch_TimeOf(v_end) THEN
+                        SET v_warnings = (SELECT COUNT(*) FROM tmp_sch_warnings);
+                        CALL I_Sch_CollectRequestWarnings(p_calendarID, v_day, v_start, v_end, v_emp, NULL);
+                        IF p_mode = 1 AND (SELECT COUNT(*) FROM tmp_sch_warnings) = v_warnings THEN
+                            INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+                                fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+                            VALUES (v_day, I_Sch_TimeOf(v_start), I_Sch_TimeOf(v_end), 'P', v_emp, p_calendarID);
+                        ELSEIF p_mode = 2 AND NOT EXISTS (SELECT 1 FROM tmp_sch_warnings w
+                                WHERE w.WarningEmpID = v_emp AND w.WarningDate = v_day AND w.CodeID IN (5, 10)) THEN
+                            DELETE FROM Orh_Sch_EmployeeScheduleRequest
+                             WHERE fk_EmployeeScheduleRequestEmployeeID = v_emp AND DATE(DayDate) = v_day
+                               AND Start < I_Sch_TimeOf(v_end) AND `End` > I_Sch_TimeOf(v_start);
+                            INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+                                fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+                            VALUES (v_day, I_Sch_TimeOf(v_start), I_Sch_TimeOf(v_end), 'P', v_emp, p_calendarID);
+                        END IF;
+                    END IF;
+                    SET v_shift = v_shift + 1;
+                END WHILE;
+            END WHILE;
+        END IF;
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+END
+GO
+-- ===================================================================== scheduling periods
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_IsClosedSchedulingByDate
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_IsClosedSchedulingByDate(p_calendarID INT, p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_dateBegin);
+    DECLARE v_closed INT DEFAULT 0;
+    WHILE v_day <= DATE(p_dateEnd) AND v_closed = 0 DO
+        SET v_closed = I_Sch_IsClosedDay(p_calendarID, v_day);
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+    SELECT v_closed AS IsClosed;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_IsClosedSchedulingByMultipleWeekDates
+GO
+-- 1 every day open, 2 some open and some closed, 3 every day closed.
+CREATE PROCEDURE I_EmployeeScheduleRequest_IsClosedSchedulingByMultipleWeekDates(p_calendarID INT, p_begin DATETIME,
+    p_end DATETIME, p_selectedDay DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_begin);
+    DECLARE v_open INT DEFAULT 0;
+    DECLARE v_closed INT DEFAULT 0;
+    WHILE v_day <= DATE(p_end) DO
+        IF I_Sch_IsClosedDay(p_calendarID, v_day) = 1 THEN SET v_closed = v_closed + 1; ELSE SET v_open = v_open + 1; END IF;
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+    SELECT CASE WHEN v_closed = 0 THEN 1 WHEN v_open = 0 THEN 3 ELSE 2 END AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_OpenSchedulingByDates
+GO
+-- Opens the weeks of the range. Returns one row per week that could not be opened (result 1:
+-- realities already sent to or verified by human resources); no rows when all was opened.
+CREATE PROCEDURE I_EmployeeScheduleRequest_OpenSchedulingByDates(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_open;
+    CREATE TEMPORARY TABLE tmp_sch_open (result INT, beginWeek DATETIME, endWeek DATETIME, dateToDelete DATETIME);
+    INSERT INTO tmp_sch_open (result, beginWeek, endWeek, dateToDelete)
+    SELECT 1, DATE(p_begin), DATE(p_end), MIN(r.DayDate) FROM Orh_Sch_EmployeeScheduleReality r
+     WHERE r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND r.Status IN ('E', 'V')
+       AND DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+    HAVING COUNT(*) > 0;
+    IF (SELECT COUNT(*) FROM tmp_sch_open) = 0 THEN
+        DELETE FROM Orh_Sch_SchedulingCalendarValidity
+         WHERE fk_SchedulingCalendarValidityWorkingCalendarID = p_calendarID
+           AND DATE(BeginDate) >= DATE(p_begin) AND DATE(EndDate) <= DATE(p_end);
+        INSERT INTO Orh_Sch_SchedulingCalendarValidity (BeginDate, EndDate, Status, fk_SchedulingCalendarValidityWorkingCalendarID)
+        VALUES (DATE(p_begin), DATE(p_end), 'O', p_calendarID);
+    END IF;
+    SELECT result, beginWeek, endWeek, dateToDelete FROM tmp_sch_open;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CloseSchedulingByDates
+GO
+-- Closes the range. Returns one row per week that could not be closed (result 1: it is
+-- already closed); no rows when the period was closed.
+CREATE PROCEDURE I_EmployeeScheduleRequest_CloseSchedulingByDates(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_begin);
+    DECLARE v_closed INT DEFAULT 1;
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_close;
+    CREATE TEMPORARY TABLE tmp_sch_close (result INT, beginWeek DATETIME, endWeek DATETIME, dateToDelete DATETIME);
+    WHILE v_day <= DATE(p_end) AND v_closed = 1 DO
+        SET v_closed = I_Sch_IsClosedDay(p_calendarID, v_day);
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+    IF v_closed = 1 THEN
+        INSERT INTO tmp_sch_close VALUES (1, DATE(p_begin), DATE(p_end), NULL);
+    ELSE
+        DELETE FROM Orh_Sch_SchedulingCalendarValidity
+         WHERE fk_SchedulingCalendarValidityWorkingCalendarID = p_calendarID
+           AND DATE(BeginDate) >= DATE(p_begin) AND DATE(EndDate) <= DATE(p_end);
+        INSERT INTO Orh_Sch_SchedulingCalendarValidity (BeginDate, EndDate, Status, fk_SchedulingCalendarValidityWorkingCalendarID)
+        VALUES (DATE(p_begin), DATE(p_end), 'C', p_calendarID);
+    END IF;
+    SELECT result, beginWeek, endWeek, dateToDelete FROM tmp_sch_close;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetClosedInfoTableByDates
+GO
+-- One row per day of the range: DateBegin, DateEnd (the same day, end of day) and IsClosed.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetClosedInfoTableByDates(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_begin);
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_closedinfo;
+    CREATE TEMPORARY TABLE tmp_sch_closedinfo (DateBegin DATETIME, DateEnd DATETIME, IsClosed VARCHAR(5));
+    WHILE v_day <= DATE(p_end) DO
+        INSERT INTO tmp_sch_closedinfo VALUES (v_day, TIMESTAMP(v_day, '23:59:59'),
+            IF(I_Sch_IsClosedDay(p_calendarID, v_day) = 1, 'True', 'False'));
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+    SELECT DateBegin, DateEnd, IsClosed FROM tmp_sch_closedinfo ORDER BY DateBegin;
+END
+GO
+-- ===================================================================== massive planning
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddMassive
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddMassive(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME,
+    p_shift2End DATETIME, p_employees TEXT)
+BEGIN
+    CALL I_Sch_MassiveRequests(1, p_calendarID, p_beginDate, p_endDate, p_allMondays, p_allTuesdays, p_allWednesdays,
+        p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End, p_employees);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsAddingMassive
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsAddingMassive(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME,
+    p_shift2End DATETIME, p_employees TEXT)
+BEGIN
+    CALL I_Sch_MassiveRequests(0, p_calendarID, p_beginDate, p_endDate, p_allMondays, p_allTuesdays, p_allWednesdays,
+        p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End, p_employees);
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddMassiveCheckingWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddMassiveCheckingWarnings(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME,
+    p_shift2End DATETIME, p_employees TEXT)
+BEGIN
+    CALL I_Sch_MassiveRequests(1, p_calendarID, p_beginDate, p_endDate, p_allMondays, p_allTuesdays, p_allWednesdays,
+        p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End, p_employees);
+    SELECT CAST(1 AS SIGNED INTEGER) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddMassiveDeletingIncidences
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddMassiveDeletingIncidences(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME,
+    p_shift2End DATETIME, p_employees TEXT)
+BEGIN
+    CALL I_Sch_MassiveRequests(2, p_calendarID, p_beginDate, p_endDate, p_allMondays, p_allTuesdays, p_allWednesdays,
+        p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End, p_employees);
+    SELECT CAST(1 AS SIGNED INTEGER) AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_DeleteMassiveByEmpList
+GO
+-- Deletes the listed employees' requests on the chosen weekdays of open days; returns the
+-- days that were skipped because they are closed (CodeID 10).
+CREATE PROCEDURE I_EmployeeScheduleRequest_DeleteMassiveByEmpList(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_employees TEXT)
+BEGIN
+    CALL I_Sch_NewWarningsTable();
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+    SELECT DISTINCT r.fk_EmployeeScheduleRequestEmployeeID, 10, DATE(r.DayDate), DATE(r.DayDate), DATE(r.DayDate)
+      FROM Orh_Sch_EmployeeScheduleRequest r
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND DATE(r.DayDate) BETWEEN DATE(p_beginDate) AND DATE(p_endDate)
+       AND (p_employees IS NULL OR FIND_IN_SET(r.fk_EmployeeScheduleRequestEmployeeID, p_employees) > 0)
+       AND I_Sch_DayMatches(r.DayDate, p_allMondays, p_allTuesdays, p_allWednesdays, p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays) = 1
+       AND I_Sch_IsClosedDay(p_calendarID, r.DayDate) = 1;
+    DELETE FROM Orh_Sch_EmployeeScheduleRequest
+     WHERE fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND DATE(DayDate) BETWEEN DATE(p_beginDate) AND DATE(p_endDate)
+       AND (p_employees IS NULL OR FIND_IN_SET(fk_EmployeeScheduleRequestEmployeeID, p_employees) > 0)
+       AND I_Sch_DayMatches(DayDate, p_allMondays, p_allTuesdays, p_allWednesdays, p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays) = 1
+       AND I_Sch_IsClosedDay(p_calendarID, DayDate) = 0;
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_DeleteMassive
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_DeleteMassive(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN)
+BEGIN
+    CALL I_EmployeeScheduleRequest_DeleteMassiveByEmpList(p_calendarID, p_beginDate, p_endDate, p_allMondays, p_allTuesdays,
+        p_allWednesdays, p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays, NULL);
+END
+GO
+-- ===================================================================== individual planning
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsAddingEmpIndivid_4a5a7cd4
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsAddingEmpIndivid_4a5a7cd4(p_calendarID INT, p_date DATETIME,
+    p_shift1Start DATETIME, p_shift1End DATETIME, p_empID INT)
+BEGIN
+    CALL I_Sch_NewWarningsTable();
+    CALL I_Sch_CollectRequestWarnings(p_calendarID, p_date, p_shift1Start, p_shift1End, p_empID, NULL);
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddEmpIndividualScheduleCheck_0eaa010e
+GO
+-- Plans the shift unless the day is closed or a holiday; requests that overlap it are replaced.
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddEmpIndividualScheduleCheck_0eaa010e(p_calendarID INT, p_date DATETIME,
+    p_shift1Start DATETIME, p_shift1End DATETIME, p_empID INT)
+BEGIN
+    CALL I_Sch_NewWarningsTable();
+    CALL I_Sch_CollectRequestWarnings(p_calendarID, p_date, p_shift1Start, p_shift1End, p_empID, NULL);
+    IF NOT EXISTS (SELECT 1 FROM tmp_sch_warnings WHERE CodeID IN (5, 10)) THEN
+        DELETE FROM Orh_Sch_EmployeeScheduleRequest
+         WHERE fk_EmployeeScheduleRequestEmployeeID = p_empID AND fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+           AND DATE(DayDate) = DATE(p_date) AND Start < I_Sch_TimeOf(p_shift1End) AND `End` > I_Sch_TimeOf(p_shift1Start);
+        INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+            fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+        VALUES (DATE(p_date), I_Sch_TimeOf(p_shift1Start), I_Sch_TimeOf(p_shift1End), 'P', p_empID, p_calendarID);
+    END IF;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsEditingIndividualSchedule
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsEditingIndividualSchedule(p_calendarID INT, p_requestID INT,
+    p_startHour DATETIME, p_endHour DATETIME, p_beginOfWeek DATETIME, p_endOfWeek DATETIME)
+BEGIN
+    DECLARE v_emp INT;
+    DECLARE v_day DATETIME;
+    SELECT fk_EmployeeScheduleRequestEmployeeID, DayDate INTO v_emp, v_day
+      FROM Orh_Sch_EmployeeScheduleRequest WHERE pk_EmployeeScheduleRequestID = p_requestID;
+    CALL I_Sch_NewWarningsTable();
+    IF v_emp IS NOT NULL THEN
+        CALL I_Sch_CollectRequestWarnings(p_calendarID, v_day, p_startHour, p_endHour, v_emp, p_requestID);
+    END IF;
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_EditIndividualScheduleCheckinWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_EditIndividualScheduleCheckinWarnings(p_calendarID INT, p_requestID INT,
+    p_startHour DATETIME, p_endHour DATETIME, p_beginOfWeek DATETIME, p_endOfWeek DATETIME)
+BEGIN
+    DECLARE v_emp INT;
+    DECLARE v_day DATETIME;
+    SELECT fk_EmployeeScheduleRequestEmployeeID, DayDate INTO v_emp, v_day
+      FROM Orh_Sch_EmployeeScheduleRequest WHERE pk_EmployeeScheduleRequestID = p_requestID;
+    IF v_emp IS NOT NULL AND I_Sch_IsClosedDay(p_calendarID, v_day) = 0 THEN
+        DELETE FROM Orh_Sch_EmployeeScheduleRequest
+         WHERE fk_EmployeeScheduleRequestEmployeeID = v_emp AND fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+           AND DATE(DayDate) = DATE(v_day) AND pk_EmployeeScheduleRequestID <> p_requestID
+           AND Start < I_Sch_TimeOf(p_endHour) AND `End` > I_Sch_TimeOf(p_startHour);
+        UPDATE Orh_Sch_EmployeeScheduleRequest SET Start = I_Sch_TimeOf(p_startHour), `End` = I_Sch_TimeOf(p_endHour)
+         WHERE pk_EmployeeScheduleRequestID = p_requestID;
+    END IF;
+END
+GO
+-- ===================================================================== multiple edition
+DROP PROCEDURE IF EXISTS I_Sch_EditMultiple
+GO
+-- listOfRequests: "requestID;start;end" items separated by commas (start and end as
+-- yyyy-mm-dd hh:mi). p_mode 0 checks, 1 edits the requests without warnings, 2 edits all open
+-- ones deleting the requests they overlap.
+CREATE PROCEDURE I_Sch_EditMultiple(p_mode INT, p_calendarID INT, p_list TEXT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    DECLARE v_rest TEXT DEFAULT p_list;
+    DECLARE v_item TEXT;
+    DECLARE v_id INT;
+    DECLARE v_start DATETIME;
+    DECLARE v_endt DATETIME;
+    DECLARE v_emp INT;
+    DECLARE v_day DATETIME;
+    DECLARE v_warnings INT;
+    CALL I_Sch_NewWarningsTable();
+    WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+        SET v_item = SUBSTRING_INDEX(v_rest, ',', 1);
+        SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+        SET v_id = CAST(TRIM(SUBSTRING_INDEX(v_item, ';', 1)) AS SIGNED);
+        SET v_start = IF(LOCATE(';', v_item) > 0, CAST(NULLIF(TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(v_item, ';', 2), ';', -1)), '') AS DATETIME), NULL);
+        SET v_endt = IF(LOCATE(';', v_item) > 0, CAST(NULLIF(TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(v_item, ';', 3), ';', -1)), '') AS DATETIME), NULL);
+        SET v_emp = NULL;
+        SELECT fk_EmployeeScheduleRequestEmployeeID, DayDate, COALESCE(v_start, Start), COALESCE(v_endt, `End`)
+          INTO v_emp, v_day, v_start, v_endt
+          FROM Orh_Sch_EmployeeScheduleRequest WHERE pk_EmployeeScheduleRequestID = v_id;
+        IF v_emp IS NOT NULL THEN
+            SET v_warnings = (SELECT COUNT(*) FROM tmp_sch_warnings);
+            CALL I_Sch_CollectRequestWarnings(p_calendarID, v_day, v_start, v_endt, v_emp, v_id);
+            IF (p_mode = 1 AND (SELECT COUNT(*) FROM tmp_sch_warnings) = v_warnings)
+               OR (p_mode = 2 AND I_Sch_IsClosedDay(p_calendarID, v_day) = 0) THEN
+                IF p_mode = 2 THEN
+                    DELETE FROM Orh_Sch_EmployeeScheduleRequest
+                     WHERE fk_EmployeeScheduleRequestEmployeeID = v_emp AND DATE(DayDate) = DATE(v_day)
+                       AND pk_EmployeeScheduleRequestID <> v_id
+                       AND Start < I_Sch_TimeOf(v_endt) AND `End` > I_Sch_TimeOf(v_start);
+                END IF;
+                UPDATE Orh_Sch_EmployeeScheduleRequest SET Start = I_Sch_TimeOf(v_start), `End` = I_Sch_TimeOf(v_endt)
+                 WHERE pk_EmployeeScheduleRequestID = v_id;
+            END IF;
+        END IF;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsEditingMultipleSchedules
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsEditingMultipleSchedules(p_calendarID INT, p_listOfRequests TEXT,
+    p_beginOfWeek DATETIME, p_endOfWeek DATETIME)
+BEGIN
+    CALL I_Sch_EditMultiple(0, p_calendarID, p_listOfRequests, p_beginOfWeek, p_endOfWeek);
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_EditMultipleSchedulesCheckingWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_EditMultipleSchedulesCheckingWarnings(p_calendarID INT, p_listOfRequests TEXT,
+    p_beginOfWeek DATETIME, p_endOfWeek DATETIME)
+BEGIN
+    CALL I_Sch_EditMultiple(1, p_calendarID, p_listOfRequests, p_beginOfWeek, p_endOfWeek);
+    SELECT 1 AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_EditMultipleSchedulesDeletingWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_EditMultipleSchedulesDeletingWarnings(p_calendarID INT, p_listOfRequests TEXT,
+    p_beginOfWeek DATETIME, p_endOfWeek DATETIME)
+BEGIN
+    CALL I_Sch_EditMultiple(2, p_calendarID, p_listOfRequests, p_beginOfWeek, p_endOfWeek);
+    SELECT 1 AS Result;
+END
+GO
+-- ===================================================================== replacing an employee
+DROP PROCEDURE IF EXISTS I_Sch_ReplaceEmployee
+GO
+-- requestsToReplace: request ids separated by commas. p_mode 0 checks, 1 replaces the
+-- requests without warnings, 2 replaces all open ones deleting the substitute's overlaps.
+CREATE PROCEDURE I_Sch_ReplaceEmployee(p_mode INT, p_calendarID INT, p_requests TEXT, p_substituteID INT)
+BEGIN
+    DECLARE v_rest TEXT DEFAULT p_requests;
+    DECLARE v_id INT;
+    DECLARE v_day DATETIME;
+    DECLARE v_start DATETIME;
+    DECLARE v_endt DATETIME;
+    DECLARE v_warnings INT;
+    CALL I_Sch_NewWarningsTable();
+    WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+        SET v_id = CAST(TRIM(SUBSTRING_INDEX(v_rest, ',', 1)) AS SIGNED);
+        SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+        SET v_day = NULL;
+        SELECT DayDate, Start, `End` INTO v_day, v_start, v_endt
+          FROM Orh_Sch_EmployeeScheduleRequest WHERE pk_EmployeeScheduleRequestID = v_id;
+        IF v_day IS NOT NULL THEN
+            SET v_warnings = (SELECT COUNT(*) FROM tmp_sch_warnings);
+            CALL I_Sch_CollectRequestWarnings(p_calendarID, v_day, v_start, v_endt, p_substituteID, v_id);
+            IF (p_mode = 1 AND (SELECT COUNT(*) FROM tmp_sch_warnings) = v_warnings)
+               OR (p_mode = 2 AND I_Sch_IsClosedDay(p_calendarID, v_day) = 0) THEN
+                IF p_mode = 2 THEN
+                    DELETE FROM Orh_Sch_EmployeeScheduleRequest
+                     WHERE fk_EmployeeScheduleRequestEmployeeID = p_substituteID AND DATE(DayDate) = DATE(v_day)
+                       AND Start < v_endt AND `End` > v_start;
+                END IF;
+                UPDATE Orh_Sch_EmployeeScheduleRequest SET fk_EmployeeScheduleRequestEmployeeID = p_substituteID
+                 WHERE pk_EmployeeScheduleRequestID = v_id;
+            END IF;
+        END IF;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsReplacingEmployee
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsReplacingEmployee(p_calendarID INT, p_requestsToReplace TEXT, p_sustituteID INT)
+BEGIN
+    CALL I_Sch_ReplaceEmployee(0, p_calendarID, p_requestsToReplace, p_sustituteID);
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_ReplaceEmployeeCheckingWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_ReplaceEmployeeCheckingWarnings(p_calendarID INT, p_requestsToReplace TEXT, p_sustituteID INT)
+BEGIN
+    CALL I_Sch_ReplaceEmployee(1, p_calendarID, p_requestsToReplace, p_sustituteID);
+    SELECT 1 AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_ReplaceEmployeeDeletingIncidences
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_ReplaceEmployeeDeletingIncidences(p_calendarID INT, p_requestsToReplace TEXT, p_sustituteID INT)
+BEGIN
+    CALL I_Sch_ReplaceEmployee(2, p_calendarID, p_requestsToReplace, p_sustituteID);
+    SELECT 1 AS Result;
+END
+GO
+-- ===================================================================== copying weeks
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_WeekScheduleInfo
+GO
+-- One row per week from firstDay: WeekNumber, firstDay, lastDay, hasSchedule, isClosed.
+CREATE PROCEDURE I_EmployeeScheduleRequest_WeekScheduleInfo(p_firstDay DATETIME, p_numWeeks INT, p_calendarID INT)
+BEGIN
+    DECLARE v_week INT DEFAULT 0;
+    DECLARE v_begin DATE;
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_weeks;
+    CREATE TEMPORARY TABLE tmp_sch_weeks (WeekNumber INT, firstDay DATETIME, lastDay DATETIME, hasSchedule VARCHAR(5), isClosed VARCHAR(5));
+    WHILE v_week < p_numWeeks DO
+        SET v_begin = DATE(p_firstDay) + INTERVAL (7 * v_week) DAY;
+        INSERT INTO tmp_sch_weeks VALUES (WEEK(v_begin, 3), v_begin, v_begin + INTERVAL 6 DAY,
+            IF(EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleRequest r WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+                        AND DATE(r.DayDate) BETWEEN v_begin AND v_begin + INTERVAL 6 DAY), 'True', 'False'),
+            IF(I_Sch_IsClosedDay(p_calendarID, v_begin) = 1, 'True', 'False'));
+        SET v_week = v_week + 1;
+    END WHILE;
+    SELECT WeekNumber, firstDay, lastDay, hasSchedule, isClosed FROM tmp_sch_weeks ORDER BY firstDay;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_CopyWeek
+GO
+-- Copies the requests of week p_weekToCopy to each listed week (week numbers counted from
+-- p_firstWeekNumber, which starts on p_firstDate). p_mode 0 checks, 1 copies the shifts
+-- without warnings, 2 copies onto the open days deleting the overlapped requests.
+CREATE PROCEDURE I_Sch_CopyWeek(p_mode INT, p_calendarID INT, p_weekToCopy INT, p_weeks TEXT, p_firstDate DATETIME, p_firstWeekNumber INT)
+BEGIN
+    DECLARE v_rest TEXT DEFAULT p_weeks;
+    DECLARE v_target INT;
+    DECLARE v_source DATE DEFAULT DATE(p_firstDate) + INTERVAL (7 * (p_weekToCopy - p_firstWeekNumber)) DAY;
+    DECLARE v_offset INT;
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_emp INT;
+    DECLARE v_day DATE;
+    DECLARE v_start DATETIME;
+    DECLARE v_endt DATETIME;
+    DECLARE v_warnings INT;
+    DECLARE c_source CURSOR FOR SELECT fk_EmployeeScheduleRequestEmployeeID, DATE(DayDate), Start, `End` FROM tmp_sch_source;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CALL I_Sch_NewWarningsTable();
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_source;
+    CREATE TEMPORARY TABLE tmp_sch_source AS
+    SELECT fk_EmployeeScheduleRequestEmployeeID, DayDate, Start, `End` FROM Orh_Sch_EmployeeScheduleRequest
+     WHERE fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND DATE(DayDate) BETWEEN v_source AND v_source + INTERVAL 6 DAY;
+    WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+        SET v_target = CAST(TRIM(SUBSTRING_INDEX(v_rest, ',', 1)) AS SIGNED);
+        SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+        SET v_offset = 7 * (v_target - p_weekToCopy);
+        SET v_done = 0;
+        OPEN c_source;
+        copying: LOOP
+            FETCH c_source INTO v_emp, v_day, v_start, v_endt;
+            IF v_done = 1 THEN LEAVE copying; END IF;
+            SET v_day = v_day + INTERVAL v_offset DAY;
+            SET v_warnings = (SELECT COUNT(*) FROM tmp_sch_warnings);
+            CALL I_Sch_CollectRequestWarnings(p_calendarID, v_day, v_start, v_endt, v_emp, NULL);
+            IF (p_mode = 1 AND (SELECT COUNT(*) FROM tmp_sch_warnings) = v_warnings)
+               OR (p_mode = 2 AND I_Sch_IsClosedDay(p_calendarID, v_day) = 0) THEN
+                IF p_mode = 2 THEN
+                    DELETE FROM Orh_Sch_EmployeeScheduleRequest
+                     WHERE fk_EmployeeScheduleRequestEmployeeID = v_emp AND DATE(DayDate) = v_day
+                       AND Start < v_endt AND `End` > v_start;
+                END IF;
+                INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+                    fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+                VALUES (v_day, v_start, v_endt, 'P', v_emp, p_calendarID);
+            END IF;
+        END LOOP;
+        CLOSE c_source;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_CheckWarningsCopyingWeekSchedule
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_CheckWarningsCopyingWeekSchedule(p_calendarID INT, p_weekToCopyNumber INT,
+    p_weeks TEXT, p_firstDate DATETIME, p_firstWeekNumber INT)
+BEGIN
+    CALL I_Sch_CopyWeek(0, p_calendarID, p_weekToCopyNumber, p_weeks, p_firstDate, p_firstWeekNumber);
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddWeekScheduleCheckingWarnings
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddWeekScheduleCheckingWarnings(p_calendarID INT, p_weekToCopyNumber INT,
+    p_weeks TEXT, p_firstDate DATETIME, p_firstWeekNumber INT)
+BEGIN
+    CALL I_Sch_CopyWeek(1, p_calendarID, p_weekToCopyNumber, p_weeks, p_firstDate, p_firstWeekNumber);
+    SELECT 1 AS Result;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddWeekScheduleDeletingIncidences
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddWeekScheduleDeletingIncidences(p_calendarID INT, p_weekToCopyNumber INT,
+    p_weeks TEXT, p_firstDate DATETIME, p_firstWeekNumber INT)
+BEGIN
+    CALL I_Sch_CopyWeek(2, p_calendarID, p_weekToCopyNumber, p_weeks, p_firstDate, p_firstWeekNumber);
+    SELECT 1 AS Result;
+END
+GO
+-- ===================================================================== employees from a list
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddEmployeesFromListCheckingWarnings
+GO
+-- Gives each listed employee with no request in the range an empty (00:00-00:00) planned row on
+-- each open day, so the employee shows in the planning.
+CREATE PROCEDURE I_EmployeeScheduleRequest_AddEmployeesFromListCheckingWarnings(p_emps TEXT, p_calendarID INT, p_from DATETIME, p_to DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_from);
+    WHILE v_day <= DATE(p_to) DO
+        IF I_Sch_IsClosedDay(p_calendarID, v_day) = 0 THEN
+            INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+                fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+            SELECT v_day, '1900-01-01', '1900-01-01', 'P', e.pk_EmpID, p_calendarID FROM Orh_Emp_Employee e
+             WHERE FIND_IN_SET(e.pk_EmpID, p_emps) > 0
+               AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleRequest r WHERE r.fk_EmployeeScheduleRequestEmployeeID = e.pk_EmpID
+                                 AND r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = v_day);
+        END IF;
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequests_ClearEmptyRequestsFromList
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequests_ClearEmptyRequestsFromList(p_emps TEXT, p_calendarID INT)
+BEGIN
+    DELETE FROM Orh_Sch_EmployeeScheduleRequest
+     WHERE fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND FIND_IN_SET(fk_EmployeeScheduleRequestEmployeeID, p_emps) > 0
+       AND Start = `End`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequests_ClearEmptyRequestsByCalendar
+GO
+CREATE PROCEDURE I_EmployeeScheduleRequests_ClearEmptyRequestsByCalendar(p_calendarID INT)
+BEGIN
+    DELETE FROM Orh_Sch_EmployeeScheduleRequest WHERE fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND Start = `End`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetEmployeesOfOtherCentersUsedByDates
+GO
+-- Employees of other work centres planned on this calendar in the range.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetEmployeesOfOtherCentersUsedByDates(p_calendarID INT, p_workCenterID INT,
+    p_begin DATETIME, p_end DATETIME, p_setupDate DATETIME)
+BEGIN
+    SELECT DISTINCT e.pk_EmpID, e.Name AS EmpName, e.Surname AS EmpSurname, e.fk_EmpWorkCenterID AS EmpWorkCenter, wc.Name AS WorkCenterName
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRequestEmployeeID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = e.fk_EmpWorkCenterID
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND COALESCE(e.fk_EmpWorkCenterID, 0) <> p_workCenterID
+     ORDER BY e.Surname, e.Name;
+END
+GO
+-- ===================================================================== planning summaries
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetSummary
+GO
+-- One row per week, employee, calendar and type of day: worked and night time (as a time span
+-- from 1900-01-01), hours in contract, generic job and the employee's own centre.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetSummary(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    SELECT WEEK(r.DayDate, 3) AS WeekNumber, e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           I_Sch_GenericJobName(e.pk_EmpID) AS GenericJobName,
+           I_Sch_ContractHours(e.pk_EmpID, p_calendarID, MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY,
+                               MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY + INTERVAL 6 DAY) AS NumTotalHoursInContract,
+           COALESCE(e.fk_EmpWorkCenterID, 0) AS EmpWorkCenter,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRequestWorkingCalendarID), 0) AS workCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRequestEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+            OR (e.fk_EmpWorkCenterID = p_workCenterID AND r.fk_EmployeeScheduleRequestWorkingCalendarID IS NOT NULL))
+     GROUP BY WEEK(r.DayDate, 3), e.pk_EmpID, e.Name, e.Surname, e.fk_EmpWorkCenterID,
+              r.fk_EmployeeScheduleRequestWorkingCalendarID, I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate)
+     ORDER BY WeekNumber, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetGroupedSummary
+GO
+-- Same figures as GetSummary for the whole range, one row per employee, calendar and type of day.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetGroupedSummary(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           I_Sch_GenericJobName(e.pk_EmpID) AS GenericJobName,
+           I_Sch_ContractHours(e.pk_EmpID, p_calendarID, p_begin, p_end) AS NumTotalHoursInContract,
+           COALESCE(e.fk_EmpWorkCenterID, 0) AS EmpWorkCenter,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRequestWorkingCalendarID), 0) AS workCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRequestEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+            OR (e.fk_EmpWorkCenterID = p_workCenterID AND r.fk_EmployeeScheduleRequestWorkingCalendarID IS NOT NULL))
+     GROUP BY e.pk_EmpID, e.Name, e.Surname, e.fk_EmpWorkCenterID, r.fk_EmployeeScheduleRequestWorkingCalendarID,
+              I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate)
+     ORDER BY e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetSummaryByUser
+GO
+-- GetSummary over the calendars of the work centres the user manages (the user's employee
+-- record's centre and the centres below it).
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetSummaryByUser(p_userID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    SELECT WEEK(r.DayDate, 3) AS WeekNumber, e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           I_Sch_GenericJobName(e.pk_EmpID) AS GenericJobName,
+           I_Sch_ContractHours(e.pk_EmpID, r.fk_EmployeeScheduleRequestWorkingCalendarID, MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY,
+                               MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY + INTERVAL 6 DAY) AS NumTotalHoursInContract,
+           COALESCE(e.fk_EmpWorkCenterID, 0) AS EmpWorkCenter,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRequestWorkingCalendarID), 0) AS workCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRequestEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRequestWorkingCalendarID) IN (
+             SELECT c.pk_AdmID FROM Gen_AdministrationItem c JOIN Gen_User u ON u.pk_UserID = p_userID
+              JOIN Orh_Emp_Employee ue ON ue.pk_EmpID = u.fk_UserEmployeeID
+             WHERE c.pk_AdmID = ue.fk_EmpWorkCenterID OR c.fk_AdmParentID = ue.fk_EmpWorkCenterID)
+     GROUP BY WEEK(r.DayDate, 3), e.pk_EmpID, e.Name, e.Surname, e.fk_EmpWorkCenterID,
+              r.fk_EmployeeScheduleRequestWorkingCalendarID, I_Sch_TypeOfDay(r.fk_EmployeeScheduleRequestWorkingCalendarID, r.DayDate)
+     ORDER BY WeekNumber, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetScheduleInfo
+GO
+-- The requests of the calendar in the range, one row each, for the schedule grid; p_type 1
+-- keeps only the calendar's own work centre employees, any other value all of them.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetScheduleInfo(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT, p_type INT)
+BEGIN
+    SELECT r.pk_EmployeeScheduleRequestID AS RequestID, r.fk_EmployeeScheduleRequestWorkingCalendarID AS CalendarID,
+           WEEK(r.DayDate, 3) AS WeekNumber, r.DayDate, r.Start, r.`End`, r.Status, r.Remarks,
+           e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname, I_Sch_GenericJobName(e.pk_EmpID) AS GenericJobName
+      FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRequestEmployeeID
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (p_type <> 1 OR e.fk_EmpWorkCenterID = p_workCenterID)
+     ORDER BY e.Surname, e.Name, r.DayDate, r.Start;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetHomePageInfo
+GO
+-- Per work centre of the user: planned employees today and in the range. The key parameter is
+-- accepted for the call's shape; names are stored as they are.
+CREATE PROCEDURE I_EmployeeScheduleRequest_GetHomePageInfo(p_userID INT, p_today DATETIME, p_firstDate DATETIME, p_lastDate DATETIME, p_key TEXT)
+BEGIN
+    SELECT c.pk_AdmID AS centerID, COALESCE(c.fk_AdmParentID, 0) AS parentCenterID, c.Name AS centerName,
+           CAST(COUNT(DISTINCT IF(DATE(r.DayDate) = DATE(p_today), r.fk_EmployeeScheduleRequestEmployeeID, NULL)) AS SIGNED) AS TodayEmployees,
+           CAST(COUNT(DISTINCT r.fk_EmployeeScheduleRequestEmployeeID) AS SIGNED) AS PeriodEmployees,
+           CAST(COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))), 0) / 60 AS DOUBLE) AS PeriodHours
+      FROM Gen_AdministrationItem c
+      JOIN Gen_User u ON u.pk_UserID = p_userID
+      JOIN Orh_Emp_Employee ue ON ue.pk_EmpID = u.fk_UserEmployeeID
+      JOIN R_Hol_WorkingCalendar_WorkCenter rc ON rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
+      LEFT JOIN Orh_Sch_EmployeeScheduleRequest r ON r.fk_EmployeeScheduleRequestWorkingCalendarID = rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
+            AND DATE(r.DayDate) BETWEEN DATE(p_firstDate) AND DATE(p_lastDate)
+     WHERE c.pk_AdmID = ue.fk_EmpWorkCenterID OR c.fk_AdmParentID = ue.fk_EmpWorkCenterID
+     GROUP BY c.pk_AdmID, c.fk_AdmParentID, c.Name
+     ORDER BY c.Name;
+END
+GO
+-- ===================================================================== presence control (realities)
+DROP PROCEDURE IF EXISTS I_Sch_RecomputeExtraHours
+GO
+-- Extra hours to pay of one employee, calendar and day: the reality's day and night hours
+-- beyond the planned ones. The day's row is replaced while it is still in progress.
+CREATE PROCEDURE I_Sch_RecomputeExtraHours(p_empID INT, p_calendarID INT, p_day DATETIME)
+BEGIN
+    DECLARE v_realDay INT;
+    DECLARE v_realNight INT;
+    DECLARE v_planDay INT;
+    DECLARE v_planNight INT;
+    SELECT COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, Start, `End`))), 0),
+           COALESCE(SUM(I_Sch_NightMinutes(p_calendarID, DayDate, Start, `End`)), 0) INTO v_realDay, v_realNight
+      FROM Orh_Sch_EmployeeScheduleReality WHERE fk_EmployeeScheduleRealityEmployeeID = p_empID
+       AND fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND DATE(DayDate) = DATE(p_day);
+    SELECT COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, Start, `End`))), 0),
+           COALESCE(SUM(I_Sch_NightMinutes(p_calendarID, DayDate, Start, `End`)), 0) INTO v_planDay, v_planNight
+      FROM Orh_Sch_EmployeeScheduleRequest WHERE fk_EmployeeScheduleRequestEmployeeID = p_empID
+       AND fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(DayDate) = DATE(p_day);
+    DELETE FROM Orh_Sch_ExtraHoursToPay WHERE fk_ExtraHoursToPayEmployeeID = p_empID
+       AND fk_ExtraHoursToPayWorkingCalendarID = p_calendarID AND DATE(DayDate) = DATE(p_day) AND Status = 'C';
+    IF (v_realDay - v_realNight) > (v_planDay - v_planNight) OR v_realNight > v_planNight THEN
+        INSERT INTO Orh_Sch_ExtraHoursToPay (DayDate, DayHoursToPay, NightHoursToPay, Status,
+            fk_ExtraHoursToPayEmployeeID, fk_ExtraHoursToPayWorkingCalendarID)
+        VALUES (DATE(p_day), GREATEST(0, (v_realDay - v_realNight) - (v_planDay - v_planNight)) / 60.0,
+                GREATEST(0, v_realNight - v_planNight) / 60.0, 'C', p_empID, p_calendarID);
+    END IF;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_AddReality
+GO
+-- Records (or edits when p_realityID is given) one reality unless it clashes with a reality of
+-- the employee in another centre (CodeID 1) or the day is closed (CodeID 10); returns the warnings.
+CREATE PROCEDURE I_Sch_AddReality(p_calendarID INT, p_date DATETIME, p_start DATETIME, p_end DATETIME, p_empID INT,
+    p_status CHAR(1), p_realityID INT)
+BEGIN
+    CALL I_Sch_NewWarningsTable();
+    IF I_Sch_IsClosedDay(p_calendarID, p_date) = 1 THEN
+        INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+        VALUES (p_empID, 10, DATE(p_date), DATE(p_date), DATE(p_date));
+    END IF;
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate, WarningShift1Begin,
+        WarningShift1End, WarningWorkCenterName, WarningCenterID, WarningRequestID)
+    SELECT p_empID, 1, r.Start, r.`End`, DATE(p_date), r.Start, r.`End`, wc.Name,
+           I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRealityWorkingCalendarID), r.pk_EmployeeScheduleRealityID
+      FROM Orh_Sch_EmployeeScheduleReality r
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRealityWorkingCalendarID)
+     WHERE r.fk_EmployeeScheduleRealityEmployeeID = p_empID AND DATE(r.DayDate) = DATE(p_date)
+       AND r.fk_EmployeeScheduleRealityWorkingCalendarID <> p_calendarID
+       AND r.Start < I_Sch_TimeOf(p_end) AND r.`End` > I_Sch_TimeOf(p_start);
+    IF NOT EXISTS (SELECT 1 FROM tmp_sch_warnings) THEN
+        IF p_realityID IS NULL THEN
+            INSERT INTO Orh_Sch_EmployeeScheduleReality (DayDate, Start, `End`, Status,
+                fk_EmployeeScheduleRealityEmployeeID, fk_EmployeeScheduleRealityWorkingCalendarID, DateVerified)
+            VALUES (DATE(p_date), I_Sch_TimeOf(p_start), I_Sch_TimeOf(p_end), p_status, p_empID, p_calendarID,
+                    IF(p_status = 'V', NOW(), NULL));
+        ELSE
+            UPDATE Orh_Sch_EmployeeScheduleReality SET Start = I_Sch_TimeOf(p_start), `End` = I_Sch_TimeOf(p_end)
+             WHERE pk_EmployeeScheduleRealityID = p_realityID;
+        END IF;
+        CALL I_Sch_RecomputeExtraHours(p_empID, p_calendarID, p_date);
+    END IF;
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_AddEmpIndividualRealityChecki_4a09466d
+GO
+-- Without a status the reality is recorded in progress ('C').
+CREATE PROCEDURE I_EmployeeScheduleReality_AddEmpIndividualRealityChecki_4a09466d(p_calendarID INT, p_date DATETIME,
+    p_start DATETIME, p_end DATETIME, p_empID INT)
+BEGIN
+    CALL I_Sch_AddReality(p_calendarID, p_date, p_start, p_end, p_empID, 'C', NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_AddEmpIndividualRealityChecki_db8e3b04
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_AddEmpIndividualRealityChecki_db8e3b04(p_calendarID INT, p_date DATETIME,
+    p_start DATETIME, p_end DATETIME, p_empID INT, p_status CHAR(1))
+BEGIN
+    CALL I_Sch_AddReality(p_calendarID, p_date, p_start, p_end, p_empID, p_status, NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_EditEmpIndividualRealityCheck_ae49eaf3
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_EditEmpIndividualRealityCheck_ae49eaf3(p_calendarID INT, p_date DATETIME,
+    p_start DATETIME, p_end DATETIME, p_empID INT, p_realityToEditID INT)
+BEGIN
+    CALL I_Sch_AddReality(p_calendarID, p_date, p_start, p_end, p_empID, 'C', p_realityToEditID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_ApplyRequests
+GO
+-- Copies the planned shifts to realities for the days where the employee has none in the
+-- calendar yet; returns the employee days skipped because a reality exists (CodeID 1) or the
+-- realities were already sent (CodeID 2).
+CREATE PROCEDURE I_Sch_ApplyRequests(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME, p_status CHAR(1))
+BEGIN
+    CALL I_Sch_NewWarningsTable();
+    INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate)
+    SELECT DISTINCT a.fk_EmployeeScheduleRealityEmployeeID, IF(a.Status = 'C', 1, 2), DATE(a.DayDate), DATE(a.DayDate), DATE(a.DayDate)
+      FROM Orh_Sch_EmployeeScheduleReality a
+     WHERE a.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID
+       AND (p_empID IS NULL OR a.fk_EmployeeScheduleRealityEmployeeID = p_empID)
+       AND DATE(a.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleRequest q WHERE q.fk_EmployeeScheduleRequestEmployeeID = a.fk_EmployeeScheduleRealityEmployeeID
+                    AND q.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(q.DayDate) = DATE(a.DayDate));
+    INSERT INTO Orh_Sch_EmployeeScheduleReality (DayDate, Start, `End`, Remarks, Status, DateVerified,
+        fk_EmployeeScheduleRealityEmployeeID, fk_EmployeeScheduleRealityWorkingCalendarID)
+    SELECT q.DayDate, q.Start, q.`End`, q.Remarks, p_status, IF(p_status = 'V', NOW(), NULL),
+           q.fk_EmployeeScheduleRequestEmployeeID, p_calendarID
+      FROM Orh_Sch_EmployeeScheduleRequest q
+     WHERE q.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID
+       AND (p_empID IS NULL OR q.fk_EmployeeScheduleRequestEmployeeID = p_empID)
+       AND DATE(q.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end) AND q.Start < q.`End`
+       AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleReality a WHERE a.fk_EmployeeScheduleRealityEmployeeID = q.fk_EmployeeScheduleRequestEmployeeID
+                        AND a.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND DATE(a.DayDate) = DATE(q.DayDate));
+    CALL I_Sch_SelectWarnings();
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ApplyScheduleRequestsToReality
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ApplyScheduleRequestsToReality(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ApplyRequests(p_empID, p_calendarID, p_begin, p_end, 'C');
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ApplyAllScheduleRequestsToReality
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ApplyAllScheduleRequestsToReality(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ApplyRequests(NULL, p_calendarID, p_begin, p_end, 'C');
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ApplyScheduleRequestsToRealit_160f4937
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ApplyScheduleRequestsToRealit_160f4937(p_empID INT, p_calendarID INT,
+    p_begin DATETIME, p_end DATETIME, p_status CHAR(1))
+BEGIN
+    CALL I_Sch_ApplyRequests(p_empID, p_calendarID, p_begin, p_end, p_status);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ApplyAllScheduleRequestsToRea_7426db47
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ApplyAllScheduleRequestsToRea_7426db47(p_calendarID INT, p_begin DATETIME,
+    p_end DATETIME, p_status CHAR(1))
+BEGIN
+    CALL I_Sch_ApplyRequests(NULL, p_calendarID, p_begin, p_end, p_status);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_DeleteMassiveByEmpList
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_DeleteMassiveByEmpList(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_employees TEXT)
+BEGIN
+    DELETE FROM Orh_Sch_EmployeeScheduleReality
+     WHERE fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND Status = 'C'
+       AND DATE(DayDate) BETWEEN DATE(p_beginDate) AND DATE(p_endDate)
+       AND FIND_IN_SET(fk_EmployeeScheduleRealityEmployeeID, p_employees) > 0
+       AND I_Sch_DayMatches(DayDate, p_allMondays, p_allTuesdays, p_allWednesdays, p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays) = 1;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_ChangeRealityStatus
+GO
+-- p_action 'E' sends the in-progress realities, 'V' validates the sent ones, 'R' rejects the
+-- sent ones back to in progress. The extra hours to pay of those days follow.
+CREATE PROCEDURE I_Sch_ChangeRealityStatus(p_action CHAR(1), p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    UPDATE Orh_Sch_EmployeeScheduleReality
+       SET Status = IF(p_action = 'R', 'C', p_action),
+           DateSended = IF(p_action = 'E', NOW(), DateSended),
+           DateVerified = IF(p_action = 'V', NOW(), NULL)
+     WHERE fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID
+       AND (p_empID IS NULL OR fk_EmployeeScheduleRealityEmployeeID = p_empID)
+       AND DATE(DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND Status = IF(p_action = 'E', 'C', 'E');
+    UPDATE Orh_Sch_ExtraHoursToPay
+       SET Status = IF(p_action = 'R', 'C', p_action),
+           DateSended = IF(p_action = 'E', NOW(), DateSended),
+           DateVerified = IF(p_action = 'V', NOW(), NULL)
+     WHERE fk_ExtraHoursToPayWorkingCalendarID = p_calendarID
+       AND (p_empID IS NULL OR fk_ExtraHoursToPayEmployeeID = p_empID)
+       AND DATE(DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND Status = IF(p_action = 'E', 'C', 'E');
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_SendRealitiesToHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_SendRealitiesToHumanResources(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('E', p_empID, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_SendAllRealitiesToHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_SendAllRealitiesToHumanResources(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('E', NULL, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ValidateRealitiesByHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ValidateRealitiesByHumanResources(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('V', p_empID, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ValidateAllRealitiesByHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ValidateAllRealitiesByHumanResources(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('V', NULL, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_RejectRealitiesByHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_RejectRealitiesByHumanResources(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('R', p_empID, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_RejectAllRealitiesByHumanResources
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_RejectAllRealitiesByHumanResources(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangeRealityStatus('R', NULL, p_calendarID, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_AddEmployeesFromListCheckingWarnings
+GO
+-- Gives each listed employee without a reality in the range an empty (00:00-00:00) one per
+-- open day, so the employee shows in presence control.
+CREATE PROCEDURE I_EmployeeScheduleReality_AddEmployeesFromListCheckingWarnings(p_emps TEXT, p_calendarID INT, p_from DATETIME, p_to DATETIME)
+BEGIN
+    CALL I_EmployeeScheduleReality_AddEmployeesFromListCheckingW_f0dfe6b8(p_emps, p_calendarID, p_from, p_to, 'C');
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_AddEmployeesFromListCheckingW_f0dfe6b8
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_AddEmployeesFromListCheckingW_f0dfe6b8(p_emps TEXT, p_calendarID INT,
+    p_from DATETIME, p_to DATETIME, p_status CHAR(1))
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_from);
+    WHILE v_day <= DATE(p_to) DO
+        IF I_Sch_IsClosedDay(p_calendarID, v_day) = 0 THEN
+            INSERT INTO Orh_Sch_EmployeeScheduleReality (DayDate, Start, `End`, Status,
+                fk_EmployeeScheduleRealityEmployeeID, fk_EmployeeScheduleRealityWorkingCalendarID)
+            SELECT v_day, '1900-01-01', '1900-01-01', p_status, e.pk_EmpID, p_calendarID FROM Orh_Emp_Employee e
+             WHERE FIND_IN_SET(e.pk_EmpID, p_emps) > 0
+               AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleReality r WHERE r.fk_EmployeeScheduleRealityEmployeeID = e.pk_EmpID
+                                 AND r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = v_day);
+        END IF;
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ClearEmptyRealitiesFromList
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_ClearEmptyRealitiesFromList(p_emps TEXT, p_calendarID INT)
+BEGIN
+    DELETE FROM Orh_Sch_EmployeeScheduleReality
+     WHERE fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND FIND_IN_SET(fk_EmployeeScheduleRealityEmployeeID, p_emps) > 0
+       AND Start = `End`;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetSummary
+GO
+-- The request GetSummary's rows, from the realities.
+CREATE PROCEDURE I_EmployeeScheduleReality_GetSummary(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    SELECT WEEK(r.DayDate, 3) AS WeekNumber, e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           I_Sch_GenericJobName(e.pk_EmpID) AS GenericJobName,
+           I_Sch_ContractHours(e.pk_EmpID, p_calendarID, MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY,
+                               MIN(r.DayDate) - INTERVAL WEEKDAY(MIN(r.DayDate)) DAY + INTERVAL 6 DAY) AS NumTotalHoursInContract,
+           COALESCE(e.fk_EmpWorkCenterID, 0) AS EmpWorkCenter,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRealityWorkingCalendarID), 0) AS workCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleReality r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRealityEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID
+            OR (e.fk_EmpWorkCenterID = p_workCenterID AND r.fk_EmployeeScheduleRealityWorkingCalendarID IS NOT NULL))
+     GROUP BY WEEK(r.DayDate, 3), e.pk_EmpID, e.Name, e.Surname, e.fk_EmpWorkCenterID,
+              r.fk_EmployeeScheduleRealityWorkingCalendarID, I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate)
+     ORDER BY WeekNumber, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetExtraHoursSummary
+GO
+-- The realities of the range per employee, calendar and type of day, with the extra hours
+-- already paid to the employee on this calendar in the months of the range.
+CREATE PROCEDURE I_EmployeeScheduleReality_GetExtraHoursSummary(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    SELECT e.pk_EmpID AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           I_Sch_ContractHours(e.pk_EmpID, p_calendarID, p_begin, p_end) AS NumTotalHoursInContract,
+           (SELECT SUM(p.HoursPayed) FROM Orh_Sch_ExtraHoursPayed p WHERE p.fk_ExtraHoursPayedEmployeeID = e.pk_EmpID
+              AND p.fk_ExtraHoursPayedWorkingCalendarID = p_calendarID
+              AND DATE(p.Month) BETWEEN DATE(p_begin) - INTERVAL (DAY(p_begin) - 1) DAY AND DATE(p_end)) AS ExtraHoursPayed,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRealityWorkingCalendarID), 0) AS workCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleReality r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRealityEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID
+            OR (e.fk_EmpWorkCenterID = p_workCenterID AND r.fk_EmployeeScheduleRealityWorkingCalendarID IS NOT NULL))
+     GROUP BY e.pk_EmpID, e.Name, e.Surname, r.fk_EmployeeScheduleRealityWorkingCalendarID,
+              I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate)
+     ORDER BY e.Surname, e.Name;
+END
+GO
+-- ===================================================================== extra hours by month
+DROP PROCEDURE IF EXISTS I_Sch_ExtraHoursByMonth
+GO
+-- Extra hours to pay per employee, calendar and month of the range (working, weekend, holiday
+-- and night hours), what is already paid that month and what is left to pay that month and
+-- from the beginning. p_calendarID NULL means every calendar.
+CREATE PROCEDURE I_Sch_ExtraHoursByMonth(p_begin DATETIME, p_end DATETIME, p_calendarID INT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_months;
+    CREATE TEMPORARY TABLE tmp_sch_months AS
+    SELECT t.fk_ExtraHoursToPayEmployeeID AS EmpID, t.fk_ExtraHoursToPayWorkingCalendarID AS CalendarID,
+           MONTH(t.DayDate) AS MonthNumber, YEAR(t.DayDate) AS YearNumber,
+           SUM(IF(I_Sch_TypeOfDay(t.fk_ExtraHoursToPayWorkingCalendarID, t.DayDate) = 'L', COALESCE(t.DayHoursToPay, 0), 0)) AS HExtraLab,
+           SUM(IF(I_Sch_TypeOfDay(t.fk_ExtraHoursToPayWorkingCalendarID, t.DayDate) = 'W', COALESCE(t.DayHoursToPay, 0), 0)) AS HExtraWeekEnd,
+           SUM(IF(I_Sch_TypeOfDay(t.fk_ExtraHoursToPayWorkingCalendarID, t.DayDate) = 'O', COALESCE(t.DayHoursToPay, 0), 0)) AS HExtraFest,
+           SUM(COALESCE(t.NightHoursToPay, 0)) AS HExtraNight
+      FROM Orh_Sch_ExtraHoursToPay t
+     WHERE DATE(t.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (p_calendarID IS NULL OR t.fk_ExtraHoursToPayWorkingCalendarID = p_calendarID)
+     GROUP BY t.fk_ExtraHoursToPayEmployeeID, t.fk_ExtraHoursToPayWorkingCalendarID, YEAR(t.DayDate), MONTH(t.DayDate);
+    SELECT m.MonthNumber, m.YearNumber, m.EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           COALESCE(I_Sch_CalendarWorkCenter(m.CalendarID), 0) AS WorkCenterID, wc.Name AS WorkCenterName, m.CalendarID,
+           m.HExtraLab, m.HExtraWeekEnd, m.HExtraFest, m.HExtraNight,
+           COALESCE(p.HExtraPayed, 0) AS HExtraPayed, COALESCE(p.HExtraQuantityPayed, 0) AS HExtraQuantityPayed,
+           COALESCE(p.StatusOfPayment, '') AS StatusOfPayment, COALESCE(p.HoursPayedID, 0) AS HoursPayedID,
+           m.HExtraLab + m.HExtraWeekEnd + m.HExtraFest + m.HExtraNight - COALESCE(p.HExtraPayed, 0) AS HExtraMustPayThisMonth,
+           COALESCE((SELECT SUM(COALESCE(a.DayHoursToPay, 0) + COALESCE(a.NightHoursToPay, 0)) FROM Orh_Sch_ExtraHoursToPay a
+                      WHERE a.fk_ExtraHoursToPayEmployeeID = m.EmpID AND a.fk_ExtraHoursToPayWorkingCalendarID = m.CalendarID
+                        AND a.DayDate < MAKEDATE(m.YearNumber, 1) + INTERVAL m.MonthNumber MONTH), 0)
+           - COALESCE((SELECT SUM(b.HoursPayed) FROM Orh_Sch_ExtraHoursPayed b
+                      WHERE b.fk_ExtraHoursPayedEmployeeID = m.EmpID AND b.fk_ExtraHoursPayedWorkingCalendarID = m.CalendarID
+                        AND b.Month < MAKEDATE(m.YearNumber, 1) + INTERVAL m.MonthNumber MONTH), 0) AS HExtraMustPayAcum
+      FROM tmp_sch_months m
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = m.EmpID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = I_Sch_CalendarWorkCenter(m.CalendarID)
+      LEFT JOIN (SELECT fk_ExtraHoursPayedEmployeeID AS EmpID, fk_ExtraHoursPayedWorkingCalendarID AS CalendarID,
+                        YEAR(Month) AS YearNumber, MONTH(Month) AS MonthNumber, SUM(HoursPayed) AS HExtraPayed,
+                        SUM(COALESCE(QuantityPayed, 0)) AS HExtraQuantityPayed, MAX(pk_ExtraHoursPayedID) AS HoursPayedID,
+                        SUBSTRING(MAX(CONCAT(LPAD(pk_ExtraHoursPayedID, 11, '0'), Status)), 12) AS StatusOfPayment
+                   FROM Orh_Sch_ExtraHoursPayed GROUP BY 1, 2, 3, 4) p
+             ON p.EmpID = m.EmpID AND p.CalendarID = m.CalendarID AND p.YearNumber = m.YearNumber AND p.MonthNumber = m.MonthNumber
+     ORDER BY WorkCenterName, m.YearNumber, m.MonthNumber, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursToPay_GetSummary
+GO
+CREATE PROCEDURE I_ExtraHoursToPay_GetSummary(p_begin DATETIME, p_end DATETIME, p_calendarID INT, p_workCenterID INT)
+BEGIN
+    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, p_calendarID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursToPay_GetSummaryAllCenters
+GO
+CREATE PROCEDURE I_ExtraHoursToPay_GetSummaryAllCenters(p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetRealAndContractSummaryByMonth
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_GetRealAndContractSummaryByMonth(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, p_calendarID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetRealAndContractSummaryByMo_7ba343a0
+GO
+CREATE PROCEDURE I_EmployeeScheduleReality_GetRealAndContractSummaryByMo_7ba343a0(p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursToPay_GetExtraHoursInOtherCentersSummary
+GO
+-- Hours the work centre's employees have to be paid on calendars of other centres, per month.
+CREATE PROCEDURE I_ExtraHoursToPay_GetExtraHoursInOtherCentersSummary(p_begin DATETIME, p_end DATETIME, p_calendarID INT, p_workCenterID INT)
+BEGIN
+    SELECT t.fk_ExtraHoursToPayEmployeeID AS EmployeeID, MONTH(t.DayDate) AS MonthNum,
+           SUM(COALESCE(t.DayHoursToPay, 0)) AS DayHours, SUM(COALESCE(t.NightHoursToPay, 0)) AS NightHours,
+           wc.Name AS CenterName, p_workCenterID AS ThisWorkCenterID
+      FROM Orh_Sch_ExtraHoursToPay t
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.fk_ExtraHoursToPayEmployeeID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = I_Sch_CalendarWorkCenter(t.fk_ExtraHoursToPayWorkingCalendarID)
+     WHERE DATE(t.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND t.fk_ExtraHoursToPayWorkingCalendarID <> p_calendarID AND e.fk_EmpWorkCenterID = p_workCenterID
+     GROUP BY t.fk_ExtraHoursToPayEmployeeID, MONTH(t.DayDate), wc.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursToPay_GetExtraHoursInOtherCentersSummaryFor_520bf01d
+GO
+CREATE PROCEDURE I_ExtraHoursToPay_GetExtraHoursInOtherCentersSummaryFor_520bf01d(p_begin DATETIME, p_end DATETIME)
+BEGIN
+    SELECT t.fk_ExtraHoursToPayEmployeeID AS EmployeeID, MONTH(t.DayDate) AS MonthNum,
+           SUM(COALESCE(t.DayHoursToPay, 0)) AS DayHours, SUM(COALESCE(t.NightHoursToPay, 0)) AS NightHours,
+           wc.Name AS CenterName, e.fk_EmpWorkCenterID AS ThisWorkCenterID
+      FROM Orh_Sch_ExtraHoursToPay t
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.fk_ExtraHoursToPayEmployeeID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = I_Sch_CalendarWorkCenter(t.fk_ExtraHoursToPayWorkingCalendarID)
+     WHERE DATE(t.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND COALESCE(I_Sch_CalendarWorkCenter(t.fk_ExtraHoursToPayWorkingCalendarID), 0) <> COALESCE(e.fk_EmpWorkCenterID, 0)
+     GROUP BY t.fk_ExtraHoursToPayEmployeeID, MONTH(t.DayDate), wc.Name, e.fk_EmpWorkCenterID;
+END
+GO
+-- ===================================================================== extra hours paid
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_GetSummary
+GO
+-- Columns by position: employee, name, month, hours paid.
+CREATE PROCEDURE I_ExtraHoursPayed_GetSummary(p_begin DATETIME, p_end DATETIME, p_calendarID INT)
+BEGIN
+    SELECT p.fk_ExtraHoursPayedEmployeeID AS EmployeeID, CONCAT(e.Surname, ', ', e.Name) AS EmpName, p.Month AS Date,
+           p.HoursPayed, p.QuantityPayed, p.Status, p.pk_ExtraHoursPayedID
+      FROM Orh_Sch_ExtraHoursPayed p JOIN Orh_Emp_Employee e ON e.pk_EmpID = p.fk_ExtraHoursPayedEmployeeID
+     WHERE p.fk_ExtraHoursPayedWorkingCalendarID = p_calendarID AND DATE(p.Month) BETWEEN DATE(p_begin) AND DATE(p_end)
+     ORDER BY e.Surname, e.Name, p.Month;
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_GetExtraHoursReportAllCenters
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_GetExtraHoursReportAllCenters(p_begin DATETIME, p_end DATETIME)
+BEGIN
+    SELECT p.Month AS MonthPayed, c.CalendarName AS WorkingCalendar, p.fk_ExtraHoursPayedEmployeeID AS EmployeeID,
+           CONCAT(e.Surname, ', ', e.Name) AS EmpName, p.HoursPayed, p.QuantityPayed, p.DateVerified
+      FROM Orh_Sch_ExtraHoursPayed p
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = p.fk_ExtraHoursPayedEmployeeID
+      LEFT JOIN Orh_Hol_WorkingCalendar c ON c.pk_WorkingCalendarID = p.fk_ExtraHoursPayedWorkingCalendarID
+     WHERE DATE(p.Month) BETWEEN DATE(p_begin) AND DATE(p_end)
+     ORDER BY p.Month, c.CalendarName, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_ChangePayedStatus
+GO
+-- p_action 'V' validates, 'R' rejects (back to in progress) the payments sent to human
+-- resources: one payment by id, or those of the months in the range.
+CREATE PROCEDURE I_Sch_ChangePayedStatus(p_action CHAR(1), p_empID INT, p_calendarID INT, p_payedID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    UPDATE Orh_Sch_ExtraHoursPayed
+       SET Status = IF(p_action = 'V', 'V', 'C'), DateVerified = IF(p_action = 'V', NOW(), NULL)
+     WHERE fk_ExtraHoursPayedWorkingCalendarID = p_calendarID AND Status = 'E'
+       AND (p_empID IS NULL OR fk_ExtraHoursPayedEmployeeID = p_empID)
+       AND (p_payedID IS NULL OR pk_ExtraHoursPayedID = p_payedID)
+       AND (p_begin IS NULL OR DATE(Month) BETWEEN DATE(p_begin) - INTERVAL (DAY(p_begin) - 1) DAY AND DATE(p_end));
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResources
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResources(p_empID INT, p_calendarID INT, p_extraHoursPayedID INT)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('V', p_empID, p_calendarID, p_extraHoursPayedID, NULL, NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResourcesByDates
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResourcesByDates(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('V', p_empID, p_calendarID, NULL, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_ValidateAllExtraHoursPayedByHumanResources
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_ValidateAllExtraHoursPayedByHumanResources(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('V', NULL, p_calendarID, NULL, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResources
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResources(p_empID INT, p_calendarID INT, p_extraHoursPayedID INT)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('R', p_empID, p_calendarID, p_extraHoursPayedID, NULL, NULL);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResourcesByDates
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResourcesByDates(p_empID INT, p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('R', p_empID, p_calendarID, NULL, p_begin, p_end);
+END
+GO
+DROP PROCEDURE IF EXISTS I_ExtraHoursPayed_RejectAllExtraHoursPayedByHumanResources
+GO
+CREATE PROCEDURE I_ExtraHoursPayed_RejectAllExtraHoursPayedByHumanResources(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    CALL I_Sch_ChangePayedStatus('R', NULL, p_calendarID, NULL, p_begin, p_end);
+END
+GO
+-- ===================================================================== working calendar days
+DROP PROCEDURE IF EXISTS I_Sch_SetCalendarDay
+GO
+-- Replaces the calendar's row of one day: SchedulingType is the day type, IsHoliday the
+-- exceptional flag, Hours the length of both shifts.
+CREATE PROCEDURE I_Sch_SetCalendarDay(p_calendarID INT, p_day DATETIME, p_dayType CHAR(1), p_isExceptional BOOLEAN,
+    p_s1Start DATETIME, p_s1End DATETIME, p_s2Start DATETIME, p_s2End DATETIME)
+BEGIN
+    DELETE FROM Orh_Hol_WorkingCalendarsDay WHERE fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(BeginDay) = DATE(p_day) AND DATE(EndDay) = DATE(p_day);
+    INSERT INTO Orh_Hol_WorkingCalendarsDay (BeginDay, EndDay, IsHoliday, Hours, Shift1Start, Shift1End, Shift2Start, Shift2End,
+        SchedulingType, fk_WorkingCalendarsDayWorkingCalendarID)
+    VALUES (DATE(p_day), DATE(p_day), COALESCE(p_isExceptional, 0),
+            (COALESCE(TIMESTAMPDIFF(MINUTE, I_Sch_TimeOf(p_s1Start), I_Sch_TimeOf(p_s1End)), 0)
+             + COALESCE(TIMESTAMPDIFF(MINUTE, I_Sch_TimeOf(p_s2Start), I_Sch_TimeOf(p_s2End)), 0)) / 60.0,
+            I_Sch_TimeOf(p_s1Start), I_Sch_TimeOf(p_s1End), I_Sch_TimeOf(p_s2Start), I_Sch_TimeOf(p_s2End), p_dayType, p_calendarID);
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_SelectCalendarDays
+GO
+CREATE PROCEDURE I_Sch_SelectCalendarDays(p_calendarID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    SELECT d.pk_WorkingCalendarsDayID, d.BeginDay, d.EndDay, d.IsHoliday, d.Hours, d.Shift1Start, d.Shift1End,
+           d.Shift2Start, d.Shift2End, d.SchedulingType, d.fk_WorkingCalendarsDayWorkingCalendarID
+      FROM Orh_Hol_WorkingCalendarsDay d
+     WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID AND DATE(d.BeginDay) BETWEEN DATE(p_begin) AND DATE(p_end)
+     ORDER BY d.BeginDay;
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_AddScheduling
+GO
+CREATE PROCEDURE I_WorkingCalendarDay_AddScheduling(p_calendarID INT, p_date DATETIME, p_dayType CHAR(1), p_isExceptional BOOLEAN,
+    p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME, p_shift2End DATETIME)
+BEGIN
+    CALL I_Sch_SetCalendarDay(p_calendarID, p_date, p_dayType, p_isExceptional, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End);
+    CALL I_Sch_SelectCalendarDays(p_calendarID, p_date, p_date);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_AddSchedulingMassive
+GO
+-- 'H' and 'O' day types are exceptional (holidays), as the DAO's single-day call sends them.
+CREATE PROCEDURE I_WorkingCalendarDay_AddSchedulingMassive(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME,
+    p_allMondays BOOLEAN, p_allTuesdays BOOLEAN, p_allWednesdays BOOLEAN, p_allThursdays BOOLEAN, p_allFridays BOOLEAN,
+    p_allSaturdays BOOLEAN, p_allSundays BOOLEAN, p_dayType CHAR(1), p_shift1Start DATETIME, p_shift1End DATETIME,
+    p_shift2Start DATETIME, p_shift2End DATETIME)
+BEGIN
+    DECLARE v_day DATE DEFAULT DATE(p_beginDate);
+    WHILE v_day <= DATE(p_endDate) DO
+        IF I_Sch_DayMatches(v_day, p_allMondays, p_allTuesdays, p_allWednesdays, p_allThursdays, p_allFridays, p_allSaturdays, p_allSundays) = 1 THEN
+            CALL I_Sch_SetCalendarDay(p_calendarID, v_day, p_dayType, p_dayType IN ('H', 'O'), p_shift1Start, p_shift1End, p_shift2Start, p_shift2End);
+        END IF;
+        SET v_day = v_day + INTERVAL 1 DAY;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_Sch_ForEachDateOfList
+GO
+-- Fills tmp_sch_dates with the days of strDatesRanges: items separated by commas, each a day
+-- (yyyy-mm-dd) or a range of two days joined by '|'.
+CREATE PROCEDURE I_Sch_ForEachDateOfList(p_ranges TEXT)
+BEGIN
+    DECLARE v_rest TEXT DEFAULT p_ranges;
+    DECLARE v_item TEXT;
+    DECLARE v_day DATE;
+    DECLARE v_last DATE;
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_dates;
+    CREATE TEMPORARY TABLE tmp_sch_dates (DayDate DATE);
+    WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+        SET v_item = TRIM(SUBSTRING_INDEX(v_rest, ',', 1));
+        SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+        SET v_day = CAST(TRIM(SUBSTRING_INDEX(v_item, '|', 1)) AS DATE);
+        SET v_last = CAST(TRIM(SUBSTRING_INDEX(v_item, '|', -1)) AS DATE);
+        WHILE v_day IS NOT NULL AND v_day <= v_last DO
+            INSERT INTO tmp_sch_dates VALUES (v_day);
+            SET v_day = v_day + INTERVAL 1 DAY;
+        END WHILE;
+    END WHILE;
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_AddSchedulingMassiveFromDatesList
+GO
+CREATE PROCEDURE I_WorkingCalendarDay_AddSchedulingMassiveFromDatesList(p_calendarID INT, p_datesRanges TEXT, p_dayType CHAR(1),
+    p_isExceptional BOOLEAN, p_shift1Start DATETIME, p_shift1End DATETIME, p_shift2Start DATETIME, p_shift2End DATETIME)
+BEGIN
+    DECLARE v_done INT DEFAULT 0;
+    DECLARE v_day DATE;
+    DECLARE c_days CURSOR FOR SELECT DayDate FROM tmp_sch_dates ORDER BY DayDate;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
+    CALL I_Sch_ForEachDateOfList(p_datesRanges);
+    OPEN c_days;
+    days: LOOP
+        FETCH c_days INTO v_day;
+        IF v_done = 1 THEN LEAVE days; END IF;
+        CALL I_Sch_SetCalendarDay(p_calendarID, v_day, p_dayType, p_isExceptional, p_shift1Start, p_shift1End, p_shift2Start, p_shift2End);
+    END LOOP;
+    CLOSE c_days;
+    SELECT d.pk_WorkingCalendarsDayID, d.BeginDay, d.EndDay, d.IsHoliday, d.Hours, d.Shift1Start, d.Shift1End,
+           d.Shift2Start, d.Shift2End, d.SchedulingType, d.fk_WorkingCalendarsDayWorkingCalendarID
+      FROM Orh_Hol_WorkingCalendarsDay d
+     WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID AND DATE(d.BeginDay) IN (SELECT DayDate FROM tmp_sch_dates)
+     ORDER BY d.BeginDay;
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_DeleteScheduling
+GO
+-- Removes the day's scheduling and returns the planned requests of that day, which keep no
+-- calendar day.
+CREATE PROCEDURE I_WorkingCalendarDay_DeleteScheduling(p_calendarID INT, p_date DATETIME)
+BEGIN
+    DELETE FROM Orh_Hol_WorkingCalendarsDay WHERE fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(BeginDay) = DATE(p_date) AND DATE(EndDay) = DATE(p_date);
+    SELECT r.pk_EmployeeScheduleRequestID, r.DayDate, r.Start, r.`End`, r.fk_EmployeeScheduleRequestEmployeeID AS EmpID
+      FROM Orh_Sch_EmployeeScheduleRequest r
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = DATE(p_date);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_DeleteSchedulingMassive
+GO
+CREATE PROCEDURE I_WorkingCalendarDay_DeleteSchedulingMassive(p_calendarID INT, p_beginDate DATETIME, p_endDate DATETIME)
+BEGIN
+    DELETE FROM Orh_Hol_WorkingCalendarsDay WHERE fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(BeginDay) >= DATE(p_beginDate) AND DATE(EndDay) <= DATE(p_endDate);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_DeleteSchedulingMassiveFromDatesList
+GO
+CREATE PROCEDURE I_WorkingCalendarDay_DeleteSchedulingMassiveFromDatesList(p_calendarID INT, p_datesRanges TEXT)
+BEGIN
+    CALL I_Sch_ForEachDateOfList(p_datesRanges);
+    DELETE FROM Orh_Hol_WorkingCalendarsDay WHERE fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(BeginDay) = DATE(EndDay) AND DATE(BeginDay) IN (SELECT DayDate FROM tmp_sch_dates);
+    SELECT r.pk_EmployeeScheduleRequestID, r.DayDate, r.Start, r.`End`, r.fk_EmployeeScheduleRequestEmployeeID AS EmpID
+      FROM Orh_Sch_EmployeeScheduleRequest r
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(r.DayDate) IN (SELECT DayDate FROM tmp_sch_dates);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarDay_CopyCalendarToWorkCenters
+GO
+-- Copies the calendar's days of the range onto the calendars of the listed work centres
+-- (ids separated by commas), replacing their days of the range.
+CREATE PROCEDURE I_WorkingCalendarDay_CopyCalendarToWorkCenters(p_calendarID INT, p_workCenters TEXT, p_beginDate DATETIME, p_endDate DATETIME)
+BEGIN
+    DELETE d FROM Orh_Hol_WorkingCalendarsDay d
+      JOIN R_Hol_WorkingCalendar_WorkCenter r ON r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+     WHERE FIND_IN_SET(r.fk_HolWorkingCalendarWorkCenterWorkCenterID, p_workCenters) > 0
+       AND r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID <> p_calendarID
+       AND DATE(d.BeginDay) >= DATE(p_beginDate) AND DATE(d.EndDay) <= DATE(p_endDate);
+    INSERT INTO Orh_Hol_WorkingCalendarsDay (BeginDay, EndDay, Description, Remarks, IsHoliday, Hours, Shift1Start, Shift1End,
+        Shift2Start, Shift2End, SchedulingType, fk_WorkingCalendarsDayTypeID, fk_WorkingCalendarsDayWorkingCalendarID)
+    SELECT d.BeginDay, d.EndDay, d.Description, d.Remarks, d.IsHoliday, d.Hours, d.Shift1Start, d.Shift1End, d.Shift2Start,
+           d.Shift2End, d.SchedulingType, d.fk_WorkingCalendarsDayTypeID, r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
+      FROM Orh_Hol_WorkingCalendarsDay d
+      JOIN R_Hol_WorkingCalendar_WorkCenter r ON FIND_IN_SET(r.fk_HolWorkingCalendarWorkCenterWorkCenterID, p_workCenters) > 0
+            AND r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID <> p_calendarID
+     WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(d.BeginDay) >= DATE(p_beginDate) AND DATE(d.EndDay) <= DATE(p_endDate);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarsDays_GetOpenningLimitsByDates
+GO
+-- Earliest shift starts and latest shift ends of the calendar days in the range.
+CREATE PROCEDURE I_WorkingCalendarsDays_GetOpenningLimitsByDates(p_calendarID INT, p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    SELECT MIN(d.Shift1Start) AS minBegin1, MAX(d.Shift1End) AS maxEnd1, MIN(d.Shift2Start) AS minBegin2, MAX(d.Shift2End) AS maxEnd2
+      FROM Orh_Hol_WorkingCalendarsDay d
+     WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+       AND DATE(d.BeginDay) <= DATE(p_dateEnd) AND DATE(d.EndDay) >= DATE(p_dateBegin);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarsDays_GetOpenningLimitsForAllCentersByDates
+GO
+CREATE PROCEDURE I_WorkingCalendarsDays_GetOpenningLimitsForAllCentersByDates(p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    SELECT MIN(d.Shift1Start) AS minBegin1, MAX(d.Shift1End) AS maxEnd1, MIN(d.Shift2Start) AS minBegin2, MAX(d.Shift2End) AS maxEnd2
+      FROM Orh_Hol_WorkingCalendarsDay d
+     WHERE DATE(d.BeginDay) <= DATE(p_dateEnd) AND DATE(d.EndDay) >= DATE(p_dateBegin);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarsDays_GetOpenningLimitsByDatesForAllUserCenters
+GO
+-- Over the calendars of the user's work centre and the centres below it.
+CREATE PROCEDURE I_WorkingCalendarsDays_GetOpenningLimitsByDatesForAllUserCenters(p_userID INT, p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    SELECT MIN(d.Shift1Start) AS minBegin1, MAX(d.Shift1End) AS maxEnd1, MIN(d.Shift2Start) AS minBegin2, MAX(d.Shift2End) AS maxEnd2
+      FROM Orh_Hol_WorkingCalendarsDay d
+      JOIN R_Hol_WorkingCalendar_WorkCenter r ON r.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+      JOIN Gen_AdministrationItem c ON c.pk_AdmID = r.fk_HolWorkingCalendarWorkCenterWorkCenterID
+      JOIN Gen_User u ON u.pk_UserID = p_userID
+      JOIN Orh_Emp_Employee ue ON ue.pk_EmpID = u.fk_UserEmployeeID
+     WHERE (c.pk_AdmID = ue.fk_EmpWorkCenterID OR c.fk_AdmParentID = ue.fk_EmpWorkCenterID)
+       AND DATE(d.BeginDay) <= DATE(p_dateEnd) AND DATE(d.EndDay) >= DATE(p_dateBegin);
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarsDays_GetOpenningAndRealityLimitsByDates
+GO
+-- The opening limits widened by the realities recorded on the calendar in the range.
+CREATE PROCEDURE I_WorkingCalendarsDays_GetOpenningAndRealityLimitsByDates(p_calendarID INT, p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    SELECT LEAST(COALESCE(MIN(l.b1), '9999-12-31'), COALESCE(MIN(l.rb), '9999-12-31')) AS minBegin1,
+           NULLIF(GREATEST(COALESCE(MAX(l.e1), '1000-01-01'), COALESCE(MAX(l.re), '1000-01-01')), '1000-01-01') AS maxEnd1,
+           MIN(l.b2) AS minBegin2, MAX(l.e2) AS maxEnd2
+      FROM (SELECT d.Shift1Start AS b1, d.Shift1End AS e1, d.Shift2Start AS b2, d.Shift2End AS e2, NULL AS rb, NULL AS re
+              FROM Orh_Hol_WorkingCalendarsDay d
+             WHERE d.fk_WorkingCalendarsDayWorkingCalendarID = p_calendarID
+               AND DATE(d.BeginDay) <= DATE(p_dateEnd) AND DATE(d.EndDay) >= DATE(p_dateBegin)
+            UNION ALL
+            SELECT NULL, NULL, NULL, NULL, r.Start, r.`End` FROM Orh_Sch_EmployeeScheduleReality r
+             WHERE r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND r.Start < r.`End`
+               AND DATE(r.DayDate) BETWEEN DATE(p_dateBegin) AND DATE(p_dateEnd)) l
+    HAVING COUNT(*) > 0;
+END
+GO
+DROP PROCEDURE IF EXISTS I_WorkingCalendarsDays_GetOpenningAndRealityLimitsByDat_108e885e
+GO
+CREATE PROCEDURE I_WorkingCalendarsDays_GetOpenningAndRealityLimitsByDat_108e885e(p_dateBegin DATETIME, p_dateEnd DATETIME)
+BEGIN
+    SELECT LEAST(COALESCE(MIN(l.b1), '9999-12-31'), COALESCE(MIN(l.rb), '9999-12-31')) AS minBegin1,
+           NULLIF(GREATEST(COALESCE(MAX(l.e1), '1000-01-01'), COALESCE(MAX(l.re), '1000-01-01')), '1000-01-01') AS maxEnd1,
+           MIN(l.b2) AS minBegin2, MAX(l.e2) AS maxEnd2
+      FROM (SELECT d.Shift1Start AS b1, d.Shift1End AS e1, d.Shift2Start AS b2, d.Shift2End AS e2, NULL AS rb, NULL AS re
+              FROM Orh_Hol_WorkingCalendarsDay d
+             WHERE DATE(d.BeginDay) <= DATE(p_dateEnd) AND DATE(d.EndDay) >= DATE(p_dateBegin)
+            UNION ALL
+            SELECT NULL, NULL, NULL, NULL, r.Start, r.`End` FROM Orh_Sch_EmployeeScheduleReality r
+             WHERE r.Start < r.`End` AND DATE(r.DayDate) BETWEEN DATE(p_dateBegin) AND DATE(p_dateEnd)) l
+    HAVING COUNT(*) > 0;
+END
+GO
+-- ===================================================================== holiday requests
+DROP PROCEDURE IF EXISTS I_HolidayRequests_GetAbsenceTable
+GO
+-- Authorised (status 5) holiday and absence requests overlapping the range, of the employees of
+-- the work centre and the centres below it. HolidayRequestType 1 is an absence measured in
+-- hours, 2 a holiday.
+CREATE PROCEDURE I_HolidayRequests_GetAbsenceTable(p_begin DATETIME, p_end DATETIME, p_workCenterID INT)
+BEGIN
+    SELECT h.pk_HolidaysRequestID, h.fk_HolidaysRequestEmployeeID AS EmployeeID, h.BeginDate, h.EndDate,
+           IF(h.TimeMeasureUnit = 'H', 1, 2) AS HolidayRequestType, e.Name AS EmployeeName, e.Surname AS EmployeeSurname,
+           wc.pk_AdmID AS WorkCenterID, wc.Name AS WorkCenterName
+      FROM Orh_Hol_HolidaysRequest h
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = h.fk_HolidaysRequestEmployeeID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = e.fk_EmpWorkCenterID
+     WHERE h.Status = 5 AND DATE(h.BeginDate) <= DATE(p_end) AND DATE(h.EndDate) >= DATE(p_begin)
+       AND (e.fk_EmpWorkCenterID = p_workCenterID OR wc.fk_AdmParentID = p_workCenterID)
+     ORDER BY e.Surname, e.Name, h.BeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_HolidayRequests_GetAllCentersAbsenceTable
+GO
+CREATE PROCEDURE I_HolidayRequests_GetAllCentersAbsenceTable(p_from DATETIME, p_to DATETIME)
+BEGIN
+    SELECT h.pk_HolidaysRequestID, h.fk_HolidaysRequestEmployeeID AS EmployeeID, h.BeginDate, h.EndDate,
+           IF(h.TimeMeasureUnit = 'H', 1, 2) AS HolidayRequestType, e.Name AS EmployeeName, e.Surname AS EmployeeSurname,
+           wc.pk_AdmID AS WorkCenterID, wc.Name AS WorkCenterName
+      FROM Orh_Hol_HolidaysRequest h
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = h.fk_HolidaysRequestEmployeeID
+      LEFT JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = e.fk_EmpWorkCenterID
+     WHERE h.Status = 5 AND DATE(h.BeginDate) <= DATE(p_to) AND DATE(h.EndDate) >= DATE(p_from)
+     ORDER BY wc.Name, e.Surname, e.Name, h.BeginDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_HolidayRequests_GetAllUserCentersAbsenceTable
+GO
+CREATE PROCEDURE I_HolidayRequests_GetAllUserCentersAbsenceTable(p_userID INT, p_from DATETIME, p_to DATETIME)
+BEGIN
+    SELECT h.pk_HolidaysRequestID, h.fk_HolidaysRequestEmployeeID AS EmployeeID, h.BeginDate, h.EndDate,
+           IF(h.TimeMeasureUnit = 'H', 1, 2) AS HolidayRequestType, e.Name AS EmployeeName, e.Surname AS EmployeeSurname,
+           wc.pk_AdmID AS WorkCenterID, wc.Name AS WorkCenterName
+      FROM Orh_Hol_HolidaysRequest h
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = h.fk_HolidaysRequestEmployeeID
+      JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = e.fk_EmpWorkCenterID
+      JOIN Gen_User u ON u.pk_UserID = p_userID
+      JOIN Orh_Emp_Employee ue ON ue.pk_EmpID = u.fk_UserEmployeeID
+     WHERE h.Status = 5 AND DATE(h.BeginDate) <= DATE(p_to) AND DATE(h.EndDate) >= DATE(p_from)
+       AND (wc.pk_AdmID = ue.fk_EmpWorkCenterID OR wc.fk_AdmParentID = ue.fk_EmpWorkCenterID)
+     ORDER BY wc.Name, e.Surname, e.Name, h.BeginDate;
+END
+GO
+-- ===================================================================== employee in/out
+DROP PROCEDURE IF EXISTS I_EmployeeInOut_ListByWorkCenter
+GO
+-- Working percentage of the employees contracted at the work centre and still in.
+CREATE PROCEDURE I_EmployeeInOut_ListByWorkCenter(p_workCenterID INT)
+BEGIN
+    SELECT io.fk_EmployeeInOutEmployeeId AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           io.pk_EmployeeInOutInDate AS InDate, io.OutDate, io.DailyPercent
+      FROM Orh_Emp_EmployeeInOut io JOIN Orh_Emp_Employee e ON e.pk_EmpID = io.fk_EmployeeInOutEmployeeId
+     WHERE io.fk_EmployeeInOutEmpContractCenterID = p_workCenterID AND io.OutDate IS NULL
+     ORDER BY e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeInOut_ListByWorkCenterByDates
+GO
+CREATE PROCEDURE I_EmployeeInOut_ListByWorkCenterByDates(p_workCenterID INT, p_begin DATETIME, p_end DATETIME)
+BEGIN
+    SELECT io.fk_EmployeeInOutEmployeeId AS EmpID, e.Name AS EmpName, e.Surname AS EmpSurname,
+           io.pk_EmployeeInOutInDate AS InDate, io.OutDate, io.DailyPercent
+      FROM Orh_Emp_EmployeeInOut io JOIN Orh_Emp_Employee e ON e.pk_EmpID = io.fk_EmployeeInOutEmployeeId
+     WHERE io.fk_EmployeeInOutEmpContractCenterID = p_workCenterID
+       AND io.pk_EmployeeInOutInDate <= p_end AND (io.OutDate IS NULL OR io.OutDate >= p_begin)
+     ORDER BY e.Surname, e.Name, io.pk_EmployeeInOutInDate;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeInOut_GetInfoForAllCentersEmployeesTree
+GO
+-- Employees in during the range, by contract work centre, for the tree. The key parameter is
+-- accepted for the call's shape; names are stored as they are.
+CREATE PROCEDURE I_EmployeeInOut_GetInfoForAllCentersEmployeesTree(p_begin DATETIME, p_end DATETIME, p_key TEXT)
+BEGIN
+    SELECT io.fk_EmployeeInOutEmpContractCenterID AS WorkCenterID, wc.Name AS WorkCenterName,
+           io.fk_EmployeeInOutEmployeeId AS EmployeeID, e.Name AS EmployeeName, e.Surname AS EmployeeSurname,
+           io.pk_EmployeeInOutInDate AS InDate
+      FROM Orh_Emp_EmployeeInOut io
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = io.fk_EmployeeInOutEmployeeId
+      JOIN Gen_AdministrationItem wc ON wc.pk_AdmID = io.fk_EmployeeInOutEmpContractCenterID
+     WHERE io.pk_EmployeeInOutInDate <= p_end AND (io.OutDate IS NULL OR io.OutDate >= p_begin)
+     ORDER BY io.fk_EmployeeInOutEmpContractCenterID, e.Surname, e.Name;
+END
+GO
+DROP PROCEDURE IF EXISTS I_EmployeeInOut_GetInfoByEmployeeStatus
+GO
+CREATE PROCEDURE I_EmployeeInOut_GetInfoByEmployeeStatus(p_empStatus CHAR(1), p_key TEXT)
+BEGIN
+    SELECT e.pk_EmpID, e.Name AS EmpName, e.Surname AS EmpSurname, ir.Name AS InReasonName, orr.Name AS OutReasonName,
+           ct.Name AS ContractTypeName, cc.Name AS ContractCenterName, io.DailyPercent,
+           io.pk_EmployeeInOutInDate AS InDate, io.OutDate
+      FROM Orh_Emp_Employee e
+      JOIN Orh_Emp_EmployeeInOut io ON io.fk_EmployeeInOutEmployeeId = e.pk_EmpID
+      LEFT JOIN Gen_AdministrationItem ir ON ir.pk_AdmID = io.fk_EmployeeInOutInReasonID
+      LEFT JOIN Gen_AdministrationItem orr ON orr.pk_AdmID = io.fk_EmployeeInOutOutReasonID
+      LEFT JOIN Gen_AdministrationItem ct ON ct.pk_AdmID = io.fk_EmployeeInOutEmpContractTypeID
+      LEFT JOIN Gen_AdministrationItem cc ON cc.pk_AdmID = io.fk_EmployeeInOutEmpContractCenterID
+     WHERE e.Status = p_empStatus
+     ORDER BY e.Surname, e.Name, io.pk_EmployeeInOutInDate;
 END
 GO

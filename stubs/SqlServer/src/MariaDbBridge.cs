@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 
@@ -383,10 +384,17 @@ namespace SqlServerStandIn
         }
 
         /// <summary>SQL Server takes names of up to 128 characters, MariaDB 64: a longer procedure name
-        /// is created in the database script under its first 64 characters.</summary>
+        /// is created in the database script as its first 55 characters, '_' and the first 8 hex digits
+        /// of the MD5 of the whole name, so that names alike in their first 64 characters stay apart.</summary>
         private static string MariaDbName(string name)
         {
-            return name.Length > 64 ? name.Substring(0, 64) : name;
+            if (name.Length <= 64)
+                return name;
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(Encoding.ASCII.GetBytes(name));
+                return name.Substring(0, 55) + "_" + BitConverter.ToString(hash, 0, 4).Replace("-", "").ToLowerInvariant();
+            }
         }
 
         private static bool IsSqlServerOnly(string procedure)

@@ -9,13 +9,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Configuration;
 
-using Neo.classes.debug;
-using Neo.forms.tablas.datos.main;
-using Neo.forms.tablas.datos.university;
 using Neo.classes.application;
 using System.Reflection;
 using Neo.classes;
-using Neo.classes.constantes;
 using System.Configuration.Assemblies;
 using integradbaccess;
 using integradbaccess.util;
@@ -105,7 +101,7 @@ namespace Neo.forms.application.database
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            this.imageList.Images.Add(global::Neo.Properties.Resources._16_DATABASE);
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList.Images.SetKeyName(0, "data.png");
             // 

@@ -9,7 +9,6 @@ using Infragistics.Win.Misc;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
-using IntegraDBAccess.criteria.impl;
 using NeoUtils;
 using ZalnoTra;
 using IntegraDBAccess.Core;

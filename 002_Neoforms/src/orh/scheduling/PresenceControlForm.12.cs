@@ -14,8 +14,6 @@ using Infragistics.Win.UltraWinTabControl;
 using integradbaccess;
 using integradbaccess.util;
 using integradbaccess.Domain;
-using integradbaccess.Services;
-using integradbaccess.Services.Hr;
 using integradbaccess.DataAccess;
 using NeoUtils;
 
@@ -39,7 +37,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private DataTable CreateAllCentersRealityTable(List<integradbaccess.Domain.Orh_Sch_EmployeeScheduleReality> selectedDayReality)
         {
-            Log.Write("PresenceControlForm.CreateAllCentersRealityTable()", Log.Level.Debug);
+            Log.Write("PresenceControlForm.CreateAllCentersRealityTable()", Log.DEBUG);
 
             DataTable realities = new DataTable();
 

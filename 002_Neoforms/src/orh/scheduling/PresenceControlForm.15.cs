@@ -9,8 +9,7 @@ using ZalnoTra;
 using NeoUtils;
 using IntegraDBAccess.Core;
 using IntegraDBAccess;
-using integradbaccess.print;
-using integradbaccess.Exceptions; using integradbaccess.Domain;using integradbaccess.DataAccess;
+using integradbaccess.Domain;using integradbaccess.DataAccess;
 using integradbaccess.util;
 using Infragistics.Win.UltraWinChart;
 

@@ -12,9 +12,7 @@ using Neo.forms;
 using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
-using Neo.forms.orh.vacation;
 using Infragistics.Win.UltraWinListView;
-using Neo.images;
 using Infragistics.Win.UltraWinSchedule;
 
 namespace Neo.forms.orh.scheduling

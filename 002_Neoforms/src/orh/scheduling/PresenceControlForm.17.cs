@@ -1,6 +1,5 @@
 #region
 using System;
-using Neo.forms.common;
 #endregion
 
 namespace Neo.forms.orh.scheduling

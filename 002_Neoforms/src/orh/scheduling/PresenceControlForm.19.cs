@@ -27,9 +27,7 @@ using Infragistics.Win.UltraWinStatusBar;
 using ZalnoTra;
 using integradbaccess.util;
 using integradbaccess.DataAccess;
-using integradbaccess.Repositories;
 using integradbaccess.Domain;
-using integradbaccess.communication;
 using IntegraDBAccess.Core;
 using NeoUtils;
 

@@ -4,9 +4,6 @@ using System.Xml.XPath;
 using System.Resources;
 using System.Reflection;
 
-using integradbaccess.dataaccess;
-using integradbaccess.datamanager;
-using integradbaccess.businessobjects;
 using integradbaccess.util;
 
 namespace Neo.forms.orh.scheduling
@@ -14,7 +11,6 @@ namespace Neo.forms.orh.scheduling
 	public partial class PresenceControlForm : System.Windows.Forms.Form
 	{
 
-		private System.Resources.ResourceManager rm;
 
 		private void InitializeLabels()
 		{

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using integradbaccess;
 using integradbaccess.util;
-using integradbaccess.gantt;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;

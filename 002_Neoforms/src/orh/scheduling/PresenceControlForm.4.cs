@@ -178,7 +178,7 @@ namespace Neo.forms.orh.scheduling
                         message = message.Replace("$HOURS$", hoursToPay.ToString());
 
                         DialogResult result = NeoMessage.Show(
-                            MessageType.Question,
+                            NeoMessage.QUESTION_BOX,
                             "",
                             "",
                             message,
@@ -287,7 +287,7 @@ namespace Neo.forms.orh.scheduling
                                     message = message.Replace("$MONEY$", moneyToPay.ToString());
 
                                     DialogResult result = NeoMessage.Show(
-                                        MessageType.Question,
+                                        NeoMessage.QUESTION_BOX,
                                         "",
                                         "",
                                         message,
@@ -422,7 +422,7 @@ namespace Neo.forms.orh.scheduling
                                     message = message.Replace("$MONEY$", moneyToPay.ToString());
 
                                     DialogResult result = NeoMessage.Show(
-                                        MessageType.Question,
+                                        NeoMessage.QUESTION_BOX,
                                         "",
                                         "",
                                         message,

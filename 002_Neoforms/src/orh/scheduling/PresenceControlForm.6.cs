@@ -430,7 +430,7 @@ namespace Neo.forms.orh.scheduling
 				Program.IncWaitCursor();
 				neoUltraGrid1.ExportToExcel(saveExcelDialog.FileName);
 				Program.DecWaitCursor();
-				if (NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.IconTypes.Question, "", "", PresenceControlForm_str_strExportToExcelMessage,
+				if (NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, "", "", PresenceControlForm_str_strExportToExcelMessage,
 					this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
 					// The file is opened only if the export actually produced it.

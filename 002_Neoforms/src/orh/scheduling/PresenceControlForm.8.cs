@@ -504,7 +504,7 @@ namespace Neo.forms.orh.scheduling
             // employee's name.
             question = question.Replace("$NAME$", name);
 
-            if (NeoMessage.Show(NeoMessage.MessageType.QUESTION, "", "", question, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", question, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
                 using (new NHSession())
                 {

@@ -23,7 +23,6 @@ namespace Neo.forms.orh.scheduling
     using integradbaccess.Core;
     using IntegraDBAccess.Core;
     using Infragistics.Win;
-    using Neo.Utils;
 
     public partial class PresenceControlForm : Form
     {

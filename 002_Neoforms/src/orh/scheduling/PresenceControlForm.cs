@@ -26,8 +26,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using ZalnoTra;
 using NeoUtils;
-using Neo.DataAccess;
-using Neo.ApplicationServices;
 
 namespace Neo.forms.orh.scheduling
 {

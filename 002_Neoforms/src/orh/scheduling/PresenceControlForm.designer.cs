@@ -5,13 +5,10 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using Neo.Application.Utility;
 using NeoUtils;
 using Infragistics.Win.UltraWinGrid;
 using System.Drawing;
 using Infragistics.Win.Misc;
-using NeoUtils.Resource;
-using hwdatacapture.util;
 
 namespace Neo.forms.orh.scheduling {
   public partial class PresenceControlForm : Form {

@@ -4,7 +4,6 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using System.Reflection;
 using System.Resources;
-using JallaRa.Kernel.translator;
 
 namespace Neo.forms.orh.scheduling
 {

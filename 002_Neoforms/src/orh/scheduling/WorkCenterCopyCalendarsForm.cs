@@ -50,7 +50,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void InitializeLabels()
         {
-            Log.Write("WorkCenterCopyCalendarsForm.InitializeLabels()", (int)Log.LOGTAGS.DEBUG);
+            Log.Write("WorkCenterCopyCalendarsForm.InitializeLabels()", Log.DEBUG);
 
             System.Reflection.Assembly rmAssembly = System.Reflection.Assembly.Load("labels");
 
@@ -87,7 +87,7 @@ namespace Neo.forms.orh.scheduling
         #region LoadI18N
         private void LoadI18N()
         {
-            Log.Write("WorkCenterCopyCalendarsForm.LoadI18N", (int)Log.LOGTAGS.DEBUG);
+            Log.Write("WorkCenterCopyCalendarsForm.LoadI18N", Log.DEBUG);
 
             this.Text = WorkCenterCopyCalendarsForm_Title;
 
@@ -110,7 +110,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         public WorkCenterCopyCalendarsForm()
         {
-            Log.Write("WorkCenterCopyCalendarsForm Constructor", (int)Log.LOGTAGS.DEBUG);
+            Log.Write("WorkCenterCopyCalendarsForm Constructor", Log.DEBUG);
             // Controls must exist before labels are applied and lists are filled. InitializeLabels
             // must run before LoadI18N, which reads the strings it loads.
             InitializeComponent();
@@ -125,7 +125,7 @@ namespace Neo.forms.orh.scheduling
 
         public WorkCenterCopyCalendarsForm(DataTable workCentersTable)
         {
-            Log.Write("WorkCenterCopyCalendarsForm Constructor", (int)Log.LOGTAGS.DEBUG);
+            Log.Write("WorkCenterCopyCalendarsForm Constructor", Log.DEBUG);
             // This must be set before binding, because both bind methods choose between the
             // database and this table by checking it for null.
             _workCentersTable = workCentersTable;
@@ -147,7 +147,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void BindWorkCenters()
         {
-           Log.Write("WorkCenterSchedulingForm.BindWorkCenters()", (int)Log.LOGTAGS.DEBUG);
+           Log.Write("WorkCenterSchedulingForm.BindWorkCenters()", Log.DEBUG);
             cmbWorkCenter.ClearItems();
             if (_workCentersTable == null)
             {
@@ -212,7 +212,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void BindWorkCentersCheckedList()
         {
-            Log.Write("WorkCenterSchedulingForm.BindWorkCentersCheckedList()", (int)Log.LOGTAGS.DEBUG);
+            Log.Write("WorkCenterSchedulingForm.BindWorkCentersCheckedList()", Log.DEBUG);
 
             ultraListView.View = UltraListViewStyle.List;
             ultraListView.ViewSettingsList.CheckBoxStyle = CheckBoxStyle.CheckBox;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
-using RaldaVo.core;
 using Infragistics.Win;
 using System.Globalization;
 using integradbaccess;
@@ -29,7 +28,7 @@ namespace Neo.forms.orh.scheduling
         /// <returns></returns>
         private DataTable CreateScheduleTable(List<Orh_Sch_EmployeeScheduleRequest> selectedDayRequests, DataTable closedTable)
         {
-            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTable()", LogEvents.DEBUG);
+            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTable()", Log.DEBUG);
             DataTable mySourceTable = new DataTable();
 
             DataColumn dataColumn;

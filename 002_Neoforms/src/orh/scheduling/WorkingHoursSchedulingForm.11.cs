@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
-using integradbaccess.DataAccess.DataFilters;
 using integradbaccess.Core;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
@@ -32,8 +31,6 @@ namespace Neo.forms.orh.scheduling
         private string WorkingHoursSchedulingForm_lbl_lblEmployeeInOtherCenterFest;
         private string WorkingHoursSchedulingForm_lbl_lblEmployeeInOtherCenterNoct;
         private string WorkingHoursSchedulingForm_lbl_lblBelongTo;
-        private Gen_AdministrationItem _workCenter;
-        private Orh_Hol_WorkingCalendar _workingCalendar;
 
         /// <summary>
         /// Builds one row for each employee and week between begin and end for the current work

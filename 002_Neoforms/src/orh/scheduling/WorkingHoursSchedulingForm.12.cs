@@ -6,11 +6,8 @@ using integradbaccess.Domain;
 using integradbaccess.util;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.controllers.securityadministration.userpermissions;
 using integradbaccess.Core;
 using IntegraDBAccess.Core;
-using Neo.translation.forms.integraspecialfieldform;
-using Neo.translation;
 
 namespace Neo.forms.orh.scheduling
 {
@@ -24,7 +21,7 @@ namespace Neo.forms.orh.scheduling
         /// <param name="end">Fin de semana</param>
         /// <returns>DataTable con los datos del resumen</returns>
         private DataTable CreateSummaryTable(int userID, DateTime begin, DateTime end) {
-            Log.Write("WorkingHoursSchedulingForm.CreateSummaryTable() (by userID)", LogType.DEBUG);
+            Log.Write("WorkingHoursSchedulingForm.CreateSummaryTable() (by userID)", Log.DEBUG);
             // The column names are what the grid and the other code address. The hour columns are
             // Double so that the totals below can be summed, and the week number is Int32.
             DataTable data = new DataTable();

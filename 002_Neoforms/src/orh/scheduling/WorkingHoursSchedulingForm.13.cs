@@ -15,7 +15,6 @@ using integradbaccess.util;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using System.Data.SqlClient;
-using Infragistics.Win.UltraWinMonthViewMulti;
 using NeoUtils;
 
 namespace Neo.forms.orh.scheduling
@@ -31,7 +30,7 @@ namespace Neo.forms.orh.scheduling
 		/// </summary>
         private DataTable CreateGroupedSummaryTable(DateTime begin, DateTime end)
         {
-            Log.Write("WorkingHoursSchedulingForm.CreateGroupedSummaryTable()", IntegraDBAccess.util.EventType.Info);
+            Log.Write("WorkingHoursSchedulingForm.CreateGroupedSummaryTable()", Log.DEBUG);
 
             DataTable retorno;
 
@@ -434,7 +433,7 @@ namespace Neo.forms.orh.scheduling
 		/// </summary>
         private void ExpandScheduling()
         {
-            Log.Write("WorkingHoursSchedulingForm.ExpandScheduling()", IntegraDBAccess.util.EventType.Info);
+            Log.Write("WorkingHoursSchedulingForm.ExpandScheduling()", Log.DEBUG);
 
             if (_workingCalendar != null) {
                 // The copy dialog gets the calendar info, the center and calendar IDs, and the

@@ -11,10 +11,7 @@ using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using es.ixravia.orh.Win32.Utils;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinMonthViewMulti;
-using es.ixravia.hs.data.Integra;
 
 namespace Neo.forms.orh.scheduling
 {
@@ -37,7 +34,7 @@ namespace Neo.forms.orh.scheduling
             //Siempre tiene que haber un calendario laboral seleccionado       
             if (null == _workCenter)
             {
-                NeoMessage.ShowInfo("", str_strNoWorkingCenterSelected);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoWorkingCenterSelected);
                 return;
             }
 
@@ -88,7 +85,7 @@ namespace Neo.forms.orh.scheduling
             //Comprobamos que las fechas estén dentro del rango permitido
             if (dateTimeBegin > dateTimeEnd)
             {
-                NeoMessage.ShowInfo("", str_strErrorInDateRanges);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorInDateRanges);
                 return;
             }
 
@@ -96,7 +93,7 @@ namespace Neo.forms.orh.scheduling
             // format in place of $DATE$.
             if (dateTimeBegin < _setupDate)
             {
-                string message = str_strDateTooEarly;
+                string message = WorkingHoursSchedulingForm_str_strDateTooEarly;
                 message = message.Replace("$DATE$", _setupDate.ToShortDateString());
                 NeoMessage.ShowInfo("", message);
                 return;
@@ -106,7 +103,7 @@ namespace Neo.forms.orh.scheduling
             // year is accepted. Viewed in 2024, 2025-12-31 passes and 2026-01-01 is rejected.
             if (dateTimeEnd.Year > DateTime.Today.AddYears(1).Year)
             {
-                string message = str_strDateTooLate;
+                string message = WorkingHoursSchedulingForm_str_strDateTooLate;
                 message = message.Replace("$YEAR$", DateTime.Today.AddYears(1).Year.ToString());
                 NeoMessage.ShowInfo("", message);
                 return;
@@ -116,7 +113,7 @@ namespace Neo.forms.orh.scheduling
             //Y que los turnos también lo estén
             if (startTime1 > endTime1 || startTime2 > endTime2 || (startTime2 >= startTime1 && startTime2 <= endTime1))
             {
-                NeoMessage.ShowInfo("", str_strErrorInShifts);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorInShifts);
                 return;
             }
 
@@ -143,12 +140,12 @@ namespace Neo.forms.orh.scheduling
             // the Count test below.
             if (_listEmpIds == null)
             {
-                NeoMessage.ShowInfo("", str_strNoEmployeeSelected);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoEmployeeSelected);
                 return;
             }
             if (_listEmpIds.Count == 0)
             {
-                NeoMessage.ShowInfo("", str_strNoEmployeeSelected);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoEmployeeSelected);
                 return;
             }
 
@@ -226,7 +223,7 @@ namespace Neo.forms.orh.scheduling
 
                                 RefreshList();
 
-                                NeoMessage.ShowInfo("", str_strCorrectSchedulePlanningInserted);
+                                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strCorrectSchedulePlanningInserted);
                             }
                         }
                         else if (DialogResult.Yes == result)
@@ -259,7 +256,7 @@ namespace Neo.forms.orh.scheduling
                                 }
                                 RefreshList();
 
-                                NeoUtils.NeoMessage.ShowInfo("", str_strCorrectSchedulePlanningInserted);
+                                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strCorrectSchedulePlanningInserted);
                             }
                         }
                     }
@@ -305,7 +302,7 @@ namespace Neo.forms.orh.scheduling
 
                     RefreshList();
 
-                    NeoUtils.NeoMessage.ShowInfo("", str_strCorrectSchedulePlanningInserted);
+                    NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strCorrectSchedulePlanningInserted);
                 }
             }
         }
@@ -326,7 +323,7 @@ namespace Neo.forms.orh.scheduling
             //Siempre tiene que haber un calendario laboral seleccionado       
             if (null == _workCenter)
             {
-                NeoUtils.NeoMessage.ShowInfo("", str_strNoWorkingCenterSelected);
+                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoWorkingCenterSelected);
                 return;
             }
 
@@ -349,7 +346,7 @@ namespace Neo.forms.orh.scheduling
             //Comprobamos que las fechas estén dentro del rango permitido
             if (dateTimeBegin > dateTimeEnd)
             {
-                NeoMessage.ShowInfo("", str_strErrorInDateRanges);
+                NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorInDateRanges);
                 return;
             }
 
@@ -375,17 +372,17 @@ namespace Neo.forms.orh.scheduling
 
                 if (_listEmpIds == null)
                 {
-                    NeoMessage.ShowInfo("", str_strNoEmployeeSelected);
+                    NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoEmployeeSelected);
                     return;
                 }
                 if (_listEmpIds.Count == 0)
                 {
-                    NeoMessage.ShowInfo("", str_strNoEmployeeSelected);
+                    NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoEmployeeSelected);
                     return;
                 }
-                if (NeoMessage.Show(MessageType.Question, "", "", str_strQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", WorkingHoursSchedulingForm_str_strQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
-                    if (NeoMessage.Show(MessageType.Question, "", "", str_strConfirmQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", WorkingHoursSchedulingForm_str_strConfirmQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         using (var session = new NHSession())
                         {
@@ -417,7 +414,7 @@ namespace Neo.forms.orh.scheduling
                             
                             RefreshList();
 
-                            NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                            NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                         }
                         else
                         {
@@ -436,7 +433,7 @@ namespace Neo.forms.orh.scheduling
                                 }
                                 RefreshList();
 
-                                NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                             }
                             else
                             {
@@ -450,9 +447,9 @@ namespace Neo.forms.orh.scheduling
             else if (cbWholeWeek.CheckState == CheckState.Checked)//Borrado para todos en ese rango de fechas
             {
 
-                if (NeoMessage.Show(MessageType.Question, "", "", str_strQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", WorkingHoursSchedulingForm_str_strQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
-                    if (NeoMessage.Show(MessageType.Question, "", "", str_strConfirmQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", WorkingHoursSchedulingForm_str_strConfirmQuestionDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // Here no employee list is passed, so the deletion is not limited to the
                         // employees checked in the tree.
@@ -484,7 +481,7 @@ namespace Neo.forms.orh.scheduling
                             }
                             RefreshList();
 
-                            NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                            NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                         }
                         else
                         {
@@ -503,7 +500,7 @@ namespace Neo.forms.orh.scheduling
                                 }
                                 RefreshList();
 
-                                NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                             }
                             else
                             {
@@ -532,7 +529,7 @@ namespace Neo.forms.orh.scheduling
             //Siempre tiene que haber un calendario laboral seleccionado       
             if (null == _workCenter)
             {
-                NeoUtils.NeoMessage.ShowInfo("", str_strNoWorkingCenterSelected);
+                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoWorkingCenterSelected);
                 return;
             }
 
@@ -582,17 +579,17 @@ namespace Neo.forms.orh.scheduling
             // The progress bar is reset to 1 here, but only on this early return.
             if (closedDays)
             {
-                NeoUtils.NeoMessage.ShowInfo("", str_strClosedScheduling);
+                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strClosedScheduling);
                 Program.SetProgressBarValue(1);
                 return;
             }
 
             List<int> listIds = new List<int>();
             listIds.Add(empID);
-            string message = str_strQuestionDeleteFromGrid;
+            string message = WorkingHoursSchedulingForm_str_strQuestionDeleteFromGrid;
             message = message.Replace("$NAME$", empName);
             message = message.Replace("$DAY$", date.ToShortDateString());
-            if (NeoMessage.Show(MessageType.Question, "", "", message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
                 DataTable dt;
                 using (var session = new NHSession())
@@ -607,7 +604,7 @@ namespace Neo.forms.orh.scheduling
                 {
                     RefreshList();
                     _needToReload = true;
-                    NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                    NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                 }
                 else
                 {
@@ -620,7 +617,7 @@ namespace Neo.forms.orh.scheduling
                         return;
                     }
                     else
-                        NeoUtils.NeoMessage.ShowInfo("", str_strErrorDeletingScheduling);
+                        NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorDeletingScheduling);
                 }
             }
         }
@@ -636,7 +633,7 @@ namespace Neo.forms.orh.scheduling
             //Siempre tiene que haber un calendario laboral seleccionado       
             if (null == _workCenter)
             {
-                NeoUtils.NeoMessage.ShowInfo("", str_strNoWorkingCenterSelected);
+                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strNoWorkingCenterSelected);
                 return;
             }
 
@@ -682,17 +679,17 @@ namespace Neo.forms.orh.scheduling
 
             if (closedDays)
             {
-                NeoUtils.NeoMessage.ShowInfo("", str_strClosedScheduling);
+                NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strClosedScheduling);
                 Program.SetProgressBarValue(1);
                 return;
             }
 
             List<int> listIds = new List<int>();
             listIds.Add(empID);
-            string message = str_strQuestionDeleteFromGrid;
+            string message = WorkingHoursSchedulingForm_str_strQuestionDeleteFromGrid;
             message = message.Replace("$NAME$", empName);
             message = message.Replace("$DAY$", date.ToShortDateString());
-            if (NeoMessage.Show(MessageType.Question, "", "", message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+            if (NeoMessage.Show(NeoMessage.QUESTION_BOX, "", "", message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
                 DataTable dt;
                 using (var session = new NHSession())
@@ -705,7 +702,7 @@ namespace Neo.forms.orh.scheduling
                 {
                     RefreshList();
                     _needToReload = true;
-                    NeoUtils.NeoMessage.ShowInfo("", str_strSuccessfulChange);
+                    NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strSuccessfulChange);
                 }
                 else
                 {
@@ -716,7 +713,7 @@ namespace Neo.forms.orh.scheduling
                         return;
                     }
                     else
-                        NeoUtils.NeoMessage.ShowInfo("", str_strErrorDeletingScheduling);
+                        NeoUtils.NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorDeletingScheduling);
                 }
             }
         }

@@ -12,7 +12,6 @@ using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
-using ZalnoTra.Forms;
 using NeoUtils;
 
 namespace Neo.forms.orh.scheduling

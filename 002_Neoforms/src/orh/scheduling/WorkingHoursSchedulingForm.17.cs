@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Windows.Forms;
-using Dalbetro.sgh.forms.calendarui;
-using Dalbetro.sgh.orh.report;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -14,9 +12,6 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
-using Neo.common.Controllers;
-using Neo.common.Controllers.ReportParameter;
-using Neo.utils;
 using NeoUtils;
 using Type = System.Type;
 
@@ -259,7 +254,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void PrintPreview()
         {
-            Log.Write("WorkingHoursSchedulingForm.PrintPreview()", LogPriorityEnum.Official);
+            Log.Write("WorkingHoursSchedulingForm.PrintPreview()", Log.DEBUG);
             // Starts from a clean document so settings from an earlier print or preview are not
             // carried over.
             ultraSchedulePrintDocument1.Reset(true);
@@ -283,7 +278,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void Print()
         {
-            Log.Write("WorkingHoursSchedulingForm.Print()", LogPriorityEnum.Official);
+            Log.Write("WorkingHoursSchedulingForm.Print()", Log.DEBUG);
 
             // Sets PrintStyle first, so the saved settings are loaded for the style of the current
             // view.
@@ -301,7 +296,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void InitializePrintDocumentWithDisplay()
         {
-            Log.Write("WorkingHoursSchedulingForm.InitializePrintDocumentWithDisplay()", LogPriorityEnum.Official);
+            Log.Write("WorkingHoursSchedulingForm.InitializePrintDocumentWithDisplay()", Log.DEBUG);
 
             // The calendar view prints day by day and keeps non-working days, so the printout
             // covers every date shown.
@@ -328,7 +323,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         public static void LoadSavedPrintStyleSettings(UltraSchedulePrintDocument printDocument, SchedulePrintStyle printStyle)
         {
-            Log.Write("WorkingHoursSchedulingForm.LoadSavedPrintStyleSettings()", LogPriorityEnum.Official);
+            Log.Write("WorkingHoursSchedulingForm.LoadSavedPrintStyleSettings()", Log.DEBUG);
 
             // Reset clears every earlier setting, including any option set before this call.
             // Callers must apply their own options after this method returns.
@@ -385,7 +380,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void RefreshData()
         {
-            Log.Write("WorkingHoursSchedulingForm.RefreshData()", LogPriorityEnum.Official);
+            Log.Write("WorkingHoursSchedulingForm.RefreshData()", Log.DEBUG);
 
             // The progress bar is set at the start and again at the end, even when nothing is
             // loaded.

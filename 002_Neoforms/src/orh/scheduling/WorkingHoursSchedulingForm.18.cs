@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 using ZalnoTra;
 using NeoUtils;
 using IntegraDBAccess.Core;
@@ -40,16 +41,16 @@ namespace Neo.forms.orh.scheduling
 
         private bool _addingEmps;
 
-        private DateTime _clickedDay;
+        private DateTime _clickedDay = DateTime.Today;
 
-        private List<integradbaccess.Domain.Orh_Emp_EmployeeInOut> _listEmployeesInOut;
+        private List<integradbaccess.Domain.Orh_Emp_EmployeeInOut> _listEmployeesInOut = new List<integradbaccess.Domain.Orh_Emp_EmployeeInOut>();
 
-        private string _notPlannifiedEmps; // A Emp-Dia , si finalmente no se crean solicitudes para todo el rango no se insertan los datos en la base.
+        private string _notPlannifiedEmps = ""; // A Emp-Dia , si finalmente no se crean solicitudes para todo el rango no se insertan los datos en la base.
 
-        private DateTime _displayedBegin;
-        private DateTime _displayedEnd;
+        private DateTime _displayedBegin = new DateTime();
+        private DateTime _displayedEnd = new DateTime();
 
-        private bool _expandAll; // Si es true, cuando se hace el refresh de la lista, se expanden todos los nodos
+        private bool _expandAll = true; // Si es true, cuando se hace el refresh de la lista, se expanden todos los nodos
 
         #endregion
 

@@ -19,9 +19,7 @@ namespace Neo.forms.orh.scheduling {
 	using integradbaccess.Core;
 	using integradbaccess.Domain;
 	using integradbaccess.DataAccess;
-	using integradbaccess.DataAccess.Reporting;
 	using integradbaccess.util;
-	using integradbaccess.Domain.Orh_Hol;
 
 
 	public partial class WorkingHoursSchedulingForm : Form	{

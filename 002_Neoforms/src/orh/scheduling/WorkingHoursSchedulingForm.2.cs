@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using JallaRa;
-using Utilidades;
 using System.Reflection;
-using Neo.ApplicationServices;
-using NeoUtilities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Neo.Utilities;
 
 using IntegraDBAccess;
 

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 using Infragistics.Win.UltraWinTree;
 using IntegraDBAccess.Core;
 using NeoUtils;

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using ILOG.Views;
 using ILOG.Views.Gantt;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 using NeoUtils;
 using ZalnoTra;
 using JallaRa;
@@ -655,7 +656,7 @@ namespace Neo.forms.orh.scheduling {
 		#region Evento de exportar a Excel
 		private void neoUltraGrid1_exportToExcelEvent(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnExportCompetences_Click", LogLevel.INFORMATION);
+			Log.Write("EmployeeForm.btnExportCompetences_Click", Log.DEBUG);
 			
 			if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
 			{
@@ -747,7 +748,7 @@ namespace Neo.forms.orh.scheduling {
 		#region Evento clickCellButton
 		private void neoUltraGrid1_clickCellButtonEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
 		{
-			Log.Write("WorkingHoursSchedulingForm.neoUltraGrid1_clickCellButtonEvent()", LogLevel.INFORMATION);
+			Log.Write("WorkingHoursSchedulingForm.neoUltraGrid1_clickCellButtonEvent()", Log.DEBUG);
 			// Deleting works on the row's employee, date and calendar, not on the button cell's
 			// own value.
 			if (_selectedView == 3 || _selectedView == TABLE_ALL_REQUESTS_VIEW)

@@ -5,7 +5,6 @@ using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using Neo;
-using Neo.masterpages.panels.progressbar;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,10 +15,7 @@ using NeoUtils;
 using System.Drawing.Printing;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.ApplicationManager;
-using Neo.ApplicationManager.Wrapper;
 using System.Globalization;
-using Neo.forms.util;
 
 
 namespace Neo.forms.orh.scheduling

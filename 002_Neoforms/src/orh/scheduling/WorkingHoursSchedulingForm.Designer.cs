@@ -1,11 +1,58 @@
 using System;
-using Neo.ApplicationManager;
 using ZalnoTra;
 
 namespace Neo.forms.orh.scheduling
 {
     public partial class WorkingHoursSchedulingForm
     {
+        private System.ComponentModel.IContainer components = null;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
+        private Infragistics.Win.UltraWinDock.UltraDockManager ultraDockManager1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControl1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControlRight;
+        private Infragistics.Win.UltraWinSchedule.UltraCalendarInfo ultraCalendarInfo1;
+        private Infragistics.Win.UltraWinSchedule.UltraCalendarLook ultraCalendarLook1;
+        private Infragistics.Win.UltraWinSchedule.UltraDayView ultraDayView1;
+        private Infragistics.Win.UltraWinSchedule.UltraWeekView ultraWeekView1;
+        private Infragistics.Win.UltraWinSchedule.UltraMonthViewSingle ultraMonthViewSingle1;
+        private Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti ultraMonthViewMulti1;
+        private Infragistics.Win.UltraWinSchedule.UltraSchedulePrintDocument ultraSchedulePrintDocument1;
+        private Infragistics.Win.Printing.UltraPrintPreviewDialog ultraPrintPreviewDialog1;
+        private System.Windows.Forms.PrintDialog printDialog1;
+        private System.Windows.Forms.SaveFileDialog saveExcelDialog;
+        private System.Windows.Forms.ContextMenuStrip cMenu;
+        private Infragistics.Win.Misc.UltraGridBagLayoutPanel ultraGridBagLayoutPanel10;
+        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxDates;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Panel panel6;
+        private ZalnoTra.NeoDatePicker datePickerBegin;
+        private ZalnoTra.NeoDatePicker datePickerEnd;
+        private ZalnoTra.NeoTimePicker neoTimePicker1;
+        private ZalnoTra.NeoTimePicker neoTimePickerFrom1;
+        private ZalnoTra.NeoTimePicker neoTimePickerTo1;
+        private ZalnoTra.NeoTimePicker neoTimePickerFrom2;
+        private ZalnoTra.NeoTimePicker neoTimePickerTo2;
+        private System.Windows.Forms.Label lblTime1;
+        private System.Windows.Forms.Label lblTime2;
+        private ZalnoTra.NeoListBox neoListBoxAction;
+        private ZalnoTra.NeoListBox neoListBoxGroupBy;
+        private System.Windows.Forms.CheckBox cbWholeWeek;
+        private System.Windows.Forms.CheckBox cbMonday;
+        private System.Windows.Forms.CheckBox cbTuesday;
+        private System.Windows.Forms.CheckBox cbWednesday;
+        private System.Windows.Forms.CheckBox cbThursday;
+        private System.Windows.Forms.CheckBox cbFriday;
+        private System.Windows.Forms.CheckBox cbSaturday;
+        private System.Windows.Forms.CheckBox cbSunday;
+        private System.Windows.Forms.CheckBox cbAllRequests;
+        private System.Windows.Forms.CheckBox cbGroupedSummary;
+        private System.Windows.Forms.Button btnApply;
+        private System.Windows.Forms.Button btnReload;
+        private System.Windows.Forms.ToolStripButton toolStripButtonPrintDay;
+        private System.Windows.Forms.ToolStripButton toolStripButtonPrintWeek;
+        private System.Windows.Forms.ToolStripLabel toolStripLabelDayDate;
+        private System.Windows.Forms.ToolStripLabel toolStripLabelWeekDate;
+
         private void FormatList()
         {
             integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.FormatList()", 0);

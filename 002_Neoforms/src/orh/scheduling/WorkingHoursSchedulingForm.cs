@@ -16,12 +16,9 @@ namespace Neo.forms.orh.scheduling
         List<int> _listEmpIds = new List<int>();
 
         private int _selectedView = 3;
-        private DateTime _clickedDay = DateTime.Today;
         private int _first_column = 9;
         private int _last_column = 32;
         private int _last_hour = 23;
-        private List<integradbaccess.Domain.Orh_Emp_EmployeeInOut> _listEmployeesInOut = new List<integradbaccess.Domain.Orh_Emp_EmployeeInOut>();
-        private string _notPlannifiedEmps = "";
         private bool _needToReload = true;
 
         private List<bool> _tableView_ExpandedRowsList = new List<bool>();
@@ -29,10 +26,7 @@ namespace Neo.forms.orh.scheduling
         private List<String> _tableView_HiddenColumnsByUserList = new List<String>();
         private List<String> _tableView_VisibleColumnsByUserList = new List<String>();
 
-        private DateTime _displayedBegin = new DateTime();
-        private DateTime _displayedEnd = new DateTime();
 
-        private bool _expandAll = true;
 
         /// <summary>
         /// This constructor sets no user type. It leaves the open and close tools as the designer

@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinGrid
         public object MaxValue { get; set; }
         public object MinValue { get; set; }
         public UltraGridLayout Layout { get { return OwnerBand == null || OwnerBand.Grid == null ? null : OwnerBand.Grid.DisplayLayout; } }
-        public Infragistics.Win.ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+        public Infragistics.Win.UltraWinGrid.ButtonDisplayStyle ButtonDisplayStyle { get; set; }
         public bool LockedWidth { get; set; }
         public int MaxWidth { get; set; }
         public int MinWidth { get; set; }

@@ -261,7 +261,8 @@ namespace Infragistics.Win.UltraWinTree
         public event AfterNodeChangedEventHandler AfterCollapse;
         public event EventHandler SelectionDragStart;
 
-        public new TreeNodesCollection Nodes { get; set; }
+        private TreeNodesCollection nodes;
+        public new TreeNodesCollection Nodes { get { return nodes; } set { if (value != null) nodes = value; } }
         public Override Override { get { return over; } set { } }
         public SelectedNodesCollection SelectedNodes { get; private set; }
         public SelectionBehavior SelectionBehavior { get; set; }

@@ -638,7 +638,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
             switch (type)
             {
                 case Orh_Rec_FlexRetProduct.ProductType.Common: return this.FlexRetPeriodsAddEditForm_lbl_lblProductTypeCommon;
-                case Orh_Rec_FlexRetProduct.ProductType.Home_Rental: return this.FlexRetPeriodsAddEditForm_lbl_lblProductTypeHomeRental;
+                case Orh_Rec_FlexRetProduct.ProductType.HomeRental: return this.FlexRetPeriodsAddEditForm_lbl_lblProductTypeHomeRental;
                 default: throw new ArgumentException("type");
             }
         }
@@ -651,8 +651,8 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
             switch (periodicity)
             {
                 case Orh_Rec_FlexRetProduct.ProductPeriodicity.Once: return this.FlexRetPeriodsAddEditForm_lbl_lblProductPeriodicityOnce;
-                case Orh_Rec_FlexRetProduct.ProductPeriodicity.Once_Every_Month: return this.FlexRetPeriodsAddEditForm_lbl_lblProductPeriodicityOnceEveryMonth;
-                case Orh_Rec_FlexRetProduct.ProductPeriodicity.Many_Every_Month: return this.FlexRetPeriodsAddEditForm_lbl_lblProductPeriodicityManyEveryMonth;
+                case Orh_Rec_FlexRetProduct.ProductPeriodicity.OnceEveryMonth: return this.FlexRetPeriodsAddEditForm_lbl_lblProductPeriodicityOnceEveryMonth;
+                case Orh_Rec_FlexRetProduct.ProductPeriodicity.ManyEveryMonth: return this.FlexRetPeriodsAddEditForm_lbl_lblProductPeriodicityManyEveryMonth;
                 default: throw new ArgumentException("periodicity");
             }
         }

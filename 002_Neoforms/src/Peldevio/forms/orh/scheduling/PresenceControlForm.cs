@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using JallaRa.utils;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -17,10 +16,10 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 
 using IntegraDBAccess;
-using PeldevioUtils;
+using NeoUtils;
 
 
-namespace Peldevio.forms.orh.scheduling
+namespace Neo.forms.orh.scheduling
 {
     public partial class PresenceControlForm : System.Windows.Forms.Form
     {
@@ -97,10 +96,10 @@ namespace Peldevio.forms.orh.scheduling
             this.cMenuItem05 = new System.Windows.Forms.ToolStripMenuItem();
             this.cMenuItem075 = new System.Windows.Forms.ToolStripMenuItem();
             this.cMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.peldevioUltraGrid1 = new ZalnoTra.PeldevioUltraGrid();
-            this.peldevioListBoxGroupBy = new ZalnoTra.PeldevioListBox();
-            this.peldevioDatePickerTo = new ZalnoTra.PeldevioDatePicker();
-            this.peldevioDatePickerFrom = new ZalnoTra.PeldevioDatePicker();
+            this.neoUltraGrid1 = new ZalnoTra.NeoUltraGrid();
+            this.neoListBoxGroupBy = new ZalnoTra.NeoListBox();
+            this.neoDatePickerTo = new ZalnoTra.NeoDatePicker();
+            this.neoDatePickerFrom = new ZalnoTra.NeoDatePicker();
             this.ultraToolbarsManager1 = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this.ultraTabPageControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ultraGridBagLayoutPanel3)).BeginInit();
@@ -230,9 +229,9 @@ namespace Peldevio.forms.orh.scheduling
             this.ultraGridBagLayoutPanel6.Controls.Add(this.cbGroupByJob);
             this.ultraGridBagLayoutPanel6.Controls.Add(this.cbGroupedSummary);
             this.ultraGridBagLayoutPanel6.Controls.Add(this.btnApply);
-            this.ultraGridBagLayoutPanel6.Controls.Add(this.peldevioListBoxGroupBy);
-            this.ultraGridBagLayoutPanel6.Controls.Add(this.peldevioDatePickerTo);
-            this.ultraGridBagLayoutPanel6.Controls.Add(this.peldevioDatePickerFrom);
+            this.ultraGridBagLayoutPanel6.Controls.Add(this.neoListBoxGroupBy);
+            this.ultraGridBagLayoutPanel6.Controls.Add(this.neoDatePickerTo);
+            this.ultraGridBagLayoutPanel6.Controls.Add(this.neoDatePickerFrom);
             this.ultraGridBagLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGridBagLayoutPanel6.ExpandToFitHeight = true;
             this.ultraGridBagLayoutPanel6.Location = new System.Drawing.Point(3, 0);
@@ -354,7 +353,7 @@ namespace Peldevio.forms.orh.scheduling
 
             // ultraGridBagLayoutPanel1
             this.ultraGridBagLayoutPanel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(246)))), ((int)(((byte)(254)))));
-            this.ultraGridBagLayoutPanel1.Controls.Add(this.peldevioUltraGrid1);
+            this.ultraGridBagLayoutPanel1.Controls.Add(this.neoUltraGrid1);
             this.ultraGridBagLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGridBagLayoutPanel1.ExpandToFitHeight = true;
             this.ultraGridBagLayoutPanel1.ExpandToFitWidth = true;
@@ -542,29 +541,29 @@ namespace Peldevio.forms.orh.scheduling
             this.cMenuItem1.Text = "1";
             this.cMenuItem1.Click += new EventHandler(this.cMenuItem1_Click);
 
-            // peldevioUltraGrid1
-            this.peldevioUltraGrid1.AllowUpdate = true;
+            // neoUltraGrid1
+            this.neoUltraGrid1.AllowUpdate = true;
 
 
 
-            this.peldevioUltraGrid1.AutoResizeColumns = true;
-            this.peldevioUltraGrid1.BackColor = System.Drawing.Color.Transparent;
-            this.peldevioUltraGrid1.ButtonAddVisible = false;
-            this.peldevioUltraGrid1.ButtonDeleteToolTip = "Pulsa para eliminar el elemento seleccionado";
-            this.peldevioUltraGrid1.ButtonDeleteVisible = false;
-            this.peldevioUltraGrid1.ButtonExcelExportVisible = true;
-            this.peldevioUltraGrid1.ButtonRefreshVisible = false;
-            this.peldevioUltraGrid1.ButtonUndoVisible = false;
-            this.peldevioUltraGrid1.ButtonViewText = "Editar";
-            this.peldevioUltraGrid1.ButtonViewTooltip = "Pulsa para editar el elemento seleccionado";
-            this.peldevioUltraGrid1.ButtonViewVisible = false;
-            this.peldevioUltraGrid1.ClearGroupByColumnsOnAdd = true;
-            this.peldevioUltraGrid1.ClearGroupByColumnsOnDelete = true;
-            this.peldevioUltraGrid1.columnChooserDisplayOrder = Infragistics.Win.UltraWinGrid.ColumnDisplayOrder.Alphabetical;
-            this.peldevioUltraGrid1.ColumnWidths = null;
-            this.peldevioUltraGrid1.DataSource = null;
-            this.peldevioUltraGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.peldevioUltraGrid1.FooterVisible = false;
+            this.neoUltraGrid1.AutoResizeColumns = true;
+            this.neoUltraGrid1.BackColor = System.Drawing.Color.Transparent;
+            this.neoUltraGrid1.ButtonAddVisible = false;
+            this.neoUltraGrid1.ButtonDeleteToolTip = "Pulsa para eliminar el elemento seleccionado";
+            this.neoUltraGrid1.ButtonDeleteVisible = false;
+            this.neoUltraGrid1.ButtonExcelExportVisible = true;
+            this.neoUltraGrid1.ButtonRefreshVisible = false;
+            this.neoUltraGrid1.ButtonUndoVisible = false;
+            this.neoUltraGrid1.ButtonViewText = "Editar";
+            this.neoUltraGrid1.ButtonViewTooltip = "Pulsa para editar el elemento seleccionado";
+            this.neoUltraGrid1.ButtonViewVisible = false;
+            this.neoUltraGrid1.ClearGroupByColumnsOnAdd = true;
+            this.neoUltraGrid1.ClearGroupByColumnsOnDelete = true;
+            this.neoUltraGrid1.columnChooserDisplayOrder = Infragistics.Win.UltraWinGrid.ColumnDisplayOrder.Alphabetical;
+            this.neoUltraGrid1.ColumnWidths = null;
+            this.neoUltraGrid1.DataSource = null;
+            this.neoUltraGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.neoUltraGrid1.FooterVisible = false;
             Infragistics.Win.Layout.GridBagConstraint gridBagConstraint14 = new Infragistics.Win.Layout.GridBagConstraint();
             gridBagConstraint14.Fill = Infragistics.Win.Layout.FillType.Both;
             gridBagConstraint14.Insets.Bottom = 10;
@@ -573,32 +572,32 @@ namespace Peldevio.forms.orh.scheduling
             gridBagConstraint14.Insets.Top = 10;
             gridBagConstraint14.OriginX = 0;
             gridBagConstraint14.OriginY = 1;
-            this.ultraGridBagLayoutPanel1.SetGridBagConstraint(this.peldevioUltraGrid1, gridBagConstraint14);
-            this.peldevioUltraGrid1.GroupByBoxHidden = false;
-            this.peldevioUltraGrid1.HeaderLabel = "Control de presencia";
-            this.peldevioUltraGrid1.HeaderLabelVisible = true;
-            this.peldevioUltraGrid1.Location = new System.Drawing.Point(0, 0);
-            this.peldevioUltraGrid1.Name = "peldevioUltraGrid1";
-            this.ultraGridBagLayoutPanel1.SetPreferredSize(this.peldevioUltraGrid1, new System.Drawing.Size(514, 700));
-            this.peldevioUltraGrid1.Size = new System.Drawing.Size(490, 533);
-            this.peldevioUltraGrid1.TabIndex = 2;
-            this.peldevioUltraGrid1.ToolBarVisible = true;
-            this.peldevioUltraGrid1.UsePercentualWidths = true;
-            this.peldevioUltraGrid1.clickCell += new ClickCellEventHandler(this.peldevioUltraGrid1_clickCell);
-            this.peldevioUltraGrid1.initializeRowEvent += new InitializeRowEventHandler(this.peldevioUltraGrid1_initializeRowEvent);
-            this.peldevioUltraGrid1.beforeCellUpdateEvent += new Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventHandler(this.peldevioUltraGrid1_beforeCellUpdateEvent);
-            this.peldevioUltraGrid1.exportToExcelEvent += new EventHandler(this.peldevioUltraGrid1_exportToExcelEvent);
-            this.peldevioUltraGrid1.beforeCellEnterEditModeEvent += new System.ComponentModel.CancelEventHandler(this.peldevioUltraGrid1_beforeCellEnterEditModeEvent);
-            this.peldevioUltraGrid1.rowDoubleClickEvent += new DoubleClickRowEventHandler(this.peldevioUltraGrid1_rowDoubleClickEvent);
-            this.peldevioUltraGrid1.afterCellUpdateEvent += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.peldevioUltraGrid1_afterCellUpdateEvent);
-            this.peldevioUltraGrid1.clickCellButtonEvent += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.peldevioUltraGrid1_clickCellButtonEvent);
-            this.peldevioUltraGrid1.mouseRigthButtonUpGridEvent += new MouseEventHandler(peldevioUltraGrid1_mouseRigthButtonUpGridEvent);
+            this.ultraGridBagLayoutPanel1.SetGridBagConstraint(this.neoUltraGrid1, gridBagConstraint14);
+            this.neoUltraGrid1.GroupByBoxHidden = false;
+            this.neoUltraGrid1.HeaderLabel = "Control de presencia";
+            this.neoUltraGrid1.HeaderLabelVisible = true;
+            this.neoUltraGrid1.Location = new System.Drawing.Point(0, 0);
+            this.neoUltraGrid1.Name = "neoUltraGrid1";
+            this.ultraGridBagLayoutPanel1.SetPreferredSize(this.neoUltraGrid1, new System.Drawing.Size(514, 700));
+            this.neoUltraGrid1.Size = new System.Drawing.Size(490, 533);
+            this.neoUltraGrid1.TabIndex = 2;
+            this.neoUltraGrid1.ToolBarVisible = true;
+            this.neoUltraGrid1.UsePercentualWidths = true;
+            this.neoUltraGrid1.clickCell += new ClickCellEventHandler(this.neoUltraGrid1_clickCell);
+            this.neoUltraGrid1.initializeRowEvent += new InitializeRowEventHandler(this.neoUltraGrid1_initializeRowEvent);
+            this.neoUltraGrid1.beforeCellUpdateEvent += new Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventHandler(this.neoUltraGrid1_beforeCellUpdateEvent);
+            this.neoUltraGrid1.exportToExcelEvent += new EventHandler(this.neoUltraGrid1_exportToExcelEvent);
+            this.neoUltraGrid1.beforeCellEnterEditModeEvent += new System.ComponentModel.CancelEventHandler(this.neoUltraGrid1_beforeCellEnterEditModeEvent);
+            this.neoUltraGrid1.rowDoubleClickEvent += new DoubleClickRowEventHandler(this.neoUltraGrid1_rowDoubleClickEvent);
+            this.neoUltraGrid1.afterCellUpdateEvent += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.neoUltraGrid1_afterCellUpdateEvent);
+            this.neoUltraGrid1.clickCellButtonEvent += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.neoUltraGrid1_clickCellButtonEvent);
+            this.neoUltraGrid1.mouseRigthButtonUpGridEvent += new MouseEventHandler(neoUltraGrid1_mouseRigthButtonUpGridEvent);
 
-            // peldevioListBoxGroupBy
-            this.peldevioListBoxGroupBy.BackColor = System.Drawing.Color.Transparent;
-            this.peldevioListBoxGroupBy.BackColorDisabled = System.Drawing.Color.Empty;
-            this.peldevioListBoxGroupBy.ContentColor = System.Drawing.Color.Empty;
-            this.peldevioListBoxGroupBy.Font = new System.Drawing.Font("Tahoma", 8F);
+            // neoListBoxGroupBy
+            this.neoListBoxGroupBy.BackColor = System.Drawing.Color.Transparent;
+            this.neoListBoxGroupBy.BackColorDisabled = System.Drawing.Color.Empty;
+            this.neoListBoxGroupBy.ContentColor = System.Drawing.Color.Empty;
+            this.neoListBoxGroupBy.Font = new System.Drawing.Font("Tahoma", 8F);
 
             Infragistics.Win.Layout.GridBagConstraint gridBagConstraint16 = new Infragistics.Win.Layout.GridBagConstraint();
             gridBagConstraint16.Fill = Infragistics.Win.Layout.FillType.Both;
@@ -608,27 +607,27 @@ namespace Peldevio.forms.orh.scheduling
             gridBagConstraint16.Insets.Top = 10;
             gridBagConstraint16.OriginX = 0;
             gridBagConstraint16.OriginY = 2;
-            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.peldevioListBoxGroupBy, gridBagConstraint16);
-            this.peldevioListBoxGroupBy.Label = "peldevioListBoxGroupBy";
-            this.peldevioListBoxGroupBy.LabelWidth = 94;
-            this.peldevioListBoxGroupBy.Location = new System.Drawing.Point(10, 121);
-            this.peldevioListBoxGroupBy.Margin = new System.Windows.Forms.Padding(0);
-            this.peldevioListBoxGroupBy.MinimumSize = new System.Drawing.Size(0, 23);
-            this.peldevioListBoxGroupBy.Name = "peldevioListBoxGroupBy";
-            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.peldevioListBoxGroupBy, new System.Drawing.Size(226, 23));
-            this.peldevioListBoxGroupBy.ReadOnly = false;
-            this.peldevioListBoxGroupBy.SelectedItemIndex = -1;
-            this.peldevioListBoxGroupBy.SelectedItemTag = "";
-            this.peldevioListBoxGroupBy.SelectedItemText = "";
-            this.peldevioListBoxGroupBy.Size = new System.Drawing.Size(224, 23);
-            this.peldevioListBoxGroupBy.TabIndex = 2;
-            this.peldevioListBoxGroupBy.TextEditable = false;
+            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.neoListBoxGroupBy, gridBagConstraint16);
+            this.neoListBoxGroupBy.Label = "neoListBoxGroupBy";
+            this.neoListBoxGroupBy.LabelWidth = 94;
+            this.neoListBoxGroupBy.Location = new System.Drawing.Point(10, 121);
+            this.neoListBoxGroupBy.Margin = new System.Windows.Forms.Padding(0);
+            this.neoListBoxGroupBy.MinimumSize = new System.Drawing.Size(0, 23);
+            this.neoListBoxGroupBy.Name = "neoListBoxGroupBy";
+            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.neoListBoxGroupBy, new System.Drawing.Size(226, 23));
+            this.neoListBoxGroupBy.ReadOnly = false;
+            this.neoListBoxGroupBy.SelectedItemIndex = -1;
+            this.neoListBoxGroupBy.SelectedItemTag = "";
+            this.neoListBoxGroupBy.SelectedItemText = "";
+            this.neoListBoxGroupBy.Size = new System.Drawing.Size(224, 23);
+            this.neoListBoxGroupBy.TabIndex = 2;
+            this.neoListBoxGroupBy.TextEditable = false;
 
-            // peldevioDatePickerTo
-            this.peldevioDatePickerTo.BackColor = System.Drawing.Color.Transparent;
-            this.peldevioDatePickerTo.Checked = true;
-            this.peldevioDatePickerTo.DateEnabled = true;
-            this.peldevioDatePickerTo.Font = new System.Drawing.Font("Tahoma", 8F);
+            // neoDatePickerTo
+            this.neoDatePickerTo.BackColor = System.Drawing.Color.Transparent;
+            this.neoDatePickerTo.Checked = true;
+            this.neoDatePickerTo.DateEnabled = true;
+            this.neoDatePickerTo.Font = new System.Drawing.Font("Tahoma", 8F);
 
             Infragistics.Win.Layout.GridBagConstraint gridBagConstraint18 = new Infragistics.Win.Layout.GridBagConstraint();
             gridBagConstraint18.Fill = Infragistics.Win.Layout.FillType.Both;
@@ -638,26 +637,26 @@ namespace Peldevio.forms.orh.scheduling
             gridBagConstraint18.Insets.Top = 10;
             gridBagConstraint18.OriginX = 0;
             gridBagConstraint18.OriginY = 1;
-            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.peldevioDatePickerTo, gridBagConstraint18);
-            this.peldevioDatePickerTo.Label = "peldevioDatePickerTo";
-            this.peldevioDatePickerTo.LabelWidth = 40;
-            this.peldevioDatePickerTo.Location = new System.Drawing.Point(10, 71);
-            this.peldevioDatePickerTo.Margin = new System.Windows.Forms.Padding(0);
-            this.peldevioDatePickerTo.MaxDate = new System.DateTime(9998, 12, 31, 0, 0, 0, 0);
-            this.peldevioDatePickerTo.MinDate = new System.DateTime(1753, 1, 1, 0, 0, 0, 0);
-            this.peldevioDatePickerTo.MinimumSize = new System.Drawing.Size(0, 23);
-            this.peldevioDatePickerTo.Name = "peldevioDatePickerTo";
-            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.peldevioDatePickerTo, new System.Drawing.Size(404, 23));
-            this.peldevioDatePickerTo.ShowCheckBox = false;
-            this.peldevioDatePickerTo.Size = new System.Drawing.Size(224, 23);
-            this.peldevioDatePickerTo.TabIndex = 1;
-            this.peldevioDatePickerTo.Value = new System.DateTime(2009, 5, 4, 17, 37, 19, 733);
+            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.neoDatePickerTo, gridBagConstraint18);
+            this.neoDatePickerTo.Label = "neoDatePickerTo";
+            this.neoDatePickerTo.LabelWidth = 40;
+            this.neoDatePickerTo.Location = new System.Drawing.Point(10, 71);
+            this.neoDatePickerTo.Margin = new System.Windows.Forms.Padding(0);
+            this.neoDatePickerTo.MaxDate = new System.DateTime(9998, 12, 31, 0, 0, 0, 0);
+            this.neoDatePickerTo.MinDate = new System.DateTime(1753, 1, 1, 0, 0, 0, 0);
+            this.neoDatePickerTo.MinimumSize = new System.Drawing.Size(0, 23);
+            this.neoDatePickerTo.Name = "neoDatePickerTo";
+            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.neoDatePickerTo, new System.Drawing.Size(404, 23));
+            this.neoDatePickerTo.ShowCheckBox = false;
+            this.neoDatePickerTo.Size = new System.Drawing.Size(224, 23);
+            this.neoDatePickerTo.TabIndex = 1;
+            this.neoDatePickerTo.Value = new System.DateTime(2009, 5, 4, 17, 37, 19, 733);
 
-            // peldevioDatePickerFrom
-            this.peldevioDatePickerFrom.BackColor = System.Drawing.Color.Transparent;
-            this.peldevioDatePickerFrom.Checked = true;
-            this.peldevioDatePickerFrom.DateEnabled = true;
-            this.peldevioDatePickerFrom.Font = new System.Drawing.Font("Tahoma", 8F);
+            // neoDatePickerFrom
+            this.neoDatePickerFrom.BackColor = System.Drawing.Color.Transparent;
+            this.neoDatePickerFrom.Checked = true;
+            this.neoDatePickerFrom.DateEnabled = true;
+            this.neoDatePickerFrom.Font = new System.Drawing.Font("Tahoma", 8F);
 
             Infragistics.Win.Layout.GridBagConstraint gridBagConstraint19 = new Infragistics.Win.Layout.GridBagConstraint();
             gridBagConstraint19.Fill = Infragistics.Win.Layout.FillType.Both;
@@ -667,20 +666,20 @@ namespace Peldevio.forms.orh.scheduling
             gridBagConstraint19.Insets.Top = 20;
             gridBagConstraint19.OriginX = 0;
             gridBagConstraint19.OriginY = 0;
-            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.peldevioDatePickerFrom, gridBagConstraint19);
-            this.peldevioDatePickerFrom.Label = "peldevioDatePickerFrom";
-            this.peldevioDatePickerFrom.LabelWidth = 40;
-            this.peldevioDatePickerFrom.Location = new System.Drawing.Point(10, 20);
-            this.peldevioDatePickerFrom.Margin = new System.Windows.Forms.Padding(0);
-            this.peldevioDatePickerFrom.MaxDate = new System.DateTime(9998, 12, 31, 0, 0, 0, 0);
-            this.peldevioDatePickerFrom.MinDate = new System.DateTime(1753, 1, 1, 0, 0, 0, 0);
-            this.peldevioDatePickerFrom.MinimumSize = new System.Drawing.Size(0, 23);
-            this.peldevioDatePickerFrom.Name = "peldevioDatePickerFrom";
-            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.peldevioDatePickerFrom, new System.Drawing.Size(404, 23));
-            this.peldevioDatePickerFrom.ShowCheckBox = false;
-            this.peldevioDatePickerFrom.Size = new System.Drawing.Size(224, 23);
-            this.peldevioDatePickerFrom.TabIndex = 0;
-            this.peldevioDatePickerFrom.Value = new System.DateTime(2009, 5, 4, 17, 37, 15, 108);
+            this.ultraGridBagLayoutPanel6.SetGridBagConstraint(this.neoDatePickerFrom, gridBagConstraint19);
+            this.neoDatePickerFrom.Label = "neoDatePickerFrom";
+            this.neoDatePickerFrom.LabelWidth = 40;
+            this.neoDatePickerFrom.Location = new System.Drawing.Point(10, 20);
+            this.neoDatePickerFrom.Margin = new System.Windows.Forms.Padding(0);
+            this.neoDatePickerFrom.MaxDate = new System.DateTime(9998, 12, 31, 0, 0, 0, 0);
+            this.neoDatePickerFrom.MinDate = new System.DateTime(1753, 1, 1, 0, 0, 0, 0);
+            this.neoDatePickerFrom.MinimumSize = new System.Drawing.Size(0, 23);
+            this.neoDatePickerFrom.Name = "neoDatePickerFrom";
+            this.ultraGridBagLayoutPanel6.SetPreferredSize(this.neoDatePickerFrom, new System.Drawing.Size(404, 23));
+            this.neoDatePickerFrom.ShowCheckBox = false;
+            this.neoDatePickerFrom.Size = new System.Drawing.Size(224, 23);
+            this.neoDatePickerFrom.TabIndex = 0;
+            this.neoDatePickerFrom.Value = new System.DateTime(2009, 5, 4, 17, 37, 15, 108);
 
 
             // ultraToolbarsManager1

@@ -5,33 +5,27 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using integradbaccess.util;
-using ZalnoTra.util;
 using integradbaccess;
 using integradbaccess.Domain;
-using Application = Infragistics.Excel.Application;
 using Border = System.Drawing.SystemColors;
-namespace Peldevio.forms.orh.scheduling {
+namespace Neo.forms.orh.scheduling {
     public partial class WorkingHoursSchedulingForm : Form {
 
         #region traduction
         #region labels
         private string WorkingHoursSchedulingForm_lbl_lblDateColumn_Caption;
         private string WorkingHoursSchedulingForm_lbl_lblTotalHoursColumn_Caption;
-        private string WorkingHoursSchedulingForm_lbl_lblWeekNumberColumn_Caption;
         private string WorkingHoursSchedulingForm_lbl_lblColorColumn_Caption;
-        private string WorkingHoursSchedulingForm_lbl_lblGenericJobColumn_Caption;
-        private string WorkingHoursSchedulingForm_lbl_lblNoGenericJob;
         private string WorkingHoursSchedulingForm_lbl_lblWeekNumber;
         #endregion labels
         #endregion traduction
 
-        private DataTable _infoTable;
 
         /// <summary>
         /// Crear un datable en formato de semana con las franjas horarias desglosadas por puesto de trabajo
         /// </summary>
         private DataTable CreateScheduleTableByGenericJob(List<Orh_Sch_EmployeeScheduleRequest> selectedDayRequests) {
-            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTableByGenericJob()", Log.types.trace);
+            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTableByGenericJob()", Log.DEBUG);
 
             // creamos un data table con las horas agrupadas por puesto genérico
             DataTable dt = new System.Data.DataTable();
@@ -381,7 +375,7 @@ namespace Peldevio.forms.orh.scheduling {
         private DataTable CreateHoursSummaryTable(List<Orh_Sch_EmployeeScheduleRequest> selectedDayRequests, DateTime from, DateTime to) {
             // The trace text names CreateScheduleTableByGenericJob, so log lines from both methods
             // read the same.
-            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTableByGenericJob()", Log.types.trace);
+            Log.Write("WorkingHoursSchedulingForm.CreateScheduleTableByGenericJob()", Log.DEBUG);
 
             DateTime currentDay = from;
 

@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 using ZalnoTra;
-using PeldevioUtils;
+using NeoUtils;
 using integradbaccess.util;
 
-namespace Peldevio.forms.orh.scheduling
+namespace Neo.forms.orh.scheduling
 {
 	/// <summary>
 	/// formulario con el planificador de horas de cada persona
@@ -20,57 +20,57 @@ namespace Peldevio.forms.orh.scheduling
             // View 3 and the all-requests view share the same sort and grouping rules.
             if (_selectedView == 3 || _selectedView == TABLE_ALL_REQUESTS_VIEW)
             {
-                if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
+                if (neoListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
                     // Bands[0] was just cleared, so this check only matters if the column belongs
                     // to another band; it avoids adding the same sort key twice.
-                    if (!peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
+                    if (!neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
                     {
                         // This is a plain ascending sort with no grouping, so it orders the rows
                         // inside each group that is added below.
-                        peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
+                        neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
                     }
 
                     // The group-by column is only added when the grid has rows, so an empty grid
                     // ends up sorted but not grouped.
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
                         // The third argument to SortedColumns.Add marks the column as a group-by
                         // column, so rows are grouped by employee name; the second argument,
                         // false, keeps the order ascending.
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmpNameColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmpNameColumn", false, true);
                     }
 
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
+                    if (!neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
                     {
-                        peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
+                        neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
                     }
 
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYWEEK)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYWEEK)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
+                    if (!neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
                     {
-                        peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
+                        neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
                     }
 
                 }
@@ -79,58 +79,58 @@ namespace Peldevio.forms.orh.scheduling
             {
                 // This view uses EmployeeNameColumn, not EmpNameColumn, so a column key that
                 // doesn't exist in this view's layout would fail at lookup.
-                if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
+                if (neoListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("WeekNumberColumn").Band.SortedColumns.Exists("WeekNumberColumn"))
+                    if (!neoUltraGrid1.Column("WeekNumberColumn").Band.SortedColumns.Exists("WeekNumberColumn"))
                     {
-                        peldevioUltraGrid1.Column("WeekNumberColumn").Band.SortedColumns.Add("WeekNumberColumn", false);
+                        neoUltraGrid1.Column("WeekNumberColumn").Band.SortedColumns.Add("WeekNumberColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmployeeNameColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmployeeNameColumn", false, true);
                     }
 
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYWEEK || peldevioListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYWEEK || neoListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("EmployeeNameColumn").Band.SortedColumns.Exists("EmployeeNameColumn"))
+                    if (!neoUltraGrid1.Column("EmployeeNameColumn").Band.SortedColumns.Exists("EmployeeNameColumn"))
                     {
-                        peldevioUltraGrid1.Column("EmployeeNameColumn").Band.SortedColumns.Add("EmployeeNameColumn", false);
+                        neoUltraGrid1.Column("EmployeeNameColumn").Band.SortedColumns.Add("EmployeeNameColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
                     }
                 }
             }
             else if (_selectedView == 5)
             {
-                if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
+                if (neoListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("FunctionColumn").Band.SortedColumns.Exists("FunctionColumn"))
+                    if (!neoUltraGrid1.Column("FunctionColumn").Band.SortedColumns.Exists("FunctionColumn"))
                     {
-                        peldevioUltraGrid1.Column("FunctionColumn").Band.SortedColumns.Add("FunctionColumn", false);
+                        neoUltraGrid1.Column("FunctionColumn").Band.SortedColumns.Add("FunctionColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmpNameColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("EmpNameColumn", false, true);
                     }
 
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYWEEK || peldevioListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYWEEK || neoListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
                 {
-                    if (!peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
+                    if (!neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
                     {
-                        peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
+                        neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
                     }
                 }
             }
@@ -138,37 +138,37 @@ namespace Peldevio.forms.orh.scheduling
             {
                 // Grouping by employee is not offered for this view. The user is told so, and the
                 // current sort and grouping are left unchanged.
-                if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
+                if (neoListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
                 {
-                    PeldevioMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strGroupByEmployeeNotAllowed);
+                    NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strGroupByEmployeeNotAllowed);
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("JobColumn").Band.SortedColumns.Exists("JobColumn"))
+                    if (!neoUltraGrid1.Column("JobColumn").Band.SortedColumns.Exists("JobColumn"))
                     {
-                        peldevioUltraGrid1.Column("JobColumn").Band.SortedColumns.Add("JobColumn", false);
+                        neoUltraGrid1.Column("JobColumn").Band.SortedColumns.Add("JobColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
                     }
 
                 }
-                else if (peldevioListBoxGroupBy.SelectedItemTag == GROUPBYWEEK)
+                else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYWEEK)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                    if (!peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
+                    if (!neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
                     {
-                        peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
+                        neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
                     }
 
-                    if (peldevioUltraGrid1.Rows.Count > 0)
+                    if (neoUltraGrid1.Rows.Count > 0)
                     {
-                        peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
+                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
                     }
 
                 }
@@ -177,23 +177,23 @@ namespace Peldevio.forms.orh.scheduling
             {
                 // This view ignores the grouping option and always groups by work centre, ordered
                 // by date and then employee name.
-                peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                if (!peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
+                if (!neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
                 {
-                    peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
+                    neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
                 }
                 // The order of Add calls sets the sort priority: date is compared first, then
                 // employee name.
-                if (!peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
+                if (!neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
                 {
-                    peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
+                    neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
                 }
 
 
-                if (peldevioUltraGrid1.Rows.Count > 0)
+                if (neoUltraGrid1.Rows.Count > 0)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WorkCenterColumn", false, true);
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WorkCenterColumn", false, true);
                 }
             }
             else if (_selectedView == ALL_MY_CENTERS_VIEW)
@@ -201,36 +201,36 @@ namespace Peldevio.forms.orh.scheduling
 
                 // Also independent of the grouping option: it groups by date, with rows sorted by
                 // employee name and then work centre.
-                peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                if (!peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
+                if (!neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
                 {
-                    peldevioUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
+                    neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
                 }
 
-                if (!peldevioUltraGrid1.Column("WorkCenterColumn").Band.SortedColumns.Exists("WorkCenterColumn"))
+                if (!neoUltraGrid1.Column("WorkCenterColumn").Band.SortedColumns.Exists("WorkCenterColumn"))
                 {
-                    peldevioUltraGrid1.Column("WorkCenterColumn").Band.SortedColumns.Add("WorkCenterColumn", false);
+                    neoUltraGrid1.Column("WorkCenterColumn").Band.SortedColumns.Add("WorkCenterColumn", false);
                 }
 
-                if (peldevioUltraGrid1.Rows.Count > 0)
+                if (neoUltraGrid1.Rows.Count > 0)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("DateColumn", false, true);
                 }
 
             }
             else if (_selectedView == HOURS_SUMMARY_VIEW)
             {
-                peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+                neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
 
-                if (!peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
+                if (!neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Exists("DateColumn"))
                 {
-                    peldevioUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
+                    neoUltraGrid1.Column("DateColumn").Band.SortedColumns.Add("DateColumn", false);
                 }
 
-                if (peldevioUltraGrid1.Rows.Count > 0)
+                if (neoUltraGrid1.Rows.Count > 0)
                 {
-                    peldevioUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WeekNumberColumn", false, true);
                 }
             }
         }
