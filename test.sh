@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
-# Builds the whole solution, starts the services the tests need (where their parts have landed)
-# and runs every test project under a virtual display. Prints "N passed, N failed" at the end.
+# Builds the whole solution, starts the services the tests need and runs every test project of
+# the solution under a virtual display, one at a time. A test host that Mono brings down before
+# the run ends ("Test Run Aborted") is started once more. Prints "N passed, N failed" at the end.
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -9,8 +10,18 @@ for s in 002_Neoforms/database/setup-mariadb.sh stubs/SqlServer/start.sh stubs/D
   if [ -f "$s" ]; then bash "$s" || exit 1; fi
 done
 out=$(mktemp)
-xvfb-run -a dotnet test Neo.slnx --no-build -nologo -m:1 2>&1 | tee "$out"
-rc=${PIPESTATUS[0]}
+rc=0
+for proj in $(grep -o 'tests/[^"]*\.csproj' Neo.slnx); do
+  for try in 1 2; do
+    log=$(mktemp)
+    xvfb-run -a dotnet test "$proj" --no-build -nologo 2>&1 | tee "$log"
+    r=${PIPESTATUS[0]}
+    grep -q "Test Run Aborted" "$log" && [ $try = 1 ] && continue
+    break
+  done
+  cat "$log" >> "$out"
+  [ "$r" = 0 ] || rc=1
+done
 passed=$(grep -oE 'Passed: +[0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: +[0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 echo "$passed passed, $failed failed"

@@ -158,3 +158,16 @@ namespace Basic.Tests
         }
     }
 }
+
+namespace Basic.Tests
+{
+    public class StringUtilTests
+    {
+        [Fact]
+        public void ContainsIgnoresCaseAndAccents()
+        {
+            Assert.True(JallaRa.StringUtils.StringUtil.ContainsIgnoreAccens("Período de José", "periodo de jose"));
+            Assert.False(JallaRa.StringUtils.StringUtil.ContainsIgnoreAccens("Período", "perro"));
+        }
+    }
+}
