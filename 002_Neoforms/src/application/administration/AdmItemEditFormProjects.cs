@@ -19,7 +19,6 @@ using Infragistics.Win.UltraWinTabControl;
 using System.Resources;
 using System.Reflection;
 
-using Neo.util.i18n;
 
 namespace Neo.forms.application.administration
 {

@@ -13,28 +13,11 @@ using System.Collections.Generic;
 using integradbaccess.util;
 using System.Data;
 using Infragistics.Win.UltraWinToolbars;
-using Neo.forms.orh.task;
-using Neo.forms.orh.manpw;
-using Neo.forms.orh.admtimeflexible;
-using Neo.forms.orh.performance;
-using Neo.forms.orh.education;
-using Neo.forms.orh.admtimehourtypes;
-using integradbaccess.Query;
 using Infragistics.Win.UltraWinTree;
-using Neo.forms.orh.project.price;
-using Neo.forms.orh.project.financial;
-using Neo.forms.orh.project.valorationIndicators;
-using Neo.forms.orh.blocksmaintenance.employees;
-using Neo.forms.orh.blocksmaintenance.projects;
-using Neo.forms.orh.budgetmanagement;
 using Infragistics.Win.UltraWinGrid;
 using System.Drawing;
-using Neo.forms.orh.project.charges;
 using IntegraDBAccess.Core;
-using Neo.forms.orh.opportunity;
-using Neo.forms.orh.offer;
 using NeoUtils;
-using Neo.forms.orh.entityForm;
 
 namespace Neo.forms.application.administration
 {

@@ -689,7 +689,7 @@ namespace Neo.forms.application.assistant
                 wb.Save(SaveFileDialog1.FileName);
                 
                 
-                if (NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.NeoMessageType.QuestionYesNo, Program.AppName, "", AssistantDetailsForm_str_strConfirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", AssistantDetailsForm_str_strConfirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     // The saved file is opened with its associated application only if the user
                     // agrees and the file exists.

@@ -260,7 +260,7 @@ namespace Neo.forms.application.assistant {
 				return;
 			}
 
-			Neo.forms.application.import.ImportDataWizardForm2 importWizard = new Neo.forms.application.import.ImportDataWizardForm2();
+			Neo.forms.application.import.NewImportForm importWizard = new Neo.forms.application.import.NewImportForm();
 			importWizard.ShowDialog();
 		}
 

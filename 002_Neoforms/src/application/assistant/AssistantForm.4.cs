@@ -10,7 +10,6 @@ using integradbaccess.DataAccess;
 using ZalnoTra;
 using Neo.Properties;
 
-using Infragistics.Win.SchedulePrint;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -24,7 +23,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.Misc;
-using Neo.forms.calneren;
 using Neo.forms.application;
 using Neo.forms.orh.development;
 
@@ -39,6 +37,7 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinStatusBar;
 using Point=System.Drawing.Point;
 using Color=System.Drawing.Color;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.application.assistant
 {

@@ -3,22 +3,15 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using IntegraDBAccess.Core;
-using IntegraDBAccess.Core.Filter;
-using Neo.forms.application.load_data;
-using Neo.forms.application.maintenance;
-using Neo.forms.application.socialNetwork;
 using Neo.forms.orh.job;
 using NeoUtils;
 using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.util;
 using Neo.forms.orh.employee;
-using NeoUtils.Rss;
-using NeoUtils.Rss.Serialization;
 using Neo.forms.application.administration;
 using Neo.forms.application.homepage;
 using System.Net.Mail;
-using Neo.forms.application.socialnetwork;
 
 namespace Neo.forms.application.assistant
 {

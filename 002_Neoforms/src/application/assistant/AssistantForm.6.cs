@@ -8,36 +8,13 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
-using IDBA =  Integra.IntegraDBAccess;
 using Infragistics.Win.UltraWinListView;
 using Appearance = Infragistics.Win.Appearance;
 
-using Neo.forms.common;
-using Neo.forms.common.managements;
-using Neo.forms.development;
-using Neo.Common;
-using Neo.documents;
-using Neo.forms.people.collectionpeople;
-using Neo.prl;
-using Neo.prl.securitytables;
-using Neo.forms.prl;
-using Neo.forms.selvi;
 using Neo.classes;
-using Neo.forms.people.confs;
-using Neo.forms.core;
-using NeoBrowser;
-using NeoBrowser.Report;
-using Neo.Browser;
-using Neo.BrowsingGrid;
-using Neo.forms.people;
-using Neo.gantt;
-using Neo.Gantt;
-using Neo.forms.people.groups;
-using Neo.forms.people.people;
-using Neo.forms.people.headingtable;
-using Neo.include.selvi;
 using System.Diagnostics.Eventing.Reader;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.application.assistant {
   public partial class AssistantForm : Form {

@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.GraphLayout;
 using System.Resources;
-using DalbetroLicense;
 using NeoUtils;
-using Constants = NeoUtils.Constants;
 
 namespace Neo.forms.application.assistant
 {

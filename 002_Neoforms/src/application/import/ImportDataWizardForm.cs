@@ -355,7 +355,7 @@ namespace Neo.forms.application.import
                     }
 
                     // Answering No leaves the wizard on TAB3 with nothing changed.
-                    if (DialogResult.Yes != NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", ImportDataWizardForm_str_strQuestionStartImport, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                    if (DialogResult.Yes != NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ImportDataWizardForm_str_strQuestionStartImport, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                         break;
 
                     // Mostramos el mensaje de "Importando datos...", y refrescamos la visualización para que tenga tiempo de verse 
@@ -408,7 +408,7 @@ namespace Neo.forms.application.import
                         }
 
                         // Si no confirma la importación del fichero no se hace nada
-                        if (DialogResult.Yes != NeoMessage.Show(NeoMessage.MessageType.QUESTION, Program.AppName, "", ImportDataWizardForm_str_strQuestionStartImport, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                        if (DialogResult.Yes != NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", ImportDataWizardForm_str_strQuestionStartImport, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                             break;
 
                         // Mostramos el mensaje de "Importando datos...", y refrescamos la visualización para que tenga tiempo de verse 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PeldevioUtils;
+using NeoUtils;
 using System.IO;
 
 namespace Peldevio.forms.orh.training
@@ -16,7 +16,7 @@ namespace Peldevio.forms.orh.training
 
             this.Icon = Neo.Properties.Resources._16_E_CALNEREN_ICO;
             String strCadena;
-            if (PeldevioGlobal.IsURLAvailable("www.training-portal.example")) {
+            if (NeoGlobal.IsURLAvailable("www.training-portal.example")) {
                 webBrowser.Navigate("http://www.training-portal.example");
             } else {
                 // A missing page file throws here, out of the constructor.
