@@ -391,6 +391,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int Add(string key, bool descending) { return Add(band.Columns[key], descending, false); }
         public int Add(string key, bool descending, bool groupBy) { return Add(band.Columns[key], descending, groupBy); }
         public bool Exists(string key) { return items.Exists(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase)); }
+        public bool Contains(string key) { return Exists(key); }
         public bool Contains(UltraGridColumn column) { return items.Contains(column); }
         public void RemoveAt(int index) { UltraGridColumn c = items[index]; items.RemoveAt(index); groupBy.Remove(c); ApplySort(); }
         public void Clear() { items.Clear(); groupBy.Clear(); ApplySort(); }
