@@ -112,6 +112,10 @@ namespace Infragistics.Win.UltraWinSchedule
         private UltraCalendarInfo _info;
         private readonly List<KeyValuePair<RectangleF, Appointment>> _appointmentHits = new List<KeyValuePair<RectangleF, Appointment>>();
         private readonly List<KeyValuePair<RectangleF, DateTime>> _dayHits = new List<KeyValuePair<RectangleF, DateTime>>();
+        private readonly List<KeyValuePair<RectangleF, DateTime>> _moreHits = new List<KeyValuePair<RectangleF, DateTime>>();
+        private Appointment _dragged;
+        private Point _dragFrom;
+        private bool _resizing;
 
         protected ScheduleViewBase()
         {
@@ -152,18 +156,74 @@ namespace Infragistics.Win.UltraWinSchedule
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Focus();
+            foreach (KeyValuePair<RectangleF, DateTime> more in _moreHits)
+                if (more.Key.Contains(e.X, e.Y)) { OnMoreActivityIndicatorClicked(CalendarInfo.GetDay(more.Value, true)); base.OnMouseDown(e); return; }
             Appointment appointment = GetAppointmentFromPoint(e.X, e.Y);
             CalendarInfo.SelectedAppointments.Items.Clear();
-            if (appointment != null) CalendarInfo.SelectedAppointments.Items.Add(appointment);
+            _dragged = null;
+            if (appointment != null)
+            {
+                CalendarInfo.SelectedAppointments.Items.Add(appointment);
+                _dragged = appointment; _dragFrom = e.Location;
+                foreach (KeyValuePair<RectangleF, Appointment> hit in _appointmentHits)
+                    if (hit.Value == appointment) _resizing = e.Y >= hit.Key.Bottom - 3;
+            }
             Day day = GetDayFromPoint(e.X, e.Y);
             if (day != null) CalendarInfo.ActiveDay = day; else Invalidate();
             base.OnMouseDown(e);
         }
 
+        /// <summary>Dropping a dragged appointment elsewhere moves it (or, from its lower edge, resizes it).</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            Appointment dragged = _dragged;
+            _dragged = null;
+            if (dragged != null && (Math.Abs(e.X - _dragFrom.X) > 3 || Math.Abs(e.Y - _dragFrom.Y) > 3))
+            {
+                TimeSpan shift = DragShift(_dragFrom, e.Location);
+                if (shift != TimeSpan.Zero)
+                {
+                    if (_resizing && dragged.EndDateTime + shift > dragged.StartDateTime) { dragged.EndDateTime += shift; CalendarInfo.OnChanged(); OnAppointmentResized(dragged); }
+                    else if (!_resizing)
+                    {
+                        Appointment[] moved = new Appointment[CalendarInfo.SelectedAppointments.Count];
+                        CalendarInfo.SelectedAppointments.Items.CopyTo(moved);
+                        foreach (Appointment a in moved) { a.StartDateTime += shift; a.EndDateTime += shift; }
+                        CalendarInfo.OnChanged();
+                        OnAppointmentsMoved(moved);
+                    }
+                }
+            }
+            base.OnMouseUp(e);
+        }
+
+        /// <summary>Delete removes the selected appointments, F2 edits the first one.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            Appointment[] selected = new Appointment[CalendarInfo.SelectedAppointments.Count];
+            CalendarInfo.SelectedAppointments.Items.CopyTo(selected);
+            if (e.KeyCode == Keys.Delete && selected.Length > 0 && OnDeletingAppointments(selected))
+                foreach (Appointment a in selected) CalendarInfo.Appointments.Remove(a);
+            else if (e.KeyCode == Keys.F2 && selected.Length > 0) OnEditingAppointment(selected[0]);
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>How far a drop from one point to another moves an appointment: whole days between the days under them.</summary>
+        internal virtual TimeSpan DragShift(Point from, Point to)
+        {
+            Day a = GetDayFromPoint(from.X, from.Y), b = GetDayFromPoint(to.X, to.Y);
+            return a == null || b == null ? TimeSpan.Zero : b.Date - a.Date;
+        }
+        internal virtual bool OnDeletingAppointments(Appointment[] appointments) { return true; }
+        internal virtual bool OnEditingAppointment(Appointment appointment) { return true; }
+        internal virtual void OnAppointmentsMoved(Appointment[] appointments) { }
+        internal virtual void OnAppointmentResized(Appointment appointment) { }
+        internal virtual void OnMoreActivityIndicatorClicked(Day day) { }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            _appointmentHits.Clear(); _dayHits.Clear();
+            _appointmentHits.Clear(); _dayHits.Clear(); _moreHits.Clear();
             Paint(e.Graphics, ClientRectangle, CalendarInfo, FirstDate, DayCount, ColumnCount, true);
         }
 
@@ -187,7 +247,14 @@ namespace Infragistics.Win.UltraWinSchedule
                 list.Sort((a, b) => a.StartDateTime.CompareTo(b.StartDateTime));
                 foreach (Appointment a in list)
                 {
-                    if (y + font.Height > cell.Bottom) break;
+                    if (y + font.Height > cell.Bottom)
+                    {
+                        // The more-activity indicator: the day holds more than it can show.
+                        RectangleF more = new RectangleF(cell.Right - 18, cell.Bottom - font.Height - 2, 16, font.Height);
+                        g.DrawString("...", font, Brushes.SteelBlue, more);
+                        if (record) _moreHits.Add(new KeyValuePair<RectangleF, DateTime>(more, date));
+                        break;
+                    }
                     RectangleF box = new RectangleF(cell.X + 2, y, cell.Width - 4, font.Height + 2);
                     bool selected = info.SelectedAppointments.Items.Contains(a);
                     g.FillRectangle(selected ? Brushes.Khaki : Brushes.AliceBlue, box);
@@ -208,6 +275,33 @@ namespace Infragistics.Win.UltraWinSchedule
         internal override DateTime FirstDate { get { return CalendarInfo.ActiveDay.Date; } }
         internal override int DayCount { get { return 1; } }
         internal override int ColumnCount { get { return 1; } }
+
+        public event EventHandler<BeforeAppointmentsDeletedEventArgs> BeforeAppointmentsDeleted;
+        public event EventHandler<CancelableAppointmentEventArgs> BeforeAppointmentEdited;
+        public event EventHandler<AppointmentEventArgs> AfterAppointmentResized;
+        public event EventHandler<AfterAppointmentsMovedEventArgs> AfterAppointmentsMoved;
+
+        internal override bool OnDeletingAppointments(Appointment[] appointments)
+        {
+            BeforeAppointmentsDeletedEventArgs e = new BeforeAppointmentsDeletedEventArgs(appointments);
+            if (BeforeAppointmentsDeleted != null) BeforeAppointmentsDeleted(this, e);
+            return !e.Cancel;
+        }
+        internal override bool OnEditingAppointment(Appointment appointment)
+        {
+            CancelableAppointmentEventArgs e = new CancelableAppointmentEventArgs(appointment);
+            if (BeforeAppointmentEdited != null) BeforeAppointmentEdited(this, e);
+            return !e.Cancel;
+        }
+        internal override void OnAppointmentResized(Appointment appointment) { if (AfterAppointmentResized != null) AfterAppointmentResized(this, new AppointmentEventArgs(appointment)); }
+        internal override void OnAppointmentsMoved(Appointment[] appointments) { if (AfterAppointmentsMoved != null) AfterAppointmentsMoved(this, new AfterAppointmentsMovedEventArgs(appointments)); }
+
+        /// <summary>Within the one day shown, a drop moves by the half-hour slots between the two points.</summary>
+        internal override TimeSpan DragShift(Point from, Point to)
+        {
+            TimeSlot a = GetTimeSlotFromPoint(from.X, from.Y), b = GetTimeSlotFromPoint(to.X, to.Y);
+            return a == null || b == null ? TimeSpan.Zero : b.StartTime - a.StartTime;
+        }
 
         public VisibleDay GetVisibleDayFromPoint(int x, int y)
         {
@@ -230,6 +324,55 @@ namespace Infragistics.Win.UltraWinSchedule
         internal override DateTime FirstDate { get { return WeekStart(CalendarInfo.ActiveDay.Date); } }
         internal override int DayCount { get { return 7; } }
         public Day FirstVisibleDay { get { return CalendarInfo.GetDay(FirstDate, true); } }
+
+        public event EventHandler<BeforeActivitiesDeletedEventArgs> BeforeActivitiesDeleted;
+        public event EventHandler<BeforeWeekViewPerformActionEventArgs> BeforePerformAction;
+        public event EventHandler<BeforeAppointmentEditEventArgs> BeforeAppointmentEdit;
+        public event EventHandler<ActivitiesDragCompleteEventArgs> ActivitiesDragComplete;
+        public event EventHandler<MoreActivityIndicatorClickedEventArgs> MoreActivityIndicatorClicked;
+        public event EventHandler<BeforeScrollEventArgs> BeforeScroll;
+        public event EventHandler<AfterScrollEventArgs> AfterScroll;
+
+        internal override bool OnDeletingAppointments(Appointment[] appointments)
+        {
+            BeforeActivitiesDeletedEventArgs e = new BeforeActivitiesDeletedEventArgs { DisplayPromptMsg = true };
+            if (BeforeActivitiesDeleted != null) BeforeActivitiesDeleted(this, e);
+            return !e.Cancel;
+        }
+        internal override bool OnEditingAppointment(Appointment appointment)
+        {
+            BeforeAppointmentEditEventArgs e = new BeforeAppointmentEditEventArgs();
+            if (BeforeAppointmentEdit != null) BeforeAppointmentEdit(this, e);
+            return !e.Cancel;
+        }
+        internal override void OnAppointmentsMoved(Appointment[] appointments) { if (ActivitiesDragComplete != null) ActivitiesDragComplete(this, new ActivitiesDragCompleteEventArgs()); }
+        internal override void OnMoreActivityIndicatorClicked(Day day) { if (MoreActivityIndicatorClicked != null) MoreActivityIndicatorClicked(this, new MoreActivityIndicatorClickedEventArgs(day)); }
+
+        /// <summary>The arrow keys move the active day (a day left/right, a week up/down) unless BeforePerformAction cancels.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            int days = e.KeyCode == Keys.Left ? -1 : e.KeyCode == Keys.Right ? 1 : e.KeyCode == Keys.Up ? -7 : e.KeyCode == Keys.Down ? 7 : 0;
+            if (days != 0)
+            {
+                BeforeWeekViewPerformActionEventArgs action = new BeforeWeekViewPerformActionEventArgs();
+                if (BeforePerformAction != null) BeforePerformAction(this, action);
+                if (!action.Cancel) CalendarInfo.ActiveDay = CalendarInfo.GetDay(CalendarInfo.ActiveDay.Date.AddDays(days), true);
+            }
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>The mouse wheel scrolls a week back or forward.</summary>
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            BeforeScrollEventArgs before = new BeforeScrollEventArgs();
+            if (BeforeScroll != null) BeforeScroll(this, before);
+            if (!before.Cancel)
+            {
+                CalendarInfo.ActiveDay = CalendarInfo.GetDay(CalendarInfo.ActiveDay.Date.AddDays(e.Delta > 0 ? -7 : 7), true);
+                if (AfterScroll != null) AfterScroll(this, new AfterScrollEventArgs());
+            }
+            base.OnMouseWheel(e);
+        }
     }
 
     /// <summary>Six weeks from the Monday on or before the first of the active day's month.</summary>
@@ -237,6 +380,17 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         internal override DateTime FirstDate { get { DateTime d = CalendarInfo.ActiveDay.Date; return WeekStart(new DateTime(d.Year, d.Month, 1)); } }
         internal override int DayCount { get { return 42; } }
+
+        public event EventHandler<MoreActivityIndicatorClickedEventArgs> MoreActivityIndicatorClicked;
+        public event EventHandler<BeforeActivitiesDeletedEventArgs> BeforeActivitiesDeleted;
+
+        internal override bool OnDeletingAppointments(Appointment[] appointments)
+        {
+            BeforeActivitiesDeletedEventArgs e = new BeforeActivitiesDeletedEventArgs { DisplayPromptMsg = true };
+            if (BeforeActivitiesDeleted != null) BeforeActivitiesDeleted(this, e);
+            return !e.Cancel;
+        }
+        internal override void OnMoreActivityIndicatorClicked(Day day) { if (MoreActivityIndicatorClicked != null) MoreActivityIndicatorClicked(this, new MoreActivityIndicatorClickedEventArgs(day)); }
     }
 
     /// <summary>Prints the calendar's active day (Daily) or its week (Weekly) with their appointments.</summary>

@@ -50,6 +50,8 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         public event EventHandler<BeforeSelectedDateRangeChangeEventArgs> BeforeSelectedDateRangeChange;
+        /// <summary>Raised by Appointments.Remove before the appointment goes; Cancel keeps it.</summary>
+        public event EventHandler<CancelableAppointmentEventArgs> BeforeAppointmentRemoved;
         internal event EventHandler Changed;
         internal void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 
@@ -71,6 +73,13 @@ namespace Infragistics.Win.UltraWinSchedule
         public void ResetAppointments() { Appointments.Clear(); SelectedAppointments.Items.Clear(); }
         /// <summary>Back to the default work days (Monday to Friday) and hours.</summary>
         public void ResetAppearances() { _daysOfWeek.Clear(); OnChanged(); }
+
+        internal bool RaiseBeforeAppointmentRemoved(Appointment appointment)
+        {
+            CancelableAppointmentEventArgs e = new CancelableAppointmentEventArgs(appointment);
+            if (BeforeAppointmentRemoved != null) BeforeAppointmentRemoved(this, e);
+            return !e.Cancel;
+        }
 
         internal bool RaiseBeforeSelectedDateRangeChange()
         {
@@ -146,7 +155,7 @@ namespace Infragistics.Win.UltraWinSchedule
             _info.OnChanged();
             return a;
         }
-        public void Remove(Appointment appointment) { Items.Remove(appointment); _info.SelectedAppointments.Items.Remove(appointment); _info.OnChanged(); }
+        public void Remove(Appointment appointment) { if (!_info.RaiseBeforeAppointmentRemoved(appointment)) return; Items.Remove(appointment); _info.SelectedAppointments.Items.Remove(appointment); _info.OnChanged(); }
         public void Clear() { Items.Clear(); _info.SelectedAppointments.Items.Clear(); _info.OnChanged(); }
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
     }
@@ -166,6 +175,7 @@ namespace Infragistics.Win.UltraWinSchedule
         internal SelectedDateRanges(UltraCalendarInfo info) { _info = info; }
         public void Clear() { if (_info.RaiseBeforeSelectedDateRangeChange()) { Dates.Clear(); _info.OnChanged(); } }
         public void Add(DateTime date) { if (_info.RaiseBeforeSelectedDateRangeChange()) { Dates.Add(date.Date); _info.OnChanged(); } }
+        public void Add(Day day) { Add(day.Date); }
     }
 
     public class AppointmentsDataBinding

@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockableControlPane() { }
         public DockableControlPane(Guid id, Guid parentId, int a, Guid floatingParentId, int b) { }
         public Control Control { get; set; }
-        public int FlyoutSize { get; set; }
+        public Size FlyoutSize { get; set; }
         public Rectangle OriginalControlBounds { get; set; }
     }
 
@@ -77,10 +77,10 @@ namespace Infragistics.Win.UltraWinDock
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
     }
 
-    public class UnpinnedTabArea : Panel { }
-    public class AutoHideControl : Panel { }
-    public class DockableWindow : Panel { }
-    public class WindowDockingArea : Panel { }
+    public class UnpinnedTabArea : Panel { public UltraDockManager Owner { get; set; } }
+    public class AutoHideControl : Panel { public UltraDockManager Owner { get; set; } }
+    public class DockableWindow : Panel { public UltraDockManager Owner { get; set; } }
+    public class WindowDockingArea : Panel { public UltraDockManager Owner { get; set; } }
 
     public class UltraDockManager : Component, ISupportInitialize
     {
@@ -95,12 +95,12 @@ namespace Infragistics.Win.UltraWinDock
         public bool Visible { get { return visible; } set { visible = value; foreach (Panel p in panels) p.Visible = value; } }
         public CaptionStyle CaptionStyle { get; set; }
         public WindowStyle WindowStyle { get; set; }
-        public DefaultableBoolean ShowCloseButton { get; set; }
+        public bool ShowCloseButton { get; set; }
         public bool ShowDisabledButtons { get; set; }
         public DefaultableBoolean ShowMenuButton { get; set; }
-        public bool ShowUnpinnedTabAreas { get; set; }
+        public DefaultableBoolean ShowUnpinnedTabAreas { get; set; }
         public int SplitterBarWidth { get; set; }
-        public DefaultableBoolean UseDefaultContextMenus { get; set; }
+        public bool UseDefaultContextMenus { get; set; }
         public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public void BeginInit() { }
         public void EndInit() { Show(); }

@@ -112,7 +112,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public Appearance ClientAreaAppearance { get; set; } = new Appearance();
         public Appearance HotTrackAppearance { get; set; } = new Appearance();
         public int MinTabWidth { get; set; }
-        public bool UseHotTracking { get; set; }
+        public DefaultableBoolean UseHotTracking { get; set; }
         public void BeginInit() { }
         public void EndInit() { SyncPages(); }
 
