@@ -91,7 +91,7 @@ namespace Neo.forms.orh.scheduling
 						}
 						else
 						{
-							if (System.Convert.ToInt32(((UltraGrid)sender).ActiveCell.Row.Cells["EmployeeTypeColumn"].Value) == (int)WorkingCalendarBase.WorkingCalendarTypes.Other_Calendar)
+							if (System.Convert.ToInt32(((UltraGrid)sender).ActiveCell.Row.Cells["EmployeeTypeColumn"].Value) == (int)EnumEmployeesType.Rotation)
 							{
 								e.Cancel = true;
 								return;

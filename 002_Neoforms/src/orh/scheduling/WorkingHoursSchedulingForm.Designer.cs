@@ -53,6 +53,355 @@ namespace Neo.forms.orh.scheduling
         private System.Windows.Forms.ToolStripLabel toolStripLabelDayDate;
         private System.Windows.Forms.ToolStripLabel toolStripLabelWeekDate;
 
+        /// <summary>
+        /// Builds the controls of the form: the toolbar with the work-centre combo and the view,
+        /// action and scheduling buttons; the DAY, WEEK, MONTH and TABLE tabs on the left; and the
+        /// Filter, Assignment and Navigation tabs on the right. InitializeForm attaches the
+        /// row expand/collapse and selected-range handlers afterwards.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("UltraToolbar1");
+            Infragistics.Win.UltraWinToolbars.ComboBoxTool cmbWorkCenter = new Infragistics.Win.UltraWinToolbars.ComboBoxTool("cmbWorkCenter");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool btnView = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("btnView");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool btnActions = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("btnActions");
+            string[] viewKeys = new string[] { "btnDayView", "btnWeekView", "btnMonthView", "btnTableView", "btnCalendarView", "btnAllCentersView", "btnWeeklySummaryView", "btnHoursSummaryView", "btnJobSummaryView" };
+            string[] actionKeys = new string[] { "btnReplace", "btnExpandScheduling", "btnOpenScheduling", "btnCloseScheduling" };
+            string[] buttonKeys = new string[] { "btnAdd", "btnRefresh" };
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageDay = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageWeek = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageMonth = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageTable = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageFilter = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageAssignment = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageNavigation = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            System.Windows.Forms.ToolStrip toolStripDay = new System.Windows.Forms.ToolStrip();
+            System.Windows.Forms.ToolStrip toolStripWeek = new System.Windows.Forms.ToolStrip();
+            System.Windows.Forms.ToolStripMenuItem cMenuItem0 = new System.Windows.Forms.ToolStripMenuItem("0");
+            System.Windows.Forms.ToolStripMenuItem cMenuItem025 = new System.Windows.Forms.ToolStripMenuItem("0,25");
+            System.Windows.Forms.ToolStripMenuItem cMenuItem05 = new System.Windows.Forms.ToolStripMenuItem("0,5");
+            System.Windows.Forms.ToolStripMenuItem cMenuItem075 = new System.Windows.Forms.ToolStripMenuItem("0,75");
+            System.Windows.Forms.ToolStripMenuItem cMenuItem1 = new System.Windows.Forms.ToolStripMenuItem("1");
+            System.Windows.Forms.FlowLayoutPanel panelWeekDays = new System.Windows.Forms.FlowLayoutPanel();
+
+            this.ultraToolbarsManager1 = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
+            this.ultraDockManager1 = new Infragistics.Win.UltraWinDock.UltraDockManager(this.components);
+            this.ultraTabControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
+            this.ultraTabControlRight = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
+            this.ultraCalendarInfo1 = new Infragistics.Win.UltraWinSchedule.UltraCalendarInfo(this.components);
+            this.ultraCalendarLook1 = new Infragistics.Win.UltraWinSchedule.UltraCalendarLook(this.components);
+            this.ultraDayView1 = new Infragistics.Win.UltraWinSchedule.UltraDayView();
+            this.ultraWeekView1 = new Infragistics.Win.UltraWinSchedule.UltraWeekView();
+            this.ultraMonthViewSingle1 = new Infragistics.Win.UltraWinSchedule.UltraMonthViewSingle();
+            this.ultraMonthViewMulti1 = new Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti();
+            this.ultraSchedulePrintDocument1 = new Infragistics.Win.UltraWinSchedule.UltraSchedulePrintDocument(this.components);
+            this.ultraPrintPreviewDialog1 = new Infragistics.Win.Printing.UltraPrintPreviewDialog(this.components);
+            this.printDialog1 = new System.Windows.Forms.PrintDialog();
+            this.saveExcelDialog = new System.Windows.Forms.SaveFileDialog();
+            this.cMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.ultraGridBagLayoutPanel10 = new Infragistics.Win.Misc.UltraGridBagLayoutPanel();
+            this.ultraGroupBoxDates = new Infragistics.Win.Misc.UltraGroupBox();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.datePickerBegin = new ZalnoTra.NeoDatePicker();
+            this.datePickerEnd = new ZalnoTra.NeoDatePicker();
+            this.neoTimePicker1 = new ZalnoTra.NeoTimePicker();
+            this.neoTimePickerFrom1 = new ZalnoTra.NeoTimePicker();
+            this.neoTimePickerTo1 = new ZalnoTra.NeoTimePicker();
+            this.neoTimePickerFrom2 = new ZalnoTra.NeoTimePicker();
+            this.neoTimePickerTo2 = new ZalnoTra.NeoTimePicker();
+            this.lblTime1 = new System.Windows.Forms.Label();
+            this.lblTime2 = new System.Windows.Forms.Label();
+            this.neoListBoxAction = new ZalnoTra.NeoListBox();
+            this.neoListBoxGroupBy = new ZalnoTra.NeoListBox();
+            this.cbWholeWeek = new System.Windows.Forms.CheckBox();
+            this.cbMonday = new System.Windows.Forms.CheckBox();
+            this.cbTuesday = new System.Windows.Forms.CheckBox();
+            this.cbWednesday = new System.Windows.Forms.CheckBox();
+            this.cbThursday = new System.Windows.Forms.CheckBox();
+            this.cbFriday = new System.Windows.Forms.CheckBox();
+            this.cbSaturday = new System.Windows.Forms.CheckBox();
+            this.cbSunday = new System.Windows.Forms.CheckBox();
+            this.cbAllRequests = new System.Windows.Forms.CheckBox();
+            this.cbGroupedSummary = new System.Windows.Forms.CheckBox();
+            this.btnApply = new System.Windows.Forms.Button();
+            this.btnReload = new System.Windows.Forms.Button();
+            this.toolStripButtonPrintDay = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonPrintWeek = new System.Windows.Forms.ToolStripButton();
+            this.toolStripLabelDayDate = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripLabelWeekDate = new System.Windows.Forms.ToolStripLabel();
+            this.neoUltraGrid1 = new ZalnoTra.NeoUltraGrid();
+            this.neoUltraTree1 = new ZalnoTra.NeoUltraTree();
+            this.neoDatePickerFrom = new ZalnoTra.NeoDatePicker();
+            this.neoDatePickerTo = new ZalnoTra.NeoDatePicker();
+            this.SuspendLayout();
+
+            // ultraCalendarInfo1
+            this.ultraCalendarInfo1.DataBindingsForAppointments.BindingContextControl = this;
+            this.ultraCalendarInfo1.DataBindingsForOwners.BindingContextControl = this;
+            this.ultraCalendarInfo1.BeforeAppointmentRemoved += this.ultraCalendarInfo1_BeforeAppointmentRemoved;
+
+            // ultraDayView1 (DAY tab), with its print button and date label
+            this.ultraDayView1.CalendarInfo = this.ultraCalendarInfo1;
+            this.ultraDayView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraDayView1.Name = "ultraDayView1";
+            this.ultraDayView1.DoubleClick += new System.EventHandler(this.ultraDayView1_DoubleClick);
+            this.ultraDayView1.BeforeAppointmentsDeleted += this.ultraDayView1_BeforeAppointmentsDeleted;
+            this.ultraDayView1.BeforeAppointmentEdited += this.ultraDayView1_BeforeAppointmentEdited;
+            this.ultraDayView1.AfterAppointmentResized += this.ultraDayView1_AfterAppointmentResized;
+            this.ultraDayView1.AfterAppointmentsMoved += this.ultraDayView1_AfterAppointmentsMoved;
+            this.ultraDayView1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ultraDayView1_MouseDown);
+            this.toolStripButtonPrintDay.Name = "toolStripButtonPrintDay";
+            this.toolStripButtonPrintDay.Image = Neo.Properties.Resources._16_PRINTER;
+            this.toolStripButtonPrintDay.Click += new System.EventHandler(this.toolStripButtonPrintDay_Click);
+            this.toolStripLabelDayDate.Name = "toolStripLabelDayDate";
+            toolStripDay.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripButtonPrintDay, this.toolStripLabelDayDate });
+            toolStripDay.Dock = System.Windows.Forms.DockStyle.Top;
+            tabPageDay.Controls.Add(this.ultraDayView1);
+            tabPageDay.Controls.Add(toolStripDay);
+
+            // ultraWeekView1 (WEEK tab), with its print button and date label
+            this.ultraWeekView1.CalendarInfo = this.ultraCalendarInfo1;
+            this.ultraWeekView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraWeekView1.Name = "ultraWeekView1";
+            this.ultraWeekView1.DoubleClick += new System.EventHandler(this.ultraWeekView1_DoubleClick);
+            this.ultraWeekView1.BeforeActivitiesDeleted += this.ultraWeekView1_BeforeActivitiesDeleted;
+            this.ultraWeekView1.BeforePerformAction += this.ultraWeekView1_BeforePerformAction;
+            this.ultraWeekView1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ultraWeekView1_MouseDown);
+            this.ultraWeekView1.BeforeAppointmentEdit += this.ultraWeekView1_BeforeAppointmentEdit;
+            this.ultraWeekView1.ActivitiesDragComplete += this.ultraWeekView1_ActivitiesDragComplete;
+            this.ultraWeekView1.MoreActivityIndicatorClicked += this.ultraWeekView1_MoreActivityIndicatorClicked;
+            this.ultraWeekView1.BeforeScroll += this.ultraWeekView1_BeforeScroll;
+            this.ultraWeekView1.AfterScroll += this.ultraWeekView1_AfterScroll;
+            this.toolStripButtonPrintWeek.Name = "toolStripButtonPrintWeek";
+            this.toolStripButtonPrintWeek.Image = Neo.Properties.Resources._16_PRINTER;
+            this.toolStripButtonPrintWeek.Click += new System.EventHandler(this.toolStripButtonPrintWeek_Click);
+            this.toolStripLabelWeekDate.Name = "toolStripLabelWeekDate";
+            toolStripWeek.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripButtonPrintWeek, this.toolStripLabelWeekDate });
+            toolStripWeek.Dock = System.Windows.Forms.DockStyle.Top;
+            tabPageWeek.Controls.Add(this.ultraWeekView1);
+            tabPageWeek.Controls.Add(toolStripWeek);
+
+            // ultraMonthViewSingle1 (MONTH tab)
+            this.ultraMonthViewSingle1.CalendarInfo = this.ultraCalendarInfo1;
+            this.ultraMonthViewSingle1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraMonthViewSingle1.Name = "ultraMonthViewSingle1";
+            this.ultraMonthViewSingle1.MoreActivityIndicatorClicked += this.ultraMonthViewSingle1_MoreActivityIndicatorClicked;
+            this.ultraMonthViewSingle1.BeforeActivitiesDeleted += this.ultraMonthViewSingle1_BeforeActivitiesDeleted;
+            this.ultraMonthViewSingle1.DoubleClick += new System.EventHandler(this.ultraMonthViewSingle1_DoubleClick);
+            this.ultraMonthViewSingle1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ultraMonthViewSingle1_MouseDown);
+            tabPageMonth.Controls.Add(this.ultraMonthViewSingle1);
+
+            // neoUltraGrid1 (TABLE tab) and the hour menu of its cells
+            this.neoUltraGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.neoUltraGrid1.Name = "neoUltraGrid1";
+            this.neoUltraGrid1.clickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.neoUltraGrid1_clickCell);
+            this.neoUltraGrid1.initializeRowEvent += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.neoUltraGrid1_initializeRowEvent);
+            this.neoUltraGrid1.exportToExcelEvent += new System.EventHandler(this.neoUltraGrid1_exportToExcelEvent);
+            this.neoUltraGrid1.clickCellButtonEvent += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.neoUltraGrid1_clickCellButtonEvent);
+            this.neoUltraGrid1.mouseRigthButtonUpGridEvent += new System.Windows.Forms.MouseEventHandler(this.neoUltraGrid1_mouseRigthButtonUpGridEvent);
+            this.neoUltraGrid1.rowDoubleClickEvent += new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.neoUltraGrid1_rowDoubleClickEvent);
+            cMenuItem0.Click += new System.EventHandler(this.cMenuItem0_Click);
+            cMenuItem025.Click += new System.EventHandler(this.cMenuItem025_Click);
+            cMenuItem05.Click += new System.EventHandler(this.cMenuItem05_Click);
+            cMenuItem075.Click += new System.EventHandler(this.cMenuItem075_Click);
+            cMenuItem1.Click += new System.EventHandler(this.cMenuItem1_Click);
+            this.cMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { cMenuItem0, cMenuItem025, cMenuItem05, cMenuItem075, cMenuItem1 });
+            this.cMenu.Name = "cMenu";
+            tabPageTable.Controls.Add(this.neoUltraGrid1);
+
+            // ultraTabControl1: the views
+            this.ultraTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraTabControl1.Name = "ultraTabControl1";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabDay = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabDay.Key = "DAY";
+            tabDay.TabPage = tabPageDay;
+            tabDay.Text = "DAY";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabWeek = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabWeek.Key = "WEEK";
+            tabWeek.TabPage = tabPageWeek;
+            tabWeek.Text = "WEEK";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabMonth = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabMonth.Key = "MONTH";
+            tabMonth.TabPage = tabPageMonth;
+            tabMonth.Text = "MONTH";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabTable = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabTable.Key = "TABLE";
+            tabTable.TabPage = tabPageTable;
+            tabTable.Text = "TABLE";
+            this.ultraTabControl1.Controls.Add(tabPageDay);
+            this.ultraTabControl1.Controls.Add(tabPageWeek);
+            this.ultraTabControl1.Controls.Add(tabPageMonth);
+            this.ultraTabControl1.Controls.Add(tabPageTable);
+            this.ultraTabControl1.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] { tabDay, tabWeek, tabMonth, tabTable });
+
+            // Filter tab: the dates and grouping of the table views
+            this.neoDatePickerFrom.Name = "neoDatePickerFrom";
+            this.neoDatePickerFrom.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoDatePickerTo.Name = "neoDatePickerTo";
+            this.neoDatePickerTo.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoListBoxGroupBy.Name = "neoListBoxGroupBy";
+            this.neoListBoxGroupBy.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cbAllRequests.Name = "cbAllRequests";
+            this.cbAllRequests.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cbGroupedSummary.Name = "cbGroupedSummary";
+            this.cbGroupedSummary.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
+            this.btnReload.Name = "btnReload";
+            this.btnReload.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ultraGroupBoxDates.Name = "ultraGroupBoxDates";
+            this.ultraGroupBoxDates.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraGroupBoxDates.Controls.Add(this.btnReload);
+            this.ultraGroupBoxDates.Controls.Add(this.btnApply);
+            this.ultraGroupBoxDates.Controls.Add(this.cbGroupedSummary);
+            this.ultraGroupBoxDates.Controls.Add(this.cbAllRequests);
+            this.ultraGroupBoxDates.Controls.Add(this.neoListBoxGroupBy);
+            this.ultraGroupBoxDates.Controls.Add(this.neoDatePickerTo);
+            this.ultraGroupBoxDates.Controls.Add(this.neoDatePickerFrom);
+            tabPageFilter.Controls.Add(this.ultraGroupBoxDates);
+
+            // Assignment tab: employees, dates, days, shifts and action of the massive planning
+            this.neoUltraTree1.Name = "neoUltraTree1";
+            this.neoUltraTree1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.neoUltraTree1.addClick += new System.EventHandler(this.neoUltraTree1_addClick);
+            this.neoUltraTree1.nodeCheck += new Infragistics.Win.UltraWinTree.AfterNodeChangedEventHandler(this.neoUltraTree1_nodeCheck);
+            this.datePickerBegin.Name = "datePickerBegin";
+            this.datePickerBegin.Dock = System.Windows.Forms.DockStyle.Top;
+            this.datePickerBegin.Changed += new System.EventHandler(this.datePickerBegin_Changed);
+            this.datePickerEnd.Name = "datePickerEnd";
+            this.datePickerEnd.Dock = System.Windows.Forms.DockStyle.Top;
+            this.datePickerEnd.Changed += new System.EventHandler(this.datePickerEnd_Changed);
+            this.cbWholeWeek.Name = "cbWholeWeek";
+            this.cbWholeWeek.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cbWholeWeek.CheckedChanged += new System.EventHandler(this.cbWholeWeek_CheckedChanged);
+            this.cbMonday.Name = "cbMonday";
+            this.cbTuesday.Name = "cbTuesday";
+            this.cbWednesday.Name = "cbWednesday";
+            this.cbThursday.Name = "cbThursday";
+            this.cbFriday.Name = "cbFriday";
+            this.cbSaturday.Name = "cbSaturday";
+            this.cbSunday.Name = "cbSunday";
+            panelWeekDays.Dock = System.Windows.Forms.DockStyle.Top;
+            panelWeekDays.AutoSize = true;
+            panelWeekDays.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbMonday, this.cbTuesday, this.cbWednesday, this.cbThursday, this.cbFriday, this.cbSaturday, this.cbSunday });
+            this.lblTime1.Name = "lblTime1";
+            this.lblTime1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerFrom1.Name = "neoTimePickerFrom1";
+            this.neoTimePickerFrom1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerFrom1.Validating += new System.ComponentModel.CancelEventHandler(this.neoTimePickerFrom1_Validating);
+            this.neoTimePickerTo1.Name = "neoTimePickerTo1";
+            this.neoTimePickerTo1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerTo1.Validating += new System.ComponentModel.CancelEventHandler(this.neoTimePickerTo1_Validating);
+            this.lblTime2.Name = "lblTime2";
+            this.lblTime2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerFrom2.Name = "neoTimePickerFrom2";
+            this.neoTimePickerFrom2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerFrom2.Validating += new System.ComponentModel.CancelEventHandler(this.neoTimePickerFrom2_Validating);
+            this.neoTimePickerTo2.Name = "neoTimePickerTo2";
+            this.neoTimePickerTo2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoTimePickerTo2.Validating += new System.ComponentModel.CancelEventHandler(this.neoTimePickerTo2_Validating);
+            this.neoTimePicker1.Name = "neoTimePicker1";
+            this.neoTimePicker1.Visible = false;
+            this.neoListBoxAction.Name = "neoListBoxAction";
+            this.neoListBoxAction.Dock = System.Windows.Forms.DockStyle.Top;
+            this.neoListBoxAction.SelectionChanged += new System.EventHandler(this.neoListBoxAction_SelectionChanged);
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel3.AutoSize = true;
+            this.panel3.Controls.AddRange(new System.Windows.Forms.Control[] { this.neoTimePicker1, this.neoTimePickerTo2, this.neoTimePickerFrom2, this.lblTime2, this.neoTimePickerTo1, this.neoTimePickerFrom1, this.lblTime1 });
+            this.panel6.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel6.AutoSize = true;
+            this.panel6.Controls.AddRange(new System.Windows.Forms.Control[] { panelWeekDays, this.cbWholeWeek, this.datePickerEnd, this.datePickerBegin });
+            this.ultraGridBagLayoutPanel10.Name = "ultraGridBagLayoutPanel10";
+            this.ultraGridBagLayoutPanel10.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraGridBagLayoutPanel10.Controls.Add(this.neoUltraTree1);
+            this.ultraGridBagLayoutPanel10.Controls.Add(this.neoListBoxAction);
+            this.ultraGridBagLayoutPanel10.Controls.Add(this.panel3);
+            this.ultraGridBagLayoutPanel10.Controls.Add(this.panel6);
+            tabPageAssignment.Controls.Add(this.ultraGridBagLayoutPanel10);
+
+            // Navigation tab: the three-month calendar
+            this.ultraMonthViewMulti1.CalendarInfo = this.ultraCalendarInfo1;
+            this.ultraMonthViewMulti1.CalendarLook = this.ultraCalendarLook1;
+            this.ultraMonthViewMulti1.MonthDimensions = new System.Drawing.Size(1, 3);
+            this.ultraMonthViewMulti1.WeekNumbersVisible = true;
+            this.ultraMonthViewMulti1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraMonthViewMulti1.Name = "ultraMonthViewMulti1";
+            this.ultraMonthViewMulti1.AfterMonthScroll += new System.EventHandler(this.ultraMonthViewMulti1_AfterMonthScroll);
+            this.ultraMonthViewMulti1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ultraMonthViewMulti1_MouseClick);
+            tabPageNavigation.Controls.Add(this.ultraMonthViewMulti1);
+
+            // ultraTabControlRight
+            this.ultraTabControlRight.Dock = System.Windows.Forms.DockStyle.Right;
+            this.ultraTabControlRight.Name = "ultraTabControlRight";
+            this.ultraTabControlRight.Size = new System.Drawing.Size(250, 513);
+            Infragistics.Win.UltraWinTabControl.UltraTab tabFilter = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabFilter.Key = "Filter";
+            tabFilter.TabPage = tabPageFilter;
+            tabFilter.Text = "Filter";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabAssignment = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabAssignment.Key = "Assignment";
+            tabAssignment.TabPage = tabPageAssignment;
+            tabAssignment.Text = "Assignment";
+            Infragistics.Win.UltraWinTabControl.UltraTab tabNavigation = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            tabNavigation.Key = "Navigation";
+            tabNavigation.TabPage = tabPageNavigation;
+            tabNavigation.Text = "Navigation";
+            this.ultraTabControlRight.Controls.Add(tabPageFilter);
+            this.ultraTabControlRight.Controls.Add(tabPageAssignment);
+            this.ultraTabControlRight.Controls.Add(tabPageNavigation);
+            this.ultraTabControlRight.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] { tabFilter, tabAssignment, tabNavigation });
+
+            // ultraToolbarsManager1: the work-centre combo, the views, the actions and the buttons
+            this.ultraToolbarsManager1.DockWithinContainer = this;
+            cmbWorkCenter.ValueList = new Infragistics.Win.ValueList();
+            cmbWorkCenter.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.TextOnlyInMenus;
+            this.ultraToolbarsManager1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] { cmbWorkCenter, btnView, btnActions });
+            foreach (string key in viewKeys)
+            {
+                Infragistics.Win.UltraWinToolbars.ButtonTool tool = new Infragistics.Win.UltraWinToolbars.ButtonTool(key);
+                tool.SharedProps.Caption = key;
+                this.ultraToolbarsManager1.Tools.Add(tool);
+                btnView.Tools.AddTool(key);
+            }
+            foreach (string key in actionKeys)
+            {
+                Infragistics.Win.UltraWinToolbars.ButtonTool tool = new Infragistics.Win.UltraWinToolbars.ButtonTool(key);
+                tool.SharedProps.Caption = key;
+                this.ultraToolbarsManager1.Tools.Add(tool);
+                btnActions.Tools.AddTool(key);
+            }
+            foreach (string key in buttonKeys)
+            {
+                Infragistics.Win.UltraWinToolbars.ButtonTool tool = new Infragistics.Win.UltraWinToolbars.ButtonTool(key);
+                tool.SharedProps.Caption = key;
+                this.ultraToolbarsManager1.Tools.Add(tool);
+            }
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 0;
+            ultraToolbar1.Text = "UltraToolbar1";
+            this.ultraToolbarsManager1.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] { ultraToolbar1 });
+            ultraToolbar1.NonInheritedTools.AddToolRange(new string[] { "cmbWorkCenter", "btnView", "btnActions", "btnAdd", "btnRefresh" });
+            this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
+            this.ultraToolbarsManager1.ToolValueChanged += new Infragistics.Win.UltraWinToolbars.ToolEventHandler(this.ultraToolbarsManager1_ToolValueChanged);
+
+            // saveExcelDialog
+            this.saveExcelDialog.Filter = "Excel (*.xls)|*.xls";
+
+            // WorkingHoursSchedulingForm
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(944, 661);
+            this.Controls.Add(this.ultraTabControl1);
+            this.Controls.Add(this.ultraTabControlRight);
+            this.Name = "WorkingHoursSchedulingForm";
+            this.Text = "WorkingHoursSchedulingForm";
+            this.ResumeLayout(false);
+        }
+
         private void FormatList()
         {
             integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.FormatList()", 0);
