@@ -6140,11 +6140,12 @@ GO
 --   * A scheduling period is closed by a row of Orh_Sch_SchedulingCalendarValidity with Status
 --     'C' and opened again by one with Status 'O'; for a day the latest row covering it decides.
 --   * Lists of ids (employees, requests, work centres, weeks) come as comma separated text and
---     are read with FIND_IN_SET.
+--     are read with FIND_IN_SET; the forms' lists of employees to add and of moved requests
+--     carry a day with each id ("id-day", the day as the client's short date).
 --   * Warning tables: WarningEmpID, CodeID, WarningStart, WarningEnd, WarningDate, shift columns,
---     centre and employee names. Codes: 0 authorised holiday request, 1 same shift already
---     planned, 3 the employee has an overlapping schedule that day, 5 holiday in the calendar,
---     10 closed period.
+--     the shift asked for (ScheduleShiftStart/End), centre and employee names. Codes: 0
+--     authorised holiday request, 1 same shift already planned, 3 the employee has an
+--     overlapping schedule that day, 5 holiday in the calendar, 10 closed period.
 GO
 DROP FUNCTION IF EXISTS I_Sch_IsClosedDay
 GO
@@ -6184,6 +6185,19 @@ DETERMINISTIC
 BEGIN
     RETURN CASE DAYOFWEEK(p_day) WHEN 1 THEN p_sun WHEN 2 THEN p_mon WHEN 3 THEN p_tue WHEN 4 THEN p_wed
         WHEN 5 THEN p_thu WHEN 6 THEN p_fri ELSE p_sat END;
+END
+GO
+DROP FUNCTION IF EXISTS I_Sch_DayOfText
+GO
+-- A day as the client writes its short date in the lists it sends: yyyy-mm-dd, or
+-- day/month/year (month/day/year when the second number cannot be a month).
+CREATE FUNCTION I_Sch_DayOfText(p_text TEXT) RETURNS DATE
+DETERMINISTIC
+BEGIN
+    DECLARE v_text TEXT DEFAULT TRIM(p_text);
+    IF v_text LIKE '____-%' THEN RETURN STR_TO_DATE(v_text, '%Y-%m-%d'); END IF;
+    RETURN STR_TO_DATE(v_text, IF(CAST(SUBSTRING_INDEX(SUBSTRING_INDEX(v_text, '/', 2), '/', -1) AS UNSIGNED) <= 12,
+        '%d/%m/%Y', '%m/%d/%Y'));
 END
 GO
 DROP FUNCTION IF EXISTS I_Sch_NightMinutes
@@ -6271,6 +6285,9 @@ BEGIN
      WHERE r.fk_EmployeeScheduleRequestEmployeeID = p_empID AND DATE(r.DayDate) = DATE(p_day)
        AND r.pk_EmployeeScheduleRequestID <> COALESCE(p_ignoreRequestID, 0)
        AND r.Start < I_Sch_TimeOf(p_end) AND r.`End` > I_Sch_TimeOf(p_start);
+    -- The shift asked for, on the warnings just added.
+    UPDATE tmp_sch_warnings SET ScheduleShiftStart = I_Sch_TimeOf(p_start), ScheduleShiftEnd = I_Sch_TimeOf(p_end)
+     WHERE ScheduleShiftStart IS NULL AND WarningEmpID = p_empID AND WarningDate = DATE(p_day);
 END
 GO
 DROP PROCEDURE IF EXISTS I_Sch_NewWarningsTable
@@ -6282,7 +6299,7 @@ BEGIN
         WarningEmpID INT NULL, CodeID INT NULL, WarningStart DATETIME NULL, WarningEnd DATETIME NULL,
         WarningDate DATETIME NULL, WarningShift1Begin DATETIME NULL, WarningShift1End DATETIME NULL,
         WarningShift2Begin DATETIME NULL, WarningShift2End DATETIME NULL, WarningWorkCenterName TEXT NULL,
-        WarningCenterID INT NULL, WarningRequestID INT NULL);
+        WarningCenterID INT NULL, WarningRequestID INT NULL, ScheduleShiftStart DATETIME NULL, ScheduleShiftEnd DATETIME NULL);
 END
 GO
 DROP PROCEDURE IF EXISTS I_Sch_SelectWarnings
@@ -6292,7 +6309,8 @@ BEGIN
     SELECT w.WarningEmpID, w.CodeID, w.WarningStart, w.WarningEnd, w.WarningDate,
            w.WarningShift1Begin, w.WarningShift1End, w.WarningShift2Begin, w.WarningShift2End,
            w.WarningWorkCenterName, e.Name AS WarningEmpName, e.Surname AS WarningEmpSurname,
-           w.WarningCenterID, w.WarningShift1Begin AS WarningShiftBegin, w.WarningShift1End AS WarningShiftEnd
+           w.WarningCenterID, w.WarningShift1Begin AS WarningShiftBegin, w.WarningShift1End AS WarningShiftEnd,
+           w.ScheduleShiftStart, w.ScheduleShiftEnd
       FROM tmp_sch_warnings w LEFT JOIN Orh_Emp_Employee e ON e.pk_EmpID = w.WarningEmpID
      ORDER BY w.WarningDate, w.WarningEmpID, w.CodeID;
 END
@@ -6595,14 +6613,16 @@ GO
 -- ===================================================================== multiple edition
 DROP PROCEDURE IF EXISTS I_Sch_EditMultiple
 GO
--- listOfRequests: "requestID;start;end" items separated by commas (start and end as
--- yyyy-mm-dd hh:mi). p_mode 0 checks, 1 edits the requests without warnings, 2 edits all open
+-- listOfRequests: "requestID-day" items separated by commas, as the planning form sends the
+-- appointments it moved (the day as the client's short date): each request moves to its day
+-- keeping its shift. p_mode 0 checks, 1 moves the requests without warnings, 2 moves all open
 -- ones deleting the requests they overlap.
 CREATE PROCEDURE I_Sch_EditMultiple(p_mode INT, p_calendarID INT, p_list TEXT, p_begin DATETIME, p_end DATETIME)
 BEGIN
     DECLARE v_rest TEXT DEFAULT p_list;
     DECLARE v_item TEXT;
     DECLARE v_id INT;
+    DECLARE v_newDay DATE;
     DECLARE v_start DATETIME;
     DECLARE v_endt DATETIME;
     DECLARE v_emp INT;
@@ -6612,11 +6632,10 @@ BEGIN
     WHILE v_rest IS NOT NULL AND v_rest <> '' DO
         SET v_item = SUBSTRING_INDEX(v_rest, ',', 1);
         SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
-        SET v_id = CAST(TRIM(SUBSTRING_INDEX(v_item, ';', 1)) AS SIGNED);
-        SET v_start = IF(LOCATE(';', v_item) > 0, CAST(NULLIF(TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(v_item, ';', 2), ';', -1)), '') AS DATETIME), NULL);
-        SET v_endt = IF(LOCATE(';', v_item) > 0, CAST(NULLIF(TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(v_item, ';', 3), ';', -1)), '') AS DATETIME), NULL);
+        SET v_id = TRIM(SUBSTRING_INDEX(v_item, '-', 1));
+        SET v_newDay = IF(LOCATE('-', v_item) > 0, I_Sch_DayOfText(SUBSTRING(v_item, LOCATE('-', v_item) + 1)), NULL);
         SET v_emp = NULL;
-        SELECT fk_EmployeeScheduleRequestEmployeeID, DayDate, COALESCE(v_start, Start), COALESCE(v_endt, `End`)
+        SELECT fk_EmployeeScheduleRequestEmployeeID, COALESCE(v_newDay, DayDate), Start, `End`
           INTO v_emp, v_day, v_start, v_endt
           FROM Orh_Sch_EmployeeScheduleRequest WHERE pk_EmployeeScheduleRequestID = v_id;
         IF v_emp IS NOT NULL THEN
@@ -6630,8 +6649,7 @@ BEGIN
                        AND pk_EmployeeScheduleRequestID <> v_id
                        AND Start < I_Sch_TimeOf(v_endt) AND `End` > I_Sch_TimeOf(v_start);
                 END IF;
-                UPDATE Orh_Sch_EmployeeScheduleRequest SET Start = I_Sch_TimeOf(v_start), `End` = I_Sch_TimeOf(v_endt)
-                 WHERE pk_EmployeeScheduleRequestID = v_id;
+                UPDATE Orh_Sch_EmployeeScheduleRequest SET DayDate = DATE(v_day) WHERE pk_EmployeeScheduleRequestID = v_id;
             END IF;
         END IF;
     END WHILE;
@@ -6827,33 +6845,63 @@ BEGIN
 END
 GO
 -- ===================================================================== employees from a list
+DROP PROCEDURE IF EXISTS I_Sch_EmpDaysOfList
+GO
+-- Fills tmp_sch_empdays from a list the forms send: items separated by commas, each
+-- "employeeID-day" (the day as the client's short date) or a bare employee id, which stands for
+-- each day from p_from to p_to, or for any day (DayDate NULL) when p_from is NULL.
+CREATE PROCEDURE I_Sch_EmpDaysOfList(p_list TEXT, p_from DATETIME, p_to DATETIME)
+BEGIN
+    DECLARE v_rest TEXT DEFAULT p_list;
+    DECLARE v_item TEXT;
+    DECLARE v_emp INT;
+    DECLARE v_day DATE;
+    DROP TEMPORARY TABLE IF EXISTS tmp_sch_empdays;
+    CREATE TEMPORARY TABLE tmp_sch_empdays (EmpID INT, DayDate DATE NULL);
+    WHILE v_rest IS NOT NULL AND v_rest <> '' DO
+        SET v_item = TRIM(SUBSTRING_INDEX(v_rest, ',', 1));
+        SET v_rest = IF(LOCATE(',', v_rest) > 0, SUBSTRING(v_rest, LOCATE(',', v_rest) + 1), '');
+        IF v_item <> '' THEN
+            SET v_emp = TRIM(SUBSTRING_INDEX(v_item, '-', 1));
+            IF LOCATE('-', v_item) > 0 THEN
+                INSERT INTO tmp_sch_empdays VALUES (v_emp, I_Sch_DayOfText(SUBSTRING(v_item, LOCATE('-', v_item) + 1)));
+            ELSEIF p_from IS NULL THEN
+                INSERT INTO tmp_sch_empdays VALUES (v_emp, NULL);
+            ELSE
+                SET v_day = DATE(p_from);
+                WHILE v_day <= DATE(p_to) DO
+                    INSERT INTO tmp_sch_empdays VALUES (v_emp, v_day);
+                    SET v_day = v_day + INTERVAL 1 DAY;
+                END WHILE;
+            END IF;
+        END IF;
+    END WHILE;
+END
+GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_AddEmployeesFromListCheckingWarnings
 GO
--- Gives each listed employee with no request in the range an empty (00:00-00:00) planned row on
--- each open day, so the employee shows in the planning.
+-- Gives each listed employee day with no request in the calendar an empty (00:00-00:00) planned
+-- row when the day is open, so the employee shows in the planning.
 CREATE PROCEDURE I_EmployeeScheduleRequest_AddEmployeesFromListCheckingWarnings(p_emps TEXT, p_calendarID INT, p_from DATETIME, p_to DATETIME)
 BEGIN
-    DECLARE v_day DATE DEFAULT DATE(p_from);
-    WHILE v_day <= DATE(p_to) DO
-        IF I_Sch_IsClosedDay(p_calendarID, v_day) = 0 THEN
-            INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
-                fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
-            SELECT v_day, '1900-01-01', '1900-01-01', 'P', e.pk_EmpID, p_calendarID FROM Orh_Emp_Employee e
-             WHERE FIND_IN_SET(e.pk_EmpID, p_emps) > 0
-               AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleRequest r WHERE r.fk_EmployeeScheduleRequestEmployeeID = e.pk_EmpID
-                                 AND r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = v_day);
-        END IF;
-        SET v_day = v_day + INTERVAL 1 DAY;
-    END WHILE;
+    CALL I_Sch_EmpDaysOfList(p_emps, p_from, p_to);
+    INSERT INTO Orh_Sch_EmployeeScheduleRequest (DayDate, Start, `End`, Status,
+        fk_EmployeeScheduleRequestEmployeeID, fk_EmployeeScheduleRequestWorkingCalendarID)
+    SELECT DISTINCT t.DayDate, '1900-01-01', '1900-01-01', 'P', e.pk_EmpID, p_calendarID
+      FROM tmp_sch_empdays t JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.EmpID
+     WHERE I_Sch_IsClosedDay(p_calendarID, t.DayDate) = 0
+       AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleRequest r WHERE r.fk_EmployeeScheduleRequestEmployeeID = e.pk_EmpID
+                         AND r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = t.DayDate);
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequests_ClearEmptyRequestsFromList
 GO
 CREATE PROCEDURE I_EmployeeScheduleRequests_ClearEmptyRequestsFromList(p_emps TEXT, p_calendarID INT)
 BEGIN
-    DELETE FROM Orh_Sch_EmployeeScheduleRequest
-     WHERE fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND FIND_IN_SET(fk_EmployeeScheduleRequestEmployeeID, p_emps) > 0
-       AND Start = `End`;
+    CALL I_Sch_EmpDaysOfList(p_emps, NULL, NULL);
+    DELETE r FROM Orh_Sch_EmployeeScheduleRequest r
+      JOIN tmp_sch_empdays t ON t.EmpID = r.fk_EmployeeScheduleRequestEmployeeID AND (t.DayDate IS NULL OR t.DayDate = DATE(r.DayDate))
+     WHERE r.fk_EmployeeScheduleRequestWorkingCalendarID = p_calendarID AND r.Start = r.`End`;
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequests_ClearEmptyRequestsByCalendar
@@ -6974,24 +7022,55 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_GetHomePageInfo
 GO
--- Per work centre of the user: planned employees today and in the range. The key parameter is
--- accepted for the call's shape; names are stored as they are.
+-- Per work centre of the user (the user's employee record's centre, whose parentCenterID is
+-- left empty, and the centres below it), for the start page: the days of its calendars in the
+-- range by scheduling type (numLdays, numWdays, numOdays, numHdays), the last planned day and
+-- the last reality day in progress, sent and validated. The key parameter is accepted for the
+-- call's shape; names are stored as they are.
 CREATE PROCEDURE I_EmployeeScheduleRequest_GetHomePageInfo(p_userID INT, p_today DATETIME, p_firstDate DATETIME, p_lastDate DATETIME, p_key TEXT)
 BEGIN
-    SELECT c.pk_AdmID AS centerID, COALESCE(c.fk_AdmParentID, 0) AS parentCenterID, c.Name AS centerName,
-           CAST(COUNT(DISTINCT IF(DATE(r.DayDate) = DATE(p_today), r.fk_EmployeeScheduleRequestEmployeeID, NULL)) AS SIGNED) AS TodayEmployees,
-           CAST(COUNT(DISTINCT r.fk_EmployeeScheduleRequestEmployeeID) AS SIGNED) AS PeriodEmployees,
-           CAST(COALESCE(SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))), 0) / 60 AS DOUBLE) AS PeriodHours
+    SELECT c.pk_AdmID AS centerID, IF(c.pk_AdmID = ue.fk_EmpWorkCenterID, NULL, c.fk_AdmParentID) AS parentCenterID,
+           c.Name AS centerName,
+           (SELECT CAST(SUM(IF(d.SchedulingType = 'L', DATEDIFF(LEAST(DATE(d.EndDay), DATE(p_lastDate)), GREATEST(DATE(d.BeginDay), DATE(p_firstDate))) + 1, 0)) AS SIGNED)
+              FROM Orh_Hol_WorkingCalendarsDay d JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
+               AND DATE(d.BeginDay) <= DATE(p_lastDate) AND DATE(d.EndDay) >= DATE(p_firstDate)) AS numLdays,
+           (SELECT CAST(SUM(IF(d.SchedulingType = 'W', DATEDIFF(LEAST(DATE(d.EndDay), DATE(p_lastDate)), GREATEST(DATE(d.BeginDay), DATE(p_firstDate))) + 1, 0)) AS SIGNED)
+              FROM Orh_Hol_WorkingCalendarsDay d JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
+               AND DATE(d.BeginDay) <= DATE(p_lastDate) AND DATE(d.EndDay) >= DATE(p_firstDate)) AS numWdays,
+           (SELECT CAST(SUM(IF(d.SchedulingType = 'O', DATEDIFF(LEAST(DATE(d.EndDay), DATE(p_lastDate)), GREATEST(DATE(d.BeginDay), DATE(p_firstDate))) + 1, 0)) AS SIGNED)
+              FROM Orh_Hol_WorkingCalendarsDay d JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
+               AND DATE(d.BeginDay) <= DATE(p_lastDate) AND DATE(d.EndDay) >= DATE(p_firstDate)) AS numOdays,
+           (SELECT CAST(SUM(IF(d.SchedulingType = 'H', DATEDIFF(LEAST(DATE(d.EndDay), DATE(p_lastDate)), GREATEST(DATE(d.BeginDay), DATE(p_firstDate))) + 1, 0)) AS SIGNED)
+              FROM Orh_Hol_WorkingCalendarsDay d JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = d.fk_WorkingCalendarsDayWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
+               AND DATE(d.BeginDay) <= DATE(p_lastDate) AND DATE(d.EndDay) >= DATE(p_firstDate)) AS numHdays,
+           (SELECT MAX(r.DayDate) FROM Orh_Sch_EmployeeScheduleRequest r JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = r.fk_EmployeeScheduleRequestWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID) AS lastScheduleCreated,
+           (SELECT MAX(IF(a.Status = 'C', a.DayDate, NULL)) FROM Orh_Sch_EmployeeScheduleReality a JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = a.fk_EmployeeScheduleRealityWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID) AS lastRealityInCourse,
+           (SELECT MAX(IF(a.Status = 'E', a.DayDate, NULL)) FROM Orh_Sch_EmployeeScheduleReality a JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = a.fk_EmployeeScheduleRealityWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID) AS lastRealitySended,
+           (SELECT MAX(IF(a.Status = 'V', a.DayDate, NULL)) FROM Orh_Sch_EmployeeScheduleReality a JOIN R_Hol_WorkingCalendar_WorkCenter rc
+                ON rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID = a.fk_EmployeeScheduleRealityWorkingCalendarID
+             WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID) AS lastRealityValidated
       FROM Gen_AdministrationItem c
       JOIN Gen_User u ON u.pk_UserID = p_userID
       JOIN Orh_Emp_Employee ue ON ue.pk_EmpID = u.fk_UserEmployeeID
-      JOIN R_Hol_WorkingCalendar_WorkCenter rc ON rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID
-      LEFT JOIN Orh_Sch_EmployeeScheduleRequest r ON r.fk_EmployeeScheduleRequestWorkingCalendarID = rc.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
-            AND DATE(r.DayDate) BETWEEN DATE(p_firstDate) AND DATE(p_lastDate)
-     WHERE c.pk_AdmID = ue.fk_EmpWorkCenterID OR c.fk_AdmParentID = ue.fk_EmpWorkCenterID
-     GROUP BY c.pk_AdmID, c.fk_AdmParentID, c.Name
+     WHERE (c.pk_AdmID = ue.fk_EmpWorkCenterID OR c.fk_AdmParentID = ue.fk_EmpWorkCenterID)
+       AND EXISTS (SELECT 1 FROM R_Hol_WorkingCalendar_WorkCenter rc WHERE rc.fk_HolWorkingCalendarWorkCenterWorkCenterID = c.pk_AdmID)
      ORDER BY c.Name;
 END
+
 GO
 -- ===================================================================== presence control (realities)
 DROP PROCEDURE IF EXISTS I_Sch_RecomputeExtraHours
@@ -7223,8 +7302,8 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_AddEmployeesFromListCheckingWarnings
 GO
--- Gives each listed employee without a reality in the range an empty (00:00-00:00) one per
--- open day, so the employee shows in presence control.
+-- Gives each listed employee day without a reality in the calendar an empty (00:00-00:00) one
+-- when the day is open, so the employee shows in presence control.
 CREATE PROCEDURE I_EmployeeScheduleReality_AddEmployeesFromListCheckingWarnings(p_emps TEXT, p_calendarID INT, p_from DATETIME, p_to DATETIME)
 BEGIN
     CALL I_EmployeeScheduleReality_AddEmployeesFromListCheckingW_f0dfe6b8(p_emps, p_calendarID, p_from, p_to, 'C');
@@ -7235,27 +7314,24 @@ GO
 CREATE PROCEDURE I_EmployeeScheduleReality_AddEmployeesFromListCheckingW_f0dfe6b8(p_emps TEXT, p_calendarID INT,
     p_from DATETIME, p_to DATETIME, p_status CHAR(1))
 BEGIN
-    DECLARE v_day DATE DEFAULT DATE(p_from);
-    WHILE v_day <= DATE(p_to) DO
-        IF I_Sch_IsClosedDay(p_calendarID, v_day) = 0 THEN
-            INSERT INTO Orh_Sch_EmployeeScheduleReality (DayDate, Start, `End`, Status,
-                fk_EmployeeScheduleRealityEmployeeID, fk_EmployeeScheduleRealityWorkingCalendarID)
-            SELECT v_day, '1900-01-01', '1900-01-01', p_status, e.pk_EmpID, p_calendarID FROM Orh_Emp_Employee e
-             WHERE FIND_IN_SET(e.pk_EmpID, p_emps) > 0
-               AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleReality r WHERE r.fk_EmployeeScheduleRealityEmployeeID = e.pk_EmpID
-                                 AND r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = v_day);
-        END IF;
-        SET v_day = v_day + INTERVAL 1 DAY;
-    END WHILE;
+    CALL I_Sch_EmpDaysOfList(p_emps, p_from, p_to);
+    INSERT INTO Orh_Sch_EmployeeScheduleReality (DayDate, Start, `End`, Status,
+        fk_EmployeeScheduleRealityEmployeeID, fk_EmployeeScheduleRealityWorkingCalendarID)
+    SELECT DISTINCT t.DayDate, '1900-01-01', '1900-01-01', p_status, e.pk_EmpID, p_calendarID
+      FROM tmp_sch_empdays t JOIN Orh_Emp_Employee e ON e.pk_EmpID = t.EmpID
+     WHERE I_Sch_IsClosedDay(p_calendarID, t.DayDate) = 0
+       AND NOT EXISTS (SELECT 1 FROM Orh_Sch_EmployeeScheduleReality r WHERE r.fk_EmployeeScheduleRealityEmployeeID = e.pk_EmpID
+                         AND r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND DATE(r.DayDate) = t.DayDate);
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_ClearEmptyRealitiesFromList
 GO
 CREATE PROCEDURE I_EmployeeScheduleReality_ClearEmptyRealitiesFromList(p_emps TEXT, p_calendarID INT)
 BEGIN
-    DELETE FROM Orh_Sch_EmployeeScheduleReality
-     WHERE fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND FIND_IN_SET(fk_EmployeeScheduleRealityEmployeeID, p_emps) > 0
-       AND Start = `End`;
+    CALL I_Sch_EmpDaysOfList(p_emps, NULL, NULL);
+    DELETE r FROM Orh_Sch_EmployeeScheduleReality r
+      JOIN tmp_sch_empdays t ON t.EmpID = r.fk_EmployeeScheduleRealityEmployeeID AND (t.DayDate IS NULL OR t.DayDate = DATE(r.DayDate))
+     WHERE r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID AND r.Start = r.`End`;
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetSummary
@@ -7365,18 +7441,43 @@ BEGIN
     CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, NULL);
 END
 GO
+DROP PROCEDURE IF EXISTS I_Sch_RealityByMonth
+GO
+-- The realities of the range per month, employee, calendar and type of day: worked and night
+-- time (as a time span from 1900-01-01) and the month's hours in contract, for the extra hours
+-- view. p_calendarID NULL means every calendar.
+CREATE PROCEDURE I_Sch_RealityByMonth(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
+BEGIN
+    SELECT MONTH(r.DayDate) AS MonthNumber, YEAR(r.DayDate) AS YearNumber, e.pk_EmpID AS EmpID, e.Name AS EmpName,
+           e.Surname AS EmpSurname,
+           I_Sch_ContractHours(e.pk_EmpID, r.fk_EmployeeScheduleRealityWorkingCalendarID,
+                               MIN(r.DayDate) - INTERVAL (DAY(MIN(r.DayDate)) - 1) DAY, LAST_DAY(MIN(r.DayDate))) AS NumTotalHoursInContract,
+           COALESCE(I_Sch_CalendarWorkCenter(r.fk_EmployeeScheduleRealityWorkingCalendarID), 0) AS WorkCenterID,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(GREATEST(0, TIMESTAMPDIFF(MINUTE, r.Start, r.`End`))) MINUTE AS WorkTime,
+           TIMESTAMP('1900-01-01') + INTERVAL SUM(I_Sch_NightMinutes(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate, r.Start, r.`End`)) MINUTE AS NightTime,
+           I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate) AS TypeOfDay
+      FROM Orh_Sch_EmployeeScheduleReality r
+      JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmployeeScheduleRealityEmployeeID
+     WHERE DATE(r.DayDate) BETWEEN DATE(p_begin) AND DATE(p_end)
+       AND (p_calendarID IS NULL OR r.fk_EmployeeScheduleRealityWorkingCalendarID = p_calendarID
+            OR (e.fk_EmpWorkCenterID = p_workCenterID AND r.fk_EmployeeScheduleRealityWorkingCalendarID IS NOT NULL))
+     GROUP BY YEAR(r.DayDate), MONTH(r.DayDate), e.pk_EmpID, e.Name, e.Surname, r.fk_EmployeeScheduleRealityWorkingCalendarID,
+              I_Sch_TypeOfDay(r.fk_EmployeeScheduleRealityWorkingCalendarID, r.DayDate)
+     ORDER BY YearNumber, MonthNumber, e.Surname, e.Name;
+END
+GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetRealAndContractSummaryByMonth
 GO
 CREATE PROCEDURE I_EmployeeScheduleReality_GetRealAndContractSummaryByMonth(p_begin DATETIME, p_end DATETIME, p_workCenterID INT, p_calendarID INT)
 BEGIN
-    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, p_calendarID);
+    CALL I_Sch_RealityByMonth(p_begin, p_end, p_workCenterID, p_calendarID);
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleReality_GetRealAndContractSummaryByMo_7ba343a0
 GO
 CREATE PROCEDURE I_EmployeeScheduleReality_GetRealAndContractSummaryByMo_7ba343a0(p_begin DATETIME, p_end DATETIME)
 BEGIN
-    CALL I_Sch_ExtraHoursByMonth(p_begin, p_end, NULL);
+    CALL I_Sch_RealityByMonth(p_begin, p_end, NULL, NULL);
 END
 GO
 DROP PROCEDURE IF EXISTS I_ExtraHoursToPay_GetExtraHoursInOtherCentersSummary

@@ -12,6 +12,7 @@ namespace Procedures.Time.Tests
     /// The time-management jobs through their DAO methods, as the scheduling and presence
     /// control forms call them. Each test uses its own weeks of 2031 so they do not meet.
     /// </summary>
+    [Collection("database")]
     public class TimeProceduresTests : IClassFixture<TimeDatabaseFixture>
     {
         private static DateTime T(int hour) { return new DateTime(1900, 1, 1, hour, 0, 0); }
