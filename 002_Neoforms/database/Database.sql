@@ -2651,14 +2651,17 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetActionsStateByProjectByEmployee
 GO
--- Number of actions of the project and its tasks by action state and responsible.
+-- The actions of the project and its tasks by responsible: their number, their hours and how many are not evaluated ('N').
 CREATE PROCEDURE I_Prj_ActionPlanItem_GetActionsStateByProjectByEmployee(IN p_projectID INT)
 BEGIN
     WITH RECURSIVE d AS (SELECT p_projectID AS id UNION ALL
         SELECT c.pk_ActionPlanItemID FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id)
-    SELECT a.State AS state, a.fk_ActionPlanActionResponsibleID AS EmpID, CAST(COUNT(*) AS SIGNED) AS numActions
+    SELECT a.fk_ActionPlanActionResponsibleID AS EmpID, e.`Name` AS EmpName, e.`Surname` AS EmpSurname, CAST(COUNT(*) AS SIGNED) AS numActions,
+           CAST(COALESCE(SUM(a.Hours), 0) AS DOUBLE) AS numHours, CAST(COALESCE(SUM(a.State = 'N'), 0) AS SIGNED) AS numNotEvaluated
     FROM Prj_ActionPlanAction a JOIN d ON d.id = a.fk_ActionPlanActionItemID
-    GROUP BY a.State, a.fk_ActionPlanActionResponsibleID;
+    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = a.fk_ActionPlanActionResponsibleID
+    GROUP BY a.fk_ActionPlanActionResponsibleID, e.`Name`, e.`Surname`
+    ORDER BY e.`Surname`, e.`Name`;
 END
 GO
 -- ===================== Documents =====================
@@ -3023,7 +3026,8 @@ BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3039,7 +3043,8 @@ BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3049,17 +3054,18 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_AllProject_ListProjectClosing
 GO
--- Projects pending to close.
+-- Projects pending to close ('C') or in closing revision ('V').
 CREATE PROCEDURE I_Prj_ActionPlanItem_AllProject_ListProjectClosing()
 BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
-    WHERE i.`Type` = 'P' AND i.State = 'C'
+    WHERE i.`Type` = 'P' AND i.State IN ('C', 'V')
     ORDER BY i.`Code`;
 END
 GO
@@ -3104,7 +3110,8 @@ BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3321,7 +3328,8 @@ BEGIN
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3470,19 +3478,34 @@ GO
 -- ===================== Hours, trees and bulk changes =====================
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllDescendants
 GO
--- The item and all its descendants (planning copies left out), depth first, with the hours planned for and invested in each.
+-- The item and all its descendants (planning copies left out), depth first, each with the hours planned for and invested in it and its
+-- descendants, their deviation (Percentage null when nothing is planned) and its budget figures.
 CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllDescendants(IN p_itemID INT)
 BEGIN
-    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID UNION ALL
-        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`) FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
-        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z'))
+    WITH RECURSIVE d AS (SELECT pk_ActionPlanItemID AS id, 0 AS Lvl, CAST(`Code` AS CHAR(1000)) AS Path, CAST(CONCAT('/', pk_ActionPlanItemID, '/') AS CHAR(1000)) AS IdPath
+        FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID UNION ALL
+        SELECT c.pk_ActionPlanItemID, d.Lvl + 1, CONCAT(d.Path, '/', c.`Code`), CONCAT(d.IdPath, c.pk_ActionPlanItemID, '/') FROM Prj_ActionPlanItem c JOIN d ON c.fk_ActionPlanItemParentID = d.id
+        WHERE COALESCE(c.State, '') NOT IN ('1', '2', 'Z')),
+    hrs AS (SELECT d.id,
+        CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM d s JOIN R_ActionPlanItem_Employee r ON r.fk_ActionPlanItemEmpItemID = s.id WHERE s.IdPath LIKE CONCAT(d.IdPath, '%')) AS DOUBLE) AS TotalHoursPlanned,
+        CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM d s JOIN Prj_ActionPlanWorkTime w ON w.ActionPlanID = s.id WHERE s.IdPath LIKE CONCAT(d.IdPath, '%')) AS DOUBLE) AS TotalHoursInvested
+        FROM d)
     SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
-           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, d.Lvl AS `Level`,
-           CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID) AS DOUBLE) AS HoursPlanned,
-           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w WHERE w.ActionPlanID = i.pk_ActionPlanItemID) AS DOUBLE) AS HoursInvested
-    FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
+           i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose, d.Lvl AS `Level`,
+           x.TotalHoursPlanned, x.TotalHoursInvested, x.TotalHoursInvested - x.TotalHoursPlanned AS Diff,
+           CASE WHEN x.TotalHoursPlanned = 0 THEN NULL ELSE (x.TotalHoursInvested - x.TotalHoursPlanned) * 100 / x.TotalHoursPlanned END AS Percentage,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal
+    FROM d JOIN hrs x ON x.id = d.id JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.id
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
     ORDER BY d.Path;
@@ -3490,37 +3513,60 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProje_33b64835
 GO
--- Projects in the state with the hours planned and invested in them and their tasks.
+-- Projects in the state with the hours planned and invested in them and their tasks, their deviation (Diff = invested - planned,
+-- Percentage = Diff in percent of planned, null when nothing is planned) and their budget figures.
 CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursAllProje_33b64835(IN p_state CHAR(1))
 BEGIN
-    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+    SELECT h.*, h.TotalHoursInvested - h.TotalHoursPlanned AS Diff,
+           CASE WHEN h.TotalHoursPlanned = 0 THEN NULL ELSE (h.TotalHoursInvested - h.TotalHoursPlanned) * 100 / h.TotalHoursPlanned END AS Percentage
+    FROM (SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose,
            CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
-           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
-    FROM Prj_ActionPlanItem i
-    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
-    WHERE i.`Type` = 'P' AND i.State = p_state
-    ORDER BY i.`Code`;
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal
+        FROM Prj_ActionPlanItem i
+        LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+        LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+        WHERE i.`Type` = 'P' AND i.State = p_state) h
+    ORDER BY h.ActionPlanItemCode;
 END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursProjectsByArea
 GO
 CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursProjectsByArea(IN p_areaID INT)
 BEGIN
-    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+    SELECT h.*, h.TotalHoursInvested - h.TotalHoursPlanned AS Diff,
+           CASE WHEN h.TotalHoursPlanned = 0 THEN NULL ELSE (h.TotalHoursInvested - h.TotalHoursPlanned) * 100 / h.TotalHoursPlanned END AS Percentage
+    FROM (SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose,
            CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
-           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested
-    FROM Prj_ActionPlanItem i
-    LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
-    LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
-    WHERE i.`Type` = 'P' AND i.fk_ActionPlanItemAreaID = p_areaID
-    ORDER BY i.`Code`;
+           CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomePlanned,
+           CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpensePlanned,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'I'), 0) AS DOUBLE) AS IncomeReal,
+           CAST(COALESCE((SELECT SUM(h.`Value`) FROM Prj_ActionPlanIndicatorsHistory h JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = h.fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID
+                WHERE n.fk_ActionPlanIndicatorActionPlanItemID = i.pk_ActionPlanItemID AND n.`Type` = 'E' AND n.Trend = 'D'), 0) AS DOUBLE) AS ExpenseReal
+        FROM Prj_ActionPlanItem i
+        LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
+        LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
+        WHERE i.`Type` = 'P' AND i.fk_ActionPlanItemAreaID = p_areaID) h
+    ORDER BY h.ActionPlanItemCode;
 END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByListProjectsIDs
@@ -3543,9 +3589,12 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByProject
 GO
+-- The project with the hours planned and invested in it and its tasks and their deviation (Percentage 0 when nothing is planned).
 CREATE PROCEDURE I_Prj_ActionPlanItem_GetPlannedAndInvestedHoursByProject(IN p_projectID INT)
 BEGIN
-    SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
+    SELECT h.*, h.TotalHoursInvested - h.TotalHoursPlanned AS Diff,
+           CASE WHEN h.TotalHoursPlanned = 0 THEN 0 ELSE (h.TotalHoursInvested - h.TotalHoursPlanned) * 100 / h.TotalHoursPlanned END AS Percentage
+    FROM (SELECT i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName, i.`Type` AS ActionPlanItemType,
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
@@ -3554,8 +3603,7 @@ BEGIN
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
-    WHERE i.pk_ActionPlanItemID = p_projectID
-    ORDER BY i.`Code`;
+    WHERE i.pk_ActionPlanItemID = p_projectID) h;
 END
 GO
 DROP PROCEDURE IF EXISTS I_Prj_ActionPlanItem_GetInvestedHoursByMonth

@@ -101,6 +101,7 @@ namespace Procedures.Projects.Tests
             string items = "SELECT pk_ActionPlanItemID FROM Prj_ActionPlanItem WHERE `Code` LIKE @c";
             string like = Code + "%";
             Execute("DELETE FROM Prj_ActionPlanWorkTime WHERE ActionPlanID IN (" + items + ")", "@c", like);
+            Execute("DELETE FROM Prj_ActionPlanAction WHERE fk_ActionPlanActionItemID IN (" + items + ")", "@c", like);
             Execute("DELETE FROM R_ActionPlanItem_Employee WHERE fk_ActionPlanItemEmpItemID IN (" + items + ")", "@c", like);
             Execute("DELETE FROM Prj_ActionPlanItemApprovalHistory WHERE fk_ActionPlanItemApprovalHistoryActionPlanItemID IN (" + items + ")", "@c", like);
             Execute("DELETE FROM Prj_ActionPlanItemInternalHistory WHERE fk_ActionPlanItemIntHisProjectID IN (" + items + ")", "@c", like);

@@ -63,8 +63,64 @@ namespace Procedures.Projects.Tests
                 // Parents come before their children.
                 Assert.Equal(new[] { d.ProjectID, d.Task1ID, d.Task11ID, d.Task2ID }, ids);
                 Assert.Equal(2, Convert.ToInt32(Row(tree, "pk_ActionPlanItemID", d.Task11ID)["Level"]));
-                Assert.Equal(3.5, Convert.ToDouble(Row(tree, "pk_ActionPlanItemID", d.Task1ID)["HoursInvested"]));
-                Assert.Equal(10.0, Convert.ToDouble(Row(tree, "pk_ActionPlanItemID", d.Task2ID)["HoursPlanned"]));
+                // A task's hours hold those of its subtasks.
+                DataRow task1 = Row(tree, "pk_ActionPlanItemID", d.Task1ID);
+                Assert.Equal(20.0, Convert.ToDouble(task1["TotalHoursPlanned"]));
+                Assert.Equal(5.5, Convert.ToDouble(task1["TotalHoursInvested"]));
+                DataRow task2 = Row(tree, "pk_ActionPlanItemID", d.Task2ID);
+                Assert.Equal(-6.0, Convert.ToDouble(task2["Diff"]));
+                Assert.Equal(-60.0, Convert.ToDouble(task2["Percentage"]));
+            }
+        }
+
+        [Fact]
+        public void ExecutionListAndWorkTimeReportShowTheHoursDeviation()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                var dao = new Prj_ActionPlanItemDao();
+                // 40 hours planned on the project and its tasks, 9.5 invested.
+                DataRow listed = Row(dao.GetPlannedAndInvestedHoursProjectsByState('E'), "pk_ActionPlanItemID", d.ProjectID);
+                Assert.Equal(-30.5, Convert.ToDouble(listed["Diff"]));
+                Assert.Equal(-76.25, Convert.ToDouble(listed["Percentage"]));
+                Assert.Equal(0.0, Convert.ToDouble(listed["IncomeReal"]));
+                Assert.Equal(-76.25, Convert.ToDouble(dao.GetPlannedAndInvestedHoursByProject(d.ProjectID).Rows[0]["Percentage"]));
+                // With nothing planned the list shows no percentage ("--"); the report reads a number.
+                ProjectData.Execute("UPDATE R_ActionPlanItem_Employee r JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = r.fk_ActionPlanItemEmpItemID SET r.HoursPlanned = 0 WHERE i.`Code` LIKE @c", "@c", d.Code + "%");
+                Assert.Equal(DBNull.Value, Row(dao.GetPlannedAndInvestedHoursProjectsByState('E'), "pk_ActionPlanItemID", d.ProjectID)["Percentage"]);
+                Assert.Equal(0.0, Convert.ToDouble(dao.GetPlannedAndInvestedHoursByProject(d.ProjectID).Rows[0]["Percentage"]));
+            }
+        }
+
+        [Fact]
+        public void ActionsOfAProjectAreCountedByResponsibleWithTheirHours()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                foreach (string state in new[] { "N", "M" })
+                    ProjectData.Execute("INSERT INTO Prj_ActionPlanAction (Agreement, Hours, State, fk_ActionPlanActionResponsibleID, fk_ActionPlanActionItemID) VALUES ('a', 1.5, @s, @e, @i)",
+                        "@s", state, "@e", d.EmployeeID, "@i", d.Task11ID);
+                DataRow employee = Assert.Single(new Prj_ActionPlanActionDao().GetActionsStateByProjectByEmployee(d.ProjectID).Rows.Cast<DataRow>());
+                Assert.Equal(d.EmployeeID, Convert.ToInt32(employee["EmpID"]));
+                Assert.Equal(d.Code, employee["EmpSurname"].ToString());
+                Assert.Equal(2, Convert.ToInt32(employee["numActions"]));
+                Assert.Equal(3.0, Convert.ToDouble(employee["numHours"]));
+                Assert.Equal(1, Convert.ToInt32(employee["numNotEvaluated"]));
+            }
+        }
+
+        [Fact]
+        public void ClosingListHoldsProjectsPendingToCloseAndInClosingRevision()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                var dao = new Prj_ActionPlanItemDao();
+                Assert.Null(Row(dao.ListProjectPendentToClose(), "pk_ActionPlanItemID", d.ProjectID));
+                ProjectData.Execute("UPDATE Prj_ActionPlanItem SET State = 'V', Purpose = 'to close', fk_ActionPlanItemCenterTypeID = 7 WHERE pk_ActionPlanItemID = @p", "@p", d.ProjectID);
+                DataRow project = Row(dao.ListProjectPendentToClose(), "pk_ActionPlanItemID", d.ProjectID);
+                Assert.NotNull(project);
+                Assert.Equal("to close", project["Purpose"].ToString());
+                Assert.Equal(7, Convert.ToInt32(project["CenterTypeID"]));
             }
         }
 

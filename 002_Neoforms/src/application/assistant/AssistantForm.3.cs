@@ -11,6 +11,7 @@ using Neo.forms;
 using Neo.forms.application;
 using Neo.forms.application.assistant;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 using Orh_Emp_EmployeeDao=integradbaccess.DataAccess.Orh_Emp_EmployeeDao;
 using Gen_SystemOptionDao=integradbaccess.DataAccess.Gen_SystemOptionDao;
 using Assistant=IntegraDBAccess.DataAccess.calneren.Assistant;

@@ -13,6 +13,7 @@ using Neo.forms.application.database;
 using Neo.Properties;
 using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.application.startup
 {

@@ -11,6 +11,7 @@ using ZalnoTra;
 using NeoUtils;
 using integradbaccess.util;
 using Infragistics.Win.Misc;
+using Resources = Neo.Properties.Resources;
 
 #endregion
 

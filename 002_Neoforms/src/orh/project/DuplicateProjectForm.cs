@@ -15,6 +15,7 @@ using integradbaccess.util;
 using System.Resources;
 using System.Reflection;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 
 
 

@@ -9,6 +9,7 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using Neo.Properties;
 using Infragistics.Win;
+using Resources = Neo.Properties.Resources;
 
 
 namespace Neo.forms.orh.project

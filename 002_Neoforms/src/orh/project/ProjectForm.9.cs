@@ -19,7 +19,7 @@ using ZalnoTra;
 using NeoUtils;
 using IntegraDBAccess;
 using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
-using ButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle;
+using ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle;
 
 namespace Neo.forms.orh.project
 {

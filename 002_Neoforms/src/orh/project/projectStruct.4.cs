@@ -10,6 +10,7 @@ using Neo.forms.application;
 using integradbaccess.DataAccess;
 using Infragistics.Win.UltraWinTabbedMdi;
 using integradbaccess.util;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.project
 {

@@ -25,6 +25,7 @@ using System.Resources;
 using ILOG.Views.Gantt.Windows.Forms;
 using ILOG.Views.Gantt.Windows.Forms.Printing;
 using Infragistics.Win.UltraWinTree;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.project
 {

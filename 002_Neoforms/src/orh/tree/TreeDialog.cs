@@ -16,6 +16,7 @@ using Neo.classes.tree;
 using Neo.Properties;
 using ZalnoTra;
 using IntegraDBAccess.Core;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.forms.orh.tree
 {

@@ -10,6 +10,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Infragistics.Win;
+using Resources = Neo.Properties.Resources;
 namespace Neo.classes.tree
 {
     partial class NeoTreeGenerator

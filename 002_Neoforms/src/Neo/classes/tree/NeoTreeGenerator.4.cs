@@ -12,6 +12,7 @@ using integradbaccess.Domain;
 using integradbaccess.Core;
 
 using integradbaccess.DataAccess;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.classes.tree
 {

@@ -14,6 +14,7 @@ using integradbaccess.Domain;
 using integradbaccess.DataAccess;
 using integradbaccess.Core;
 using System.Collections;
+using Resources = Neo.Properties.Resources;
 
 namespace Neo.classes.tree
 {

@@ -12,6 +12,7 @@ using integradbaccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using Neo.Properties;
+using Resources = Neo.Properties.Resources;
 
 #endregion
 
