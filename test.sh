@@ -6,7 +6,8 @@ set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Neo.slnx -nologo -v q || exit 1
-for s in 002_Neoforms/database/setup-mariadb.sh stubs/SqlServer/start.sh stubs/Dalbetro/start.sh tests/Services.Tests/setup-ldap.sh; do
+bash 002_Neoforms/database/setup-mariadb.sh --reset || exit 1
+for s in stubs/SqlServer/start.sh stubs/Dalbetro/start.sh tests/Services.Tests/setup-ldap.sh; do
   if [ -f "$s" ]; then bash "$s" || exit 1; fi
 done
 out=$(mktemp)

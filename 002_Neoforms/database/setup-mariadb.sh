@@ -1,7 +1,8 @@
 #!/bin/sh
 # Starts MariaDB on 127.0.0.1:3306 when it is not up (as root, without systemd), creates the
 # databases raldavo and DEMO and the user neo/neo, and loads Database.sql into both.
-# Idempotent: each run drops and recreates the two databases.
+# With --reset (as test.sh runs it) both databases are dropped and loaded again; without it a
+# database that exists keeps its data.
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 SCRIPT="$HERE/Database.sql"
@@ -28,6 +29,7 @@ CREATE USER IF NOT EXISTS 'neo'@'localhost' IDENTIFIED BY 'neo';
 SQL
 
 for DB in raldavo DEMO; do
+    if [ "${1:-}" != "--reset" ] && mariadb -u root -e "USE \`$DB\`" 2>/dev/null; then continue; fi
     mariadb -u root <<SQL
 DROP DATABASE IF EXISTS \`$DB\`;
 CREATE DATABASE \`$DB\` CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
