@@ -4,10 +4,7 @@ namespace ILOG.Diagrammer
   using System.ComponentModel;
   using System.ComponentModel.Design;
   using System.ComponentModel.Design.Serialization;
-  using ILOG.Diagrammer.Anchoring;
   using ILOG.Diagrammer.Design;
-  using ILOG.Diagrammer.GDI;
-  using ILOG.Diagrammer.Serializer;
   using ILOG.Diagrammer.Util;
 
   /// <summary>

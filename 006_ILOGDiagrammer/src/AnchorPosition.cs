@@ -31,6 +31,8 @@ namespace ILOG.Diagrammer
         /// if it is not the only one of the two segment origins to be at this position, 
         /// no coverage is done.
         /// </summary> 
-        Automatic = (int)AnchorPositionMasks.Automatic
+        Automatic = (int)AnchorPositionMasks.Automatic,
+        HorizontalCenter = (int)AnchorPositionMasks.HorizontalCenterMask,
+        VerticalCenter = (int)AnchorPositionMasks.VerticalCenterMask
     }
 }

@@ -3,26 +3,6 @@ using System;
 
 namespace ILOG.Diagrammer
 {
-	/// <summary>
-	/// Animation status enumeration.
-	/// </summary>
-	public enum AnimationStatus
-	{
-		/// <summary>
-		/// Animation is started.
-		/// </summary>
-		Started,
-
-		/// <summary>
-		/// Animation is stopped.
-		/// </summary>
-		Stopped,
-
-		/// <summary>
-		/// Animation is suspended.
-		/// </summary>
-		Suspended
-	}
 
 	/// <summary>
 	/// Base class for all animators.

@@ -18,6 +18,12 @@ namespace ILOG.Diagrammer
         XMaxYMid,
         XMinYMax,
         XMidYMax,
-        XMaxYMax
+        XMaxYMax,
+        /// <summary>No uniform scaling, as None.</summary>
+        Unconstrained=None,
+        /// <summary>Uniform scaling, centred.</summary>
+        KeepAspectRatio=XMidYMid,
+        /// <summary>Uniform scaling by the smaller factor, centred.</summary>
+        Minimum=XMidYMid
     }
 }

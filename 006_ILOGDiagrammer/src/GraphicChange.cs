@@ -55,6 +55,25 @@ namespace ILOG.Diagrammer
         /// marker bit each.
         /// </summary>
         BeginUpdate    = AppearanceMask | StyledBoundsMask | BoundsMask | GeometryBoundsMask | GeometryMask | BeginUpdateMask,
-        EndUpdate      = AppearanceMask | StyledBoundsMask | BoundsMask | GeometryBoundsMask | GeometryMask | EndUpdateMask
+        EndUpdate      = AppearanceMask | StyledBoundsMask | BoundsMask | GeometryBoundsMask | GeometryMask | EndUpdateMask,
+        // Enabled/active state changed.
+        ActivityMask   = 0x2000,
+        // Only the object's own appearance (not its children) changed.
+        SelfAppearance = 0x4000,
+        // The layout of a panel's children must be computed again.
+        LayoutMask     = 0x8000,
+        AppearanceSizeBoundsMask = AppearanceMask | StyledBoundsMask | BoundsMask | GeometryBoundsMask,
+        ChangeVisuals  = Appearance,
+        ChangeSize     = GeometryBounds,
+        ChangeBounds   = GeometryBounds,
+        IsVisible      = VisibilityMask,
+        Location       = GeometryBounds,
+        Shape          = Geometry,
+        Styles         = StyledBounds,
+        Visual         = Appearance,
+        Zorder         = ZOrderMask,
+        LayoutBounds   = Bounds | LayoutMask,
+        StyleRealign   = Appearance | LayoutMask,
+        StyledBoundsRealign = StyledBounds | LayoutMask
     }
 }

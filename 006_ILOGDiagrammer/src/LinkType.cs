@@ -11,6 +11,11 @@ namespace ILOG.Diagrammer
     {
         Starting=0x01,
         Ending=0x02,
-        StartingOrEnding=0x03
+        StartingOrEnding=0x03,
+        // In a tree the links go from parent to child: a node's outgoing links lead to its children.
+        Outgoing=Starting,
+        Child=Starting,
+        Incoming=Ending,
+        Parent=Ending
     }
 }

@@ -160,11 +160,11 @@ namespace ILOG.Diagrammer
 					switch (type)
 					{
 						case HandleDescriptionType.ToolTip:
-							return Properties.Resources.ReshapeSelectionGraphic_ResizeHandleToolTip;
+							return ILOG.Diagrammer.Properties.Resources.ReshapeSelectionGraphic_ResizeHandleToolTip;
 						case HandleDescriptionType.Transaction:
-							return Properties.Resources.ReshapeSelectionGraphic_ResizeHandleDescription;
+							return ILOG.Diagrammer.Properties.Resources.ReshapeSelectionGraphic_ResizeHandleDescription;
 						default:
-							return Properties.Resources.ReshapeSelectionGraphic_ResizeHandleStatusBarText;
+							return ILOG.Diagrammer.Properties.Resources.ReshapeSelectionGraphic_ResizeHandleStatusBarText;
 					}
 				default:
 					return base.GetHandleDescription(index, type);

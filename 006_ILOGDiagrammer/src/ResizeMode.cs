@@ -9,6 +9,10 @@ namespace ILOG.Diagrammer
     public enum ResizeMode
     {
         Resize,
-        Zoom
+        Zoom,
+        // The object sets its own rectangle, as Resize does.
+        Self = Resize,
+        // The children are scaled, as Zoom does.
+        Scale = Zoom
     }
 }

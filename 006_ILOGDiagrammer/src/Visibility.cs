@@ -10,6 +10,11 @@ namespace ILOG.Diagrammer
     {
         Visible,
         Hidden,
-        Collapsed
+        Collapsed,
+        // Visible, children included.
+        Normal = Visible,
+        VisibleWithChildren = Visible,
+        // The object is shown, its children are not.
+        VisibleWithoutChildren
     }
 }

@@ -3,24 +3,6 @@ using System.Drawing;
 
 namespace ILOG.Diagrammer.Animations
 {
-	/// <summary>
-	/// Animation Type types.
-	/// </summary>
-	public enum ColorAnimationType
-	{
-		/// <summary>
-		/// RGB.
-		/// </summary>
-		RGB,
-		/// <summary>
-		/// HSL.
-		/// </summary>
-		HSL,
-		/// <summary>
-		/// HSB.
-		/// </summary>
-		HSB
-	};
 
 	/// <summary>
 	/// Animate a Color property.

@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.Windows.Forms.Design;
-using ILOG.Diagrammer.GraphLayout.Designer;
 using ILOG.Diagrammer.GraphLayout;
 using System.Resources;
 using System.Drawing;

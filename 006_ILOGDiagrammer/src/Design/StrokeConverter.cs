@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Globalization;
-using ILOG.Diagrammer.Design.Serialization;
 
 namespace ILOG.Diagrammer.Design
 {

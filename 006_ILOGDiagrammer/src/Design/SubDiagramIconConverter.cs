@@ -28,8 +28,8 @@ namespace ILOG.Diagrammer.Design
 				Dock = (ILOG.Diagrammer.Graphic.DockStyle)propertyValues["Dock"],
 				HorizontalAlignment = (ILOG.Diagrammer.Graphic.HorizontalAlignment)propertyValues["HorizontalAlignment"],
 				VerticalAlignment = (ILOG.Diagrammer.Graphic.VerticalAlignment)propertyValues["VerticalAlignment"],
-				Margins = (ILOG.Diagrammer.Geom.Margins)propertyValues["Margins"],
-				Size = (ILOG.Diagrammer.Geom.Size2D)propertyValues["Size"],
+				Margins = (ILOG.Diagrammer.Margins)propertyValues["Margins"],
+				Size = (ILOG.Diagrammer.Size2D)propertyValues["Size"],
 				Visible = (bool)propertyValues["Visible"],
 				Color = (System.Drawing.Color)propertyValues["Color"]
 			};
@@ -88,7 +88,7 @@ namespace ILOG.Diagrammer.Design
 				// context.Instance must be a SubDiagramIcon.
 				if(value != null)
 				{
-					ILOG.Diagrammer.Graphic.GraphicObject go = 
+					ILOG.Diagrammer.GraphicObject go = 
 						((ILOG.Diagrammer.Graphic.SubDiagramIcon)context.Instance).GraphicObject;
 					if(go != null)
 					{

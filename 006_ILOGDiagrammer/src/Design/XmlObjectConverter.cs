@@ -42,7 +42,7 @@ public class XmlObjectConverter : TypeConverter
             DiagramXmlSerializer ser = new DiagramXmlSerializer();
             string contents = (string)value;
             Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(contents));
-            property = ser.Deserialize(stream, Encoding.UTF8);
+            property = ser.Deserialize(stream, Encoding.UTF8, null);
             return property;
         }
         return base.ConvertFrom(context, culture, value);
@@ -61,7 +61,7 @@ public class XmlObjectConverter : TypeConverter
             DiagramXmlSerializer ser = new DiagramXmlSerializer();
             try
             {
-                ser.Serialize(value, (Stream)stream, Encoding.UTF8);
+                ser.Serialize(value, (Stream)stream, Encoding.UTF8, null);
                 result = Encoding.UTF8.GetString(stream.ToArray());
             }
             finally

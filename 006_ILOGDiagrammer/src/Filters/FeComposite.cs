@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using ILOG.Diagrammer.Geom;
 using ILOG.Diagrammer.Design;
 
 namespace ILOG.Diagrammer.Filters

@@ -16,7 +16,7 @@ namespace ILOG.Diagrammer.Filters
 	/// Performs an Matrix Convolution on the input image.
 	/// </summary>
 	[Serializable]
-	public sealed class FeConvolveMatrix : FilterEffect
+	public sealed partial class FeConvolveMatrix : FilterEffect
 	{
 		private float _divisor;
 		private float _bias;

@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 
-using Resources = ILOG.Diagrammer.Properties.Resource;
+using Resources = ILOG.Diagrammer.Properties.Resources;
 
 namespace ILOG.Diagrammer.Filters
 {

@@ -7,9 +7,8 @@
     using System.Drawing.Imaging;
     using ILOG.Diagrammer;
     using ILOG.Diagrammer.Util;
-    using ILOG.Diagrammer.Util.Xml;
-    using ILOG.Diagrammer.Persistence;
     using ILOG.Diagrammer.Filters;
+    using ILOG.Diagrammer.Design;
 
 namespace ILOG.Diagrammer.Filters
 {

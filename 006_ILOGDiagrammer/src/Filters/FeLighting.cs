@@ -4,7 +4,7 @@ using System.Security.Permissions;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
-using Resources = ILOG.Diagrammer.Properties.Resource;
+using Resources = ILOG.Diagrammer.Properties.Resources;
 
 namespace ILOG.Diagrammer.Filters
 {

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-using Resources = ILOG.Diagrammer.Properties.Resource;
+using Resources = ILOG.Diagrammer.Properties.Resources;
 
 namespace ILOG.Diagrammer.Filters
 {

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
-using PlatformSpecific;
 using System.Runtime.Serialization;
 using ILOG.Diagrammer.Util; 
 using ILOG.Diagrammer.GraphLayout;

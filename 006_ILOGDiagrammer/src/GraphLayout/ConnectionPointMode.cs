@@ -10,6 +10,7 @@ namespace ILOG.Diagrammer.GraphLayout
     {
         Free=0,
         Fixed=3,
-        Mixed=99
+        Mixed=99,
+        Unspecified=-1
     }
 }

@@ -311,7 +311,7 @@ namespace ILOG.Diagrammer.GraphLayout
 		 * @param layout the layout to copy
 		 * @return the copy of the layout
 		 */
-		protected internal virtual GraphLayout Copy(GraphLayout layout)
+		protected internal static GraphLayout Copy(GraphLayout layout)
 		{
 			if (layout == null)
 			{

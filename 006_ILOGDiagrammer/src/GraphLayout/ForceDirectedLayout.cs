@@ -609,7 +609,7 @@ namespace ILOG.Diagrammer.GraphLayout {
         private void ComputeNodeHalfDiagonals(float[] vectHalfNodeDiag, int nNodes)
         {
             for (int i = 0; i < nNodes; ++i) {
-                Internal.InternalNode node = _topologicalData.GetNode(i);
+                object node = _topologicalData.GetNode(i);
                 vectHalfNodeDiag[i] = 0.5f * Internal.LayoutUtil.GetDiagonal (node, _graphModel);
             }
         }

@@ -9,6 +9,7 @@ namespace ILOG.Diagrammer.GraphLayout
     public enum ForceDirectedLayoutLinkStyle
     {
         Straight=1,
-        NoReshape=0
+        NoReshape=0,
+        Ortho=2
     }
 }

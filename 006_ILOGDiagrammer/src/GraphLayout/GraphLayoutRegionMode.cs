@@ -10,6 +10,7 @@ namespace ILOG.Diagrammer.GraphLayout
     {
         RectangleInGraphicContainerCoordinates,
         RectangleInViewCoordinates,
-        ViewBounds
+        ViewBounds,
+        AnyRectangle
     }
 }

@@ -17,6 +17,9 @@ namespace ILOG.Diagrammer.GraphLayout
         StoppedAndInvalid=7,
         LayoutStarted=8,
         LayoutFinished=9,
-        ExceptionDuringLayout=10
+        ExceptionDuringLayout=10,
+        Converged=2,
+        NotConverged=3,
+        StoppedIncomplete=11
     }
 }

@@ -21,6 +21,10 @@ namespace ILOG.Diagrammer.GraphLayout
         /// </summary>
         BeginUpdate=0x100,
         EndUpdate=0x200,
-        Updating=0x400
+        Updating=0x400,
+        /// <summary>Both the Updating and the EndUpdate bits.</summary>
+        Updating_And_EndUpdate=Updating|EndUpdate,
+        /// <summary>Both the Updating and the BeginUpdate bits.</summary>
+        Updating_And_BeginUpdate=Updating|BeginUpdate
     }
 }

@@ -1730,8 +1730,8 @@ namespace ILOG.Diagrammer.GraphLayout
                 link.CanEditOrthogonalShape = this.canEditOrthogonal;
                 link.Points.Clear();
                 link.Points.AddRange(this.points);
-                ILOG.Diagrammer.Graphic.Anchor startAnchor = link.StartAnchor;
-                ILOG.Diagrammer.Graphic.Anchor endAnchor = link.EndAnchor;
+                ILOG.Diagrammer.Anchor startAnchor = link.StartAnchor;
+                ILOG.Diagrammer.Anchor endAnchor = link.EndAnchor;
                 if ((startAnchor == null) || (startAnchor.Name != this.startAnchorName))
                 {
                     if ((link.Site != null) && (link.Site.Container != null))
@@ -1739,7 +1739,7 @@ namespace ILOG.Diagrammer.GraphLayout
                         // A different anchor is looked up by name among the designer components.
                         // Without a site, or when no component has that name, the link keeps its
                         // current anchor.
-                        startAnchor = link.Site.Container.Components[this.startAnchorName] as ILOG.Diagrammer.Graphic.Anchor;
+                        startAnchor = link.Site.Container.Components[this.startAnchorName] as ILOG.Diagrammer.Anchor;
                         if ((startAnchor != null) && (this.start != null) && !object.ReferenceEquals(startAnchor.Owner, this.start))
                         {
                             this.start.Anchors.Add(startAnchor);
@@ -1755,7 +1755,7 @@ namespace ILOG.Diagrammer.GraphLayout
                 {
                     if ((link.Site != null) && (link.Site.Container != null))
                     {
-                        endAnchor = link.Site.Container.Components[this.endAnchorName] as ILOG.Diagrammer.Graphic.Anchor;
+                        endAnchor = link.Site.Container.Components[this.endAnchorName] as ILOG.Diagrammer.Anchor;
                         if ((endAnchor != null) && (this.end != null) && !object.ReferenceEquals(endAnchor.Owner, this.end))
                         {
                             this.end.Anchors.Add(endAnchor);

@@ -1082,7 +1082,7 @@ namespace ILOG.Diagrammer.GraphLayout {
     [GraphLayoutCategory("HierarchicalLayout_Layout_Category")]
     [GraphLayoutDescription("HierarchicalLayout_Position_Description")]
     [System.ComponentModel.TypeConverter(typeof(ILOG.Diagrammer.Design.Point2DConverterWithUnspecified))]
-    [System.ComponentModel.DefaultValue(typeof(ILOG.Diagrammer.GraphLayout.Point2D), "-Infinity,Infinity")]
+    [System.ComponentModel.DefaultValue(typeof(ILOG.Diagrammer.Point2D), "-Infinity,Infinity")]
     [System.ComponentModel.Browsable(true)]
     [System.ComponentModel.Localizable(false)]
     public Point2D Position {
@@ -1787,7 +1787,7 @@ namespace ILOG.Diagrammer.GraphLayout {
     [GraphLayoutNodeProperty]
     [GraphLayoutCategory("GraphLayoutCategory")]
     [GraphLayoutDescription("HierarchicalLayout_IncrementalNodeBoxForExpand_Node_Description")]
-    [System.ComponentModel.DefaultValue(typeof(ILOG.Diagrammer.GraphLayout.Rectangle2D), "0,0,-1,-1")]
+    [System.ComponentModel.DefaultValue(typeof(ILOG.Diagrammer.Rectangle2D), "0,0,-1,-1")]
     [System.ComponentModel.TypeConverter(typeof(ILOG.Diagrammer.Design.Rectangle2DConverterWithUnspecified))]
     [System.ComponentModel.Browsable(true)]
     [System.ComponentModel.Localizable(false)]

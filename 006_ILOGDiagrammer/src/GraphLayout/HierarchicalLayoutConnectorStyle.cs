@@ -11,6 +11,7 @@ namespace ILOG.Diagrammer.GraphLayout
         Automatic,
         Centered,
         Clipped,
-        EvenlySpaced
+        EvenlySpaced,
+        Unspecified=-1
     }
 }

@@ -12,6 +12,7 @@ namespace ILOG.Diagrammer.GraphLayout
         Bottom=3,
         Left=0,
         Right=1,
-        Center=4
+        Center=4,
+        Unspecified=-1
     }
 }

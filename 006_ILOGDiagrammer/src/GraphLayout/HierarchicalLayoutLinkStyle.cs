@@ -12,6 +12,7 @@ namespace ILOG.Diagrammer.GraphLayout
         Straight=1,
         Orthogonal=2,
         Polyline=3,
-        Mixed=99
+        Mixed=99,
+        Unspecified=-1
     }
 }

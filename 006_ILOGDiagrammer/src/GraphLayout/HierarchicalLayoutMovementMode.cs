@@ -12,6 +12,7 @@ namespace ILOG.Diagrammer.GraphLayout
         Fixed=3,
         FixedInX=1,
         FixedInY=2,
-        Mixed=99
+        Mixed=99,
+        Unspecified=-1
     }
 }

@@ -2,7 +2,6 @@ namespace ILOG.Diagrammer.GraphLayout
 {
     using System;
     using ILOG.Diagrammer.GraphLayout.Internal;
-    using ILOG.Diagrammer.GraphicAdapter;
 
     /// <summary>
     /// Static helpers that validate nodes and links and then read or write per-object layout

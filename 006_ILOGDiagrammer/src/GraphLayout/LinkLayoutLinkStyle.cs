@@ -11,6 +11,10 @@ namespace ILOG.Diagrammer.GraphLayout
         NoReshape=0,
         Orthogonal=2,
         Direct=4,
-        Mixed=99
+        Mixed=99,
+        /// <summary>Links are not routed and keep their shape, as NoReshape.</summary>
+        None=NoReshape,
+        /// <summary>Links are not routed and keep their shape, as NoReshape.</summary>
+        NoLink=NoReshape
     }
 }

@@ -9,6 +9,7 @@ namespace ILOG.Diagrammer.GraphLayout
     public enum RandomLayoutLinkStyle
     {
         Straight=1,
-        NoReshape=0
+        NoReshape=0,
+        Direct=4
     }
 }

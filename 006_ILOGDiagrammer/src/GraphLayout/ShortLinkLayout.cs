@@ -326,7 +326,7 @@ namespace ILOG.Diagrammer.GraphLayout
 					// Only the Mixed style notifies the algorithm, and it does so after the new
 					// value is stored, so the algorithm sees the updated style. Switching away
 					// from Mixed sends no notification.
-					if(_globalLinkStyle == (int)LongLinkLayoutLinkStyle.Mixed)
+					if(_globalLinkStyle == (int)LinkLayoutLinkStyle.Mixed)
 					{
 						_shortLinkAlgorithm.NotifyMixedLinkStyle();
 					}

@@ -10,6 +10,7 @@ namespace ILOG.Diagrammer.GraphLayout
     {
         NoBundle,
         FirstLastSegment,
-        ImprovedFirstLastSegment
+        ImprovedFirstLastSegment,
+        Exact
     }
 }

@@ -27,7 +27,7 @@ namespace ILOG.Diagrammer.GraphLayout
 		/// reference to a <see cref="GraphObjectAdapter"/>. If it is a <see cref="IGraphModel"/>,
 		/// it must be the container graph model of the parent or one of its node. If it is a
 		/// <see cref="GraphObjectAdapter"/>, it must be or a node of the parent graph model
-		/// or a <see cref="ILOG.Diagrammer.GraphModelAdapter.GraphicContainerAdapter"/>.</param>
+		/// or a <see cref="ILOG.Diagrammer.GraphLayout.GraphicContainerAdapter"/>.</param>
 		/// <param name="layout">reference to the <see cref="GraphLayout"/> used to compute the final layout.</param>
 		/// <param name="boundingBox">the bounding box resulting from the graph layout computation in 
 		/// parent graph model coordinates.</param>
@@ -90,7 +90,7 @@ namespace ILOG.Diagrammer.GraphLayout
 				{
 					// A graphic object inside a graphic container takes the layout box directly,
 					// both size and position. Every other case only recenters the subgraph.
-					if(parent is ILOG.Diagrammer.GraphModelAdapter.GraphicContainerAdapter && subgraph is GraphicObject)
+					if(parent is ILOG.Diagrammer.GraphLayout.GraphicContainerAdapter && subgraph is GraphicObject)
 					{
 						GraphicObject g = (GraphicObject)subgraph;
 						g.Bounds = boundingBox;

@@ -11,6 +11,7 @@ namespace ILOG.Diagrammer.GraphLayout
         NoReshape=0,
         Straight=1,
         Orthogonal=2,
-        Mixed=99
+        Mixed=99,
+        Default=-1
     }
 }

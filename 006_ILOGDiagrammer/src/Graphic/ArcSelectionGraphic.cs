@@ -114,11 +114,11 @@ namespace ILOG.Diagrammer.Graphic
             switch (type)
             {
                case DefaultSelectionGraphic.HandleDescriptionType.ToolTip:
-                  return Properties.Resources.ArcSelectionGraphic_MoveAngleHandleToolTip;
+                  return ILOG.Diagrammer.Properties.Resources.ArcSelectionGraphic_MoveAngleHandleToolTip;
                case DefaultSelectionGraphic.HandleDescriptionType.Transaction:
-                  return Properties.Resources.ArcSelectionGraphic_MoveAngleHandleDescription;
+                  return ILOG.Diagrammer.Properties.Resources.ArcSelectionGraphic_MoveAngleHandleDescription;
                default:
-                  return Properties.Resources.ArcSelectionGraphic_MoveAngleHandleStatusBarText;
+                  return ILOG.Diagrammer.Properties.Resources.ArcSelectionGraphic_MoveAngleHandleStatusBarText;
             }
          }
          else

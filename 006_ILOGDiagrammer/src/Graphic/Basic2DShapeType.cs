@@ -20,6 +20,7 @@ namespace ILOG.Diagrammer.Graphic
         Cross,
         Star5,
         Star4,
-        Arrow
+        Arrow,
+        RoundedRectangle
     }
 }

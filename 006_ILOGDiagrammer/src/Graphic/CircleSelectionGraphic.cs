@@ -95,13 +95,13 @@ namespace ILOG.Diagrammer.Graphic
 	           switch (type) 
 			   {
 			   case HandleDescriptionType.ToolTip:
-				   return Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleToolTip;
+				   return ILOG.Diagrammer.Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleToolTip;
 			   case HandleDescriptionType.Transaction:
-				   return Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleDescription; 
+				   return ILOG.Diagrammer.Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleDescription; 
 			   case HandleDescriptionType.StatusBar:
                // StatusBar and any unknown description type both return the status bar text.
                default:
-				   return Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleStatusBarText;
+				   return ILOG.Diagrammer.Properties.Resources.CircleSelectionGraphic_ChangeRadiusHandleStatusBarText;
 		       }
             }
 

@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using ILOG.Diagrammer.Design;
-using ILOG.Diagrammer.Layout;
 using ILOG.Diagrammer.Util;
 namespace ILOG.Diagrammer.Graphic
 {

@@ -1,11 +1,8 @@
 using System;
-using ILOG.Diagrammer.Graphic.Actions;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Windows.Forms.VisualStyles;
-using ILOG.Diagrammer.Graphic.Internal;
-using ILOG.Diagrammer.Graphic.Listeners;
 using ILOG.Diagrammer.Design;
 using System.ComponentModel;
 

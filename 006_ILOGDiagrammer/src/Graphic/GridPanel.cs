@@ -286,7 +286,7 @@ namespace ILOG.Diagrammer.Graphic
 		[LocalizedCategory("Appearance")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[LocalizedDescription("GridPanel_RowsDescription")]
-		public Collection<GridElement> Rows
+		public System.Collections.ObjectModel.Collection<GridElement> Rows
 		{
 			get
 			{
@@ -434,7 +434,7 @@ namespace ILOG.Diagrammer.Graphic
 		[LocalizedCategory("Appearance")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[LocalizedDescription("GridPanel_ColumnsDescription")]
-		public Collection<GridElement> Columns
+		public System.Collections.ObjectModel.Collection<GridElement> Columns
 		{
 			get
 			{

@@ -10,6 +10,7 @@ namespace ILOG.Diagrammer.Graphic
     {
         Fixed,
         Elastic,
-        AutoSize
+        AutoSize,
+        Pixel
     }
 }

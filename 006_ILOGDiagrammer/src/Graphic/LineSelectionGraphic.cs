@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ILOG.Diagrammer.Graphic;
-using ILOG.Diagrammer.Controller;
 using ILOG.Diagrammer.Util;
 using ILOG.Diagrammer.Properties;
 

@@ -7,10 +7,8 @@ namespace ILOG.Diagrammer.Graphic
     using System.ComponentModel.Design.Serialization;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using System.Drawing.Printing;
 
     using ILOG.Diagrammer.Design;
-    using ILOG.Diagrammer.Events;
     using ILOG.Diagrammer.Util;
 
     using Region = System.Drawing.Region;
@@ -398,7 +396,7 @@ namespace ILOG.Diagrammer.Graphic
             } else {
                 _path = new GraphicsPath();
             }
-            Util.Shape.AddRectShape(_path, r, _cornerRadius);
+            Shape.AddRectShape(_path, r, _cornerRadius);
         }
         internal GraphicsPath Path {
             get {

@@ -476,8 +476,8 @@ namespace ILOG.Diagrammer.Graphic {
             get {
                 return CanEditSelectedObjectPath
                     && (!(SelectedObject is Path) || ((Path) SelectedObject).CanEditPath)
-                    && DiagramUtil.CanChangeSize(SelectedObject, Orientation.Horizontal)
-                    && DiagramUtil.CanChangeSize(SelectedObject, Orientation.Vertical);
+                    && DiagramUtil.CanChangeSize(SelectedObject, ILOG.Diagrammer.Orientation.Horizontal)
+                    && DiagramUtil.CanChangeSize(SelectedObject, ILOG.Diagrammer.Orientation.Vertical);
             }
         }
 
@@ -559,7 +559,7 @@ namespace ILOG.Diagrammer.Graphic {
             int handle = HitTestHandle(e.Location);
             // A Ctrl+click on a point handle deletes that point inside its own interaction, so it
             // can be undone as one step.
-            if (CanRemovePoint && (Control.ModifierKeys & Keys.Control) != 0) {
+            if (CanRemovePoint && (System.Windows.Forms.Control.ModifierKeys & Keys.Control) != 0) {
                 handle -= 11;
                 if (handle >= 0 && handle < GetPathPointsCount()) {
                     StartInteraction();
@@ -586,7 +586,7 @@ namespace ILOG.Diagrammer.Graphic {
         protected override void OnInteractionValidated() {
             // After a drag, a line end point that lies on the straight line between its neighbours
             // is merged away, unless Alt is held.
-            if (CanRemovePoint && HasStartedMoving && (Control.ModifierKeys & Keys.Alt) == 0) {
+            if (CanRemovePoint && HasStartedMoving && (System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == 0) {
                 int index = InteractiveHandle - 11;
                 int segmentIndex = GetPathSegmentIndex(index);
                 LineSegment segment = segmentIndex != -1 ?
@@ -744,8 +744,8 @@ namespace ILOG.Diagrammer.Graphic {
             Point2D lastStart = Point2D.Empty;
             int lastStartIndex = -1;
             bool last = false;
-            bool shiftPressed = ((Control.ModifierKeys & Keys.Control) != 0);
-            bool controlPressed = ((Control.ModifierKeys & Keys.Shift) != 0);
+            bool shiftPressed = ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) != 0);
+            bool controlPressed = ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) != 0);
 
             int i = 0;
             for (; i < PathData.Segments.Count; i++) {
@@ -1037,7 +1037,7 @@ namespace ILOG.Diagrammer.Graphic {
 
                 // Handles relationship
 
-                if ((Control.ModifierKeys & Keys.Shift) == 0) {
+                if ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) == 0) {
                     float dx = PathData.Segments[i].EndPoint.X - lastStart.X;
                     float dy = PathData.Segments[i].EndPoint.Y - lastStart.Y;
 

@@ -261,7 +261,7 @@ namespace ILOG.Diagrammer.Graphic
 				// Ctrl at the start of a drag inserts a copy instead of moving the point. For an
 				// open shape, dragging point 0 inserts before it so the end can be extended.
 				if (!HasStartedMoving && CanAddSelectedObjectPoints && 	
-					(Control.ModifierKeys & Keys.Control) != 0)
+					(System.Windows.Forms.Control.ModifierKeys & Keys.Control) != 0)
 				{						
 					if (!PolyPoints.IsClosed && index == 0) {
 						DoAddPoint(index, point);
@@ -290,7 +290,7 @@ namespace ILOG.Diagrammer.Graphic
 			if (e.Button != MouseButtons.Left || HasStartedInteraction)
 				return;
 			int handle = HitTestHandle(e.Location);
-			if (CanRemovePoint && (Control.ModifierKeys & Keys.Control) != 0) {
+			if (CanRemovePoint && (System.Windows.Forms.Control.ModifierKeys & Keys.Control) != 0) {
 				handle -= 11;
 				if (handle >= 0 && handle < PolyPoints.Points.Count) {
 					StartInteraction();
@@ -310,7 +310,7 @@ namespace ILOG.Diagrammer.Graphic
 		///<exclude/>
 		protected override void OnInteractionValidated() {						
 			if (CanRemovePoint && HasStartedMoving && 
-				(Control.ModifierKeys & Keys.Alt) == 0) {
+				(System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == 0) {
 				// Check for points to remove.
 				int index = InteractiveHandle - 11;					
 				// On an open shape the endpoints are never removed automatically; only a point

@@ -9,7 +9,6 @@ namespace ILOG.Diagrammer.Graphic
     using ILOG.Diagrammer.Design;
     using ILOG.Diagrammer.Graphic;
     using ILOG.Diagrammer.Util;
-    using ILOG.Diagrammer.Persistence;
     using Bitmap = System.Drawing.Bitmap;
 
     /// <summary>

@@ -6,15 +6,12 @@ namespace ILOG.Diagrammer.Graphic
   using System.Drawing.Drawing2D;
   using System.Drawing.Text;
   using ILOG.Diagrammer.Design;
-  using ILOG.Diagrammer.Graphic.Properties;
-  using ILOG.Diagrammer.GDI;
-  using ILOG.Diagrammer.Serializer;
   using ILOG.Diagrammer.Util;
 
   /// <summary>
   /// Label list that reports every change to its owning scale so the scale can refresh its labels.
   /// </summary>
-  internal class ScaleLabelCollection : Collection<object>
+  internal class ScaleLabelCollection : System.Collections.ObjectModel.Collection<object>
   {
     #region Constructor
     public ScaleLabelCollection(ScaleBase scale)

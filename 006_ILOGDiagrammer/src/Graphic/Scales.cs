@@ -6,9 +6,6 @@ namespace ILOG.Diagrammer.Graphic
   using System.Drawing.Drawing2D;
   using System.Drawing.Text;
   using ILOG.Diagrammer.Design;
-  using ILOG.Diagrammer.Graphic.Properties;
-  using ILOG.Diagrammer.GDI;
-  using ILOG.Diagrammer.Serializer;
   using ILOG.Diagrammer.Util;
 
   /// <summary>

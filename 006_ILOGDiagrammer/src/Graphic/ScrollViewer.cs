@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ILOG.Diagrammer.Design;
-using ILOG.Diagrammer.Layout;
 using ILOG.Diagrammer.Util;
 using SystemInformation = System.Windows.Forms.SystemInformation;
 namespace ILOG.Diagrammer.Graphic

@@ -121,22 +121,22 @@ namespace ILOG.Diagrammer.Graphic {
             LinearGradientFill linearGradientFill3 = new LinearGradientFill();
             Stroke stroke2 = new Stroke();
             LinearGradientFill linearGradientFill4 = new LinearGradientFill();
-            this.expandedPanel = new ILOG.Diagrammer.DockPanel();
-            this.scrollViewer = new ILOG.Diagrammer.ScrollViewer();
-            this.contentGroup = new ILOG.Diagrammer.Group();
-            this.titlePanel = new ILOG.Diagrammer.DockPanel();
-            this.title = new ILOG.Diagrammer.Rect();
-            this.minus = new ILOG.Diagrammer.Group();
-            this.circle2 = new ILOG.Diagrammer.Circle();
-            this.path2 = new ILOG.Diagrammer.Path();
-            this.path4 = new ILOG.Diagrammer.Path();
-            this.collapsedRect = new ILOG.Diagrammer.Rect();
-            this.collapsedPanel = new ILOG.Diagrammer.DockPanel();
-            this.plus = new ILOG.Diagrammer.Group();
-            this.circle1 = new ILOG.Diagrammer.Circle();
-            this.path1 = new ILOG.Diagrammer.Path();
-            this.path3 = new ILOG.Diagrammer.Path();
-            this.path5 = new ILOG.Diagrammer.Path();
+            this.expandedPanel = new ILOG.Diagrammer.Graphic.DockPanel();
+            this.scrollViewer = new ILOG.Diagrammer.Graphic.ScrollViewer();
+            this.contentGroup = new ILOG.Diagrammer.Graphic.Group();
+            this.titlePanel = new ILOG.Diagrammer.Graphic.DockPanel();
+            this.title = new ILOG.Diagrammer.Graphic.Rect();
+            this.minus = new ILOG.Diagrammer.Graphic.Group();
+            this.circle2 = new ILOG.Diagrammer.Graphic.Circle();
+            this.path2 = new ILOG.Diagrammer.Graphic.Path();
+            this.path4 = new ILOG.Diagrammer.Graphic.Path();
+            this.collapsedRect = new ILOG.Diagrammer.Graphic.Rect();
+            this.collapsedPanel = new ILOG.Diagrammer.Graphic.DockPanel();
+            this.plus = new ILOG.Diagrammer.Graphic.Group();
+            this.circle1 = new ILOG.Diagrammer.Graphic.Circle();
+            this.path1 = new ILOG.Diagrammer.Graphic.Path();
+            this.path3 = new ILOG.Diagrammer.Graphic.Path();
+            this.path5 = new ILOG.Diagrammer.Graphic.Path();
             ((System.ComponentModel.ISupportInitialize)(this.expandedPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.scrollViewer)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.contentGroup)).BeginInit();
@@ -160,7 +160,7 @@ namespace ILOG.Diagrammer.Graphic {
             // 
             this.scrollViewer.Background = null;
             this.scrollViewer.Content = this.contentGroup;
-            this.expandedPanel.SetDock(this.scrollViewer, ILOG.Diagrammer.DockStyle.Fill);
+            this.expandedPanel.SetDock(this.scrollViewer, ILOG.Diagrammer.Graphic.DockStyle.Fill);
             this.scrollViewer.Name = "scrollViewer";
             this.scrollViewer.Rectangle = new ILOG.Diagrammer.Rectangle2D(0, 22, 240, 148);
             // 
@@ -177,30 +177,30 @@ namespace ILOG.Diagrammer.Graphic {
             linearGradientFill1.StartColor = System.Drawing.Color.LightSteelBlue;
             this.titlePanel.Background = linearGradientFill1;
             this.titlePanel.Border = null;
-            this.expandedPanel.SetDock(this.titlePanel, ILOG.Diagrammer.DockStyle.Top);
+            this.expandedPanel.SetDock(this.titlePanel, ILOG.Diagrammer.Graphic.DockStyle.Top);
             this.titlePanel.Name = "titlePanel";
             this.titlePanel.Objects.Add(this.title);
             this.titlePanel.Objects.Add(this.minus);
             this.titlePanel.Rectangle = new ILOG.Diagrammer.Rectangle2D(0, 0, 240, 22);
-            this.expandedPanel.SetVerticalAlignment(this.titlePanel, ILOG.Diagrammer.VerticalAlignment.Center);
+            this.expandedPanel.SetVerticalAlignment(this.titlePanel, ILOG.Diagrammer.Graphic.VerticalAlignment.Center);
             this.titlePanel.MouseDown += new ILOG.Diagrammer.ObjectMouseEventHandler(this.titlePanel_MouseDown);
             // 
             // title
             // 
             this.title.AutoSize = true;
-            this.titlePanel.SetDock(this.title, ILOG.Diagrammer.DockStyle.Fill);
+            this.titlePanel.SetDock(this.title, ILOG.Diagrammer.Graphic.DockStyle.Fill);
             this.title.Name = "title";
             this.title.Rectangle = new ILOG.Diagrammer.Rectangle2D(0F, 1.087402F, 218F, 19.8252F);
             this.title.Stroke = null;
             textAppearance1.HorizontalAlignment = ILOG.Diagrammer.HorizontalTextAlignment.Left;
             textAppearance1.Margins = new ILOG.Diagrammer.Margins(3, 3, 3, 3);
             this.title.TextAppearance = textAppearance1;
-            this.titlePanel.SetVerticalAlignment(this.title, ILOG.Diagrammer.VerticalAlignment.Center);
+            this.titlePanel.SetVerticalAlignment(this.title, ILOG.Diagrammer.Graphic.VerticalAlignment.Center);
             // 
             // minus
             // 
-            this.titlePanel.SetDock(this.minus, ILOG.Diagrammer.DockStyle.Right);
-            this.titlePanel.SetHorizontalAlignment(this.minus, ILOG.Diagrammer.HorizontalAlignment.Center);
+            this.titlePanel.SetDock(this.minus, ILOG.Diagrammer.Graphic.DockStyle.Right);
+            this.titlePanel.SetHorizontalAlignment(this.minus, ILOG.Diagrammer.Graphic.HorizontalAlignment.Center);
             this.titlePanel.SetMargins(this.minus, new ILOG.Diagrammer.Margins(3, 3, 3, 3));
             this.minus.Name = "minus";
             this.minus.Objects.Add(this.circle2);
@@ -208,7 +208,7 @@ namespace ILOG.Diagrammer.Graphic {
             this.minus.Objects.Add(this.path4);
             this.minus.ResizeMode = ILOG.Diagrammer.ResizeMode.Zoom;
             this.minus.Transform = new ILOG.Diagrammer.Transform(0.1089915F, 0F, 0F, 0.1089916F, 185.1521F, -60.61029F);
-            this.titlePanel.SetVerticalAlignment(this.minus, ILOG.Diagrammer.VerticalAlignment.Center);
+            this.titlePanel.SetVerticalAlignment(this.minus, ILOG.Diagrammer.Graphic.VerticalAlignment.Center);
             // 
             // circle2
             // 
@@ -257,7 +257,7 @@ namespace ILOG.Diagrammer.Graphic {
             // 
             // collapsedRect
             // 
-            this.collapsedPanel.SetDock(this.collapsedRect, ILOG.Diagrammer.DockStyle.Fill);
+            this.collapsedPanel.SetDock(this.collapsedRect, ILOG.Diagrammer.Graphic.DockStyle.Fill);
             linearGradientFill3.EndColor = System.Drawing.Color.FromArgb(242, 242, 249);
             linearGradientFill3.P2 = new ILOG.Diagrammer.Point2D(1, 1);
             linearGradientFill3.StartColor = System.Drawing.Color.LightSteelBlue;
@@ -278,8 +278,8 @@ namespace ILOG.Diagrammer.Graphic {
             this.collapsedPanel.Objects.Add(this.plus);
             this.collapsedPanel.Rectangle = new ILOG.Diagrammer.Rectangle2D(385F, 210F, 110F, 50F);
             this.collapsedPanel.Visibility = ILOG.Diagrammer.Visibility.Collapsed;
-            this.collapsedPanel.SetDock(this.plus, ILOG.Diagrammer.DockStyle.Fill);
-            this.collapsedPanel.SetHorizontalAlignment(this.plus, ILOG.Diagrammer.HorizontalAlignment.Right);
+            this.collapsedPanel.SetDock(this.plus, ILOG.Diagrammer.Graphic.DockStyle.Fill);
+            this.collapsedPanel.SetHorizontalAlignment(this.plus, ILOG.Diagrammer.Graphic.HorizontalAlignment.Right);
             this.collapsedPanel.SetMargins(this.plus, new ILOG.Diagrammer.Margins(3, 3, 3, 3));
             this.plus.Name = "plus";
             this.plus.Objects.Add(this.circle1);
@@ -288,7 +288,7 @@ namespace ILOG.Diagrammer.Graphic {
             this.plus.Objects.Add(this.path5);
             this.plus.ResizeMode = ILOG.Diagrammer.ResizeMode.Zoom;
             this.plus.Transform = new ILOG.Diagrammer.Transform(1F, 0F, 0F, 1F, -549.0001F, -177F);
-            this.collapsedPanel.SetVerticalAlignment(this.plus, ILOG.Diagrammer.VerticalAlignment.Top);
+            this.collapsedPanel.SetVerticalAlignment(this.plus, ILOG.Diagrammer.Graphic.VerticalAlignment.Top);
             // 
             // circle1
             // 

@@ -1009,6 +1009,18 @@ namespace ILOG.Diagrammer.Serialization
             }
         }
 
+        /// <summary>The context stack that the serializers share.</summary>
+        public new ContextStack Context
+        {
+            get { return ((IDesignerSerializationManager)this).Context; }
+        }
+
+        /// <summary>Records a problem met while reading or writing, and goes on.</summary>
+        public void ReportError(object errorInformation)
+        {
+            ((IDesignerSerializationManager)this).ReportError(errorInformation);
+        }
+
         public object GetSerializer(PropertyDescriptor descriptor, Type customType)
         {
             ObjectXmlSerializerBase baseSerializer = null; 

@@ -96,6 +96,14 @@ namespace ILOG.Diagrammer.Util {
         /// nIndex selects which device capability is returned; the result is a plain integer whose
         /// meaning depends on that index.
         /// </summary>
+        // GetDeviceCaps indexes (wingdi.h).
+        public const int HORZSIZE = 4;
+        public const int VERTSIZE = 6;
+        public const int HORZRES = 8;
+        public const int VERTRES = 10;
+        public const int PHYSICALOFFSETX = 112;
+        public const int PHYSICALOFFSETY = 113;
+
         [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
         public static extern int GetDeviceCaps([In] IntPtr hDc, [In] int nIndex);
 

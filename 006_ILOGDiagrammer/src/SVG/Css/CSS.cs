@@ -3,25 +3,6 @@ using System.Collections;
 
 namespace ILOG.Diagrammer.SVG.Css
 {
-	/* A CSS value: either a single primitive value or a list of values.
-	*/
-	abstract class CSSValue
-	{
-		/// <summary>
-		/// Values returned by CSSValueType: 0 for a single PrimitiveValue and 1 for a ValueList.
-		/// </summary>
-		public const short CSS_PRIMITIVE_VALUE = 0;
-		public const short CSS_VALUE_LIST = 1;
-
-		/* A string representation of the current value.
-		*/
-		public abstract string CssText{ get; set; }
-
-		/* A code telling whether this is a primitive value or a value list.
-		*/
-		public abstract short CSSValueType{ get; }
-	}
-		
 	/* The ValueList interface provides the abstraction of an ordered collection of CSS values.
 	*<p> Some properties allow an empty list into their syntax. In that case,
 	* these properties take the none identifier. So, an empty list means that

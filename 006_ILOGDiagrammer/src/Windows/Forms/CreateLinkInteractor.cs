@@ -6,10 +6,7 @@ using System.Drawing.Design;
 using System.ComponentModel;
 
 using ILOG.Diagrammer.Graphic;
-using ILOG.Diagrammer.Orthogonal;
-using ILOG.Diagrammer.Windows.Property;
 using ILOG.Diagrammer.Serialization;
-using ILOG.Diagrammer.Manipulation;
 using ILOG.Diagrammer.Design;
 
 

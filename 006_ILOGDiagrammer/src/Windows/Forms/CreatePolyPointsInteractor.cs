@@ -9,6 +9,7 @@ using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Design;
 using ILOG.Diagrammer.Properties;
 using ILOG.Diagrammer.Util;
+using Control = System.Windows.Forms.Control;
 
 namespace ILOG.Diagrammer.Windows.Forms {
   /// <summary>

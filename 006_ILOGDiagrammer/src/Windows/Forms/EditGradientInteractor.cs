@@ -96,7 +96,7 @@ namespace ILOG.Diagrammer.Windows.Forms
 
         internal override void UpdateStatusBarText()
         {
-            string statusBarText = Properties.Resources.EditGradientInteractor_Ready;
+            string statusBarText = ILOG.Diagrammer.Properties.Resources.EditGradientInteractor_Ready;
             SetStatusBarText(statusBarText);
         }
 
@@ -522,13 +522,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.GradientSelectionGraphic_GradientStopHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.GradientSelectionGraphic_GradientStopHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.GradientSelectionGraphic_GradientStopHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.GradientSelectionGraphic_GradientStopHandleDescription;
 
                         default:
-                            return Properties.Resources.GradientSelectionGraphic_GradientStopHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.GradientSelectionGraphic_GradientStopHandleStatusBarText;
                     }
                 }
             }
@@ -924,13 +924,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.LinearGradientSelectionGraphic_MoveHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_MoveHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.LinearGradientSelectionGraphic_MoveHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_MoveHandleDescription;
 
                         default:
-                            return Properties.Resources.LinearGradientSelectionGraphic_MoveHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_MoveHandleStatusBarText;
                     }
                 }
                 else if (index == 3 || index == 4)
@@ -938,13 +938,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.LinearGradientSelectionGraphic_PointHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_PointHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.LinearGradientSelectionGraphic_PointHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_PointHandleDescription;
 
                         default:
-                            return Properties.Resources.LinearGradientSelectionGraphic_PointHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_PointHandleStatusBarText;
                     }
                 }
                 else if (index == 6 || index == 7)
@@ -952,13 +952,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.LinearGradientSelectionGraphic_RotateHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_RotateHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.LinearGradientSelectionGraphic_RotateHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_RotateHandleDescription;
 
                         default:
-                            return Properties.Resources.LinearGradientSelectionGraphic_RotateHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.LinearGradientSelectionGraphic_RotateHandleStatusBarText;
                     }
                 }
                 return (base.GetHandleDescription(index, type));
@@ -1555,13 +1555,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_StartPointHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_StartPointHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_StartPointHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_StartPointHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_StartPointHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_StartPointHandleStatusBarText;
                     }
                 }
                 else if (index == EndColorHandleIndex)
@@ -1569,13 +1569,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_CenterPointHandleStatusBarText;
                     }
                 }
                 else if (index == MoveGradientHandleIndex) // 11, Move
@@ -1583,13 +1583,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveAndCreateHandleStatusBarText;
                     }
                 }
                 else if (index == MoveGradientHandleIndex + 1) // 12, Move
@@ -1597,13 +1597,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_MoveHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_MoveHandleStatusBarText;
                     }
                 }
                 else if (index >= 3 && index <= 10) // Resize handles
@@ -1611,13 +1611,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_ResizeHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_ResizeHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_ResizeHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_ResizeHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_ResizeHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_ResizeHandleStatusBarText;
                     }
                 }
                 else if (index >= 15 && index <= 18) // rotation handles
@@ -1625,13 +1625,13 @@ namespace ILOG.Diagrammer.Windows.Forms
                     switch (type)
                     {
                         case HandleDescriptionType.ToolTip:
-                            return Properties.Resources.PathGradientSelectionGraphic_RotateHandleToolTip;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_RotateHandleToolTip;
 
                         case HandleDescriptionType.Transaction:
-                            return Properties.Resources.PathGradientSelectionGraphic_RotateHandleDescription;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_RotateHandleDescription;
 
                         default:
-                            return Properties.Resources.PathGradientSelectionGraphic_RotateHandleStatusBarText;
+                            return ILOG.Diagrammer.Properties.Resources.PathGradientSelectionGraphic_RotateHandleStatusBarText;
                     }
                 }
                 return (base.GetHandleDescription(index, type));

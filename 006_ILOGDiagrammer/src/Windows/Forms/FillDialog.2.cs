@@ -2,13 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ILOG.Diagrammer.Windows.Forms.Design;
 using ILOG.Diagrammer.Windows.Forms;
-using ILOG.Diagrammer.Windows.Forms.Utils;
-using ILOG.Diagrammer.Utilities;
-using ILOG.Diagrammer.Resource;
 using Properties = ILOG.Diagrammer.Properties;
-using ILOG.Diagrammer.Collections;
 using System.Security.Permissions;
 
 namespace ILOG.Diagrammer.Windows.Forms

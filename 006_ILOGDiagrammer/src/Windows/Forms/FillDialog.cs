@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using ILOG.Diagrammer.Design;
-using ILOG.Diagrammer.GraphObjectModel;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Windows.Forms;
 

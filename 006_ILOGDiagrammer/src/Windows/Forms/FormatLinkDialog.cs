@@ -618,7 +618,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.shapeEditor.PaintValueFrame = false;
             this.shapeEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.shapeEditor, ((bool)(resources.GetObject("shapeEditor.ShowHelp"))));
-            this.shapeEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.shapeEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // dashEditor
             // 
@@ -634,7 +634,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.dashEditor.PaintValueFrame = false;
             this.dashEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.dashEditor, ((bool)(resources.GetObject("dashEditor.ShowHelp"))));
-            this.dashEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.dashEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // styleEditor
             // 
@@ -650,7 +650,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.styleEditor.PaintValueFrame = false;
             this.styleEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.styleEditor, ((bool)(resources.GetObject("styleEditor.ShowHelp"))));
-            this.styleEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.styleEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // endStrokeEditor
             // 
@@ -666,7 +666,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.endStrokeEditor.PaintValueFrame = false;
             this.endStrokeEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.endStrokeEditor, ((bool)(resources.GetObject("endStrokeEditor.ShowHelp"))));
-            this.endStrokeEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.endStrokeEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // endFillEditor
             // 
@@ -682,7 +682,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.endFillEditor.PaintValueFrame = false;
             this.endFillEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.endFillEditor, ((bool)(resources.GetObject("endFillEditor.ShowHelp"))));
-            this.endFillEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.endFillEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // endSizeEditor
             // 
@@ -698,7 +698,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.endSizeEditor.PaintValueFrame = false;
             this.endSizeEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.endSizeEditor, ((bool)(resources.GetObject("endSizeEditor.ShowHelp"))));
-            this.endSizeEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.endSizeEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // beginStrokeEditor
             // 
@@ -714,7 +714,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.beginStrokeEditor.PaintValueFrame = false;
             this.beginStrokeEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.beginStrokeEditor, ((bool)(resources.GetObject("beginStrokeEditor.ShowHelp"))));
-            this.beginStrokeEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.beginStrokeEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // beginFillEditor
             // 
@@ -730,7 +730,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.beginFillEditor.PaintValueFrame = false;
             this.beginFillEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.beginFillEditor, ((bool)(resources.GetObject("beginFillEditor.ShowHelp"))));
-            this.beginFillEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.beginFillEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // endStyleEditor
             // 
@@ -746,7 +746,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.endStyleEditor.PaintValueFrame = false;
             this.endStyleEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.endStyleEditor, ((bool)(resources.GetObject("endStyleEditor.ShowHelp"))));
-            this.endStyleEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.endStyleEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // beginSizeEditor
             // 
@@ -762,7 +762,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.beginSizeEditor.PaintValueFrame = false;
             this.beginSizeEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.beginSizeEditor, ((bool)(resources.GetObject("beginSizeEditor.ShowHelp"))));
-            this.beginSizeEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.beginSizeEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // beginStyleEditor
             // 
@@ -778,7 +778,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.beginStyleEditor.PaintValueFrame = false;
             this.beginStyleEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.beginStyleEditor, ((bool)(resources.GetObject("beginStyleEditor.ShowHelp"))));
-            this.beginStyleEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
+            this.beginStyleEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.beginStyleEditor_ValueChanged);
             // 
             // label12
             // 
@@ -804,7 +804,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.colorEditor.Name = "colorEditor";
             this.colorEditor.PaintValueOnly = true;
             this.helpProvider1.SetShowHelp(this.colorEditor, ((bool)(resources.GetObject("colorEditor.ShowHelp"))));
-            this.colorEditor.ValueChanged += new ILOG.Diagrammer.Design.ValueChangedEventHandler(this.colorEditor_ValueChanged);
+            this.colorEditor.ValueChanged += new ILOG.Diagrammer.Windows.Forms.ValueChangedEventHandler(this.colorEditor_ValueChanged);
             // 
             // label9
             // 

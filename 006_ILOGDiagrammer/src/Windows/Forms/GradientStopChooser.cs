@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ILOG.Diagrammer.Windows.Forms;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Util;
+using ILOG.Diagrammer.Design;
 
 
 namespace ILOG.Diagrammer.Windows.Forms {
@@ -41,7 +42,7 @@ namespace ILOG.Diagrammer.Windows.Forms {
             this.distributeButton = new System.Windows.Forms.Button();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.gradientStopControl = new ILOG.Diagrammer.Windows.Forms.GradientStopControl();
-            this.colorEditor = new ILOG.Diagrammer.Windows.Forms.GenericValueEditor();
+            this.colorEditor = new ILOG.Diagrammer.Design.GenericValueEditor();
             this.helpProvider = new System.Windows.Forms.HelpProvider();
             ((System.ComponentModel.ISupportInitialize)(this.gradientView)).BeginInit();
             this.SuspendLayout();

@@ -11,6 +11,9 @@ using ILOG.Diagrammer.Design;
 using ILOG.Diagrammer.GraphLayout;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Serialization;
+using Control = System.Windows.Forms.Control;
+using Panel = System.Windows.Forms.Panel;
+using DockStyle = System.Windows.Forms.DockStyle;
 
 namespace ILOG.Diagrammer.Windows.Forms
 {

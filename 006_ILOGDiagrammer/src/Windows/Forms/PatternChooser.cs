@@ -181,13 +181,13 @@ namespace ILOG.Diagrammer.Windows.Forms {
       this.opacity.AccessibleName = null;
       resources.ApplyResources(this.opacity, "opacity");
       this.opacity.BackgroundImage = null;
-      this.opacity.ColorComponentType = ILOG.Diagrammer.Windows.Forms.ColorComponentType.Alpha;
+      this.opacity.ColorComponentType = ILOG.Diagrammer.ColorComponentType.Alpha;
       this.opacity.Font = null;
       this.helpProvider1.SetHelpKeyword(this.opacity, null);
       this.helpProvider1.SetHelpNavigator(this.opacity, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("opacity.HelpNavigator"))));
       this.helpProvider1.SetHelpString(this.opacity, resources.GetString("opacity.HelpString"));
       this.opacity.Name = "opacity";
-      this.opacity.Orientation = ILOG.Diagrammer.Windows.Forms.Orientation.Horizontal;
+      this.opacity.Orientation = System.Windows.Forms.Orientation.Horizontal;
       this.helpProvider1.SetShowHelp(this.opacity, ((bool)(resources.GetObject("opacity.ShowHelp"))));
       this.opacity.Value = 0F;
       // 

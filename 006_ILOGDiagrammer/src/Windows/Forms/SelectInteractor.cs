@@ -13,9 +13,7 @@ namespace ILOG.Diagrammer.Windows.Forms
     using System.Collections.ObjectModel;
 
     using ILOG.Diagrammer;
-    using ILOG.Diagrammer.Persistence;
     using ILOG.Diagrammer.Util;
-    using ILOG.Diagrammer.Windows.Forms.Design;
     using ILOG.Diagrammer.Design;
 
     /// <summary>
@@ -666,7 +664,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             // Shift turns reparenting off. A copy may always be reparented, even when the grabbed
             // object itself cannot be.
             bool shouldReparent = _hitTestObj != null && CanReparent &&
-                (ModifierKeys & Keys.Shift) == 0 &&
+                (Control.ModifierKeys & Keys.Shift) == 0 &&
                 (DiagramUtil.IsReparentable(_hitTestObj, _objectsInTransaction) || _copying);
             if (shouldReparent)
             {
@@ -724,7 +722,7 @@ namespace ILOG.Diagrammer.Windows.Forms
         private void UpdateCopyMode()
         {
             bool shouldCopy = CanCopy &&
-                    (ModifierKeys & Keys.Control) != 0 &&
+                    (Control.ModifierKeys & Keys.Control) != 0 &&
                     DiagramUtil.CanCopyObject(_hitTestObj);
 
             if (_instantMoving && _ghostObjs != null)
@@ -767,7 +765,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             // snapping applies to the object's corner rather than to the cursor. Holding Alt skips
             // the snap.
             Point2D delta = new Point2D(point.X - _selDelta.X, point.Y - _selDelta.Y);
-            if (SnapToGrid && (ModifierKeys & Keys.Alt) == 0)
+            if (SnapToGrid && (Control.ModifierKeys & Keys.Alt) == 0)
             {
                 delta = _view.SnapToPoint(delta);
             }
@@ -1243,7 +1241,7 @@ namespace ILOG.Diagrammer.Windows.Forms
                 // anchor saved at mouse down. Editing starts only if the double click lands within
                 // 5 pixels of that press.
                 Point2D cur = new Point2D(e.X - _selDelta.X, e.Y - _selDelta.Y);
-                if (SnapToGrid && (ModifierKeys & Keys.Alt) == 0)
+                if (SnapToGrid && (Control.ModifierKeys & Keys.Alt) == 0)
                 {
                     cur = _view.SnapToPoint(cur);
                 }
@@ -1465,8 +1463,8 @@ namespace ILOG.Diagrammer.Windows.Forms
             }
 
             // Despite its name, this is true when either Shift or Ctrl is held.
-            bool shiftAndCtrlPressed = (ModifierKeys & Keys.Shift) == Keys.Shift ||
-                (ModifierKeys & Keys.Control) == Keys.Control;
+            bool shiftAndCtrlPressed = (Control.ModifierKeys & Keys.Shift) == Keys.Shift ||
+                (Control.ModifierKeys & Keys.Control) == Keys.Control;
 
             if (_hitTestObj == null)
             {
@@ -1531,7 +1529,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             }
 
             GraphicContainer container = _hitTestObj as GraphicContainer;
-            bool altPressed = (ModifierKeys & Keys.Alt) == Keys.Alt;
+            bool altPressed = (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
             // Alt, or clicking a container that allows child selection, starts a rectangle
             // selection inside the container instead of moving it.
             if (altPressed || (container != null && SupportsMultipleChildSelection(container,
@@ -1561,7 +1559,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             // the current view transform, so a scroll or zoom during the drag is accounted for.
             _mouseDownContentLocation = ViewTransform.Inverse().TransformPoint(e.Location);
             _copying = CanCopy &&
-                    (ModifierKeys & Keys.Control) != 0 &&
+                    (Control.ModifierKeys & Keys.Control) != 0 &&
                     DiagramUtil.CanCopyObject(_hitTestObj);
             _reparenting = false;
 
@@ -1869,8 +1867,8 @@ namespace ILOG.Diagrammer.Windows.Forms
             {
                 // The action was a simple click
 
-                bool ctrlOrShiftIsPressed = (ModifierKeys & Keys.Control) != 0 ||
-                    (ModifierKeys & Keys.Shift) != 0;
+                bool ctrlOrShiftIsPressed = (Control.ModifierKeys & Keys.Control) != 0 ||
+                    (Control.ModifierKeys & Keys.Shift) != 0;
 
                 if (GetFlag(DeselectSelFlag) && ctrlOrShiftIsPressed)
                 {
@@ -2305,8 +2303,8 @@ namespace ILOG.Diagrammer.Windows.Forms
                         // Update selection
                         if (newObjects.Count > 0)
                         {
-                            bool shiftAndCtrlPressed = (ModifierKeys & Keys.Shift) == Keys.Shift ||
-                                (ModifierKeys & Keys.Control) == Keys.Control;
+                            bool shiftAndCtrlPressed = (Control.ModifierKeys & Keys.Shift) == Keys.Shift ||
+                                (Control.ModifierKeys & Keys.Control) == Keys.Control;
 
                             // With a modifier held, each object in the rectangle has its selection
                             // toggled. Otherwise the rectangle replaces the selection.

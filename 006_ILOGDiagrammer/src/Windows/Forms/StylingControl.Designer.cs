@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ILOG.Diagrammer.Windows.Forms.StyleWindow;
 namespace ILOG.Diagrammer.Windows.Forms
 {
     partial class StylingControl

@@ -210,7 +210,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.wrapmode = new System.Windows.Forms.ComboBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.singleColorComponentControl1 = new ILOG.Diagrammer.Windows.Forms.SingleColorComponentControl();
-            this.colorModel1 = new ILOG.Diagrammer.Windows.Forms.ColorSelectionModel();
+            this.colorModel1 = new ILOG.Diagrammer.ColorSelectionModel();
             this.labelledDivider2 = new ILOG.Diagrammer.Windows.Forms.LabelledDivider();
             this.labelledDivider3 = new ILOG.Diagrammer.Windows.Forms.LabelledDivider();
             this.labelledDivider1 = new ILOG.Diagrammer.Windows.Forms.LabelledDivider();
@@ -348,7 +348,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             this.singleColorComponentControl1.AccessibleName = null;
             resources.ApplyResources(this.singleColorComponentControl1, "singleColorComponentControl1");
             this.singleColorComponentControl1.BackgroundImage = null;
-            this.singleColorComponentControl1.ColorComponentType = ILOG.Diagrammer.Windows.Forms.ColorComponentType.Alpha;
+            this.singleColorComponentControl1.ColorComponentType = ILOG.Diagrammer.ColorComponentType.Alpha;
             this.singleColorComponentControl1.ColorSelectionModel = this.colorModel1;
             this.singleColorComponentControl1.Font = null;
             this.helpProvider1.SetHelpKeyword(this.singleColorComponentControl1, null);

@@ -14,6 +14,28 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 
 	internal sealed class HGraph
 	{
+		/// <summary>
+		/// Axis indexes of the per-direction distances (direction%2).
+		/// </summary>
+		internal const int HORIZONTAL = 0;
+		internal const int VERTICAL = 1;
+
+		/// <summary>
+		/// Flow directions: the edge flow is the axis flowDirection%2, and Mirror turns 0, 2 and
+		/// 3 into the unmirrored top-to-bottom flow 1.
+		/// </summary>
+		internal const int AD_DIR_EAST = 0;
+		internal const int AD_DIR_SOUTH = 1;
+		internal const int AD_DIR_WEST = 2;
+		internal const int AD_DIR_NORTH = 3;
+
+		/// <summary>
+		/// Level justification as HLevel.SetCoord reads it: -1 min side, 0 centred; the
+		/// negated left code gives the max side.
+		/// </summary>
+		internal const int AD_JUSTIFY_LEFT = -1;
+		internal const int AD_JUSTIFY_CENTER = 0;
+
 
 
 		private String ATTACH_PROPERTY;

@@ -6,6 +6,23 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
     /// </summary>
     abstract class HGraphAlgorithm
     {
+        /// <summary>
+        /// Global link styles as HGraph reads them: 98 leaves each link its own style, 99 to 101
+        /// are the internal polyline, orthogonal and straight codes.
+        /// </summary>
+        internal const int OCT_MIXED = 98;
+        internal const int OCT_UNSPEC = 98;
+        internal const int OCT_POLYLINE = 99;
+        internal const int OCT_ORTHOGONAL = 100;
+        internal const int OCT_STRAIGHT = 101;
+
+        /// <summary>
+        /// Connector styles as CalcConnectors runs them.
+        /// </summary>
+        internal const int OCT_CENTER_CONNECTOR = 99;
+        internal const int OCT_CLIP_CONNECTOR = 100;
+        internal const int OCT_CONNECTOR_EVEN_SPACING = 101;
+
         HGraph _graph;
         PercCompleteController _percCompleteController;
         // -----------------------------------------------------------------------

@@ -145,6 +145,16 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 		internal const int WEST = 3;
 
         /// <summary>
+        /// The side a link enters along the flow (north) and the side it leaves (south).
+        /// </summary>
+		internal const int TOP = NORTH;
+
+        /// <summary>
+        /// The side a link leaves along the flow.
+        /// </summary>
+		internal const int BOTTOM = SOUTH;
+
+        /// <summary>
         /// Initializes a new instance of the HLink class.
         /// </summary>
 		internal HLink(HNode fromNode, HNode toNode)

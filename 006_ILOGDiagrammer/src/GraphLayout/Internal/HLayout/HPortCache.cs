@@ -1,4 +1,3 @@
-using ILOG.Diagrammer.GraphLayout.Internal.Diagram;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout {
 	internal sealed class HPortCache {

@@ -1,15 +1,7 @@
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.GraphLayout;
 using ILOG.Diagrammer.GraphLayout.Internal.HLayout.MakeAcyclic;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.CrossReduction;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Transpose;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.CrossCount;
 using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Leveling;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Placement;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.LabelPlacement;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Routing;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Sifting;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Util;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout {
 	/// <summary>

@@ -1,7 +1,6 @@
 namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout {
 
     using Link = ILOG.Diagrammer.GraphLayout.Internal.LLLayout.LLLink;
-    using Node = ILOG.Diagrammer.GraphLayout.Internal.LLLayout.LLNode;
     using System;
     
     //LLIncrementalData contains computed data of a long link layout.

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using InternalRect = ILOG.Diagrammer.GraphLayout.Internal.InternalRect;
 using InternalPoint = ILOG.Diagrammer.GraphLayout.Internal.InternalPoint;
-using IGraphModel = ILOG.Diagrammer.GraphLayout.Internal.IGraphModel;
+using IGraphModel = ILOG.Diagrammer.GraphLayout.IGraphModel;
 using LayoutUtil = ILOG.Diagrammer.GraphLayout.Internal.LayoutUtil;
 namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using InternalRect = ILOG.Diagrammer.GraphLayout.Internal.IlvRect;
-using InternalPoint = ILOG.Diagrammer.GraphLayout.Internal.IlvPoint;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 {

@@ -53,7 +53,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 
             object obj = linkData.nodeOrLink;
 
-            InternalPoint[] pts = ILOG.Diagrammer.GraphLayout.GraphModelUtil.GetLinkPoints(
+            InternalPoint[] pts = ILOG.Diagrammer.GraphLayout.Internal.GraphModelUtil.GetLinkPoints(
                 layout.GetGraphModel(), obj);
             // The model's array includes both end points, so fewer than two entries is rejected.
             // Example: five points give three bends and _nPoints of five.

@@ -1,7 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Collections;
 using ILOG.Diagrammer.GraphLayout;
-using ILOG.Diagrammer.GraphLayout.Internal.Utilities;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using ILOG.Diagrammer.GraphLayout;
-using ILOG.Diagrammer.GraphLayout.Internal.Util;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 {

@@ -1,4 +1,3 @@
-using ILOG.Diagrammer.GraphLayout.Internal.Geometry;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 {

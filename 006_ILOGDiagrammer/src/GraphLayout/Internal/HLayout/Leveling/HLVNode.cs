@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ILOG.Diagrammer.GraphLayout.Internal.HLayout;
 using ILOG.Diagrammer.GraphLayout.Internal.HLayout.GraphBase;
 using ILOG.Diagrammer.GraphLayout.Internal.HLayout.MakeAcyclic;
-using ILOG.Diagrammer.GraphLayout.Internal.HLayout.Util;
 
 namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.Leveling {
 	/// <summary>

@@ -7,7 +7,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.RelPositioning {
     /// <summary>
     /// Implementation of HLayout phase 4, rel-pos solving phase (single-phase algorithm).
     /// </summary>
-    internal sealed class HRPSolving : Algorithm {
+    internal sealed class HRPSolving : GraphBase.Algorithm {
         /// <summary>
         /// Set by CollectStartNodes to a node without a parent. StorePositionNumbers starts
         /// numbering from it.
