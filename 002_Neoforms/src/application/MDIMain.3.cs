@@ -115,6 +115,8 @@ namespace Neo.forms.application
 		private void RemoveCookies()
 		{
 			string[] files;
+			// Mono has no Cookies folder outside Windows: the path is empty and there is nothing to remove.
+			if (Environment.GetFolderPath(Environment.SpecialFolder.Cookies).Length == 0) return;
 			files=System.IO.Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Cookies));
 			foreach(string file in files)
 			{

@@ -11,6 +11,7 @@ namespace ILOG.Diagrammer.Graphic
         Fixed,
         Elastic,
         AutoSize,
-        Pixel
+        Pixel,
+        Star = Elastic
     }
 }

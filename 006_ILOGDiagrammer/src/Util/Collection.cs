@@ -19,6 +19,12 @@ namespace ILOG.Diagrammer.Util
             _items = new List<T>();
         }
 
+        /// <summary>A read view of the items for callers that hold a System.Collections.ObjectModel.Collection.</summary>
+        public static implicit operator System.Collections.ObjectModel.Collection<T>(Collection<T> collection)
+        {
+            return collection == null ? null : new System.Collections.ObjectModel.Collection<T>(new List<T>(collection._items));
+        }
+
         /// <summary>The underlying list; changing it directly raises no notification.</summary>
         protected IList<T> Items
         {
