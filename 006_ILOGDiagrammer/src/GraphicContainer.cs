@@ -667,7 +667,7 @@ namespace ILOG.Diagrammer
             {
                 throw new ArgumentNullException("obj");
             }
-            return obj.LogicalParent == this;
+            return ReferenceEquals(obj.Parent, this);
         }
 
         /// <seealso cref="GraphicObject.CanConnect"/>

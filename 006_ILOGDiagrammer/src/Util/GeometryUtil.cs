@@ -56,7 +56,8 @@ namespace ILOG.Diagrammer.Util {
             // Created once on first use from the desktop window handle, then reused for every
             // later call.
             if (_defaultGraphics == null) {
-                IntPtr desktop = UnsafeNativeMethods.GetDesktopWindow();
+                // Mono has no user32: there the screen's graphics come from the null window handle.
+                IntPtr desktop = Type.GetType("Mono.Runtime") == null ? UnsafeNativeMethods.GetDesktopWindow() : IntPtr.Zero;
                 _defaultGraphics = Drawing.Graphics.FromHwnd(desktop);
             }
             return _defaultGraphics;

@@ -115,8 +115,6 @@ namespace ILOG.Diagrammer.Windows.Forms
                 if (old != null)
                     old.BoundsChanged -= ContentBoundsChangedHandler;
                 _contentLayer.Content = value;
-                if (_selectionLayer != null)
-                    _selectionLayer.Content = null;
                 if (value != null)
                     value.BoundsChanged += ContentBoundsChangedHandler;
                 if (ContentChanged != null)
@@ -603,7 +601,7 @@ namespace ILOG.Diagrammer.Windows.Forms
         {
             if (_updateLevel > 0 || rect.IsEmpty)
                 return;
-            Invalidate(Rectangle.FromLTRB((int)Math.Floor(rect.Left) - 1, (int)Math.Floor(rect.Top) - 1, (int)Math.Ceiling(rect.Right) + 1, (int)Math.Ceiling(rect.Bottom) + 1));
+            base.Invalidate(Rectangle.FromLTRB((int)Math.Floor(rect.Left) - 1, (int)Math.Floor(rect.Top) - 1, (int)Math.Ceiling(rect.Right) + 1, (int)Math.Ceiling(rect.Bottom) + 1));
         }
 
         internal void InternalInvalidate()
