@@ -18,13 +18,13 @@ namespace integradbaccess.util
 
         /// <summary>
         /// Lee los pares de dígitos hexadecimales; los demás caracteres se descartan y se cuentan
-        /// en discarded. Un dígito suelto al final también se descarta.
+        /// en discarded. Un dígito suelto al final también se descarta. Sin texto (null) no hay bytes.
         /// </summary>
         public static byte[] GetBytes(string hexString, out int discarded)
         {
             StringBuilder digits = new StringBuilder();
             discarded = 0;
-            foreach (char c in hexString)
+            foreach (char c in hexString ?? "")
             {
                 if (Uri.IsHexDigit(c))
                     digits.Append(c);

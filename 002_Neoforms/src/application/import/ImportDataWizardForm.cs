@@ -384,7 +384,9 @@ namespace Neo.forms.application.import
                         ultraTabControl1.Tabs["TAB4"].Selected = true;
                         neoTitleStep3.Title = ImportDataWizardForm_lbl_neoTitleStep3_Error1;
                         neoTitleStep3.Subtitle = ImportDataWizardForm_lbl_neoTitleStep3_Error2;
-                        listBoxErrors.DataSource = _errorsList;
+                        // Mono's ListBox refuses a DataSource while SelectionMode is None: the errors are added as items.
+                        listBoxErrors.Items.Clear();
+                        listBoxErrors.Items.AddRange(_errorsList.ToArray());
                         panelErrorsList.Visible = true;
                         ultraGroupBoxImportOK.Visible = false;
 
@@ -432,7 +434,9 @@ namespace Neo.forms.application.import
                             ultraTabControl1.Tabs["TAB4"].Selected = true;
                             neoTitleStep3.Title = ImportDataWizardForm_lbl_neoTitleStep3_Error1;
                             neoTitleStep3.Subtitle = ImportDataWizardForm_lbl_neoTitleStep3_Error2;
-                            listBoxErrors.DataSource = _errorsList;
+                            // Mono's ListBox refuses a DataSource while SelectionMode is None: the errors are added as items.
+                            listBoxErrors.Items.Clear();
+                            listBoxErrors.Items.AddRange(_errorsList.ToArray());
                             panelErrorsList.Visible = true;
                             ultraGroupBoxImportOK.Visible = false;
 

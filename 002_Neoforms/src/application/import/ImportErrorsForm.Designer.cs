@@ -198,7 +198,8 @@ namespace Neo.forms.application.import {
         {
             InitializeComponent();
             LoadI18N();
-            this.listBoxErrors.DataSource = errorsList;
+            // Mono's ListBox refuses a DataSource while SelectionMode is None: the errors are added as items.
+            this.listBoxErrors.Items.AddRange(errorsList.ToArray());
         }
         #endregion
 

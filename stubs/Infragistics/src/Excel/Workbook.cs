@@ -43,6 +43,8 @@ namespace Infragistics.Excel
                 {
                     IRow row = sheet.GetRow(r);
                     if (row == null) continue;
+                    // A row the file holds is a row of the sheet even when it only carries formatting.
+                    WorksheetRow loaded = target.Rows[r];
                     foreach (ICell cell in row.Cells)
                         target.Rows[r].Cells[cell.ColumnIndex].Value = ReadValue(cell, cell.CellType);
                 }

@@ -54,6 +54,13 @@ namespace Infragistics.Win.Misc
         public GridBagConstraint GetGridBagConstraint(Control control) { GridBagConstraint c; return constraints.TryGetValue(control, out c) ? c : null; }
         public void SetPreferredSize(Control control, Size size) { preferred[control] = size; }
 
+        /// <summary>The preferred sizes are designer sizes: scale them with the form's auto-scaling, as the children are.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            foreach (Control c in preferred.Keys.ToList()) preferred[c] = new Size((int)Math.Round(preferred[c].Width * factor.Width), (int)Math.Round(preferred[c].Height * factor.Height));
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
@@ -66,6 +73,8 @@ namespace Infragistics.Win.Misc
                 if (!constraints.TryGetValue(c, out g)) continue;
                 Size p;
                 if (!preferred.TryGetValue(c, out p)) p = c.Size;
+                // A preferred size is a hint: one larger than the panel is held to the panel (or the control's own size).
+                p = new Size(Math.Min(p.Width, Math.Max(DisplayRectangle.Width, c.Width)), Math.Min(p.Height, Math.Max(DisplayRectangle.Height, c.Height)));
                 items.Add(Tuple.Create(c, g, p));
             }
             if (items.Count == 0) return;
