@@ -82,6 +82,7 @@ namespace Neo.Forms.Tests
         public void TheConnectionTestAndTheDatabaseVersionReadTheServer()
         {
             Assert.True(Program.IsConnectionOK("raldavo"));
+            Assert.False(Program.IsConnectionOK("closed"));
             Assert.Equal(new Version(1, 0, 0, 0), Program.GetDBVersion("raldavo"));
         }
 
