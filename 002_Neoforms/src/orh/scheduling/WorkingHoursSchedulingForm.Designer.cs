@@ -396,7 +396,15 @@ namespace Neo.forms.orh.scheduling
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(944, 661);
             this.Controls.Add(this.ultraTabControl1);
-            this.Controls.Add(this.ultraTabControlRight);
+
+            // ultraDockManager1: the options pane (filter, assignment, navigation) on the right
+            Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane1 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedRight, System.Guid.NewGuid());
+            Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane1 = new Infragistics.Win.UltraWinDock.DockableControlPane();
+            dockableControlPane1.Control = this.ultraTabControlRight;
+            dockAreaPane1.Panes.AddRange(new Infragistics.Win.UltraWinDock.DockablePaneBase[] { dockableControlPane1 });
+            dockAreaPane1.Size = new System.Drawing.Size(250, 533);
+            this.ultraDockManager1.DockAreas.AddRange(new Infragistics.Win.UltraWinDock.DockAreaPane[] { dockAreaPane1 });
+            this.ultraDockManager1.HostControl = this;
             this.Name = "WorkingHoursSchedulingForm";
             this.Text = "WorkingHoursSchedulingForm";
             this.ResumeLayout(false);

@@ -79,7 +79,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public UltraToolbar this[int index] { get { return Items[index]; } }
         public UltraToolbar this[string key] { get { return Items.Find(t => t.Key == key); } }
         public void AddRange(UltraToolbar[] toolbars) { foreach (UltraToolbar t in toolbars) Add(t); }
-        public UltraToolbar Add(UltraToolbar toolbar) { toolbar.Manager = manager; Items.Add(toolbar); manager.Invalidate(); return toolbar; }
+        public UltraToolbar Add(UltraToolbar toolbar) { toolbar.Manager = manager; toolbar.NonInheritedTools.OwnerManager = manager; Items.Add(toolbar); manager.Invalidate(); return toolbar; }
         public UltraToolbar Add(string key) { return Add(new UltraToolbar(key)); }
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
     }
