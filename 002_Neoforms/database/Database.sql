@@ -6431,7 +6431,8 @@ END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_IsClosedSchedulingByMultipleWeekDates
 GO
--- 1 every day open, 2 some open and some closed, 3 every day closed.
+-- 0 every day open, 1 every day closed; some open and some closed: 2 when the selected day is
+-- open, 3 when it is closed (as the scheduling form reads it).
 CREATE PROCEDURE I_EmployeeScheduleRequest_IsClosedSchedulingByMultipleWeekDates(p_calendarID INT, p_begin DATETIME,
     p_end DATETIME, p_selectedDay DATETIME)
 BEGIN
@@ -6442,7 +6443,8 @@ BEGIN
         IF I_Sch_IsClosedDay(p_calendarID, v_day) = 1 THEN SET v_closed = v_closed + 1; ELSE SET v_open = v_open + 1; END IF;
         SET v_day = v_day + INTERVAL 1 DAY;
     END WHILE;
-    SELECT CASE WHEN v_closed = 0 THEN 1 WHEN v_open = 0 THEN 3 ELSE 2 END AS Result;
+    SELECT CASE WHEN v_closed = 0 THEN 0 WHEN v_open = 0 THEN 1
+        WHEN I_Sch_IsClosedDay(p_calendarID, p_selectedDay) = 1 THEN 3 ELSE 2 END AS Result;
 END
 GO
 DROP PROCEDURE IF EXISTS I_EmployeeScheduleRequest_OpenSchedulingByDates

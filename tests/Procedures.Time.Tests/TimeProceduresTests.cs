@@ -58,7 +58,8 @@ namespace Procedures.Time.Tests
 
             Assert.Equal(0, dao.CloseSchedulingByDates(F.CalendarA, monday, monday.AddDays(6)).Rows.Count);
             Assert.True(dao.IsClosedSchedulingByDates(F.CalendarA, monday.AddDays(2), monday.AddDays(2)));
-            Assert.Equal(2, dao.IsClosedSchedulingByMultipleWeekDates(F.CalendarA, monday.AddDays(-1), monday, monday));
+            // An open Sunday and a closed Monday, Monday selected: some closed, the selected day closed.
+            Assert.Equal(3, dao.IsClosedSchedulingByMultipleWeekDates(F.CalendarA, monday.AddDays(-1), monday, monday));
             Assert.Contains(10, Codes(dao.CheckWarningsAddingEmployeeIndividualSchedule(F.CalendarA, monday, T(8), T(12), F.EmpID)));
             Assert.Equal("True", dao.GetClosedInfoTableByDates(F.CalendarA, monday, monday).Rows[0]["IsClosed"].ToString());
             // A closed period cannot be closed twice.

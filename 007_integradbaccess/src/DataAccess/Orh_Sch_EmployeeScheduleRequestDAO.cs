@@ -173,16 +173,16 @@ namespace integradbaccess.DataAccess
         /// <returns></returns>
         public int IsClosedSchedulingByMultipleWeekDates(int calendarID, DateTime begin, DateTime end, DateTime selectedDay)
         {
-            //1 Todos los dias estan abiertos. 
-            //2 Algun dia esta Abierto algun otro dia esta cerrado.
-            //3 Todos los dias estan cerrados. 
+            //0 Todos los dias estan abiertos. 1 Todos los dias estan cerrados.
+            //2 Algun dia esta Abierto algun otro dia esta cerrado, y el dia seleccionado abierto.
+            //3 Algun dia esta Abierto algun otro dia esta cerrado, y el dia seleccionado cerrado.
             //4 catch sql exception.
             int result = 4;
 
             try
             {
-                // Convert.ToInt32 turns a null scalar into 0, which is outside the 1–4 codes
-                // listed above, so callers must handle 0 as well. The default of 4 is returned
+                // Convert.ToInt32 turns a null scalar into 0, the all-open code, so a
+                // procedure that answers nothing reads as open. The default of 4 is returned
                 // only when a SqlException is caught.
                 result = Convert.ToInt32(
                     SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],
