@@ -2369,7 +2369,7 @@ GO
 -- Seed rows that the start path reads. Licence options (CALNEREN_MAXEMPLOYEES, CALNEREN_MAXJOBS)
 -- are left without a value on purpose: the licence checks stay in force.
 INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
-('COMPANY_NAME', 'Company name', 'CALNEREN'),
+('COMPANY_NAME', 'Company name', 'Integra'),
 ('WEB_SYS_APPLICATIONNAME', 'Application name', 'raldavo'),
 ('WEB_SYS_ISACTIVEDIRECTORYINTEGRATED', 'Active Directory login', 'N'),
 ('COM_ENCRYPT_PASSWORD', 'Passwords stored encrypted', 'N'),
