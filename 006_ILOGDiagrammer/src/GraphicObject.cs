@@ -893,10 +893,12 @@ namespace ILOG.Diagrammer
             {
                 if (_anchors == null)
                 {
+                    // The default anchors become the object's own anchors here, so they are not
+                    // marked IsDefault: that flag is for the temporary anchors that the anchor
+                    // editor shows, and the graph model ignores links attached to those.
                     _anchors = new AnchorCollection(this);
                     foreach (Anchor a in GetDefaultAnchors())
                     {
-                        a.IsDefault = true;
                         _anchors.Add(a);
                     }
                 }

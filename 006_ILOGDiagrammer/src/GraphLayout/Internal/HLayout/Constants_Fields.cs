@@ -17,7 +17,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
         /// <summary>A side left to be chosen east or west later.</summary>
         internal const int AUTO = -3;
 
-        /// <summary>Ports taken in sequence; the side falls back to the default.</summary>
-        internal const int SEQUENCE = -4;
+        /// <summary>A side left unspecified; it falls back to the default side.</summary>
+        internal const int SEQUENCE = HLink.UNSPECIFIED;
     }
 }

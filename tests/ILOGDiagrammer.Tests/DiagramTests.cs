@@ -1,0 +1,62 @@
+using System.Drawing;
+using ILOG.Diagrammer;
+using ILOG.Diagrammer.Graphic;
+using ILOG.Diagrammer.Windows.Forms;
+using Xunit;
+
+namespace ILOGDiagrammer.Tests
+{
+    // A diagram as the org chart holds it: a Group of shapes and a link shown in a DiagramView,
+    // exported with ToBitmap and zoomed out.
+    public class DiagramTests
+    {
+        private static Group Diagram()
+        {
+            Group graph = new Group();
+            Rect a = new Rect(0, 0, 80, 40), b = new Rect(200, 150, 80, 40);
+            a.Fill = new SolidFill(Color.Blue);
+            b.Fill = new SolidFill(Color.Blue);
+            graph.Objects.Add(a);
+            graph.Objects.Add(b);
+            graph.Objects.Add(new Link(a, b));
+            return graph;
+        }
+
+        private static int ColoredPixels(Bitmap bitmap)
+        {
+            int count = 0;
+            for (int x = 0; x < bitmap.Width; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    Color c = bitmap.GetPixel(x, y);
+                    if (c.R < 200 || c.G < 200 || c.B < 200)
+                        count++;
+                }
+            return count;
+        }
+
+        [Fact]
+        public void ViewRendersItsShapesAndZoomsOut()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                view.Content = Diagram();
+                view.ShowAll();
+
+                int shown;
+                using (Bitmap whole = view.ToBitmap(200, 150, true, Color.White, false))
+                    Assert.True(ColoredPixels(whole) > 0, "the exported diagram is blank");
+                using (Bitmap visible = view.ToBitmap(400, 300, false, Color.White, true))
+                    shown = ColoredPixels(visible);
+                float scale = view.Transform.ScaleX;
+
+                view.ZoomOut();
+
+                Assert.True(view.Transform.ScaleX < scale);
+                using (Bitmap zoomed = view.ToBitmap(400, 300, false, Color.White, true))
+                    Assert.True(ColoredPixels(zoomed) < shown, "zooming out did not shrink the shapes");
+            }
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using ILOG.Diagrammer;
+using ILOG.Diagrammer.Graphic;
+using ILOG.Diagrammer.GraphLayout;
+using Xunit;
+
+namespace ILOGDiagrammer.Tests
+{
+    // Each layout is set on a Group and run with PerformGraphLayout, the way the org chart's
+    // DiagramEmployees sets its TreeLayout and OrgChartForm runs it.
+    public class LayoutTests
+    {
+        private static Rect Node(Group graph, float x = 0, float y = 0)
+        {
+            Rect node = new Rect(x, y, 80, 40);
+            graph.Objects.Add(node);
+            return node;
+        }
+
+        private static Link Connect(Group graph, GraphicObject from, GraphicObject to)
+        {
+            Link link = new Link(from, to);
+            graph.Objects.Add(link);
+            return link;
+        }
+
+        private static void AssertNoOverlap(params Rect[] nodes)
+        {
+            for (int i = 0; i < nodes.Length; i++)
+                for (int j = i + 1; j < nodes.Length; j++)
+                {
+                    Rectangle2D a = nodes[i].Bounds, b = nodes[j].Bounds;
+                    bool overlap = a.Left < b.Right - 0.5f && b.Left < a.Right - 0.5f
+                        && a.Top < b.Bottom - 0.5f && b.Top < a.Bottom - 0.5f;
+                    Assert.False(overlap, "nodes " + i + " and " + j + " overlap: " + a + " / " + b);
+                }
+        }
+
+        // Every segment of the link is horizontal or vertical.
+        private static void AssertOrthogonal(Link link)
+        {
+            IList<Point2D> points = link.Points;
+            Assert.True(points.Count >= 2);
+            for (int i = 1; i < points.Count; i++)
+                Assert.True(Math.Abs(points[i].X - points[i - 1].X) < 0.5f || Math.Abs(points[i].Y - points[i - 1].Y) < 0.5f,
+                    "segment " + i + " of the link is oblique: " + points[i - 1] + " - " + points[i]);
+        }
+
+        [Fact]
+        public void TreeLayoutPutsParentsAboveChildrenWithoutOverlaps()
+        {
+            Group graph = new Group();
+            TreeLayout layout = new TreeLayout();
+            layout.Alignment = TreeLayoutAlignment.Mixed;
+            layout.FlowDirection = LayoutFlowDirection.Bottom;
+            layout.LinkStyle = TreeLayoutLinkStyle.Orthogonal;
+            graph.GraphLayout = layout;
+            Rect root = Node(graph), a = Node(graph), b = Node(graph), a1 = Node(graph), a2 = Node(graph);
+            Connect(graph, root, a);
+            Connect(graph, root, b);
+            Connect(graph, a, a1);
+            Connect(graph, a, a2);
+
+            graph.PerformGraphLayout();
+
+            Assert.True(root.Bounds.Bottom <= a.Bounds.Top && root.Bounds.Bottom <= b.Bounds.Top);
+            Assert.True(a.Bounds.Bottom <= a1.Bounds.Top && a.Bounds.Bottom <= a2.Bounds.Top);
+            AssertNoOverlap(root, a, b, a1, a2);
+        }
+
+        [Fact]
+        public void HierarchicalLayoutPutsEveryLinkSourceOnAnEarlierLevel()
+        {
+            Group graph = new Group();
+            HierarchicalLayout layout = new HierarchicalLayout();
+            layout.FlowDirection = LayoutFlowDirection.Bottom;
+            graph.GraphLayout = layout;
+            Rect a = Node(graph), b = Node(graph), c = Node(graph), d = Node(graph);
+            Connect(graph, a, b);
+            Connect(graph, a, c);
+            Connect(graph, b, d);
+            Connect(graph, c, d);
+            Connect(graph, a, d);
+
+            graph.PerformGraphLayout();
+
+            Assert.True(a.Bounds.Bottom <= b.Bounds.Top && a.Bounds.Bottom <= c.Bounds.Top);
+            Assert.True(b.Bounds.Bottom <= d.Bounds.Top && c.Bounds.Bottom <= d.Bounds.Top);
+            Assert.Equal(b.Bounds.Center.Y, c.Bounds.Center.Y, 1);
+            AssertNoOverlap(a, b, c, d);
+        }
+
+        [Fact]
+        public void ForceDirectedLayoutSpreadsStackedNodesApart()
+        {
+            Group graph = new Group();
+            graph.GraphLayout = new ForceDirectedLayout();
+            Rect a = Node(graph), b = Node(graph, 5, 5), c = Node(graph, 10, 0), d = Node(graph, 0, 10);
+            Connect(graph, a, b);
+            Connect(graph, b, c);
+            Connect(graph, c, d);
+            Connect(graph, d, a);
+
+            graph.PerformGraphLayout();
+
+            AssertNoOverlap(a, b, c, d);
+        }
+
+        [Fact]
+        public void GridLayoutPutsNodesInAlignedCells()
+        {
+            Group graph = new Group();
+            GridLayout layout = new GridLayout();
+            layout.LayoutMode = GridLayoutMode.TileToGridFixedWidth;
+            layout.MaxNumberOfNodesPerRowOrColumn = 3;
+            graph.GraphLayout = layout;
+            Rect[] nodes = new Rect[6];
+            for (int i = 0; i < nodes.Length; i++)
+                nodes[i] = Node(graph, 7 * i, 3 * i);
+
+            graph.PerformGraphLayout();
+
+            AssertNoOverlap(nodes);
+            var rows = new HashSet<float>();
+            var columns = new HashSet<float>();
+            foreach (Rect node in nodes)
+            {
+                rows.Add((float)Math.Round(node.Bounds.Center.Y));
+                columns.Add((float)Math.Round(node.Bounds.Center.X));
+            }
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(3, columns.Count);
+        }
+
+        [Fact]
+        public void ShortLinkLayoutRoutesLinksOrthogonallyBetweenTheirNodes()
+        {
+            Group graph = new Group();
+            graph.LinkLayout = new ShortLinkLayout();
+            Rect a = Node(graph, 0, 0), b = Node(graph, 300, 200), c = Node(graph, 0, 300);
+            Link ab = Connect(graph, a, b), bc = Connect(graph, b, c);
+
+            graph.PerformGraphLayout();
+
+            foreach (Link link in new[] { ab, bc })
+            {
+                AssertOrthogonal(link);
+                Assert.True(link.Points.Count > 2, "the link was not bent: " + link.Points.Count + " points");
+            }
+            Assert.True(Inflated(a.Bounds).Contains(ab.Points[0]) && Inflated(b.Bounds).Contains(ab.Points[ab.Points.Count - 1]));
+        }
+
+        private static Rectangle2D Inflated(Rectangle2D r)
+        {
+            r.Inflate(2, 2);
+            return r;
+        }
+    }
+}
