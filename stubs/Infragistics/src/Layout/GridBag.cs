@@ -73,8 +73,8 @@ namespace Infragistics.Win.Misc
                 if (!constraints.TryGetValue(c, out g)) continue;
                 Size p;
                 if (!preferred.TryGetValue(c, out p)) p = c.Size;
-                // A preferred size is a hint: one larger than the panel is held to the panel (or the control's own size).
-                p = new Size(Math.Min(p.Width, Math.Max(DisplayRectangle.Width, c.Width)), Math.Min(p.Height, Math.Max(DisplayRectangle.Height, c.Height)));
+                // A preferred size is a hint: one larger than the panel is held to the panel.
+                p = new Size(Math.Min(p.Width, DisplayRectangle.Width), Math.Min(p.Height, DisplayRectangle.Height));
                 items.Add(Tuple.Create(c, g, p));
             }
             if (items.Count == 0) return;

@@ -29,6 +29,8 @@ namespace Infragistics.Win.UltraWinEditors
         private NumericType numericType = NumericType.Integer;
         private bool isNull;
         public UltraNumericEditor() { Minimum = int.MinValue; Maximum = int.MaxValue; }
+        // The editor takes a transparent back colour (the parent shows through); NumericUpDown refuses one, so it keeps its own.
+        public override Color BackColor { get { return base.BackColor; } set { if (value.A == 255) base.BackColor = value; } }
         public event SpinButtonClickEventHandler EditorSpinButtonClick;
         public new object Value
         {

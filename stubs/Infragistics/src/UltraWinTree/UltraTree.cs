@@ -75,7 +75,8 @@ namespace Infragistics.Win.UltraWinTree
         private CheckState checkState;
         private bool enabled = true;
         public UltraTreeNode() : this(null, null) { }
-        public UltraTreeNode(string key) : this(key, null) { }
+        // A node given only its key shows the key as its text (the letter folders are built so).
+        public UltraTreeNode(string key) : this(key, key) { }
         public UltraTreeNode(string key, string text)
         {
             Node.Tag = this;
