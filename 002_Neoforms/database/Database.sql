@@ -5300,8 +5300,9 @@ BEGIN
     SELECT e.pk_EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
            pr.fk_ActionPlanItemEmployeeEmpRolID, rol.`Name` AS RolName, pg.`Name` AS IntCategory,
            pr.Privilege AS Privileges, pr.Notes AS Remarks, pr.CostPerHour,
-           (SELECT GROUP_CONCAT(i.`Name` ORDER BY i.`Name` SEPARATOR ', ') FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID AND d.depth > 0
-                JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID) AS Tasks,
+           -- Tasks starts with its separator (",T1,T2", or "," with none): the form drops the first character.
+           CONCAT(',', COALESCE((SELECT GROUP_CONCAT(i.`Name` ORDER BY i.`Name` SEPARATOR ',') FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID AND d.depth > 0
+                JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID), '')) AS Tasks,
            (SELECT COUNT(*) FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID AND d.depth > 0
                 WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID) AS numTasks,
            CAST(COALESCE((SELECT SUM(t.HoursPlanned) FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID
