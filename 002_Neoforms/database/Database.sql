@@ -2386,6 +2386,7 @@ INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOption
 ('CALNEREN_MAXJOBS', 'Licence: maximum jobs', NULL),
 ('WEB_MOD_PROJECTS', 'Module switch', 'Y'),
 ('WEB_MOD_TIMEMANAGEMENT', 'Module switch', 'Y'),
+('WEB_MOD_TIMEMANAGEMENTEXTRAHOURS', 'Module switch', 'Y'),
 ('WEB_MOD_JOBSTRUCTURE', 'Module switch', 'Y'),
 ('WEB_MOD_ORGCHART', 'Module switch', 'Y'),
 ('WEB_MOD_EMPLOYEE', 'Module switch', 'Y'),
@@ -4010,7 +4011,12 @@ BEGIN
     SELECT h.pk_ActionPlanItemIntHisID, h.Section AS ActionPlanItemIntHisSection, h.VariationType AS ActionPlanItemIntHisVariationType,
            h.`Date` AS ActionPlanItemIntHisDate, h.BeginDate AS ActionPlanItemIntHisBeginDate, h.`Value` AS ActionPlanItemIntHisValue,
            h.Employee AS ActionPlanItemIntHisEmployee, h.Remarks AS ActionPlanItemIntHisRemarks,
-           i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName
+           i.pk_ActionPlanItemID, i.`Code` AS ActionPlanItemCode, i.`Name` AS ActionPlanItemName,
+           -- The value that followed: the next record of the same item and variation type.
+           (SELECT n.`Value` FROM Prj_ActionPlanItemInternalHistory n
+            WHERE n.fk_ActionPlanItemIntHisProjectID = h.fk_ActionPlanItemIntHisProjectID AND n.VariationType = h.VariationType
+              AND (n.`Date` > h.`Date` OR (n.`Date` = h.`Date` AND n.pk_ActionPlanItemIntHisID > h.pk_ActionPlanItemIntHisID))
+            ORDER BY n.`Date`, n.pk_ActionPlanItemIntHisID LIMIT 1) AS NextValue
     FROM Prj_ActionPlanItemInternalHistory h JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = h.fk_ActionPlanItemIntHisProjectID
     WHERE h.fk_ActionPlanItemIntHisProjectID = p_itemID
     ORDER BY h.`Date` DESC, h.pk_ActionPlanItemIntHisID DESC;
@@ -4929,7 +4935,7 @@ CREATE PROCEDURE I_R_Employee_Competence_ListEmpsWithGapsByCompID(IN p_compID IN
 BEGIN
     -- Current employees whose level in the competence is under the basic level their job asks.
     SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname, j.pk_JobID AS JobID, j.`Name` AS JobName,
-           CAST(ec.`Level` AS DOUBLE) AS EmpLevel, jc.BasicLevel AS JobLevel
+           COALESCE(CAST(NULLIF(ec.`Level`, '') AS DOUBLE), 0) AS EmpLevelFloat, jc.BasicLevel AS JobLevel
     FROM R_Employee_Job r
     JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID AND e.`Status` = 'A'
     JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID

@@ -266,20 +266,20 @@ namespace ILOG.Diagrammer
     }
 
     /// <summary>
-    /// AnchorPosition is read as flags: Left or Top win, then the centre flags. Otherwise the point
-    /// falls to the right or bottom edge.
+    /// AnchorPosition is read through its masks: the left or top mask wins, then the centre
+    /// masks. Otherwise the point falls to the right or bottom edge.
     /// </summary>
     private static Point2D GetPointFromPosition(AnchorPosition position, Rectangle2D bounds, Point2D center)
     {
       float x1, y1;
-      if ((position & AnchorPosition.Left) != 0)
+      if (((int)position & (int)AnchorPositionMasks.LeftMask) != 0)
         x1 = bounds.X;
       else
         if ((position & AnchorPosition.HorizontalCenter) != 0)
           x1 = center.X;
         else
           x1 = bounds.Right;
-      if ((position & AnchorPosition.Top) != 0)
+      if (((int)position & (int)AnchorPositionMasks.TopMask) != 0)
         y1 = bounds.Y;
       else
         if ((position & AnchorPosition.VerticalCenter) != 0)

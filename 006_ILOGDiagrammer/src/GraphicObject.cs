@@ -886,7 +886,7 @@ namespace ILOG.Diagrammer
         #region Anchors and links
 
         [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public ICollection<Anchor> Anchors
         {
             get
@@ -904,6 +904,12 @@ namespace ILOG.Diagrammer
                 }
                 return _anchors;
             }
+        }
+
+        /// <summary>The anchors are written with their owner, so that links saved with it refer to them.</summary>
+        private bool ShouldSerializeAnchors()
+        {
+            return _anchors != null && _anchors.Count != 0;
         }
 
         /// <summary>The anchors an object gets before any is added: those named by its [Anchor] attributes.</summary>

@@ -105,7 +105,7 @@ namespace ILOG.Diagrammer
                             DrawingContext childContext = new DrawingContext(bitmapgfx);
                             try {
                                 // Bypass the check for opacity
-                                obj.InternalPaint(childContext);
+                                obj.InternalPaintFullOpacity(childContext);
                             }
                             finally {
                                 // The child context is disposed even if painting throws.

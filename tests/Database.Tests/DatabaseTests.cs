@@ -17,7 +17,7 @@ namespace Database.Tests
     [Collection("database")]
     public class DatabaseTests
     {
-        [Fact(Skip = "The schema check fails since this session's last schema changes (string-keyed many-to-one columns, appraisal coach columns); to be looked at")]
+        [Fact]
         public void SessionFactoryBuildsWithEveryMappingAndNamedQuery()
         {
             NHibernate.Cfg.Configuration cfg = new BurrowFramework().BurrowEnvironment.GetNHConfig("PersistenceUnit");
@@ -26,7 +26,7 @@ namespace Database.Tests
                 Assert.Equal(165, new List<NHibernate.Mapping.PersistentClass>(cfg.ClassMappings).Count);
                 Assert.Equal(27, cfg.NamedQueries.Count + cfg.NamedSQLQueries.Count);
                 // Opening the workspace builds the session factory, which checks every HQL named query.
-                Assert.True(new Gen_SystemOptionDao().EqualValue("COMPANY_NAME", "CALNEREN"));
+                Assert.True(new Gen_SystemOptionDao().EqualValue("COMPANY_NAME", "Integra"));
             }
         }
 

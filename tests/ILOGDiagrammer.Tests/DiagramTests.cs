@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Windows.Forms;
@@ -7,7 +8,7 @@ using Xunit;
 namespace ILOGDiagrammer.Tests
 {
     // A diagram as the org chart holds it: a Group of shapes and a link shown in a DiagramView,
-    // exported with ToBitmap and zoomed out.
+    // exported with ToBitmap and zoomed out, and saved to XML and read back.
     public class DiagramTests
     {
         private static Group Diagram()
@@ -33,6 +34,30 @@ namespace ILOGDiagrammer.Tests
                         count++;
                 }
             return count;
+        }
+
+        [Fact]
+        public void DiagramSavedToXmlReadsBackWithTheSameObjectsAndBounds()
+        {
+            Group graph = Diagram();
+            Group copy;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                graph.SaveAsXml(stream);
+                stream.Position = 0;
+                copy = GraphicObject.FromXmlStream(stream) as Group;
+            }
+
+            Assert.NotNull(copy);
+            Assert.Equal(graph.Objects.Count, copy.Objects.Count);
+            for (int i = 0; i < graph.Objects.Count; i++)
+            {
+                Assert.Equal(graph.Objects[i].GetType(), copy.Objects[i].GetType());
+                Assert.Equal(graph.Objects[i].Bounds, copy.Objects[i].Bounds);
+            }
+            Link link = (Link)copy.Objects[2];
+            Assert.Same(copy.Objects[0], link.Start);
+            Assert.Same(copy.Objects[1], link.End);
         }
 
         [Fact]

@@ -151,6 +151,37 @@ namespace ILOGDiagrammer.Tests
             Assert.True(Inflated(a.Bounds).Contains(ab.Points[0]) && Inflated(b.Bounds).Contains(ab.Points[ab.Points.Count - 1]));
         }
 
+        [Fact]
+        public void LongLinkLayoutRoutesLinksOrthogonallyAroundTheNodes()
+        {
+            Group graph = new Group();
+            graph.LinkLayout = new LongLinkLayout();
+            Rect a = Node(graph, 0, 0), b = Node(graph, 300, 0), middle = Node(graph, 150, 0), c = Node(graph, 150, 200);
+            Link ab = Connect(graph, a, b), ac = Connect(graph, a, c);
+
+            graph.PerformGraphLayout();
+
+            foreach (Link link in new[] { ab, ac })
+            {
+                AssertOrthogonal(link);
+                for (int i = 1; i < link.Points.Count; i++)
+                    foreach (Rect node in new[] { a, b, middle, c })
+                        Assert.False(Crosses(node.Bounds, link.Points[i - 1], link.Points[i]),
+                            "segment " + i + " crosses the node " + node.Bounds);
+            }
+            Assert.True(ab.Points.Count > 2, "the link was not bent around the node between its ends");
+            Assert.True(Inflated(a.Bounds).Contains(ab.Points[0]) && Inflated(b.Bounds).Contains(ab.Points[ab.Points.Count - 1]));
+            Assert.True(Inflated(a.Bounds).Contains(ac.Points[0]) && Inflated(c.Bounds).Contains(ac.Points[ac.Points.Count - 1]));
+        }
+
+        // Whether the orthogonal segment p-q passes through the inside of the rectangle.
+        private static bool Crosses(Rectangle2D r, Point2D p, Point2D q)
+        {
+            r.Inflate(-1, -1);
+            return Math.Min(p.X, q.X) < r.Right && Math.Max(p.X, q.X) > r.Left
+                && Math.Min(p.Y, q.Y) < r.Bottom && Math.Max(p.Y, q.Y) > r.Top;
+        }
+
         private static Rectangle2D Inflated(Rectangle2D r)
         {
             r.Inflate(2, 2);

@@ -1,10 +1,19 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
+using Neo.forms.application;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
 using Neo.forms.orh.employee;
+using Neo.forms.orh.tree;
+using Neo.forms.orh.user;
+using Neo.classes.orh.user;
 using Xunit;
 using ZalnoTra;
 
@@ -34,36 +43,171 @@ namespace Neo.Forms.Tests
             return emp;
         }
 
-        private static EmployeeForm OpenCard(int id)
+        private static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>MDIMain shown, with the current employees' list opened as its menu opens N0101.</summary>
+        private static MDIMain OpenMain(string key)
+        {
+            TestSession.Start();
+            MDIMain main = new MDIMain();
+            main.Show();
+            Call(main, "ManageNavigation", key, key);
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>Closes MDIMain as closing the session does, without its exit question.</summary>
+        private static void CloseMain(MDIMain main)
+        {
+            typeof(MDIMain).GetField("_closingSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            main.Close();
+        }
+
+        /// <summary>The employee's card, opened from the list as its double-click opens it (the employee read afresh).</summary>
+        private static EmployeeForm OpenCard(MDIMain main, int id)
         {
             Orh_Emp_Employee emp;
             using (new NHSession())
             {
                 emp = new Orh_Emp_EmployeeDao().Load(id);
             }
-            EmployeeForm card = new EmployeeForm(emp);
-            card.Show();
+            Call(main.MdiChildren.OfType<EmployeeStruct>().Single(), "CreateEmployeeCard", emp);
             Application.DoEvents();
-            return card;
+            return main.MdiChildren.OfType<EmployeeForm>().Single(f => f.Tag.ToString() == "EmployeeForm-" + id);
         }
 
-        [Fact(Skip = "The card does not open reliably yet under Mono: it hangs or LoadAdmItems gets no table (issue 11, in progress)")]
+        [Fact]
         public void AnEmployeeSavedOnTheCardIsListedAndReopensWithTheSameData()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Zubiri");
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                Field<NeoTextBox>(card, "neoTxtName").Text = "Miren";
+                Field<NeoTextBox>(card, "neoTxtSurname").Text = "Zubiri Etxeberria";
+                Assert.True(card.UpdateEmployeeForm());
+                card.Close();
+
+                // The save refreshed the list: the whole staff shows under the root.
+                EmployeeStruct list = main.MdiChildren.OfType<EmployeeStruct>().Single();
+                DataTable listed = (DataTable)Field<NeoUltraExplorer>(list, "employeeExplorer").explorerGrid.DataSource;
+                Assert.Contains(listed.Rows.Cast<DataRow>(), r => r["EmployeeID"].ToString() == emp.ID.ToString());
+
+                EmployeeForm again = OpenCard(main, emp.ID);
+                Assert.Equal("Miren", Field<NeoTextBox>(again, "neoTxtName").Text);
+                Assert.Equal("Zubiri Etxeberria", Field<NeoTextBox>(again, "neoTxtSurname").Text);
+                again.Close();
+            }
+            finally
+            {
+                CloseMain(main);
+            }
+        }
+
+        /// <summary>Runs the action, closing each message box it shows; gives their texts.</summary>
+        private static List<string> Answering(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.GetType().Name.Contains("MessageBox")) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(text == null ? f.Text : (string)text.GetValue(f));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        [Fact]
+        public void NewEmployeeFromTheListIsRefusedWithoutALicenceValue()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                EmployeeStruct list = main.MdiChildren.OfType<EmployeeStruct>().Single();
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(list, "explorerToolbar");
+                List<string> shown = Answering(() => Call(list, "explorerToolbar_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnNew"], null)));
+
+                // CALNEREN_MAXEMPLOYEES holds no licence value: the list refuses before the new-employee dialog.
+                Assert.Equal(new[] { Field<string>(list, "EmployeeStruct_str_strFraudulentAttempt") }, shown);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is EmployeeNewForm);
+            }
+            finally
+            {
+                CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void TheActiveEmployeesTreeListsAnEmployeeAndHandsItOnWhenAccepted()
         {
             TestSession.Start();
             string code = "T" + DateTime.Now.Ticks % 1000000;
-            Orh_Emp_Employee emp = ImportedEmployee(code, "Zubiri");
+            Orh_Emp_Employee emp = ImportedEmployee(code, "Tree" + code);
+            using (TreeDialog dialog = new TreeDialog(TreeDialog.Type.ActiveEmployees))
+            {
+                dialog.Show();
+                UltraTreeNode letter = Field<NeoUltraTree>(dialog, "neoUltraTree1").RootNodes[0].Nodes.Cast<UltraTreeNode>().Single(n => n.Text == "T");
+                UltraTreeNode node = letter.Nodes.Cast<UltraTreeNode>().Single(n => n.Tag.ToString() == emp.ID + "-E");
+                Assert.Equal("Tree" + code + ", Imported", node.Text);
 
-            EmployeeForm card = OpenCard(emp.ID);
-            Field<NeoTextBox>(card, "neoTxtName").Text = "Miren";
-            Field<NeoTextBox>(card, "neoTxtSurname").Text = "Zubiri Etxeberria";
-            Assert.True(card.UpdateEmployeeForm());
-            card.Close();
+                List<Orh_Emp_Employee> accepted = null;
+                dialog.EmployeesAccepted += (o, e) => accepted = e.SelectedEmpsList;
+                node.CheckedState = CheckState.Checked;
+                Field<Button>(dialog, "btnAccept").PerformClick();
+                Assert.Equal(emp.ID, accepted.Single().ID);
+            }
+        }
 
-            EmployeeForm again = OpenCard(emp.ID);
-            Assert.Equal("Miren", Field<NeoTextBox>(again, "neoTxtName").Text);
-            Assert.Equal("Zubiri Etxeberria", Field<NeoTextBox>(again, "neoTxtSurname").Text);
-            again.Close();
+        [Fact]
+        public void AUserCreatedForAnEmployeeWithAPrivilegeLogsInAndHasIt()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "User" + code);
+                // As UserStruct's "new user" opens it.
+                UserForm form = new UserForm(new Gen_User());
+                form.MdiParent = main;
+                form.Tag = "UserForm-0";
+                form.Show();
+                Call(form, "MDITree_ParticipantsAcceptedUnique", null,
+                    new TreeDialog.ParticipantsUniqueAcceptEventArgs(new List<string> { emp.Surname + "," + emp.Name + "|" + emp.ID }));
+                Field<NeoTextBox>(form, "neoTxtBoxUser").Text = "u" + code;
+                Field<NeoTextBox>(form, "neoTxtBoxPwd").Text = "pw" + code;
+                Field<NeoTextBox>(form, "neoTxtBoxPwdConfirm").Text = "pw" + code;
+                UltraTreeNode privilege = Field<NeoUltraTree>(form, "neoUltraTreePrivileges").RootNodes[0].Nodes[0];
+                privilege.CheckedState = CheckState.Checked;
+                Assert.True((bool)Call(form, "UpdateUserForm"));
+                form.Close();
+
+                using (new NHSession())
+                {
+                    Assert.True(new Gen_UserDao().IsOkPasswordUser("u" + code, "pw" + code));
+                    NeoUser user = new NeoUser();
+                    Assert.True(user.LoadByLogin("u" + code));
+                    Assert.Equal(emp.ID, user.User.Employee.ID);
+                    Assert.NotNull(new R_Gen_User_PrivilegeDao().GetByUserByPrivilegeName(user.User.ID, privilege.Tag.ToString().Split('-')[0]));
+                }
+            }
+            finally
+            {
+                CloseMain(main);
+            }
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
@@ -8,7 +10,10 @@ using System.Windows.Forms;
 using Garnerex.RaldaVo.Controls;
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
+using IntegraDBAccess.Core;
+using integradbaccess.DataAccess;
 using Neo.forms.application.orgchart;
 using Neo.forms.orh.job;
 using Xunit;
@@ -58,6 +63,62 @@ namespace Neo.Forms.Tests
             return false;
         }
 
+        private static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Runs the action, closing each modal dialog it raises; returns those dialogs.</summary>
+        private static List<Form> Dismissing(Action action)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.Modal && !seen.Contains(f)) { seen.Add(f); f.Close(); }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>Runs the action, answering Yes to each question it asks and handing each
+        /// other dialog to <paramref name="fill"/> (or closing it); returns the dialogs seen.</summary>
+        private static List<Form> Answering(Action action, Action<Form> fill)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || seen.Contains(f)) continue;
+                    seen.Add(f);
+                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
+                    else if (fill != null) fill(f);
+                    else f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>An active competence under a new area; returns the competence's id.</summary>
+        private static int SeedCompetence(string name)
+        {
+            int area = Insert("INSERT INTO Orh_Com_CompetenceArea (Code, Name, Status) VALUES (@p0, @p1, 'A')", "A" + name, name + " area");
+            return Insert("INSERT INTO Orh_Com_Competence (Code, Name, Status, fk_CompetenceAreaID) VALUES (@p0, @p1, 'A', @p2)", "C" + name, name, area);
+        }
+
+        private static int SeedEmployee(string name, string surname)
+        {
+            return Insert("INSERT INTO Orh_Emp_Employee (Code, Name, Surname, Status, IsInactive) VALUES (@p0, @p1, @p2, 'A', 0)", "T" + surname, name, surname);
+        }
+
         [Fact]
         public void AnInsertedJobAppearsInTheJobStructureTree()
         {
@@ -96,6 +157,351 @@ namespace Neo.Forms.Tests
                     Assert.True(drawn);
                 }
             }
+        }
+
+        [Fact]
+        public void ANewJobIsRefusedWithoutALicenceValue()
+        {
+            TestSession.Start();
+            string company = Program.CompanyName;
+            using (JobStruct form = new JobStruct(0))
+            {
+                form.Show();
+                Application.DoEvents();
+                ZalnoTra.NeoUltraExplorer explorer = Field<ZalnoTra.NeoUltraExplorer>(form, "jobExplorer");
+                int before;
+                using (new NHSession()) before = new Orh_Job_JobDao().CountActiveJobs();
+                List<Form> dialogs;
+                // The licence check guards the product's own edition; CALNEREN_MAXJOBS has no value.
+                Program.CompanyName = "CALNEREN";
+                try { dialogs = Dismissing(() => Call(form, "explorerToolBar_buttonNewJobClick", explorer.explorerTree.treeView.Nodes[0])); }
+                finally { Program.CompanyName = company; }
+                Form dialog = Assert.Single(dialogs);
+                Assert.False(dialog is JobNewForm || dialog is JobEditForm);
+                using (new NHSession()) Assert.Equal(before, new Orh_Job_JobDao().CountActiveJobs());
+            }
+        }
+
+        [Fact]
+        public void TheComparerRanksEmployeesByTheirLevelsInTheJobsCompetences()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Tornero " + tick, "Ane", "Zubia " + tick);
+            int competence = SeedCompetence("Torneado " + tick);
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 4, 1)", competence, job);
+            int half = SeedEmployee("Jon", "Medio " + tick);
+            int full = SeedEmployee("Maite", "Pleno " + tick);
+            Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '2')", half, competence);
+            Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '4')", full, competence);
+            using (EmpsForJobsComparerForm form = new EmpsForJobsComparerForm())
+            {
+                form.Show();
+                Field<ZalnoTra.NeoListBox>(form, "cmbJob").SelectedItemTag = job.ToString();
+                Application.DoEvents();
+                DataTable ranked = (DataTable)Field<UltraGrid>(form, "ultraGrid1").DataSource;
+                Assert.Equal(full, ranked.Rows[0]["EmpID"]);
+                Assert.Equal(half, ranked.Rows[1]["EmpID"]);
+                Assert.Equal("100 %", ranked.Rows[0]["EmpScorePercentage"]);
+                Assert.Equal("50 %", ranked.Rows[1]["EmpScorePercentage"]);
+            }
+        }
+
+        private static UltraTreeNode NodeTagged(TreeNodesCollection nodes, string tag)
+        {
+            foreach (UltraTreeNode node in nodes)
+            {
+                if (Convert.ToString(node.Tag) == tag) return node;
+                UltraTreeNode found = NodeTagged(node.Nodes, tag);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ACompetenceCreatedIsListedUnderItsArea()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int area = Insert("INSERT INTO Orh_Com_CompetenceArea (Code, Name, Status) VALUES (@p0, @p1, 'A')", "A" + tick, "Idiomas " + tick);
+            using (Neo.forms.orh.competence.CompetenceStruct form = new Neo.forms.orh.competence.CompetenceStruct(1))
+            {
+                form.Show();
+                Application.DoEvents();
+                NodeTagged(form.CompetencesExplorer.explorerTree.treeView.Nodes, area + "-AA").Selected = true;
+                using (Neo.forms.orh.competence.CompetenceNewForm card = new Neo.forms.orh.competence.CompetenceNewForm(form, area))
+                {
+                    card.Show();
+                    Field<ZalnoTra.NeoTextBox>(card, "tbCompetenceName").Text = "Euskera " + tick;
+                    Dismissing(() => Field<Button>(card, "btnSave").PerformClick());
+                }
+            }
+            using (Neo.forms.orh.competence.CompetenceStruct form = new Neo.forms.orh.competence.CompetenceStruct(1))
+            {
+                form.Show();
+                Application.DoEvents();
+                UltraTreeNode areaNode = NodeTagged(form.CompetencesExplorer.explorerTree.treeView.Nodes, area + "-AA");
+                Assert.True(TreeHolds(areaNode.Nodes, "Euskera " + tick));
+            }
+        }
+
+        [Fact]
+        public void ADevelopmentActionSavedForAnEmployeeComesBack()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Fresador " + tick, "Unai", "Gap " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            int competence = SeedCompetence("Fresado " + tick);
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 4, 1)", competence, job);
+            Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '2')", emp, competence);
+            using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
+            {
+                form.Show();
+                Application.DoEvents();
+                ZalnoTra.NeoUltraGrid gaps = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridGaps");
+                // Ticked as a user does, in the grid's own cell.
+                DataGridView grid = gaps.Grid;
+                grid.Rows[gaps.Rows.Cast<UltraGridRow>().ToList().FindIndex(r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp)].Cells["CheckBox"].Value = true;
+                Answering(() => Call(form, "btnNext_Click", null, null), null);
+                Answering(() => Call(form, "neoUltraGridDevelopmentPlan_addEvent", null, EventArgs.Empty), dialog =>
+                {
+                    Neo.forms.orh.development.DevelopmentAddActionToEmpsForm add = (Neo.forms.orh.development.DevelopmentAddActionToEmpsForm)dialog;
+                    foreach (UltraTreeNode node in add.neoUltraTree1.RootNodes[0].Nodes)
+                        node.CheckedState = CheckState.Checked;
+                    add.tbDescription.Text = "Curso de fresado CNC";
+                    add.tbExpectedResults.Text = "Programa solo";
+                    Field<Button>(add, "btnAccept").PerformClick();
+                });
+                Answering(() => Call(form, "btnSave_Click", null, null), null);
+                Answering(() => form.Close(), null);
+            }
+            using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
+            {
+                form.Show();
+                Answering(() => Call(form, "ultraGroupBoxHeaderPlan_Click", null, null), null);
+                ZalnoTra.NeoUltraGrid plan = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridDevelopmentPlan");
+                Assert.Contains(plan.Rows.Cast<UltraGridRow>(), r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp
+                    && Convert.ToString(r.Cells["Description"].Value) == "Curso de fresado CNC" && Convert.ToString(r.Cells["ExpectedResults"].Value) == "Programa solo");
+                Answering(() => form.Close(), null);
+            }
+        }
+
+        [Fact]
+        public void TheCompetenceChartPlotsAGapInACompetence()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Ajustador " + tick, "Leire", "Hueco " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            int competence = SeedCompetence("Ajuste " + tick);
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '1')", emp, competence);
+            using (Neo.forms.application.charts.CompetenceFilteredChartForm form = new Neo.forms.application.charts.CompetenceFilteredChartForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                DataRow row = Field<DataTable>(form, "_gridTable").Rows.Cast<DataRow>().Single(r => Convert.ToString(r["Competence"]) == "Ajuste " + tick);
+                Assert.Equal(1, row["PeopleWhoRequireComp"]);
+                Assert.Equal(1, row["PeopleWithGap"]);
+                Assert.Contains(Field<DataTable>(form, "_bubbleTable").Rows.Cast<DataRow>(), r => Convert.ToString(r["Competence"]) == "Ajuste " + tick);
+            }
+        }
+
+        [Fact]
+        public void TheSalaryChartsAverageAndTotalADepartmentsGrossSalaries()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Calderero " + tick, "Gorka", "Sueldo " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            int other = SeedEmployee("Irati", "Sueldo Dos " + tick);
+            Insert("INSERT INTO R_Employee_Job (pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, fk_EmpJobEmpID, fk_EmpJobJobID, OccupationPercentage) VALUES ('EO', @p0, 0, @p1, @p2, 100)", new DateTime(2024, 1, 1), other, job);
+            int gross = Insert("INSERT INTO Gen_AdministrationItem (Name, ItemCode) VALUES (@p0, 'ADMITEM_SALARY_GROSS')", "Bruto " + tick);
+            Insert("INSERT INTO Orh_Emp_EmployeeSalary (BeginDate, ConceptValue, fk_EmployeeSalaryEmployeeID, fk_EmployeeSalarySalaryConceptID) VALUES (@p0, '30000', @p1, @p2)", new DateTime(2024, 1, 1), emp, gross);
+            Insert("INSERT INTO Orh_Emp_EmployeeSalary (BeginDate, ConceptValue, fk_EmployeeSalaryEmployeeID, fk_EmployeeSalarySalaryConceptID) VALUES (@p0, '20000', @p1, @p2)", new DateTime(2024, 1, 1), other, gross);
+            using (Neo.forms.application.charts.SalaryChartsForm form = new Neo.forms.application.charts.SalaryChartsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                string department = "Calderero " + tick + " parent";
+                DataTable average = (DataTable)Field<Infragistics.Win.UltraWinChart.UltraChart>(form, "OUSalaryBarChart").DataSource;
+                Assert.Equal(25000.0, average.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["OrganizativeUnit"]) == department)["AverageSalary"]);
+                // The total chart loads when its tab is first shown, as when the user opens it.
+                Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "ultraTabControl1");
+                tabs.SelectedTab = tabs.Tabs["BARCHARTOUTOTALTAB"];
+                Application.DoEvents();
+                DataTable total = (DataTable)Field<Infragistics.Win.UltraWinChart.UltraChart>(form, "OUSalaryBarChartTotal").DataSource;
+                Assert.Equal(50000.0, total.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["OrganizativeUnit"]) == department)["TotalSalary"]);
+            }
+        }
+
+        [Fact]
+        public void TheJobCardListsTheCompetencesOfTheJob()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Soldador TIG " + tick, "Ander", "Ficha " + tick);
+            int competence = SeedCompetence("Soldadura TIG " + tick);
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            integradbaccess.Domain.Orh_Job_Job loaded;
+            using (new NHSession()) loaded = new Orh_Job_JobDao().Load(job);
+            using (JobForm form = new JobForm(loaded, false))
+            {
+                Dismissing(() => { form.Show(); Application.DoEvents(); });
+                Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "ultraTabControl1");
+                Dismissing(() => { tabs.SelectedTab = tabs.Tabs["COMPETENCES"]; Application.DoEvents(); });
+                DataTable competences = (DataTable)Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridCompetences").DataSource;
+                Assert.Contains(competences.Rows.Cast<DataRow>(), r => r.ItemArray.Any(v => Convert.ToString(v) == "Soldadura TIG " + tick));
+            }
+        }
+
+        /// <summary>Ticks the employee in the dialog's tree and accepts it.</summary>
+        private static void PickAndAccept(Form dialog, int empID)
+        {
+            if (empID > 0)
+                Field<ZalnoTra.NeoUltraTree>(dialog, "neoUltraTree1").treeView.GetNodeByKey(empID.ToString()).CheckedState = CheckState.Checked;
+            Field<Button>(dialog, "btnAccept").PerformClick();
+        }
+
+        private static List<int> OpenHolders(int job)
+        {
+            using (SqlConnection connection = new SqlConnection(ConfigurationManager.ConnectionStrings["raldavo"].ConnectionString))
+            using (SqlCommand command = new SqlCommand("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0 AND EndDate IS NULL", connection))
+            {
+                command.Parameters.AddWithValue("@p0", job);
+                connection.Open();
+                List<int> ids = new List<int>();
+                using (IDataReader reader = command.ExecuteReader())
+                    while (reader.Read()) ids.Add(Convert.ToInt32(reader[0]));
+                return ids;
+            }
+        }
+
+        [Fact]
+        public void TheOrgChartDetachesAssignsAndReplacesAnEmployeeThroughItsDialogs()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Montador " + tick, "Mikel", "Sale " + tick);
+            int second = SeedEmployee("Amaia", "Entra " + tick);
+            int third = SeedEmployee("Josu", "Releva " + tick);
+            using (OrgChartForm form = new OrgChartForm(true))
+            {
+                form.Show();
+                Application.DoEvents();
+                DiagramView view = Field<DiagramView>(form, "diagramView1");
+                EmployeeSymbol symbol = ((ILOG.Diagrammer.Graphic.Group)view.Content).Objects.OfType<EmployeeSymbol>().Single(s => s.JobID == job);
+                view.Selection.SetSelectedObjects(new GraphicObject[] { symbol });
+
+                // The only holder leaves: the node turns into a vacancy.
+                Answering(() => Call(form, "btnDetachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, 0));
+                Assert.Equal(0, symbol.EmployeeID);
+                Assert.Empty(OpenHolders(job));
+
+                Answering(() => Call(form, "btnAtachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, second));
+                Assert.Equal(second, symbol.EmployeeID);
+                Assert.Equal(new List<int> { second }, OpenHolders(job));
+
+                Answering(() => Call(form, "btnReplaceEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, third));
+                Assert.Equal(third, symbol.EmployeeID);
+                Assert.Equal(new List<int> { third }, OpenHolders(job));
+            }
+        }
+
+        [Fact]
+        public void AJobDeletedFromTheJobStructureLeavesTheTreeAndTheDatabase()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int parent = Insert("INSERT INTO Orh_Job_Job (Name, Code, Status, Department) VALUES (@p0, @p1, 'A', 1)", "Cerrajero " + tick + " parent", "T" + tick);
+            int job = Insert("INSERT INTO Orh_Job_Job (Name, Code, Status, fk_JobParentID) VALUES (@p0, @p1, 'A', @p2)", "Cerrajero " + tick, "T" + tick, parent);
+            using (JobStruct form = new JobStruct(0))
+            {
+                form.Show();
+                Application.DoEvents();
+                ZalnoTra.NeoUltraExplorer explorer = Field<ZalnoTra.NeoUltraExplorer>(form, "jobExplorer");
+                // Selecting a job shows its report from html\jobs\job.html beside the executable,
+                // which the test host lacks; the node is selected before the report is read.
+                try { NodeTagged(explorer.explorerTree.treeView.Nodes, job + "-J").Selected = true; }
+                catch (System.IO.DirectoryNotFoundException) { }
+                Answering(() => Call(form, "explorerToolBar_buttonDeleteClick"), null);
+                Assert.Null(NodeTagged(explorer.explorerTree.treeView.Nodes, job + "-J"));
+                Assert.NotNull(NodeTagged(explorer.explorerTree.treeView.Nodes, parent + "-J"));
+            }
+            using (new NHSession()) Assert.Null(new Orh_Job_JobDao().Load(job));
+        }
+
+        [Fact]
+        public void ACompetenceAreaRenamedOnItsCardIsSavedAndListedUnderTheNewName()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int id = Insert("INSERT INTO Orh_Com_CompetenceArea (Code, Name, Status) VALUES (@p0, @p1, 'A')", "A" + tick, "Oficios " + tick);
+            Neo.forms.application.MDIMain main = OpenCompetences();
+            try
+            {
+                Neo.forms.orh.competence.CompetenceStruct list = main.MdiChildren.OfType<Neo.forms.orh.competence.CompetenceStruct>().Single();
+                integradbaccess.Domain.Orh_Com_CompetenceArea area;
+                using (new NHSession()) area = new Orh_Com_CompetenceAreaDao().Load(id);
+                Dismissing(() => Call(list, "CreateCompetenceAreaCard", area));
+                Neo.forms.orh.competence.CompetenceAreaForm card = main.MdiChildren.OfType<Neo.forms.orh.competence.CompetenceAreaForm>().Single(f => f.Tag.ToString() == "CompetenceAreaForm-" + id);
+                Field<ZalnoTra.NeoTextBox>(card, "neoTxtName").Text = "Oficios nuevos " + tick;
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(card, "ultraToolbarsManager1");
+                Answering(() => Call(card, "ultraToolbarsManager_ToolClick", toolbar, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["Save"], null)), null);
+                using (new NHSession()) Assert.Equal("Oficios nuevos " + tick, new Orh_Com_CompetenceAreaDao().Load(id).Name);
+                Assert.Equal("Oficios nuevos " + tick, NodeTagged(list.CompetencesExplorer.explorerTree.treeView.Nodes, id + "-AA").Text);
+            }
+            finally { CloseMain(main); }
+        }
+
+        /// <summary>MDIMain with the current competences open, as its ribbon tool opens them.</summary>
+        private static Neo.forms.application.MDIMain OpenCompetences()
+        {
+            Neo.forms.application.MDIMain main = new Neo.forms.application.MDIMain();
+            Dismissing(() => { main.Show(); Call(main, "ManageNavigation", Neo.forms.application.MDIMain.NAV_COM_COMPETENCESCURRENT, Neo.forms.application.MDIMain.NAV_COM_COMPETENCESCURRENT); });
+            return main;
+        }
+
+        /// <summary>Closes MDIMain as closing the session does, without its exit question.</summary>
+        private static void CloseMain(Neo.forms.application.MDIMain main)
+        {
+            typeof(Neo.forms.application.MDIMain).GetField("_closingSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            Answering(() => main.Close(), null);
+        }
+
+        [Fact]
+        public void AnAreaWhoseCompetenceAJobRequiresStaysActiveWhenItsWarningIsRefused()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Carpintero " + tick, "Eneko", "Aviso " + tick);
+            int competence = SeedCompetence("Ebanisteria " + tick);
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 2, 1)", competence, job);
+            int area = Insert("SELECT fk_CompetenceAreaID FROM Orh_Com_Competence WHERE pk_CompetenceID = @p0", competence);
+            Neo.forms.application.MDIMain main = OpenCompetences();
+            try
+            {
+                Neo.forms.orh.competence.CompetenceStruct list = main.MdiChildren.OfType<Neo.forms.orh.competence.CompetenceStruct>().Single();
+                NodeTagged(list.CompetencesExplorer.explorerTree.treeView.Nodes, area + "-AA").Selected = true;
+                string listed = null;
+                Answering(() => Call(list, "explorerToolBar_buttonChangeStatusClick2"), warning =>
+                {
+                    listed = string.Join(" ", AllText(warning));
+                    Field<Button>(warning, "btnNo").PerformClick();
+                });
+                Assert.Contains("Ebanisteria " + tick, listed);
+                using (new NHSession()) Assert.Equal('A', new Orh_Com_CompetenceAreaDao().Load(area).Status);
+            }
+            finally { CloseMain(main); }
+        }
+
+        private static IEnumerable<string> AllText(Control control)
+        {
+            yield return control.Text;
+            foreach (Control child in control.Controls)
+                foreach (string text in AllText(child))
+                    yield return text;
         }
     }
 }

@@ -20,8 +20,16 @@ namespace Neo.Forms.Tests
     /// NAV_PROYECTS, the project form it opens, and what they save.
     /// </summary>
     [Collection("Neo")]
-    public class ProjectTests
+    public class ProjectTests : IDisposable
     {
+        /// <summary>The message answerer stops with its test, so it answers no other class's boxes.</summary>
+        public void Dispose()
+        {
+            if (_answerer == null) return;
+            _answerer.Dispose();
+            _answerer = null;
+        }
+
         private static object Field(object form, string name)
         {
             return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -86,13 +94,14 @@ namespace Neo.Forms.Tests
         /// <summary>A new project typed into ProjectForm, opened from the portfolio's "add project" with the root selected.</summary>
         private static ProjectForm NewProject(MDIMain main, projectStruct portfolio, string acronym)
         {
+            int center = CenterID(); // before the form fills its centre list
             UltraTree tree = Tree(portfolio);
             tree.Nodes[0].Selected = true;
             Call(portfolio, "ultraToolbarsManager1_buttonAddProjectClick");
             ProjectForm form = main.MdiChildren.OfType<ProjectForm>().Single(f => f.Tag.ToString() == "New");
             ((ZalnoTra.NeoTextBox)Field(form, "neoTextBoxAcronim")).Text = acronym;
             ((ZalnoTra.NeoTextBox)Field(form, "neoTextBoxName")).Text = acronym + " title";
-            ((ZalnoTra.NeoListBoxAdminItem)Field(form, "neoListBoxCenter")).SelectedAdminItem = CenterID();
+            ((ZalnoTra.NeoListBoxAdminItem)Field(form, "neoListBoxCenter")).SelectedAdminItem = center;
             ((ZalnoTra.NeoDatePickerInfragistics)Field(form, "neoDatePickerInfragisticsStarDate")).Value = new DateTime(2025, 3, 1);
             ((ZalnoTra.NeoDatePickerInfragistics)Field(form, "neoDatePickerInfragisticsEndDate")).Value = new DateTime(2025, 6, 30);
             ((Infragistics.Win.UltraWinTabControl.UltraTabControl)Field(form, "ultraTabControl1")).Tabs["RESOURCES"].Selected = true;
@@ -103,6 +112,43 @@ namespace Neo.Forms.Tests
             row.Cells["Responsible"].Value = true;
             Call(form, "ultraToolbarsManager1_buttonSaveClick", false);
             return form;
+        }
+
+        /// <summary>A unique acronym, so each run makes rows of its own.</summary>
+        private static string Unique(string prefix)
+        {
+            return prefix + (DateTime.Now.Ticks / 10000 % 1000000);
+        }
+
+        /// <summary>The saved project's ID, from the "Edit-ID" tag ProjectForm takes once saved.</summary>
+        private static int ProjectID(ProjectForm form)
+        {
+            Assert.True(form.Tag.ToString().StartsWith("Edit-"), string.Join(" | ", Messages));
+            return Convert.ToInt32(form.Tag.ToString().Substring(5));
+        }
+
+        /// <summary>A task typed into TaskForm, opened from the portfolio's "add task" on the project's node, the admin responsible.</summary>
+        private static TaskForm NewTask(MDIMain main, projectStruct portfolio, string acronym, string title, DateTime start, DateTime end)
+        {
+            AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
+            Call(portfolio, "ultraToolbarsManager1_buttonAddTaskClick");
+            TaskForm form = main.MdiChildren.OfType<TaskForm>().Single(f => f.Tag.ToString() == "NewTask");
+            ((ZalnoTra.NeoTextBox)Field(form, "tbTitle")).Text = title;
+            ((ZalnoTra.NeoDatePickerInfragistics)Field(form, "datePickerPlanificationStart")).Value = start;
+            ((ZalnoTra.NeoDatePickerInfragistics)Field(form, "datePickerPlanificationEnd")).Value = end;
+            Orh_Emp_Employee admin = Program.User.Employee;
+            Call(form, "MDITree_ParticipantsProjectsAccepted", null,
+                new TreeDialog.ParticipantsProjectsAcceptEventArgs(new List<string> { admin.Surname + "," + admin.Name + "|" + admin.ID }));
+            ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Rows[0].Cells["Responsible"].Value = true;
+            Call(form, "Save");
+            return form;
+        }
+
+        /// <summary>The tasks stored under a project.</summary>
+        private static List<Prj_ActionPlanItem> Tasks(int projectID)
+        {
+            using (new NHSession())
+                return new Prj_ActionPlanItemDao().ListByProperties(new Dictionary<string, object> { { "Parent", new Prj_ActionPlanItemDao().Load(projectID) } });
         }
 
         /// <summary>A project centre (administration item of type PD), as the configuration's items form adds it.</summary>
@@ -129,16 +175,63 @@ namespace Neo.Forms.Tests
             }
         }
 
-        [Fact(Skip = "On a freshly loaded database the centre list is filled before the test adds its centre; to be looked at")]
+        [Fact]
         public void AProjectCreatedInProjectFormShowsInThePortfolioTree()
         {
             MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
             try
             {
                 projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
-                ProjectForm form = NewProject(main, portfolio, "T13A");
-                Assert.True(form.Tag.ToString().StartsWith("Edit-"), string.Join(" | ", Messages));
-                Assert.Contains(AllNodes(Tree(portfolio).Nodes), n => n.Text.Contains("T13A"));
+                string acronym = Unique("T13A");
+                ProjectID(NewProject(main, portfolio, acronym));
+                Assert.Contains(AllNodes(Tree(portfolio).Nodes), n => n.Text.Contains(acronym));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ATaskSavedInTaskFormComesBackWithItsDatesAndCollaborator()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique("T13T");
+                int project = ProjectID(NewProject(main, portfolio, acronym));
+                NewTask(main, portfolio, acronym, "Task one", new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
+
+                Prj_ActionPlanItem task = Tasks(project).Single();
+                Assert.Equal("Task one", task.Name);
+                Assert.Equal(new DateTime(2025, 3, 10), task.PlannedStart.Value.Date);
+                Assert.Equal(new DateTime(2025, 4, 20), task.PlannedEnd.Value.Date);
+                using (new NHSession())
+                {
+                    R_ActionPlanItem_Employee collaborator = new R_ActionPlanItem_EmployeeDao().Load(
+                        new R_ActionPlanItem_Employee.DomainObjectID(task.ID, Program.User.Employee.ID));
+                    Assert.NotNull(collaborator);
+                }
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheCurrentParticipantsOpenWithTheirCountedRootOverTheInitials()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PA_PARTICIPANTS_CURRENT);
+            try
+            {
+                ProjectEmployeeStruct participants = main.MdiChildren.OfType<ProjectEmployeeStruct>().Single();
+                UltraTree tree = ((ZalnoTra.NeoUltraExplorer)Field(participants, "employeeExplorer")).explorerTree.treeView;
+                // The root, made before the views list selects the current view and rebuilds the tree under it.
+                Assert.Single(tree.Nodes);
+                Assert.EndsWith(")", tree.Nodes[0].Text);
+                Assert.NotEmpty(tree.Nodes[0].Nodes);
             }
             finally
             {

@@ -1,11 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinListView;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
 using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using Neo.forms.orh.recompence.FlexibleRetribution;
+using Neo.forms.orh.scheduling;
 using Neo.forms.orh.tree;
 using Xunit;
 
@@ -18,6 +25,279 @@ namespace Neo.Forms.Tests
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Runs action while a timer hands each modal window that opens to answer, once; message
+        /// boxes are answered Yes where they ask, and their text kept in messages.
+        /// </summary>
+        private static List<Form> Answering(Action action, Action<Form> answer, List<string> messages)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                seen.RemoveAll(f => !f.Visible);
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.Visible || seen.Contains(f)) continue;
+                    seen.Add(f);
+                    if (f.GetType().FullName.Contains("MessageBox"))
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        messages.Add(text == null ? f.Text : (string)text.GetValue(f));
+                        Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                        if (yes != null) yes.PerformClick(); else f.DialogResult = DialogResult.Yes;
+                    }
+                    else
+                    {
+                        // Outside the tick, so that a window the answer opens is answered too.
+                        Form dialog = f;
+                        f.BeginInvoke(new MethodInvoker(() => answer(dialog)));
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>
+        /// A new work centre of the logged-in user's with its calendar (working days this month
+        /// and next) and one employee working there; returns the centre, calendar and employee IDs.
+        /// </summary>
+        private static int[] NewCentre(string tag)
+        {
+            using (new NHSession())
+            {
+                Gen_AdministrationItem centre = new Gen_AdministrationItem();
+                centre.Name = "Centro " + tag;
+                centre.Type = new Gen_AdministrationParameterTypeDao().Load("CT");
+                new Gen_AdministrationItemDao().Insert(centre);
+                Orh_Hol_WorkingCalendar calendar = new Orh_Hol_WorkingCalendar();
+                calendar.CalendarName = "Calendario " + tag;
+                new Orh_Hol_WorkingCalendarDao().Insert(calendar);
+                new R_Hol_WorkingCalendar_WorkCenterDao().Insert(new R_Hol_WorkingCalendar_WorkCenter(
+                    new R_Hol_WorkingCalendar_WorkCenter.DomainObjectID(calendar.ID, centre.ID)));
+                new R_Gen_User_CenterDao().Insert(new R_Gen_User_Center(new R_Gen_User_Center.DomainObjectID(Program.User.User.ID, centre.ID)));
+                DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                for (DateTime d = first; d < first.AddMonths(2); d = d.AddDays(1))
+                {
+                    Orh_Hol_WorkingCalendarsDay day = new Orh_Hol_WorkingCalendarsDay();
+                    day.BeginDay = d;
+                    day.EndDay = d;
+                    day.Hours = 8;
+                    day.Shift1Start = new DateTime(1900, 1, 1, 8, 0, 0);
+                    day.Shift1End = new DateTime(1900, 1, 1, 16, 0, 0);
+                    day.SchedulingType = 'L';
+                    day.WorkingCalendar = calendar;
+                    new Orh_Hol_WorkingCalendarsDayDao().Insert(day);
+                }
+                Orh_Emp_Employee emp = new Orh_Emp_Employee();
+                emp.Code = tag;
+                emp.Name = "Ane";
+                emp.Surname = "Plan " + tag;
+                emp.Status = 'A';
+                emp.WorkCenter = centre;
+                new Orh_Emp_EmployeeDao().Save(emp);
+                Orh_Emp_EmployeeInOut inOut = new Orh_Emp_EmployeeInOut(new Orh_Emp_EmployeeInOut.DomainObjectID(emp.ID, first.AddYears(-1)));
+                inOut.Employee = emp;
+                inOut.EmpContractCenter = centre;
+                inOut.DailyPercent = 100;
+                new Orh_Emp_EmployeeInOutDao().Insert(inOut);
+                NHSession.FlushSession();
+                return new[] { centre.ID, calendar.ID, emp.ID };
+            }
+        }
+
+        /// <summary>The planning form as MDIMain opens it, on the given centre.</summary>
+        private static WorkingHoursSchedulingForm OpenPlanning(int centreID)
+        {
+            WorkingHoursSchedulingForm form = null;
+            Answering(() =>
+            {
+                form = new WorkingHoursSchedulingForm(0);
+                form.Show();
+                ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = centreID;
+                Application.DoEvents();
+            }, d => d.Close(), new List<string>());
+            return form;
+        }
+
+        /// <summary>Double-clicks an empty place of day in the day view, as AddAppointment is reached.</summary>
+        private static void DoubleClickSlot(WorkingHoursSchedulingForm form, DateTime day)
+        {
+            UltraCalendarInfo info = (UltraCalendarInfo)Field(form, "ultraCalendarInfo1");
+            typeof(WorkingHoursSchedulingForm).GetField("_lastClickedDay", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, info.GetDay(day, true));
+            typeof(WorkingHoursSchedulingForm).GetField("_lastClickedAppointment", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, null);
+            Call(form, "AddAppointment", form, EventArgs.Empty);
+        }
+
+        /// <summary>Checks every employee of the new-planning dialog, 10:00 to 11:00, and saves; warnings are ignored.</summary>
+        private static void PlanAll(Form dialog, List<DataTable> warnings)
+        {
+            if (dialog is NewEmployeeSchedulingForm)
+            {
+                CheckedListBox list = (CheckedListBox)Field(dialog, "checkedListBoxEmployees");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, true);
+                ((DateTimePicker)Field(dialog, "timePickerFrom1")).Value = DateTime.Today.AddHours(10);
+                ((DateTimePicker)Field(dialog, "timePickerTo1")).Value = DateTime.Today.AddHours(11);
+                ((Button)Field(dialog, "btnSave")).PerformClick();
+            }
+            else if (dialog is WarningsForm)
+            {
+                warnings.Add(null);
+                ((RadioButton)Field(dialog, "rbIgnore")).Checked = true;
+                ((Button)Field(dialog, "btnContinue")).PerformClick();
+            }
+            else
+            {
+                dialog.Close();
+            }
+        }
+
+        [Fact]
+        public void HoursPlannedComeBackInTheCalendarAndInTheWarningsWhenPlannedAgain()
+        {
+            TestSession.Start();
+            string tag = "P" + DateTime.Now.Ticks % 100000000;
+            int[] ids = NewCentre(tag);
+            WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
+            try
+            {
+                List<string> messages = new List<string>();
+                List<DataTable> warnings = new List<DataTable>();
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, warnings), messages);
+                UltraCalendarInfo info = (UltraCalendarInfo)Field(form, "ultraCalendarInfo1");
+                Assert.Single(info.Appointments.Cast<Appointment>(), a => a.Subject.Contains("Plan " + tag) && a.StartDateTime.Date == DateTime.Today);
+                Assert.Empty(warnings);
+
+                // The same employee on the same day again breaks the one-shift rule: warned.
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, warnings), messages);
+                Assert.Single(warnings);
+            }
+            finally
+            {
+                Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
+        public void PlanningInAClosedWeekIsRefused()
+        {
+            TestSession.Start();
+            string tag = "C" + DateTime.Now.Ticks % 100000000;
+            int[] ids = NewCentre(tag);
+            WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
+            try
+            {
+                List<string> messages = new List<string>();
+                List<DataTable> warnings = new List<DataTable>();
+                // The week of today, the clicked day, is closed as btnCloseScheduling does.
+                Answering(() => Call(form, "CloseSchedule"), d => d.Close(), messages);
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, warnings), messages);
+                UltraCalendarInfo info = (UltraCalendarInfo)Field(form, "ultraCalendarInfo1");
+                Assert.DoesNotContain(info.Appointments.Cast<Appointment>(), a => a.Subject.Contains("Plan " + tag));
+                using (new NHSession())
+                {
+                    Assert.Empty(new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]));
+                }
+            }
+            finally
+            {
+                Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
+        public void RealityRecordedBeyondThePlannedHourYieldsExtraHoursToPay()
+        {
+            TestSession.Start();
+            string tag = "R" + DateTime.Now.Ticks % 100000000;
+            int[] ids = NewCentre(tag);
+            WorkingHoursSchedulingForm planning = OpenPlanning(ids[0]);
+            try { Answering(() => DoubleClickSlot(planning, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>()); }
+            finally { Answering(planning.Close, d => d.Close(), new List<string>()); }
+
+            // As MDIMain opens it for a centre's manager.
+            PresenceControlForm form = null;
+            List<string> messages = new List<string>();
+            Answering(() =>
+            {
+                form = new PresenceControlForm(0);
+                form.Show();
+                ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
+                Application.DoEvents();
+            }, d => d.Close(), messages);
+            try
+            {
+                UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid;
+                Func<UltraGridRow> row = () => grid.Rows.Cast<UltraGridRow>().Single(r =>
+                    Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2] && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today);
+
+                // The planned day is recorded as worked (10:00 to 11:00), then one more hour at 12:00.
+                Answering(() => Call(form, "neoUltraGrid1_clickCellButtonEvent", grid, new CellEventArgs(row().Cells["btnCell"])),
+                    d => ((Button)Field(d, "btnCreate")).PerformClick(), messages);
+                UltraGridCell noon = row().Cells[(int)Field(form, "_first_column") + 12 - (int)Field(form, "_first_hour")];
+                Answering(() => Call(form, "EditScheduleRealityFromCMenu", noon, 0.0, 1.0), d => d.Close(), messages);
+
+                using (new NHSession())
+                {
+                    List<Orh_Sch_ExtraHoursToPay> extra = new Orh_Sch_ExtraHoursToPayDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]);
+                    Assert.Equal(1.0, Assert.Single(extra).DayHoursToPay);
+                }
+            }
+            finally
+            {
+                Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
+        public void CopyingACalendarGivesTheTargetCentreItsDays()
+        {
+            TestSession.Start();
+            string tag = "K" + DateTime.Now.Ticks % 100000000;
+            int[] source = NewCentre(tag);
+            Gen_AdministrationItem target = new Gen_AdministrationItem();
+            using (new NHSession())
+            {
+                target.Name = "Destino " + tag;
+                target.Type = new Gen_AdministrationParameterTypeDao().Load("CT");
+                new Gen_AdministrationItemDao().Insert(target);
+                new R_Gen_User_CenterDao().Insert(new R_Gen_User_Center(new R_Gen_User_Center.DomainObjectID(Program.User.User.ID, target.ID)));
+                NHSession.FlushSession();
+            }
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+
+            // As MDIMain opens it for a user of his centres.
+            WorkCenterCopyCalendarsForm form = new WorkCenterCopyCalendarsForm(new R_Gen_User_CenterDao().GetActiveWorkCenterAndCalendars(Program.User.User.ID, false));
+            form.Show();
+            try
+            {
+                ((ZalnoTra.NeoListBox)Field(form, "cmbWorkCenter")).SelectedItemTag = source[0].ToString();
+                ((ZalnoTra.NeoDatePicker)Field(form, "beginDate")).Value = first;
+                ((ZalnoTra.NeoDatePicker)Field(form, "EndDate")).Value = first.AddDays(6);
+                UltraListView targets = (UltraListView)Field(form, "ultraListView");
+                targets.Items.Cast<UltraListViewItem>().Single(i => i.Key == target.ID.ToString()).CheckState = CheckState.Checked;
+                List<string> messages = new List<string>();
+                Answering(() => Call(form, "btnAccept_Click", form, EventArgs.Empty), d => d.Close(), messages);
+
+                using (new NHSession())
+                {
+                    Assert.Equal(7, new Orh_Hol_WorkingCalendarsDayDao().ListByDates(target.ID, first, first.AddDays(6)).Count);
+                }
+            }
+            finally
+            {
+                if (!form.IsDisposed) form.Close();
+            }
         }
 
         [Fact]

@@ -53,6 +53,10 @@ namespace Neo.forms.application
                 case NAV_DALBETRO_SUGGESTIONS:
                     new SuggestionsForm().ShowDialog(this);
                     return;
+                case NAV_SCHEDULING_WORKINGCENTERS:
+                    if (UserWithoutCenters()) return;
+                    new Neo.forms.orh.scheduling.WorkCenterCopyCalendarsForm(new integradbaccess.DataAccess.R_Gen_User_CenterDao().GetActiveWorkCenterAndCalendars(Program.User.User.ID, _isAdministrator)).ShowDialog(this);
+                    return;
                 case NAV_DALBETRO_BACKUPS:
                     new Neo.forms.application.database.DBBackupsForm().ShowDialog(this);
                     return;

@@ -146,6 +146,10 @@ namespace ILOG.Diagrammer.Serialization
             }
             if (context != null && !ShouldSerialize(instance, manager, document, context))
                 return;
+            // The second pass of DiagramXmlSerializer (properties only, into the element the first
+            // pass declared) adds only extender-provided properties; none are written here.
+            if (context != null && !context.SerializeClass)
+                return;
             XmlElement holder = parent;
             if (context != null && context.PropertyDescriptor != null)
             {
@@ -337,8 +341,6 @@ namespace ILOG.Diagrammer.Serialization
                 return null;
             if (!instance.GetType().IsValueType)
                 manager.SetElement(instance, objectElement);
-            if (objectElement.HasAttribute("Name", DefNamespace))
-                manager.DefNameMapping[objectElement.GetAttribute("Name", DefNamespace)] = instance;
             ISupportInitialize init = instance as ISupportInitialize;
             if (init != null)
                 init.BeginInit();
@@ -356,7 +358,7 @@ namespace ILOG.Diagrammer.Serialization
             }
             finally
             {
-                if (init != null)
+                if (init != null && manager.EndsSupportInitalizeSession)
                     init.EndInit();
             }
             return instance;
@@ -364,7 +366,8 @@ namespace ILOG.Diagrammer.Serialization
 
         private static object ResolveReference(XmlSerializationManager manager, string name)
         {
-            object o = manager.DefNameMapping[name];
+            XmlElement element = manager.DefNameMapping[name] as XmlElement;
+            object o = element != null ? manager.GetInstance(element) : null;
             if (o == null)
                 throw new InvalidOperationException("Unknown reference: " + name);
             return o;
@@ -484,6 +487,7 @@ namespace ILOG.Diagrammer.Serialization
                 DeserializeProperties(manager, document, target, holder);
                 return;
             }
+            list.Clear();
             ((IDesignerSerializationManager)manager).Context.Push(new XmlSerializerContext(null, target, XmlSerializationScopes.Full));
             try
             {

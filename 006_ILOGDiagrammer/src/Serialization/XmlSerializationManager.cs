@@ -185,6 +185,9 @@ namespace ILOG.Diagrammer.Serialization
         /// </summary>
         public XmlSerializationManager()
         {
+            // Mono's manager does not read the DefaultSerializationProvider attribute of
+            // ObjectXmlSerializerBase, so its provider is added to every manager here.
+            ((IDesignerSerializationManager)this).AddSerializationProvider(new XmlSerializationProvider());
             DefaultAssembly = Assembly.GetAssembly(GetType());
             Container = new ComponentContainer();
         }
@@ -195,6 +198,7 @@ namespace ILOG.Diagrammer.Serialization
         /// <param name="provider">The service provider. Can be null</param>
         public XmlSerializationManager(IServiceProvider provider) : base(provider)
         {
+            ((IDesignerSerializationManager)this).AddSerializationProvider(new XmlSerializationProvider());
             // Setting DefaultAssembly also builds the short-name type table used by GetType and
             // CreateClassElement.
             DefaultAssembly = Assembly.GetAssembly(GetType());

@@ -3766,7 +3766,7 @@ namespace Neo.forms.application.reports
                             if ((cell.Column.Hidden == false) || (cell.Column.IsGroupByColumn == true))
                             {
                                 // Llegar a las columnas del siguiente en orden 
-                                rowToExport[i1] = row.Cells[j1].Text;
+                                rowToExport[i1] = row.Cells[j1].Text.Length == 0 ? (object)DBNull.Value : row.Cells[j1].Text;
                                 i1++;
                             }
 

@@ -1396,6 +1396,7 @@ namespace Neo.forms.orh.competence
 				if (_headerInfoModified) {
 					foreach (Form childForm in this.MdiParent.MdiChildren) {
 						if (childForm.Tag.ToString() == "N0501" || childForm.Tag.ToString() == "N0502") {
+							((CompetenceStruct)childForm)._somethingChanged = true;
 							((CompetenceStruct)childForm).RefreshTree();
 							((CompetenceStruct)childForm).RefreshList();
 						}
@@ -1446,6 +1447,11 @@ namespace Neo.forms.orh.competence
 		/// Deja como modificado el formulario.
 		/// </summary>
 		public void SetModified() {
+			_competenceAreaFormModified = true;
+			if (!Text.Contains("* ")) Text = "* " + Text;
+			if (modifiedEvent != null) {
+				modifiedEvent(this, null);
+			}
 		}
 
 		/// <summary>

@@ -225,7 +225,6 @@ namespace Neo.forms.orh.project
             LoadAdmItems();
             employeeExplorer.explorerGrid.AutoResizeColumns = false;
             Program.SetProgressBarValue(0.60);
-            LoadViewsList();
             Program.SetProgressBarValue(0.70);
             employeeExplorer.explorerTree.SelectionType = SelectType.Single;
             employeeExplorer.explorerTree.SelectionBehaviour = SelectionBehavior.OneNode;
@@ -238,6 +237,8 @@ namespace Neo.forms.orh.project
             // tagged with TAG_ROOT so later code can tell it apart from the letter groups.
             employeeExplorer.explorerTree.RootNodes.Add(TAG_ROOT, ProjectEmployeeStruct_lbl_active+" ("+employees+")").Tag = TAG_ROOT;
             employeeExplorer.explorerTree.RootNodes[0].LeftImages.Add(Neo.Properties.Resources._16_FOLDER_USER_GREEN);
+            // Once the root stands: selecting a view rebuilds the tree under it.
+            LoadViewsList();
             // In the active view the only status change offered is to historical ('H'). Delete
             // stays hidden, because only the historical, potential and external historical views
             // show it.
@@ -315,9 +316,6 @@ namespace Neo.forms.orh.project
             employeeExplorer.explorerGrid.AutoResizeColumns = false;
             this.Icon = Neo.Properties.Resources._16_EMPLOYEES_ICO;
             Program.SetProgressBarValue(0.60);
-            // The potential list is shown without the views selector. Its combo and label are
-            // hidden further down, so the views list is not loaded for 'P'.
-            if(_selectedStatus!='P') LoadViewsList();
             Program.SetProgressBarValue(0.70);
             employeeExplorer.explorerTree.SelectionType = SelectType.Single;
             employeeExplorer.explorerTree.SelectionBehaviour = SelectionBehavior.OneNode;
@@ -409,6 +407,10 @@ namespace Neo.forms.orh.project
                 explorerToolbar.Tools["btnNew"].SharedProps.Visible = false;
                 explorerToolbar.Tools["btnNotifyNewUser"].SharedProps.Visible = false;
             }
+            // The potential list is shown without the views selector (its combo and label are
+            // hidden above), so the views list is not loaded for 'P'. Loaded once the root node
+            // stands, as selecting a view rebuilds the tree under it.
+            if(_selectedStatus!='P') LoadViewsList();
             
             // This runs after the status branch on purpose. It overrides the btnNotifyNewUser
             // visibility that the 'A' and 'X' branches turn on. If the academic secretary mail

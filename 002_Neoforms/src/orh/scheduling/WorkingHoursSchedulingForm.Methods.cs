@@ -313,7 +313,6 @@ namespace Neo.forms.orh.scheduling
             Log.Write("WorkingHoursSchedulingForm.LoadEmployeesTreeByDates()");
 
             neoUltraTree1.RootNodes.Clear();
-            _listEmployeesInOut.Clear();
             if (_workCenter == null)
             {
                 return;
@@ -331,13 +330,10 @@ namespace Neo.forms.orh.scheduling
 
             using (new NHSession())
             {
-                List<Orh_Emp_EmployeeInOut> inOuts = new Orh_Emp_EmployeeInOutDao().ListByWorkCenterByDates(_workCenter, begin.Date, end.Date);
-                if (inOuts != null)
-                {
-                    _listEmployeesInOut.AddRange(inOuts);
-                }
-                _listEmployeesInOut.Sort(CompareEmployeeInOutByEmployeeSurname);
-                foreach (Orh_Emp_EmployeeInOut inOut in _listEmployeesInOut)
+                // The centre's own employees; _listEmployeesInOut keeps only those added from other centres.
+                List<Orh_Emp_EmployeeInOut> inOuts = new Orh_Emp_EmployeeInOutDao().ListByWorkCenterByDates(_workCenter, begin.Date, end.Date) ?? new List<Orh_Emp_EmployeeInOut>();
+                inOuts.Sort(CompareEmployeeInOutByEmployeeSurname);
+                foreach (Orh_Emp_EmployeeInOut inOut in inOuts)
                 {
                     string empKey = inOut.Employee.ID + "-E";
                     if (neoUltraTree1.GetNodeByKey(empKey) != null)

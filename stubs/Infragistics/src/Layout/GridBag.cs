@@ -46,6 +46,8 @@ namespace Infragistics.Win.Misc
     {
         private readonly Dictionary<Control, GridBagConstraint> constraints = new Dictionary<Control, GridBagConstraint>();
         private readonly Dictionary<Control, Size> preferred = new Dictionary<Control, Size>();
+        // The bounds last given to each control: one that sized itself otherwise (a single-line box, an auto-sized check box) keeps its own size, as under Windows, instead of being laid out again without end.
+        private readonly Dictionary<Control, Rectangle> given = new Dictionary<Control, Rectangle>();
         public bool ExpandToFitHeight { get; set; }
         public bool ExpandToFitWidth { get; set; }
         public void BeginInit() { }
@@ -105,7 +107,10 @@ namespace Infragistics.Win.Misc
                 string a = p.G.Anchor.ToString();
                 int dx = a.Contains("East") || a.Contains("Right") ? cw - width : a.Contains("West") || a.Contains("Left") ? 0 : (cw - width) / 2;
                 int dy = a.Contains("South") || a.Contains("Bottom") ? ch - height : a.Contains("North") || a.Contains("Top") ? 0 : (ch - height) / 2;
-                p.C.SetBounds(x + dx, y + dy, Math.Max(0, width), Math.Max(0, height));
+                Rectangle r = new Rectangle(x + dx, y + dy, Math.Max(0, width), Math.Max(0, height)), last;
+                if (given.TryGetValue(p.C, out last) && last == r) continue;
+                given[p.C] = r;
+                p.C.SetBounds(r.X, r.Y, r.Width, r.Height);
             }
         }
 

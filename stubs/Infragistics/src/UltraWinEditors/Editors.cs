@@ -67,6 +67,8 @@ namespace Infragistics.Win.UltraWinEditors
             return !e.Cancel;
         }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Nullable) isNull = string.IsNullOrEmpty(Text); }
+        // ValueChanged's listeners read the new value in Text, as the editor shows it.
+        protected override void OnValueChanged(EventArgs e) { UpdateEditText(); base.OnValueChanged(e); }
     }
 
     public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize

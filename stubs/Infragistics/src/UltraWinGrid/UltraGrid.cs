@@ -512,7 +512,7 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            if (CurrentCell != null && AfterCellActivate != null) AfterCellActivate(this, EventArgs.Empty);
+            if (ActiveCell != null && AfterCellActivate != null) AfterCellActivate(this, EventArgs.Empty);
         }
 
         protected override void OnSelectionChanged(EventArgs e)

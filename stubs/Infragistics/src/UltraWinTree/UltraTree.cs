@@ -205,7 +205,9 @@ namespace Infragistics.Win.UltraWinTree
         public void Clear()
         {
             UltraTree t = parent != null ? parent.Control : null;
-            nodes.Clear();
+            // Mono moves the selection off the removed nodes and expands on the way: no expand event is raised for that.
+            if (t != null) t.raising = true;
+            try { nodes.Clear(); } finally { if (t != null) t.raising = false; }
             if (t != null) t.SelectedNodes.Prune();
         }
         /// <summary>The nodes of this collection and all their descendants.</summary>
@@ -242,7 +244,8 @@ namespace Infragistics.Win.UltraWinTree
     {
         private readonly Override over = new Override();
         private readonly Dictionary<Image, int> images = new Dictionary<Image, int>();
-        private bool raising;
+        internal bool raising;
+        private bool selecting;
 
         public UltraTree()
         {
@@ -339,7 +342,8 @@ namespace Infragistics.Win.UltraWinTree
                 bool multi = over.SelectionType == SelectType.Extended || over.SelectionType == SelectType.ExtendedAutoDrag;
                 if (!multi) SelectedNodes.Items.Clear();
                 if (!SelectedNodes.Items.Contains(node)) SelectedNodes.Items.Add(node);
-                if (SelectedNode != node.Node) SelectedNode = node.Node;
+                // Selecting a node does not expand its parents, as Mono's scrolling into view would.
+                if (SelectedNode != node.Node) { selecting = true; try { SelectedNode = node.Node; } finally { selecting = false; } }
             }
             else
             {
@@ -378,6 +382,7 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            selecting = false;
             if (raising || e.Node == null) return;
             UltraTreeNode n = (UltraTreeNode)e.Node.Tag;
             bool multi = (over.SelectionType == SelectType.Extended || over.SelectionType == SelectType.ExtendedAutoDrag) && (ModifierKeys & Keys.Control) != 0;
@@ -389,7 +394,7 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             base.OnBeforeExpand(e);
-            if (BeforeExpand == null || e.Node == null) return;
+            if (raising || selecting || BeforeExpand == null || e.Node == null) return;
             CancelableNodeEventArgs ce = new CancelableNodeEventArgs((UltraTreeNode)e.Node.Tag);
             BeforeExpand(this, ce);
             e.Cancel = ce.Cancel;

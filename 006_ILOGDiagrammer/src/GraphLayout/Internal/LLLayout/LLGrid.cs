@@ -404,10 +404,11 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout
 
         internal LLTerminationPoint() { }
 
-        internal LLTerminationPoint(int index0, int index1, int forbiddenMin, int forbiddenMax, int dir, int penalty, int sidePreference, int side, LLGridSegment segment)
+        /// <summary>indexAlong is the grid index in dimension dir (the way the first segment runs), indexAcross the one in the other dimension.</summary>
+        internal LLTerminationPoint(int indexAlong, int indexAcross, int forbiddenMin, int forbiddenMax, int dir, int penalty, int sidePreference, int side, LLGridSegment segment)
         {
-            _index[0] = index0;
-            _index[1] = index1;
+            _index[dir] = indexAlong;
+            _index[1 - dir] = indexAcross;
             _forbiddenMin = forbiddenMin;
             _forbiddenMax = forbiddenMax;
             _dir = dir;

@@ -155,7 +155,7 @@ namespace Neo.forms.orh.competence
 		bool _locatingInTree = false;
 		bool _changingState = false;
 		UltraTreeNode _locatedNode = null;
-		bool _somethingChanged = false;
+		internal bool _somethingChanged = false;
 		private IContainer components;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager explorerToolbar;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CompetenceStruct_Toolbars_Dock_Area_Left;
