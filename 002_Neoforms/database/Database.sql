@@ -4440,16 +4440,18 @@ BEGIN
     SELECT e.pk_EmpID AS EmpID, e.`Name` AS EmpName, e.Surname AS EmpSurname,
            CONCAT(COALESCE(e.Surname, ''), ', ', COALESCE(e.`Name`, '')) AS Employee,
            j.`Name` AS JobName, p.`Name` AS DepartmentName, c.pk_CompetenceID AS CompID, c.`Name` AS CompName,
-           ec.`Level` AS EmpLevel, jc.BasicLevel AS JobLevel
-    FROM R_Employee_Competence ec
-    JOIN Orh_Emp_Employee e ON e.pk_EmpID = ec.fk_EmployeeCompetenceEmpId
-    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = ec.fk_EmployeeCompetenceCompId
-    LEFT JOIN R_Employee_Job r ON r.fk_EmpJobEmpID = e.pk_EmpID AND r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
-        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
-    LEFT JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
+           a.`Name` AS CompAreaName, jc.IsCompulsory, ec.`Level` AS EmpCompLevel, jc.BasicLevel AS JobCompLevel
+    FROM R_Employee_Job r
+    JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_EmpJobEmpID
+    JOIN Orh_Job_Job j ON j.pk_JobID = r.fk_EmpJobJobID
     LEFT JOIN Orh_Job_Job p ON p.pk_JobID = j.fk_JobParentID
-    LEFT JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = j.pk_JobID AND jc.fk_JobCompetenceCompetenceID = c.pk_CompetenceID
-    WHERE e.`Status` = 'A' AND c.`Status` = 'A'
+    JOIN R_Job_Competence jc ON jc.fk_JobCompetenceJobID = j.pk_JobID AND jc.BasicLevel IS NOT NULL
+    JOIN Orh_Com_Competence c ON c.pk_CompetenceID = jc.fk_JobCompetenceCompetenceID
+    LEFT JOIN Orh_Com_CompetenceArea a ON a.pk_CompetenceAreaID = c.fk_CompetenceAreaID
+    LEFT JOIN R_Employee_Competence ec ON ec.fk_EmployeeCompetenceEmpId = e.pk_EmpID AND ec.fk_EmployeeCompetenceCompId = c.pk_CompetenceID
+    WHERE r.pk_EmpJobType = 'EO' AND r.pk_EmpJobIsNotConsolidated = 0
+        AND r.pk_EmpJobBeginDate <= NOW() AND (r.EndDate IS NULL OR r.EndDate > NOW())
+        AND e.`Status` = 'A' AND c.`Status` = 'A'
     ORDER BY e.Surname, e.`Name`, c.`Name`;
 END
 GO

@@ -34,26 +34,12 @@ namespace Neo.Forms.Tests
         /// </summary>
         private static List<Form> Dismissing(Action action, List<string> listed, Action<Form> fill = null)
         {
-            List<Form> seen = new List<Form>();
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            return TestSession.Answering(action, f =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || seen.Contains(f)) continue;
-                    seen.Add(f);
-                    foreach (ListBox box in f.Controls.Find("listBoxErrors", true).OfType<ListBox>())
-                        foreach (object item in box.Items) listed.Add(item.ToString());
-                    // A question is answered Yes; another dialog is handed to fill when one is given.
-                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
-                    else if (fill != null) fill(f);
-                    else f.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
+                foreach (ListBox box in f.Controls.Find("listBoxErrors", true).OfType<ListBox>())
+                    foreach (object item in box.Items) listed.Add(item.ToString());
+                if (fill != null) fill(f); else f.Close();
+            });
         }
 
         [Fact]
@@ -122,6 +108,29 @@ namespace Neo.Forms.Tests
             }
         }
 
+        [Fact]
+        public void CompetencesReportShowsTheGapBetweenTheJobsLevelAndTheEmployees()
+        {
+            TestSession.Start();
+            string suffix = DateTime.Now.Ticks.ToString();
+            int job = Execute("INSERT INTO Orh_Job_Job (Name, Status) VALUES (@p0, 'A')", "Puesto " + suffix);
+            int employee = Execute("INSERT INTO Orh_Emp_Employee (Name, Surname, Status) VALUES ('Ana', @p0, 'A')", "Informe " + suffix);
+            Execute("INSERT INTO R_Employee_Job (fk_EmpJobEmpID, fk_EmpJobJobID, pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated) VALUES (@p0, @p1, 'EO', @p2, 0)", employee, job, DateTime.Now.AddDays(-1));
+            int competence = Execute("INSERT INTO Orh_Com_Competence (Name, Status) VALUES (@p0, 'A')", "Competencia " + suffix);
+            Execute("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            Execute("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '1')", employee, competence);
+            using (ReportsForm form = new ReportsForm(ReportsForm.ReportType.Competences))
+            {
+                form.Show();
+                System.Data.DataTable table = (System.Data.DataTable)Find<NeoUltraGrid>(form, "neoUltraGrid1").DataSource;
+                System.Data.DataRow row = table.Rows.Cast<System.Data.DataRow>().Single(r => r["CompName"].ToString() == "Competencia " + suffix);
+                // The job asks level 3 of it, the employee holds level 1: the gap is 2, and the compulsory flag reads Yes.
+                Assert.Equal(2, Convert.ToInt32(row["Gap"]));
+                Assert.Equal(Field(form, "ReportsForm_strYes"), row["IsCompulsory"]);
+                Assert.Equal("Informe " + suffix + ", Ana", row["Employee"]);
+            }
+        }
+
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
@@ -139,24 +148,12 @@ namespace Neo.Forms.Tests
             }
         }
 
-        /// <summary>MDIMain with the job of the key open in its tab, as a click on its tool opens it.</summary>
-        private static Neo.forms.application.MDIMain OpenMain(string key)
-        {
-            Neo.forms.application.MDIMain main = new Neo.forms.application.MDIMain();
-            Dismissing(() =>
-            {
-                main.Show();
-                main.GetType().GetMethod("ManageNavigation", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { key, key });
-            }, new List<string>());
-            return main;
-        }
-
-        [Fact(Skip = "Passes run alone; after the other tests of the class the add dialog is not shown (no dialog seen, tree empty): to be looked at")]
+        [Fact]
         public void AnAdministrationItemAddedIsListedUnderItsTypeAndDeletableOnlyWhenUnused()
         {
             TestSession.Start();
             string name = "Rol " + DateTime.Now.Ticks;
-            Neo.forms.application.MDIMain main = OpenMain(Neo.forms.application.MDIMain.NAV_ADMINISTRATION_PROJECTS);
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_ADMINISTRATION_PROJECTS);
             try
             {
                 AdmItemsForm form = main.MdiChildren.OfType<AdmItemsForm>().Single();
@@ -188,7 +185,7 @@ namespace Neo.Forms.Tests
             }
             finally
             {
-                Dismissing(() => main.Close(), new List<string>());
+                TestSession.CloseMain(main);
             }
         }
 
@@ -196,7 +193,7 @@ namespace Neo.Forms.Tests
         public void TheAssistantsLinkOpensTheJobItNames()
         {
             TestSession.Start();
-            Neo.forms.application.MDIMain main = OpenMain(Neo.forms.application.MDIMain.NAV_CALNEREN_ASSISTANT);
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_CALNEREN_ASSISTANT);
             try
             {
                 Neo.forms.application.assistant.AssistantForm assistant = main.MdiChildren.OfType<Neo.forms.application.assistant.AssistantForm>().Single();
@@ -206,7 +203,7 @@ namespace Neo.Forms.Tests
             }
             finally
             {
-                Dismissing(() => main.Close(), new List<string>());
+                TestSession.CloseMain(main);
             }
         }
 

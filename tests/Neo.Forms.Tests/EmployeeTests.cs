@@ -10,6 +10,7 @@ using integradbaccess.DataAccess;
 using Neo.forms.application;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinTabControl;
 using Neo.forms.orh.employee;
 using Neo.forms.orh.tree;
 using Neo.forms.orh.user;
@@ -48,24 +49,6 @@ namespace Neo.Forms.Tests
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
         }
 
-        /// <summary>MDIMain shown, with the current employees' list opened as its menu opens N0101.</summary>
-        private static MDIMain OpenMain(string key)
-        {
-            TestSession.Start();
-            MDIMain main = new MDIMain();
-            main.Show();
-            Call(main, "ManageNavigation", key, key);
-            Application.DoEvents();
-            return main;
-        }
-
-        /// <summary>Closes MDIMain as closing the session does, without its exit question.</summary>
-        private static void CloseMain(MDIMain main)
-        {
-            typeof(MDIMain).GetField("_closingSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
-            main.Close();
-        }
-
         /// <summary>The employee's card, opened from the list as its double-click opens it (the employee read afresh).</summary>
         private static EmployeeForm OpenCard(MDIMain main, int id)
         {
@@ -82,7 +65,7 @@ namespace Neo.Forms.Tests
         [Fact]
         public void AnEmployeeSavedOnTheCardIsListedAndReopensWithTheSameData()
         {
-            MDIMain main = OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
             try
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
@@ -106,35 +89,62 @@ namespace Neo.Forms.Tests
             }
             finally
             {
-                CloseMain(main);
+                TestSession.CloseMain(main);
             }
         }
 
-        /// <summary>Runs the action, closing each message box it shows; gives their texts.</summary>
+        /// <summary>The card's job-history tab, shown as its "professional" button and the tab's click show it.</summary>
+        private static void ShowJobHistory(EmployeeForm card)
+        {
+            UltraToolbarsManager navigation = Field<UltraToolbarsManager>(card, "ultraToolbarsManagerNavigation");
+            Call(card, "ultraToolbarsManagerNavigation_ToolClick", navigation, new ToolClickEventArgs(navigation.Tools["btnProfessionalInfo"], null));
+            Field<UltraTabControl>(card, "ultraTabControl1").Tabs["JOBHISTORY"].Selected = true;
+        }
+
+        [Fact]
+        public void AJobAddedOnTheCardsJobHistoryComesBackOnReopen()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "History" + code);
+                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
+                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                ShowJobHistory(card);
+                // As the job tree's accept hands the chosen job to the card.
+                Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
+                Assert.True(card.UpdateEmployeeForm());
+                card.Close();
+
+                EmployeeForm again = OpenCard(main, emp.ID);
+                ShowJobHistory(again);
+                DataTable rows = (DataTable)Field<NeoUltraGrid>(again, "neoUltraGridJobHistory").DataSource;
+                DataRow row = rows.Rows.Cast<DataRow>().Single();
+                Assert.Equal(job.ID.ToString(), row["JobID"].ToString());
+                Assert.Equal(DateTime.Today, (DateTime)row["BeginDate"]);
+                Assert.Equal("", row["EndDate"].ToString());
+                again.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        /// <summary>Runs the action through TestSession.Answering; gives the texts of the message boxes it showed.</summary>
         private static List<string> Answering(Action action)
         {
-            List<string> texts = new List<string>();
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || !f.GetType().Name.Contains("MessageBox")) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(text == null ? f.Text : (string)text.GetValue(f));
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return texts;
+            return TestSession.Answering(action, null).Where(f => f.GetType().Name == "MessageBoxForm")
+                .Select(f => (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).ToList();
         }
 
         [Fact]
         public void NewEmployeeFromTheListIsRefusedWithoutALicenceValue()
         {
-            MDIMain main = OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
             try
             {
                 EmployeeStruct list = main.MdiChildren.OfType<EmployeeStruct>().Single();
@@ -147,7 +157,7 @@ namespace Neo.Forms.Tests
             }
             finally
             {
-                CloseMain(main);
+                TestSession.CloseMain(main);
             }
         }
 
@@ -175,7 +185,7 @@ namespace Neo.Forms.Tests
         [Fact]
         public void AUserCreatedForAnEmployeeWithAPrivilegeLogsInAndHasIt()
         {
-            MDIMain main = OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
             try
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
@@ -206,7 +216,39 @@ namespace Neo.Forms.Tests
             }
             finally
             {
-                CloseMain(main);
+                TestSession.CloseMain(main);
+            }
+        }
+    
+
+        [Fact]
+        public void MassivePrivilegesSetsAPrivilegeOnTwoUsers()
+        {
+            TestSession.Start();
+            string code = "T" + DateTime.Now.Ticks % 1000000;
+            List<string> logins = new List<string> { "ma" + code, "mb" + code };
+            List<int> ids = new List<int>();
+            foreach (string login in logins)
+            {
+                // As UserForm inserts a new user.
+                Gen_User u = new Gen_User { Login = login, Password = "", DateCreated = DateTime.Now, LastUpdate = DateTime.Now, UserLanguage = new Gen_UserLanguage("es-ES") };
+                using (new NHSession()) ids.Add(new Gen_UserDao().Insert(u).ID);
+            }
+            using (MassiveUserPrivilegesForm form = new MassiveUserPrivilegesForm())
+            {
+                form.Show();
+                foreach (UltraTreeNode n in Field<NeoUltraTree>(form, "neoUltraTreeUsers").RootNodes[0].Nodes)
+                    if (logins.Contains(n.Text)) n.CheckedState = CheckState.Checked;
+                UltraTreeNode privilege = Field<NeoUltraTree>(form, "neoUltraTreePrivileges").GetNodeByKey("WEB_EMPLOYEE_PERSONALDATA-P");
+                privilege.CheckedState = CheckState.Checked;
+                DialogResult result = DialogResult.None;
+                List<string> shown = Answering(() => result = (DialogResult)Call(form, "SavePrivilegesAndAccess"));
+
+                Assert.Equal(new[] { Field<string>(form, "MassiveUserPrivilegesForm_str_strCorrectlySaved") }, shown);
+                Assert.Equal(DialogResult.Yes, result);
+                using (new NHSession())
+                    foreach (int id in ids)
+                        Assert.NotNull(new R_Gen_User_PrivilegeDao().GetByUserByPrivilegeName(id, "WEB_EMPLOYEE_PERSONALDATA"));
             }
         }
     }

@@ -84,29 +84,6 @@ namespace Neo.Forms.Tests
             return seen;
         }
 
-        /// <summary>Runs the action, answering Yes to each question it asks and handing each
-        /// other dialog to <paramref name="fill"/> (or closing it); returns the dialogs seen.</summary>
-        private static List<Form> Answering(Action action, Action<Form> fill)
-        {
-            List<Form> seen = new List<Form>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || seen.Contains(f)) continue;
-                    seen.Add(f);
-                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
-                    else if (fill != null) fill(f);
-                    else f.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         /// <summary>An active competence under a new area; returns the competence's id.</summary>
         private static int SeedCompetence(string name)
         {
@@ -263,8 +240,8 @@ namespace Neo.Forms.Tests
                 // Ticked as a user does, in the grid's own cell.
                 DataGridView grid = gaps.Grid;
                 grid.Rows[gaps.Rows.Cast<UltraGridRow>().ToList().FindIndex(r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp)].Cells["CheckBox"].Value = true;
-                Answering(() => Call(form, "btnNext_Click", null, null), null);
-                Answering(() => Call(form, "neoUltraGridDevelopmentPlan_addEvent", null, EventArgs.Empty), dialog =>
+                TestSession.Answering(() => Call(form, "btnNext_Click", null, null), null);
+                TestSession.Answering(() => Call(form, "neoUltraGridDevelopmentPlan_addEvent", null, EventArgs.Empty), dialog =>
                 {
                     Neo.forms.orh.development.DevelopmentAddActionToEmpsForm add = (Neo.forms.orh.development.DevelopmentAddActionToEmpsForm)dialog;
                     foreach (UltraTreeNode node in add.neoUltraTree1.RootNodes[0].Nodes)
@@ -273,17 +250,17 @@ namespace Neo.Forms.Tests
                     add.tbExpectedResults.Text = "Programa solo";
                     Field<Button>(add, "btnAccept").PerformClick();
                 });
-                Answering(() => Call(form, "btnSave_Click", null, null), null);
-                Answering(() => form.Close(), null);
+                TestSession.Answering(() => Call(form, "btnSave_Click", null, null), null);
+                TestSession.Answering(() => form.Close(), null);
             }
             using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
             {
                 form.Show();
-                Answering(() => Call(form, "ultraGroupBoxHeaderPlan_Click", null, null), null);
+                TestSession.Answering(() => Call(form, "ultraGroupBoxHeaderPlan_Click", null, null), null);
                 ZalnoTra.NeoUltraGrid plan = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridDevelopmentPlan");
                 Assert.Contains(plan.Rows.Cast<UltraGridRow>(), r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp
                     && Convert.ToString(r.Cells["Description"].Value) == "Curso de fresado CNC" && Convert.ToString(r.Cells["ExpectedResults"].Value) == "Programa solo");
-                Answering(() => form.Close(), null);
+                TestSession.Answering(() => form.Close(), null);
             }
         }
 
@@ -395,15 +372,15 @@ namespace Neo.Forms.Tests
                 view.Selection.SetSelectedObjects(new GraphicObject[] { symbol });
 
                 // The only holder leaves: the node turns into a vacancy.
-                Answering(() => Call(form, "btnDetachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, 0));
+                TestSession.Answering(() => Call(form, "btnDetachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, 0));
                 Assert.Equal(0, symbol.EmployeeID);
                 Assert.Empty(OpenHolders(job));
 
-                Answering(() => Call(form, "btnAtachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, second));
+                TestSession.Answering(() => Call(form, "btnAtachEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, second));
                 Assert.Equal(second, symbol.EmployeeID);
                 Assert.Equal(new List<int> { second }, OpenHolders(job));
 
-                Answering(() => Call(form, "btnReplaceEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, third));
+                TestSession.Answering(() => Call(form, "btnReplaceEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, third));
                 Assert.Equal(third, symbol.EmployeeID);
                 Assert.Equal(new List<int> { third }, OpenHolders(job));
             }
@@ -425,7 +402,7 @@ namespace Neo.Forms.Tests
                 // which the test host lacks; the node is selected before the report is read.
                 try { NodeTagged(explorer.explorerTree.treeView.Nodes, job + "-J").Selected = true; }
                 catch (System.IO.DirectoryNotFoundException) { }
-                Answering(() => Call(form, "explorerToolBar_buttonDeleteClick"), null);
+                TestSession.Answering(() => Call(form, "explorerToolBar_buttonDeleteClick"), null);
                 Assert.Null(NodeTagged(explorer.explorerTree.treeView.Nodes, job + "-J"));
                 Assert.NotNull(NodeTagged(explorer.explorerTree.treeView.Nodes, parent + "-J"));
             }
@@ -448,11 +425,11 @@ namespace Neo.Forms.Tests
                 Neo.forms.orh.competence.CompetenceAreaForm card = main.MdiChildren.OfType<Neo.forms.orh.competence.CompetenceAreaForm>().Single(f => f.Tag.ToString() == "CompetenceAreaForm-" + id);
                 Field<ZalnoTra.NeoTextBox>(card, "neoTxtName").Text = "Oficios nuevos " + tick;
                 Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(card, "ultraToolbarsManager1");
-                Answering(() => Call(card, "ultraToolbarsManager_ToolClick", toolbar, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["Save"], null)), null);
+                TestSession.Answering(() => Call(card, "ultraToolbarsManager_ToolClick", toolbar, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["Save"], null)), null);
                 using (new NHSession()) Assert.Equal("Oficios nuevos " + tick, new Orh_Com_CompetenceAreaDao().Load(id).Name);
                 Assert.Equal("Oficios nuevos " + tick, NodeTagged(list.CompetencesExplorer.explorerTree.treeView.Nodes, id + "-AA").Text);
             }
-            finally { CloseMain(main); }
+            finally { TestSession.CloseMain(main); }
         }
 
         /// <summary>MDIMain with the current competences open, as its ribbon tool opens them.</summary>
@@ -461,13 +438,6 @@ namespace Neo.Forms.Tests
             Neo.forms.application.MDIMain main = new Neo.forms.application.MDIMain();
             Dismissing(() => { main.Show(); Call(main, "ManageNavigation", Neo.forms.application.MDIMain.NAV_COM_COMPETENCESCURRENT, Neo.forms.application.MDIMain.NAV_COM_COMPETENCESCURRENT); });
             return main;
-        }
-
-        /// <summary>Closes MDIMain as closing the session does, without its exit question.</summary>
-        private static void CloseMain(Neo.forms.application.MDIMain main)
-        {
-            typeof(Neo.forms.application.MDIMain).GetField("_closingSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
-            Answering(() => main.Close(), null);
         }
 
         [Fact]
@@ -485,7 +455,7 @@ namespace Neo.Forms.Tests
                 Neo.forms.orh.competence.CompetenceStruct list = main.MdiChildren.OfType<Neo.forms.orh.competence.CompetenceStruct>().Single();
                 NodeTagged(list.CompetencesExplorer.explorerTree.treeView.Nodes, area + "-AA").Selected = true;
                 string listed = null;
-                Answering(() => Call(list, "explorerToolBar_buttonChangeStatusClick2"), warning =>
+                TestSession.Answering(() => Call(list, "explorerToolBar_buttonChangeStatusClick2"), warning =>
                 {
                     listed = string.Join(" ", AllText(warning));
                     Field<Button>(warning, "btnNo").PerformClick();
@@ -493,7 +463,7 @@ namespace Neo.Forms.Tests
                 Assert.Contains("Ebanisteria " + tick, listed);
                 using (new NHSession()) Assert.Equal('A', new Orh_Com_CompetenceAreaDao().Load(area).Status);
             }
-            finally { CloseMain(main); }
+            finally { TestSession.CloseMain(main); }
         }
 
         private static IEnumerable<string> AllText(Control control)

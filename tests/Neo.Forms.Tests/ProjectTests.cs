@@ -67,13 +67,8 @@ namespace Neo.Forms.Tests
         /// <summary>MDIMain shown, with the key opened through its ManageNavigation.</summary>
         private static MDIMain OpenMain(string key)
         {
-            TestSession.Start();
             AnswerMessages();
-            MDIMain main = new MDIMain();
-            main.Show();
-            Call(main, "ManageNavigation", key, key);
-            Application.DoEvents();
-            return main;
+            return TestSession.OpenMain(key);
         }
 
         private static UltraTree Tree(projectStruct portfolio)
@@ -213,6 +208,73 @@ namespace Neo.Forms.Tests
                         new R_ActionPlanItem_Employee.DomainObjectID(task.ID, Program.User.Employee.ID));
                     Assert.NotNull(collaborator);
                 }
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void DuplicatingAProjectWithItsTasksCopiesTheTaskMovedToTheNewStart()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique("T13D");
+                int project = ProjectID(NewProject(main, portfolio, acronym));
+                NewTask(main, portfolio, acronym, "Task " + acronym, new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
+                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
+
+                TestSession.Answering(() => Call(portfolio, "ultraToolbarsManager1_buttonDuplicate"), dialog =>
+                {
+                    ((ZalnoTra.NeoDatePickerInfragistics)Field(dialog, "neoDatePickerInfragisticsPlannedDate")).Value = new DateTime(2025, 3, 11);
+                    CheckBox all = (CheckBox)Field(dialog, "checkBoxDuplicateAll");
+                    Assert.True(all.Enabled);
+                    all.Checked = true;
+                    Call(dialog, "btnDuplicate_Click", null, EventArgs.Empty);
+                });
+
+                using (new NHSession())
+                {
+                    List<Prj_ActionPlanItem> copies = new Prj_ActionPlanItemDao().List().Where(i => i.Name == "Task " + acronym).ToList();
+                    Assert.Equal(2, copies.Count);
+                    // The project started on 1 March: the copy starts ten days later, and so does its task.
+                    Prj_ActionPlanItem copy = copies.Single(i => i.Parent.ID != project);
+                    Assert.Equal(new DateTime(2025, 3, 11), copy.Parent.PlannedStart.Value.Date);
+                    Assert.Equal(new DateTime(2025, 3, 20), copy.PlannedStart.Value.Date);
+                }
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheExpandedGanttChartDrawsABarPerTaskAndSavesAMovedBar()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique("T13G");
+                int project = ProjectID(NewProject(main, portfolio, acronym));
+                NewTask(main, portfolio, acronym, "Task one", new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
+                NewTask(main, portfolio, acronym, "Task two", new DateTime(2025, 4, 21), new DateTime(2025, 5, 20));
+                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
+                ZalnoTra.NeoUltraExplorerProjects explorer = (ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1");
+                explorer.SelectGanttTab();
+                explorer.btnExpand.PerformClick();
+
+                GanttChartForm form = main.MdiChildren.OfType<GanttChartForm>().Single(f => f.Tag.ToString() == "GanttForm-" + project);
+                ILOG.Views.Gantt.Windows.Forms.GanttChart chart = (ILOG.Views.Gantt.Windows.Forms.GanttChart)Field(form, "ganttChart");
+                Assert.True(false, "DIAG tab=" + explorer.SelectedTab.Key + " model=" + (Field(portfolio, "_ganttModel") == null) + " portfolioRows=" + explorer.ganttChart.RowCount + " showGantt=" + Field(portfolio, "_ShowGantt") + " formModelNull=" + (form.GanttModel == null) + " acts=" + (form.GanttModel == null ? -1 : form.GanttModel.Activities.Count));
+                Assert.Equal(3, chart.RowCount);
+                int row = Enumerable.Range(0, chart.RowCount).Single(i => chart.GetActivityAt(i).Name == "Task two");
+                Assert.Equal(new DateTime(2025, 4, 21), chart.GetActivityAt(row).StartTime.Date);
+                string id = chart.GetActivityAt(row).ID;
             }
             finally
             {

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using Neo.forms.application;
 using System.Runtime.Remoting.Messaging;
 using IntegraDBAccess.Core;
 using Neo;
@@ -31,6 +35,47 @@ namespace Neo.Forms.Tests
             typeof(Program).GetField("_oUser", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, user);
             CallContext.SetData("UserLogin", user.User.Login);
             _started = true;
+        }
+
+        /// <summary>MDIMain shown, with the key's job opened through its ManageNavigation, as a click on its tool opens it.</summary>
+        public static MDIMain OpenMain(string key)
+        {
+            Start();
+            MDIMain main = new MDIMain();
+            main.Show();
+            typeof(MDIMain).GetMethod("ManageNavigation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { key, key });
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>Closes MDIMain as closing the session does, without its exit question.</summary>
+        public static void CloseMain(MDIMain main)
+        {
+            typeof(MDIMain).GetField("_closingSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            Answering(() => main.Close(), null);
+        }
+
+        /// <summary>Runs the action, answering Yes to each question it asks and handing each
+        /// other dialog to <paramref name="fill"/> (or closing it); returns the dialogs seen.</summary>
+        public static List<Form> Answering(Action action, Action<Form> fill)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || seen.Contains(f)) continue;
+                    seen.Add(f);
+                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
+                    else if (fill != null) fill(f);
+                    else f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
         }
     }
 
