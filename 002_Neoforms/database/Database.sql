@@ -5344,21 +5344,21 @@ DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectGanttInfo
 GO
 CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectGanttInfo(IN p_projectID INT)
 BEGIN
-    -- The project and its items for the Gantt chart; the project row has no ParentID.
+    -- The project and its items for the Gantt chart, at their planned dates (what a moved bar saves); the project row has no ParentID.
     WITH RECURSIVE d AS (
         SELECT pk_ActionPlanItemID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
         UNION ALL
         SELECT i.pk_ActionPlanItemID, d.depth + 1 FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
     SELECT i.pk_ActionPlanItemID AS ItemID, IF(d.depth = 0, NULL, i.fk_ActionPlanItemParentID) AS ParentID,
            i.`Name` AS ItemName, i.`Type` AS ItemType, i.State AS ItemState, i.Progress,
-           COALESCE(i.ActualStart, i.PlannedStart) AS ItemStart, COALESCE(i.ActualEnd, i.PlannedEnd) AS ItemEnd,
+           i.PlannedStart AS ItemStart, i.PlannedEnd AS ItemEnd,
            CONCAT(COALESCE(resp.Surname, ''), IF(resp.pk_EmpID IS NULL, '', ', '), COALESCE(resp.`Name`, '')) AS Responsible,
            (SELECT GROUP_CONCAT(CONCAT(COALESCE(e.Surname, ''), ' ', COALESCE(e.`Name`, '')) ORDER BY e.Surname SEPARATOR ', ')
                 FROM R_ActionPlanItem_Employee r JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID
                 WHERE r.fk_ActionPlanItemEmpItemID = i.pk_ActionPlanItemID) AS Participants
     FROM d JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = d.pk_ActionPlanItemID
     LEFT JOIN Orh_Emp_Employee resp ON resp.pk_EmpID = i.fk_ActionPlanItemResponsibleID
-    ORDER BY d.depth, COALESCE(i.ActualStart, i.PlannedStart), i.pk_ActionPlanItemID;
+    ORDER BY d.depth, i.PlannedStart, i.pk_ActionPlanItemID;
 END
 GO
 DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_TotalHoursByProject

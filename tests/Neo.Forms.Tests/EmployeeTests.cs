@@ -116,7 +116,9 @@ namespace Neo.Forms.Tests
                 ShowJobHistory(card);
                 // As the job tree's accept hands the chosen job to the card.
                 Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
-                Assert.True(card.UpdateEmployeeForm());
+                bool saved = false;
+                Assert.Empty(Answering(() => saved = card.UpdateEmployeeForm()));
+                Assert.True(saved);
                 card.Close();
 
                 EmployeeForm again = OpenCard(main, emp.ID);

@@ -227,18 +227,20 @@ namespace Neo.Forms.Tests
                 NewTask(main, portfolio, acronym, "Task " + acronym, new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
                 AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
 
+                bool tasksOffered = false;
                 TestSession.Answering(() => Call(portfolio, "ultraToolbarsManager1_buttonDuplicate"), dialog =>
                 {
                     ((ZalnoTra.NeoDatePickerInfragistics)Field(dialog, "neoDatePickerInfragisticsPlannedDate")).Value = new DateTime(2025, 3, 11);
                     CheckBox all = (CheckBox)Field(dialog, "checkBoxDuplicateAll");
-                    Assert.True(all.Enabled);
+                    tasksOffered = all.Enabled;
                     all.Checked = true;
                     Call(dialog, "btnDuplicate_Click", null, EventArgs.Empty);
                 });
+                Assert.True(tasksOffered);
 
                 using (new NHSession())
                 {
-                    List<Prj_ActionPlanItem> copies = new Prj_ActionPlanItemDao().List().Where(i => i.Name == "Task " + acronym).ToList();
+                    List<Prj_ActionPlanItem> copies = new Prj_ActionPlanItemDao().ListByProperties(new Dictionary<string, object> { { "Name", "Task " + acronym } });
                     Assert.Equal(2, copies.Count);
                     // The project started on 1 March: the copy starts ten days later, and so does its task.
                     Prj_ActionPlanItem copy = copies.Single(i => i.Parent.ID != project);
@@ -252,9 +254,11 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>The Gantt tab, and the chart it expands to, show only with the WEB_CFG_PRJSHOWGANTT option on.</summary>
         [Fact]
         public void TheExpandedGanttChartDrawsABarPerTaskAndSavesAMovedBar()
         {
+            string shown = ShowGantt("Y");
             MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
             try
             {
@@ -270,11 +274,101 @@ namespace Neo.Forms.Tests
 
                 GanttChartForm form = main.MdiChildren.OfType<GanttChartForm>().Single(f => f.Tag.ToString() == "GanttForm-" + project);
                 ILOG.Views.Gantt.Windows.Forms.GanttChart chart = (ILOG.Views.Gantt.Windows.Forms.GanttChart)Field(form, "ganttChart");
-                Assert.True(false, "DIAG tab=" + explorer.SelectedTab.Key + " model=" + (Field(portfolio, "_ganttModel") == null) + " portfolioRows=" + explorer.ganttChart.RowCount + " showGantt=" + Field(portfolio, "_ShowGantt") + " formModelNull=" + (form.GanttModel == null) + " acts=" + (form.GanttModel == null ? -1 : form.GanttModel.Activities.Count));
-                Assert.Equal(3, chart.RowCount);
+                Assert.Equal(3, chart.RowCount); // the project's bar and one per task
                 int row = Enumerable.Range(0, chart.RowCount).Single(i => chart.GetActivityAt(i).Name == "Task two");
                 Assert.Equal(new DateTime(2025, 4, 21), chart.GetActivityAt(row).StartTime.Date);
-                string id = chart.GetActivityAt(row).ID;
+                ILOG.Views.Gantt.Data.IActivity activity = chart.GetActivityAt(row);
+
+                // The bar dragged to the right by a sixth of the sheet, as the mouse moves it.
+                ILOG.Views.Gantt.Windows.Forms.GanttSheet sheet = chart.GanttSheet;
+                DateTime middle = activity.StartTime.AddDays(15);
+                int x = (int)((middle - chart.FirstVisibleTime).Ticks * sheet.ClientSize.Width / chart.VisibleDuration.Ticks);
+                int y = 24 + row * 20 + 10; // below the header, in the middle of the row
+                Mouse(sheet, "OnMouseDown", x, y);
+                Mouse(sheet, "OnMouseMove", x + sheet.ClientSize.Width / 6, y);
+                Mouse(sheet, "OnMouseUp", x + sheet.ClientSize.Width / 6, y);
+
+                Assert.True(activity.StartTime > new DateTime(2025, 4, 22));
+                Prj_ActionPlanItem task = Tasks(project).Single(t => t.Name == "Task two");
+                Assert.Equal(activity.StartTime, task.PlannedStart.Value, TimeSpan.FromSeconds(1));
+                Assert.Equal(activity.EndTime, task.PlannedEnd.Value, TimeSpan.FromSeconds(1));
+            }
+            finally
+            {
+                main.Close();
+                ShowGantt(shown);
+            }
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        /// <summary>Sets the system option that shows the portfolio's Gantt tab; returns its previous value (null: absent, and removed again).</summary>
+        private static string ShowGantt(string value)
+        {
+            using (new NHSession())
+            {
+                Gen_SystemOptionDao dao = new Gen_SystemOptionDao();
+                Gen_SystemOption option = dao.Load("WEB_CFG_PRJSHOWGANTT");
+                string previous = option == null ? null : option.Value;
+                if (option == null)
+                {
+                    option = new Gen_SystemOption("WEB_CFG_PRJSHOWGANTT");
+                    option.Description = "Projects show the Gantt chart";
+                    option.Value = value;
+                    dao.Insert(option);
+                }
+                else if (value == null) dao.Delete(option);
+                else
+                {
+                    option.Value = value;
+                    dao.Update(option);
+                }
+                return previous;
+            }
+        }
+
+        [Fact]
+        public void AnIndicatorValueSavedInEditIndicatorsFormComesBack()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                int project = ProjectID(NewProject(main, portfolio, Unique("T13I")));
+                Prj_ActionPlanIndicator indicator = new Prj_ActionPlanIndicator();
+                using (new NHSession())
+                {
+                    // As the project form's indicators tab inserts a new row.
+                    indicator.ActionPlanItem = new Prj_ActionPlanItemDao().Load(project);
+                    indicator.Name = "Indicator T13I";
+                    indicator.IsFixed = false;
+                    indicator.Type = 'O';
+                    indicator.DateReference = DateTime.Now;
+                    indicator.Target = 0;
+                    indicator.RevisionSchedule = 120;
+                    indicator.Remarks = "";
+                    new Prj_ActionPlanIndicatorDao().Insert(indicator);
+                }
+
+                using (EditIndicatorsForm form = new EditIndicatorsForm(indicator.ID))
+                {
+                    form.Show();
+                    Call(form, "neoUltraGridHistory_addEvent", null, EventArgs.Empty);
+                    UltraGridRow row = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridHistory")).Rows[0];
+                    row.Cells["HistoryValueColumn"].Value = 42.5;
+                    Call(form, "btnSave_Click", null, EventArgs.Empty);
+                    form.Close();
+                }
+                using (EditIndicatorsForm form = new EditIndicatorsForm(indicator.ID))
+                {
+                    UltraGridRow row = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridHistory")).Rows.Cast<UltraGridRow>().Single();
+                    Assert.Equal(42.5, Convert.ToDouble(row.Cells["HistoryValueColumn"].Value));
+                    Assert.Equal(DateTime.Today, Convert.ToDateTime(row.Cells["HistoryDateColumn"].Value).Date);
+                }
             }
             finally
             {
