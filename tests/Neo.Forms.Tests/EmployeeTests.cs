@@ -11,6 +11,7 @@ using Neo.forms.application;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinGrid;
 using Neo.forms.orh.employee;
 using Neo.forms.orh.tree;
 using Neo.forms.orh.user;
@@ -128,6 +129,51 @@ namespace Neo.Forms.Tests
                 Assert.Equal(job.ID.ToString(), row["JobID"].ToString());
                 Assert.Equal(DateTime.Today, (DateTime)row["BeginDate"]);
                 Assert.Equal("", row["EndDate"].ToString());
+                again.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        /// <summary>The card's competences tab, shown as its "competences" button and the tab's click show it.</summary>
+        private static NeoUltraGrid ShowCompetences(EmployeeForm card)
+        {
+            UltraToolbarsManager navigation = Field<UltraToolbarsManager>(card, "ultraToolbarsManagerNavigation");
+            Call(card, "ultraToolbarsManagerNavigation_ToolClick", navigation, new ToolClickEventArgs(navigation.Tools["btnCompetences"], null));
+            Field<UltraTabControl>(card, "ultraTabControl1").Tabs["COMPETENCES"].Selected = true;
+            return Field<NeoUltraGrid>(card, "neoUltraGridCompetences");
+        }
+
+        [Fact]
+        public void ACompetenceWithItsLevelSavedOnTheCardComesBackOnReopen()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Skill" + code);
+                Orh_Com_Competence competence = new Orh_Com_Competence { Name = "Skill" + code, Code = code, Status = 'A' };
+                using (new NHSession()) new Orh_Com_CompetenceDao().Save(competence);
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                NeoUltraGrid grid = ShowCompetences(card);
+                // As the competences tree's accept hands the chosen competence to the card: group, subgroup, id, text.
+                Call(card, "MDITree_CompetencesAccepted", null, new TreeDialog.CompetencesAcceptEventArgs(
+                    new List<string[]> { new[] { "", "", competence.ID.ToString(), competence.Name } }));
+                // A click on the third star sets the level.
+                UltraGridRow added = grid.Rows.Cast<UltraGridRow>().Single(r => r.Cells["CompetenceID"].Value.ToString() == competence.ID.ToString());
+                Call(card, "neoUltraGridCompetences_clickCell", grid, new ClickCellEventArgs(added.Cells["AdvancedLevel"]));
+                bool saved = false;
+                Assert.Empty(Answering(() => saved = card.UpdateEmployeeForm()));
+                Assert.True(saved);
+                card.Close();
+
+                EmployeeForm again = OpenCard(main, emp.ID);
+                DataRow row = ((DataTable)ShowCompetences(again).DataSource).Rows.Cast<DataRow>().Single();
+                Assert.Equal(competence.ID.ToString(), row["CompetenceID"].ToString());
+                Assert.Equal("3", row["Level"].ToString());
                 again.Close();
             }
             finally

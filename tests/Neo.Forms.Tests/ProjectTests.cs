@@ -377,7 +377,7 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
-        public void TheCurrentParticipantsOpenWithTheirCountedRootOverTheInitials()
+        public void AParticipantCreatedInProjectEmployeeFormIsListedByTheCurrentParticipants()
         {
             MDIMain main = OpenMain(MDIMain.NAV_PA_PARTICIPANTS_CURRENT);
             try
@@ -388,10 +388,51 @@ namespace Neo.Forms.Tests
                 Assert.Single(tree.Nodes);
                 Assert.EndsWith(")", tree.Nodes[0].Text);
                 Assert.NotEmpty(tree.Nodes[0].Nodes);
+
+                int center = WorkCenterID(); // before the card fills its centre list
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(participants, "explorerToolbar");
+                // The "new" menu's active participant, as the current view offers it.
+                Call(participants, "explorerToolbar_ToolClick", toolbar,
+                    new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["btnNewActiveEmployee"], null));
+                ProjectEmployeeForm card = main.MdiChildren.OfType<ProjectEmployeeForm>().Single(f => f.Tag.ToString() == "ProjectEmployeeForm-0");
+                string name = Unique("T13P");
+                ((ZalnoTra.NeoTextBox)Field(card, "neoTxtName")).Text = name;
+                ((ZalnoTra.NeoTextBox)Field(card, "neoTxtSurname")).Text = "Surname " + name;
+                ((ZalnoTra.NeoTextBox)Field(card, "neoTextBoxCardID")).Text = name.ToUpper();
+                ((ZalnoTra.NeoTextBox)Field(card, "neoTxtBxEmail")).Text = name + "@example.com";
+                ((ZalnoTra.NeoListBoxAdminItem)Field(card, "neoLstbxaCenter")).SelectedAdminItem = center;
+                card.SetModified();
+                TestSession.Answering(() => Call(card, "UpdateProjectEmployeeForm"), null);
+
+                Assert.NotEqual("ProjectEmployeeForm-0", card.Tag.ToString());
+                System.Data.DataTable list = (System.Data.DataTable)Field(participants, "_employeeTable");
+                Assert.Contains(list.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Any(v => v.ToString().Contains(name)));
             }
             finally
             {
                 main.Close();
+            }
+        }
+
+        /// <summary>A work centre (administration item of type CT), as the configuration's items form adds it.</summary>
+        private static int WorkCenterID()
+        {
+            using (new NHSession())
+            {
+                Gen_AdministrationItem center = new Gen_AdministrationItemDao().List().FirstOrDefault(a => a.Type != null && a.Type.ID == "CT");
+                if (center != null) return center.ID;
+                Gen_AdministrationParameterType type = new Gen_AdministrationParameterTypeDao().Load("CT");
+                if (type == null)
+                {
+                    type = new Gen_AdministrationParameterType("CT");
+                    type.Name = "Work centre";
+                    new Gen_AdministrationParameterTypeDao().Insert(type);
+                }
+                center = new Gen_AdministrationItem();
+                center.Name = "Work centre T13";
+                center.Type = type;
+                new Gen_AdministrationItemDao().Insert(center);
+                return center.ID;
             }
         }
     }

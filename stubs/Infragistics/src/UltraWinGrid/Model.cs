@@ -248,6 +248,8 @@ namespace Infragistics.Win.UltraWinGrid
         private string format;
         private DefaultableBoolean multiLine;
         private int maxLength;
+        /// <summary>A column reads as its key, as the forms' click handlers compare it.</summary>
+        public override string ToString() { return Key; }
         private Appearance cellAppearance = new Appearance();
         public UltraGridColumn(string key) : this(key, -1) { }
         public UltraGridColumn(string key, int index) { Key = key; Header = new ColumnHeader(this); if (index >= 0) Header.VisiblePosition = index; }
