@@ -94,12 +94,12 @@ namespace Neo.Forms.Tests
             }
         }
 
-        /// <summary>The card's job-history tab, shown as its "professional" button and the tab's click show it.</summary>
-        private static void ShowJobHistory(EmployeeForm card)
+        /// <summary>A tab of the card, shown as its navigation button and the tab's click show it.</summary>
+        private static void ShowTab(EmployeeForm card, string button, string tab)
         {
             UltraToolbarsManager navigation = Field<UltraToolbarsManager>(card, "ultraToolbarsManagerNavigation");
-            Call(card, "ultraToolbarsManagerNavigation_ToolClick", navigation, new ToolClickEventArgs(navigation.Tools["btnProfessionalInfo"], null));
-            Field<UltraTabControl>(card, "ultraTabControl1").Tabs["JOBHISTORY"].Selected = true;
+            Call(card, "ultraToolbarsManagerNavigation_ToolClick", navigation, new ToolClickEventArgs(navigation.Tools[button], null));
+            Field<UltraTabControl>(card, "ultraTabControl1").Tabs[tab].Selected = true;
         }
 
         [Fact]
@@ -114,7 +114,7 @@ namespace Neo.Forms.Tests
                 using (new NHSession()) new Orh_Job_JobDao().Save(job);
 
                 EmployeeForm card = OpenCard(main, emp.ID);
-                ShowJobHistory(card);
+                ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
                 // As the job tree's accept hands the chosen job to the card.
                 Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
                 bool saved = false;
@@ -123,7 +123,7 @@ namespace Neo.Forms.Tests
                 card.Close();
 
                 EmployeeForm again = OpenCard(main, emp.ID);
-                ShowJobHistory(again);
+                ShowTab(again, "btnProfessionalInfo", "JOBHISTORY");
                 DataTable rows = (DataTable)Field<NeoUltraGrid>(again, "neoUltraGridJobHistory").DataSource;
                 DataRow row = rows.Rows.Cast<DataRow>().Single();
                 Assert.Equal(job.ID.ToString(), row["JobID"].ToString());
@@ -135,15 +135,6 @@ namespace Neo.Forms.Tests
             {
                 TestSession.CloseMain(main);
             }
-        }
-
-        /// <summary>The card's competences tab, shown as its "competences" button and the tab's click show it.</summary>
-        private static NeoUltraGrid ShowCompetences(EmployeeForm card)
-        {
-            UltraToolbarsManager navigation = Field<UltraToolbarsManager>(card, "ultraToolbarsManagerNavigation");
-            Call(card, "ultraToolbarsManagerNavigation_ToolClick", navigation, new ToolClickEventArgs(navigation.Tools["btnCompetences"], null));
-            Field<UltraTabControl>(card, "ultraTabControl1").Tabs["COMPETENCES"].Selected = true;
-            return Field<NeoUltraGrid>(card, "neoUltraGridCompetences");
         }
 
         [Fact]
@@ -158,7 +149,8 @@ namespace Neo.Forms.Tests
                 using (new NHSession()) new Orh_Com_CompetenceDao().Save(competence);
 
                 EmployeeForm card = OpenCard(main, emp.ID);
-                NeoUltraGrid grid = ShowCompetences(card);
+                ShowTab(card, "btnCompetences", "COMPETENCES");
+                NeoUltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridCompetences");
                 // As the competences tree's accept hands the chosen competence to the card: group, subgroup, id, text.
                 Call(card, "MDITree_CompetencesAccepted", null, new TreeDialog.CompetencesAcceptEventArgs(
                     new List<string[]> { new[] { "", "", competence.ID.ToString(), competence.Name } }));
@@ -171,7 +163,8 @@ namespace Neo.Forms.Tests
                 card.Close();
 
                 EmployeeForm again = OpenCard(main, emp.ID);
-                DataRow row = ((DataTable)ShowCompetences(again).DataSource).Rows.Cast<DataRow>().Single();
+                ShowTab(again, "btnCompetences", "COMPETENCES");
+                DataRow row = ((DataTable)Field<NeoUltraGrid>(again, "neoUltraGridCompetences").DataSource).Rows.Cast<DataRow>().Single();
                 Assert.Equal(competence.ID.ToString(), row["CompetenceID"].ToString());
                 Assert.Equal("3", row["Level"].ToString());
                 again.Close();
