@@ -382,7 +382,6 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            selecting = false;
             if (raising || e.Node == null) return;
             UltraTreeNode n = (UltraTreeNode)e.Node.Tag;
             bool multi = (over.SelectionType == SelectType.Extended || over.SelectionType == SelectType.ExtendedAutoDrag) && (ModifierKeys & Keys.Control) != 0;
