@@ -16,6 +16,7 @@ using Neo.forms.application.simulator;
 using Infragistics.Win.UltraWinEditors;
 using ZalnoTra;
 using Xunit;
+using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
@@ -129,11 +130,6 @@ namespace Neo.Forms.Tests
                 Assert.Equal(Field(form, "ReportsForm_strYes"), row["IsCompulsory"]);
                 Assert.Equal("Informe " + suffix + ", Ana", row["Employee"]);
             }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
 
         private static int Execute(string sql, params object[] values)

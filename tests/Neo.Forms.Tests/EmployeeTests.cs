@@ -18,6 +18,7 @@ using Neo.forms.orh.user;
 using Neo.classes.orh.user;
 using Xunit;
 using ZalnoTra;
+using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
@@ -25,11 +26,6 @@ namespace Neo.Forms.Tests
     [Collection("Neo")]
     public class EmployeeTests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
-        }
-
         /// <summary>An employee as the import leaves one: written straight through the DAO.</summary>
         private static Orh_Emp_Employee ImportedEmployee(string code, string surname)
         {
@@ -43,11 +39,6 @@ namespace Neo.Forms.Tests
                 new Orh_Emp_EmployeeDao().Save(emp);
             }
             return emp;
-        }
-
-        private static object Call(object form, string name, params object[] args)
-        {
-            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
         }
 
         /// <summary>The employee's card, opened from the list as its double-click opens it (the employee read afresh).</summary>

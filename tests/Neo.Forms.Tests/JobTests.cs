@@ -17,6 +17,7 @@ using integradbaccess.DataAccess;
 using Neo.forms.application.orgchart;
 using Neo.forms.orh.job;
 using Xunit;
+using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
@@ -50,22 +51,12 @@ namespace Neo.Forms.Tests
             return job;
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static bool TreeHolds(TreeNodesCollection nodes, string text)
         {
             foreach (UltraTreeNode node in nodes)
                 if ((node.Text != null && node.Text.Contains(text)) || TreeHolds(node.Nodes, text))
                     return true;
             return false;
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
         /// <summary>Runs the action, closing each modal dialog it raises; returns those dialogs.</summary>

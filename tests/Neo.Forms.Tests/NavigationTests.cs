@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Neo.forms.application;
 using Xunit;
@@ -14,19 +13,11 @@ namespace Neo.Forms.Tests
         [Fact]
         public void ManageNavigationOpensEachModulesFormInOneTab()
         {
-            TestSession.Start();
-            MDIMain main = new MDIMain();
-            // A key's form may inform with a message box (e.g. the portfolio's centres): it is closed.
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
-            };
-            closer.Start();
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
             try
             {
-                main.Show();
-                MethodInfo navigate = typeof(MDIMain).GetMethod("ManageNavigation", BindingFlags.NonPublic | BindingFlags.Instance);
+                // A key's form may inform with a message box (e.g. the portfolio's centres): it is answered.
+                Action<string> navigate = key => TestSession.Answering(() => TestSession.Call(main, "ManageNavigation", key, key), null);
                 var keys = new[]
                 {
                     Tuple.Create(MDIMain.NAV_PA_EMPLOYEESCURRENT, typeof(Neo.forms.orh.employee.EmployeeStruct)),
@@ -39,20 +30,18 @@ namespace Neo.Forms.Tests
                 };
                 foreach (var key in keys)
                 {
-                    navigate.Invoke(main, new object[] { key.Item1, key.Item1 });
+                    navigate(key.Item1);
                     Form opened = main.MdiChildren.Single(f => (string)f.Tag == key.Item1);
                     Assert.IsType(key.Item2, opened);
                 }
                 // A key whose form is open re-activates it instead of opening another.
                 int open = main.MdiChildren.Length;
-                navigate.Invoke(main, new object[] { MDIMain.NAV_PROYECTS, MDIMain.NAV_PROYECTS });
+                navigate(MDIMain.NAV_PROYECTS);
                 Assert.Equal(open, main.MdiChildren.Length);
             }
             finally
             {
-                closer.Dispose();
-                foreach (Form child in main.MdiChildren) child.Dispose();
-                main.Dispose();
+                TestSession.CloseMain(main);
             }
         }
     }

@@ -12,6 +12,7 @@ using Neo.forms.application;
 using Neo.forms.orh.project;
 using Neo.forms.orh.tree;
 using Xunit;
+using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
@@ -28,16 +29,6 @@ namespace Neo.Forms.Tests
             if (_answerer == null) return;
             _answerer.Dispose();
             _answerer = null;
-        }
-
-        private static object Field(object form, string name)
-        {
-            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static object Call(object form, string name, params object[] args)
-        {
-            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using Neo.forms.orh.recompence.FlexibleRetribution;
 using Neo.forms.orh.scheduling;
 using Neo.forms.orh.tree;
 using Xunit;
+using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
@@ -22,16 +23,6 @@ namespace Neo.Forms.Tests
     [Collection("Neo")]
     public class SchedulingTests
     {
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-        }
-
         /// <summary>
         /// Runs action while a timer hands each modal window that opens to answer, once; message
         /// boxes are answered Yes where they ask, and their text kept in messages.

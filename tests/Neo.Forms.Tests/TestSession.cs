@@ -37,6 +37,23 @@ namespace Neo.Forms.Tests
             _started = true;
         }
 
+        /// <summary>A field of a form or control, private or public, as the form itself reads it.</summary>
+        public static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)Field(owner, name);
+        }
+
+        /// <summary>Calls a form's method (an event handler, as its control calls it).</summary>
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
         /// <summary>MDIMain shown, with the key's job opened through its ManageNavigation, as a click on its tool opens it.</summary>
         public static MDIMain OpenMain(string key)
         {
