@@ -3028,7 +3028,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3045,7 +3045,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3062,7 +3062,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3112,7 +3112,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3330,7 +3330,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible, i.Private,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose
     FROM Prj_ActionPlanItem i
     LEFT JOIN Prj_ActionPlanArea ar ON ar.pk_ActionPlanAreaID = i.fk_ActionPlanItemAreaID
     LEFT JOIN `Orh_Emp_Employee` e ON e.pk_EmpID = i.fk_ActionPlanItemResponsibleID
@@ -3495,7 +3495,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose, d.Lvl AS `Level`,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose, d.Lvl AS `Level`,
            x.TotalHoursPlanned, x.TotalHoursInvested, x.TotalHoursInvested - x.TotalHoursPlanned AS Diff,
            CASE WHEN x.TotalHoursPlanned = 0 THEN NULL ELSE (x.TotalHoursInvested - x.TotalHoursPlanned) * 100 / x.TotalHoursPlanned END AS Percentage,
            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
@@ -3524,7 +3524,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose,
            CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
            CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested,
            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
@@ -3552,7 +3552,7 @@ BEGIN
            i.State, i.Progress, i.PlannedStart AS StartDate, i.PlannedEnd AS EndDate, i.ActualStart, i.ActualEnd, i.DeadLine,
            i.fk_ActionPlanItemParentID AS ParentID, i.fk_ActionPlanItemAreaID AS AreaID, ar.`Name` AS AreaName,
            i.fk_ActionPlanItemResponsibleID AS ResponsibleID, CONCAT_WS(', ', e.`Surname`, e.`Name`) AS Responsible,
-           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, i.Purpose,
+           i.fk_ActionPlanItemCenterTypeID AS CenterTypeID, (SELECT ce.`Name` FROM Gen_AdministrationItem ce WHERE ce.pk_AdmID = i.fk_ActionPlanItemCenterTypeID) AS CenterName, i.Purpose,
            CAST((SELECT COALESCE(SUM(r.HoursPlanned), 0) FROM R_ActionPlanItem_Employee r JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = r.fk_ActionPlanItemEmpItemID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursPlanned,
            CAST((SELECT COALESCE(SUM(w.HoursInvested), 0) FROM Prj_ActionPlanWorkTime w JOIN V_Prj_ActionPlanItemProject v ON v.ItemID = w.ActionPlanID WHERE v.ProjectID = i.pk_ActionPlanItemID) AS DOUBLE) AS TotalHoursInvested,
            CAST(COALESCE((SELECT SUM(t.`Value`) FROM Prj_ActionPlanIndicatorsTarget t JOIN Prj_ActionPlanIndicator n ON n.pk_ActionPlanIndicatorID = t.fk_ActionPlanIndicatorsTargetActionPlanIndicatorID
@@ -5200,7 +5200,7 @@ DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_AddedEmployeeParentTask
 GO
 CREATE PROCEDURE I_R_ActionPlanItem_Employee_AddedEmployeeParentTask(IN p_itemID INT, IN p_employeeID INT, IN p_privilege INT)
 BEGIN
-    -- The employee joins the item and every item above it up to the project where he is not yet in.
+    -- The employee joins every item above the item up to the project where he is not yet in; the caller writes the item's own row.
     INSERT INTO R_ActionPlanItem_Employee (fk_ActionPlanItemEmpItemID, fk_ActionPlanItemEmpEmployeeID, IsRead, IsFav, Privilege)
     WITH RECURSIVE up AS (
         SELECT pk_ActionPlanItemID, fk_ActionPlanItemParentID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_itemID
@@ -5208,7 +5208,7 @@ BEGIN
         SELECT i.pk_ActionPlanItemID, i.fk_ActionPlanItemParentID, up.depth + 1 FROM up JOIN Prj_ActionPlanItem i ON i.pk_ActionPlanItemID = up.fk_ActionPlanItemParentID
         WHERE up.depth < 100)
     SELECT up.pk_ActionPlanItemID, p_employeeID, 0, 0, p_privilege FROM up
-    WHERE NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = up.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID);
+    WHERE up.depth > 0 AND NOT EXISTS (SELECT 1 FROM R_ActionPlanItem_Employee r WHERE r.fk_ActionPlanItemEmpItemID = up.pk_ActionPlanItemID AND r.fk_ActionPlanItemEmpEmployeeID = p_employeeID);
 END
 GO
 DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_DeleteByProjectDescendantByEmployee
@@ -5344,14 +5344,14 @@ DROP PROCEDURE IF EXISTS I_R_ActionPlanItem_Employee_ListByProjectGanttInfo
 GO
 CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectGanttInfo(IN p_projectID INT)
 BEGIN
-    -- The project and its items for the Gantt chart, at their planned dates (what a moved bar saves); the project row has no ParentID.
+    -- The project and its items for the Gantt chart, at their planned days (the chart's bars end at the end of ItemEnd's day); the project row has no ParentID.
     WITH RECURSIVE d AS (
         SELECT pk_ActionPlanItemID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
         UNION ALL
         SELECT i.pk_ActionPlanItemID, d.depth + 1 FROM d JOIN Prj_ActionPlanItem i ON i.fk_ActionPlanItemParentID = d.pk_ActionPlanItemID)
     SELECT i.pk_ActionPlanItemID AS ItemID, IF(d.depth = 0, NULL, i.fk_ActionPlanItemParentID) AS ParentID,
            i.`Name` AS ItemName, i.`Type` AS ItemType, i.State AS ItemState, i.Progress,
-           i.PlannedStart AS ItemStart, i.PlannedEnd AS ItemEnd,
+           DATE(i.PlannedStart) AS ItemStart, DATE(i.PlannedEnd) AS ItemEnd,
            CONCAT(COALESCE(resp.Surname, ''), IF(resp.pk_EmpID IS NULL, '', ', '), COALESCE(resp.`Name`, '')) AS Responsible,
            (SELECT GROUP_CONCAT(CONCAT(COALESCE(e.Surname, ''), ' ', COALESCE(e.`Name`, '')) ORDER BY e.Surname SEPARATOR ', ')
                 FROM R_ActionPlanItem_Employee r JOIN Orh_Emp_Employee e ON e.pk_EmpID = r.fk_ActionPlanItemEmpEmployeeID

@@ -1187,6 +1187,21 @@ namespace ZalnoTra
             e.ReturnValue = false;
         }
 
+        /// <summary>
+        /// Mono's Control.OnEnabledChanged calls Refresh(), which Mono's WebBrowser turns into a
+        /// reload through its engine; a browser first shown after another one was disposed has no
+        /// engine, and the reload throws when a dialog disables the main window. The report
+        /// browsers only show DocumentText, so their Refresh repaints them.
+        /// </summary>
+        private class ReportBrowser : System.Windows.Forms.WebBrowser
+        {
+            public override void Refresh()
+            {
+                Invalidate(true);
+                Update();
+            }
+        }
+
 		#region Código generado por el Diseñador de Windows Forms
 		/// <summary>
 		/// Variable del diseñador necesaria.
@@ -1220,12 +1235,12 @@ namespace ZalnoTra
             this.explorerGrid = new NeoUltraGrid();
             this.tabReport = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
             this.panelReport = new System.Windows.Forms.Panel();
-            this.webBrowser = new System.Windows.Forms.WebBrowser();
+            this.webBrowser = new ReportBrowser();
             this.neoHeaderStripBrowser = new ZalnoTra.NeoHeaderStrip();
             this.btnPrint = new System.Windows.Forms.ToolStripButton();
             this.btnEdit = new System.Windows.Forms.ToolStripButton();
             this.ultraTabPageControl7 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
-            this.webBrowserReport2 = new System.Windows.Forms.WebBrowser();
+            this.webBrowserReport2 = new ReportBrowser();
             this.neoHeaderStripReport2 = new ZalnoTra.NeoHeaderStrip();
             this.btnPrintReport2 = new System.Windows.Forms.ToolStripButton();
             this.btnEditReport2 = new System.Windows.Forms.ToolStripButton();

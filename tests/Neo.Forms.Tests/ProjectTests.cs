@@ -245,6 +245,29 @@ namespace Neo.Forms.Tests
             }
         }
 
+        [Fact]
+        public void ThePortfolioListShowsAProjectsCentreByName()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique("T25C");
+                ProjectID(NewProject(main, portfolio, acronym));
+                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
+
+                int center = CenterID();
+                string name;
+                using (new NHSession()) name = new Gen_AdministrationItemDao().Load(center).Name;
+                UltraGridRow row = ((ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1")).explorerGrid.Rows.Cast<UltraGridRow>().Single();
+                Assert.Equal(name, row.Cells["Center"].Text);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         /// <summary>The Gantt tab, and the chart it expands to, show only with the WEB_CFG_PRJSHOWGANTT option on.</summary>
         [Fact]
         public void TheExpandedGanttChartDrawsABarPerTaskAndSavesAMovedBar()
@@ -267,8 +290,9 @@ namespace Neo.Forms.Tests
                 ILOG.Views.Gantt.Windows.Forms.GanttChart chart = (ILOG.Views.Gantt.Windows.Forms.GanttChart)Field(form, "ganttChart");
                 Assert.Equal(3, chart.RowCount); // the project's bar and one per task
                 int row = Enumerable.Range(0, chart.RowCount).Single(i => chart.GetActivityAt(i).Name == "Task two");
-                Assert.Equal(new DateTime(2025, 4, 21), chart.GetActivityAt(row).StartTime.Date);
                 ILOG.Views.Gantt.Data.IActivity activity = chart.GetActivityAt(row);
+                Assert.Equal(new DateTime(2025, 4, 21), activity.StartTime.Date);
+                Assert.Equal(new DateTime(2025, 5, 20), activity.EndTime.Date); // the day stored, to its last second
 
                 // The bar dragged to the right by a sixth of the sheet, as the mouse moves it.
                 ILOG.Views.Gantt.Windows.Forms.GanttSheet sheet = chart.GanttSheet;
@@ -283,6 +307,7 @@ namespace Neo.Forms.Tests
                 Prj_ActionPlanItem task = Tasks(project).Single(t => t.Name == "Task two");
                 Assert.Equal(activity.StartTime, task.PlannedStart.Value, TimeSpan.FromSeconds(1));
                 Assert.Equal(activity.EndTime, task.PlannedEnd.Value, TimeSpan.FromSeconds(1));
+                Assert.Equal(new DateTime(2025, 5, 20, 23, 59, 59) - new DateTime(2025, 4, 21), task.PlannedEnd.Value - task.PlannedStart.Value);
             }
             finally
             {
@@ -398,6 +423,87 @@ namespace Neo.Forms.Tests
                 Assert.NotEqual("ProjectEmployeeForm-0", card.Tag.ToString());
                 System.Data.DataTable list = (System.Data.DataTable)Field(participants, "_employeeTable");
                 Assert.Contains(list.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Any(v => v.ToString().Contains(name)));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void MassivePrivilegesWriteGivesAnEmployeeATaskAndItsProject()
+        {
+            TestSession.Start();
+            string code = Unique("T25B");
+            Orh_Emp_Employee emp = new Orh_Emp_Employee { Code = code, Name = "Bulk", Surname = "Bulk" + code, Status = 'A' };
+            Prj_ActionPlanItem project = new Prj_ActionPlanItem { Code = code, Name = code, Type = 'P', State = 'E', CreationDate = DateTime.Now };
+            Prj_ActionPlanItem task = new Prj_ActionPlanItem { Code = code + ".1", Name = "Task " + code, Type = 'T', State = 'E', CreationDate = DateTime.Now, Parent = project };
+            using (new NHSession())
+            {
+                new Orh_Emp_EmployeeDao().Save(emp);
+                new Prj_ActionPlanItemDao().Insert(project);
+                new Prj_ActionPlanItemDao().Insert(task);
+            }
+            using (MassivePrivilegesProjectForm form = new MassivePrivilegesProjectForm())
+            {
+                form.Show();
+                ((ZalnoTra.NeoUltraTree)Field(form, "neoUltraTreeEmployees")).GetNodeByKey("ACT|" + emp.ID).CheckedState = CheckState.Checked;
+                ((ZalnoTra.NeoUltraTree)Field(form, "neoUltraTreeProjects")).GetNodeByKey(task.ID + "|T").CheckedState = CheckState.Checked;
+                List<string> shown = TestSession.Answering(() => Call(form, "ultraToolbarsManager1_buttonPrivilegeWriteClick"), null)
+                    .Where(f => f.GetType().Name == "MessageBoxForm").Select(f => (string)Field(f, "msgbox_text")).ToList();
+
+                Assert.Equal(new[] { (string)Field(form, "MassivePrivilegesProjectForm_str_AssignedPrivilegesOk") }, shown);
+            }
+            using (new NHSession())
+                foreach (int item in new[] { task.ID, project.ID })
+                    Assert.Equal(2, new R_ActionPlanItem_EmployeeDao().Load(new R_ActionPlanItem_Employee.DomainObjectID(item, emp.ID)).Privilege);
+        }
+
+        [Fact]
+        public void AnEmployeeChosenAndDeletedInThePotentialParticipantsIsGone()
+        {
+            TestSession.Start();
+            string name = Unique("T25D");
+            Orh_Emp_Employee emp = new Orh_Emp_Employee { Code = name, Name = name, Surname = "Q" + name, Status = 'P' };
+            using (new NHSession()) new Orh_Emp_EmployeeDao().Save(emp);
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_PARTICIPANTS_POTENTIAL);
+            try
+            {
+                ProjectEmployeeStruct potential = main.MdiChildren.OfType<ProjectEmployeeStruct>().Single();
+                UltraTree tree = ((ZalnoTra.NeoUltraExplorer)Field(potential, "employeeExplorer")).explorerTree.treeView;
+                UltraTreeNode letter = tree.Nodes[0].Nodes.Cast<UltraTreeNode>().Single(n => n.Text == "Q");
+                letter.Expanded = true;
+                // Choosing the employee shows the page made from html\employees\employee.html
+                // beside the executable, which the test host lacks.
+                try { letter.Nodes.Cast<UltraTreeNode>().Single(n => n.Tag.ToString().EndsWith("-" + emp.ID)).Selected = true; }
+                catch (System.IO.DirectoryNotFoundException) { }
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(potential, "explorerToolbar");
+                TestSession.Answering(() => Call(potential, "explorerToolbar_ToolClick", toolbar,
+                    new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["btnDelete"], null)), null);
+
+                using (new NHSession()) Assert.Null(new Orh_Emp_EmployeeDao().Load(emp.ID));
+                Assert.DoesNotContain(AllNodes(tree.Nodes), n => n.Text == emp.Surname + ", " + emp.Name);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void AQuestionAfterTheHomePageClosedLeavesTheParticipantsReportOpen()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PA_PARTICIPANTS_CURRENT);
+            try
+            {
+                // Closing the home page disposes its browser, and with it Mono's browser engine: the
+                // participants' report browser, first shown after that, is left without one.
+                main.MdiChildren.Single(f => f is Neo.forms.application.homepage.HomePage).Close();
+                ProjectEmployeeStruct participants = main.MdiChildren.OfType<ProjectEmployeeStruct>().Single();
+                ((ZalnoTra.NeoUltraExplorer)Field(participants, "employeeExplorer")).SelectReportTab(); // as a click on an employee
+                // A question disables the main window, and Mono refreshes each control in it.
+                NeoUtils.NeoMessage.ShowQuestion(Program.AppName, "?");
+                Assert.Contains(participants, main.MdiChildren);
             }
             finally
             {

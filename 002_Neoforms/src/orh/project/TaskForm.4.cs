@@ -641,9 +641,8 @@ namespace Neo.forms.orh.project
                                             // Also registers the employee on the parent tasks and
                                             // the project, with the same privilege.
                                             new R_ActionPlanItem_EmployeeDao().InsertEmployee_ParentsTaskAndProject(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value), privilege);
-                                            // The link can already exist, for example created by
-                                            // the call above. Then it is updated instead of
-                                            // inserted.
+                                            // The link can already exist. Then it is updated
+                                            // instead of inserted.
                                             existingParticipant = new R_ActionPlanItem_EmployeeDao().Load(new R_ActionPlanItem_Employee.DomainObjectID(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)));
                                             if (existingParticipant == null)
                                             {

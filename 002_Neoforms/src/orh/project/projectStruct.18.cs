@@ -9,8 +9,8 @@ namespace Neo.forms.orh.project
         #region Grid tables
         // The grid lists are built from the project rows that Prj_ActionPlanItemDao returns
         // (pk_ActionPlanItemID, ActionPlanItemType, ActionPlanItemCode, ActionPlanItemName,
-        // Responsible, State, CenterTypeID, Purpose, StartDate, EndDate, ActualStart, ActualEnd,
-        // Progress and, for the hours lists, TotalHoursPlanned, TotalHoursInvested, Diff,
+        // Responsible, State, CenterTypeID, CenterName, Purpose, StartDate, EndDate, ActualStart,
+        // ActualEnd, Progress and, for the hours lists, TotalHoursPlanned, TotalHoursInvested, Diff,
         // Percentage and the budget figures). Each list gets the columns its FormatList method
         // lays out; the approval, closing, cancel and dedication cells are filled when the grid
         // initializes each row.
@@ -45,7 +45,7 @@ namespace Neo.forms.orh.project
             row["Name"] = project["ActionPlanItemName"];
             row["Responsible"] = project["Responsible"];
             row["State"] = project["State"];
-            row["Center"] = project["CenterTypeID"] == DBNull.Value ? "" : project["CenterTypeID"].ToString();
+            row["Center"] = project["CenterName"] == DBNull.Value ? "" : project["CenterName"].ToString();
             row["StartDate"] = project["StartDate"];
             row["EndDate"] = project["EndDate"];
             table.Rows.Add(row);
