@@ -2388,6 +2388,7 @@ INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOption
 ('WEB_MOD_TIMEMANAGEMENT', 'Module switch', 'Y'),
 ('WEB_MOD_TIMEMANAGEMENTEXTRAHOURS', 'Module switch', 'Y'),
 ('WEB_MOD_JOBSTRUCTURE', 'Module switch', 'Y'),
+('WEB_CFG_ALLOWEDITJOBSTRUCT', 'Job structure can be edited', 'Y'),
 ('WEB_MOD_ORGCHART', 'Module switch', 'Y'),
 ('WEB_MOD_EMPLOYEE', 'Module switch', 'Y'),
 ('WEB_MOD_SHOWEFFORTS', 'Module switch', 'Y'),

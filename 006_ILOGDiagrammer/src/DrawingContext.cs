@@ -275,14 +275,13 @@ namespace ILOG.Diagrammer
 			// the matching pop finds them equal and also skips.
 			if (!t.IsIdentity) 
 			{
-				using (Matrix m = t.ToMatrix()) 
-				{
-					_graphics.MultiplyTransform(m);
-				}
-				
-				// Keeps _transform equal to the product applied to the Graphics by
-				// MultiplyTransform.
+				// The product is set as a whole, as PopTransform does: libgdiplus (Mono) moves the
+				// clip the wrong way when a transform is multiplied in under a scale.
 				_transform = t * _transform;
+				using (Matrix m = _transform.ToMatrix()) 
+				{
+					_graphics.Transform = m;
+				}
 			}
 		}
 		

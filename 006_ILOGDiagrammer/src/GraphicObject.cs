@@ -659,7 +659,7 @@ namespace ILOG.Diagrammer
         [Browsable(false)]
         public virtual bool IsVisible
         {
-            get { return _visibility == Visibility.Visible || _visibility == Visibility.VisibleWithoutChildren; }
+            get { return _visibility == Visibility.Visible; }
         }
 
         [Browsable(false)]
@@ -1573,12 +1573,12 @@ namespace ILOG.Diagrammer
             return region.IsVisible((RectangleF)r);
         }
 
-        /// <summary>True when the render bounds under <paramref name="t"/> (parent's space) meet <paramref name="rect"/>.</summary>
+        /// <summary>True when the render bounds meet <paramref name="rect"/>, given in the parent's space, which <paramref name="t"/> maps to the device.</summary>
         public bool Intersects(Rectangle2D rect, Transform t)
         {
             Rectangle2D r = GetRenderBounds(t);
             if (r.IsInvalid) return false;
-            return r.IntersectsWith(rect);
+            return r.IntersectsWith(t.TransformRectangle(rect));
         }
 
         public virtual ToolTipData GetToolTipData(Point2D point, Transform t)

@@ -14,7 +14,7 @@ namespace ILOG.Diagrammer
         // Visible, children included.
         Normal = Visible,
         VisibleWithChildren = Visible,
-        // The object is shown, its children are not.
+        // Hidden's value: neither the object nor its children are painted.
         VisibleWithoutChildren
     }
 }

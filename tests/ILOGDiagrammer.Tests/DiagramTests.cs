@@ -83,5 +83,20 @@ namespace ILOGDiagrammer.Tests
                     Assert.True(ColoredPixels(zoomed) < shown, "zooming out did not shrink the shapes");
             }
         }
+
+        [Fact]
+        public void AnEmptyDiagramShowsEmpty()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                view.Content = new Group();
+                view.ShowAll();
+
+                Assert.True(view.Transform.IsIdentity);
+                using (Bitmap visible = view.ToBitmap(400, 300, false, Color.White, true))
+                    Assert.Equal(0, ColoredPixels(visible));
+            }
+        }
     }
 }

@@ -92,6 +92,26 @@ namespace ILOGDiagrammer.Tests
         }
 
         [Fact]
+        public void ALayoutSetInPlaceOfAnotherLaysOutTheGroup()
+        {
+            Group graph = new Group();
+            graph.GraphLayout = new TreeLayout();
+            Rect a = Node(graph), b = Node(graph), c = Node(graph);
+            Connect(graph, a, b);
+            Connect(graph, a, c);
+            graph.PerformGraphLayout();
+            HierarchicalLayout layout = new HierarchicalLayout();
+            layout.FlowDirection = LayoutFlowDirection.Right;
+
+            graph.GraphLayout = layout;
+            graph.PerformGraphLayout();
+
+            Assert.Same(layout, graph.GraphLayout);
+            Assert.True(a.Bounds.Right <= b.Bounds.Left && a.Bounds.Right <= c.Bounds.Left);
+            AssertNoOverlap(a, b, c);
+        }
+
+        [Fact]
         public void ForceDirectedLayoutSpreadsStackedNodesApart()
         {
             Group graph = new Group();

@@ -127,6 +127,46 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>Shows the org chart with the job's box at 1.5 times its size at (10, 10) of its view; returns the box.</summary>
+        private static EmployeeSymbol ShowJobBox(OrgChartForm form, int job)
+        {
+            form.Show();
+            Application.DoEvents();
+            DiagramView view = Field<DiagramView>(form, "diagramView1");
+            EmployeeSymbol symbol = ((ILOG.Diagrammer.Graphic.Group)view.Content).Objects.OfType<EmployeeSymbol>().Single(s => s.JobID == job);
+            view.Transform = new Transform(1.5f, 0, 0, 1.5f, 10 - 1.5f * symbol.Bounds.X, 10 - 1.5f * symbol.Bounds.Y);
+            return symbol;
+        }
+
+        [Fact]
+        public void TheOrgChartDrawsAChildJobsBoxWithItsJobAndEmployee()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Fundidor " + tick, "Ibai", "Caja " + tick);
+            using (OrgChartForm form = new OrgChartForm(false))
+            {
+                EmployeeSymbol child = ShowJobBox(form, job);
+                DiagramView view = Field<DiagramView>(form, "diagramView1");
+                // Painted as the view paints itself.
+                int dark = 0, red = 0;
+                using (Bitmap bitmap = new Bitmap(view.Width, view.Height))
+                {
+                    view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+                    for (int x = 10; x < 10 + 1.5f * child.Bounds.Width; x++)
+                        for (int y = 10; y < 10 + 1.5f * child.Bounds.Height; y++)
+                        {
+                            Color c = bitmap.GetPixel(x, y);
+                            if (c.R < 80 && c.G < 80 && c.B < 80) dark++;
+                            if (c.R > 200 && c.G < 60 && c.B < 60) red++;
+                        }
+                }
+                Assert.True(dark > 50, "the child's box shows no text: " + dark + " dark pixels");
+                // The job has its employee: no vacancy band.
+                Assert.Equal(0, red);
+            }
+        }
+
         [Fact]
         public void ANewJobIsRefusedWithoutALicenceValue()
         {
@@ -136,6 +176,9 @@ namespace Neo.Forms.Tests
             {
                 form.Show();
                 Application.DoEvents();
+                // The seeded WEB_CFG_ALLOWEDITJOBSTRUCT offers New and Actions.
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "explorerToolbar");
+                Assert.True(toolbar.Tools["btnNew"].SharedProps.Visible && toolbar.Tools["btnItemActions"].SharedProps.Visible);
                 ZalnoTra.NeoUltraExplorer explorer = Field<ZalnoTra.NeoUltraExplorer>(form, "jobExplorer");
                 int before;
                 using (new NHSession()) before = new Orh_Job_JobDao().CountActiveJobs();
@@ -374,6 +417,40 @@ namespace Neo.Forms.Tests
                 TestSession.Answering(() => Call(form, "btnReplaceEmployee_Click", null, EventArgs.Empty), d => PickAndAccept(d, third));
                 Assert.Equal(third, symbol.EmployeeID);
                 Assert.Equal(new List<int> { third }, OpenHolders(job));
+            }
+        }
+
+        [Fact]
+        public void TheOrgChartOpensItsNodeMenuFromTheDetailsIconAndFromTheView()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Ebanista " + tick, "Oihane", "Menu " + tick);
+            using (OrgChartForm form = new OrgChartForm(true))
+            {
+                ShowJobBox(form, job);
+                DiagramView view = Field<DiagramView>(form, "diagramView1");
+                ContextMenuStrip menu = Field<ContextMenuStrip>(form, "contextMenuStrip1");
+                // The details icon's middle, 88 and 60 units into the box.
+                Point icon = new Point(10 + (int)(1.5f * 88), 10 + (int)(1.5f * 60));
+                // The view's mouse handlers, as the window system calls them there.
+                Action<string, MouseButtons> mouse = (handler, button) => Call(view, handler, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, icon.X, icon.Y, 0));
+
+                // A right click on the box: the window system sends the view WM_CONTEXTMENU at the screen point.
+                mouse("OnMouseMove", MouseButtons.None);
+                Point screen = view.PointToScreen(icon);
+                Message message = Message.Create(view.Handle, 0x007B, view.Handle, (IntPtr)((screen.Y << 16) | screen.X));
+                Call(view, "WndProc", message);
+                Assert.True(menu.Visible, "a right click did not open the node's menu");
+                Assert.True(menu.Items["btnReplaceEmployee"].Enabled && menu.Items["btnDetachEmployee"].Enabled);
+                menu.Close();
+
+                mouse("OnMouseDown", MouseButtons.Left);
+                mouse("OnMouseUp", MouseButtons.Left);
+                mouse("OnMouseClick", MouseButtons.Left);
+                Assert.True(menu.Visible, "the details icon did not open the node's menu");
+                Assert.True(menu.Items["btnReplaceEmployee"].Enabled && menu.Items["btnDetachEmployee"].Enabled);
+                menu.Close();
             }
         }
 

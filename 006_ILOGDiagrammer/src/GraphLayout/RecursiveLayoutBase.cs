@@ -79,11 +79,11 @@ namespace ILOG.Diagrammer.GraphLayout
             return _layoutProvider;
         }
 
-        /// <summary>The model of subgraph (the attached model for null).</summary>
+        /// <summary>The model of subgraph (the attached model for null or for the attached graph itself).</summary>
         private IGraphModel GetModel(object subgraph)
         {
             IGraphModel top = GetGraphModel();
-            if (subgraph == null || top == null)
+            if (subgraph == null || top == null || subgraph == GetGraphicContainer())
                 return top;
             IGraphModel m = subgraph as IGraphModel;
             return m ?? top.GetGraphModel(subgraph);

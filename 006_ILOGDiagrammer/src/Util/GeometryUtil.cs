@@ -1233,6 +1233,21 @@ namespace ILOG.Diagrammer.Util {
             }
         }
 
+        /// <summary>Mono's libgdiplus leaves a path as it is in Widen, so there the inside of a stroked path would count as its stroke.</summary>
+        private static readonly bool _widenLeavesPath = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>Whether the point, given in device space, lies on the path's outline drawn with the pen, the pen's width grown by inflate on each side.</summary>
+        private static bool PointIsOnOutline(Drawing.PointF point, Drawing2D.GraphicsPath path, Drawing.Pen pen, Drawing2D.Matrix matrix, float inflate) {
+            using (Drawing2D.GraphicsPath clone = (Drawing2D.GraphicsPath)path.Clone())
+            using (Drawing.Pen wide = (Drawing.Pen)pen.Clone()) {
+                if (matrix != null) {
+                    clone.Transform(matrix);
+                }
+                wide.Width += 2 * inflate;
+                return clone.IsOutlineVisible(point, wide);
+            }
+        }
+
         private static Drawing2D.GraphicsPath PreparePathForHitTest(Drawing2D.GraphicsPath path, Drawing.Pen pen, Drawing2D.Matrix matrix, Rectangle2D clip) {
             // The caller's path is never changed. Every step works on this clone, and the caller
             // disposes it.
@@ -1315,6 +1330,10 @@ namespace ILOG.Diagrammer.Util {
             // Apply matrix to the point.
             point = TransformPoint(point, matrix);
 
+            if (pen != null && _widenLeavesPath) {
+                return PointIsOnOutline(point, path, pen, matrix, inflate);
+            }
+
             // Get a transformed path.
             path = PreparePathForHitTest(path, pen, matrix, (Rectangle2D)clip);
             if (path == null) {
@@ -1387,6 +1406,9 @@ namespace ILOG.Diagrammer.Util {
                     points = GeometryUtil.ConvertToPoint2D(path.PathPoints, matrix);
                     return PointInLines((Point2D)point, points, inflate, closed);
                 }
+            }
+            if (_widenLeavesPath) {
+                return PointIsOnOutline(point, path, pen, matrix, inflate);
             }
             path = PreparePathForHitTest(path, pen, matrix, (Rectangle2D)clip);
             if (path == null) {

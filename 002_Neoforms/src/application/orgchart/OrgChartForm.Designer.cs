@@ -186,6 +186,7 @@ namespace Neo.forms.application.orgchart
             // diagramView1
             // 
             this.diagramView1.BackColor = System.Drawing.Color.White;
+            this.diagramView1.ContextMenuStrip = this.contextMenuStrip1;
             this.diagramView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.diagramView1.Location = new System.Drawing.Point(0, 25);
             this.diagramView1.Name = "diagramView1";

@@ -257,7 +257,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             }
         }
 
-        /// <summary>The bounds of the content in content coordinates, unless set.</summary>
+        /// <summary>The bounds of the content in content coordinates, unless set; empty for a content with nothing in it.</summary>
         [Browsable(false)]
         public Rectangle2D ContentBounds
         {
@@ -268,7 +268,8 @@ namespace ILOG.Diagrammer.Windows.Forms
                 GraphicContainer c = Content;
                 if (c == null)
                     return Rectangle2D.Empty;
-                return c.GetRenderBounds(Transform.Identity);
+                Rectangle2D bounds = c.GetRenderBounds(Transform.Identity);
+                return bounds.IsInvalid ? Rectangle2D.Empty : bounds;
             }
             set
             {
