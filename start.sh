@@ -6,7 +6,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 sh 002_Neoforms/database/setup-mariadb.sh
 bash stubs/SqlServer/start.sh
-bash stubs/Dalbetro/start.sh
+# The Dalbetro stand-in knows the seeded account (CALNEREN_DALBETROUSER_ID 1, login admin, empty password).
+bash stubs/Dalbetro/start.sh 8085 --user 1,admin,
 export MONO_IOMAP=all
 # The program is written for a Spanish desktop: dates go to the database as day/month/year.
 export LANG=${NEO_LANG:-es_ES.UTF-8}

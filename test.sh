@@ -7,9 +7,11 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Neo.slnx -nologo -v q || exit 1
 bash 002_Neoforms/database/setup-mariadb.sh --reset || exit 1
-for s in stubs/SqlServer/start.sh stubs/Dalbetro/start.sh tests/Services.Tests/setup-ldap.sh; do
+for s in stubs/SqlServer/start.sh tests/Services.Tests/setup-ldap.sh; do
   if [ -f "$s" ]; then bash "$s" || exit 1; fi
 done
+# The Dalbetro stand-in knows the seeded account (CALNEREN_DALBETROUSER_ID 1, login admin, empty password).
+bash stubs/Dalbetro/start.sh 8085 --user 1,admin, || exit 1
 out=$(mktemp)
 rc=0
 for proj in $(grep -o 'tests/[^"]*\.csproj' Neo.slnx); do

@@ -2399,8 +2399,8 @@ INSERT INTO Gen_MailAddress (pk_MailAddressID, Mail, Smtp, `User`, Pwd, IsAuth) 
 ('GARNEREXMANAGEMENT', 'admin@localhost', '127.0.0.1', '', '', 0),
 ('PROJECTS', 'admin@localhost', '127.0.0.1', '', '', 0);
 GO
-INSERT INTO Gen_MailConstant (Code, `Name`, IsMessage, IsActive, Subject, Body) VALUES
-('MAIL_DATAACCESS_CATCH_ERROR', 'Data access error', 0, 0, 'Data access error', '');
+INSERT INTO Gen_MailConstant (Code, `Name`, Remarks, IsMessage, IsActive, Subject, Body) VALUES
+('MAIL_DATAACCESS_CATCH_ERROR', 'Data access error', '', 0, 0, 'Data access error', '');
 GO
 INSERT INTO Gen_UserPrivilegeType (pk_UserPrivilegeTypeID, Description) VALUES
 ('COM_PROJECTS_ADMIN', 'Projects administrator'),
@@ -2417,6 +2417,49 @@ INSERT INTO R_Gen_User_Privilege (fk_UserPrivilegeUserId, pk_UserPrivilegePrivil
 (1, 'COM_PROJECTS_ADMIN', 1),
 (1, 'WEB_TIMEMANAGEMENT_USER', 1),
 (1, 'WEB_TRAINING_ADMINISTRATOR', 1);
+GO
+-- The raldaVo route's options (the Dalbetro account the seeded CALNEREN_DALBETROUSER_ID stands for, the
+-- installation code, the directory domain), empty where the product gives no value: the contact person
+-- is stored as "name,surname", so an empty one is ",". The installation code is "002" written with
+-- RijndaelMethod.Encrypt and its key constant, as Program.GetInstallationCode reads it.
+INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
+('CALNEREN_DALBETROUSER_RECIEVETRAININGBONUSINFO', 'Dalbetro user: receives training bonus information', ''),
+('CALNEREN_DALBETROUSER_COMPANY', 'Dalbetro user: company', ''),
+('CALNEREN_DALBETROUSER_NUMEMPLOYEES', 'Dalbetro user: number of employees', ''),
+('CALNEREN_DALBETROUSER_SECTORID', 'Dalbetro user: sector', ''),
+('CALNEREN_DALBETROUSER_NUMWORKCENTERS', 'Dalbetro user: number of work centres', ''),
+('CALNEREN_DALBETROUSER_CIF', 'Dalbetro user: tax id', ''),
+('CALNEREN_DALBETROUSER_ADDRESS', 'Dalbetro user: address', ''),
+('CALNEREN_DALBETROUSER_CITY', 'Dalbetro user: city', ''),
+('CALNEREN_DALBETROUSER_POSTALCODE', 'Dalbetro user: postal code', ''),
+('CALNEREN_DALBETROUSER_COUNTRY', 'Dalbetro user: country', ''),
+('CALNEREN_DALBETROUSER_PROVINCE', 'Dalbetro user: province', ''),
+('CALNEREN_DALBETROUSER_WEBPAGE', 'Dalbetro user: web page', ''),
+('CALNEREN_DALBETROUSER_CONTACTPERSONDATA', 'Dalbetro user: contact person (name,surname)', ','),
+('CALNEREN_DALBETROUSER_CONTACTPERSONJOB', 'Dalbetro user: contact person job', ''),
+('CALNEREN_DALBETROUSER_CONTACTPERSONPHONE', 'Dalbetro user: contact person phone', ''),
+('CALNEREN_DALBETROUSER_CONTACTPERSONEMAIL', 'Dalbetro user: contact person mail', ''),
+('CALNEREN_INSTALLATIONCODE', 'Installation code', '252C169B8BC257D314C79F2E8329DC5F53E57B0A29E91B8D358BF65C0DC619D2'),
+('WEB_SYS_DOMAINNAME', 'Directory domain name', ''),
+('WEB_SYS_DOMAINNAMEEXTENSION', 'Directory domain name extension', '');
+GO
+-- The Dalbetro registration's countries (EC) and their provinces (EP), and the help menu's forums (SG).
+INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, ItemCode, EditionStatus, fk_AdmParTypeID) VALUES
+('España', 1, 'ES', 0, 'EC'),
+('Portugal', 2, 'PT', 0, 'EC'),
+('Francia', 3, 'FR', 0, 'EC'),
+('Foro de recursos humanos', 1, 'RRHH', 0, 'SG'),
+('Foro de formación', 2, 'FORMACION', 0, 'SG');
+GO
+INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, ItemCode, EditionStatus, fk_AdmParTypeID, fk_AdmParentID)
+SELECT p.`Name`, p.OrderCode, p.ItemCode, 0, 'EP', c.pk_AdmID
+FROM (SELECT 'Madrid' AS `Name`, 1 AS OrderCode, '28' AS ItemCode, 'ES' AS Country
+      UNION ALL SELECT 'Barcelona', 2, '08', 'ES'
+      UNION ALL SELECT 'Sevilla', 3, '41', 'ES'
+      UNION ALL SELECT 'Lisboa', 1, 'LIS', 'PT'
+      UNION ALL SELECT 'Oporto', 2, 'OPO', 'PT'
+      UNION ALL SELECT 'París', 1, '75', 'FR') p
+JOIN Gen_AdministrationItem c ON c.fk_AdmParTypeID = 'EC' AND c.ItemCode = p.Country;
 GO
 
 -- Stored procedures of the project module (Prj_*), called by the Prj_* DAOs of integradbaccess

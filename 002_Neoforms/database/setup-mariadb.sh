@@ -45,5 +45,6 @@ SQL
     fi
 done
 mariadb -u root DEMO -e "UPDATE Gen_SystemOptions SET SysOptionValue = 'Y' WHERE pk_SysOptionName = 'CALNEREN_ISDEMO';"
+mariadb -u root DEMO -e "UPDATE Gen_SystemOptions SET SysOptionValue = 'CALNEREN' WHERE pk_SysOptionName = 'COMPANY_NAME';"
 mariadb -u root -e "FLUSH PRIVILEGES;"
 echo "MariaDB ready on 127.0.0.1:3306 (databases raldavo, DEMO; user neo/neo)"

@@ -11,7 +11,10 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Shared;
+using Infragistics.Win.UltraWinToolbars;
 using IntegraDBAccess.Core;
+using Neo.forms.application;
+using Neo.forms.application.assistant;
 using Neo.classes.orh.user;
 using Xunit;
 
@@ -26,8 +29,8 @@ namespace Neo.Forms.Tests
     [Collection("Neo")]
     public class StartTests
     {
-        const string Integra = "5BBB1537B4DE4F9AEC9B062DEAB369D3E8731BAD8E40BC6FA3EF13E55FC72D19";
-        const string RaldaVo = "060EA8F07DB9483ABD42571A5B3748C78286AD53D3536770ABFC09555F91D585";
+        internal const string Integra = "5BBB1537B4DE4F9AEC9B062DEAB369D3E8731BAD8E40BC6FA3EF13E55FC72D19";
+        internal const string RaldaVo = "060EA8F07DB9483ABD42571A5B3748C78286AD53D3536770ABFC09555F91D585";
 
         [Fact]
         public void TheSeededAdministratorIsLoggedInWithHisEmployee()
@@ -41,20 +44,24 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
-        public void IntegraRefusesAWrongPasswordWithTheWarningAndOpensMDIMainWithTheModulesTabs()
+        public void IntegraRefusesAWrongPasswordWithTheWarningInTheLogAndOpensMDIMainWithTheModulesTabs()
         {
             // An Integra customer's database: any company but the raldaVo one gets the module tabs.
             string oldName = SetOption("DEMO", "COMPANY_NAME", "INTEGRA");
+            string dir = ProgramDir(Integra, "DEMO");
             try
             {
-                string[] seen = RunProgram(Integra, "DEMO", "admin:wrong", "admin:admin");
+                string[] seen = Run(dir, "admin:wrong", "admin:admin");
                 string warning = new ResourceManager("labels", Assembly.Load("labels")).GetString("Program_authError_Content");
                 Assert.Equal("MessageBoxForm " + warning, seen.First(s => s.StartsWith("MessageBoxForm")));
                 Assert.Equal("MDIMain ribbonTabORH ribbonTabProjects ribbonTabScheduling ribbonTabAdmin ribbonTabFlexibleRetribution", seen.Last());
+                // The log of Neo.exe.config's log4net section, in the local application data folder.
+                Assert.Contains("DEBUG OSUser: ", File.ReadAllLines(Path.Combine(dir, "Neo", "Neo.log")).Single(l => l.EndsWith("Error login access : User=admin")));
             }
             finally
             {
                 SetOption("DEMO", "COMPANY_NAME", oldName);
+                Directory.Delete(dir, true);
             }
         }
 
@@ -65,16 +72,146 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
-        public void RaldaVoOpensTheDalbetroRegistrationWithoutADalbetroUser()
+        public void RaldaVoRegistersTheDalbetroAccountWithoutADalbetroUserAndOpensMDIMain()
         {
-            string oldId = SetOption("raldavo", "CALNEREN_DALBETROUSER_ID", "");
+            // The raldaVo product's database (company CALNEREN) before its first registration.
+            Dictionary<string, string> old = Options("raldavo", "CALNEREN_DALBETROUSER_%");
+            old["COMPANY_NAME"] = SetOption("raldavo", "COMPANY_NAME", "CALNEREN");
+            SetOption("raldavo", "CALNEREN_DALBETROUSER_ID", "");
+            string mail = "rrhh" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@empresa.example";
             try
             {
-                Assert.Equal("DalbetroConnectionFormShort", RunProgram(RaldaVo, "raldavo").Last());
+                string[] seen = RunProgram(RaldaVo, "raldavo", mail + ":clave1");
+                Assert.Contains("DalbetroConnectionFormShort " + mail, seen);
+                Assert.Equal("MDIMain ribbonTabDalbetro", seen.Last());
+                Assert.Equal(mail, Options("raldavo", "CALNEREN_DALBETROUSER_LOGIN")["CALNEREN_DALBETROUSER_LOGIN"]);
             }
             finally
             {
-                SetOption("raldavo", "CALNEREN_DALBETROUSER_ID", oldId);
+                foreach (KeyValuePair<string, string> option in old)
+                    SetOption("raldavo", option.Key, option.Value);
+            }
+        }
+
+        [Fact]
+        public void TheDemoOpensTheCalnerenRibbonForTheDemoUser()
+        {
+            Assert.Equal("MDIMain ribbonTabDalbetro", RunProgram(RaldaVo, "raldavo", "DEMO").Last());
+        }
+
+        [Fact]
+        public void TheDatabaseUpdateShowsTheFailedBackupAndReloadsTheDatabase()
+        {
+            // A database older than the program. The update's second script (connection DEMO) is
+            // pointed at raldavo too, so the DEMO database keeps its demo rows.
+            SetOption("raldavo", "CALNEREN_DBVERSION", "0.9.0.0");
+            string dir = ProgramDir(RaldaVo, "raldavo");
+            try
+            {
+                string config = Path.Combine(dir, "NeoStart.exe.config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("database=DEMO", "database=raldavo"));
+                string[] seen = Run(dir);
+                Assert.Contains("DBUpdate", seen);
+                Assert.Contains(seen, s => s.StartsWith("MessageBoxForm 2812 "));
+                Assert.Equal("Login", seen.Last());
+                Assert.Equal(new Version(1, 0, 0, 0), Program.GetDBVersion("raldavo"));
+            }
+            finally
+            {
+                SetOption("raldavo", "CALNEREN_DBVERSION", "1.0.0.0");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void TheDirectoryLoginWithoutADomainFallsBackToTheProgramsOwnPassword()
+        {
+            string old = SetOption("raldavo", "WEB_SYS_ISACTIVEDIRECTORYINTEGRATED", "Y");
+            try
+            {
+                Assert.StartsWith("MDIMain ribbonTabORH", RunProgram(Integra, "raldavo", "admin:admin").Last());
+            }
+            finally
+            {
+                SetOption("raldavo", "WEB_SYS_ISACTIVEDIRECTORYINTEGRATED", old);
+            }
+        }
+
+        [Fact]
+        public void TheDalbetroInboxSignsInWithTheSeededAccountEachTime()
+        {
+            // The service allows two connections to a host: a response left open holds one.
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_HELP_MANUAL);
+            try
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    object inbox = null;
+                    Assert.Empty(TestSession.Answering(() => inbox = TestSession.Call(main, "CreateInboxForm"), null));
+                    Assert.IsType<WebBrowserForm>(inbox);
+                    ((Form)inbox).Dispose();
+                }
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void TheHelpGroupOpensTheManualEachSeededForumAndTheSuggestions()
+        {
+            string oldName = SetOption("raldavo", "COMPANY_NAME", "CALNEREN");
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_HELP_MANUAL);
+            try
+            {
+                Assert.IsType<WebBrowserForm>(main.MdiChildren.Single(f => (string)f.Tag == MDIMain.NAV_HELP_MANUAL));
+                var tools = TestSession.Field<UltraToolbarsManager>(main, "ultraToolbarsManager1").Tools.Cast<ToolBase>();
+                List<string> forums = new List<string>();
+                foreach (ToolBase forum in tools.Where(t => t.Key.StartsWith("NAV_FORUM_")).ToList())
+                {
+                    TestSession.Call(main, "ManageNavigation", forum.SharedProps.Caption, forum.Key);
+                    Form page = main.MdiChildren.Single(f => (string)f.Tag == forum.Key);
+                    Assert.IsType<WebBrowserForm>(page);
+                    forums.Add(page.Text);
+                }
+                Assert.Equal(new[] { "Foro de recursos humanos", "Foro de formación" }, forums);
+                // The suggestions show the Dalbetro account's login and company.
+                Form suggestions = TestSession.Answering(() => TestSession.Call(main, "ManageNavigation", "", MDIMain.NAV_DALBETRO_SUGGESTIONS), null).Single();
+                Assert.Equal("admin", TestSession.Field<Control>(suggestions, "lblUserNameValue").Text);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+                SetOption("raldavo", "COMPANY_NAME", oldName);
+            }
+        }
+
+        [Fact]
+        public void TheBackupsOfTheInstallationShowTheServersRefusal()
+        {
+            string oldName = SetOption("raldavo", "COMPANY_NAME", "CALNEREN");
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_HELP_MANUAL);
+            try
+            {
+                Assert.True(TestSession.Field<UltraToolbarsManager>(main, "ultraToolbarsManager1").Tools.Exists(MDIMain.NAV_DALBETRO_BACKUPS));
+                // Restore without a backup chosen, then a new backup, which the server refuses (run
+                // from the form's own loop, where the answerer's timer reaches their messages).
+                List<Form> seen = TestSession.Answering(() => TestSession.Call(main, "ManageNavigation", "Backups", MDIMain.NAV_DALBETRO_BACKUPS),
+                    form => form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        TestSession.Call(form, "neoUltraGrid1_undoEvent", null, EventArgs.Empty);
+                        TestSession.Call(form, "neoUltraGrid1_addEvent", null, EventArgs.Empty);
+                        form.Close();
+                    })));
+                string[] messages = seen.Where(f => f.GetType().Name == "MessageBoxForm").Select(f => TestSession.Field<string>(f, "msgbox_text")).ToArray();
+                Assert.Equal(3, messages.Length);
+                Assert.StartsWith("3013 ", messages[2]);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+                SetOption("raldavo", "COMPANY_NAME", oldName);
             }
         }
 
@@ -103,29 +240,68 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>The system options whose names are LIKE the pattern, with their values.</summary>
+        static Dictionary<string, string> Options(string connName, string pattern)
+        {
+            using (SqlConnection connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings[connName].ConnectionString))
+            {
+                connection.Open();
+                SqlCommand read = new SqlCommand("SELECT pk_SysOptionName, SysOptionValue FROM Gen_SystemOptions WHERE pk_SysOptionName LIKE @pattern", connection);
+                read.Parameters.AddWithValue("@pattern", pattern);
+                Dictionary<string, string> options = new Dictionary<string, string>();
+                using (SqlDataReader reader = read.ExecuteReader())
+                    while (reader.Read())
+                        options[reader.GetString(0)] = reader.IsDBNull(1) ? null : reader.GetString(1);
+                return options;
+            }
+        }
+
+        /// <summary>Runs Program.Main in a folder of its own (see <see cref="ProgramDir"/>), then deletes it.</summary>
+        internal static string[] RunProgram(string type, string connName, params string[] answers)
+        {
+            string dir = ProgramDir(type, connName);
+            try
+            {
+                return Run(dir, answers);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>
-        /// Runs Program.Main in its own process with a config of TYPE and connName, answering each
-        /// Login with the next "user:password"; returns the forms StartDriver saw, in order.
+        /// A copy of this folder (with the updater's folders Updater and updater beside the program)
+        /// with a config of TYPE and connName, the log4net section of Neo.exe.config, and the launcher.
         /// </summary>
-        static string[] RunProgram(string type, string connName, params string[] logins)
+        internal static string ProgramDir(string type, string connName)
         {
             string here = AppDomain.CurrentDomain.BaseDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "neo-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string file in Directory.GetFiles(here))
                 File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            foreach (string folder in new[] { "Updater", "updater" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, folder));
+                foreach (string file in Directory.GetFiles(Path.Combine(here, folder)))
+                    File.Copy(file, Path.Combine(dir, folder, Path.GetFileName(file)));
+            }
             string server = "server=127.0.0.1,1433;uid=neo;pwd=neo;database=";
             string runtime = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.Forms.Tests.dll.config")),
                 "<runtime>.*</runtime>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
+            string log4net = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.exe.config")),
+                "<log4net>.*</log4net>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
             string config = "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections>"
-                + "<section name=\"NHibernate.Burrow\" type=\"NHibernate.Burrow.Configuration.NHibernateBurrowCfgSection, NHibernate.Burrow\" /></configSections>"
+                + "<section name=\"NHibernate.Burrow\" type=\"NHibernate.Burrow.Configuration.NHibernateBurrowCfgSection, NHibernate.Burrow\" />"
+                + "<section name=\"log4net\" type=\"log4net.Config.Log4NetConfigurationSectionHandler, log4net\" /></configSections>"
                 + "<configProtectedData><providers><remove name=\"DataProtectionConfigurationProvider\" />"
                 + "<add name=\"DataProtectionConfigurationProvider\" type=\"DataProtection.UserDataProtectionProvider, DataProtection\" /></providers></configProtectedData>"
                 + "<appSettings><add key=\"TYPE\" value=\"" + type + "\" /><add key=\"connName\" value=\"" + connName + "\" />"
                 + "<add key=\"conn\" value=\"" + server + connName + "\" /></appSettings><connectionStrings>"
                 + "<add name=\"raldavo\" connectionString=\"" + server + "raldavo\" /><add name=\"DEMO\" connectionString=\"" + server + "DEMO\" /></connectionStrings>"
                 + "<NHibernate.Burrow><persistenceUnits><add name=\"PersistenceUnit\" nh-config-file=\"hibernate.cfg.xml\" /></persistenceUnits></NHibernate.Burrow>"
-                + runtime + "</configuration>";
+                + log4net + runtime + "</configuration>";
             File.WriteAllText(Path.Combine(dir, "NeoStart.exe.config"), config);
 
             AssemblyBuilder launcher = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("NeoStart"), AssemblyBuilderAccess.Save, dir);
@@ -138,20 +314,29 @@ namespace Neo.Forms.Tests
             type_.CreateType();
             launcher.SetEntryPoint(main, PEFileKinds.WindowApplication);
             launcher.Save("NeoStart.exe");
+            return dir;
+        }
 
-            ProcessStartInfo start = new ProcessStartInfo("mono", "NeoStart.exe " + string.Join(" ", logins));
+        /// <summary>
+        /// Runs Program.Main from the folder, with the folder as the local application data folder;
+        /// answers as StartDriver does (DEMO first starts the demo; "user:password" answers a Login,
+        /// "mail:password" the Dalbetro registration); returns the forms StartDriver saw, in order.
+        /// </summary>
+        internal static string[] Run(string dir, params string[] answers)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "NeoStart.exe " + string.Join(" ", answers));
             start.WorkingDirectory = dir;
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["DATAPROTECTION_KEYFILE"] = Path.Combine(dir, "dataprotection.key");
+            start.EnvironmentVariables["XDG_DATA_HOME"] = dir;
             using (Process process = Process.Start(start))
             {
                 System.Threading.Tasks.Task<string> read = process.StandardOutput.ReadToEndAsync();
-                bool ended = process.WaitForExit(60000);
+                bool ended = process.WaitForExit(120000);
                 if (!ended) process.Kill();
                 string output = read.Result;
-                Directory.Delete(dir, true);
                 Assert.True(ended, output);
                 return output.Split('\n').Where(s => s.StartsWith("FORM ")).Select(s => s.Substring(5).Trim()).ToArray();
             }
@@ -159,16 +344,17 @@ namespace Neo.Forms.Tests
     }
 
     /// <summary>
-    /// Inside the program's process: runs Program.Main and answers its forms as a user would,
-    /// printing "FORM type [what it shows]" for each. Ends the process at MDIMain, at the
-    /// registration form, or at a Login with no answer left.
+    /// Inside the program's process: runs Program.Main (with DEMO when that is the first argument)
+    /// and answers its forms as a user would, printing "FORM type [what it shows]" for each. Ends the
+    /// process at MDIMain, or at a Login or registration form with no answer left.
     /// </summary>
     public static class StartDriver
     {
-        public static void Run(string[] logins)
+        public static void Run(string[] args)
         {
-            new Thread(() => Answer(new Queue<string>(logins))) { IsBackground = true }.Start();
-            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+            bool demo = args.Length > 0 && args[0] == "DEMO";
+            new Thread(() => Answer(new Queue<string>(args.Skip(demo ? 1 : 0)))) { IsBackground = true }.Start();
+            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { demo ? new[] { "DEMO" } : new string[0] });
         }
 
         static void Answer(Queue<string> logins)
@@ -197,10 +383,27 @@ namespace Neo.Forms.Tests
                 Console.WriteLine("FORM Login " + login[0]);
                 Field<Button>(form, "btnAceptar").PerformClick();
             }
+            else if (name == "DalbetroConnectionFormShort" && logins.Count > 0)
+            {
+                // A company in Madrid, Spain, whose contact has a Spanish phone number.
+                string[] account = logins.Dequeue().Split(':');
+                Field<ZalnoTra.NeoTextBox>(form, "tbLogin").Text = account[0];
+                Field<ZalnoTra.NeoTextBox>(form, "tbPasswd").Text = account[1];
+                Field<ZalnoTra.NeoTextBox>(form, "tbPasswdConfirm").Text = account[1];
+                Field<ZalnoTra.NeoTextBox>(form, "tbCompany").Text = "Empresa de prueba";
+                Field<ZalnoTra.NeoListBox>(form, "cmbCountry").SelectedItemTag = "ES";
+                Field<ZalnoTra.NeoListBox>(form, "cmbProvince").SelectedItemTag = "28";
+                Field<ZalnoTra.NeoTextBox>(form, "tbContactPersonDataName").Text = "Ana";
+                Field<ZalnoTra.NeoTextBox>(form, "tbContactPersonDataSurname").Text = "Ruiz";
+                Field<ZalnoTra.NeoTextBox>(form, "tbContactPersonPhone").Text = "915551234";
+                Console.WriteLine("FORM DalbetroConnectionFormShort " + account[0]);
+                Field<Button>(form, "btnAccept").PerformClick();
+            }
             else if (name == "MessageBoxForm")
             {
+                // Yes closes a message as OK does, and answers a question.
                 Console.WriteLine("FORM MessageBoxForm " + Field<string>(form, "msgbox_text"));
-                form.DialogResult = DialogResult.OK;
+                form.DialogResult = DialogResult.Yes;
             }
             else if (name == "MDIMain")
             {

@@ -1,6 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Resources;
 using System.Threading;
 using UpdaterStudio.Helpers;
 using Xunit;
@@ -9,9 +14,8 @@ namespace Neo.Forms.Tests
 {
     /// <summary>
     /// The update probe's UpdaterHelper, run against the updater stand-in (stubs/Updater, built beside
-    /// this assembly as updater.exe) copied to a folder of its own as updater\updater.exe. Program's
-    /// own probe (reading Updater\settings.ini from Application.StartupPath) runs only inside
-    /// Program.Main, so it is not driven here.
+    /// this assembly as updater.exe) copied to a folder of its own as updater\updater.exe; and
+    /// Program's own probe at the start, which reads Updater\settings.ini beside the program.
     /// </summary>
     [Collection("Neo")]
     public class UpdaterTests
@@ -47,6 +51,40 @@ namespace Neo.Forms.Tests
             {
                 helper.UpdaterPath = oldPath;
                 Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        [Fact]
+        public void TheStartOffersTheUpdateWhenItsAddressAnswersAndStartsTheUpdaterBesideTheProgram()
+        {
+            // The address of Updater\settings.ini answers here; the updater finds a new version.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(url);
+            server.Start();
+            server.BeginGetContext(request => server.EndGetContext(request).Response.Close(), null);
+            string dir = StartTests.ProgramDir(StartTests.RaldaVo, "raldavo");
+            try
+            {
+                // MONO_IOMAP creates files in the lower-case folder: the laid-out file is rewritten in place.
+                using (StreamWriter settings = new StreamWriter(File.Open(Path.Combine(dir, "Updater", "settings.ini"), FileMode.Truncate)))
+                    settings.Write("url=" + url + "\r\n");
+                File.WriteAllText(Path.Combine(dir, "updater", "settings.ini"), "exitcode=1\r\n");
+                string offer = new ResourceManager("labels", Assembly.Load("labels")).GetString("Program_str_UpdateAvailable");
+                Assert.Equal("MessageBoxForm " + offer, StartTests.Run(dir).Last());
+                string log = Path.Combine(dir, "updater", "updater.log");
+                Stopwatch waited = Stopwatch.StartNew();
+                while (File.ReadAllLines(log).Length < 2 && waited.ElapsedMilliseconds < 20000)
+                    Thread.Sleep(100);
+                Assert.Equal(new[] { "-checkforupdates -selfupdatefirst", "-selfupdatefirst" }, File.ReadAllLines(log));
+            }
+            finally
+            {
+                server.Close();
+                Directory.Delete(dir, true);
             }
         }
     }

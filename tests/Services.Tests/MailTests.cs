@@ -9,6 +9,10 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Core;
+using log4net.Repository.Hierarchy;
 using Xunit;
 
 namespace Services.Tests
@@ -90,6 +94,23 @@ namespace Services.Tests
         public void Dispose()
         {
             Receiver.Dispose();
+        }
+    }
+
+    /// <summary>The data-access error mail's template as the seed leaves it (MailFixture rewrites it).</summary>
+    public class SeededMailTests
+    {
+        [Fact]
+        public void AnErrorEntryReadsTheSeededErrorTemplateWithoutLoggingAnotherError()
+        {
+            MemoryAppender appender = new MemoryAppender();
+            Hierarchy log = (Hierarchy)log4net.LogManager.GetRepository(typeof(Log).Assembly);
+            BasicConfigurator.Configure(log, appender);
+            log.Root.Level = Level.Error;
+            CallContext.SetData("UserLogin", "admin");
+            using (new NHSession())
+                Log.Write("Seeded template " + Guid.NewGuid().ToString("N"), Log.ERROR);
+            Assert.DoesNotContain(appender.GetEvents(), e => e.RenderedMessage.Contains("Gen_MailConstant."));
         }
     }
 

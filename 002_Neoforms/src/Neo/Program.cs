@@ -81,6 +81,9 @@ namespace Neo
         [STAThread]
         static void Main(string[] args)
         {
+            // The log4net section of Neo.exe.config: where Log.Write's entries go.
+            log4net.Config.XmlConfigurator.Configure();
+
             if (args.Length > 0 && args[0] == "DEMO")
             {
                 _isDemo = true;

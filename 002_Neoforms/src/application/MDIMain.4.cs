@@ -166,6 +166,13 @@ namespace Neo.forms.application
                     case NAV_TRAINING_INBOX:
                         form = CreateInboxForm();
                         break;
+                    // The help pages and the forums are the maker's site's, as the training tool's.
+                    case NAV_HELP_MANUAL:
+                        form = new WebBrowserForm(Neo.Properties.Resources._16_BOOK_ICO, "www.dalbetro.com");
+                        break;
+                    case NAV_HELP_FAQ:
+                        form = new WebBrowserForm(Neo.Properties.Resources._16_INFORMATION_ICO, "www.dalbetro.com");
+                        break;
                     case NAV_HELP_SIM:
                         form = new Neo.forms.application.simulator.CreditSimulatorForm();
                         break;
@@ -212,6 +219,9 @@ namespace Neo.forms.application
                         // whose caption was clicked.
                         if (key.StartsWith("NAV_DALBETRO_CONFIGURATION_"))
                             form = new Neo.forms.application.administration.AdmItemsForm(caption);
+                        // Each forum of the help menu (an item of type "SG") is keyed NAV_FORUM_ and its ID.
+                        else if (key.StartsWith("NAV_FORUM_"))
+                            form = new WebBrowserForm(Neo.Properties.Resources._16_FORUM_ICO, "www.dalbetro.com");
                         break;
                 }
             }

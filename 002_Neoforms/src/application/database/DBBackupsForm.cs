@@ -121,7 +121,7 @@ namespace Neo.forms.application.database
         /// <summary>
         /// Lists the backups through the SQL Server service rather than System.IO, so the folder
         /// and the files are the ones the server sees. Any exception here leaves the grid with
-        /// whatever _auxFileTable holds.
+        /// the files listed so far, none when the server refuses the listing.
         /// </summary>
         private void InitializeData2()
         {
@@ -129,6 +129,16 @@ namespace Neo.forms.application.database
             _currentConnectionName = Program.GetAppSettingsValue("connName");
             _currentConnection = ConfigurationManager.ConnectionStrings[_currentConnectionName].ConnectionString;
             Program.ConnectionDataStruct conn = Program.GetConnectionDataStruct(_currentConnectionName);
+            _auxFileTable = new DataTable();
+
+            _auxFileTable.Columns.Add(Columns.Date, typeof(DateTime));
+            _auxFileTable.Columns.Add(Columns.Name);
+            _auxFileTable.Columns.Add(Columns.Path);
+            _auxFileTable.Columns.Add(Columns.Size);
+
+            _auxFileTable.Columns[Columns.Name].Caption = this.DBBackupsForm_lbl_column_Name;
+            _auxFileTable.Columns[Columns.Date].Caption = this.DBBackupsForm_lbl_column_Date;
+            _auxFileTable.Columns[Columns.Size].Caption = this.DBBackupsForm_lbl_column_Size;
             try
             {
                 connection = new SqlConnection(_currentConnection);
@@ -167,16 +177,6 @@ namespace Neo.forms.application.database
                 sqlCmd.Parameters.AddWithValue("@directoryValue", _backupPathFolder);
                 SqlDataReader rdr = sqlCmd.ExecuteReader();
                 string currentDBName = "";
-                _auxFileTable = new DataTable();
-
-                _auxFileTable.Columns.Add(Columns.Date, typeof(DateTime));
-                _auxFileTable.Columns.Add(Columns.Name);
-                _auxFileTable.Columns.Add(Columns.Path);
-                _auxFileTable.Columns.Add(Columns.Size);
-
-                _auxFileTable.Columns[Columns.Name].Caption = this.DBBackupsForm_lbl_column_Name;
-                _auxFileTable.Columns[Columns.Date].Caption = this.DBBackupsForm_lbl_column_Date;
-                _auxFileTable.Columns[Columns.Size].Caption = this.DBBackupsForm_lbl_column_Size;
 
                 using (rdr)
                 {

@@ -75,10 +75,9 @@ namespace Neo.forms.application.database
                 simulateMove();
 
                 cmd = new SqlCommand(" DECLARE @sRegistryValue nvarchar(4000), @RC int  EXEC @RC=master.dbo.xp_regread N'HKEY_LOCAL_MACHINE', @sRegistryKey, N'SQLPath', @sRegistryValue OUT, N'no output'  SELECT @sRegistryValue", myConnection);
-                // The server setting must contain a backslash (SERVER\INSTANCE). Without one,
-                // indexing [1] throws IndexOutOfRangeException, which the SqlException handler
-                // does not catch.
-                cmd.Parameters.AddWithValue("@sRegistryKey", @"SOFTWARE\Microsoft\Microsoft SQL Server\" + connectionStruct.SERVER.Split('\\')[1] + @"\SETUP");
+                // The instance part of SERVER\INSTANCE names the registry key; a server without
+                // one (host,port) gives its whole name.
+                cmd.Parameters.AddWithValue("@sRegistryKey", @"SOFTWARE\Microsoft\Microsoft SQL Server\" + connectionStruct.SERVER.Substring(connectionStruct.SERVER.IndexOf('\\') + 1) + @"\SETUP");
                 sBackupPath = cmd.ExecuteScalar().ToString() + @"\Backup\";
 
                 simulateMove();

@@ -168,32 +168,35 @@ namespace Neo.classes.integration
 				return -1;
 			}
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-
-				Stream stream = response.GetResponseStream();//response is HttpWebResponse
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+
+					Stream stream = response.GetResponseStream();//response is HttpWebResponse
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado = streamReader.ReadToEnd();
+
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return 1;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return 1;
+							}
 						}
 					}
 				}
+				else
+					return -1;
 			}
-			else
-				return -1;
 
 			return 0;
 		}
@@ -221,25 +224,28 @@ namespace Neo.classes.integration
 				return false;
 			}
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				Stream stream = response.GetResponseStream();//response is HttpWebResponse
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					Stream stream = response.GetResponseStream();//response is HttpWebResponse
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado = streamReader.ReadToEnd();
+
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -270,31 +276,34 @@ namespace Neo.classes.integration
 				return -1;
 			}
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				Stream stream = response.GetResponseStream();
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					Stream stream = response.GetResponseStream();
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado = streamReader.ReadToEnd();
+
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return 1;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return 1;
+							}
 						}
 					}
 				}
+				else
+					return -1;
 			}
-			else
-				return -1;
 
 			return 0;
 		}
@@ -320,25 +329,28 @@ namespace Neo.classes.integration
 				return false;
 			}
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				Stream stream = response.GetResponseStream();
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					Stream stream = response.GetResponseStream();
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado = streamReader.ReadToEnd();
+
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -372,35 +384,38 @@ namespace Neo.classes.integration
 			return -1;
 			}
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				Stream stream = response.GetResponseStream();
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					Stream stream = response.GetResponseStream();
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado = streamReader.ReadToEnd();
+
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							string Message = "";
-							string pattern = @"<message>\d*</message>";
-							r = new Regex(pattern);
-							mc = r.Matches(resultado.ToString());
-							if (mc.Count == 1)
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
 							{
-								Message = mc[0].Value.Replace("<message>","");
-								Message = Message.Replace("</message>","");
-								int Mensajes = 0;
-								int.TryParse(Message,out Mensajes);
-								return Mensajes;
+								string Message = "";
+								string pattern = @"<message>\d*</message>";
+								r = new Regex(pattern);
+								mc = r.Matches(resultado.ToString());
+								if (mc.Count == 1)
+								{
+									Message = mc[0].Value.Replace("<message>","");
+									Message = Message.Replace("</message>","");
+									int Mensajes = 0;
+									int.TryParse(Message,out Mensajes);
+									return Mensajes;
+								}
 							}
 						}
 					}
@@ -518,58 +533,61 @@ namespace Neo.classes.integration
 
 
 
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				Stream stream = response.GetResponseStream();//response is HttpWebResponse
-				StreamReader streamReader = new StreamReader(stream);
-				string resultado  = streamReader.ReadToEnd();
-
-				if (!string.IsNullOrEmpty(resultado))
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d+</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
-					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						int _status = 0;
-						int.TryParse(status,out _status);
-						_user.Status = _status;
-						if (_status == 1 || _status == 2)
-						{
-							string userID = "";
-							patron = @"<id_user>.*</id_user>";
-							r = new Regex(patron);
-							mc = r.Matches(resultado.ToString());
-							if (mc.Count == 1)
-							{
-								userID = mc[0].Value.Replace("<id_user>","");
-								userID = userID.Replace("</id_user>","");
-								userID = userID.Replace("<![CDATA[","");
-								userID = userID.Replace("]]>","");
-							}
-							_user.Status = _status;
-							_user.UserID = userID;
-						}
-						if (_status == -99)
-						{
-							patron = @"<message>.*</message>";
-							r = new Regex(patron);
-							mc = r.Matches(resultado.ToString());
-							string message = "";
+					Stream stream = response.GetResponseStream();//response is HttpWebResponse
+					StreamReader streamReader = new StreamReader(stream);
+					string resultado  = streamReader.ReadToEnd();
 
-							if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
+					{
+						string patron = @"<status>\d</status>|<status>-\d+</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
+						{
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							int _status = 0;
+							int.TryParse(status,out _status);
+							_user.Status = _status;
+							if (_status == 1 || _status == 2)
 							{
-								message = mc[0].Value.Replace("<message>","");
-								message = message.Replace("</message>","");
-								message = message.Replace("<![CDATA[","");
-								message = message.Replace("]]>","");
-								_user.Message = message;
+								string userID = "";
+								patron = @"<id_user>.*</id_user>";
+								r = new Regex(patron);
+								mc = r.Matches(resultado.ToString());
+								if (mc.Count == 1)
+								{
+									userID = mc[0].Value.Replace("<id_user>","");
+									userID = userID.Replace("</id_user>","");
+									userID = userID.Replace("<![CDATA[","");
+									userID = userID.Replace("]]>","");
+								}
+								_user.Status = _status;
+								_user.UserID = userID;
 							}
+							if (_status == -99)
+							{
+								patron = @"<message>.*</message>";
+								r = new Regex(patron);
+								mc = r.Matches(resultado.ToString());
+								string message = "";
+
+								if (mc.Count == 1)
+								{
+									message = mc[0].Value.Replace("<message>","");
+									message = message.Replace("</message>","");
+									message = message.Replace("<![CDATA[","");
+									message = message.Replace("]]>","");
+									_user.Message = message;
+								}
+							}
+							return _user;
 						}
-						return _user;
 					}
 				}
 			}
@@ -616,25 +634,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -672,25 +693,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -730,25 +754,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -783,25 +810,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -850,25 +880,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
@@ -905,25 +938,28 @@ namespace Neo.classes.integration
 
 
 
-			Stream stream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(stream,true);
-			string resultado  = streamReader.ReadToEnd();
-
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (response)
 			{
-				if (!string.IsNullOrEmpty(resultado))
+				Stream stream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(stream,true);
+				string resultado  = streamReader.ReadToEnd();
+
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
-					string patron = @"<status>\d</status>|<status>-\d</status>";
-					Regex r = new Regex(patron);
-					MatchCollection mc = r.Matches(resultado.ToString());
-					if (mc.Count == 1)
+					if (!string.IsNullOrEmpty(resultado))
 					{
-						string status = "";
-						status = mc[0].Value.Replace("<status>","");
-						status = status.Replace("</status>","");
-						if (status == "1")
+						string patron = @"<status>\d</status>|<status>-\d</status>";
+						Regex r = new Regex(patron);
+						MatchCollection mc = r.Matches(resultado.ToString());
+						if (mc.Count == 1)
 						{
-							return true;
+							string status = "";
+							status = mc[0].Value.Replace("<status>","");
+							status = status.Replace("</status>","");
+							if (status == "1")
+							{
+								return true;
+							}
 						}
 					}
 				}
