@@ -155,7 +155,7 @@ namespace Services.Tests
             Assert.Equal(new List<string> { "admin@localhost" }, mail.To);
             string expectedSubject = subject.Replace("$appName", "raldavo");
             Assert.Contains("Subject: " + expectedSubject + "\r\n", mail.Text);
-            Assert.Contains("COMPANY: Integra<br>In integradbaccess.Core.GenericDao", mail.Text);
+            Assert.Contains("COMPANY: CALNEREN<br>In integradbaccess.Core.GenericDao", mail.Text);
             Assert.Contains("user admin (Administrador . ID: 1)", mail.Text);
             Assert.Contains("NoSuchProperty", mail.Text);
 
