@@ -9,6 +9,10 @@ using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using integradbaccess.util;
 using IntegraDBAccess.Core;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Core;
+using log4net.Repository.Hierarchy;
 using Xunit;
 
 namespace Services.Tests
@@ -93,6 +97,23 @@ namespace Services.Tests
         }
     }
 
+    /// <summary>The data-access error mail's template as the seed leaves it (MailFixture rewrites it).</summary>
+    public class SeededMailTests
+    {
+        [Fact]
+        public void AnErrorEntryReadsTheSeededErrorTemplateWithoutLoggingAnotherError()
+        {
+            MemoryAppender appender = new MemoryAppender();
+            Hierarchy log = (Hierarchy)log4net.LogManager.GetRepository(typeof(Log).Assembly);
+            BasicConfigurator.Configure(log, appender);
+            log.Root.Level = Level.Error;
+            CallContext.SetData("UserLogin", "admin");
+            using (new NHSession())
+                Log.Write("Seeded template " + Guid.NewGuid().ToString("N"), Log.ERROR);
+            Assert.DoesNotContain(appender.GetEvents(), e => e.RenderedMessage.Contains("Gen_MailConstant."));
+        }
+    }
+
     public class MailTests : IClassFixture<MailFixture>
     {
         readonly SmtpReceiver receiver;
@@ -134,7 +155,7 @@ namespace Services.Tests
             Assert.Equal(new List<string> { "admin@localhost" }, mail.To);
             string expectedSubject = subject.Replace("$appName", "raldavo");
             Assert.Contains("Subject: " + expectedSubject + "\r\n", mail.Text);
-            Assert.Contains("COMPANY: Integra<br>In integradbaccess.Core.GenericDao", mail.Text);
+            Assert.Contains("COMPANY: CALNEREN<br>In integradbaccess.Core.GenericDao", mail.Text);
             Assert.Contains("user admin (Administrador . ID: 1)", mail.Text);
             Assert.Contains("NoSuchProperty", mail.Text);
 
