@@ -147,21 +147,14 @@ namespace Neo.Forms.Tests
         [Fact]
         public void AnAdministrationItemAddedIsListedUnderItsTypeAndDeletableOnlyWhenUnused()
         {
-            TestSession.Start();
             string name = "Rol " + DateTime.Now.Ticks;
             Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_ADMINISTRATION_PROJECTS);
             try
             {
                 AdmItemsForm form = main.MdiChildren.OfType<AdmItemsForm>().Single();
-                UltraToolbarsManager bar = (UltraToolbarsManager)Field(form, "ultraToolbarsManager1");
-                ((ComboBoxTool)bar.Tools["cmbAdmItems"]).Value = "TR";
+                UltraToolbarsManager bar = Roles(form);
                 System.Reflection.MethodInfo click = typeof(AdmItemsForm).GetMethod("ultraToolbarsManager1_ToolClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                Dismissing(() => click.Invoke(form, new object[] { bar, new ToolClickEventArgs(bar.Tools["btnAdd"], null) }), new List<string>(), dialog =>
-                {
-                    ((ZalnoTra.NeoTextBox)dialog.Controls.Find("tbName", true).Single()).Text = name;
-                    // Clicked once this tick is over, so the messages it may show are closed too.
-                    dialog.BeginInvoke((Action)(() => Find<Button>(dialog, "btnAccept").PerformClick()));
-                });
+                Naming(form, bar, "btnAdd", name);
                 ZalnoTra.NeoUltraExplorer explorer = (ZalnoTra.NeoUltraExplorer)Field(form, "neoUltraExplorer1");
                 Infragistics.Win.UltraWinTree.UltraTreeNode node = explorer.explorerTree.RootNodes[0].Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Single(n => n.Text == name);
                 int id = Convert.ToInt32(node.Tag);
@@ -178,6 +171,49 @@ namespace Neo.Forms.Tests
                 Dismissing(() => click.Invoke(form, new object[] { bar, new ToolClickEventArgs(bar.Tools["btnDelete"], null) }), new List<string>());
                 using (new NHSession()) Assert.Null(new Gen_AdministrationItemDao().GetEncryptedOrNot(id));
                 Assert.DoesNotContain(explorer.explorerTree.RootNodes[0].Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>(), n => n.Text == name);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        /// <summary>The form's toolbar, the project roles (type TR) chosen in it.</summary>
+        private static UltraToolbarsManager Roles(AdmItemsForm form)
+        {
+            UltraToolbarsManager bar = (UltraToolbarsManager)Field(form, "ultraToolbarsManager1");
+            ((ComboBoxTool)bar.Tools["cmbAdmItems"]).Value = "TR";
+            return bar;
+        }
+
+        /// <summary>The tool's item dialog (add, or edit of the selected item) given the name and accepted.</summary>
+        private static void Naming(AdmItemsForm form, UltraToolbarsManager bar, string tool, string name)
+        {
+            Dismissing(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools[tool], null)), new List<string>(), dialog =>
+            {
+                ((ZalnoTra.NeoTextBox)dialog.Controls.Find("tbName", true).Single()).Text = name;
+                // Clicked once this tick is over, so the messages it may show are closed too.
+                dialog.BeginInvoke((Action)(() => Find<Button>(dialog, "btnAccept").PerformClick()));
+            });
+        }
+
+        [Fact]
+        public void TwoItemsOfATypeAreListedByNameAndOneIsRenamed()
+        {
+            string name = "Rol " + DateTime.Now.Ticks;
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_ADMINISTRATION_PROJECTS);
+            try
+            {
+                AdmItemsForm form = main.MdiChildren.OfType<AdmItemsForm>().Single();
+                UltraToolbarsManager bar = Roles(form);
+                Naming(form, bar, "btnAdd", name + " B");
+                Naming(form, bar, "btnAdd", name + " A");
+                ZalnoTra.NeoUltraExplorer explorer = (ZalnoTra.NeoUltraExplorer)Field(form, "neoUltraExplorer1");
+                explorer.explorerTree.RootNodes[0].Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Single(n => n.Text == name + " B").Selected = true;
+                Naming(form, bar, "btnEdit", name + " C");
+                explorer.explorerTree.RootNodes[0].Selected = true;
+                List<string> listed = explorer.explorerGrid.Grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Select(r => r.Cells["Name"].Text).Where(n => n.StartsWith(name)).ToList();
+                Assert.Equal(new[] { name + " A", name + " C" }, listed);
             }
             finally
             {
@@ -225,6 +261,29 @@ namespace Neo.Forms.Tests
                 Find<Button>(form, "btnCalculate").PerformClick();
                 // A new company gets 65 a head.
                 Assert.Equal(780m, Convert.ToDecimal(credit.Value));
+            }
+        }
+
+        [Fact]
+        public void CreditSimulatorsSecondRunAddsNoNewSitesThatWereNotEntered()
+        {
+            TestSession.Start();
+            // The first run's options are saved; the second run starts from them.
+            using (CreditSimulatorForm form = new CreditSimulatorForm())
+            {
+                form.Show();
+                Find<UltraNumericEditor>(form, "txtBoxNumEmployees").Value = 12;
+                Find<Button>(form, "btnCalculate").PerformClick();
+            }
+            using (CreditSimulatorForm form = new CreditSimulatorForm())
+            {
+                form.Show();
+                Find<UltraNumericEditor>(form, "txtBoxTrainingQuota").Value = 10000;
+                Find<UltraNumericEditor>(form, "txtBoxNumEmployees").Value = 30;
+                Find<UltraCheckEditor>(form, "checkNewCompany").Checked = false;
+                Find<Button>(form, "btnCalculate").PerformClick();
+                // 30 employees get 75 % of the quota, and no new account or centre was entered.
+                Assert.Equal(7500m, Convert.ToDecimal(Find<UltraNumericEditor>(form, "ultraNumericEditorCredit").Value));
             }
         }
     }

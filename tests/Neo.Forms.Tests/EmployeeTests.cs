@@ -208,7 +208,8 @@ namespace Neo.Forms.Tests
 
                 List<Orh_Emp_Employee> accepted = null;
                 dialog.EmployeesAccepted += (o, e) => accepted = e.SelectedEmpsList;
-                node.CheckedState = CheckState.Checked;
+                // The node as the tree shows it, ticked as a click does.
+                Assert.Equal(1, Tick(Field<NeoUltraTree>(dialog, "neoUltraTree1").treeView, n => n == node));
                 Field<Button>(dialog, "btnAccept").PerformClick();
                 Assert.Equal(emp.ID, accepted.Single().ID);
             }

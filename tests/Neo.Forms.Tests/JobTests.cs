@@ -172,6 +172,8 @@ namespace Neo.Forms.Tests
                 Assert.Equal(half, ranked.Rows[1]["EmpID"]);
                 Assert.Equal("100 %", ranked.Rows[0]["EmpScorePercentage"]);
                 Assert.Equal("50 %", ranked.Rows[1]["EmpScorePercentage"]);
+                // The photo column draws the photo.
+                Assert.IsAssignableFrom<Image>(((DataGridView)Field<UltraGrid>(form, "ultraGrid1")).Rows[0].Cells["Image"].FormattedValue);
             }
         }
 
@@ -251,6 +253,42 @@ namespace Neo.Forms.Tests
                 ZalnoTra.NeoUltraGrid plan = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridDevelopmentPlan");
                 Assert.Contains(plan.Rows.Cast<UltraGridRow>(), r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp
                     && Convert.ToString(r.Cells["Description"].Value) == "Curso de fresado CNC" && Convert.ToString(r.Cells["ExpectedResults"].Value) == "Programa solo");
+                TestSession.Answering(() => form.Close(), null);
+            }
+        }
+
+        /// <summary>A left click on the cell, as the mouse gives it to the grid.</summary>
+        private static void ClickCell(DataGridView grid, int row, string column)
+        {
+            Application.DoEvents();
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string raise in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { raise == "OnClick" ? (EventArgs)click : click });
+        }
+
+        [Fact]
+        public void TwoCompetencesTickedInTheDevelopmentPlanAreBothSaved()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Soldador " + tick, "Iker", "Plan " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            foreach (string name in new[] { "Soldadura ", "Corte " })
+                Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", SeedCompetence(name + tick), job);
+            using (Neo.forms.orh.development.DevelopmentPlanDalbetroForm form = new Neo.forms.orh.development.DevelopmentPlanDalbetroForm())
+            {
+                // Wide enough to show the Include column whole, as a user's screen does.
+                form.Width = 1600;
+                form.Show();
+                Application.DoEvents();
+                ZalnoTra.NeoUltraGrid plan = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGrid1");
+                Func<UltraGridRow[]> mine = () => plan.Rows.Cast<UltraGridRow>().Where(r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp).ToArray();
+                foreach (UltraGridRow row in mine()) ClickCell(plan.Grid, row.Index, "Include");
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager bar = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                TestSession.Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(bar.Tools["btnSave"], null)), null);
+                // Bound again from what was stored.
+                Assert.Equal(new[] { true, true }, mine().Select(r => (bool)r.Cells["Include"].Value));
                 TestSession.Answering(() => form.Close(), null);
             }
         }

@@ -78,7 +78,7 @@ namespace Neo.Forms.Tests
         }
 
         /// <summary>A new project typed into ProjectForm, opened from the portfolio's "add project" with the root selected.</summary>
-        private static ProjectForm NewProject(MDIMain main, projectStruct portfolio, string acronym)
+        private static ProjectForm NewProject(MDIMain main, projectStruct portfolio, string acronym, Action<ProjectForm> more = null)
         {
             int center = CenterID(); // before the form fills its centre list
             UltraTree tree = Tree(portfolio);
@@ -96,8 +96,20 @@ namespace Neo.Forms.Tests
                 new TreeDialog.ParticipantsProjectsAcceptEventArgs(new List<string> { admin.Surname + "," + admin.Name + "|" + admin.ID }));
             UltraGridRow row = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Rows[0];
             row.Cells["Responsible"].Value = true;
+            if (more != null) more(form);
             Call(form, "ultraToolbarsManager1_buttonSaveClick", false);
             return form;
+        }
+
+        /// <summary>The employees ticked, among the active ones, in the picker the participants' Add opens, and accepted.</summary>
+        private static void PickParticipants(Form form, params int[] employees)
+        {
+            TestSession.Answering(() => Call(form, "neoUltraGridParticipants_addParticipant", null, EventArgs.Empty), dialog =>
+            {
+                UltraTree tree = ((ZalnoTra.NeoUltraTree)Field(dialog, "neoUltraTree1")).treeView;
+                Assert.Equal(employees.Length, Tick(tree, n => employees.Any(id => n.Tag.ToString() == "A|" + id)));
+                ((Button)Field(dialog, "btnAccept")).PerformClick();
+            });
         }
 
         /// <summary>A unique acronym, so each run makes rows of its own.</summary>
@@ -171,6 +183,98 @@ namespace Neo.Forms.Tests
                 string acronym = Unique("T13A");
                 ProjectID(NewProject(main, portfolio, acronym));
                 Assert.Contains(AllNodes(Tree(portfolio).Nodes), n => n.Text.Contains(acronym));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ParticipantsTickedInThePickerAreSavedWithTheirCostPerHour()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                Dictionary<int, int> costs = new Dictionary<int, int>();
+                foreach (string surname in new[] { "Costa", "Cuesta" })
+                {
+                    Orh_Emp_Employee e = new Orh_Emp_Employee { Code = Unique("T25"), Name = "Ana", Surname = surname, Status = 'A' };
+                    using (new NHSession()) new Orh_Emp_EmployeeDao().Save(e);
+                    costs[e.ID] = 30 + costs.Count * 15;
+                }
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                int project = ProjectID(NewProject(main, portfolio, Unique("T25P"), form =>
+                {
+                    PickParticipants(form, costs.Keys.ToArray());
+                    foreach (UltraGridRow row in ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Rows)
+                    {
+                        int id = Convert.ToInt32(row.Cells["IDEmployee"].Value);
+                        if (costs.ContainsKey(id)) row.Cells["CostPerHour"].Value = costs[id];
+                    }
+                }));
+                using (new NHSession())
+                    foreach (KeyValuePair<int, int> cost in costs)
+                        Assert.Equal(cost.Value, new R_ActionPlanItem_EmployeeDao().Load(new R_ActionPlanItem_Employee.DomainObjectID(project, cost.Key)).CostPerHour);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void AProjectInExecutionOpensOnItsPlanningTabWithItsDates()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                int id = ProjectID(NewProject(main, main.MdiChildren.OfType<projectStruct>().Single(), Unique("T25E")));
+                Prj_ActionPlanItem project;
+                using (new NHSession())
+                {
+                    project = new Prj_ActionPlanItemDao().Load(id);
+                    project.State = 'E';
+                    new Prj_ActionPlanItemDao().Update(project);
+                }
+                // As the portfolio's edit opens it.
+                ProjectForm form = new ProjectForm(project);
+                form.MdiParent = main;
+                form.Tag = "Edit-" + id;
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("PLANING", ((Infragistics.Win.UltraWinTabControl.UltraTabControl)Field(form, "ultraTabControl1")).SelectedTab.Key);
+                Assert.Equal(new DateTime(2025, 3, 1), ((ZalnoTra.NeoDatePickerInfragistics)Field(form, "neoDatePickerInfragisticsStarDate")).Value);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        /// <summary>The items a form's toolbars show, menus' entries included.</summary>
+        private static IEnumerable<ToolStripItem> Shown(Form form, string dockArea)
+        {
+            return ((Control)Field(form, dockArea)).Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>())
+                .SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? ((ToolStripDropDownItem)i).DropDownItems.Cast<ToolStripItem>() : new ToolStripItem[0]));
+        }
+
+        [Fact]
+        public void ThePortfoliosItemActionsAndTheProjectsSaveShowWhatTheyDo()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                ToolStripDropDownItem actions = Shown(portfolio, "_projectStruct_Toolbars_Dock_Area_Top").OfType<ToolStripDropDownItem>()
+                    .Single(i => i.Text == (string)Field(portfolio, "projectStruct_btn_btnItemActions"));
+                List<string> entries = actions.DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text).ToList();
+                Assert.Equal(entries.Count, entries.Distinct().Count());
+
+                ProjectForm form = NewProject(main, portfolio, Unique("T23S"));
+                ToolStripItem save = Shown(form, "_ProjectForm_Fill_Panel_Toolbars_Dock_Area_Top").Single(i => i.ToolTipText == (string)Field(form, "ProjectForm_ultraToolbarsManager1_btnSave_ToolTip"));
+                Assert.Equal(Field(form, "ProjectForm_ultraToolbarsManager1_btnSave"), save.Text);
+                Assert.NotEqual(ToolStripItemDisplayStyle.Image, save.DisplayStyle);
             }
             finally
             {
@@ -398,6 +502,31 @@ namespace Neo.Forms.Tests
                 Assert.NotEqual("ProjectEmployeeForm-0", card.Tag.ToString());
                 System.Data.DataTable list = (System.Data.DataTable)Field(participants, "_employeeTable");
                 Assert.Contains(list.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Any(v => v.ToString().Contains(name)));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheParticipantsSearchBoxAsksForTextWhenEmptyAndSearchesWhatIsTyped()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PA_PARTICIPANTS_CURRENT);
+            try
+            {
+                ProjectEmployeeStruct participants = main.MdiChildren.OfType<ProjectEmployeeStruct>().Single();
+                Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbar = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(participants, "explorerToolbar");
+                Infragistics.Win.UltraWinToolbars.ToolClickEventArgs search = new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbar.Tools["btnSearch"], null);
+                // The box the toolbar shows, typed into as a user does.
+                ToolStripTextBox box = ((Control)Field(participants, "_ProjectEmployeeStruct_Toolbars_Dock_Area_Top")).Controls
+                    .OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripTextBox>()).Single();
+                Assert.True(box.Width > 0);
+                Messages.Clear();
+                Call(participants, "explorerToolbar_ToolClick", toolbar, search);
+                box.Text = "zz" + Unique("none");
+                Call(participants, "explorerToolbar_ToolClick", toolbar, search);
+                Assert.Equal(new[] { Field(participants, "ProjectEmployeeStruct_str_strEnterTextToSearch"), Field(participants, "ProjectEmployeeStruct_str_strNoMatchesFound") }, Messages);
             }
             finally
             {

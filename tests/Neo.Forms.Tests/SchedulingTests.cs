@@ -180,6 +180,28 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheMassiveAssignmentsTimeEditorsTakeHoursAndMinutes()
+        {
+            TestSession.Start();
+            WorkingHoursSchedulingForm form = OpenPlanning(NewCentre("M" + DateTime.Now.Ticks % 100000000)[0]);
+            try
+            {
+                ((Infragistics.Win.UltraWinTabControl.UltraTabControl)Field(form, "ultraTabControlRight")).Tabs["Assignment"].Selected = true;
+                Application.DoEvents();
+                ZalnoTra.NeoTimePicker from = (ZalnoTra.NeoTimePicker)Field(form, "neoTimePickerFrom1");
+                DateTimePicker box = (DateTimePicker)Field(from, "ultraDateTimeEditor1");
+                // Typed into the box as a user does.
+                box.Text = "08:30";
+                Assert.Equal("08:30", box.Text);
+                Assert.Equal(new TimeSpan(8, 30, 0), from.Value.TimeOfDay);
+            }
+            finally
+            {
+                Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
         public void PlanningInAClosedWeekIsRefused()
         {
             TestSession.Start();

@@ -54,6 +54,24 @@ namespace Neo.Forms.Tests
             return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        /// <summary>Ticks, as a click on its box does, each node the tree shows that matches; returns how many.</summary>
+        public static int Tick(Infragistics.Win.UltraWinTree.UltraTree tree, Func<Infragistics.Win.UltraWinTree.UltraTreeNode, bool> which)
+        {
+            Assert.True(tree.CheckBoxes);
+            List<TreeNode> ticked = Shown(((TreeView)tree).Nodes).Where(t => which((Infragistics.Win.UltraWinTree.UltraTreeNode)t.Tag)).ToList();
+            foreach (TreeNode t in ticked) t.Checked = true;
+            return ticked.Count;
+        }
+
+        private static IEnumerable<TreeNode> Shown(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode t in nodes)
+            {
+                yield return t;
+                foreach (TreeNode c in Shown(t.Nodes)) yield return c;
+            }
+        }
+
         /// <summary>MDIMain shown, with the key's job opened through its ManageNavigation, as a click on its tool opens it.</summary>
         public static MDIMain OpenMain(string key)
         {

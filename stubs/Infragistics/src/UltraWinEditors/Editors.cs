@@ -67,6 +67,8 @@ namespace Infragistics.Win.UltraWinEditors
             return !e.Cancel;
         }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Nullable) isNull = string.IsNullOrEmpty(Text); }
+        // A null value keeps the box empty: NumericUpDown writes its value (at least its minimum) back whenever it updates the box.
+        protected override void UpdateEditText() { if (isNull) base.Text = ""; else base.UpdateEditText(); }
         // ValueChanged's listeners read the new value in Text, as the editor shows it.
         protected override void OnValueChanged(EventArgs e) { UpdateEditText(); base.OnValueChanged(e); }
     }
@@ -78,7 +80,18 @@ namespace Infragistics.Win.UltraWinEditors
         public SpinIncrementInfo SpinIncrement { get; } = new SpinIncrementInfo();
         public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public Infragistics.Win.ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
-        public string MaskInput { get; set; }
+        private string mask;
+        /// <summary>A mask of hours and minutes ("{LOC}hh:mm") edits the time with spin buttons.</summary>
+        public string MaskInput
+        {
+            get { return mask; }
+            set
+            {
+                mask = value;
+                string f = (value ?? "").Replace("{LOC}", "");
+                if (f.Contains("hh") && !f.Contains("dd")) { Format = DateTimePickerFormat.Custom; CustomFormat = f.Replace("hh", "HH"); ShowUpDown = true; }
+            }
+        }
         public void SelectAll() { Focus(); }
     }
 

@@ -201,6 +201,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            // The bound table's columns were removed or rebuilt: its sort drops the old columns and finds the new ones by key.
+            if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded && Band != null) { Band.SortedColumns.ApplySort(); return; }
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < watched.Count)
             {
                 UltraGridRow row = FindRow(watched[e.NewIndex]);
@@ -322,6 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
             Type want = col.Style == ColumnStyle.Button ? typeof(DataGridViewButtonColumn)
                 : col.ValueList != null || col.Style == ColumnStyle.DropDownList || col.Style == ColumnStyle.DropDown || col.Style == ColumnStyle.DropDownValidate ? typeof(DataGridViewComboBoxColumn)
                 : col.Style == ColumnStyle.CheckBox || (col.Style == ColumnStyle.Default && (col.DataType == typeof(bool) || col.DataType == typeof(bool?))) ? typeof(DataGridViewCheckBoxColumn)
+                : typeof(Image).IsAssignableFrom(col.DataType) ? typeof(DataGridViewImageColumn)
                 : typeof(DataGridViewTextBoxColumn);
             DataGridViewColumn g = base.Columns.Contains(col.Key) ? base.Columns[col.Key] : null;
             if (g == null || g.GetType() != want)
@@ -335,6 +338,8 @@ namespace Infragistics.Win.UltraWinGrid
                 base.Columns.Insert(at, n);
                 g = n;
             }
+            DataGridViewImageColumn image = g as DataGridViewImageColumn;
+            if (image != null) image.ImageLayout = DataGridViewImageCellLayout.Zoom;
             DataGridViewComboBoxColumn combo = g as DataGridViewComboBoxColumn;
             if (combo != null)
             {
@@ -491,6 +496,13 @@ namespace Infragistics.Win.UltraWinGrid
             if (c != null && CellChange != null) CellChange(this, new CellEventArgs(c));
             if (CurrentCell is DataGridViewComboBoxCell && c != null && CellListSelect != null) CellListSelect(this, new CellEventArgs(c));
             if (CurrentCell is DataGridViewCheckBoxCell || CurrentCell is DataGridViewComboBoxCell) CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        // Mono toggles a check box after the click events and reports no pending change: the click is committed as it lands.
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            if (CurrentCell is DataGridViewCheckBoxCell && IsCurrentCellInEditMode) EndEdit();
         }
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)

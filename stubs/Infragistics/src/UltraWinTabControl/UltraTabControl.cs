@@ -157,6 +157,13 @@ namespace Infragistics.Win.UltraWinTabControl
             if (SelectedTabChanged != null) SelectedTabChanged(this, new SelectedTabChangedEventArgs(prev, now));
         }
 
+        /// <summary>A tab selected before the control is created is reported when it is: Mono's TabControl reports none before.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            RaiseIfChanged();
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);

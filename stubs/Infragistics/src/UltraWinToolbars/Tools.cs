@@ -121,12 +121,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class TextBoxTool : ToolBase
     {
-        private string text;
+        private string text = "";
         public TextBoxTool(string key) : base(key) { }
         public string Text
         {
             get { TextBoxTool r = Root as TextBoxTool; return r != null && r != this ? r.Text : text; }
-            set { TextBoxTool r = Root as TextBoxTool; if (r != null && r != this) r.Text = value; else text = value; }
+            set { TextBoxTool r = Root as TextBoxTool; if (r != null && r != this) r.Text = value; else text = value ?? ""; }
         }
     }
 

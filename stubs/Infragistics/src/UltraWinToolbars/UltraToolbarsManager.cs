@@ -244,6 +244,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 item.ToolTipText = sp.ToolTipText;
                 if (!(item is ToolStripControlHost)) item.Text = caption;
                 Image img = Appearance.ImageOf(sp.AppearancesSmall.Appearance.Image) ?? Appearance.ImageOf(sp.AppearancesLarge.Appearance.Image);
+                if (DrawsNothing(img)) img = null;
                 ToolDisplayStyle ds = t.InstanceProps.DisplayStyle != ToolDisplayStyle.DefaultForToolType ? t.InstanceProps.DisplayStyle : sp.DisplayStyle;
                 if (img != null && ds != ToolDisplayStyle.TextOnlyAlways && !(inMenu && ds == ToolDisplayStyle.TextOnlyInMenus)) item.Image = img;
                 item.DisplayStyle = ds == ToolDisplayStyle.TextOnlyAlways || item.Image == null ? ToolStripItemDisplayStyle.Text
@@ -275,8 +276,9 @@ namespace Infragistics.Win.UltraWinToolbars
             TextBoxTool text = t as TextBoxTool;
             if (text != null)
             {
-                ToolStripTextBox box = new ToolStripTextBox { Text = text.Text ?? "" };
-                if (t.InstanceProps.Width > 0) box.Width = t.InstanceProps.Width;
+                ToolStripTextBox box = new ToolTextBox { Text = text.Text };
+                int width = t.InstanceProps.Width > 0 ? t.InstanceProps.Width : t.SharedProps.Width;
+                if (width > 0) box.Control.Width = width;
                 box.TextChanged += (s, e) => { text.Text = box.Text; RaiseToolValueChanged(t); };
                 box.KeyDown += (s, e) => RaiseKeyDown(t, e);
                 return box;
@@ -291,6 +293,23 @@ namespace Infragistics.Win.UltraWinToolbars
             }
             else item.Click += (s, e) => RaiseToolClick(t);
             return item;
+        }
+
+        /// <summary>An image whose every pixel is transparent (the resources' blank placeholder) shows nothing: its tool shows its caption.</summary>
+        private static bool DrawsNothing(Image image)
+        {
+            Bitmap b = image as Bitmap;
+            if (b == null) return false;
+            for (int x = 0; x < b.Width; x++)
+                for (int y = 0; y < b.Height; y++)
+                    if (b.GetPixel(x, y).A != 0) return false;
+            return true;
+        }
+
+        /// <summary>The text box tool on a strip: Mono sizes a ToolStripTextBox to nothing, so it takes its box's width.</summary>
+        private class ToolTextBox : ToolStripTextBox
+        {
+            public override Size GetPreferredSize(Size constrainingSize) { return new Size(Control.Width, base.GetPreferredSize(constrainingSize).Height); }
         }
 
         private void RaiseKeyDown(ToolBase t, KeyEventArgs e)

@@ -249,7 +249,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTree()
         {
-            Nodes = new TreeNodesCollection(base.Nodes, null);
+            nodes = new TreeNodesCollection(base.Nodes, null);
             SelectedNodes = new SelectedNodesCollection(this);
             over.Changed = ApplyOverride;
             HideSelection = false;
@@ -266,7 +266,17 @@ namespace Infragistics.Win.UltraWinTree
         public event EventHandler SelectionDragStart;
 
         private TreeNodesCollection nodes;
-        public new TreeNodesCollection Nodes { get { return nodes; } set { if (value != null) nodes = value; } }
+        /// <summary>Nodes handed over as a collection (a generator's, under a throwaway parent) become the tree's roots.</summary>
+        public new TreeNodesCollection Nodes
+        {
+            get { return nodes; }
+            set
+            {
+                if (value == null || value == nodes) return;
+                nodes.Clear();
+                foreach (UltraTreeNode n in value) { n.Node.Remove(); nodes.Add(n); }
+            }
+        }
         public Override Override { get { return over; } set { } }
         public SelectedNodesCollection SelectedNodes { get; private set; }
         public SelectionBehavior SelectionBehavior { get; set; }

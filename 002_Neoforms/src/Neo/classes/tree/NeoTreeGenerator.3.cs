@@ -269,7 +269,7 @@ namespace Neo.classes.tree
                         employeeNode.Text = employee.Surname + ", " + employee.Name;
                         employeeNode.LeftImages.Add(photoInProcess);
                         employeeNode.Tag = "E|" + employee.ID;
-                        employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                        employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
                         initialLetterNode.Nodes.Add(employeeNode);
                     }
                 }
@@ -309,7 +309,7 @@ namespace Neo.classes.tree
                         employeeNode.Text = employee.Surname + ", " + employee.Name;
                         employeeNode.LeftImages.Add(photoInProcess);
                         employeeNode.Tag = "E|" + employee.ID;
-                        employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                        employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
                         initialLetterNode.Nodes.Add(employeeNode);
                     }
                 }
@@ -391,7 +391,7 @@ namespace Neo.classes.tree
                        employeeNode.Text = fullName;
                        employeeNode.LeftImages.Add(photoInProcess);
                        employeeNode.Tag = "P|" + employeeID;
-                       employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                       employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
                        projectParticipantsNode.Nodes.Add(employeeNode);
                    }
                }  
@@ -443,7 +443,7 @@ namespace Neo.classes.tree
                         // below use "E|". Consumers of this tree rely on the prefix to tell the
                         // two groups apart.
                         employeeNode.Tag = "A|" + employee.ID;
-                        employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                        employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
                         initialLetterNode.Nodes.Add(employeeNode);
                     }
                 }
@@ -485,7 +485,7 @@ namespace Neo.classes.tree
                         employeeNode.Text = employee.Surname + ", " + employee.Name;
                         employeeNode.LeftImages.Add(photoInProcess);
                         employeeNode.Tag = "E|" + employee.ID;
-                        employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                        employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
 
                         initialLetterNode.Nodes.Add(employeeNode);
                     }
@@ -545,7 +545,7 @@ namespace Neo.classes.tree
                         // The key is the bare employee ID, so a node can be found by ID. This
                         // relies on each employee appearing under only one initial.
                         employeeNode.Key = employee.ID.ToString();
-                        employeeNode.Override.NodeStyle = NodeStyle.Standard;
+                        employeeNode.Override.NodeStyle = NodeStyle.CheckBox;
                         initialLetterNode.Nodes.Add(employeeNode);
                     }
                 }
