@@ -257,16 +257,6 @@ namespace Neo.Forms.Tests
             }
         }
 
-        /// <summary>A left click on the cell, as the mouse gives it to the grid.</summary>
-        private static void ClickCell(DataGridView grid, int row, string column)
-        {
-            Application.DoEvents();
-            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-            foreach (string raise in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
-                typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { raise == "OnClick" ? (EventArgs)click : click });
-        }
-
         [Fact]
         public void TwoCompetencesTickedInTheDevelopmentPlanAreBothSaved()
         {

@@ -94,8 +94,8 @@ namespace Neo.Forms.Tests
             Orh_Emp_Employee admin = Program.User.Employee;
             Call(form, "MDITree_ParticipantsProjectsAccepted", null,
                 new TreeDialog.ParticipantsProjectsAcceptEventArgs(new List<string> { admin.Surname + "," + admin.Name + "|" + admin.ID }));
-            UltraGridRow row = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Rows[0];
-            row.Cells["Responsible"].Value = true;
+            // Ticked as a user's click does.
+            ClickCell(((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Grid, 0, "Responsible");
             if (more != null) more(form);
             Call(form, "ultraToolbarsManager1_buttonSaveClick", false);
             return form;

@@ -72,6 +72,16 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>A left click on the cell, as the mouse gives it to the grid.</summary>
+        public static void ClickCell(DataGridView grid, int row, string column)
+        {
+            Application.DoEvents();
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string raise in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { raise == "OnClick" ? (EventArgs)click : click });
+        }
+
         /// <summary>MDIMain shown, with the key's job opened through its ManageNavigation, as a click on its tool opens it.</summary>
         public static MDIMain OpenMain(string key)
         {

@@ -505,10 +505,11 @@ namespace Infragistics.Win.UltraWinGrid
             if (CurrentCell is DataGridViewCheckBoxCell && IsCurrentCellInEditMode) EndEdit();
         }
 
-        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        // A cell's click is reported once the click is done, as the grid's comes after its editor's: Mono's CellClick comes before a check box toggles.
+        protected override void OnCellMouseUp(DataGridViewCellMouseEventArgs e)
         {
-            base.OnCellClick(e);
-            UltraGridCell c = e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
+            base.OnCellMouseUp(e);
+            UltraGridCell c = e.Button == MouseButtons.Left && e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
             if (c == null) return;
             if (ClickCell != null) ClickCell(this, new ClickCellEventArgs(c));
             if (ClickCellButton != null && (c.Column.Style == ColumnStyle.Button || c.Column.Style == ColumnStyle.EditButton)) ClickCellButton(this, new CellEventArgs(c));
