@@ -54,6 +54,34 @@ namespace Neo.Forms.Tests
             return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        /// <summary>Ticks, as a click on its box does, each node the tree shows that matches; returns how many.</summary>
+        public static int Tick(Infragistics.Win.UltraWinTree.UltraTree tree, Func<Infragistics.Win.UltraWinTree.UltraTreeNode, bool> which)
+        {
+            Assert.True(tree.CheckBoxes);
+            List<TreeNode> ticked = Shown(((TreeView)tree).Nodes).Where(t => which((Infragistics.Win.UltraWinTree.UltraTreeNode)t.Tag)).ToList();
+            foreach (TreeNode t in ticked) t.Checked = true;
+            return ticked.Count;
+        }
+
+        private static IEnumerable<TreeNode> Shown(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode t in nodes)
+            {
+                yield return t;
+                foreach (TreeNode c in Shown(t.Nodes)) yield return c;
+            }
+        }
+
+        /// <summary>A left click on the cell, as the mouse gives it to the grid.</summary>
+        public static void ClickCell(DataGridView grid, int row, string column)
+        {
+            Application.DoEvents();
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string raise in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { raise == "OnClick" ? (EventArgs)click : click });
+        }
+
         /// <summary>MDIMain shown, with the key's job opened through its ManageNavigation, as a click on its tool opens it.</summary>
         public static MDIMain OpenMain(string key)
         {

@@ -201,6 +201,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            // The bound table's columns were removed or rebuilt: its sort drops the old columns and finds the new ones by key.
+            if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded && Band != null) { Band.SortedColumns.ApplySort(); return; }
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < watched.Count)
             {
                 UltraGridRow row = FindRow(watched[e.NewIndex]);
@@ -322,6 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
             Type want = col.Style == ColumnStyle.Button ? typeof(DataGridViewButtonColumn)
                 : col.ValueList != null || col.Style == ColumnStyle.DropDownList || col.Style == ColumnStyle.DropDown || col.Style == ColumnStyle.DropDownValidate ? typeof(DataGridViewComboBoxColumn)
                 : col.Style == ColumnStyle.CheckBox || (col.Style == ColumnStyle.Default && (col.DataType == typeof(bool) || col.DataType == typeof(bool?))) ? typeof(DataGridViewCheckBoxColumn)
+                : typeof(Image).IsAssignableFrom(col.DataType) ? typeof(DataGridViewImageColumn)
                 : typeof(DataGridViewTextBoxColumn);
             DataGridViewColumn g = base.Columns.Contains(col.Key) ? base.Columns[col.Key] : null;
             if (g == null || g.GetType() != want)
@@ -335,6 +338,8 @@ namespace Infragistics.Win.UltraWinGrid
                 base.Columns.Insert(at, n);
                 g = n;
             }
+            DataGridViewImageColumn image = g as DataGridViewImageColumn;
+            if (image != null) image.ImageLayout = DataGridViewImageCellLayout.Zoom;
             DataGridViewComboBoxColumn combo = g as DataGridViewComboBoxColumn;
             if (combo != null)
             {
@@ -493,10 +498,18 @@ namespace Infragistics.Win.UltraWinGrid
             if (CurrentCell is DataGridViewCheckBoxCell || CurrentCell is DataGridViewComboBoxCell) CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
-        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        // Mono toggles a check box after the click events and reports no pending change: the click is committed as it lands.
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
-            base.OnCellClick(e);
-            UltraGridCell c = e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
+            base.OnCellContentClick(e);
+            if (CurrentCell is DataGridViewCheckBoxCell && IsCurrentCellInEditMode) EndEdit();
+        }
+
+        // A cell's click is reported once the click is done, as the grid's comes after its editor's: Mono's CellClick comes before a check box toggles.
+        protected override void OnCellMouseUp(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnCellMouseUp(e);
+            UltraGridCell c = e.Button == MouseButtons.Left && e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
             if (c == null) return;
             if (ClickCell != null) ClickCell(this, new ClickCellEventArgs(c));
             if (ClickCellButton != null && (c.Column.Style == ColumnStyle.Button || c.Column.Style == ColumnStyle.EditButton)) ClickCellButton(this, new CellEventArgs(c));
