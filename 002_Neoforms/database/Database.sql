@@ -4988,8 +4988,8 @@ BEGIN
     SELECT w.pk_AdmID AS CenterID, w.`Name` AS CenterName, w.fk_AdmParentID AS ParentCenterID,
            c.pk_WorkingCalendarID AS CalendarID, c.CalendarName
     FROM R_Gen_User_Center uc JOIN Gen_AdministrationItem w ON w.pk_AdmID = uc.fk_UserCenterCenterId
-    LEFT JOIN R_Hol_WorkingCalendar_WorkCenter cw ON cw.fk_HolWorkingCalendarWorkCenterWorkCenterID = w.pk_AdmID
-    LEFT JOIN Orh_Hol_WorkingCalendar c ON c.pk_WorkingCalendarID = cw.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
+    JOIN R_Hol_WorkingCalendar_WorkCenter cw ON cw.fk_HolWorkingCalendarWorkCenterWorkCenterID = w.pk_AdmID
+    JOIN Orh_Hol_WorkingCalendar c ON c.pk_WorkingCalendarID = cw.fk_HolWorkingCalendarWorkCenterWorkingCalendarID
     WHERE uc.fk_UserCenterUserId = p_userID AND COALESCE(w.EditionStatus, 0) = 0
     ORDER BY w.`Name`, c.CalendarName;
 END

@@ -1,16 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
 using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
+using Neo.forms.application;
 using Neo.forms.orh.recompence.FlexibleRetribution;
 using Neo.forms.orh.scheduling;
 using Neo.forms.orh.tree;
@@ -121,6 +125,21 @@ namespace Neo.Forms.Tests
             return form;
         }
 
+        /// <summary>
+        /// A new centre (NewCentre) tagged letter and a number, its planning form open while body
+        /// runs (with the form, the IDs and the tag), closed after; returns the IDs.
+        /// </summary>
+        private static int[] OnPlanning(string letter, Action<WorkingHoursSchedulingForm, int[], string> body)
+        {
+            TestSession.Start();
+            string tag = letter + DateTime.Now.Ticks % 100000000;
+            int[] ids = NewCentre(tag);
+            WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
+            try { body(form, ids, tag); }
+            finally { Answering(form.Close, d => d.Close(), new List<string>()); }
+            return ids;
+        }
+
         /// <summary>Double-clicks an empty place of day in the day view, as AddAppointment is reached.</summary>
         private static void DoubleClickSlot(WorkingHoursSchedulingForm form, DateTime day)
         {
@@ -156,11 +175,7 @@ namespace Neo.Forms.Tests
         [Fact]
         public void HoursPlannedComeBackInTheCalendarAndInTheWarningsWhenPlannedAgain()
         {
-            TestSession.Start();
-            string tag = "P" + DateTime.Now.Ticks % 100000000;
-            int[] ids = NewCentre(tag);
-            WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
-            try
+            OnPlanning("P", (form, ids, tag) =>
             {
                 List<string> messages = new List<string>();
                 List<DataTable> warnings = new List<DataTable>();
@@ -172,21 +187,13 @@ namespace Neo.Forms.Tests
                 // The same employee on the same day again breaks the one-shift rule: warned.
                 Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, warnings), messages);
                 Assert.Single(warnings);
-            }
-            finally
-            {
-                Answering(form.Close, d => d.Close(), new List<string>());
-            }
+            });
         }
 
         [Fact]
         public void PlanningInAClosedWeekIsRefused()
         {
-            TestSession.Start();
-            string tag = "C" + DateTime.Now.Ticks % 100000000;
-            int[] ids = NewCentre(tag);
-            WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
-            try
+            OnPlanning("C", (form, ids, tag) =>
             {
                 List<string> messages = new List<string>();
                 List<DataTable> warnings = new List<DataTable>();
@@ -199,43 +206,37 @@ namespace Neo.Forms.Tests
                 {
                     Assert.Empty(new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]));
                 }
-            }
-            finally
-            {
-                Answering(form.Close, d => d.Close(), new List<string>());
-            }
+            });
         }
 
         [Fact]
         public void RealityRecordedBeyondThePlannedHourYieldsExtraHoursToPay()
         {
-            TestSession.Start();
-            string tag = "R" + DateTime.Now.Ticks % 100000000;
-            int[] ids = NewCentre(tag);
-            WorkingHoursSchedulingForm planning = OpenPlanning(ids[0]);
-            try { Answering(() => DoubleClickSlot(planning, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>()); }
-            finally { Answering(planning.Close, d => d.Close(), new List<string>()); }
+            int[] ids = OnPlanning("R", (planning, created, tag) =>
+                Answering(() => DoubleClickSlot(planning, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>()));
 
-            // As MDIMain opens it for a centre's manager.
+            // As MDIMain opens it for a centre's manager, in the culture start.sh gives the program.
             PresenceControlForm form = null;
             List<string> messages = new List<string>();
-            Answering(() =>
-            {
-                form = new PresenceControlForm(0);
-                form.Show();
-                ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
-                Application.DoEvents();
-            }, d => d.Close(), messages);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
             try
             {
+                Answering(() =>
+                {
+                    form = new PresenceControlForm(0);
+                    form.Show();
+                    ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
+                    Application.DoEvents();
+                }, d => d.Close(), messages);
                 UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid;
-                Func<UltraGridRow> row = () => grid.Rows.Cast<UltraGridRow>().Single(r =>
-                    Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2] && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today);
+                Func<string, UltraGridRow> row = type => grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
+                    && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, type));
 
                 // The planned day is recorded as worked (10:00 to 11:00), then one more hour at 12:00.
-                Answering(() => Call(form, "neoUltraGrid1_clickCellButtonEvent", grid, new CellEventArgs(row().Cells["btnCell"])),
+                Answering(() => Call(form, "neoUltraGrid1_clickCellButtonEvent", grid, new CellEventArgs(row("PresenceControlForm_str_strPlanning").Cells["btnCell"])),
                     d => ((Button)Field(d, "btnCreate")).PerformClick(), messages);
-                UltraGridCell noon = row().Cells[(int)Field(form, "_first_column") + 12 - (int)Field(form, "_first_hour")];
+                UltraGridCell noon = row("PresenceControlForm_str_strReality").Cells[(int)Field(form, "_first_column") + 12 - (int)Field(form, "_first_hour")];
                 Answering(() => Call(form, "EditScheduleRealityFromCMenu", noon, 0.0, 1.0), d => d.Close(), messages);
 
                 using (new NHSession())
@@ -246,7 +247,139 @@ namespace Neo.Forms.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
+                if (form != null) Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
+        public void PresenceControlListsTheUsersCentresWithACalendarAndLeavesOutOneWithout()
+        {
+            TestSession.Start();
+            string tag = "W" + DateTime.Now.Ticks % 100000000;
+            int[] planned = NewCentre(tag);
+            int[] bare = NewCentre(tag + "b");
+            using (new NHSession())
+            {
+                new R_Hol_WorkingCalendar_WorkCenterDao().Delete(new R_Hol_WorkingCalendar_WorkCenterDao().Load(
+                    new R_Hol_WorkingCalendar_WorkCenter.DomainObjectID(bare[1], bare[0])));
+                NHSession.FlushSession();
+            }
+
+            // As MDIMain opens it for a centre's manager.
+            PresenceControlForm form = null;
+            Answering(() => { form = new PresenceControlForm(0); form.Show(); }, d => d.Close(), new List<string>());
+            try
+            {
+                List<int> centres = ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"])
+                    .ValueList.ValueListItems.Cast<ValueListItem>().Select(i => Convert.ToInt32(i.DataValue)).ToList();
+                Assert.Contains(planned[0], centres);
+                Assert.DoesNotContain(bare[0], centres);
+            }
+            finally
+            {
                 Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
+        public void AShiftEditedFromThePlanningIsSavedAndSaidSo()
+        {
+            OnPlanning("E", (form, ids, tag) =>
+            {
+                List<string> messages = new List<string>();
+                List<DataTable> warnings = new List<DataTable>();
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, warnings), messages);
+                Appointment shift = ((UltraCalendarInfo)Field(form, "ultraCalendarInfo1")).Appointments.Cast<Appointment>().Single(a => a.Subject.Contains("Plan " + tag));
+                typeof(WorkingHoursSchedulingForm).GetField("_lastClickedAppointment", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, shift);
+
+                // The edit dialog moves the start to 09:00 and saves; when it is shown again, it is cancelled.
+                messages.Clear();
+                Answering(() => Call(form, "EditSelectedAppointment", form, EventArgs.Empty), d =>
+                {
+                    if (!(d is EditEmployeeSchedulingForms)) { PlanAll(d, warnings); return; }
+                    ((DateTimePicker)Field(d, "timePickerFrom")).Value = DateTime.Today.AddHours(9);
+                    ((Button)Field(d, "btnSave")).PerformClick();
+                    if (d.DialogResult != DialogResult.Yes) d.BeginInvoke(new MethodInvoker(((Button)Field(d, "btnCancel")).PerformClick));
+                }, messages);
+
+                Assert.Equal(new[] { Field<string>(form, "WorkingHoursSchedulingForm_str_strSuccessfulChange") }, messages);
+                using (new NHSession())
+                {
+                    Assert.Equal(9, Assert.Single(new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1])).Start.Hour);
+                }
+            });
+        }
+
+        [Fact]
+        public void TheAddEmployeeTreeListsTheCentreOnce()
+        {
+            OnPlanning("T", (form, ids, tag) =>
+            {
+                // As the toolbar's Add opens it, on this week.
+                List<string> centres = new List<string>();
+                Answering(() => Call(form, "AddEmployeeByDates", DateTime.Today, DateTime.Today.AddDays(6)), d =>
+                {
+                    foreach (UltraTreeNode node in ((ZalnoTra.NeoUltraTree)Field(d, "neoUltraTree1")).RootNodes[0].Nodes) centres.Add(node.Text);
+                    ((Button)Field(d, "btnCancel")).PerformClick();
+                }, new List<string>());
+                Assert.Single(centres, "Centro " + tag);
+            });
+        }
+
+        [Fact]
+        public void ATimeManagementAdministratorGetsTheWeekButtonsAndTheHumanResourcesPresenceControl()
+        {
+            TestSession.Start();
+            R_Gen_User_Privilege privilege = new R_Gen_User_Privilege(new R_Gen_User_Privilege.DomainObjectID(Program.User.User.ID, "WEB_TIMEMANAGEMENT_ADMINISTRATOR"));
+            privilege.PrivilegeValue = 1;
+            using (new NHSession())
+            {
+                new R_Gen_User_PrivilegeDao().Insert(privilege);
+                NHSession.FlushSession();
+            }
+            MDIMain main = null;
+            try
+            {
+                main = TestSession.OpenMain(MDIMain.NAV_SCHEDULING_PRESENCECONTROL_RRHH);
+                Assert.True(Field<UltraToolbarsManager>(main, "ultraToolbarsManager1").Ribbon.Tabs["ribbonTabScheduling"]
+                    .Groups["ribbonGroupScheduling"].Tools.Exists(MDIMain.NAV_SCHEDULING_PRESENCECONTROL_RRHH));
+                // The planning of all centres may inform that it cannot show them together: answered.
+                TestSession.Answering(() => Call(main, "ManageNavigation", MDIMain.NAV_SCHEDULING_WORKINGHOURS, MDIMain.NAV_SCHEDULING_WORKINGHOURS), null);
+                UltraToolbarsManager planning = Field<UltraToolbarsManager>(main.MdiChildren.OfType<WorkingHoursSchedulingForm>().Single(), "ultraToolbarsManager1");
+                Assert.True(planning.Tools["btnCloseScheduling"].SharedProps.Visible);
+                Assert.True(planning.Tools["btnOpenScheduling"].SharedProps.Visible);
+            }
+            finally
+            {
+                if (main != null) TestSession.CloseMain(main);
+                using (new NHSession())
+                {
+                    new R_Gen_User_PrivilegeDao().Delete(privilege);
+                    NHSession.FlushSession();
+                }
+            }
+        }
+
+        [Fact]
+        public void EachFlexibleRetributionToolOpensItsForm()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_FLEX_RET_PERIODS);
+            try
+            {
+                RibbonTab tab = Field<UltraToolbarsManager>(main, "ultraToolbarsManager1").Ribbon.Tabs["ribbonTabFlexibleRetribution"];
+                foreach (RibbonGroup group in tab.Groups)
+                {
+                    foreach (ToolBase tool in group.Tools)
+                    {
+                        TestSession.Answering(() => Call(main, "ManageNavigation", tool.Key, tool.Key), null);
+                        Assert.Contains(main.MdiChildren, f => (string)f.Tag == tool.Key);
+                    }
+                }
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
             }
         }
 
@@ -268,7 +401,7 @@ namespace Neo.Forms.Tests
             DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
 
             // As MDIMain opens it for a user of his centres.
-            WorkCenterCopyCalendarsForm form = new WorkCenterCopyCalendarsForm(new R_Gen_User_CenterDao().GetActiveWorkCenterAndCalendars(Program.User.User.ID, false));
+            WorkCenterCopyCalendarsForm form = new WorkCenterCopyCalendarsForm(new R_Gen_User_CenterDao().GetActiveWorkCenters(Program.User.User.ID, false));
             form.Show();
             try
             {

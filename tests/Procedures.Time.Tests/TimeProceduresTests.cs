@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using IntegraDBAccess.Core;
 using integradbaccess.DataAccess;
 using Xunit;
 using F = Procedures.Time.Tests.TimeDatabaseFixture;
@@ -98,6 +100,31 @@ namespace Procedures.Time.Tests
             month = new Orh_Sch_ExtraHoursToPayDao().GetSummary(tuesday, tuesday.AddDays(20), F.CalendarA, F.CenterA).Rows[0];
             Assert.Equal("V", month["StatusOfPayment"].ToString());
             Assert.Equal(1.0, Convert.ToDouble(month["HExtraMustPayThisMonth"]), 3);
+        }
+
+        [Fact]
+        public void PresenceControlReadsTheWeeksPlanRealityAndExtraHoursByTheSpanishShortDate()
+        {
+            // As start.sh runs the program: the DAOs send the week's bounds as day/month/year.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                DateTime monday = new DateTime(2031, 9, 15), thursday = monday.AddDays(3);
+                new Orh_Sch_EmployeeScheduleRequestDao().AddEmployeeIndividualScheduleCheckingWarnings(F.CalendarA, thursday, T(8), T(12), F.EmpID);
+                new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(F.CalendarA, thursday, T(8), T(15), F.EmpID);
+
+                using (new NHSession())
+                {
+                    Assert.Equal(thursday, Assert.Single(new Orh_Sch_EmployeeScheduleRequestDao().ListByWorkCenterEmployees(F.CenterA, monday, monday.AddDays(6))).DayDate);
+                    Assert.Equal(thursday, Assert.Single(new Orh_Sch_EmployeeScheduleRealityDao().ListByWorkCenterEmployees(F.CenterA, monday, monday.AddDays(6))).DayDate);
+                    Assert.Equal(3.0, Assert.Single(new Orh_Sch_ExtraHoursToPayDao().ListByWorkCenterEmployees(F.CenterA, monday, monday.AddDays(6))).DayHoursToPay);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

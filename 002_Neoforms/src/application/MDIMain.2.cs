@@ -1065,6 +1065,13 @@ namespace Neo.forms.application
 
                         _isUser = true;
 
+                    // The administrator of time management, as the home page reads it.
+                    R_Gen_User_Privilege r_gen_user_TimePrivilege_admin = new R_Gen_User_PrivilegeDao().GetByUserByPrivilegeName(Program.User.User.ID, "WEB_TIMEMANAGEMENT_ADMINISTRATOR");
+
+                    if (r_gen_user_TimePrivilege_admin != null && Convert.ToInt32(r_gen_user_TimePrivilege_admin.PrivilegeValue) == 1)
+
+                        _isAdministrator = true;
+
 
 
                     // Administrator takes precedence. When both roles hold, _isUser is cleared, so

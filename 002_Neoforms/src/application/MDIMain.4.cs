@@ -55,7 +55,7 @@ namespace Neo.forms.application
                     return;
                 case NAV_SCHEDULING_WORKINGCENTERS:
                     if (UserWithoutCenters()) return;
-                    new Neo.forms.orh.scheduling.WorkCenterCopyCalendarsForm(new integradbaccess.DataAccess.R_Gen_User_CenterDao().GetActiveWorkCenterAndCalendars(Program.User.User.ID, _isAdministrator)).ShowDialog(this);
+                    new Neo.forms.orh.scheduling.WorkCenterCopyCalendarsForm(new integradbaccess.DataAccess.R_Gen_User_CenterDao().GetActiveWorkCenters(Program.User.User.ID, _isAdministrator)).ShowDialog(this);
                     return;
                 case NAV_DALBETRO_BACKUPS:
                     new Neo.forms.application.database.DBBackupsForm().ShowDialog(this);
@@ -319,8 +319,8 @@ namespace Neo.forms.application
         }
 
         /// <summary>
-        /// Adds the flexible retribution tab: an initialize group and a group with processes,
-        /// periods and products.
+        /// Adds the flexible retribution tab: a group with periods and products. Processes and
+        /// Initialize have no form (see the README), so they get no tool.
         /// </summary>
         private void AddFlexibleRetributionTab()
         {
@@ -329,21 +329,12 @@ namespace Neo.forms.application
             ribbonTabFlexRet.Settings.Appearance.FontData.Bold = DefaultableBoolean.True;
             ultraToolbarsManager1.Ribbon.Tabs.Add(ribbonTabFlexRet);
 
-            RibbonGroup ribbonGroupInitialize = new RibbonGroup(GROUP_FLEX_RET_INITIALIZE);
-            ribbonGroupInitialize.Caption = MDIMain_CompensationTab_InitGroup;
-            ribbonGroupInitialize.Settings.CaptionAppearance.FontData.Bold = DefaultableBoolean.True;
-            ribbonGroupInitialize.Settings.CaptionAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            ribbonGroupInitialize.LayoutAlignment = RibbonGroupLayoutAlignment.Left;
-            this.ultraToolbarsManager1.Ribbon.Tabs[RIBBON_TAB_FLEX_RET_KEY].Groups.Add(ribbonGroupInitialize);
-            AddFlexibleRetributionTool(ribbonGroupInitialize, NAV_FLEX_RET_INIT, MDIMain_CompensationTab_InitGroup_Initialize, Neo.Properties.Resources._38_CompensationMain);
-
             RibbonGroup ribbonGroupFlexRet = new RibbonGroup(GROUP_FLEX_RET_KEY);
             ribbonGroupFlexRet.Caption = MDIMain_CompensationTab_FlexRetGroup;
             ribbonGroupFlexRet.Settings.CaptionAppearance.FontData.Bold = DefaultableBoolean.True;
             ribbonGroupFlexRet.Settings.CaptionAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
             ribbonGroupFlexRet.LayoutAlignment = RibbonGroupLayoutAlignment.Left;
             this.ultraToolbarsManager1.Ribbon.Tabs[RIBBON_TAB_FLEX_RET_KEY].Groups.Add(ribbonGroupFlexRet);
-            AddFlexibleRetributionTool(ribbonGroupFlexRet, NAV_FLEX_RET_PROCESSES, MDIMain_CompensationTab_FlexRetGroup_Processes, Neo.Properties.Resources._32_PROCESS);
             AddFlexibleRetributionTool(ribbonGroupFlexRet, NAV_FLEX_RET_PERIODS, MDIMain_CompensationTab_FlexRetGroup_Periods, Neo.Properties.Resources._48_PERIOD_ICO);
             AddFlexibleRetributionTool(ribbonGroupFlexRet, NAV_FLEX_RET_PRODUCTS, MDIMain_CompensationTab_FlexREtGroup_Products, Neo.Properties.Resources._16_PRODUCT);
         }

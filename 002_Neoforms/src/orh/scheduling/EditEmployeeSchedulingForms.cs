@@ -126,7 +126,8 @@ namespace Neo.forms.orh.scheduling
             bool saved;
             using (new NHSession())
             {
-                saved = new Orh_Sch_EmployeeScheduleRequestDao().EditIndividualScheduleCheckinWarnings(_workingCalendarID, _request.ID, nwStart, nwEnd, day);
+                // The DAO answers false once saved and true on an SQL error.
+                saved = !new Orh_Sch_EmployeeScheduleRequestDao().EditIndividualScheduleCheckinWarnings(_workingCalendarID, _request.ID, nwStart, nwEnd, day);
             }
 
             if (saved)

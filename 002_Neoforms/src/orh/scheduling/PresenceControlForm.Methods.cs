@@ -175,11 +175,9 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void AddToColorsTable(DateTime begin, DateTime end, string empsToAdd)
         {
-            DataTable empJobTable;
-            using (new NHSession())
-            {
-                empJobTable = new R_Employee_JobDao().ListEmployeeJobsAndColorsByDatesByEmpList(begin, end, empsToAdd);
-            }
+            // A stored procedure call: no session of its own, which would close the one its
+            // callers are reading their entities in.
+            DataTable empJobTable = new R_Employee_JobDao().ListEmployeeJobsAndColorsByDatesByEmpList(begin, end, empsToAdd);
             if (empJobTable != null)
             {
                 foreach (DataRow dataRow in empJobTable.Rows)

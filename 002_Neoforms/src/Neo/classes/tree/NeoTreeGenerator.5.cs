@@ -462,7 +462,6 @@ namespace Neo.classes.tree
                         _resultNode_WC_1.Nodes.Add(_resultNode_1);
                     }
                 }
-                _rootNode.Nodes.Add(_resultNode_WC_1);
             }
             #region Nodo para otros centros, si aplica.
 
