@@ -4520,7 +4520,7 @@ BEGIN
         SELECT pk_JobID, 0 AS depth FROM Orh_Job_Job WHERE fk_JobParentID = p_jobID
         UNION ALL
         SELECT j.pk_JobID, sub.depth + 1 FROM sub JOIN Orh_Job_Job j ON j.fk_JobParentID = sub.pk_JobID)
-    SELECT j.pk_JobID AS jobID, j.`Name` AS JobName, j.`Code` AS JobCode, j.`Status` AS JobStatus
+    SELECT ROW_NUMBER() OVER (ORDER BY sub.depth, j.pk_JobID) AS ID, j.pk_JobID AS jobID, j.`Name` AS JobName, j.`Code` AS JobCode, j.`Status` AS JobStatus
     FROM sub JOIN Orh_Job_Job j ON j.pk_JobID = sub.pk_JobID ORDER BY sub.depth DESC, j.pk_JobID;
 END
 GO

@@ -203,6 +203,39 @@ namespace Neo.Forms.Tests
             }
         }
 
+        [Fact]
+        public void TheAssistantsStagesLinkToTheirStageAndShowItsPercentageMoveAfterTwoEntries()
+        {
+            TestSession.Start();
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_CALNEREN_ASSISTANT);
+            List<int> jobs = new List<int>();
+            try
+            {
+                Neo.forms.application.assistant.AssistantForm assistant = main.MdiChildren.OfType<Neo.forms.application.assistant.AssistantForm>().Single();
+                Call(assistant, "btnShowStages_Click", null, EventArgs.Empty);
+                Neo.forms.application.assistant.NewAssistantForm stages = main.MdiChildren.OfType<Neo.forms.application.assistant.NewAssistantForm>().Single();
+                string before = Field<Label>(stages, "lblJobs_Percentage").Text;
+                Assert.Equal(Field<Label>(assistant, "lblHeaderJobs_Percentage").Text, before);
+
+                // Two described jobs (with the seeded licence the program itself creates none).
+                for (int i = 0; i < 2; i++)
+                    jobs.Add(Execute("INSERT INTO Orh_Job_Job (Name, Status, Mission, Roles) VALUES (@p0, 'A', 'Misión', 'Funciones')", "Puesto " + DateTime.Now.Ticks));
+                Call(stages, "lnkStage_LinkClicked", Field(stages, "lblJobs"), null);
+                Assert.True(Field<Panel>(assistant, "panelArrows").Visible);
+                Assert.True(Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(assistant, "lblTraining_Percentage").Tabs["tabJobs"].Selected);
+
+                // Back to the stages by the assistant's own button: they show what the stage now computes.
+                Call(assistant, "btnShowStages_Click", null, EventArgs.Empty);
+                Assert.Equal(Field<Label>(assistant, "lblHeaderJobs_Percentage").Text, Field<Label>(stages, "lblJobs_Percentage").Text);
+                Assert.NotEqual(before, Field<Label>(stages, "lblJobs_Percentage").Text);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+                foreach (int job in jobs) Execute("DELETE FROM Orh_Job_Job WHERE pk_JobID = @p0", job);
+            }
+        }
+
         private static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control c in parent.Controls)

@@ -117,6 +117,22 @@ namespace Procedures.People.Tests
         }
 
         [Fact]
+        public void AJobsDescendantsAreSelectedAsTheImportSelectsThemNearestFirst()
+        {
+            int root = Job(_mark + " root");
+            int child = Job(_mark + " same", root);
+            int grandChild = Job(_mark + " same", child);
+            Job(_mark + " elsewhere");
+
+            DataTable descendants = new Orh_Job_JobDao().getAllJobDescendants(root);
+
+            // The import's own filter and order, on the same-named jobs found by name.
+            DataRow[] found = descendants.Select("jobID IN (" + grandChild + "," + child + ")", "ID ASC");
+            Assert.Equal(2, descendants.Rows.Count);
+            Assert.Equal(new[] { child, grandChild }, new[] { Convert.ToInt32(found[0]["jobID"]), Convert.ToInt32(found[1]["jobID"]) });
+        }
+
+        [Fact]
         public void AJobTurnedHistoricTakesItsDescendantsAndEndsTheirAssignments()
         {
             int root = Job(_mark + " root");

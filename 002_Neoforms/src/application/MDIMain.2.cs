@@ -173,6 +173,20 @@ namespace Neo.forms.application
 
 
 
+                ButtonTool buttonToolAssistantStages = new ButtonTool(NAV_CALNEREN_ASSISTANT);
+
+                buttonToolAssistantStages.SharedProps.Caption = MDIMain_lbl_lblAssistant1;
+
+                buttonToolAssistantStages.SharedProps.DisplayStyle = ToolDisplayStyle.ImageOnlyOnRibbonSmall;
+
+                buttonToolAssistantStages.SharedProps.AppearancesLarge.Appearance.Image = Neo.Properties.Resources._32_INFO;
+
+                this.ultraToolbarsManager1.Tools.Add(buttonToolAssistantStages);
+
+                ribbonGroupAssistant.Tools.AddTool(buttonToolAssistantStages.Key, false);
+
+
+
                 ButtonTool buttonToolAssistant = new ButtonTool(NAV_CALNEREN_ASSISTANTNEW);
 
                 buttonToolAssistant.SharedProps.Caption = MDIMain_lbl_lblAssistant2;
@@ -361,6 +375,10 @@ namespace Neo.forms.application
 
                 ribbonGroupPeople.Tools.AddTool(buttonToolEmployeesHistorical.Key, false);
 
+                AddSmallTool(ribbonGroupPeople, NAV_PA_EMPLOYEES_EXTERNAL, MDIMain_lbl_lblEmployeesExternal, Neo.Properties.Resources._16_FOLDER_USER_BLUE);
+
+                AddSmallTool(ribbonGroupPeople, NAV_PA_EMPLOYEES_EXTERNALHISTORICAL, MDIMain_lbl_lblEmployeesExternalHistoric, Neo.Properties.Resources._16_FOLDER_USER_ORANGE);
+
                 #endregion
 
 
@@ -478,6 +496,10 @@ namespace Neo.forms.application
                 toolBaseButtonToolPeople.InstanceProps.MinimumSizeOnRibbon = RibbonToolSize.Large;
 
                 toolBaseButtonToolPeople.InstanceProps.PreferredSizeOnRibbon = RibbonToolSize.Large;
+
+
+
+                AddSmallTool(ribbonGroupCompetences, NAV_COM_COMPETENCESMODEL, MDIMain_lbl_lblCompetenceModels, Neo.Properties.Resources._16_COMPETENCE);
 
                 #endregion
 
@@ -760,6 +782,17 @@ namespace Neo.forms.application
                 popupMenuToolConfiguration.SharedProps.AppearancesSmall.Appearance.Image = Neo.Properties.Resources.cog;
 
                 ribbonGroupHelp.Tools.AddTool(popupMenuToolConfiguration.Key, false);
+
+
+
+                // The whole administration, before the entries that open it on one type.
+                ButtonTool buttonToolAdministration = new ButtonTool(NAV_ADMINISTRATION);
+
+                buttonToolAdministration.SharedProps.Caption = MDIMain_lbl_lblAdministration;
+
+                this.ultraToolbarsManager1.Tools.Add(buttonToolAdministration);
+
+                popupMenuToolConfiguration.Tools.AddTool(NAV_ADMINISTRATION);
 
 
 
@@ -1920,6 +1953,10 @@ namespace Neo.forms.application
                     this.ultraToolbarsManager1.Tools.Add(buttonToolEmployeesHistorical);
 
                     ribbonGroupPeople.Tools.AddTool(buttonToolEmployeesHistorical.Key, false);
+
+                    AddSmallTool(ribbonGroupPeople, NAV_PA_EMPLOYEES_EXTERNAL, MDIMain_lbl_lblEmployeesExternal, Neo.Properties.Resources._16_FOLDER_USER_BLUE);
+
+                    AddSmallTool(ribbonGroupPeople, NAV_PA_EMPLOYEES_EXTERNALHISTORICAL, MDIMain_lbl_lblEmployeesExternalHistoric, Neo.Properties.Resources._16_FOLDER_USER_ORANGE);
                 }
 
                 #endregion
@@ -2270,6 +2307,19 @@ namespace Neo.forms.application
 
             }
 
+        }
+
+        /// <summary>
+        /// A small button (image only on the ribbon) that opens the list of the given key.
+        /// </summary>
+        private void AddSmallTool(RibbonGroup group, string key, string caption, object image)
+        {
+            ButtonTool buttonTool = new ButtonTool(key);
+            buttonTool.SharedProps.Caption = caption;
+            buttonTool.SharedProps.DisplayStyle = ToolDisplayStyle.ImageOnlyOnRibbonSmall;
+            buttonTool.SharedProps.AppearancesSmall.Appearance.Image = image;
+            this.ultraToolbarsManager1.Tools.Add(buttonTool);
+            group.Tools.AddTool(buttonTool.Key, false);
         }
 
         #endregion

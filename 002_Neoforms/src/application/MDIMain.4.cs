@@ -96,6 +96,12 @@ namespace Neo.forms.application
                     case NAV_PA_EMPLOYEESHISTORICAL:
                         form = new Neo.forms.orh.employee.EmployeeStruct('H');
                         break;
+                    case NAV_PA_EMPLOYEES_EXTERNAL:
+                        form = new Neo.forms.orh.employee.EmployeeStruct('X');
+                        break;
+                    case NAV_PA_EMPLOYEES_EXTERNALHISTORICAL:
+                        form = new Neo.forms.orh.employee.EmployeeStruct('Y');
+                        break;
                     case NAV_REPORT_EMPLOYEES:
                         form = new Neo.forms.application.reports.ReportsForm(Neo.forms.application.reports.ReportsForm.ReportType.Employees);
                         break;
@@ -195,6 +201,7 @@ namespace Neo.forms.application
                     case NAV_SCHEDULING_PRESENCECONTROL_RRHH:
                         form = new Neo.forms.orh.scheduling.PresenceControlForm(1);
                         break;
+                    case NAV_ADMINISTRATION:
                     case NAV_ADMINISTRATION_PROJECTS:
                         form = new Neo.forms.application.administration.AdmItemsForm();
                         break;

@@ -802,6 +802,27 @@ namespace Neo.forms.application.assistant
             LoadAllData();
         }
 
+        /// <summary>
+        /// Opens the stage of the given tab key with the stage headers shown, as a click on that
+        /// stage's header does; the new assistant's stage links call it.
+        /// </summary>
+        public void ShowStage(string tabKey)
+        {
+            panelArrows.Visible = true;
+            switch (tabKey)
+            {
+                case "tabPeople":
+                    ultraGroupBoxHeaderPeople_Click(this, EventArgs.Empty);
+                    break;
+                case "tabJobs":
+                    ultraGroupBoxHeaderJobs_Click(this, EventArgs.Empty);
+                    break;
+                case "tabCompetences":
+                    ultraGroupBoxHeaderCompetences_Click(this, EventArgs.Empty);
+                    break;
+            }
+        }
+
         #region DASHBOARD
 
         /// <summary>
@@ -824,6 +845,11 @@ namespace Neo.forms.application.assistant
                 NewAssistantForm form = new NewAssistantForm();
                 form.Tag = wTag;
                 mdiMain.AddNewTab(form);
+            }
+            else
+            {
+                // The open tab shows the percentages LoadAllData has just stored.
+                ((NewAssistantForm)mdiMain.ActiveMdiChild).LoadPercentages();
             }
             Program.DecWaitCursor();
         }

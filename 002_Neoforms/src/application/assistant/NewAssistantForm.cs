@@ -10,17 +10,18 @@ namespace Neo.forms.application.assistant
 {
     /// <summary>
     /// The assistant's stages with how far each one is complete. The figures are the stage
-    /// percentages that AssistantForm stores in the system options when it loads its sections.
+    /// percentages that AssistantForm stores in the system options when it loads its sections;
+    /// each stage's name links to that stage in the assistant.
     /// </summary>
     public class NewAssistantForm : Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblTitle;
-        private System.Windows.Forms.Label lblPeople;
+        private System.Windows.Forms.LinkLabel lblPeople;
         private System.Windows.Forms.Label lblPeople_Percentage;
-        private System.Windows.Forms.Label lblJobs;
+        private System.Windows.Forms.LinkLabel lblJobs;
         private System.Windows.Forms.Label lblJobs_Percentage;
-        private System.Windows.Forms.Label lblCompetences;
+        private System.Windows.Forms.LinkLabel lblCompetences;
         private System.Windows.Forms.Label lblCompetences_Percentage;
 
         private ResourceManager rm;
@@ -37,7 +38,15 @@ namespace Neo.forms.application.assistant
             LoadI18N();
 
             this.Icon = Neo.Properties.Resources._16_INFORMATION_ICO;
+            LoadPercentages();
+        }
 
+        /// <summary>
+        /// Reads the stage percentages again; the assistant calls it when it shows this tab
+        /// after storing them.
+        /// </summary>
+        public void LoadPercentages()
+        {
             using (new NHSession())
             {
                 Gen_SystemOptionDao dao = new Gen_SystemOptionDao();
@@ -70,6 +79,26 @@ namespace Neo.forms.application.assistant
         }
 
         /// <summary>
+        /// A stage's link opens that stage in the assistant: its open tab, or a new one as its
+        /// ribbon tool opens it.
+        /// </summary>
+        private void lnkStage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            MDIMain mdiMain = (MDIMain)MdiParent;
+            if (!mdiMain.ActivateTab(MDIMain.NAV_CALNEREN_ASSISTANT))
+            {
+                if (mdiMain.MaxTabsOpenedReached())
+                    return;
+                mdiMain.AddNewTab(new AssistantForm(true) { Tag = MDIMain.NAV_CALNEREN_ASSISTANT });
+            }
+            foreach (Form form in mdiMain.MdiChildren)
+            {
+                if (MDIMain.NAV_CALNEREN_ASSISTANT.Equals(form.Tag))
+                    ((AssistantForm)form).ShowStage((string)((LinkLabel)sender).Tag);
+            }
+        }
+
+        /// <summary>
         /// The option holds the percentage as text. Below 50 is red, 50 to 84 is amber, and 85 or
         /// more is green, as in the assistant.
         /// </summary>
@@ -99,11 +128,11 @@ namespace Neo.forms.application.assistant
         private void InitializeComponent()
         {
             this.lblTitle = new System.Windows.Forms.Label();
-            this.lblPeople = new System.Windows.Forms.Label();
+            this.lblPeople = new System.Windows.Forms.LinkLabel();
             this.lblPeople_Percentage = new System.Windows.Forms.Label();
-            this.lblJobs = new System.Windows.Forms.Label();
+            this.lblJobs = new System.Windows.Forms.LinkLabel();
             this.lblJobs_Percentage = new System.Windows.Forms.Label();
-            this.lblCompetences = new System.Windows.Forms.Label();
+            this.lblCompetences = new System.Windows.Forms.LinkLabel();
             this.lblCompetences_Percentage = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -121,6 +150,8 @@ namespace Neo.forms.application.assistant
             this.lblPeople.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblPeople.Location = new System.Drawing.Point(24, 72);
             this.lblPeople.Name = "lblPeople";
+            this.lblPeople.Tag = "tabPeople";
+            this.lblPeople.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkStage_LinkClicked);
             this.lblPeople.TabIndex = 1;
             // 
             // lblPeople_Percentage
@@ -137,6 +168,8 @@ namespace Neo.forms.application.assistant
             this.lblJobs.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblJobs.Location = new System.Drawing.Point(24, 104);
             this.lblJobs.Name = "lblJobs";
+            this.lblJobs.Tag = "tabJobs";
+            this.lblJobs.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkStage_LinkClicked);
             this.lblJobs.TabIndex = 3;
             // 
             // lblJobs_Percentage
@@ -153,6 +186,8 @@ namespace Neo.forms.application.assistant
             this.lblCompetences.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCompetences.Location = new System.Drawing.Point(24, 136);
             this.lblCompetences.Name = "lblCompetences";
+            this.lblCompetences.Tag = "tabCompetences";
+            this.lblCompetences.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkStage_LinkClicked);
             this.lblCompetences.TabIndex = 5;
             // 
             // lblCompetences_Percentage
