@@ -119,6 +119,9 @@ namespace Neo.Forms.Tests
             finally
             {
                 SetCompany(company);
+                // The one-tab window's start calls the Dalbetro service twice and leaves both connections
+                // open (DalbetroIntegration never closes its responses): closed for the tests that follow.
+                System.Net.ServicePointManager.FindServicePoint(new Uri(Program.GetSystemOption("CALNEREN_DALBETROINTEGRATIONURL"))).CloseConnectionGroup(null);
             }
         }
 
