@@ -2405,6 +2405,7 @@ INSERT INTO Gen_MailConstant (Code, `Name`, Remarks, IsMessage, IsActive, Subjec
 GO
 INSERT INTO Gen_UserPrivilegeType (pk_UserPrivilegeTypeID, Description) VALUES
 ('COM_PROJECTS_ADMIN', 'Projects administrator'),
+('WEB_TIMEMANAGEMENT_ADMINISTRATOR', 'Time management administrator'),
 ('WEB_TIMEMANAGEMENT_USER', 'Time management user'),
 ('WEB_TRAINING_ADMINISTRATOR', 'Training administrator');
 GO

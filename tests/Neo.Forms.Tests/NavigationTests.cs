@@ -19,6 +19,8 @@ namespace Neo.Forms.Tests
         [Fact]
         public void ManageNavigationOpensEachModulesFormInOneTab()
         {
+            TestSession.Start();
+            SchedulingTests.NewCentre("NV"); // working hours opens for a user with a centre
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
             try
             {
@@ -78,7 +80,7 @@ namespace Neo.Forms.Tests
                 }, new[]
                 {
                     MDIMain.NAV_REPORT_EMPLOYEES, MDIMain.NAV_REPORT_JOBSTRUCTURE, MDIMain.NAV_REPORT_CONTRACTS, MDIMain.NAV_REPORT_COMPETENCES,
-                    MDIMain.NAV_REPORT_SALARY, MDIMain.NAV_REPORT_COSTS, MDIMain.NAV_REPORT_DEVELOPMENTPLAN,
+                    MDIMain.NAV_REPORT_SALARY, MDIMain.NAV_REPORT_COSTS, MDIMain.NAV_REPORT_DEVELOPMENTPLAN, MDIMain.NAV_TRAINING,
                 }),
                 Tuple.Create(Program.GetSystemOption("COMPANY_NAME"), new Tuple<string, Type>[0], new[] { MDIMain.NAV_REPORT_WORKTIME, MDIMain.NAV_REPORT_ACTIONS }),
             };
@@ -119,9 +121,6 @@ namespace Neo.Forms.Tests
             finally
             {
                 SetCompany(company);
-                // The one-tab window's start calls the Dalbetro service twice and leaves both connections
-                // open (DalbetroIntegration never closes its responses): closed for the tests that follow.
-                System.Net.ServicePointManager.FindServicePoint(new Uri(Program.GetSystemOption("CALNEREN_DALBETROINTEGRATIONURL"))).CloseConnectionGroup(null);
             }
         }
 

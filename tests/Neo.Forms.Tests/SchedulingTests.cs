@@ -67,7 +67,7 @@ namespace Neo.Forms.Tests
         /// A new work centre of the logged-in user's with its calendar (working days this month
         /// and next) and one employee working there; returns the centre, calendar and employee IDs.
         /// </summary>
-        private static int[] NewCentre(string tag)
+        internal static int[] NewCentre(string tag)
         {
             using (new NHSession())
             {
@@ -353,6 +353,7 @@ namespace Neo.Forms.Tests
         public void ATimeManagementAdministratorGetsTheWeekButtonsAndTheHumanResourcesPresenceControl()
         {
             TestSession.Start();
+            NewCentre("TA");
             R_Gen_User_Privilege privilege = new R_Gen_User_Privilege(new R_Gen_User_Privilege.DomainObjectID(Program.User.User.ID, "WEB_TIMEMANAGEMENT_ADMINISTRATOR"));
             privilege.PrivilegeValue = 1;
             using (new NHSession())

@@ -557,6 +557,8 @@ namespace Neo.forms.application
 
                 ribbonGroupTraining.Tools.AddTool(buttonToolTrainingDalbetro.Key, false);
 
+                AddSmallTool(ribbonGroupTraining, NAV_TRAINING, MDIMain_lbl_lblTrainingManagement, Neo.Properties.Resources._32_TRAINING);
+
 
 
                 ButtonTool buttonToolHelp = new ButtonTool(NAV_HELP);

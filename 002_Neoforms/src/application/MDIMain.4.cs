@@ -169,6 +169,9 @@ namespace Neo.forms.application
                         form = new WebBrowserForm(Neo.Properties.Resources._16_E_CALNEREN_ICO, "www.dalbetro.com");
                         caption = "dalbetro.com";
                         break;
+                    case NAV_TRAINING:
+                        form = new Peldevio.forms.orh.training.TrainStruct();
+                        break;
                     case NAV_TRAINING_INBOX:
                         form = CreateInboxForm();
                         break;
