@@ -255,11 +255,14 @@ namespace Neo.Forms.Tests
                 Func<string, UltraGridRow> row = type => grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
                     && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, type));
 
-                // The planned day is recorded as worked (10:00 to 11:00), then one more hour at 12:00.
+                // The planned day is recorded as worked (10:00 to 11:00), then one more hour at 12:00:
+                // that hour's cell, brought into view as the active cell, is right-clicked and its menu gives 1.
                 Answering(() => Call(form, "neoUltraGrid1_clickCellButtonEvent", grid, new CellEventArgs(row("PresenceControlForm_str_strPlanning").Cells["btnCell"])),
                     d => ((Button)Field(d, "btnCreate")).PerformClick(), messages);
                 UltraGridCell noon = row("PresenceControlForm_str_strReality").Cells[(int)Field(form, "_first_column") + 12 - (int)Field(form, "_first_hour")];
-                Answering(() => Call(form, "EditScheduleRealityFromCMenu", noon, 0.0, 1.0), d => d.Close(), messages);
+                noon.Activate();
+                ClickCell(grid, noon.Row.Index, noon.Column.Key, MouseButtons.Right);
+                Answering(((ToolStripMenuItem)Field(form, "cMenuItem1")).PerformClick, d => d.Close(), messages);
 
                 using (new NHSession())
                 {

@@ -72,12 +72,12 @@ namespace Neo.Forms.Tests
             }
         }
 
-        /// <summary>A left click on the cell, as the mouse gives it to the grid.</summary>
-        public static void ClickCell(DataGridView grid, int row, string column)
+        /// <summary>A click on the cell (left unless told), as the mouse gives it to the grid.</summary>
+        public static void ClickCell(DataGridView grid, int row, string column, MouseButtons button = MouseButtons.Left)
         {
             Application.DoEvents();
             System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            MouseEventArgs click = new MouseEventArgs(button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
             foreach (string raise in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
                 typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { raise == "OnClick" ? (EventArgs)click : click });
         }

@@ -190,8 +190,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Activated { get { return IsActiveCell; } }
         public bool Selected
         {
-            get { WinForms.DataGridViewCell c = GridCell; return c != null && c.Selected; }
-            set { WinForms.DataGridViewCell c = GridCell; if (c != null) c.Selected = value; }
+            get { return Row.Grid != null && Row.Grid.Selected.Cells.Items.Contains(this); }
+            set { if (Row.Grid != null) Row.Grid.SelectCell(this, value); }
         }
         public void Activate() { if (Row.Grid != null) Row.Grid.ActiveCell = this; }
         public void SelectAll()
@@ -242,7 +242,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class Selected
     {
-        internal Selected(UltraGrid grid) { Rows = new SelectedRowsCollection(grid); Cells = new SelectedCellsCollection(grid); }
+        internal Selected(UltraGrid grid) { Rows = new SelectedRowsCollection(grid); Cells = new SelectedCellsCollection(); }
         public SelectedRowsCollection Rows { get; private set; }
         public SelectedCellsCollection Cells { get; private set; }
     }
@@ -259,26 +259,12 @@ namespace Infragistics.Win.UltraWinGrid
         public IEnumerator GetEnumerator() { return Items.ToList().GetEnumerator(); }
     }
 
+    /// <summary>The cells selected as cells: a selected row's cells are not counted.</summary>
     public class SelectedCellsCollection : IEnumerable
     {
-        private readonly UltraGrid grid;
-        internal SelectedCellsCollection(UltraGrid grid) { this.grid = grid; }
-        private List<UltraGridCell> Items
-        {
-            get
-            {
-                List<UltraGridCell> l = new List<UltraGridCell>();
-                foreach (WinForms.DataGridViewCell c in grid.SelectedCells)
-                {
-                    UltraGridRow r = grid.RowAt(c.RowIndex);
-                    UltraGridColumn col = grid.ColumnAt(c.ColumnIndex);
-                    if (r != null && col != null) l.Add(r.Cells[col]);
-                }
-                return l.OrderBy(c => c.Row.Index).ThenBy(c => c.Column.Index).ToList();
-            }
-        }
+        internal readonly List<UltraGridCell> Items = new List<UltraGridCell>();
         public int Count { get { return Items.Count; } }
         public UltraGridCell this[int index] { get { return Items[index]; } }
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
+        public IEnumerator GetEnumerator() { return Items.ToList().GetEnumerator(); }
     }
 }

@@ -160,6 +160,7 @@ namespace Infragistics.Win.UltraWinGrid
             watched = null;
             rowCache.Clear();
             Selected.Rows.Items.Clear();
+            Selected.Cells.Items.Clear();
             base.DataSource = null;
             base.Columns.Clear();
             UltraGridBand old = Band;
@@ -296,6 +297,17 @@ namespace Infragistics.Win.UltraWinGrid
             if (!value) Selected.Rows.Items.Remove(row);
             DataGridViewRow g = row.GridRow;
             if (g != null && g.Selected != value) { syncing = true; try { g.Selected = value; } finally { syncing = false; } }
+        }
+
+        /// <summary>Selects a cell; with SelectTypeCell Single (the band's, else the layout's) it is the only one; a selected row's cells show it already.</summary>
+        internal void SelectCell(UltraGridCell cell, bool value)
+        {
+            SelectType st = Band != null && Band.Override.SelectTypeCell != SelectType.Default ? Band.Override.SelectTypeCell : DisplayLayout.Override.SelectTypeCell;
+            if (value && (st == SelectType.Single || st == SelectType.SingleAutoDrag)) foreach (UltraGridCell c in Selected.Cells.Items.ToList()) SelectCell(c, false);
+            Selected.Cells.Items.Remove(cell);
+            if (value) Selected.Cells.Items.Add(cell);
+            DataGridViewCell g = cell.GridCell;
+            if (g != null && !g.OwningRow.Selected && g.Selected != value) { syncing = true; try { g.Selected = value; } finally { syncing = false; } }
         }
 
         internal void ClearRowSelection()
