@@ -376,20 +376,9 @@ namespace Neo.Forms.Tests
         [Fact]
         public void TheExpandedGanttChartDrawsABarPerTaskAndSavesAMovedBar()
         {
-            string shown = ShowGantt("Y");
-            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
-            try
+            OnGanttTab("T13G", (main, project, explorer) =>
             {
-                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
-                string acronym = Unique("T13G");
-                int project = ProjectID(NewProject(main, portfolio, acronym));
-                NewTask(main, portfolio, acronym, "Task one", new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
-                NewTask(main, portfolio, acronym, "Task two", new DateTime(2025, 4, 21), new DateTime(2025, 5, 20));
-                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
-                ZalnoTra.NeoUltraExplorerProjects explorer = (ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1");
-                explorer.SelectGanttTab();
                 explorer.btnExpand.PerformClick();
-
                 GanttChartForm form = main.MdiChildren.OfType<GanttChartForm>().Single(f => f.Tag.ToString() == "GanttForm-" + project);
                 ILOG.Views.Gantt.Windows.Forms.GanttChart chart = (ILOG.Views.Gantt.Windows.Forms.GanttChart)Field(form, "ganttChart");
                 Assert.Equal(3, chart.RowCount); // the project's bar and one per task
@@ -398,26 +387,67 @@ namespace Neo.Forms.Tests
                 Assert.Equal(new DateTime(2025, 4, 21), activity.StartTime.Date);
                 Assert.Equal(new DateTime(2025, 5, 20), activity.EndTime.Date); // the day stored, to its last second
 
-                // The bar dragged to the right by a sixth of the sheet, as the mouse moves it.
-                ILOG.Views.Gantt.Windows.Forms.GanttSheet sheet = chart.GanttSheet;
-                DateTime middle = activity.StartTime.AddDays(15);
-                int x = (int)((middle - chart.FirstVisibleTime).Ticks * sheet.ClientSize.Width / chart.VisibleDuration.Ticks);
-                int y = 24 + row * 20 + 10; // below the header, in the middle of the row
-                Mouse(sheet, "OnMouseDown", x, y);
-                Mouse(sheet, "OnMouseMove", x + sheet.ClientSize.Width / 6, y);
-                Mouse(sheet, "OnMouseUp", x + sheet.ClientSize.Width / 6, y);
+                DragBar(chart, row, 15);
 
                 Assert.True(activity.StartTime > new DateTime(2025, 4, 22));
                 Prj_ActionPlanItem task = Tasks(project).Single(t => t.Name == "Task two");
                 Assert.Equal(activity.StartTime, task.PlannedStart.Value, TimeSpan.FromSeconds(1));
                 Assert.Equal(activity.EndTime, task.PlannedEnd.Value, TimeSpan.FromSeconds(1));
                 Assert.Equal(new DateTime(2025, 5, 20, 23, 59, 59) - new DateTime(2025, 4, 21), task.PlannedEnd.Value - task.PlannedStart.Value);
+            });
+        }
+
+        /// <summary>A bar dragged in the portfolio's own Gantt tab moves by whole days, so the task saved to its days keeps its length.</summary>
+        [Fact]
+        public void ABarDraggedInThePortfoliosGanttTabKeepsItsLength()
+        {
+            OnGanttTab("T13L", (main, project, explorer) =>
+            {
+                ILOG.Views.Gantt.Windows.Forms.GanttChart chart = explorer.ganttChart;
+                DragBar(chart, Enumerable.Range(0, chart.RowCount).Single(i => chart.GetActivityAt(i).Name == "Task one"), 5);
+
+                Prj_ActionPlanItem task = Tasks(project).Single(t => t.Name == "Task one");
+                Assert.True(task.PlannedStart.Value > new DateTime(2025, 3, 10));
+                Assert.Equal(41, (task.PlannedEnd.Value.Date - task.PlannedStart.Value.Date).Days);
+            });
+        }
+
+        /// <summary>
+        /// With the Gantt tab shown, a new project with two tasks selected in the portfolio on its Gantt tab; body
+        /// runs with MDIMain, the project's ID and the portfolio's explorer.
+        /// </summary>
+        private static void OnGanttTab(string prefix, Action<MDIMain, int, ZalnoTra.NeoUltraExplorerProjects> body)
+        {
+            string shown = ShowGantt("Y");
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique(prefix);
+                int project = ProjectID(NewProject(main, portfolio, acronym));
+                NewTask(main, portfolio, acronym, "Task one", new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
+                NewTask(main, portfolio, acronym, "Task two", new DateTime(2025, 4, 21), new DateTime(2025, 5, 20));
+                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Selected = true;
+                ZalnoTra.NeoUltraExplorerProjects explorer = (ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1");
+                explorer.SelectGanttTab();
+                body(main, project, explorer);
             }
             finally
             {
                 main.Close();
                 ShowGantt(shown);
             }
+        }
+
+        /// <summary>The row's bar, taken the given days after its start, dragged to the right by a sixth of the sheet, as the mouse moves it.</summary>
+        private static void DragBar(ILOG.Views.Gantt.Windows.Forms.GanttChart chart, int row, int days)
+        {
+            ILOG.Views.Gantt.Windows.Forms.GanttSheet sheet = chart.GanttSheet;
+            int x = (int)((chart.GetActivityAt(row).StartTime.AddDays(days) - chart.FirstVisibleTime).Ticks * sheet.ClientSize.Width / chart.VisibleDuration.Ticks);
+            int y = 24 + row * 20 + 10; // below the header, in the middle of the row
+            Mouse(sheet, "OnMouseDown", x, y);
+            Mouse(sheet, "OnMouseMove", x + sheet.ClientSize.Width / 6, y);
+            Mouse(sheet, "OnMouseUp", x + sheet.ClientSize.Width / 6, y);
         }
 
         private static void Mouse(Control control, string method, int x, int y)

@@ -267,16 +267,21 @@ namespace ILOG.Views.Gantt.Windows.Forms
             return new Rectangle(x1, top, Math.Max(0, x2 - x1), Math.Max(0, bottom - top));
         }
 
+        /// <summary>The time scale's step: the smallest whose ticks are at least 60 pixels apart.</summary>
+        internal static TimeSpan ScaleStep(int width, TimeSpan visible)
+        {
+            TimeSpan[] steps = { TimeSpan.FromHours(1), TimeSpan.FromHours(6), TimeSpan.FromDays(1), TimeSpan.FromDays(7), TimeSpan.FromDays(30), TimeSpan.FromDays(365) };
+            foreach (TimeSpan s in steps)
+                if ((double)s.Ticks / visible.Ticks * width >= 60) return s;
+            return steps[steps.Length - 1];
+        }
+
         internal void PaintSheet(Graphics g, Rectangle bounds, int firstRow, int rowCount, DateTime first, TimeSpan visible)
         {
             using (Pen grid = new Pen(Color.Gainsboro))
             {
                 g.FillRectangle(SystemBrushes.Control, bounds.X, bounds.Y, bounds.Width, HeaderHeight);
-                // time scale: the smallest step whose ticks are at least 60 pixels apart
-                TimeSpan[] steps = { TimeSpan.FromHours(1), TimeSpan.FromHours(6), TimeSpan.FromDays(1), TimeSpan.FromDays(7), TimeSpan.FromDays(30), TimeSpan.FromDays(365) };
-                TimeSpan step = steps[steps.Length - 1];
-                foreach (TimeSpan s in steps)
-                    if ((double)s.Ticks / visible.Ticks * bounds.Width >= 60) { step = s; break; }
+                TimeSpan step = ScaleStep(bounds.Width, visible);
                 string format = step < TimeSpan.FromDays(1) ? "g" : step < TimeSpan.FromDays(30) ? "d" : step < TimeSpan.FromDays(365) ? "MMM yyyy" : "yyyy";
                 DateTime tick = step < TimeSpan.FromDays(1) ? first.Date.AddHours(first.Hour) : step < TimeSpan.FromDays(30) ? first.Date : new DateTime(first.Year, step < TimeSpan.FromDays(365) ? first.Month : 1, 1);
                 for (; tick < first + visible; tick = step == TimeSpan.FromDays(30) ? tick.AddMonths(1) : step == TimeSpan.FromDays(365) ? tick.AddYears(1) : tick + step)

@@ -1,5 +1,5 @@
 // Stand-in for the ILOG Gantt sheet (commercial library, not available): the time-scale side of the stand-in
-// GanttChart. It paints the bars and lets the user drag a bar (move it, or drag its end) to edit an activity.
+// GanttChart. It paints the bars and lets the user drag a bar (move it, or drag its end) by whole units of its time scale to edit an activity.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -95,7 +95,9 @@ namespace ILOG.Views.Gantt.Windows.Forms
             base.OnMouseMove(e);
             if (_dragActivity != null)
             {
-                TimeSpan delta = TimeSpan.FromTicks((long)((double)(e.X - _dragX) / Math.Max(1, Width) * _chart.VisibleDuration.Ticks));
+                // A bar moves by whole units of the time scale: its hours when it shows hours, else days.
+                TimeSpan unit = TimeSpan.FromTicks(Math.Min(GanttChart.ScaleStep(Width, _chart.VisibleDuration).Ticks, TimeSpan.TicksPerDay));
+                TimeSpan delta = TimeSpan.FromTicks((long)Math.Round((double)(e.X - _dragX) / Math.Max(1, Width) * _chart.VisibleDuration.Ticks / unit.Ticks) * unit.Ticks);
                 DateTime end = _dragStyle.GetEnd(_dragActivity);
                 _newStart = _dragEnd ? _dragActivity.StartTime : _dragActivity.StartTime + delta;
                 _newEnd = end + delta;
