@@ -7208,7 +7208,8 @@ GO
 DROP PROCEDURE IF EXISTS I_Sch_AddReality
 GO
 -- Records (or edits when p_realityID is given) one reality unless it clashes with a reality of
--- the employee in another centre (CodeID 1) or the day is closed (CodeID 10); returns the warnings.
+-- the employee in another centre (CodeID 1) or the day is closed (CodeID 10); returns the warnings,
+-- or one row with CodeID 0 for a reality recorded (the presence control reads no row as a failure).
 CREATE PROCEDURE I_Sch_AddReality(p_calendarID INT, p_date DATETIME, p_start DATETIME, p_end DATETIME, p_empID INT,
     p_status CHAR(1), p_realityID INT)
 BEGIN
@@ -7237,6 +7238,7 @@ BEGIN
              WHERE pk_EmployeeScheduleRealityID = p_realityID;
         END IF;
         CALL I_Sch_RecomputeExtraHours(p_empID, p_calendarID, p_date);
+        INSERT INTO tmp_sch_warnings (WarningEmpID, CodeID, WarningDate) VALUES (p_empID, 0, DATE(p_date));
     END IF;
     CALL I_Sch_SelectWarnings();
 END

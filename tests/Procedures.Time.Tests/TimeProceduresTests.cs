@@ -79,8 +79,9 @@ namespace Procedures.Time.Tests
             DateTime tuesday = new DateTime(2031, 4, 1);
             requests.AddEmployeeIndividualScheduleCheckingWarnings(F.CalendarA, tuesday, T(8), T(12), F.EmpID);
 
+            // Recorded: one row with code 0, as the presence control reads a save.
             DataTable warnings = realities.AddEmpIndividualRealityCheckingWarnings(F.CalendarA, tuesday, T(8), T(15), F.EmpID);
-            Assert.Equal(0, warnings.Rows.Count);
+            Assert.Equal(0, Convert.ToInt32(warnings.Rows.Cast<DataRow>().Single()["CodeID"]));
 
             DataTable toPay = new Orh_Sch_ExtraHoursToPayDao().GetSummary(tuesday, tuesday.AddDays(20), F.CalendarA, F.CenterA);
             DataRow month = toPay.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["EmpID"]) == F.EmpID);
