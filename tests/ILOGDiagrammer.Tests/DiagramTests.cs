@@ -85,6 +85,27 @@ namespace ILOGDiagrammer.Tests
         }
 
         [Fact]
+        public void ALinkAndATextOnAPathDisposedInAShownDiagramLeaveIt()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                Group graph = Diagram();
+                PathData line = new PathData();
+                line.AddLine(new Point2D(0, 200), new Point2D(300, 200));
+                graph.Objects.Add(new TextOnPath(line, "text"));
+                view.Content = graph;
+                view.ShowAll();
+
+                // The link, then the text: each leaves the group that shows it.
+                graph.Objects[2].Dispose();
+                graph.Objects[2].Dispose();
+
+                Assert.Equal(2, graph.Objects.Count);
+            }
+        }
+
+        [Fact]
         public void AnEmptyDiagramShowsEmpty()
         {
             using (DiagramView view = new DiagramView())

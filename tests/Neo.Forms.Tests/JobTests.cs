@@ -483,6 +483,25 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheOrgChartRefreshesAChartWithLinks()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Tornero " + tick, "Unai", "Refresca " + tick);
+            using (OrgChartForm form = new OrgChartForm(true))
+            {
+                form.Show();
+                Application.DoEvents();
+                DiagramView view = Field<DiagramView>(form, "diagramView1");
+                Assert.NotEmpty(((ILOG.Diagrammer.Graphic.Group)view.Content).Objects.OfType<ILOG.Diagrammer.Graphic.Link>());
+
+                Call(form, "btnRefresh_Click", null, EventArgs.Empty);
+
+                Assert.Single(((ILOG.Diagrammer.Graphic.Group)view.Content).Objects.OfType<EmployeeSymbol>(), s => s.JobID == job);
+            }
+        }
+
+        [Fact]
         public void AJobDeletedFromTheJobStructureLeavesTheTreeAndTheDatabase()
         {
             TestSession.Start();

@@ -54,6 +54,8 @@ namespace ILOG.Diagrammer.Graphic
         /// <inheritdoc/>
         protected override void Dispose(bool disposing)
         {
+            // The base takes the shape out of its parent, which asks its bounds, so it runs while the path is there.
+            base.Dispose(disposing);
             if (disposing)
             {
                 if (_stroke != null && _stroke.Mutable)
@@ -71,7 +73,6 @@ namespace ILOG.Diagrammer.Graphic
                     _path = null;
                 }
             }
-            base.Dispose(disposing);
         }
 
         #region Stroke and fill management

@@ -76,6 +76,8 @@ typeof(System.ComponentModel.Design.IDesigner))
 		/// and unmanaged resources.</param>
 		protected override void Dispose(bool disposing)
 		{
+			// The base takes the text out of its parent, which asks its bounds, so it runs while the glyph path is there.
+			base.Dispose(disposing);
 			if (disposing)
 			{
 				// Unregister from path changes
@@ -92,7 +94,6 @@ typeof(System.ComponentModel.Design.IDesigner))
 					_visualBounds = null;
 				}
 			}
-			base.Dispose(disposing);
 		}
 		#endregion
 
