@@ -2,173 +2,9 @@
 -- Neo.Properties.Resources.Database, one batch between lines GO; 002_Neoforms/database/
 -- setup-mariadb.sh loads it into the databases raldavo and DEMO. Tables and columns are the ones
 -- the NHibernate mappings of integradbaccess (007_integradbaccess/mappings) name.
-DROP TABLE IF EXISTS `BELDANIX_Orh_Emp_EmployeeBulatsTest`;
-DROP TABLE IF EXISTS `BELDANIX_TalentFile`;
-DROP TABLE IF EXISTS `CALNEREN_Tip`;
-DROP TABLE IF EXISTS `Gen_AdministrationItem`;
-DROP TABLE IF EXISTS `Gen_AdministrationParameterType`;
-DROP TABLE IF EXISTS `Gen_Company`;
-DROP TABLE IF EXISTS `Gen_ConfigOption`;
-DROP TABLE IF EXISTS `Gen_Homepage`;
-DROP TABLE IF EXISTS `Gen_MailAddress`;
-DROP TABLE IF EXISTS `Gen_MailArea`;
-DROP TABLE IF EXISTS `Gen_MailConstant`;
-DROP TABLE IF EXISTS `Gen_MailSentMessage`;
-DROP TABLE IF EXISTS `Gen_MailSentMessageAttachment`;
-DROP TABLE IF EXISTS `Gen_Report_Template`;
-DROP TABLE IF EXISTS `Gen_SystemOptions`;
-DROP TABLE IF EXISTS `Gen_User`;
-DROP TABLE IF EXISTS `Gen_UserLanguage`;
-DROP TABLE IF EXISTS `Gen_UserPrivilegeType`;
-DROP TABLE IF EXISTS `Orh_Com_Competence`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceAppraisal`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceAppraisalCoach`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceAppraisalType`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceArea`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceAreaLevel`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceIndicator`;
-DROP TABLE IF EXISTS `Orh_Com_CompetenceLevel`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlan`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanAction`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanCompetence`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanCompetenceMonitoring`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanObjective`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanObjectiveAction`;
-DROP TABLE IF EXISTS `Orh_Com_LearningPlanObjectiveMonitoring`;
-DROP TABLE IF EXISTS `Orh_Dev_DevelopmentPlanDalbetro`;
-DROP TABLE IF EXISTS `Orh_Dev_DevelopmentPlanDalbetroHistoric`;
-DROP TABLE IF EXISTS `Orh_Emp_DesiredBusinessUnitMobility`;
-DROP TABLE IF EXISTS `Orh_Emp_DesiredCareerPaths`;
-DROP TABLE IF EXISTS `Orh_Emp_DesiredGeographicMobility`;
-DROP TABLE IF EXISTS `Orh_Emp_Employee`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentAssessmentData`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentData`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentInternalMobilityData`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentMasterStage`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentProcess`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentSectionsStatus`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentStage`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentStagesFile`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCareerDevelopmentStagesInterview`;
-DROP TABLE IF EXISTS `Orh_Emp_EmpCareerDevStagesInterviewExternalAssistant`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeConference`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeCost`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeFile`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeInOut`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeInteractionRecord`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeOtherConference`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeePhoto`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeePublication`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeRelative`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeResearch`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeSalary`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeSalaryMonthItem`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeSalaryYearItem`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeShortCV`;
-DROP TABLE IF EXISTS `Orh_Emp_EmployeeTeaching`;
-DROP TABLE IF EXISTS `Orh_Emp_Language`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysDelegate`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysManageDay`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysPeriod`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysPersonMaxDay`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysRequest`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysRequestsFile`;
-DROP TABLE IF EXISTS `Orh_Hol_HolidaysTypeDay`;
-DROP TABLE IF EXISTS `Orh_Hol_WorkingCalendar`;
-DROP TABLE IF EXISTS `Orh_Hol_WorkingCalendarsDay`;
-DROP TABLE IF EXISTS `Orh_Job_GenericArea`;
-DROP TABLE IF EXISTS `Orh_Job_Job`;
-DROP TABLE IF EXISTS `Orh_Job_JobCenter`;
-DROP TABLE IF EXISTS `Orh_Job_JobFile`;
-DROP TABLE IF EXISTS `Orh_Job_JobOffer`;
-DROP TABLE IF EXISTS `Orh_Job_JobOfferTestStage`;
-DROP TABLE IF EXISTS `Orh_Job_JobOfferTestStageEvaluation`;
-DROP TABLE IF EXISTS `Orh_Job_JobOrgChart`;
-DROP TABLE IF EXISTS `Orh_Job_LockedField`;
-DROP TABLE IF EXISTS `Orh_Obj_PerformancePeriod`;
-DROP TABLE IF EXISTS `Orh_Obj_PerformancePeriodPersonalInstance`;
-DROP TABLE IF EXISTS `Orh_Obj_PerformancePersonalDevelopmentCourse`;
-DROP TABLE IF EXISTS `Orh_Obj_PerformancePersonalDevelopmentCourseMonitoring`;
-DROP TABLE IF EXISTS `Orh_Rec_EmployeeRecompenceData`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetPeriod`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetProcess`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetProcessFile`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetProduct`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetProductFile`;
-DROP TABLE IF EXISTS `Orh_Rec_FlexRetStatusChange`;
-DROP TABLE IF EXISTS `Orh_Sch_EmployeeScheduleReality`;
-DROP TABLE IF EXISTS `Orh_Sch_EmployeeScheduleRequest`;
-DROP TABLE IF EXISTS `Orh_Sch_ExtraHoursPayed`;
-DROP TABLE IF EXISTS `Orh_Sch_ExtraHoursToPay`;
-DROP TABLE IF EXISTS `Orh_Sch_NightHour`;
-DROP TABLE IF EXISTS `Orh_Sch_SchedulingCalendarValidity`;
-DROP TABLE IF EXISTS `Orh_Tra_GenericArea`;
-DROP TABLE IF EXISTS `Orh_Tra_GenericCourse`;
-DROP TABLE IF EXISTS `Orh_Tra_GenericTrainingCenter`;
-DROP TABLE IF EXISTS `Orh_Tra_GenericTrainingCenters_ExternalMonitor`;
-DROP TABLE IF EXISTS `Orh_Tra_GenericTrainingMaterial`;
-DROP TABLE IF EXISTS `Orh_Tra_TrainingAppraisalsZALVAVIA`;
-DROP TABLE IF EXISTS `Orh_Tra_TrainingGroup`;
-DROP TABLE IF EXISTS `Prj_ActionPlanAction`;
-DROP TABLE IF EXISTS `Prj_ActionPlanArea`;
-DROP TABLE IF EXISTS `Prj_ActionPlanDocument`;
-DROP TABLE IF EXISTS `Prj_ActionPlanIndicator`;
-DROP TABLE IF EXISTS `Prj_ActionPlanIndicatorsHistory`;
-DROP TABLE IF EXISTS `Prj_ActionPlanIndicatorsTarget`;
-DROP TABLE IF EXISTS `Prj_ActionPlanItem`;
-DROP TABLE IF EXISTS `Prj_ActionPlanItemApprovalHistory`;
-DROP TABLE IF EXISTS `Prj_ActionPlanItemInternalHistory`;
-DROP TABLE IF EXISTS `Prj_ActionPlanItemProgress`;
-DROP TABLE IF EXISTS `Prj_ActionPlanWorkTime`;
-DROP TABLE IF EXISTS `Prj_SYREREN_Accounting`;
-DROP TABLE IF EXISTS `RALRINIA_Orh_Emp_EmployeeRecompenceData`;
-DROP TABLE IF EXISTS `RALRINIA_Orh_Rec_RecompenceData`;
-DROP TABLE IF EXISTS `RALRINIA_Orh_Rec_RecompenceGroup`;
-DROP TABLE IF EXISTS `RALRINIA_Orh_Rec_SalaryReviewInstance`;
-DROP TABLE IF EXISTS `R_ActionPlanItem_Employee`;
-DROP TABLE IF EXISTS `R_Com_LearningPlanAction_LearningPlanObjective`;
-DROP TABLE IF EXISTS `R_Com_LearningPlan_Competence`;
-DROP TABLE IF EXISTS `R_Competence_Course`;
-DROP TABLE IF EXISTS `R_Competence_Material`;
-DROP TABLE IF EXISTS `R_DesiredCareerPaths_Step`;
-DROP TABLE IF EXISTS `R_EmpCareerDevProcessMasterStage_EmpCareerDevProcessType`;
-DROP TABLE IF EXISTS `R_EmployeeCareerDevelopmentProcess_Competence`;
-DROP TABLE IF EXISTS `R_EmployeeCareerDevelopmentProcess_PotentialProfessionalProfile`;
-DROP TABLE IF EXISTS `R_Employee_CareerDevelopmentStageInterview`;
-DROP TABLE IF EXISTS `R_Employee_Competence`;
-DROP TABLE IF EXISTS `R_Employee_ExternalExperience`;
-DROP TABLE IF EXISTS `R_Employee_ExternalTrainAction`;
-DROP TABLE IF EXISTS `R_Employee_InternalHistory`;
-DROP TABLE IF EXISTS `R_Employee_Job`;
-DROP TABLE IF EXISTS `R_Employee_Language`;
-DROP TABLE IF EXISTS `R_Employee_MobilityMotivation`;
-DROP TABLE IF EXISTS `R_Employee_PotentialProfessionalProfile`;
-DROP TABLE IF EXISTS `R_Employee_Qualification`;
-DROP TABLE IF EXISTS `R_Gen_User_Center`;
-DROP TABLE IF EXISTS `R_Gen_User_Homepage`;
-DROP TABLE IF EXISTS `R_Gen_User_Privilege`;
-DROP TABLE IF EXISTS `R_Hol_EmployeeNoWorkingDays_HolidayPeriod`;
-DROP TABLE IF EXISTS `R_Hol_WorkingCalendar_Agreement`;
-DROP TABLE IF EXISTS `R_Hol_WorkingCalendar_WorkCenter`;
-DROP TABLE IF EXISTS `R_JobOfferTestStage_Employee`;
-DROP TABLE IF EXISTS `R_JobOffer_Employee`;
-DROP TABLE IF EXISTS `R_Job_CareerPath`;
-DROP TABLE IF EXISTS `R_Job_Competence`;
-DROP TABLE IF EXISTS `R_Job_ExternalExperience`;
-DROP TABLE IF EXISTS `R_Job_ExternalTrainAction`;
-DROP TABLE IF EXISTS `R_Job_GenericCourse`;
-DROP TABLE IF EXISTS `R_Job_Language`;
-DROP TABLE IF EXISTS `R_Job_Qualification`;
-DROP TABLE IF EXISTS `R_LearningPlanObjective_Competence`;
-DROP TABLE IF EXISTS `R_PerformancePeriodPersonalInstance_CompetenceAppraisal`;
-DROP TABLE IF EXISTS `R_RALRINIA_Employee_RecompenceGroup`;
-DROP TABLE IF EXISTS `R_Rec_FlexRetPeriod_Employee`;
-DROP TABLE IF EXISTS `R_Rec_FlexRetPeriod_FlexRetProduct`;
-DROP TABLE IF EXISTS `R_Tra_TrainingGroup_Employee`;
-DROP TABLE IF EXISTS `R_Tra_TrainingGroup_ExternalTrainer`;
-DROP TABLE IF EXISTS `R_Tra_TrainingGroup_InternalTrainer`;
-GO
-CREATE TABLE `BELDANIX_Orh_Emp_EmployeeBulatsTest` (
+-- An update runs it on a database that holds data: tables are created when missing and seed rows
+-- added when missing, every row kept; views, procedures and functions are created again.
+CREATE TABLE IF NOT EXISTS `BELDANIX_Orh_Emp_EmployeeBulatsTest` (
   `pk_EmployeeBulatsTestID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Value` DOUBLE NOT NULL DEFAULT 0,
@@ -181,7 +17,7 @@ CREATE TABLE `BELDANIX_Orh_Emp_EmployeeBulatsTest` (
   PRIMARY KEY (`pk_EmployeeBulatsTestID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `BELDANIX_TalentFile` (
+CREATE TABLE IF NOT EXISTS `BELDANIX_TalentFile` (
   `pk_TalentFileID` INT NOT NULL AUTO_INCREMENT,
   `TalentReport` LONGBLOB NULL,
   `TalentReportName` TEXT NULL,
@@ -207,7 +43,7 @@ CREATE TABLE `BELDANIX_TalentFile` (
   PRIMARY KEY (`pk_TalentFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `CALNEREN_Tip` (
+CREATE TABLE IF NOT EXISTS `CALNEREN_Tip` (
   `pk_TipID` INT NOT NULL AUTO_INCREMENT,
   `TipText` TEXT NULL,
   `TipModule` CHAR(1) NOT NULL,
@@ -220,7 +56,7 @@ CREATE TABLE `CALNEREN_Tip` (
   PRIMARY KEY (`pk_TipID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_AdministrationItem` (
+CREATE TABLE IF NOT EXISTS `Gen_AdministrationItem` (
   `pk_AdmID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `OrderCode` INT NULL,
@@ -232,13 +68,13 @@ CREATE TABLE `Gen_AdministrationItem` (
   PRIMARY KEY (`pk_AdmID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_AdministrationParameterType` (
+CREATE TABLE IF NOT EXISTS `Gen_AdministrationParameterType` (
   `pk_AdministrationParameterTypeID` VARCHAR(100) NOT NULL,
   `Name` TEXT NULL,
   PRIMARY KEY (`pk_AdministrationParameterTypeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_Company` (
+CREATE TABLE IF NOT EXISTS `Gen_Company` (
   `pk_CompanyID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Code` TEXT NULL,
@@ -249,7 +85,7 @@ CREATE TABLE `Gen_Company` (
   PRIMARY KEY (`pk_CompanyID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_ConfigOption` (
+CREATE TABLE IF NOT EXISTS `Gen_ConfigOption` (
   `pk_ConfigOptionID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Value` TEXT NULL,
@@ -257,7 +93,7 @@ CREATE TABLE `Gen_ConfigOption` (
   PRIMARY KEY (`pk_ConfigOptionID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_Homepage` (
+CREATE TABLE IF NOT EXISTS `Gen_Homepage` (
   `pk_HomepageID` INT NOT NULL AUTO_INCREMENT,
   `Title` TEXT NULL,
   `FileName` TEXT NULL,
@@ -266,7 +102,7 @@ CREATE TABLE `Gen_Homepage` (
   PRIMARY KEY (`pk_HomepageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_MailAddress` (
+CREATE TABLE IF NOT EXISTS `Gen_MailAddress` (
   `pk_MailAddressID` VARCHAR(100) NOT NULL,
   `Mail` TEXT NULL,
   `Smtp` TEXT NULL,
@@ -276,14 +112,14 @@ CREATE TABLE `Gen_MailAddress` (
   PRIMARY KEY (`pk_MailAddressID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_MailArea` (
+CREATE TABLE IF NOT EXISTS `Gen_MailArea` (
   `pk_MailAreaID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `IsVisible` TINYINT(1) NULL,
   PRIMARY KEY (`pk_MailAreaID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_MailConstant` (
+CREATE TABLE IF NOT EXISTS `Gen_MailConstant` (
   `pk_MailConstantID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -301,7 +137,7 @@ CREATE TABLE `Gen_MailConstant` (
   PRIMARY KEY (`pk_MailConstantID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_MailSentMessage` (
+CREATE TABLE IF NOT EXISTS `Gen_MailSentMessage` (
   `pk_MailSentMessageID` INT NOT NULL AUTO_INCREMENT,
   `Sender` TEXT NULL,
   `To` TEXT NULL,
@@ -315,7 +151,7 @@ CREATE TABLE `Gen_MailSentMessage` (
   PRIMARY KEY (`pk_MailSentMessageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_MailSentMessageAttachment` (
+CREATE TABLE IF NOT EXISTS `Gen_MailSentMessageAttachment` (
   `pk_MailSentMessageAttachmentID` INT NOT NULL AUTO_INCREMENT,
   `FileName` TEXT NULL,
   `FileSize` INT NOT NULL DEFAULT 0,
@@ -324,21 +160,21 @@ CREATE TABLE `Gen_MailSentMessageAttachment` (
   PRIMARY KEY (`pk_MailSentMessageAttachmentID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_Report_Template` (
+CREATE TABLE IF NOT EXISTS `Gen_Report_Template` (
   `pk_ReportTemplateID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Template` TEXT NULL,
   PRIMARY KEY (`pk_ReportTemplateID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_SystemOptions` (
+CREATE TABLE IF NOT EXISTS `Gen_SystemOptions` (
   `pk_SysOptionName` VARCHAR(100) NOT NULL,
   `SysOptionDescription` TEXT NULL,
   `SysOptionValue` TEXT NULL,
   PRIMARY KEY (`pk_SysOptionName`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_User` (
+CREATE TABLE IF NOT EXISTS `Gen_User` (
   `pk_UserID` INT NOT NULL AUTO_INCREMENT,
   `Login` TEXT NULL,
   `Password` TEXT NULL,
@@ -359,20 +195,20 @@ CREATE TABLE `Gen_User` (
   PRIMARY KEY (`pk_UserID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_UserLanguage` (
+CREATE TABLE IF NOT EXISTS `Gen_UserLanguage` (
   `pk_UserLanguageID` VARCHAR(100) NOT NULL,
   `Description` TEXT NULL,
   `IsDefault` TINYINT(1) NULL,
   PRIMARY KEY (`pk_UserLanguageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Gen_UserPrivilegeType` (
+CREATE TABLE IF NOT EXISTS `Gen_UserPrivilegeType` (
   `pk_UserPrivilegeTypeID` VARCHAR(100) NOT NULL,
   `Description` TEXT NULL,
   PRIMARY KEY (`pk_UserPrivilegeTypeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_Competence` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_Competence` (
   `pk_CompetenceID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -393,7 +229,7 @@ CREATE TABLE `Orh_Com_Competence` (
   PRIMARY KEY (`pk_CompetenceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceAppraisal` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceAppraisal` (
   `pk_CompetenceAppraisalID` INT NOT NULL AUTO_INCREMENT,
   `Period` INT NOT NULL DEFAULT 0,
   `Status` INT NOT NULL DEFAULT 0,
@@ -414,7 +250,7 @@ CREATE TABLE `Orh_Com_CompetenceAppraisal` (
   PRIMARY KEY (`pk_CompetenceAppraisalID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceAppraisalCoach` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceAppraisalCoach` (
   `pk_CompetenceAppraisalCoachID` INT NOT NULL AUTO_INCREMENT,
   `fk_CompetenceAppraisalCoachAppraiseeID` INT NULL,
   `fk_CompetenceAppraisalCoachPeriodID` INT NULL,
@@ -422,7 +258,7 @@ CREATE TABLE `Orh_Com_CompetenceAppraisalCoach` (
   PRIMARY KEY (`pk_CompetenceAppraisalCoachID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceAppraisalType` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceAppraisalType` (
   `pk_CompetenceAppraisalTypeID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -430,7 +266,7 @@ CREATE TABLE `Orh_Com_CompetenceAppraisalType` (
   PRIMARY KEY (`pk_CompetenceAppraisalTypeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceArea` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceArea` (
   `pk_CompetenceAreaID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -445,7 +281,7 @@ CREATE TABLE `Orh_Com_CompetenceArea` (
   PRIMARY KEY (`pk_CompetenceAreaID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceAreaLevel` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceAreaLevel` (
   `pk_CompetenceAreaLevelID` INT NOT NULL AUTO_INCREMENT,
   `Number` INT NOT NULL DEFAULT 0,
   `Name` TEXT NULL,
@@ -455,7 +291,7 @@ CREATE TABLE `Orh_Com_CompetenceAreaLevel` (
   PRIMARY KEY (`pk_CompetenceAreaLevelID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceIndicator` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceIndicator` (
   `pk_CompetenceIndicatorID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `KeyPoints` TEXT NULL,
@@ -465,7 +301,7 @@ CREATE TABLE `Orh_Com_CompetenceIndicator` (
   PRIMARY KEY (`pk_CompetenceIndicatorID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_CompetenceLevel` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_CompetenceLevel` (
   `pk_CompetenceLevelID` INT NOT NULL AUTO_INCREMENT,
   `Number` INT NOT NULL DEFAULT 0,
   `Name` TEXT NULL,
@@ -475,7 +311,7 @@ CREATE TABLE `Orh_Com_CompetenceLevel` (
   PRIMARY KEY (`pk_CompetenceLevelID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlan` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlan` (
   `pk_LearningPlanID` INT NOT NULL AUTO_INCREMENT,
   `AppraisalID` INT NULL,
   `Period` INT NOT NULL DEFAULT 0,
@@ -491,7 +327,7 @@ CREATE TABLE `Orh_Com_LearningPlan` (
   PRIMARY KEY (`pk_LearningPlanID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanAction` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanAction` (
   `pk_LearningPlanActionID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Status` CHAR(1) NULL,
@@ -506,7 +342,7 @@ CREATE TABLE `Orh_Com_LearningPlanAction` (
   PRIMARY KEY (`pk_LearningPlanActionID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanCompetence` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanCompetence` (
   `pk_LearningPlanCompetenceID` INT NOT NULL AUTO_INCREMENT,
   `Description` TEXT NULL,
   `Progress` INT NULL,
@@ -517,7 +353,7 @@ CREATE TABLE `Orh_Com_LearningPlanCompetence` (
   PRIMARY KEY (`pk_LearningPlanCompetenceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanCompetenceMonitoring` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanCompetenceMonitoring` (
   `pk_LearningPlanCompetenceMonitoringID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Remarks` TEXT NULL,
@@ -525,7 +361,7 @@ CREATE TABLE `Orh_Com_LearningPlanCompetenceMonitoring` (
   PRIMARY KEY (`pk_LearningPlanCompetenceMonitoringID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanObjective` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanObjective` (
   `pk_LearningPlanObjectiveID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Description` TEXT NULL,
@@ -539,7 +375,7 @@ CREATE TABLE `Orh_Com_LearningPlanObjective` (
   PRIMARY KEY (`pk_LearningPlanObjectiveID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanObjectiveAction` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanObjectiveAction` (
   `pk_LearningPlanObjectiveActionID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Date` DATETIME(6) NULL,
@@ -548,7 +384,7 @@ CREATE TABLE `Orh_Com_LearningPlanObjectiveAction` (
   PRIMARY KEY (`pk_LearningPlanObjectiveActionID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Com_LearningPlanObjectiveMonitoring` (
+CREATE TABLE IF NOT EXISTS `Orh_Com_LearningPlanObjectiveMonitoring` (
   `pk_LearningPlanObjectiveMonitoringID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Remarks` TEXT NULL,
@@ -556,7 +392,7 @@ CREATE TABLE `Orh_Com_LearningPlanObjectiveMonitoring` (
   PRIMARY KEY (`pk_LearningPlanObjectiveMonitoringID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Dev_DevelopmentPlanDalbetro` (
+CREATE TABLE IF NOT EXISTS `Orh_Dev_DevelopmentPlanDalbetro` (
   `pk_DevelopmentPlanDalbetroID` INT NOT NULL AUTO_INCREMENT,
   `EmpLevel` DOUBLE NOT NULL DEFAULT 0,
   `JobLevel` DOUBLE NOT NULL DEFAULT 0,
@@ -573,7 +409,7 @@ CREATE TABLE `Orh_Dev_DevelopmentPlanDalbetro` (
   PRIMARY KEY (`pk_DevelopmentPlanDalbetroID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Dev_DevelopmentPlanDalbetroHistoric` (
+CREATE TABLE IF NOT EXISTS `Orh_Dev_DevelopmentPlanDalbetroHistoric` (
   `pk_DevelopmentPlanDalbetroHistoricID` INT NOT NULL AUTO_INCREMENT,
   `EmpLevel` DOUBLE NOT NULL DEFAULT 0,
   `JobLevel` DOUBLE NOT NULL DEFAULT 0,
@@ -585,7 +421,7 @@ CREATE TABLE `Orh_Dev_DevelopmentPlanDalbetroHistoric` (
   PRIMARY KEY (`pk_DevelopmentPlanDalbetroHistoricID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_DesiredBusinessUnitMobility` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_DesiredBusinessUnitMobility` (
   `pk_DesiredBusinessUnitMobilityID` INT NOT NULL AUTO_INCREMENT,
   `DesiredOrder` INT NULL,
   `Remarks` TEXT NULL,
@@ -597,7 +433,7 @@ CREATE TABLE `Orh_Emp_DesiredBusinessUnitMobility` (
   PRIMARY KEY (`pk_DesiredBusinessUnitMobilityID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_DesiredCareerPaths` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_DesiredCareerPaths` (
   `pk_DesiredCareerPathsID` INT NOT NULL AUTO_INCREMENT,
   `DesiredOrder` INT NOT NULL DEFAULT 0,
   `Remarks` TEXT NULL,
@@ -606,7 +442,7 @@ CREATE TABLE `Orh_Emp_DesiredCareerPaths` (
   PRIMARY KEY (`pk_DesiredCareerPathsID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_DesiredGeographicMobility` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_DesiredGeographicMobility` (
   `pk_DesiredGeographicMobilityID` INT NOT NULL AUTO_INCREMENT,
   `DesiredOrder` INT NOT NULL DEFAULT 0,
   `Remarks` TEXT NULL,
@@ -618,7 +454,7 @@ CREATE TABLE `Orh_Emp_DesiredGeographicMobility` (
   PRIMARY KEY (`pk_DesiredGeographicMobilityID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_Employee` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_Employee` (
   `pk_EmpID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Code2` TEXT NULL,
@@ -686,7 +522,7 @@ CREATE TABLE `Orh_Emp_Employee` (
   PRIMARY KEY (`pk_EmpID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentAssessmentData` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentAssessmentData` (
   `fk_EmployeeCareerDevelopmentAssessmentDataEmployeeId` INT NOT NULL,
   `pk_EmployeeCareerDevelopmentAssessmentDataType` CHAR(1) NOT NULL,
   `PersonalInformation` TEXT NULL,
@@ -703,7 +539,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentAssessmentData` (
   PRIMARY KEY (`fk_EmployeeCareerDevelopmentAssessmentDataEmployeeId`, `pk_EmployeeCareerDevelopmentAssessmentDataType`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentData` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentData` (
   `pk_EmployeeCareerDevelopmentDataID` INT NOT NULL AUTO_INCREMENT,
   `RequestDate` DATETIME(6) NULL,
   `RevisionDate` DATETIME(6) NULL,
@@ -752,7 +588,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentData` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentDataID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentInternalMobilityData` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentInternalMobilityData` (
   `pk_EmpCareerDevInternalMobilityID` INT NOT NULL AUTO_INCREMENT,
   `Type` CHAR(1) NOT NULL,
   `Duration` INT NULL,
@@ -765,7 +601,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentInternalMobilityData` (
   PRIMARY KEY (`pk_EmpCareerDevInternalMobilityID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentMasterStage` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentMasterStage` (
   `pk_EmployeeCareerDevelopmentMasterStageID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Description` TEXT NULL,
@@ -773,7 +609,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentMasterStage` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentMasterStageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentProcess` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentProcess` (
   `pk_EmployeeCareerDevelopmentProcessID` INT NOT NULL AUTO_INCREMENT,
   `Status` CHAR(1) NOT NULL,
   `CreatorFullname` TEXT NULL,
@@ -788,7 +624,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentProcess` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentProcessID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentSectionsStatus` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentSectionsStatus` (
   `pk_EmployeeCareerDevelopmentSectionsStatusID` INT NOT NULL AUTO_INCREMENT,
   `FunctionalMobilitySectionStatus` TINYINT(1) NULL,
   `GeographicalMobilitySectionStatus` TINYINT(1) NULL,
@@ -803,7 +639,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentSectionsStatus` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentSectionsStatusID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStage` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentStage` (
   `pk_EmployeeCareerDevelopmentStageID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Description` TEXT NULL,
@@ -818,7 +654,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStage` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentStageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStagesFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentStagesFile` (
   `pk_EmployeeCareerDevelopmentStagesFileID` INT NOT NULL AUTO_INCREMENT,
   `File` LONGBLOB NULL,
   `Name` TEXT NULL,
@@ -828,7 +664,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStagesFile` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentStagesFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStagesInterview` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCareerDevelopmentStagesInterview` (
   `pk_EmployeeCareerDevelopmentStagesInterviewID` INT NOT NULL AUTO_INCREMENT,
   `Place` TEXT NULL,
   `Date` DATETIME(6) NULL,
@@ -840,7 +676,7 @@ CREATE TABLE `Orh_Emp_EmployeeCareerDevelopmentStagesInterview` (
   PRIMARY KEY (`pk_EmployeeCareerDevelopmentStagesInterviewID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmpCareerDevStagesInterviewExternalAssistant` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmpCareerDevStagesInterviewExternalAssistant` (
   `pk_CareerDevInterviewExternalAssistantID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Surname` TEXT NULL,
@@ -853,7 +689,7 @@ CREATE TABLE `Orh_Emp_EmpCareerDevStagesInterviewExternalAssistant` (
   PRIMARY KEY (`pk_CareerDevInterviewExternalAssistantID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeConference` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeConference` (
   `pk_EmployeeConferenceID` INT NOT NULL AUTO_INCREMENT,
   `Type` INT NOT NULL DEFAULT 0,
   `Author` TEXT NULL,
@@ -877,7 +713,7 @@ CREATE TABLE `Orh_Emp_EmployeeConference` (
   PRIMARY KEY (`pk_EmployeeConferenceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeCost` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeCost` (
   `pk_EmployeeCostID` INT NOT NULL AUTO_INCREMENT,
   `BeginDate` DATETIME(6) NOT NULL,
   `EndDate` DATETIME(6) NULL,
@@ -893,7 +729,7 @@ CREATE TABLE `Orh_Emp_EmployeeCost` (
   PRIMARY KEY (`pk_EmployeeCostID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeFile` (
   `fk_EmployeeFileFileID` INT NOT NULL,
   `pk_EmployeeFileIsNotConsolidated` TINYINT(1) NOT NULL,
   `Name` TEXT NULL,
@@ -909,7 +745,7 @@ CREATE TABLE `Orh_Emp_EmployeeFile` (
   PRIMARY KEY (`fk_EmployeeFileFileID`, `pk_EmployeeFileIsNotConsolidated`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeInOut` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeInOut` (
   `fk_EmployeeInOutEmployeeId` INT NOT NULL,
   `pk_EmployeeInOutInDate` DATETIME(6) NOT NULL,
   `OutDate` DATETIME(6) NULL,
@@ -923,7 +759,7 @@ CREATE TABLE `Orh_Emp_EmployeeInOut` (
   PRIMARY KEY (`fk_EmployeeInOutEmployeeId`, `pk_EmployeeInOutInDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeInteractionRecord` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeInteractionRecord` (
   `pk_EmployeeInteractionRecordID` INT NOT NULL AUTO_INCREMENT,
   `Type` CHAR(1) NOT NULL,
   `Origin` CHAR(1) NOT NULL,
@@ -936,7 +772,7 @@ CREATE TABLE `Orh_Emp_EmployeeInteractionRecord` (
   PRIMARY KEY (`pk_EmployeeInteractionRecordID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeOtherConference` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeOtherConference` (
   `pk_EmployeeOtherConferenceID` INT NOT NULL AUTO_INCREMENT,
   `Title` TEXT NULL,
   `Organization` TEXT NULL,
@@ -946,14 +782,14 @@ CREATE TABLE `Orh_Emp_EmployeeOtherConference` (
   PRIMARY KEY (`pk_EmployeeOtherConferenceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeePhoto` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeePhoto` (
   `pk_EmployeePhotoID` INT NOT NULL AUTO_INCREMENT,
   `Image` LONGBLOB NULL,
   `ImageNew` LONGBLOB NULL,
   PRIMARY KEY (`pk_EmployeePhotoID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeePublication` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeePublication` (
   `pk_EmployeePublicationID` INT NOT NULL AUTO_INCREMENT,
   `Author` TEXT NULL,
   `Title` TEXT NULL,
@@ -968,7 +804,7 @@ CREATE TABLE `Orh_Emp_EmployeePublication` (
   PRIMARY KEY (`pk_EmployeePublicationID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeRelative` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeRelative` (
   `fk_EmployeeRelativeRelativeID` INT NOT NULL,
   `pk_EmployeeRelativeIsNotConsolidated` TINYINT(1) NOT NULL,
   `Name` TEXT NULL,
@@ -990,7 +826,7 @@ CREATE TABLE `Orh_Emp_EmployeeRelative` (
   PRIMARY KEY (`fk_EmployeeRelativeRelativeID`, `pk_EmployeeRelativeIsNotConsolidated`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeResearch` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeResearch` (
   `pk_EmployeeResearchID` INT NOT NULL AUTO_INCREMENT,
   `Title` TEXT NULL,
   `FundingOrganisations` TEXT NULL,
@@ -1008,7 +844,7 @@ CREATE TABLE `Orh_Emp_EmployeeResearch` (
   PRIMARY KEY (`pk_EmployeeResearchID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeSalary` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeSalary` (
   `pk_EmployeeSalaryID` INT NOT NULL AUTO_INCREMENT,
   `BeginDate` DATETIME(6) NOT NULL,
   `EndDate` DATETIME(6) NULL,
@@ -1018,7 +854,7 @@ CREATE TABLE `Orh_Emp_EmployeeSalary` (
   PRIMARY KEY (`pk_EmployeeSalaryID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeSalaryMonthItem` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeSalaryMonthItem` (
   `pk_EmployeeSalaryMonthItemID` INT NOT NULL AUTO_INCREMENT,
   `Month` INT NOT NULL DEFAULT 0,
   `Year` INT NOT NULL DEFAULT 0,
@@ -1029,7 +865,7 @@ CREATE TABLE `Orh_Emp_EmployeeSalaryMonthItem` (
   PRIMARY KEY (`pk_EmployeeSalaryMonthItemID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeSalaryYearItem` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeSalaryYearItem` (
   `fk_EmployeeSalaryYearItemEmpID` INT NOT NULL,
   `pk_EmployeeSalaryYearItemDate` DATETIME(6) NOT NULL,
   `GrossSalary` TEXT NULL,
@@ -1043,7 +879,7 @@ CREATE TABLE `Orh_Emp_EmployeeSalaryYearItem` (
   PRIMARY KEY (`fk_EmployeeSalaryYearItemEmpID`, `pk_EmployeeSalaryYearItemDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeShortCV` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeShortCV` (
   `pk_EmployeeShortCVID` INT NOT NULL AUTO_INCREMENT,
   `UrlPicture` TEXT NULL,
   `ShortCv` TEXT NULL,
@@ -1053,7 +889,7 @@ CREATE TABLE `Orh_Emp_EmployeeShortCV` (
   PRIMARY KEY (`pk_EmployeeShortCVID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_EmployeeTeaching` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_EmployeeTeaching` (
   `pk_EmployeeTeachingID` INT NOT NULL AUTO_INCREMENT,
   `Organization` TEXT NULL,
   `Title` TEXT NULL,
@@ -1064,14 +900,14 @@ CREATE TABLE `Orh_Emp_EmployeeTeaching` (
   PRIMARY KEY (`pk_EmployeeTeachingID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Emp_Language` (
+CREATE TABLE IF NOT EXISTS `Orh_Emp_Language` (
   `pk_LanguageID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `IsNotCompulsory` TINYINT(1) NULL,
   PRIMARY KEY (`pk_LanguageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysDelegate` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysDelegate` (
   `fk_HolidaysDelegatePersonId` INT NOT NULL,
   `fk_HolidaysDelegateDelegateId` INT NOT NULL,
   `Type` CHAR(1) NULL,
@@ -1080,14 +916,14 @@ CREATE TABLE `Orh_Hol_HolidaysDelegate` (
   PRIMARY KEY (`fk_HolidaysDelegatePersonId`, `fk_HolidaysDelegateDelegateId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysManageDay` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysManageDay` (
   `pk_HolidaysManageDayID` INT NOT NULL AUTO_INCREMENT,
   `UseNatural` TINYINT(1) NULL,
   `fk_HolidaysManageDayTypeID` INT NULL,
   PRIMARY KEY (`pk_HolidaysManageDayID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysPeriod` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysPeriod` (
   `pk_HolidaysPeriodID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `BeginDate` DATETIME(6) NOT NULL,
@@ -1096,7 +932,7 @@ CREATE TABLE `Orh_Hol_HolidaysPeriod` (
   PRIMARY KEY (`pk_HolidaysPeriodID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysPersonMaxDay` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysPersonMaxDay` (
   `pk_HolidaysPersonMaxDayID` INT NOT NULL AUTO_INCREMENT,
   `MaxDays` DOUBLE NULL,
   `fk_HolidaysPersonMaxDayTypeID` INT NULL,
@@ -1105,7 +941,7 @@ CREATE TABLE `Orh_Hol_HolidaysPersonMaxDay` (
   PRIMARY KEY (`pk_HolidaysPersonMaxDayID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysRequest` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysRequest` (
   `pk_HolidaysRequestID` INT NOT NULL AUTO_INCREMENT,
   `Status` INT NOT NULL DEFAULT 0,
   `BeginDate` DATETIME(6) NOT NULL,
@@ -1126,7 +962,7 @@ CREATE TABLE `Orh_Hol_HolidaysRequest` (
   PRIMARY KEY (`pk_HolidaysRequestID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysRequestsFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysRequestsFile` (
   `pk_HolidaysRequestsFileID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Description` TEXT NULL,
@@ -1136,7 +972,7 @@ CREATE TABLE `Orh_Hol_HolidaysRequestsFile` (
   PRIMARY KEY (`pk_HolidaysRequestsFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_HolidaysTypeDay` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_HolidaysTypeDay` (
   `pk_HolidaysTypeDayID` INT NOT NULL AUTO_INCREMENT,
   `PeriodID` INT NOT NULL DEFAULT 0,
   `Days` DOUBLE NULL,
@@ -1145,13 +981,13 @@ CREATE TABLE `Orh_Hol_HolidaysTypeDay` (
   PRIMARY KEY (`pk_HolidaysTypeDayID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_WorkingCalendar` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_WorkingCalendar` (
   `pk_WorkingCalendarID` INT NOT NULL AUTO_INCREMENT,
   `CalendarName` TEXT NULL,
   PRIMARY KEY (`pk_WorkingCalendarID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Hol_WorkingCalendarsDay` (
+CREATE TABLE IF NOT EXISTS `Orh_Hol_WorkingCalendarsDay` (
   `pk_WorkingCalendarsDayID` INT NOT NULL AUTO_INCREMENT,
   `BeginDay` DATETIME(6) NOT NULL,
   `EndDay` DATETIME(6) NOT NULL,
@@ -1169,7 +1005,7 @@ CREATE TABLE `Orh_Hol_WorkingCalendarsDay` (
   PRIMARY KEY (`pk_WorkingCalendarsDayID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_GenericArea` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_GenericArea` (
   `pk_GenericAreaID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Code` TEXT NULL,
@@ -1179,7 +1015,7 @@ CREATE TABLE `Orh_Job_GenericArea` (
   PRIMARY KEY (`pk_GenericAreaID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_Job` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_Job` (
   `pk_JobID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Code` TEXT NULL,
@@ -1218,7 +1054,7 @@ CREATE TABLE `Orh_Job_Job` (
   PRIMARY KEY (`pk_JobID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobCenter` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobCenter` (
   `pk_JobCenterID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `fk_JobCenterCountryID` INT NULL,
@@ -1226,7 +1062,7 @@ CREATE TABLE `Orh_Job_JobCenter` (
   PRIMARY KEY (`pk_JobCenterID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobFile` (
   `pk_JobFileID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Size` INT NOT NULL DEFAULT 0,
@@ -1239,7 +1075,7 @@ CREATE TABLE `Orh_Job_JobFile` (
   PRIMARY KEY (`pk_JobFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobOffer` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobOffer` (
   `pk_JobOfferID` INT NOT NULL AUTO_INCREMENT,
   `VacanciesNumber` INT NULL,
   `Status` CHAR(1) NOT NULL,
@@ -1280,7 +1116,7 @@ CREATE TABLE `Orh_Job_JobOffer` (
   PRIMARY KEY (`pk_JobOfferID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobOfferTestStage` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobOfferTestStage` (
   `pk_JobOfferTestStageID` INT NOT NULL AUTO_INCREMENT,
   `QuestionText` TEXT NULL,
   `Remarks` TEXT NULL,
@@ -1289,7 +1125,7 @@ CREATE TABLE `Orh_Job_JobOfferTestStage` (
   PRIMARY KEY (`pk_JobOfferTestStageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobOfferTestStageEvaluation` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobOfferTestStageEvaluation` (
   `pk_JobOfferTestStageEvaluationID` INT NOT NULL AUTO_INCREMENT,
   `ReviewerEvaluation` CHAR(1) NULL,
   `ReviewerRemarks` TEXT NULL,
@@ -1300,7 +1136,7 @@ CREATE TABLE `Orh_Job_JobOfferTestStageEvaluation` (
   PRIMARY KEY (`pk_JobOfferTestStageEvaluationID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_JobOrgChart` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_JobOrgChart` (
   `pk_JobOrgChartID` INT NOT NULL AUTO_INCREMENT,
   `File` LONGBLOB NULL,
   `Image` LONGBLOB NULL,
@@ -1313,13 +1149,13 @@ CREATE TABLE `Orh_Job_JobOrgChart` (
   PRIMARY KEY (`pk_JobOrgChartID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Job_LockedField` (
+CREATE TABLE IF NOT EXISTS `Orh_Job_LockedField` (
   `fk_LockedFieldGenericJobID` INT NOT NULL,
   `pk_LockedFieldLockedField` VARCHAR(100) NOT NULL,
   PRIMARY KEY (`fk_LockedFieldGenericJobID`, `pk_LockedFieldLockedField`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Obj_PerformancePeriod` (
+CREATE TABLE IF NOT EXISTS `Orh_Obj_PerformancePeriod` (
   `pk_PerformancePeriodID` INT NOT NULL AUTO_INCREMENT,
   `Year` TEXT NULL,
   `Description` TEXT NULL,
@@ -1340,7 +1176,7 @@ CREATE TABLE `Orh_Obj_PerformancePeriod` (
   PRIMARY KEY (`pk_PerformancePeriodID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Obj_PerformancePeriodPersonalInstance` (
+CREATE TABLE IF NOT EXISTS `Orh_Obj_PerformancePeriodPersonalInstance` (
   `pk_PerformancePeriodPersonalInstanceID` INT NOT NULL AUTO_INCREMENT,
   `ResponsabilitiesJobID` INT NULL,
   `Stage` INT NOT NULL DEFAULT 0,
@@ -1376,7 +1212,7 @@ CREATE TABLE `Orh_Obj_PerformancePeriodPersonalInstance` (
   PRIMARY KEY (`pk_PerformancePeriodPersonalInstanceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Obj_PerformancePersonalDevelopmentCourse` (
+CREATE TABLE IF NOT EXISTS `Orh_Obj_PerformancePersonalDevelopmentCourse` (
   `pk_PerformancePersonalDevelopmentCourseID` INT NOT NULL AUTO_INCREMENT,
   `CourseID` INT NULL,
   `Name` TEXT NULL,
@@ -1396,7 +1232,7 @@ CREATE TABLE `Orh_Obj_PerformancePersonalDevelopmentCourse` (
   PRIMARY KEY (`pk_PerformancePersonalDevelopmentCourseID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Obj_PerformancePersonalDevelopmentCourseMonitoring` (
+CREATE TABLE IF NOT EXISTS `Orh_Obj_PerformancePersonalDevelopmentCourseMonitoring` (
   `pk_PerformancePersonalDevelopmentCourseMonitoringID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Remarks` TEXT NULL,
@@ -1404,7 +1240,7 @@ CREATE TABLE `Orh_Obj_PerformancePersonalDevelopmentCourseMonitoring` (
   PRIMARY KEY (`pk_PerformancePersonalDevelopmentCourseMonitoringID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_EmployeeRecompenceData` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_EmployeeRecompenceData` (
   `fk_EmployeeRecompenceDataEmployeeID` INT NOT NULL,
   `pk_EmployeeRecompenceDataDate` DATETIME(6) NOT NULL,
   `GrossSalary` DOUBLE NOT NULL DEFAULT 0,
@@ -1415,7 +1251,7 @@ CREATE TABLE `Orh_Rec_EmployeeRecompenceData` (
   PRIMARY KEY (`fk_EmployeeRecompenceDataEmployeeID`, `pk_EmployeeRecompenceDataDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetPeriod` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetPeriod` (
   `pk_FlexRetPeriodID` INT NOT NULL AUTO_INCREMENT,
   `StartDate` DATETIME(6) NOT NULL,
   `EndDate` DATETIME(6) NOT NULL,
@@ -1425,7 +1261,7 @@ CREATE TABLE `Orh_Rec_FlexRetPeriod` (
   PRIMARY KEY (`pk_FlexRetPeriodID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetProcess` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetProcess` (
   `pk_FlexRetProcessID` INT NOT NULL AUTO_INCREMENT,
   `Remarks` TEXT NULL,
   `LastUpdate` DATETIME(6) NOT NULL,
@@ -1436,7 +1272,7 @@ CREATE TABLE `Orh_Rec_FlexRetProcess` (
   PRIMARY KEY (`pk_FlexRetProcessID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetProcessFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetProcessFile` (
   `pk_FlexRetProcessFileID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `File` LONGBLOB NULL,
@@ -1447,7 +1283,7 @@ CREATE TABLE `Orh_Rec_FlexRetProcessFile` (
   PRIMARY KEY (`pk_FlexRetProcessFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetProduct` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetProduct` (
   `pk_FlexRetProductID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -1461,7 +1297,7 @@ CREATE TABLE `Orh_Rec_FlexRetProduct` (
   PRIMARY KEY (`pk_FlexRetProductID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetProductFile` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetProductFile` (
   `pk_FlexRetProductFileID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `File` LONGBLOB NULL,
@@ -1471,7 +1307,7 @@ CREATE TABLE `Orh_Rec_FlexRetProductFile` (
   PRIMARY KEY (`pk_FlexRetProductFileID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Rec_FlexRetStatusChange` (
+CREATE TABLE IF NOT EXISTS `Orh_Rec_FlexRetStatusChange` (
   `pk_FlexRetStatusChangeID` INT NOT NULL AUTO_INCREMENT,
   `Status` INT NOT NULL DEFAULT 0,
   `Date` DATETIME(6) NOT NULL,
@@ -1480,7 +1316,7 @@ CREATE TABLE `Orh_Rec_FlexRetStatusChange` (
   PRIMARY KEY (`pk_FlexRetStatusChangeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_EmployeeScheduleReality` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_EmployeeScheduleReality` (
   `pk_EmployeeScheduleRealityID` INT NOT NULL AUTO_INCREMENT,
   `DayDate` DATETIME(6) NOT NULL,
   `Start` DATETIME(6) NOT NULL,
@@ -1494,7 +1330,7 @@ CREATE TABLE `Orh_Sch_EmployeeScheduleReality` (
   PRIMARY KEY (`pk_EmployeeScheduleRealityID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_EmployeeScheduleRequest` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_EmployeeScheduleRequest` (
   `pk_EmployeeScheduleRequestID` INT NOT NULL AUTO_INCREMENT,
   `DayDate` DATETIME(6) NOT NULL,
   `Start` DATETIME(6) NOT NULL,
@@ -1506,7 +1342,7 @@ CREATE TABLE `Orh_Sch_EmployeeScheduleRequest` (
   PRIMARY KEY (`pk_EmployeeScheduleRequestID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_ExtraHoursPayed` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_ExtraHoursPayed` (
   `pk_ExtraHoursPayedID` INT NOT NULL AUTO_INCREMENT,
   `Month` DATETIME(6) NOT NULL,
   `HoursPayed` DOUBLE NOT NULL DEFAULT 0,
@@ -1519,7 +1355,7 @@ CREATE TABLE `Orh_Sch_ExtraHoursPayed` (
   PRIMARY KEY (`pk_ExtraHoursPayedID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_ExtraHoursToPay` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_ExtraHoursToPay` (
   `pk_ExtraHoursToPayID` INT NOT NULL AUTO_INCREMENT,
   `DayDate` DATETIME(6) NOT NULL,
   `DayHoursToPay` DOUBLE NULL,
@@ -1532,7 +1368,7 @@ CREATE TABLE `Orh_Sch_ExtraHoursToPay` (
   PRIMARY KEY (`pk_ExtraHoursToPayID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_NightHour` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_NightHour` (
   `pk_NightHourID` INT NOT NULL AUTO_INCREMENT,
   `Start` DATETIME(6) NULL,
   `BeginDate` DATETIME(6) NOT NULL,
@@ -1541,7 +1377,7 @@ CREATE TABLE `Orh_Sch_NightHour` (
   PRIMARY KEY (`pk_NightHourID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Sch_SchedulingCalendarValidity` (
+CREATE TABLE IF NOT EXISTS `Orh_Sch_SchedulingCalendarValidity` (
   `pk_SchedulingCalendarValidityID` INT NOT NULL AUTO_INCREMENT,
   `BeginDate` DATETIME(6) NOT NULL,
   `EndDate` DATETIME(6) NOT NULL,
@@ -1550,7 +1386,7 @@ CREATE TABLE `Orh_Sch_SchedulingCalendarValidity` (
   PRIMARY KEY (`pk_SchedulingCalendarValidityID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_GenericArea` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_GenericArea` (
   `pk_GenericAreaID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Code` TEXT NULL,
@@ -1562,7 +1398,7 @@ CREATE TABLE `Orh_Tra_GenericArea` (
   PRIMARY KEY (`pk_GenericAreaID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_GenericCourse` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_GenericCourse` (
   `pk_GenericCourseID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -1591,7 +1427,7 @@ CREATE TABLE `Orh_Tra_GenericCourse` (
   PRIMARY KEY (`pk_GenericCourseID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_GenericTrainingCenter` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_GenericTrainingCenter` (
   `pk_GenericTrainingCenterID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Address` TEXT NULL,
@@ -1618,7 +1454,7 @@ CREATE TABLE `Orh_Tra_GenericTrainingCenter` (
   PRIMARY KEY (`pk_GenericTrainingCenterID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_GenericTrainingCenters_ExternalMonitor` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_GenericTrainingCenters_ExternalMonitor` (
   `pk_GenericTrainingCentersExternalMonitorID` INT NOT NULL AUTO_INCREMENT,
   `Surname` TEXT NULL,
   `Name` TEXT NULL,
@@ -1630,7 +1466,7 @@ CREATE TABLE `Orh_Tra_GenericTrainingCenters_ExternalMonitor` (
   PRIMARY KEY (`pk_GenericTrainingCentersExternalMonitorID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_GenericTrainingMaterial` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_GenericTrainingMaterial` (
   `pk_GenericTrainingMaterialID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -1645,7 +1481,7 @@ CREATE TABLE `Orh_Tra_GenericTrainingMaterial` (
   PRIMARY KEY (`pk_GenericTrainingMaterialID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_TrainingAppraisalsZALVAVIA` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_TrainingAppraisalsZALVAVIA` (
   `pk_TrainingAppraisalsZALVAVIAID` INT NOT NULL AUTO_INCREMENT,
   `EmployeeID` INT NULL,
   `LevelE_1a` DOUBLE NULL,
@@ -1679,7 +1515,7 @@ CREATE TABLE `Orh_Tra_TrainingAppraisalsZALVAVIA` (
   PRIMARY KEY (`pk_TrainingAppraisalsZALVAVIAID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Orh_Tra_TrainingGroup` (
+CREATE TABLE IF NOT EXISTS `Orh_Tra_TrainingGroup` (
   `pk_TrainingGroupID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -1714,7 +1550,7 @@ CREATE TABLE `Orh_Tra_TrainingGroup` (
   PRIMARY KEY (`pk_TrainingGroupID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanAction` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanAction` (
   `pk_ActionPlanActionID` INT NOT NULL AUTO_INCREMENT,
   `Agreement` TEXT NULL,
   `Deadline` DATETIME(6) NULL,
@@ -1730,7 +1566,7 @@ CREATE TABLE `Prj_ActionPlanAction` (
   PRIMARY KEY (`pk_ActionPlanActionID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanArea` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanArea` (
   `pk_ActionPlanAreaID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Notes` TEXT NULL,
@@ -1740,7 +1576,7 @@ CREATE TABLE `Prj_ActionPlanArea` (
   PRIMARY KEY (`pk_ActionPlanAreaID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanDocument` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanDocument` (
   `pk_ActionPlanDocumentID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Visibility` CHAR(1) NULL,
@@ -1756,7 +1592,7 @@ CREATE TABLE `Prj_ActionPlanDocument` (
   PRIMARY KEY (`pk_ActionPlanDocumentID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanIndicator` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanIndicator` (
   `pk_ActionPlanIndicatorID` INT NOT NULL AUTO_INCREMENT,
   `Type` CHAR(1) NOT NULL,
   `Name` TEXT NULL,
@@ -1772,7 +1608,7 @@ CREATE TABLE `Prj_ActionPlanIndicator` (
   PRIMARY KEY (`pk_ActionPlanIndicatorID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanIndicatorsHistory` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanIndicatorsHistory` (
   `fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID` INT NOT NULL,
   `pk_ActionPlanIndicatorsHistoryDate` DATETIME(6) NOT NULL,
   `Value` DOUBLE NULL,
@@ -1782,7 +1618,7 @@ CREATE TABLE `Prj_ActionPlanIndicatorsHistory` (
   PRIMARY KEY (`fk_ActionPlanIndicatorsHistoryActionPlanIndicatorID`, `pk_ActionPlanIndicatorsHistoryDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanIndicatorsTarget` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanIndicatorsTarget` (
   `fk_ActionPlanIndicatorsTargetActionPlanIndicatorID` INT NOT NULL,
   `pk_ActionPlanIndicatorsTargetDate` DATETIME(6) NOT NULL,
   `Value` DOUBLE NULL,
@@ -1792,7 +1628,7 @@ CREATE TABLE `Prj_ActionPlanIndicatorsTarget` (
   PRIMARY KEY (`fk_ActionPlanIndicatorsTargetActionPlanIndicatorID`, `pk_ActionPlanIndicatorsTargetDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanItem` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanItem` (
   `pk_ActionPlanItemID` INT NOT NULL AUTO_INCREMENT,
   `Code` TEXT NULL,
   `Name` TEXT NULL,
@@ -1841,7 +1677,7 @@ CREATE TABLE `Prj_ActionPlanItem` (
   PRIMARY KEY (`pk_ActionPlanItemID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanItemApprovalHistory` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanItemApprovalHistory` (
   `fk_ActionPlanItemApprovalHistoryActionPlanItemID` INT NOT NULL,
   `pk_ActionPlanItemApprovalHistoryDate` DATETIME(6) NOT NULL,
   `pk_ActionPlanItemApprovalHistoryType` CHAR(1) NOT NULL,
@@ -1851,7 +1687,7 @@ CREATE TABLE `Prj_ActionPlanItemApprovalHistory` (
   PRIMARY KEY (`fk_ActionPlanItemApprovalHistoryActionPlanItemID`, `pk_ActionPlanItemApprovalHistoryDate`, `pk_ActionPlanItemApprovalHistoryType`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanItemInternalHistory` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanItemInternalHistory` (
   `pk_ActionPlanItemIntHisID` INT NOT NULL AUTO_INCREMENT,
   `Section` INT NOT NULL DEFAULT 0,
   `VariationType` INT NOT NULL DEFAULT 0,
@@ -1864,7 +1700,7 @@ CREATE TABLE `Prj_ActionPlanItemInternalHistory` (
   PRIMARY KEY (`pk_ActionPlanItemIntHisID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanItemProgress` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanItemProgress` (
   `pk_ActionPlanItemProgressID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Progress` INT NOT NULL DEFAULT 0,
@@ -1874,7 +1710,7 @@ CREATE TABLE `Prj_ActionPlanItemProgress` (
   PRIMARY KEY (`pk_ActionPlanItemProgressID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_ActionPlanWorkTime` (
+CREATE TABLE IF NOT EXISTS `Prj_ActionPlanWorkTime` (
   `pk_ActionPlanWorkTimeID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `HoursInvested` DOUBLE NOT NULL DEFAULT 0,
@@ -1885,7 +1721,7 @@ CREATE TABLE `Prj_ActionPlanWorkTime` (
   PRIMARY KEY (`pk_ActionPlanWorkTimeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `Prj_SYREREN_Accounting` (
+CREATE TABLE IF NOT EXISTS `Prj_SYREREN_Accounting` (
   `pk_SYRERENAccountingCostCenterID` VARCHAR(100) NOT NULL,
   `fk_SYRERENAccountingProjectID` INT NOT NULL,
   `fk_SYRERENAccountingAccountID` INT NOT NULL,
@@ -1894,7 +1730,7 @@ CREATE TABLE `Prj_SYREREN_Accounting` (
   PRIMARY KEY (`pk_SYRERENAccountingCostCenterID`, `fk_SYRERENAccountingProjectID`, `fk_SYRERENAccountingAccountID`, `pk_SYRERENAccountingYear`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `RALRINIA_Orh_Emp_EmployeeRecompenceData` (
+CREATE TABLE IF NOT EXISTS `RALRINIA_Orh_Emp_EmployeeRecompenceData` (
   `fk_EmployeeRecompenceDataEmployeeID` INT NOT NULL,
   `pk_EmployeeRecompenceDataDate` DATETIME(6) NOT NULL,
   `GrossSalary` DOUBLE NOT NULL DEFAULT 0,
@@ -1904,7 +1740,7 @@ CREATE TABLE `RALRINIA_Orh_Emp_EmployeeRecompenceData` (
   PRIMARY KEY (`fk_EmployeeRecompenceDataEmployeeID`, `pk_EmployeeRecompenceDataDate`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `RALRINIA_Orh_Rec_RecompenceData` (
+CREATE TABLE IF NOT EXISTS `RALRINIA_Orh_Rec_RecompenceData` (
   `pk_RecompenceDataID` INT NOT NULL AUTO_INCREMENT,
   `WorthMatrixLowLevelLimitPercentage` DOUBLE NULL,
   `WorthMatrixHighLevelLimitPercentage` DOUBLE NULL,
@@ -1952,7 +1788,7 @@ CREATE TABLE `RALRINIA_Orh_Rec_RecompenceData` (
   PRIMARY KEY (`pk_RecompenceDataID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `RALRINIA_Orh_Rec_RecompenceGroup` (
+CREATE TABLE IF NOT EXISTS `RALRINIA_Orh_Rec_RecompenceGroup` (
   `pk_RecompenceGroupID` INT NOT NULL AUTO_INCREMENT,
   `Name` TEXT NULL,
   `Type` INT NOT NULL DEFAULT 0,
@@ -1964,7 +1800,7 @@ CREATE TABLE `RALRINIA_Orh_Rec_RecompenceGroup` (
   PRIMARY KEY (`pk_RecompenceGroupID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `RALRINIA_Orh_Rec_SalaryReviewInstance` (
+CREATE TABLE IF NOT EXISTS `RALRINIA_Orh_Rec_SalaryReviewInstance` (
   `pk_SalaryReviewInstanceID` INT NOT NULL AUTO_INCREMENT,
   `QuantityPercentage` DOUBLE NOT NULL DEFAULT 0,
   `LastUpdateEmployee` TEXT NULL,
@@ -1984,7 +1820,7 @@ CREATE TABLE `RALRINIA_Orh_Rec_SalaryReviewInstance` (
   PRIMARY KEY (`pk_SalaryReviewInstanceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_ActionPlanItem_Employee` (
+CREATE TABLE IF NOT EXISTS `R_ActionPlanItem_Employee` (
   `fk_ActionPlanItemEmpItemID` INT NOT NULL,
   `fk_ActionPlanItemEmpEmployeeID` INT NOT NULL,
   `IsRead` TINYINT(1) NULL,
@@ -1998,20 +1834,20 @@ CREATE TABLE `R_ActionPlanItem_Employee` (
   PRIMARY KEY (`fk_ActionPlanItemEmpItemID`, `fk_ActionPlanItemEmpEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Com_LearningPlanAction_LearningPlanObjective` (
+CREATE TABLE IF NOT EXISTS `R_Com_LearningPlanAction_LearningPlanObjective` (
   `fk_LPActionLPObjectiveLearningPlanActionID` INT NOT NULL,
   `fk_LPActionLPObjectiveLearningPlanObjectiveID` INT NOT NULL,
   PRIMARY KEY (`fk_LPActionLPObjectiveLearningPlanActionID`, `fk_LPActionLPObjectiveLearningPlanObjectiveID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Com_LearningPlan_Competence` (
+CREATE TABLE IF NOT EXISTS `R_Com_LearningPlan_Competence` (
   `fk_ComLearningPlanCompetenceComID` INT NOT NULL,
   `fk_ComLearningPlanCompetenceLearningPlanID` INT NOT NULL,
   `Remarks` TEXT NULL,
   PRIMARY KEY (`fk_ComLearningPlanCompetenceComID`, `fk_ComLearningPlanCompetenceLearningPlanID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Competence_Course` (
+CREATE TABLE IF NOT EXISTS `R_Competence_Course` (
   `fk_CompetenceCourseCompId` INT NOT NULL,
   `fk_CompetenceCourseCourseId` INT NOT NULL,
   `FromLevel` INT NULL,
@@ -2019,7 +1855,7 @@ CREATE TABLE `R_Competence_Course` (
   PRIMARY KEY (`fk_CompetenceCourseCompId`, `fk_CompetenceCourseCourseId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Competence_Material` (
+CREATE TABLE IF NOT EXISTS `R_Competence_Material` (
   `fk_CompetenceMaterialCompId` INT NOT NULL,
   `fk_CompetenceMaterialMaterialId` INT NOT NULL,
   `FromLevel` INT NULL,
@@ -2027,7 +1863,7 @@ CREATE TABLE `R_Competence_Material` (
   PRIMARY KEY (`fk_CompetenceMaterialCompId`, `fk_CompetenceMaterialMaterialId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_DesiredCareerPaths_Step` (
+CREATE TABLE IF NOT EXISTS `R_DesiredCareerPaths_Step` (
   `pk_DesiredCareerPathsStepID` INT NOT NULL AUTO_INCREMENT,
   `fk_DesiredCareerPathsStepDesiredCareerPathID` INT NULL,
   `fk_DesiredCareerPathsStepProffesionID` INT NULL,
@@ -2037,7 +1873,7 @@ CREATE TABLE `R_DesiredCareerPaths_Step` (
   PRIMARY KEY (`pk_DesiredCareerPathsStepID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_EmpCareerDevProcessMasterStage_EmpCareerDevProcessType` (
+CREATE TABLE IF NOT EXISTS `R_EmpCareerDevProcessMasterStage_EmpCareerDevProcessType` (
   `fk_CareerDevMasterStageProcessTypeTypeID` INT NOT NULL,
   `pk_CareerDevMasterStageProcessTypeOrder` INT NOT NULL,
   `Name` TEXT NULL,
@@ -2045,7 +1881,7 @@ CREATE TABLE `R_EmpCareerDevProcessMasterStage_EmpCareerDevProcessType` (
   PRIMARY KEY (`fk_CareerDevMasterStageProcessTypeTypeID`, `pk_CareerDevMasterStageProcessTypeOrder`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_EmployeeCareerDevelopmentProcess_Competence` (
+CREATE TABLE IF NOT EXISTS `R_EmployeeCareerDevelopmentProcess_Competence` (
   `fk_EmployeeCareerDevelopmentProcessCompetenceProcessId` INT NOT NULL,
   `fk_EmployeeCareerDevelopmentProcessCompetenceCompetenceId` INT NOT NULL,
   `Value` DOUBLE NOT NULL DEFAULT 0,
@@ -2053,20 +1889,20 @@ CREATE TABLE `R_EmployeeCareerDevelopmentProcess_Competence` (
   PRIMARY KEY (`fk_EmployeeCareerDevelopmentProcessCompetenceProcessId`, `fk_EmployeeCareerDevelopmentProcessCompetenceCompetenceId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_EmployeeCareerDevelopmentProcess_PotentialProfessionalProfile` (
+CREATE TABLE IF NOT EXISTS `R_EmployeeCareerDevelopmentProcess_PotentialProfessionalProfile` (
   `fk_CareerDevProcessPotentialProfileProcessId` INT NOT NULL,
   `fk_CareerDevProcessPotentialProfileProfileId` INT NOT NULL,
   `Value` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`fk_CareerDevProcessPotentialProfileProcessId`, `fk_CareerDevProcessPotentialProfileProfileId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_CareerDevelopmentStageInterview` (
+CREATE TABLE IF NOT EXISTS `R_Employee_CareerDevelopmentStageInterview` (
   `fk_EmployeeCareerDevelopmentStageInterviewStageID` INT NOT NULL,
   `fk_EmployeeCareerDevelopmentStageInterviewStageEmployeeID` INT NOT NULL,
   PRIMARY KEY (`fk_EmployeeCareerDevelopmentStageInterviewStageID`, `fk_EmployeeCareerDevelopmentStageInterviewStageEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_Competence` (
+CREATE TABLE IF NOT EXISTS `R_Employee_Competence` (
   `fk_EmployeeCompetenceEmpId` INT NOT NULL,
   `fk_EmployeeCompetenceCompId` INT NOT NULL,
   `Level` TEXT NULL,
@@ -2077,7 +1913,7 @@ CREATE TABLE `R_Employee_Competence` (
   PRIMARY KEY (`fk_EmployeeCompetenceEmpId`, `fk_EmployeeCompetenceCompId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_ExternalExperience` (
+CREATE TABLE IF NOT EXISTS `R_Employee_ExternalExperience` (
   `fk_EmployeeExternalExperienceExternalExperienceID` INT NOT NULL,
   `pk_EmployeeExternalExperienceIsNotConsolidated` TINYINT(1) NOT NULL,
   `EnterpriseName` TEXT NULL,
@@ -2095,7 +1931,7 @@ CREATE TABLE `R_Employee_ExternalExperience` (
   PRIMARY KEY (`fk_EmployeeExternalExperienceExternalExperienceID`, `pk_EmployeeExternalExperienceIsNotConsolidated`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_ExternalTrainAction` (
+CREATE TABLE IF NOT EXISTS `R_Employee_ExternalTrainAction` (
   `fk_EmployeeExternalTrainActionExternalTrainID` INT NOT NULL,
   `pk_EmployeeExternalTrainActionIsNotConsolidated` TINYINT(1) NOT NULL,
   `Name` TEXT NULL,
@@ -2111,7 +1947,7 @@ CREATE TABLE `R_Employee_ExternalTrainAction` (
   PRIMARY KEY (`fk_EmployeeExternalTrainActionExternalTrainID`, `pk_EmployeeExternalTrainActionIsNotConsolidated`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_InternalHistory` (
+CREATE TABLE IF NOT EXISTS `R_Employee_InternalHistory` (
   `pk_EmployeeInternalHistoryID` INT NOT NULL AUTO_INCREMENT,
   `Date` DATETIME(6) NOT NULL,
   `Value` TEXT NULL,
@@ -2124,7 +1960,7 @@ CREATE TABLE `R_Employee_InternalHistory` (
   PRIMARY KEY (`pk_EmployeeInternalHistoryID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_Job` (
+CREATE TABLE IF NOT EXISTS `R_Employee_Job` (
   `pk_EmpJobType` VARCHAR(100) NOT NULL,
   `pk_EmpJobBeginDate` DATETIME(6) NOT NULL,
   `pk_EmpJobIsNotConsolidated` TINYINT(1) NOT NULL,
@@ -2141,7 +1977,7 @@ CREATE TABLE `R_Employee_Job` (
   PRIMARY KEY (`pk_EmpJobType`, `pk_EmpJobBeginDate`, `pk_EmpJobIsNotConsolidated`, `fk_EmpJobEmpID`, `fk_EmpJobJobID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_Language` (
+CREATE TABLE IF NOT EXISTS `R_Employee_Language` (
   `pk_EmployeeLanguageIsNotConsolidated` TINYINT(1) NOT NULL,
   `fk_EmployeeLanguageEmpID` INT NOT NULL,
   `fk_EmployeeLanguageLanguageID` INT NOT NULL,
@@ -2154,21 +1990,21 @@ CREATE TABLE `R_Employee_Language` (
   PRIMARY KEY (`pk_EmployeeLanguageIsNotConsolidated`, `fk_EmployeeLanguageEmpID`, `fk_EmployeeLanguageLanguageID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_MobilityMotivation` (
+CREATE TABLE IF NOT EXISTS `R_Employee_MobilityMotivation` (
   `fk_EmployeeMobilityMotivationEmpID` INT NOT NULL,
   `fk_EmployeeMobilityMotivationMotivationID` INT NOT NULL,
   `pk_EmployeeMobilityMotivationMobilityType` VARCHAR(100) NOT NULL,
   PRIMARY KEY (`fk_EmployeeMobilityMotivationEmpID`, `fk_EmployeeMobilityMotivationMotivationID`, `pk_EmployeeMobilityMotivationMobilityType`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_PotentialProfessionalProfile` (
+CREATE TABLE IF NOT EXISTS `R_Employee_PotentialProfessionalProfile` (
   `fk_EmployeePotentialProfessionalProfileEmployeeId` INT NOT NULL,
   `fk_EmployeePotentialProfessionalProfileProfileId` INT NOT NULL,
   `Value` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`fk_EmployeePotentialProfessionalProfileEmployeeId`, `fk_EmployeePotentialProfessionalProfileProfileId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Employee_Qualification` (
+CREATE TABLE IF NOT EXISTS `R_Employee_Qualification` (
   `pk_EmployeeQualificationIsNotConsolidated` TINYINT(1) NOT NULL,
   `fk_EmployeeQualificationQualificationID` INT NOT NULL,
   `fk_EmployeeQualificationEmployeeID` INT NOT NULL,
@@ -2182,13 +2018,13 @@ CREATE TABLE `R_Employee_Qualification` (
   PRIMARY KEY (`pk_EmployeeQualificationIsNotConsolidated`, `fk_EmployeeQualificationQualificationID`, `fk_EmployeeQualificationEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Gen_User_Center` (
+CREATE TABLE IF NOT EXISTS `R_Gen_User_Center` (
   `fk_UserCenterUserId` INT NOT NULL,
   `fk_UserCenterCenterId` INT NOT NULL,
   PRIMARY KEY (`fk_UserCenterUserId`, `fk_UserCenterCenterId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Gen_User_Homepage` (
+CREATE TABLE IF NOT EXISTS `R_Gen_User_Homepage` (
   `fk_UserHomepageUserId` INT NOT NULL,
   `fk_UserHomepageHomepageId` INT NOT NULL,
   `Order` INT NOT NULL DEFAULT 0,
@@ -2196,14 +2032,14 @@ CREATE TABLE `R_Gen_User_Homepage` (
   PRIMARY KEY (`fk_UserHomepageUserId`, `fk_UserHomepageHomepageId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Gen_User_Privilege` (
+CREATE TABLE IF NOT EXISTS `R_Gen_User_Privilege` (
   `fk_UserPrivilegeUserId` INT NOT NULL,
   `pk_UserPrivilegePrivilegeName` VARCHAR(100) NOT NULL,
   `PrivilegeValue` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`fk_UserPrivilegeUserId`, `pk_UserPrivilegePrivilegeName`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Hol_EmployeeNoWorkingDays_HolidayPeriod` (
+CREATE TABLE IF NOT EXISTS `R_Hol_EmployeeNoWorkingDays_HolidayPeriod` (
   `fk_HolEmployeeNoWorkingDaysHolidayPeriodEmpID` INT NOT NULL,
   `fk_HolEmployeeNoWorkingDaysHolidayPeriodTypeID` INT NOT NULL,
   `fk_HolEmployeeNoWorkingDaysHolidayPeriodPeriodID` INT NOT NULL,
@@ -2211,26 +2047,26 @@ CREATE TABLE `R_Hol_EmployeeNoWorkingDays_HolidayPeriod` (
   PRIMARY KEY (`fk_HolEmployeeNoWorkingDaysHolidayPeriodEmpID`, `fk_HolEmployeeNoWorkingDaysHolidayPeriodTypeID`, `fk_HolEmployeeNoWorkingDaysHolidayPeriodPeriodID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Hol_WorkingCalendar_Agreement` (
+CREATE TABLE IF NOT EXISTS `R_Hol_WorkingCalendar_Agreement` (
   `fk_HolWorkingCalendarAgreementWorkingCalendarID` INT NOT NULL,
   `fk_HolWorkingCalendarAgreementAgreementID` INT NOT NULL,
   PRIMARY KEY (`fk_HolWorkingCalendarAgreementWorkingCalendarID`, `fk_HolWorkingCalendarAgreementAgreementID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Hol_WorkingCalendar_WorkCenter` (
+CREATE TABLE IF NOT EXISTS `R_Hol_WorkingCalendar_WorkCenter` (
   `fk_HolWorkingCalendarWorkCenterWorkingCalendarID` INT NOT NULL,
   `fk_HolWorkingCalendarWorkCenterWorkCenterID` INT NOT NULL,
   PRIMARY KEY (`fk_HolWorkingCalendarWorkCenterWorkingCalendarID`, `fk_HolWorkingCalendarWorkCenterWorkCenterID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_JobOfferTestStage_Employee` (
+CREATE TABLE IF NOT EXISTS `R_JobOfferTestStage_Employee` (
   `fk_JobOfferTestStageEmployeeTestID` INT NOT NULL,
   `fk_JobOfferTestStageEmployeeEmployeeID` INT NOT NULL,
   `Answer` TEXT NULL,
   PRIMARY KEY (`fk_JobOfferTestStageEmployeeTestID`, `fk_JobOfferTestStageEmployeeEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_JobOffer_Employee` (
+CREATE TABLE IF NOT EXISTS `R_JobOffer_Employee` (
   `fk_JobOfferEmployeeJobID` INT NOT NULL,
   `fk_JobOfferEmployeeEmpID` INT NOT NULL,
   `Date` DATETIME(6) NOT NULL,
@@ -2242,7 +2078,7 @@ CREATE TABLE `R_JobOffer_Employee` (
   PRIMARY KEY (`fk_JobOfferEmployeeJobID`, `fk_JobOfferEmployeeEmpID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_CareerPath` (
+CREATE TABLE IF NOT EXISTS `R_Job_CareerPath` (
   `fk_JobCareerPathJobId` INT NOT NULL,
   `fk_JobCareerPathPreviousJobId` INT NOT NULL,
   `Duration` INT NULL,
@@ -2251,7 +2087,7 @@ CREATE TABLE `R_Job_CareerPath` (
   PRIMARY KEY (`fk_JobCareerPathJobId`, `fk_JobCareerPathPreviousJobId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_Competence` (
+CREATE TABLE IF NOT EXISTS `R_Job_Competence` (
   `fk_JobCompetenceCompetenceID` INT NOT NULL,
   `fk_JobCompetenceJobID` INT NOT NULL,
   `BasicLevel` DOUBLE NULL,
@@ -2261,7 +2097,7 @@ CREATE TABLE `R_Job_Competence` (
   PRIMARY KEY (`fk_JobCompetenceCompetenceID`, `fk_JobCompetenceJobID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_ExternalExperience` (
+CREATE TABLE IF NOT EXISTS `R_Job_ExternalExperience` (
   `fk_JobExternalExperienceExperienceId` INT NOT NULL,
   `fk_JobExternalExperienceExperienceJobId` INT NOT NULL,
   `IsCompulsory` TINYINT(1) NULL,
@@ -2269,7 +2105,7 @@ CREATE TABLE `R_Job_ExternalExperience` (
   PRIMARY KEY (`fk_JobExternalExperienceExperienceId`, `fk_JobExternalExperienceExperienceJobId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_ExternalTrainAction` (
+CREATE TABLE IF NOT EXISTS `R_Job_ExternalTrainAction` (
   `fk_JobExternalTrainActionTrainActionId` INT NOT NULL,
   `fk_JobExternalTrainActionJobId` INT NOT NULL,
   `IsCompulsory` TINYINT(1) NULL,
@@ -2277,7 +2113,7 @@ CREATE TABLE `R_Job_ExternalTrainAction` (
   PRIMARY KEY (`fk_JobExternalTrainActionTrainActionId`, `fk_JobExternalTrainActionJobId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_GenericCourse` (
+CREATE TABLE IF NOT EXISTS `R_Job_GenericCourse` (
   `fk_JobGenericCourseJobId` INT NOT NULL,
   `fk_JobGenericCourseCourseId` INT NOT NULL,
   `IsCompulsory` TINYINT(1) NULL,
@@ -2285,7 +2121,7 @@ CREATE TABLE `R_Job_GenericCourse` (
   PRIMARY KEY (`fk_JobGenericCourseJobId`, `fk_JobGenericCourseCourseId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_Language` (
+CREATE TABLE IF NOT EXISTS `R_Job_Language` (
   `fk_JobLanguageLanguageId` INT NOT NULL,
   `fk_JobLanguageJobId` INT NOT NULL,
   `IsCompulsory` TINYINT(1) NULL,
@@ -2296,7 +2132,7 @@ CREATE TABLE `R_Job_Language` (
   PRIMARY KEY (`fk_JobLanguageLanguageId`, `fk_JobLanguageJobId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Job_Qualification` (
+CREATE TABLE IF NOT EXISTS `R_Job_Qualification` (
   `fk_JobQuaQualificationID` INT NOT NULL,
   `fk_JobQuaJobID` INT NOT NULL,
   `IsCompulsory` TINYINT(1) NULL,
@@ -2304,13 +2140,13 @@ CREATE TABLE `R_Job_Qualification` (
   PRIMARY KEY (`fk_JobQuaQualificationID`, `fk_JobQuaJobID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_LearningPlanObjective_Competence` (
+CREATE TABLE IF NOT EXISTS `R_LearningPlanObjective_Competence` (
   `fk_LearningPlanObjectiveCompetenceObjectiveID` INT NOT NULL,
   `fk_LearningPlanObjectiveCompetenceCompetenceID` INT NOT NULL,
   PRIMARY KEY (`fk_LearningPlanObjectiveCompetenceObjectiveID`, `fk_LearningPlanObjectiveCompetenceCompetenceID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_PerformancePeriodPersonalInstance_CompetenceAppraisal` (
+CREATE TABLE IF NOT EXISTS `R_PerformancePeriodPersonalInstance_CompetenceAppraisal` (
   `fk_PersonalInstanceCompetenceAppraisalPersonalInstanceID` INT NOT NULL,
   `fk_PersonalInstanceCompetenceAppraisalComAppraisalID` INT NOT NULL,
   `Type` INT NULL,
@@ -2318,7 +2154,7 @@ CREATE TABLE `R_PerformancePeriodPersonalInstance_CompetenceAppraisal` (
   PRIMARY KEY (`fk_PersonalInstanceCompetenceAppraisalPersonalInstanceID`, `fk_PersonalInstanceCompetenceAppraisalComAppraisalID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_RALRINIA_Employee_RecompenceGroup` (
+CREATE TABLE IF NOT EXISTS `R_RALRINIA_Employee_RecompenceGroup` (
   `fk_EmployeeRecompenceGroupGroupID` INT NOT NULL,
   `fk_EmployeeRecompenceGroupEmployeeID` INT NOT NULL,
   `Permission` INT NOT NULL DEFAULT 0,
@@ -2326,20 +2162,20 @@ CREATE TABLE `R_RALRINIA_Employee_RecompenceGroup` (
   PRIMARY KEY (`fk_EmployeeRecompenceGroupGroupID`, `fk_EmployeeRecompenceGroupEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Rec_FlexRetPeriod_Employee` (
+CREATE TABLE IF NOT EXISTS `R_Rec_FlexRetPeriod_Employee` (
   `fk_RecFlexRetPeriodEmployeePeriodID` INT NOT NULL,
   `fk_RecFlexRetPeriodEmployeeEmployeeID` INT NOT NULL,
   PRIMARY KEY (`fk_RecFlexRetPeriodEmployeePeriodID`, `fk_RecFlexRetPeriodEmployeeEmployeeID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Rec_FlexRetPeriod_FlexRetProduct` (
+CREATE TABLE IF NOT EXISTS `R_Rec_FlexRetPeriod_FlexRetProduct` (
   `fk_RecFlexRetPeriodFlexRetProductPeriodID` INT NOT NULL,
   `fk_RecFlexRetPeriodFlexRetProductProductID` INT NOT NULL,
   `NotDeadlineRequest` TINYINT(1) NULL,
   PRIMARY KEY (`fk_RecFlexRetPeriodFlexRetProductPeriodID`, `fk_RecFlexRetPeriodFlexRetProductProductID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Tra_TrainingGroup_Employee` (
+CREATE TABLE IF NOT EXISTS `R_Tra_TrainingGroup_Employee` (
   `fk_TraTrainingGroupEmployeeTraGrEmpEmpId` INT NOT NULL,
   `fk_TraTrainingGroupEmployeeTraGrEmpTrainingGroupId` INT NOT NULL,
   `TraGrEmpIsOk` TINYINT(1) NULL,
@@ -2352,13 +2188,13 @@ CREATE TABLE `R_Tra_TrainingGroup_Employee` (
   PRIMARY KEY (`fk_TraTrainingGroupEmployeeTraGrEmpEmpId`, `fk_TraTrainingGroupEmployeeTraGrEmpTrainingGroupId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Tra_TrainingGroup_ExternalTrainer` (
+CREATE TABLE IF NOT EXISTS `R_Tra_TrainingGroup_ExternalTrainer` (
   `fk_TraTrainingGroupExternalTrainerTrainingGroupId` INT NOT NULL,
   `fk_TraTrainingGroupExternalTrainerMonitorId` INT NOT NULL,
   PRIMARY KEY (`fk_TraTrainingGroupExternalTrainerTrainingGroupId`, `fk_TraTrainingGroupExternalTrainerMonitorId`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 GO
-CREATE TABLE `R_Tra_TrainingGroup_InternalTrainer` (
+CREATE TABLE IF NOT EXISTS `R_Tra_TrainingGroup_InternalTrainer` (
   `fk_TraTrainingGroupInternalTrainerEmpId` INT NOT NULL,
   `fk_TraTrainingGroupInternalTrainerTrainingGroupId` INT NOT NULL,
   `fk_TraTrainingGroupInternalTrainerGenTraCenterId` INT NOT NULL,
@@ -2368,7 +2204,7 @@ CREATE TABLE `R_Tra_TrainingGroup_InternalTrainer` (
 GO
 -- Seed rows that the start path reads. Licence options (CALNEREN_MAXEMPLOYEES, CALNEREN_MAXJOBS)
 -- are left without a value on purpose: the licence checks stay in force.
-INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
+INSERT IGNORE INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
 ('COMPANY_NAME', 'Company name', 'Integra'),
 ('WEB_SYS_APPLICATIONNAME', 'Application name', 'raldavo'),
 ('WEB_SYS_ISACTIVEDIRECTORYINTEGRATED', 'Active Directory login', 'N'),
@@ -2396,35 +2232,49 @@ INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOption
 ('WEB_MOD_FLEXIBLE_RETRIBUTION', 'Module switch', 'Y'),
 ('WEB_CFG_PRJHASPOTENTIALEMPLOYEES', 'Projects have potential employees', 'Y');
 GO
-INSERT INTO Gen_MailAddress (pk_MailAddressID, Mail, Smtp, `User`, Pwd, IsAuth) VALUES
+-- An update leaves the database at the script's version (the program's, which Program compares).
+UPDATE Gen_SystemOptions SET SysOptionValue = '1.0.0.0' WHERE pk_SysOptionName = 'CALNEREN_DBVERSION';
+GO
+INSERT IGNORE INTO Gen_MailAddress (pk_MailAddressID, Mail, Smtp, `User`, Pwd, IsAuth) VALUES
 ('GARNEREXMANAGEMENT', 'admin@localhost', '127.0.0.1', '', '', 0),
 ('PROJECTS', 'admin@localhost', '127.0.0.1', '', '', 0);
 GO
-INSERT INTO Gen_MailConstant (Code, `Name`, Remarks, IsMessage, IsActive, Subject, Body) VALUES
-('MAIL_DATAACCESS_CATCH_ERROR', 'Data access error', '', 0, 0, 'Data access error', '');
+INSERT INTO Gen_MailConstant (Code, `Name`, Remarks, IsMessage, IsActive, Subject, Body)
+WITH m (Code, `Name`, Remarks, IsMessage, IsActive, Subject, Body) AS (VALUES
+('MAIL_DATAACCESS_CATCH_ERROR', 'Data access error', '', 0, 0, 'Data access error', ''))
+SELECT * FROM m WHERE NOT EXISTS (SELECT 1 FROM Gen_MailConstant c WHERE c.Code = m.Code);
 GO
-INSERT INTO Gen_UserPrivilegeType (pk_UserPrivilegeTypeID, Description) VALUES
+INSERT IGNORE INTO Gen_UserPrivilegeType (pk_UserPrivilegeTypeID, Description) VALUES
 ('COM_PROJECTS_ADMIN', 'Projects administrator'),
 ('WEB_TIMEMANAGEMENT_ADMINISTRATOR', 'Time management administrator'),
 ('WEB_TIMEMANAGEMENT_USER', 'Time management user'),
 ('WEB_TRAINING_ADMINISTRATOR', 'Training administrator');
 GO
-INSERT INTO Orh_Emp_Employee (pk_EmpID, Code, `Name`, Surname, `Status`, IsInactive) VALUES
-(1, 'ADMIN', 'Administrador', '', 'A', 0);
+INSERT IGNORE INTO Orh_Emp_Employee (pk_EmpID, Code, `Name`, Surname, `Status`, IsInactive) VALUES
+(1, 'ADMIN', 'Administrador', 'Sistema', 'A', 0);
 GO
-INSERT INTO Gen_User (pk_UserID, Login, Password, IsAdmin, Inactive, fk_UserEmployeeID) VALUES
+INSERT IGNORE INTO Gen_User (pk_UserID, Login, Password, IsAdmin, Inactive, fk_UserEmployeeID) VALUES
 (1, 'admin', 'admin', 1, 0, 1);
 GO
-INSERT INTO R_Gen_User_Privilege (fk_UserPrivilegeUserId, pk_UserPrivilegePrivilegeName, PrivilegeValue) VALUES
+INSERT IGNORE INTO R_Gen_User_Privilege (fk_UserPrivilegeUserId, pk_UserPrivilegePrivilegeName, PrivilegeValue) VALUES
 (1, 'COM_PROJECTS_ADMIN', 1),
 (1, 'WEB_TIMEMANAGEMENT_USER', 1),
 (1, 'WEB_TRAINING_ADMINISTRATOR', 1);
+GO
+-- The desk home pages (type 'D', numbered in the order of Gen_Homepage.Constants.Title) HomePage
+-- opens: the user's own of the lowest order, else the default one, the start page, which shows no
+-- panel; the projects and time management pages by their titles. A user created in the program is
+-- given page 3, the projects one, as its first.
+INSERT IGNORE INTO Gen_Homepage (pk_HomepageID, Title, `Type`, IsDefaultPage) VALUES
+(2, 'HOME_START', 'D', 1),
+(3, 'HOME_PROJECTS', 'D', 0),
+(4, 'HOME_TIMEMANAGEMENT', 'D', 0);
 GO
 -- The raldaVo route's options (the Dalbetro account the seeded CALNEREN_DALBETROUSER_ID stands for, the
 -- installation code, the directory domain), empty where the product gives no value: the contact person
 -- is stored as "name,surname", so an empty one is ",". The installation code is "002" written with
 -- RijndaelMethod.Encrypt and its key constant, as Program.GetInstallationCode reads it.
-INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
+INSERT IGNORE INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOptionValue) VALUES
 ('CALNEREN_DALBETROUSER_RECIEVETRAININGBONUSINFO', 'Dalbetro user: receives training bonus information', ''),
 ('CALNEREN_DALBETROUSER_COMPANY', 'Dalbetro user: company', ''),
 ('CALNEREN_DALBETROUSER_NUMEMPLOYEES', 'Dalbetro user: number of employees', ''),
@@ -2446,12 +2296,14 @@ INSERT INTO Gen_SystemOptions (pk_SysOptionName, SysOptionDescription, SysOption
 ('WEB_SYS_DOMAINNAMEEXTENSION', 'Directory domain name extension', '');
 GO
 -- The Dalbetro registration's countries (EC) and their provinces (EP), and the help menu's forums (SG).
-INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, ItemCode, EditionStatus, fk_AdmParTypeID) VALUES
+INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, ItemCode, EditionStatus, fk_AdmParTypeID)
+WITH i (`Name`, OrderCode, ItemCode, EditionStatus, TypeID) AS (VALUES
 ('España', 1, 'ES', 0, 'EC'),
 ('Portugal', 2, 'PT', 0, 'EC'),
 ('Francia', 3, 'FR', 0, 'EC'),
 ('Foro de recursos humanos', 1, 'RRHH', 0, 'SG'),
-('Foro de formación', 2, 'FORMACION', 0, 'SG');
+('Foro de formación', 2, 'FORMACION', 0, 'SG'))
+SELECT * FROM i WHERE NOT EXISTS (SELECT 1 FROM Gen_AdministrationItem a WHERE a.fk_AdmParTypeID = i.TypeID AND a.ItemCode = i.ItemCode);
 GO
 INSERT INTO Gen_AdministrationItem (`Name`, OrderCode, ItemCode, EditionStatus, fk_AdmParTypeID, fk_AdmParentID)
 SELECT p.`Name`, p.OrderCode, p.ItemCode, 0, 'EP', c.pk_AdmID
@@ -2461,7 +2313,8 @@ FROM (SELECT 'Madrid' AS `Name`, 1 AS OrderCode, '28' AS ItemCode, 'ES' AS Count
       UNION ALL SELECT 'Lisboa', 1, 'LIS', 'PT'
       UNION ALL SELECT 'Oporto', 2, 'OPO', 'PT'
       UNION ALL SELECT 'París', 1, '75', 'FR') p
-JOIN Gen_AdministrationItem c ON c.fk_AdmParTypeID = 'EC' AND c.ItemCode = p.Country;
+JOIN Gen_AdministrationItem c ON c.fk_AdmParTypeID = 'EC' AND c.ItemCode = p.Country
+WHERE NOT EXISTS (SELECT 1 FROM Gen_AdministrationItem a WHERE a.fk_AdmParTypeID = 'EP' AND a.ItemCode = p.ItemCode);
 GO
 
 -- Stored procedures of the project module (Prj_*), called by the Prj_* DAOs of integradbaccess
@@ -3480,11 +3333,11 @@ GO
 CREATE PROCEDURE I_Prj_ActionPlanItem_ListInfoCountProjectsOutOfDate(IN p_now DATETIME)
 BEGIN
     SELECT 'E' AS state,
-        CAST(SUM(i.`Type` = 'P' AND i.ActualStart IS NULL AND i.PlannedStart < p_now) AS INT) AS numPrjStartOutOfDate,
-        CAST(SUM(i.`Type` = 'P' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now) AS INT) AS numPrjEndOutOfDate,
-        CAST(SUM(i.`Type` = 'T' AND i.ActualStart IS NULL AND i.PlannedStart < p_now) AS INT) AS numTaskStartOutOfDate,
-        CAST(SUM(i.`Type` = 'T' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now) AS INT) AS numTaskEndOutOfDate,
-        CAST(SUM(i.`Type` = 'P') AS INT) AS numItems
+        CAST(COALESCE(SUM(i.`Type` = 'P' AND i.ActualStart IS NULL AND i.PlannedStart < p_now), 0) AS INT) AS numPrjStartOutOfDate,
+        CAST(COALESCE(SUM(i.`Type` = 'P' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now), 0) AS INT) AS numPrjEndOutOfDate,
+        CAST(COALESCE(SUM(i.`Type` = 'T' AND i.ActualStart IS NULL AND i.PlannedStart < p_now), 0) AS INT) AS numTaskStartOutOfDate,
+        CAST(COALESCE(SUM(i.`Type` = 'T' AND i.ActualEnd IS NULL AND i.PlannedEnd < p_now), 0) AS INT) AS numTaskEndOutOfDate,
+        CAST(COALESCE(SUM(i.`Type` = 'P'), 0) AS INT) AS numItems
     FROM Prj_ActionPlanItem i WHERE i.State = 'E';
 END
 GO
@@ -8036,7 +7889,7 @@ BEGIN
 END
 GO
 -- The administration item types the code names (Gen_AdministrationItem.Constants).
-INSERT INTO Gen_AdministrationParameterType (pk_AdministrationParameterTypeID, `Name`) VALUES
+INSERT IGNORE INTO Gen_AdministrationParameterType (pk_AdministrationParameterTypeID, `Name`) VALUES
 ('IA', 'INTERESTAREA'),
 ('FA', 'KNOWLEDGE_AREA'),
 ('ES', 'QUALIFICATION'),

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using integradbaccess.DataAccess;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
@@ -27,6 +29,38 @@ namespace Database.Tests
                 Assert.Equal(27, cfg.NamedQueries.Count + cfg.NamedSQLQueries.Count);
                 // Opening the workspace builds the session factory, which checks every HQL named query.
                 Assert.True(new Gen_SystemOptionDao().EqualValue("COMPANY_NAME", "Integra"));
+            }
+        }
+
+        [Fact]
+        public void SessionsOpenedOneAfterAnotherWhileTheEarlierStayOpenEachReachTheDatabase()
+        {
+            // A workspace per thread, each held open while the next opens, so that each takes a new
+            // connection from the pool (as the splash screen's thread and the main window do).
+            ManualResetEvent release = new ManualResetEvent(false);
+            try
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    TaskCompletionSource<bool> read = new TaskCompletionSource<bool>();
+                    new Thread(() =>
+                    {
+                        try
+                        {
+                            using (new NHSession())
+                            {
+                                read.SetResult(new Gen_SystemOptionDao().EqualValue("COMPANY_NAME", "Integra"));
+                                release.WaitOne();
+                            }
+                        }
+                        catch (Exception e) { read.TrySetException(e); }
+                    }) { IsBackground = true }.Start();
+                    Assert.True(read.Task.Result);
+                }
+            }
+            finally
+            {
+                release.Set();
             }
         }
 

@@ -284,5 +284,22 @@ namespace Neo.Forms.Tests
                         Assert.NotNull(new R_Gen_User_PrivilegeDao().GetByUserByPrivilegeName(id, "WEB_EMPLOYEE_PERSONALDATA"));
             }
         }
+
+        [Fact]
+        public void AClickOnTheSeededAdministratorInTheParticipantsListShowsHimInTheTree()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_PARTICIPANTS_CURRENT);
+            try
+            {
+                NeoUltraExplorer explorer = Field<NeoUltraExplorer>(main.MdiChildren.OfType<Neo.forms.orh.project.ProjectEmployeeStruct>().Single(), "employeeExplorer");
+                UltraGridRow admin = explorer.explorerGrid.Grid.Rows.Cast<UltraGridRow>().Single(r => r.Cells["EmployeeID"].Value.ToString() == "1");
+                ClickCell(explorer.explorerGrid.Grid, admin.Index, "FullName");
+                Assert.Equal("1", explorer.explorerTree.SelectedNodes.Cast<UltraTreeNode>().Single().Tag.ToString().Split('-')[1]);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
     }
 }

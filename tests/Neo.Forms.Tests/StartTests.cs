@@ -13,8 +13,13 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 using IntegraDBAccess.Core;
+using integradbaccess.DataAccess;
+using integradbaccess.Domain;
 using Neo.forms.application;
 using Neo.forms.application.assistant;
+using Neo.forms.application.database;
+using Neo.forms.orh.tree;
+using Neo.forms.orh.user;
 using Neo.classes.orh.user;
 using Xunit;
 
@@ -102,14 +107,11 @@ namespace Neo.Forms.Tests
         [Fact]
         public void TheDatabaseUpdateShowsTheFailedBackupAndReloadsTheDatabase()
         {
-            // A database older than the program. The update's second script (connection DEMO) is
-            // pointed at raldavo too, so the DEMO database keeps its demo rows.
+            // A database older than the program.
             SetOption("raldavo", "CALNEREN_DBVERSION", "0.9.0.0");
             string dir = ProgramDir(RaldaVo, "raldavo");
             try
             {
-                string config = Path.Combine(dir, "NeoStart.exe.config");
-                File.WriteAllText(config, File.ReadAllText(config).Replace("database=DEMO", "database=raldavo"));
                 string[] seen = Run(dir);
                 Assert.Contains("DBUpdate", seen);
                 Assert.Contains(seen, s => s.StartsWith("MessageBoxForm 2812 "));
@@ -121,6 +123,66 @@ namespace Neo.Forms.Tests
                 SetOption("raldavo", "CALNEREN_DBVERSION", "1.0.0.0");
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void TheDatabaseUpdateRunTwiceKeepsEveryRowAndAddsNoSeedRowAgain()
+        {
+            // A database in use: an employee of its own and an option set.
+            TestSession.Start();
+            Orh_Emp_Employee employee = new Orh_Emp_Employee { Code = "UPD", Name = "Eva", Surname = "Lago", Status = 'A' };
+            using (new NHSession()) new Orh_Emp_EmployeeDao().Save(employee);
+            string oldName = SetOption("raldavo", "COMPANY_NAME", "CALNEREN");
+            Dictionary<string, string> options = Options("raldavo", "%");
+            int items;
+            using (new NHSession()) items = new Gen_AdministrationItemDao().List().Count;
+            try
+            {
+                using (DBUpdate update = new DBUpdate())
+                    Assert.Empty(TestSession.Answering(() =>
+                    {
+                        update.RunScript(Neo.Properties.Resources.Database, "raldavo");
+                        update.RunScript(Neo.Properties.Resources.Database, "raldavo");
+                    }, null));
+                Assert.Equal(options, Options("raldavo", "%"));
+                using (new NHSession())
+                {
+                    Assert.Equal("Lago", new Orh_Emp_EmployeeDao().Load(employee.ID).Surname);
+                    Assert.Equal(items, new Gen_AdministrationItemDao().List().Count);
+                }
+            }
+            finally
+            {
+                SetOption("raldavo", "COMPANY_NAME", oldName);
+            }
+        }
+
+        [Fact]
+        public void AUserCreatedInTheProgramLogsInForTheFirstTime()
+        {
+            // Administration, Users, New user: UserForm saves the user and gives it home page 3.
+            string login = "n" + DateTime.Now.Ticks % 1000000;
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            try
+            {
+                Orh_Emp_Employee employee = new Orh_Emp_Employee { Code = login, Name = "Nora", Surname = "Vidal", Status = 'A' };
+                using (new NHSession()) new Orh_Emp_EmployeeDao().Save(employee);
+                UserForm form = new UserForm(new Gen_User()) { MdiParent = main, Tag = "UserForm-0" };
+                form.Show();
+                TestSession.Call(form, "MDITree_ParticipantsAcceptedUnique", null,
+                    new TreeDialog.ParticipantsUniqueAcceptEventArgs(new List<string> { "Vidal,Nora|" + employee.ID }));
+                foreach (string box in new[] { "neoTxtBoxUser", "neoTxtBoxPwd", "neoTxtBoxPwdConfirm" })
+                    TestSession.Field<ZalnoTra.NeoTextBox>(form, box).Text = login;
+                // Projects administrator: a module for the main window, and the projects home page.
+                TestSession.Field<ZalnoTra.NeoUltraTree>(form, "neoUltraTreePrivileges").RootNodes[1].Nodes[0].CheckedState = CheckState.Checked;
+                Assert.True((bool)TestSession.Call(form, "UpdateUserForm"));
+                form.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+            Assert.StartsWith("MDIMain ", RunProgram(Integra, "raldavo", login + ":" + login).Last());
         }
 
         [Fact]
@@ -271,8 +333,8 @@ namespace Neo.Forms.Tests
         }
 
         /// <summary>
-        /// A copy of this folder (with the updater's folders Updater and updater beside the program)
-        /// with a config of TYPE and connName, the log4net section of Neo.exe.config, and the launcher.
+        /// A copy of this folder (with the updater's folders Updater and updater and the home pages' html
+        /// beside the program) with a config of TYPE and connName, the log4net section of Neo.exe.config, and the launcher.
         /// </summary>
         internal static string ProgramDir(string type, string connName)
         {
@@ -281,13 +343,14 @@ namespace Neo.Forms.Tests
             Directory.CreateDirectory(dir);
             foreach (string file in Directory.GetFiles(here))
                 File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-            foreach (string folder in new[] { "Updater", "updater" })
-            {
-                Directory.CreateDirectory(Path.Combine(dir, folder));
-                foreach (string file in Directory.GetFiles(Path.Combine(here, folder)))
-                    File.Copy(file, Path.Combine(dir, folder, Path.GetFileName(file)));
-            }
-            string server = "server=127.0.0.1,1433;uid=neo;pwd=neo;database=";
+            foreach (string folder in new[] { "Updater", "updater", "html" })
+                foreach (string file in Directory.GetFiles(Path.Combine(here, folder), "*", SearchOption.AllDirectories))
+                {
+                    string copy = Path.Combine(dir, file.Substring(here.TrimEnd('/').Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    File.Copy(file, copy);
+                }
+            string server = "server=127.0.0.1;uid=neo;pwd=neo;database=";
             string runtime = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.Forms.Tests.dll.config")),
                 "<runtime>.*</runtime>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
             string log4net = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.exe.config")),

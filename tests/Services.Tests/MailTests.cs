@@ -156,7 +156,7 @@ namespace Services.Tests
             string expectedSubject = subject.Replace("$appName", "raldavo");
             Assert.Contains("Subject: " + expectedSubject + "\r\n", mail.Text);
             Assert.Contains("COMPANY: CALNEREN<br>In integradbaccess.Core.GenericDao", mail.Text);
-            Assert.Contains("user admin (Administrador . ID: 1)", mail.Text);
+            Assert.Contains("user admin (Administrador Sistema. ID: 1)", mail.Text);
             Assert.Contains("NoSuchProperty", mail.Text);
 
             Gen_MailSentMessage row = MailFixture.Stored(expectedSubject);
