@@ -255,6 +255,26 @@ namespace Neo.Forms.Tests
     
 
         [Fact]
+        public void AUsersPersonWithoutAPhotoShowsTheBlankPhotoBesideTheProgram()
+        {
+            TestSession.Start();
+            string code = "T" + DateTime.Now.Ticks % 1000000;
+            Orh_Emp_Employee emp = ImportedEmployee(code, "Photo" + code);
+            using (UserForm form = new UserForm(new Gen_User()))
+            {
+                form.Show();
+                Call(form, "MDITree_ParticipantsAcceptedUnique", null,
+                    new TreeDialog.ParticipantsUniqueAcceptEventArgs(new List<string> { emp.Surname + "," + emp.Name + "|" + emp.ID }));
+                // The form names the photo under the program's folder; Neo.exe stands beside this test's.
+                string shown = Field<PictureBox>(form, "pictureBox1").ImageLocation.Substring(Application.StartupPath.Length + 1).Replace('\\', '/');
+                using (System.Drawing.Image photo = System.Drawing.Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, shown)))
+                {
+                    Assert.True(photo.Width > 0);
+                }
+            }
+        }
+
+        [Fact]
         public void MassivePrivilegesSetsAPrivilegeOnTwoUsers()
         {
             TestSession.Start();

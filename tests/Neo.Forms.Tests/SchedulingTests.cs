@@ -213,6 +213,49 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheMassiveAssignmentPlansTheTickedDaysAndDeletesThemAgain()
+        {
+            OnPlanning("A", (form, ids, tag) =>
+            {
+                DateTime monday = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
+                Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "ultraTabControlRight");
+                tabs.Tabs["Assignment"].Selected = true;
+                Field<ZalnoTra.NeoDatePicker>(form, "datePickerBegin").Value = monday;
+                Field<ZalnoTra.NeoDatePicker>(form, "datePickerEnd").Value = monday.AddDays(6);
+                ZalnoTra.NeoListBox action = Field<ZalnoTra.NeoListBox>(form, "neoListBoxAction");
+                action.SelectedItemTag = "ACTION_ADD_MASSIVE";
+                // Monday to Friday, ticked where the add action shows them, 09:00 to 17:00.
+                foreach (string day in new[] { "cbMonday", "cbTuesday", "cbWednesday", "cbThursday", "cbFriday" })
+                {
+                    Assert.True(Field<CheckBox>(form, day).Visible);
+                    Field<CheckBox>(form, day).Checked = true;
+                }
+                Field<ZalnoTra.NeoTimePicker>(form, "neoTimePickerFrom1").Value = DateTime.Today.AddHours(9);
+                Field<ZalnoTra.NeoTimePicker>(form, "neoTimePickerTo1").Value = DateTime.Today.AddHours(17);
+                Field<ZalnoTra.NeoTimePicker>(form, "neoTimePickerFrom2").Value = DateTime.Today;
+                Field<ZalnoTra.NeoTimePicker>(form, "neoTimePickerTo2").Value = DateTime.Today;
+                Assert.Equal(1, Tick(Field<ZalnoTra.NeoUltraTree>(form, "neoUltraTree1").treeView, n => n.Tag.ToString() == ids[2] + "-E"));
+                // Apply stands on the Filter tab.
+                tabs.Tabs["Filter"].Selected = true;
+                Button apply = Field<Button>(form, "btnApply");
+                Answering(apply.PerformClick, d => d.Close(), new List<string>());
+                using (new NHSession())
+                {
+                    List<Orh_Sch_EmployeeScheduleRequest> planned = new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], monday, monday.AddDays(6), ids[1]);
+                    Assert.Equal(5, planned.Count);
+                    Assert.All(planned, r => Assert.True(r.DayDate < monday.AddDays(5) && r.Start.Hour == 9 && r.End.Hour == 17));
+                }
+
+                action.SelectedItemTag = "ACTION_DELETE_MASSIVE";
+                Answering(apply.PerformClick, d => d.Close(), new List<string>());
+                using (new NHSession())
+                {
+                    Assert.Empty(new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], monday, monday.AddDays(6), ids[1]));
+                }
+            });
+        }
+
+        [Fact]
         public void PlanningInAClosedWeekIsRefused()
         {
             OnPlanning("C", (form, ids, tag) =>

@@ -201,6 +201,8 @@ namespace Neo.forms.orh.scheduling
             #region Actions
 
             neoListBoxAction.Label = WorkingHoursSchedulingForm_lbl_Actions;
+            neoListBoxAction.AddItem(WorkingHoursSchedulingForm_lbl_lblActionAddMassive, ACTION_ADD_MASSIVE);
+            neoListBoxAction.AddItem(WorkingHoursSchedulingForm_lbl_lblActionDeleteMassive, ACTION_DELETE_MASSIVE);
 
             #endregion Actions
         }

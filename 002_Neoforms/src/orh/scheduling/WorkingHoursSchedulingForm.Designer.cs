@@ -313,13 +313,14 @@ namespace Neo.forms.orh.scheduling
             this.panel3.Controls.AddRange(new System.Windows.Forms.Control[] { this.neoTimePicker1, this.neoTimePickerTo2, this.neoTimePickerFrom2, this.lblTime2, this.neoTimePickerTo1, this.neoTimePickerFrom1, this.lblTime1 });
             this.panel6.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel6.AutoSize = true;
-            this.panel6.Controls.AddRange(new System.Windows.Forms.Control[] { panelWeekDays, this.cbWholeWeek, this.datePickerEnd, this.datePickerBegin });
+            this.panel6.Controls.Add(this.cbWholeWeek);
             this.ultraGridBagLayoutPanel10.Name = "ultraGridBagLayoutPanel10";
             this.ultraGridBagLayoutPanel10.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGridBagLayoutPanel10.Controls.Add(this.neoUltraTree1);
             this.ultraGridBagLayoutPanel10.Controls.Add(this.neoListBoxAction);
             this.ultraGridBagLayoutPanel10.Controls.Add(this.panel3);
             this.ultraGridBagLayoutPanel10.Controls.Add(this.panel6);
+            this.ultraGridBagLayoutPanel10.Controls.AddRange(new System.Windows.Forms.Control[] { panelWeekDays, this.datePickerEnd, this.datePickerBegin });
             tabPageAssignment.Controls.Add(this.ultraGridBagLayoutPanel10);
 
             // Navigation tab: the three-month calendar
