@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using integradbaccess.Domain;
 using IntegraDBAccess.Core;
@@ -280,31 +279,14 @@ namespace Neo.Forms.Tests
         /// <summary>
         /// A click on a user in the users list shows its page, made from html\project\user.html in
         /// the program's folder (Application.StartupPath, the folder of the process's executable). The
-        /// test host's is not this one, so the test starts itself again, in a process whose executable
-        /// is a launcher in this folder, and reads the page it prints.
+        /// test host's is not this one, so ShowUsersPage runs in a process whose executable is a
+        /// launcher in this folder, and the test reads the page it prints.
         /// </summary>
         [Fact]
         public static void ClickingAUserInTheUsersListShowsItsPage()
         {
             string here = AppDomain.CurrentDomain.BaseDirectory;
-            if (Application.StartupPath.TrimEnd('/') == here.TrimEnd('/'))
-            {
-                MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
-                UserStruct users = main.MdiChildren.OfType<UserStruct>().Single();
-                Field<NeoUltraExplorer>(users, "neoUltraExplorer1").explorerTree.GetNodeByKey(Program.User.User.ID + "-U").Selected = true;
-                // Mono's browser keeps no text: the page is made again as the click made it.
-                Console.WriteLine(users.BuildAndReturnHTMLReport(Program.User.User.ID));
-                TestSession.CloseMain(main);
-                Environment.Exit(0);
-            }
-            AssemblyBuilder launcher = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("NeoUsers"), AssemblyBuilderAccess.Save, here);
-            TypeBuilder type = launcher.DefineDynamicModule("NeoUsers", "NeoUsers.exe").DefineType("Launcher", TypeAttributes.Public);
-            MethodBuilder run = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-            run.GetILGenerator().Emit(OpCodes.Call, typeof(EmployeeTests).GetMethod("ClickingAUserInTheUsersListShowsItsPage"));
-            run.GetILGenerator().Emit(OpCodes.Ret);
-            type.CreateType();
-            launcher.SetEntryPoint(run, PEFileKinds.WindowApplication);
-            launcher.Save("NeoUsers.exe");
+            StartTests.SaveLauncher(here, "NeoUsers", typeof(EmployeeTests).GetMethod("ShowUsersPage"));
             File.Copy(Path.Combine(here, "Neo.Forms.Tests.dll.config"), Path.Combine(here, "NeoUsers.exe.config"), true);
             ProcessStartInfo start = new ProcessStartInfo("mono", "NeoUsers.exe") { WorkingDirectory = here, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (Process process = Process.Start(start))
@@ -318,6 +300,18 @@ namespace Neo.Forms.Tests
                 Assert.Contains("<h2>admin</h2>", page.Result);
                 Assert.DoesNotContain("$", page.Result);
             }
+        }
+
+        /// <summary>In the launcher's process: clicks the user admin in the users list and prints its page.</summary>
+        public static void ShowUsersPage(string[] args)
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            UserStruct users = main.MdiChildren.OfType<UserStruct>().Single();
+            Field<NeoUltraExplorer>(users, "neoUltraExplorer1").explorerTree.GetNodeByKey(Program.User.User.ID + "-U").Selected = true;
+            // Mono's browser keeps no text: the page is made again as the click made it.
+            Console.WriteLine(users.BuildAndReturnHTMLReport(Program.User.User.ID));
+            TestSession.CloseMain(main);
+            Environment.Exit(0);
         }
 
         [Fact]

@@ -304,17 +304,23 @@ namespace Neo.Forms.Tests
                 + log4net + runtime + "</configuration>";
             File.WriteAllText(Path.Combine(dir, "NeoStart.exe.config"), config);
 
-            AssemblyBuilder launcher = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("NeoStart"), AssemblyBuilderAccess.Save, dir);
-            TypeBuilder type_ = launcher.DefineDynamicModule("NeoStart", "NeoStart.exe").DefineType("Launcher", TypeAttributes.Public);
-            MethodBuilder main = type_.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+            SaveLauncher(dir, "NeoStart", typeof(StartDriver).GetMethod("Run"));
+            return dir;
+        }
+
+        /// <summary>Writes the launcher name.exe into dir: its Main hands its arguments to run.</summary>
+        internal static void SaveLauncher(string dir, string name, MethodInfo run)
+        {
+            AssemblyBuilder launcher = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Save, dir);
+            TypeBuilder type = launcher.DefineDynamicModule(name, name + ".exe").DefineType("Launcher", TypeAttributes.Public);
+            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
             ILGenerator il = main.GetILGenerator();
             il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Call, typeof(StartDriver).GetMethod("Run"));
+            il.Emit(OpCodes.Call, run);
             il.Emit(OpCodes.Ret);
-            type_.CreateType();
+            type.CreateType();
             launcher.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            launcher.Save("NeoStart.exe");
-            return dir;
+            launcher.Save(name + ".exe");
         }
 
         /// <summary>
