@@ -256,6 +256,24 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheTableGroupsThePlanningByTheDayChosenInGroupBy()
+        {
+            OnPlanning("G", (form, ids, tag) =>
+            {
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>());
+                // Chosen in the Filter tab's list, then applied as the table is shown.
+                Field<ZalnoTra.NeoListBox>(form, "neoListBoxGroupBy").SelectedItemTag = "GROUPBYDAY";
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnTableView"], null)), d => d.Close(), new List<string>());
+                UltraGridBand band = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGrid1").Grid.DisplayLayout.Bands[0];
+                // Grouped by the date alone, the rows of each day sorted by name.
+                List<UltraGridColumn> sorted = band.SortedColumns.Cast<UltraGridColumn>().ToList();
+                Assert.Equal(new[] { "DateColumn" }, sorted.Where(c => c.IsGroupByColumn).Select(c => c.Key));
+                Assert.Contains(sorted, c => c.Key == "EmpNameColumn");
+            });
+        }
+
+        [Fact]
         public void PlanningInAClosedWeekIsRefused()
         {
             OnPlanning("C", (form, ids, tag) =>

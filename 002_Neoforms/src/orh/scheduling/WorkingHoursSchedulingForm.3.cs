@@ -195,6 +195,9 @@ namespace Neo.forms.orh.scheduling
             #region Group_By
 
             neoListBoxGroupBy.Label = WorkingHoursSchedulingForm_lbl_GroupBy;
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByPerson, GROUPBYPERSON);
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByDay, GROUPBYDAY);
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByWeek, GROUPBYWEEK);
 
             #endregion Group_By
 
