@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -253,6 +255,64 @@ namespace Neo.Forms.Tests
             }
         }
     
+
+        [Fact]
+        public void AUsersPersonWithoutAPhotoShowsTheBlankPhotoBesideTheProgram()
+        {
+            TestSession.Start();
+            string code = "T" + DateTime.Now.Ticks % 1000000;
+            Orh_Emp_Employee emp = ImportedEmployee(code, "Photo" + code);
+            using (UserForm form = new UserForm(new Gen_User()))
+            {
+                form.Show();
+                Call(form, "MDITree_ParticipantsAcceptedUnique", null,
+                    new TreeDialog.ParticipantsUniqueAcceptEventArgs(new List<string> { emp.Surname + "," + emp.Name + "|" + emp.ID }));
+                // The form names the photo under the program's folder; Neo.exe stands beside this test's.
+                string shown = Field<PictureBox>(form, "pictureBox1").ImageLocation.Substring(Application.StartupPath.Length + 1).Replace('\\', '/');
+                using (System.Drawing.Image photo = System.Drawing.Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, shown)))
+                {
+                    Assert.True(photo.Width > 0);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A click on a user in the users list shows its page, made from html\project\user.html in
+        /// the program's folder (Application.StartupPath, the folder of the process's executable). The
+        /// test host's is not this one, so ShowUsersPage runs in a process whose executable is a
+        /// launcher in this folder, and the test reads the page it prints.
+        /// </summary>
+        [Fact]
+        public static void ClickingAUserInTheUsersListShowsItsPage()
+        {
+            string here = AppDomain.CurrentDomain.BaseDirectory;
+            StartTests.SaveLauncher(here, "NeoUsers", typeof(EmployeeTests).GetMethod("ShowUsersPage"));
+            File.Copy(Path.Combine(here, "Neo.Forms.Tests.dll.config"), Path.Combine(here, "NeoUsers.exe.config"), true);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "NeoUsers.exe") { WorkingDirectory = here, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process process = Process.Start(start))
+            {
+                System.Threading.Tasks.Task<string> page = process.StandardOutput.ReadToEndAsync(), error = process.StandardError.ReadToEndAsync();
+                bool ended = process.WaitForExit(120000);
+                if (!ended) process.Kill();
+                File.Delete(Path.Combine(here, "NeoUsers.exe"));
+                File.Delete(Path.Combine(here, "NeoUsers.exe.config"));
+                Assert.True(ended && process.ExitCode == 0, error.Result);
+                Assert.Contains("<h2>admin</h2>", page.Result);
+                Assert.DoesNotContain("$", page.Result);
+            }
+        }
+
+        /// <summary>In the launcher's process: clicks the user admin in the users list and prints its page.</summary>
+        public static void ShowUsersPage(string[] args)
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            UserStruct users = main.MdiChildren.OfType<UserStruct>().Single();
+            Field<NeoUltraExplorer>(users, "neoUltraExplorer1").explorerTree.GetNodeByKey(Program.User.User.ID + "-U").Selected = true;
+            // Mono's browser keeps no text: the page is made again as the click made it.
+            Console.WriteLine(users.BuildAndReturnHTMLReport(Program.User.User.ID));
+            TestSession.CloseMain(main);
+            Environment.Exit(0);
+        }
 
         [Fact]
         public void MassivePrivilegesSetsAPrivilegeOnTwoUsers()

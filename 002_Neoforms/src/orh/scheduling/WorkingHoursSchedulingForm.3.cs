@@ -195,12 +195,17 @@ namespace Neo.forms.orh.scheduling
             #region Group_By
 
             neoListBoxGroupBy.Label = WorkingHoursSchedulingForm_lbl_GroupBy;
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByPerson, GROUPBYPERSON);
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByDay, GROUPBYDAY);
+            neoListBoxGroupBy.AddItem(WorkingHoursSchedulingForm_lbl_lblGroupByWeek, GROUPBYWEEK);
 
             #endregion Group_By
 
             #region Actions
 
             neoListBoxAction.Label = WorkingHoursSchedulingForm_lbl_Actions;
+            neoListBoxAction.AddItem(WorkingHoursSchedulingForm_lbl_lblActionAddMassive, ACTION_ADD_MASSIVE);
+            neoListBoxAction.AddItem(WorkingHoursSchedulingForm_lbl_lblActionDeleteMassive, ACTION_DELETE_MASSIVE);
 
             #endregion Actions
         }
