@@ -129,6 +129,36 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AnEndDateBeforeTheBeginDateTypedInTheJobHistoryIsRefusedWithTheCardsWarning()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Dates" + code);
+                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
+                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
+                Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
+                // The day before the begin date (today) typed into the end date's cell, which is then left.
+                UltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridJobHistory").Grid;
+                UltraGridCell end = grid.Rows[0].Cells["EndDate"];
+                end.Activate();
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = DateTime.Today.AddDays(-1).ToShortDateString();
+                Assert.Equal(new[] { Field<string>(card, "EmployeeForm_lbl_StartDateGreaterEndDateMessage") }, Answering(() => grid.EndEdit()));
+                Assert.Equal(DBNull.Value, end.Value);
+                Answering(card.Close);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
         public void ACompetenceWithItsLevelSavedOnTheCardComesBackOnReopen()
         {
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);

@@ -307,6 +307,147 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>
+        /// A new centre (NewCentre) whose employee worked today 10:00 to 11:00, and its presence control open on it
+        /// as MDIMain opens it for a centre's manager, in the culture start.sh gives the program, while body runs
+        /// (with the form, its grid, the IDs and the employee's reality row of today); closed after.
+        /// </summary>
+        private static void OnPresenceControl(string letter, Action<PresenceControlForm, UltraGrid, int[], UltraGridRow> body)
+        {
+            TestSession.Start();
+            int[] ids = NewCentre(letter + DateTime.Now.Ticks % 100000000);
+            using (new NHSession())
+            {
+                new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(ids[1], DateTime.Today,
+                    new DateTime(1900, 1, 1, 10, 0, 0), new DateTime(1900, 1, 1, 11, 0, 0), ids[2]);
+            }
+            PresenceControlForm form = null;
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                Answering(() =>
+                {
+                    form = new PresenceControlForm(0);
+                    form.Show();
+                    ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
+                    Application.DoEvents();
+                }, d => d.Close(), new List<string>());
+                UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid;
+                body(form, grid, ids, grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
+                    && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, "PresenceControlForm_str_strReality")));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                if (form != null) Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        /// <summary>The cell of the hour on the presence control's row.</summary>
+        private static UltraGridCell Hour(PresenceControlForm form, UltraGridRow row, int hour)
+        {
+            return row.Cells[(int)Field(form, "_first_column") + hour - (int)Field(form, "_first_hour")];
+        }
+
+        [Fact]
+        public void TwoAdjacentHoursDoubleClickedOnThePresenceControlMakeOneReality()
+        {
+            OnPresenceControl("D", (form, grid, ids, row) =>
+            {
+                // Each hour is double-clicked as the mouse gives it to the grid: two clicks, then the double-click.
+                foreach (int hour in new[] { 12, 13 })
+                {
+                    UltraGridCell cell = Hour(form, row, hour);
+                    cell.Activate();
+                    ClickCell(grid, row.Index, cell.Column.Key);
+                    ClickCell(grid, row.Index, cell.Column.Key);
+                    Answering(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(((DataGridView)grid).Columns[cell.Column.Key].Index, row.Index) }), d => d.Close(), new List<string>());
+                    Assert.Equal(1.0, Convert.ToDouble(cell.Value));
+                }
+                using (new NHSession())
+                {
+                    Assert.Equal(new[] { "10:00-11:00", "12:00-14:00" }, new Orh_Sch_EmployeeScheduleRealityDao()
+                        .ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1])
+                        .Select(r => r.Start.ToString("HH:mm") + "-" + r.End.ToString("HH:mm")).OrderBy(t => t));
+                }
+            });
+        }
+
+        [Fact]
+        public void TheWeeklySummaryShowsAfterThePresenceGridWasScrolledToAnHourBeingEdited()
+        {
+            OnPresenceControl("S", (form, grid, ids, row) =>
+            {
+                // The last hour is brought into view as the active cell and clicked into.
+                UltraGridCell late = Hour(form, row, 23);
+                late.Activate();
+                ClickCell(grid, row.Index, late.Column.Key);
+                Assert.True(grid.IsCurrentCellInEditMode);
+
+                UltraToolbarsManager bar = (UltraToolbarsManager)Field(form, "ultraToolbarsManager1");
+                Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnWeeklySummaryView"], null)), d => d.Close(), new List<string>());
+                Assert.Contains(grid.Rows.Cast<UltraGridRow>(), r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]);
+            });
+        }
+
+        /// <summary>The points of the navigation calendar that fall on the day, as its hit test finds them.</summary>
+        private static List<System.Drawing.Point> DayBox(UltraMonthViewMulti calendar, DateTime day)
+        {
+            List<System.Drawing.Point> box = new List<System.Drawing.Point>();
+            for (int x = 0; x < calendar.Width; x++)
+                for (int y = 0; y < calendar.Height; y++)
+                {
+                    MonthCalendar.HitTestInfo hit = calendar.HitTest(x, y);
+                    if (hit.HitArea == MonthCalendar.HitArea.Date && hit.Time.Date == day) box.Add(new System.Drawing.Point(x, y));
+                }
+            Assert.NotEmpty(box);
+            return box;
+        }
+
+        /// <summary>A click on the point, as the mouse gives it to the control: down, then up.</summary>
+        private static void ClickAt(Control control, System.Drawing.Point point)
+        {
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            foreach (string raise in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { click });
+        }
+
+        [Fact]
+        public void ADayClickedOnTheNavigationCalendarIsDrawnAndMovesThePresenceControlToItsWeek()
+        {
+            OnPresenceControl("N", (form, grid, ids, row) =>
+            {
+                UltraMonthViewMulti calendar = (UltraMonthViewMulti)Field(form, "ultraMonthViewMulti1");
+                DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15).AddMonths(1);
+                List<System.Drawing.Point> box = DayBox(calendar, day);
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(calendar.Width, calendar.Height))
+                {
+                    calendar.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, calendar.Width, calendar.Height));
+                    Assert.Contains(box, p => shot.GetPixel(p.X, p.Y).GetBrightness() < 0.4);
+                }
+                ClickAt(calendar, box[box.Count / 2]);
+                Assert.Equal(day.AddDays(-(((int)day.DayOfWeek + 6) % 7)), ((ZalnoTra.NeoDatePicker)Field(form, "neoDatePickerFrom")).Value.Date);
+            });
+        }
+
+        [Fact]
+        public void ADayClickedOnThePlanningsNavigationCalendarIsTheDayItsDayViewShows()
+        {
+            OnPlanning("V", (form, ids, tag) =>
+            {
+                UltraMonthViewMulti calendar = (UltraMonthViewMulti)Field(form, "ultraMonthViewMulti1");
+                DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15).AddMonths(1);
+                List<System.Drawing.Point> box = DayBox(calendar, day);
+                Answering(() => ClickAt(calendar, box[box.Count / 2]), d => d.Close(), new List<string>());
+                UltraDayView dayView = (UltraDayView)Field(form, "ultraDayView1");
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(dayView.Width, dayView.Height))
+                    dayView.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, dayView.Width, dayView.Height));
+                Assert.Equal(day, dayView.GetDayFromPoint(dayView.Width / 2, dayView.Height / 2).Date);
+            });
+        }
+
         [Fact]
         public void AShiftEditedFromThePlanningIsSavedAndSaidSo()
         {

@@ -53,7 +53,15 @@ namespace Infragistics.Win.UltraWinSchedule
         private UltraCalendarInfo _info;
         private DateTime _firstShown;
 
-        public UltraMonthViewMulti() { _firstShown = FirstShown(); }
+        public UltraMonthViewMulti()
+        {
+            // Mono's MonthCalendar boxes each day in a cell as high as Font.Height, and libgdiplus draws nothing of a
+            // line taller than its box (the default font's is): the font is made small enough for its line to fit.
+            using (Bitmap b = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(b))
+                while (Font.Size > 6 && g.MeasureString("30", Font).Height > Font.Height) Font = new Font(Font.FontFamily, Font.Size - 0.25f, Font.Style);
+            _firstShown = FirstShown();
+        }
 
         public UltraCalendarInfo CalendarInfo
         {
@@ -96,6 +104,17 @@ namespace Infragistics.Win.UltraWinSchedule
             base.OnDateChanged(e);
             DateTime first = FirstShown();
             if (first != _firstShown) { _firstShown = first; if (AfterMonthScroll != null) AfterMonthScroll(this, EventArgs.Empty); }
+        }
+
+        // Mono's MonthCalendar raises no MouseClick: a button let go over the calendar is its click, as the forms read it,
+        // and a day clicked becomes the active day, which the day and week views show.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (!ClientRectangle.Contains(e.Location)) return;
+            Day day = GetDayFromPoint(e.X, e.Y);
+            if (day != null) CalendarInfo.ActiveDay = day;
+            OnMouseClick(e);
         }
 
         private void OnInfoChanged(object sender, EventArgs e)

@@ -151,6 +151,8 @@ namespace Infragistics.Win.UltraWinGrid
             }
             set
             {
+                // A value set from code replaces what the cell's editor holds, which ending the edit would write back.
+                if (Row.Grid != null && Row.Grid.IsCurrentCellInEditMode && IsActiveCell) Row.Grid.CancelEdit();
                 DataRow dr = Row.DataRow;
                 if (dr != null && dr.Table.Columns.Contains(Column.Key)) dr[Column.Key] = value ?? DBNull.Value;
                 else if (dr == null && Column.Field != null && Row.ListObject != null && !Column.Field.IsReadOnly) Column.Field.SetValue(Row.ListObject, value);

@@ -95,6 +95,7 @@ namespace Infragistics.Win.UltraWinGrid
         private object dataSource;
         private string dataMember;
         private IBindingList watched;
+        private DataTable table;
         private bool syncing;
 
         public UltraGrid()
@@ -157,10 +158,15 @@ namespace Infragistics.Win.UltraWinGrid
         public void DataBind()
         {
             if (watched != null) watched.ListChanged -= OnListChanged;
+            if (table != null) table.TableClearing -= OnTableClearing;
             watched = null;
+            table = null;
             rowCache.Clear();
             Selected.Rows.Items.Clear();
             Selected.Cells.Items.Clear();
+            // Mono keeps the first shown column's index over a rebind: a scrolled grid goes back to its first column first.
+            HScrollBar scroll = Controls.OfType<HScrollBar>().FirstOrDefault();
+            if (scroll != null && scroll.Value > 0) { scroll.Value = 0; OnResize(EventArgs.Empty); }
             base.DataSource = null;
             base.Columns.Clear();
             UltraGridBand old = Band;
@@ -175,6 +181,8 @@ namespace Infragistics.Win.UltraWinGrid
             IList list = ListBindingHelper.GetList(src, member) as IList;
             if (list == null) return;
             DataView view = list as DataView;
+            table = view != null ? view.Table : null;
+            if (table != null) table.TableClearing += OnTableClearing;
             UltraGridBand band = new UltraGridBand(view != null ? view.Table.TableName : member ?? "Band 0", -1) { Grid = this, List = list };
             band.Fields = ListBindingHelper.GetListItemProperties(list);
             foreach (PropertyDescriptor pd in band.Fields)
@@ -210,6 +218,9 @@ namespace Infragistics.Win.UltraWinGrid
                 if (row != null) RaiseInitializeRow(row, true);
             }
         }
+
+        // A cell's edit goes with the rows: Mono would commit it into the cleared rows, fail, and keep the gone cell current.
+        private void OnTableClearing(object sender, DataTableClearEventArgs e) { if (IsCurrentCellInEditMode) CancelEdit(); }
 
         private static object KeyOf(object item) { DataRowView v = item as DataRowView; return v != null ? v.Row : item; }
         private UltraGridRow FindRow(object item) { UltraGridRow r; return item != null && rowCache.TryGetValue(KeyOf(item), out r) ? r : null; }
@@ -474,21 +485,15 @@ namespace Infragistics.Win.UltraWinGrid
             if (BeforeEnterEditMode != null) { CancelEventArgs ce = new CancelEventArgs(); BeforeEnterEditMode(this, ce); e.Cancel = ce.Cancel; }
         }
 
-        protected override void OnCellParsing(DataGridViewCellParsingEventArgs e)
+        // Mono's grid passes an edited value on through CellValidating, already parsed, before it reaches the row; a cancelled update keeps the cell's value.
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
-            base.OnCellParsing(e);
-            UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
-            if (c == null || BeforeCellUpdate == null) return;
-            object nv = e.Value;
-            if (!e.ParsingApplied && nv is string && e.DesiredType != typeof(string))
-            {
-                Type t = Nullable.GetUnderlyingType(e.DesiredType) ?? e.DesiredType;
-                try { nv = (string)nv == "" ? (object)DBNull.Value : Convert.ChangeType(nv, t, e.InheritedCellStyle.FormatProvider); } catch { return; }
-            }
-            BeforeCellUpdateEventArgs be = new BeforeCellUpdateEventArgs(c, nv);
+            base.OnCellValidating(e);
+            UltraGridCell c = IsCurrentCellInEditMode ? CellAt(e.RowIndex, e.ColumnIndex) : null;
+            if (c == null || BeforeCellUpdate == null || Equals(e.FormattedValue, c.Value)) return;
+            BeforeCellUpdateEventArgs be = new BeforeCellUpdateEventArgs(c, e.FormattedValue);
             BeforeCellUpdate(this, be);
-            e.Value = be.Cancel ? c.Value : nv;
-            e.ParsingApplied = !(e.Value is string) || e.DesiredType == typeof(string);
+            if (be.Cancel) { e.Cancel = true; CancelEdit(); }
         }
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
