@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds the whole solution, starts the services the tests need and runs every test project of
 # the solution under a virtual display, one at a time. A test host that Mono brings down before
-# the run ends ("Test Run Aborted") is started once more. Prints "N passed, N failed" at the end.
+# the run ends ("Test Run Aborted") is started once more, on a freshly loaded database. Prints "N passed, N failed" at the end.
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -19,7 +19,7 @@ for proj in $(grep -o 'tests/[^"]*\.csproj' Neo.slnx); do
     log=$(mktemp)
     xvfb-run -a dotnet test "$proj" --no-build -nologo 2>&1 | tee "$log"
     r=${PIPESTATUS[0]}
-    grep -q "Test Run Aborted" "$log" && [ $try = 1 ] && continue
+    grep -q "Test Run Aborted" "$log" && [ $try = 1 ] && { bash 002_Neoforms/database/setup-mariadb.sh --reset >/dev/null || exit 1; continue; }
     break
   done
   cat "$log" >> "$out"

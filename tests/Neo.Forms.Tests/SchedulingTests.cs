@@ -412,12 +412,12 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
-        public void TwoAdjacentHoursDoubleClickedOnThePresenceControlMakeOneReality()
+        public void TwoAdjacentHoursDoubleClickedOnThePresenceControlMakeOneRealityThatClearsByHalfHours()
         {
             OnPresenceControl("D", (form, grid, ids, row) =>
             {
                 // Each hour is double-clicked as the mouse gives it to the grid: two clicks, then the double-click.
-                foreach (int hour in new[] { 12, 13 })
+                Func<int, string[]> doubleClick = hour =>
                 {
                     UltraGridCell cell = Hour(form, row, hour);
                     cell.Activate();
@@ -425,14 +425,19 @@ namespace Neo.Forms.Tests
                     ClickCell(grid, row.Index, cell.Column.Key);
                     Answering(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(((DataGridView)grid).Columns[cell.Column.Key].Index, row.Index) }), d => d.Close(), new List<string>());
-                    Assert.Equal(1.0, Convert.ToDouble(cell.Value));
-                }
-                using (new NHSession())
-                {
-                    Assert.Equal(new[] { "10:00-11:00", "12:00-14:00" }, new Orh_Sch_EmployeeScheduleRealityDao()
-                        .ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1])
-                        .Select(r => r.Start.ToString("HH:mm") + "-" + r.End.ToString("HH:mm")).OrderBy(t => t));
-                }
+                    using (new NHSession())
+                        return new Orh_Sch_EmployeeScheduleRealityDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1])
+                            .Select(r => r.Start.ToString("HH:mm") + "-" + r.End.ToString("HH:mm")).OrderBy(t => t).ToArray();
+                };
+                doubleClick(12);
+                Assert.Equal(new[] { "10:00-11:00", "12:00-14:00" }, doubleClick(13));
+                Assert.Equal(1.0, Convert.ToDouble(Hour(form, row, 12).Value));
+                Assert.Equal(1.0, Convert.ToDouble(Hour(form, row, 13).Value));
+                // A full hour goes to its half, the half hour to nothing.
+                Assert.Equal(new[] { "10:00-11:00", "12:00-13:30" }, doubleClick(13));
+                Assert.Equal(0.5, Convert.ToDouble(Hour(form, row, 13).Value));
+                Assert.Equal(new[] { "10:00-11:00", "12:00-13:00" }, doubleClick(13));
+                Assert.Equal(0.0, Convert.ToDouble(Hour(form, row, 13).Value));
             });
         }
 

@@ -9,10 +9,10 @@ namespace Neo.forms.orh.scheduling
             public const int CP = 0;
             /// <summary>Entries lying inside the start..end window.</summary>
             public const int Inside = 1;
-            /// <summary>Entries whose start falls strictly inside the window.</summary>
-            public const int Fixed = 2;
             /// <summary>Entries whose end falls strictly inside the window.</summary>
-            public const int Ending = 3;
+            public const int Fixed = 3;
+            /// <summary>Entries whose start falls strictly inside the window.</summary>
+            public const int Ending = 2;
         }
 
         /// <summary>What EmployeeTypeColumn holds: an in/out of the centre on its calendar, a
