@@ -368,7 +368,7 @@ namespace Neo.forms.orh.scheduling
                                         if (!bFound)
                                         {
                                             // If no period lies wholly inside the hour, look for
-                                            // one that ends in it and reaches into the next hour.
+                                            // one that starts in it and reaches into the next hour.
                                             // Its start moves to h+1, so this hour is cleared.
                                             if (_typeOfUser == 0)
                                                 EmployeeScheduleRealities = FindScheduleRealities(iEmp, iCalendar, dDate, dCell_Start, dNewRight_Start, 'C', status_type.Ending);
