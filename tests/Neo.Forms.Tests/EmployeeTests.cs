@@ -161,6 +161,36 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void ABeginDateEmptiedInTheJobHistoryIsRefusedAndKeepsItsDate()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Empty" + code);
+                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
+                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
+                Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
+                // The begin date's cell (today) emptied, then left: the card takes it as empty and refuses it.
+                UltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridJobHistory").Grid;
+                UltraGridCell begin = grid.Rows[0].Cells["BeginDate"];
+                begin.Activate();
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "";
+                Answering(() => grid.EndEdit());
+                Assert.Equal(DateTime.Today, begin.Value);
+                Answering(card.Close);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
         public void ACompetenceWithItsLevelSavedOnTheCardComesBackOnReopen()
         {
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);

@@ -65,9 +65,10 @@ namespace Neo.Forms.Tests
 
         /// <summary>
         /// A new work centre of the logged-in user's with its calendar (working days this month
-        /// and next) and one employee working there; returns the centre, calendar and employee IDs.
+        /// and next) and one employee working there (Ane, or Ane and Bea when two are asked for);
+        /// returns the centre, calendar and employee IDs.
         /// </summary>
-        internal static int[] NewCentre(string tag)
+        internal static int[] NewCentre(string tag, int employees = 1)
         {
             using (new NHSession())
             {
@@ -94,20 +95,25 @@ namespace Neo.Forms.Tests
                     day.WorkingCalendar = calendar;
                     new Orh_Hol_WorkingCalendarsDayDao().Insert(day);
                 }
-                Orh_Emp_Employee emp = new Orh_Emp_Employee();
-                emp.Code = tag;
-                emp.Name = "Ane";
-                emp.Surname = "Plan " + tag;
-                emp.Status = 'A';
-                emp.WorkCenter = centre;
-                new Orh_Emp_EmployeeDao().Save(emp);
-                Orh_Emp_EmployeeInOut inOut = new Orh_Emp_EmployeeInOut(new Orh_Emp_EmployeeInOut.DomainObjectID(emp.ID, first.AddYears(-1)));
-                inOut.Employee = emp;
-                inOut.EmpContractCenter = centre;
-                inOut.DailyPercent = 100;
-                new Orh_Emp_EmployeeInOutDao().Insert(inOut);
+                List<Orh_Emp_Employee> emps = new List<Orh_Emp_Employee>();
+                foreach (string name in new[] { "Ane", "Bea" }.Take(employees))
+                {
+                    Orh_Emp_Employee emp = new Orh_Emp_Employee();
+                    emp.Code = tag;
+                    emp.Name = name;
+                    emp.Surname = "Plan " + tag;
+                    emp.Status = 'A';
+                    emp.WorkCenter = centre;
+                    new Orh_Emp_EmployeeDao().Save(emp);
+                    Orh_Emp_EmployeeInOut inOut = new Orh_Emp_EmployeeInOut(new Orh_Emp_EmployeeInOut.DomainObjectID(emp.ID, first.AddYears(-1)));
+                    inOut.Employee = emp;
+                    inOut.EmpContractCenter = centre;
+                    inOut.DailyPercent = 100;
+                    new Orh_Emp_EmployeeInOutDao().Insert(inOut);
+                    emps.Add(emp);
+                }
                 NHSession.FlushSession();
-                return new[] { centre.ID, calendar.ID, emp.ID };
+                return new[] { centre.ID, calendar.ID }.Concat(emps.Select(e => e.ID)).ToArray();
             }
         }
 
@@ -126,14 +132,14 @@ namespace Neo.Forms.Tests
         }
 
         /// <summary>
-        /// A new centre (NewCentre) tagged letter and a number, its planning form open while body
-        /// runs (with the form, the IDs and the tag), closed after; returns the IDs.
+        /// A new centre (NewCentre, with its employees) tagged letter and a number, its planning form
+        /// open while body runs (with the form, the IDs and the tag), closed after; returns the IDs.
         /// </summary>
-        private static int[] OnPlanning(string letter, Action<WorkingHoursSchedulingForm, int[], string> body)
+        private static int[] OnPlanning(string letter, Action<WorkingHoursSchedulingForm, int[], string> body, int employees = 1)
         {
             TestSession.Start();
             string tag = letter + DateTime.Now.Ticks % 100000000;
-            int[] ids = NewCentre(tag);
+            int[] ids = NewCentre(tag, employees);
             WorkingHoursSchedulingForm form = OpenPlanning(ids[0]);
             try { body(form, ids, tag); }
             finally { Answering(form.Close, d => d.Close(), new List<string>()); }
@@ -260,17 +266,22 @@ namespace Neo.Forms.Tests
         {
             OnPlanning("G", (form, ids, tag) =>
             {
-                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>());
+                // Ane and Bea planned on two days of the week the table shows (today's).
+                DateTime[] days = new[] { DateTime.Today, DateTime.Today.AddDays(DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? -1 : 1) }.OrderBy(d => d).ToArray();
+                foreach (DateTime day in days)
+                {
+                    Answering(() => DoubleClickSlot(form, day), d => PlanAll(d, new List<DataTable>()), new List<string>());
+                }
                 // Chosen in the Filter tab's list, then applied as the table is shown.
                 Field<ZalnoTra.NeoListBox>(form, "neoListBoxGroupBy").SelectedItemTag = "GROUPBYDAY";
                 UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
                 Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnTableView"], null)), d => d.Close(), new List<string>());
-                UltraGridBand band = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGrid1").Grid.DisplayLayout.Bands[0];
+                UltraGrid grid = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGrid1").Grid;
                 // Grouped by the date alone, the rows of each day sorted by name.
-                List<UltraGridColumn> sorted = band.SortedColumns.Cast<UltraGridColumn>().ToList();
-                Assert.Equal(new[] { "DateColumn" }, sorted.Where(c => c.IsGroupByColumn).Select(c => c.Key));
-                Assert.Contains(sorted, c => c.Key == "EmpNameColumn");
-            });
+                Assert.Equal(new[] { "DateColumn" }, grid.DisplayLayout.Bands[0].SortedColumns.Cast<UltraGridColumn>().Where(c => c.IsGroupByColumn).Select(c => c.Key));
+                Assert.Equal(days.SelectMany(d => new[] { d + " Plan " + tag + ", Ane", d + " Plan " + tag + ", Bea" }),
+                    grid.Rows.Cast<UltraGridRow>().Select(r => r.Cells["DateColumn"].Value + " " + r.Cells["EmpNameColumn"].Value));
+            }, 2);
         }
 
         [Fact]
@@ -495,6 +506,17 @@ namespace Neo.Forms.Tests
                 }
                 ClickAt(calendar, box[box.Count / 2]);
                 Assert.Equal(day.AddDays(-(((int)day.DayOfWeek + 6) % 7)), ((ZalnoTra.NeoDatePicker)Field(form, "neoDatePickerFrom")).Value.Date);
+            });
+        }
+
+        [Fact]
+        public void ThePresenceControlsGridReachesTheTabsDockedOnItsRight()
+        {
+            OnPresenceControl("L", (form, grid, ids, row) =>
+            {
+                // No empty area between them: only the docked areas' one-pixel borders.
+                Control tabs = Field<Control>(form, "ultraTabControlRight");
+                Assert.InRange(tabs.RectangleToScreen(tabs.ClientRectangle).Left - grid.RectangleToScreen(grid.ClientRectangle).Right, 0, 4);
             });
         }
 

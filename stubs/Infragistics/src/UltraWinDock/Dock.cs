@@ -80,7 +80,8 @@ namespace Infragistics.Win.UltraWinDock
     public class UnpinnedTabArea : Panel { public UltraDockManager Owner { get; set; } }
     public class AutoHideControl : Panel { public UltraDockManager Owner { get; set; } }
     public class DockableWindow : Panel { public UltraDockManager Owner { get; set; } }
-    public class WindowDockingArea : Panel { public UltraDockManager Owner { get; set; } }
+    /// <summary>The designer's docking area: the manager docks the panes in panels of its own (Show), so this one stays hidden and takes no room.</summary>
+    public class WindowDockingArea : Panel { public WindowDockingArea() { Visible = false; } public UltraDockManager Owner { get; set; } }
 
     public class UltraDockManager : Component, ISupportInitialize
     {

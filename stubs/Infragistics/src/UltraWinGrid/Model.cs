@@ -371,7 +371,7 @@ namespace Infragistics.Win.UltraWinGrid
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    /// <summary>Sorting of a band; applied to the bound list (a DataView sorts for real).</summary>
+    /// <summary>Sorting of a band; applied to the bound list (a DataView sorts for real), its group-by columns first.</summary>
     public class SortedColumnsCollection : IEnumerable
     {
         private readonly UltraGridBand band;
@@ -407,7 +407,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             DataView view = band.List as DataView;
             if (view == null) return;
-            view.Sort = string.Join(", ", items.Where(c => view.Table.Columns.Contains(c.Key)).Select(c => "[" + c.Key + "]" + (descending[c] ? " DESC" : "")));
+            view.Sort = string.Join(", ", items.OrderBy(c => !groupBy.Contains(c)).Where(c => view.Table.Columns.Contains(c.Key)).Select(c => "[" + c.Key + "]" + (descending[c] ? " DESC" : "")));
         }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }

@@ -353,6 +353,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (g == null || g.GetType() != want)
             {
                 DataGridViewColumn n = (DataGridViewColumn)Activator.CreateInstance(want);
+                if (n is DataGridViewTextBoxColumn) n.CellTemplate = new TextCell();
                 n.Name = col.Key;
                 if (col.Field != null) n.DataPropertyName = col.Field.Name;
                 n.SortMode = DataGridViewColumnSortMode.Automatic;
@@ -398,6 +399,15 @@ namespace Infragistics.Win.UltraWinGrid
             public ComboItem(object value, string text) { Value = value; Text = text; }
             public object Value { get; private set; }
             public string Text { get; private set; }
+        }
+
+        // Mono parses an emptied cell with its bound field's converter (a date's gives 01/01/0001); a bound grid stores the source's null (DBNull) instead. Text stays text.
+        private class TextCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return Equals(formattedValue, "") && Value != null && !(Value is string) ? cellStyle.DataSourceNullValue : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
         }
 
         private static object ConvertTo(object v, Type t)
