@@ -77,6 +77,22 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void RaldaVoStartsOnTheNamedInstanceTheConnectionDialogWrites()
+        {
+            // DBConnection names the raldaVo product's server SERVER\raldaVo: SqlClient asks the
+            // Browser for the instance's port, NHibernate's MySqlConnector reaches the host's MariaDB.
+            string dir = ProgramDir(RaldaVo, "raldavo", @"127.0.0.1\raldaVo");
+            try
+            {
+                Assert.Equal("Login", Run(dir).Last());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void RaldaVoRegistersTheDalbetroAccountWithoutADalbetroUserAndOpensMDIMain()
         {
             // The raldaVo product's database (company CALNEREN) before its first registration.
@@ -334,9 +350,10 @@ namespace Neo.Forms.Tests
 
         /// <summary>
         /// A copy of this folder (with the updater's folders Updater and updater and the home pages' html
-        /// beside the program) with a config of TYPE and connName, the log4net section of Neo.exe.config, and the launcher.
+        /// beside the program) with a config of TYPE and connName (its connections on host), the log4net section of
+        /// Neo.exe.config, and the launcher.
         /// </summary>
-        internal static string ProgramDir(string type, string connName)
+        internal static string ProgramDir(string type, string connName, string host = "127.0.0.1")
         {
             string here = AppDomain.CurrentDomain.BaseDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "neo-start-" + Guid.NewGuid().ToString("N"));
@@ -350,7 +367,7 @@ namespace Neo.Forms.Tests
                     Directory.CreateDirectory(Path.GetDirectoryName(copy));
                     File.Copy(file, copy);
                 }
-            string server = "server=127.0.0.1;uid=neo;pwd=neo;database=";
+            string server = "server=" + host + ";uid=neo;pwd=neo;database=";
             string runtime = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.Forms.Tests.dll.config")),
                 "<runtime>.*</runtime>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
             string log4net = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.exe.config")),
@@ -415,7 +432,8 @@ namespace Neo.Forms.Tests
     /// <summary>
     /// Inside the program's process: runs Program.Main (with DEMO when that is the first argument)
     /// and answers its forms as a user would, printing "FORM type [what it shows]" for each. Ends the
-    /// process at MDIMain, or at a Login or registration form with no answer left.
+    /// process at MDIMain, at a Login or registration form with no answer left, or at the server choice
+    /// (DBSelectServer) shown when the connection does not answer.
     /// </summary>
     public static class StartDriver
     {
@@ -479,7 +497,7 @@ namespace Neo.Forms.Tests
                 IEnumerable tabs = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Ribbon.Tabs;
                 End("MDIMain " + string.Join(" ", tabs.Cast<KeyedSubObjectBase>().Select(t => t.Key)));
             }
-            else if (name == "Login" || name == "DalbetroConnectionFormShort")
+            else if (name == "Login" || name == "DalbetroConnectionFormShort" || name == "DBSelectServer")
                 End(name);
             else
                 Console.WriteLine("FORM " + name);

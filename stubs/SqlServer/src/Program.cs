@@ -8,7 +8,8 @@ using System.Threading;
 namespace SqlServerStandIn
 {
     /// <summary>
-    /// Listens where SqlClient looks for SQL Server and serves each client on its own thread.
+    /// Listens where SqlClient looks for SQL Server and serves each client on its own thread; the
+    /// Browser answers on UDP 1434 of the same address for a named instance.
     /// Settings: appSettings Listen (host:port, default 127.0.0.1:1433) and MariaDB (host:port,
     /// default 127.0.0.1:3306); the environment variables SQLSERVER_LISTEN and SQLSERVER_MARIADB
     /// override them.
@@ -29,6 +30,9 @@ namespace SqlServerStandIn
 
             var listener = new TcpListener(IPAddress.Parse(listenHost), listenPort);
             listener.Start();
+            var browser = new Thread(() => Browser.Run(IPAddress.Parse(listenHost), listenPort));
+            browser.IsBackground = true;
+            browser.Start();
             Console.WriteLine("SQL Server stand-in listening on " + listenHost + ":" + listenPort + ", MariaDB at " + mariaHost + ":" + mariaPort);
 
             while (true)
