@@ -133,55 +133,44 @@ namespace Neo.Forms.Tests
         [Fact]
         public void AnEndDateBeforeTheBeginDateTypedInTheJobHistoryIsRefusedWithTheCardsWarning()
         {
-            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
-            try
+            // The day before the begin date (today) typed into the end date's cell.
+            TypedInJobHistory("Dates", "EndDate", DateTime.Today.AddDays(-1).ToShortDateString(), (card, cell, messages) =>
             {
-                string code = "T" + DateTime.Now.Ticks % 1000000;
-                Orh_Emp_Employee emp = ImportedEmployee(code, "Dates" + code);
-                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
-                using (new NHSession()) new Orh_Job_JobDao().Save(job);
-
-                EmployeeForm card = OpenCard(main, emp.ID);
-                ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
-                Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
-                // The day before the begin date (today) typed into the end date's cell, which is then left.
-                UltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridJobHistory").Grid;
-                UltraGridCell end = grid.Rows[0].Cells["EndDate"];
-                end.Activate();
-                Assert.True(grid.BeginEdit(true));
-                grid.EditingControl.Text = DateTime.Today.AddDays(-1).ToShortDateString();
-                Assert.Equal(new[] { Field<string>(card, "EmployeeForm_lbl_StartDateGreaterEndDateMessage") }, Answering(() => grid.EndEdit()));
-                Assert.Equal(DBNull.Value, end.Value);
-                Answering(card.Close);
-            }
-            finally
-            {
-                TestSession.CloseMain(main);
-            }
+                Assert.Equal(new[] { Field<string>(card, "EmployeeForm_lbl_StartDateGreaterEndDateMessage") }, messages);
+                Assert.Equal(DBNull.Value, cell.Value);
+            });
         }
 
         [Fact]
         public void ABeginDateEmptiedInTheJobHistoryIsRefusedAndKeepsItsDate()
         {
+            // The begin date's cell (today) emptied: the card takes it as empty and refuses it.
+            TypedInJobHistory("Empty", "BeginDate", "", (card, cell, messages) => Assert.Equal(DateTime.Today, cell.Value));
+        }
+
+        /// <summary>
+        /// On a new employee's card, a job added to the job history (begun today), the text typed into the
+        /// row's cell of the column and the cell left; check gets the card, the cell and the messages shown.
+        /// </summary>
+        private static void TypedInJobHistory(string name, string column, string text, Action<EmployeeForm, UltraGridCell, List<string>> check)
+        {
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
             try
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
-                Orh_Emp_Employee emp = ImportedEmployee(code, "Empty" + code);
+                Orh_Emp_Employee emp = ImportedEmployee(code, name + code);
                 Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
                 using (new NHSession()) new Orh_Job_JobDao().Save(job);
 
                 EmployeeForm card = OpenCard(main, emp.ID);
                 ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
                 Call(card, "MDITree_JobHistoryJobsAccepted", null, new TreeDialog.TreeJobsSelectedEventArgs(new List<Orh_Job_Job> { job }));
-                // The begin date's cell (today) emptied, then left: the card takes it as empty and refuses it.
                 UltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridJobHistory").Grid;
-                UltraGridCell begin = grid.Rows[0].Cells["BeginDate"];
-                begin.Activate();
+                UltraGridCell cell = grid.Rows[0].Cells[column];
+                cell.Activate();
                 Assert.True(grid.BeginEdit(true));
-                grid.EditingControl.Text = "";
-                Answering(() => grid.EndEdit());
-                Assert.Equal(DateTime.Today, begin.Value);
+                grid.EditingControl.Text = text;
+                check(card, cell, Answering(() => grid.EndEdit()));
                 Answering(card.Close);
             }
             finally

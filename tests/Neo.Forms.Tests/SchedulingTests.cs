@@ -309,21 +309,9 @@ namespace Neo.Forms.Tests
             int[] ids = OnPlanning("R", (planning, created, tag) =>
                 Answering(() => DoubleClickSlot(planning, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>()));
 
-            // As MDIMain opens it for a centre's manager, in the culture start.sh gives the program.
-            PresenceControlForm form = null;
             List<string> messages = new List<string>();
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
-            try
+            OnPresenceControl(ids, messages, (form, grid) =>
             {
-                Answering(() =>
-                {
-                    form = new PresenceControlForm(0);
-                    form.Show();
-                    ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
-                    Application.DoEvents();
-                }, d => d.Close(), messages);
-                UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid;
                 Func<string, UltraGridRow> row = type => grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
                     && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, type));
 
@@ -331,7 +319,7 @@ namespace Neo.Forms.Tests
                 // that hour's cell, brought into view as the active cell, is right-clicked and its menu gives 1.
                 Answering(() => Call(form, "neoUltraGrid1_clickCellButtonEvent", grid, new CellEventArgs(row("PresenceControlForm_str_strPlanning").Cells["btnCell"])),
                     d => ((Button)Field(d, "btnCreate")).PerformClick(), messages);
-                UltraGridCell noon = row("PresenceControlForm_str_strReality").Cells[(int)Field(form, "_first_column") + 12 - (int)Field(form, "_first_hour")];
+                UltraGridCell noon = Hour(form, row("PresenceControlForm_str_strReality"), 12);
                 noon.Activate();
                 ClickCell(grid, noon.Row.Index, noon.Column.Key, MouseButtons.Right);
                 Answering(((ToolStripMenuItem)Field(form, "cMenuItem1")).PerformClick, d => d.Close(), messages);
@@ -341,12 +329,7 @@ namespace Neo.Forms.Tests
                     List<Orh_Sch_ExtraHoursToPay> extra = new Orh_Sch_ExtraHoursToPayDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]);
                     Assert.Equal(1.0, Assert.Single(extra).DayHoursToPay);
                 }
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                if (form != null) Answering(form.Close, d => d.Close(), new List<string>());
-            }
+            });
         }
 
         [Fact]
@@ -393,6 +376,18 @@ namespace Neo.Forms.Tests
                 new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(ids[1], DateTime.Today,
                     new DateTime(1900, 1, 1, 10, 0, 0), new DateTime(1900, 1, 1, 11, 0, 0), ids[2]);
             }
+            OnPresenceControl(ids, new List<string>(), (form, grid) =>
+                body(form, grid, ids, grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
+                    && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, "PresenceControlForm_str_strReality"))));
+        }
+
+        /// <summary>
+        /// The presence control open on the centre ids[0], as MDIMain opens it for a centre's manager, in the
+        /// culture start.sh gives the program, while body runs (with the form and its grid); closed after.
+        /// The messages it shows are answered and kept in messages.
+        /// </summary>
+        private static void OnPresenceControl(int[] ids, List<string> messages, Action<PresenceControlForm, UltraGrid> body)
+        {
             PresenceControlForm form = null;
             CultureInfo culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("es-ES");
@@ -404,10 +399,8 @@ namespace Neo.Forms.Tests
                     form.Show();
                     ((ComboBoxTool)((UltraToolbarsManager)Field(form, "ultraToolbarsManager1")).Tools["cmbWorkCenter"]).Value = ids[0];
                     Application.DoEvents();
-                }, d => d.Close(), new List<string>());
-                UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid;
-                body(form, grid, ids, grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
-                    && r.Cells["TypeOfRowColumn"].Value.ToString() == Field<string>(form, "PresenceControlForm_str_strReality")));
+                }, d => d.Close(), messages);
+                body(form, ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid);
             }
             finally
             {
