@@ -1,6 +1,6 @@
 #!/bin/sh
 # Starts MariaDB on 127.0.0.1:3306 when it is not up (as root, without systemd), creates the
-# databases raldavo and DEMO and the user neo/neo, and loads Database.sql into both.
+# databases raldaVo and DEMO and the user neo/neo, and loads Database.sql into both.
 # With --reset (as test.sh runs it) both databases are dropped and loaded again; without it a
 # database that exists keeps its data.
 set -e
@@ -28,7 +28,7 @@ CREATE USER IF NOT EXISTS 'neo'@'127.0.0.1' IDENTIFIED BY 'neo';
 CREATE USER IF NOT EXISTS 'neo'@'localhost' IDENTIFIED BY 'neo';
 SQL
 
-for DB in raldavo DEMO; do
+for DB in raldaVo DEMO; do
     if [ "${1:-}" != "--reset" ] && mariadb -u root -e "USE \`$DB\`" 2>/dev/null; then continue; fi
     mariadb -u root <<SQL
 DROP DATABASE IF EXISTS \`$DB\`;
@@ -47,4 +47,4 @@ done
 mariadb -u root DEMO -e "UPDATE Gen_SystemOptions SET SysOptionValue = 'Y' WHERE pk_SysOptionName = 'CALNEREN_ISDEMO';"
 mariadb -u root DEMO -e "UPDATE Gen_SystemOptions SET SysOptionValue = 'CALNEREN' WHERE pk_SysOptionName = 'COMPANY_NAME';"
 mariadb -u root -e "FLUSH PRIVILEGES;"
-echo "MariaDB ready on 127.0.0.1:3306 (databases raldavo, DEMO; user neo/neo)"
+echo "MariaDB ready on 127.0.0.1:3306 (databases raldaVo, DEMO; user neo/neo)"

@@ -13,7 +13,7 @@ using Xunit;
 namespace Database.Tests
 {
     /// <summary>
-    /// Runs against the MariaDB database raldavo that 002_Neoforms/database/setup-mariadb.sh
+    /// Runs against the MariaDB database raldaVo that 002_Neoforms/database/setup-mariadb.sh
     /// starts and fills (seeded administrator admin/admin, user id 1, employee id 1).
     /// </summary>
     [Collection("database")]

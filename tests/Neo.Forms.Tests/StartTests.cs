@@ -93,6 +93,22 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void SavingTheRaldavoConnectionLeavesTheDemoOnItsDatabase()
+        {
+            // raldavo's server does not answer: the server choice opens it, the server is corrected and
+            // saved. DBConnection writes DEMO's connection from it, replacing database=raldaVo.
+            string dir = ProgramDir(RaldaVo, "raldavo", "127.0.0.1,1");
+            try
+            {
+                Assert.Equal(@"DBConnection server=127.0.0.1\raldaVo;database=DEMO;uid=neo;pwd=neo", Run(dir, "127.0.0.1").Last());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void RaldaVoRegistersTheDalbetroAccountWithoutADalbetroUserAndOpensMDIMain()
         {
             // The raldaVo product's database (company CALNEREN) before its first registration.
@@ -368,6 +384,7 @@ namespace Neo.Forms.Tests
                     File.Copy(file, copy);
                 }
             string server = "server=" + host + ";uid=neo;pwd=neo;database=";
+            string database = connName == "raldavo" ? "raldaVo" : connName;
             string runtime = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.Forms.Tests.dll.config")),
                 "<runtime>.*</runtime>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
             string log4net = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(here, "Neo.exe.config")),
@@ -378,8 +395,8 @@ namespace Neo.Forms.Tests
                 + "<configProtectedData><providers><remove name=\"DataProtectionConfigurationProvider\" />"
                 + "<add name=\"DataProtectionConfigurationProvider\" type=\"DataProtection.UserDataProtectionProvider, DataProtection\" /></providers></configProtectedData>"
                 + "<appSettings><add key=\"TYPE\" value=\"" + type + "\" /><add key=\"connName\" value=\"" + connName + "\" />"
-                + "<add key=\"conn\" value=\"" + server + connName + "\" /></appSettings><connectionStrings>"
-                + "<add name=\"raldavo\" connectionString=\"" + server + "raldavo\" /><add name=\"DEMO\" connectionString=\"" + server + "DEMO\" /></connectionStrings>"
+                + "<add key=\"conn\" value=\"" + server + database + "\" /></appSettings><connectionStrings>"
+                + "<add name=\"raldavo\" connectionString=\"" + server + "raldaVo\" /><add name=\"DEMO\" connectionString=\"" + server + "DEMO\" /></connectionStrings>"
                 + "<NHibernate.Burrow><persistenceUnits><add name=\"PersistenceUnit\" nh-config-file=\"hibernate.cfg.xml\" /></persistenceUnits></NHibernate.Burrow>"
                 + log4net + runtime + "</configuration>";
             File.WriteAllText(Path.Combine(dir, "NeoStart.exe.config"), config);
@@ -432,8 +449,8 @@ namespace Neo.Forms.Tests
     /// <summary>
     /// Inside the program's process: runs Program.Main (with DEMO when that is the first argument)
     /// and answers its forms as a user would, printing "FORM type [what it shows]" for each. Ends the
-    /// process at MDIMain, at a Login or registration form with no answer left, or at the server choice
-    /// (DBSelectServer) shown when the connection does not answer.
+    /// process at MDIMain, at a Login or registration form with no answer left, at the server choice
+    /// (DBSelectServer) shown when the connection does not answer, or once a connection is saved.
     /// </summary>
     public static class StartDriver
     {
@@ -485,6 +502,19 @@ namespace Neo.Forms.Tests
                 Field<ZalnoTra.NeoTextBox>(form, "tbContactPersonPhone").Text = "915551234";
                 Console.WriteLine("FORM DalbetroConnectionFormShort " + account[0]);
                 Field<Button>(form, "btnAccept").PerformClick();
+            }
+            else if (name == "DBSelectServer" && logins.Count > 0)
+            {
+                // The server choice lists the one connection, raldavo: opened to be edited.
+                Console.WriteLine("FORM DBSelectServer");
+                Field<ToolStripButton>(form, "btnView").PerformClick();
+            }
+            else if (name == "DBConnection" && logins.Count > 0)
+            {
+                // The server typed in and saved; ends with the DEMO connection the config then holds.
+                Field<ComboBox>(form, "cmbServer").Text = logins.Dequeue();
+                Field<Button>(form, "btnSave").PerformClick();
+                End("DBConnection " + System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings["DEMO"].ConnectionString);
             }
             else if (name == "MessageBoxForm")
             {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Procedures.People.Tests
 {
     /// <summary>
-    /// The database of App.config's "conn" (raldavo, reached through the SQL Server stand-in).
+    /// The database of App.config's "conn" (raldaVo, reached through the SQL Server stand-in).
     /// The procedures come with the database script that setup-mariadb.sh loads; this deletes the
     /// rows the tests inserted when they are done.
     /// </summary>

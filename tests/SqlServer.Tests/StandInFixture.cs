@@ -11,7 +11,7 @@ namespace SqlServer.Tests
     public class StandInFixture : IDisposable
     {
         public readonly string ConnectionString =
-            Environment.GetEnvironmentVariable("SQLSERVER_TEST_CONNECTION") ?? "server=127.0.0.1;database=raldavo;uid=neo;pwd=neo";
+            Environment.GetEnvironmentVariable("SQLSERVER_TEST_CONNECTION") ?? "server=127.0.0.1;database=raldaVo;uid=neo;pwd=neo";
 
         public StandInFixture()
         {
