@@ -257,8 +257,8 @@ namespace SqlServerStandIn
             const string sql =
                 "SELECT p.PARAMETER_NAME, p.PARAMETER_MODE, p.DATA_TYPE, p.CHARACTER_MAXIMUM_LENGTH, p.NUMERIC_PRECISION, p.NUMERIC_SCALE, p.DTD_IDENTIFIER, p.ORDINAL_POSITION " +
                 "FROM information_schema.ROUTINES r LEFT JOIN information_schema.PARAMETERS p " +
-                "ON p.SPECIFIC_SCHEMA = r.ROUTINE_SCHEMA AND p.SPECIFIC_NAME = r.ROUTINE_NAME AND p.ROUTINE_TYPE = r.ROUTINE_TYPE AND p.ORDINAL_POSITION > 0 " +
-                "WHERE r.ROUTINE_SCHEMA = COALESCE(@catalog, DATABASE()) AND r.ROUTINE_NAME = @procedure AND r.ROUTINE_TYPE = 'PROCEDURE' " +
+                "ON p.SPECIFIC_SCHEMA = BINARY r.ROUTINE_SCHEMA AND p.SPECIFIC_NAME = r.ROUTINE_NAME AND p.ROUTINE_TYPE = r.ROUTINE_TYPE AND p.ORDINAL_POSITION > 0 " +
+                "WHERE r.ROUTINE_SCHEMA = BINARY COALESCE(@catalog, DATABASE()) AND r.ROUTINE_NAME = @procedure AND r.ROUTINE_TYPE = 'PROCEDURE' " +
                 "ORDER BY p.ORDINAL_POSITION";
             using (var command = new MySqlCommand(sql, _connection))
             {
