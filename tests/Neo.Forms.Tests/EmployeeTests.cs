@@ -180,6 +180,91 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AStoredJobHistoryRowChangedAndAnotherDeletedOnTheCardAreSaved()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Stored" + code);
+                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
+                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+                // Two stored rows, the years 2024 and 2025.
+                foreach (int year in new[] { 2024, 2025 })
+                    JobTests.Insert("INSERT INTO R_Employee_Job (pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, fk_EmpJobEmpID, fk_EmpJobJobID, OccupationPercentage, EndDate) VALUES ('EO', @p0, 0, @p1, @p2, 100, @p3)",
+                        new DateTime(year, 1, 1), emp.ID, job.ID, new DateTime(year, 12, 31));
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
+                UltraGrid grid = Field<NeoUltraGrid>(card, "neoUltraGridJobHistory").Grid;
+                Func<int, UltraGridRow> begun = year => grid.Rows.Cast<UltraGridRow>().Single(r => ((DateTime)r.Cells["BeginDate"].Value).Year == year);
+                // The 2024 row's remarks typed in, the 2025 row clicked and deleted with the grid's Delete, then the card saved.
+                begun(2024).Cells["Remarks"].Activate();
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "Changed";
+                grid.EndEdit();
+                ClickCell(grid, begun(2025).Index, "JobName");
+                Answering(() => Call(card, "btnDeleteJobHistory_Click", null, EventArgs.Empty));
+                Assert.Empty(Answering(() => card.UpdateEmployeeForm()));
+                card.Close();
+
+                using (new NHSession())
+                    Assert.Equal("Changed", new R_Employee_JobDao().ListByEmployee(emp.ID, false).Single().Remarks);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        /// <summary>
+        /// On the card of a new employee with a stored contract of a new contract type (named type), the
+        /// Contracts tab shown while body runs (with the card and its grid).
+        /// </summary>
+        private static void OnContracts(string type, Action<EmployeeForm, UltraGrid> body)
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                Orh_Emp_Employee emp = ImportedEmployee(code, "Contract" + code);
+                int item = JobTests.Insert("INSERT INTO Gen_AdministrationItem (Name, fk_AdmParTypeID) VALUES (@p0, 'TC')", type);
+                JobTests.Insert("INSERT INTO Orh_Emp_EmployeeInOut (fk_EmployeeInOutEmployeeId, pk_EmployeeInOutInDate, fk_EmployeeInOutEmpContractTypeID) VALUES (@p0, @p1, @p2)",
+                    emp.ID, new DateTime(2024, 1, 1), item);
+
+                EmployeeForm card = OpenCard(main, emp.ID);
+                ShowTab(card, "btnProfessionalInfo", "CONTRACTS");
+                body(card, Field<NeoUltraGrid>(card, "neoUltraGridContracts").Grid);
+                Answering(card.Close);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void AStoredContractShowsItsTypesName()
+        {
+            OnContracts("Temporal", (card, grid) => Assert.Equal("Temporal", ((DataGridView)grid)["Type", 0].FormattedValue));
+        }
+
+        [Fact]
+        public void TheContractsColumnsKeepTheirWidthsWhenTheCardIsResized()
+        {
+            OnContracts("Indefinido", (card, grid) =>
+            {
+                // The widths of the columns shown, but the last, which fills the grid.
+                Func<int[]> widths = () => ((DataGridView)grid).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Width).Reverse().Skip(1).ToArray();
+                int[] shown = widths();
+                // The main window made smaller, as a save's progress bar in its status bar does.
+                card.MdiParent.Height -= 40;
+                Application.DoEvents();
+                Assert.Equal(shown, widths());
+            });
+        }
+
+        [Fact]
         public void ACompetenceWithItsLevelSavedOnTheCardComesBackOnReopen()
         {
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);

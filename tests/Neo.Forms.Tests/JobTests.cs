@@ -28,7 +28,7 @@ namespace Neo.Forms.Tests
     [Collection("Neo")]
     public class JobTests
     {
-        private static int Insert(string sql, params object[] values)
+        internal static int Insert(string sql, params object[] values)
         {
             using (SqlConnection connection = new SqlConnection(ConfigurationManager.ConnectionStrings["raldavo"].ConnectionString))
             using (SqlCommand command = new SqlCommand(sql + "; SELECT LAST_INSERT_ID()", connection))
@@ -392,6 +392,35 @@ namespace Neo.Forms.Tests
                 Dismissing(() => { tabs.SelectedTab = tabs.Tabs["COMPETENCES"]; Application.DoEvents(); });
                 DataTable competences = (DataTable)Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridCompetences").DataSource;
                 Assert.Contains(competences.Rows.Cast<DataRow>(), r => r.ItemArray.Any(v => Convert.ToString(v) == "Soldadura TIG " + tick));
+            }
+        }
+
+        [Fact]
+        public void AStarClickedOnAStoredCompetenceOfTheJobCardSavesItsLevel()
+        {
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_OM_JOBSCURRENT);
+            try
+            {
+                string tick = DateTime.Now.Ticks.ToString();
+                int job = SeedJobWithEmployee("Tornero " + tick, "Unai", "Nivel " + tick);
+                int competence = SeedCompetence("Torneado " + tick);
+                Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 1, 0)", competence, job);
+                integradbaccess.Domain.Orh_Job_Job loaded;
+                using (new NHSession()) loaded = new Orh_Job_JobDao().Load(job);
+                // The job's card as the job list's double-click opens it, on its competences.
+                Dismissing(() => { Call(main.MdiChildren.OfType<JobStruct>().Single(), "CreateJobCard", loaded); Application.DoEvents(); });
+                JobForm form = main.MdiChildren.OfType<JobForm>().Single(f => f.Tag.ToString() == "JobForm-" + job);
+                Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "ultraTabControl1");
+                Dismissing(() => { tabs.SelectedTab = tabs.Tabs["COMPETENCES"]; Application.DoEvents(); });
+                // The stored level 1 raised to 3 by a click on the third star, then the card saved.
+                UltraGrid grid = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridCompetences").Grid;
+                ClickCell(grid, grid.Rows.Cast<UltraGridRow>().Single(r => r.Cells["CompetenceID"].Value.ToString() == competence.ToString()).Index, "AdvancedLevel");
+                Dismissing(form.UpdateJobForm);
+                using (new NHSession()) Assert.Equal(3.0, new R_Job_CompetenceDao().ListByJob(job).Single().BasicLevel);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
             }
         }
 

@@ -260,7 +260,8 @@ namespace Infragistics.Win.UltraWinGrid
         public int Width
         {
             get { WinForms.DataGridViewColumn c = GridColumn; return c != null ? c.Width : width; }
-            set { width = value; Apply(); }
+            // A width of 0 sets none: the column keeps the width it has (a grid's resize sets 0 for each column it holds no width for).
+            set { if (value == 0) return; width = value; Apply(); }
         }
         public bool Hidden { get { return hidden; } set { hidden = value; Apply(); } }
         public Activation CellActivation { get { return activation; } set { activation = value; Apply(); } }

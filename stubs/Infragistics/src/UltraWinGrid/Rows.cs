@@ -153,10 +153,14 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 // A value set from code replaces what the cell's editor holds, which ending the edit would write back.
                 if (Row.Grid != null && Row.Grid.IsCurrentCellInEditMode && IsActiveCell) Row.Grid.CancelEdit();
+                // A change raises BeforeCellUpdate (a cancel keeps the value) and AfterCellUpdate, as an edit does.
+                bool raise = Row.Grid != null && !Equals(value, Value);
+                if (raise && !Row.Grid.RaiseBeforeCellUpdate(this, value)) return;
                 DataRow dr = Row.DataRow;
                 if (dr != null && dr.Table.Columns.Contains(Column.Key)) dr[Column.Key] = value ?? DBNull.Value;
                 else if (dr == null && Column.Field != null && Row.ListObject != null && !Column.Field.IsReadOnly) Column.Field.SetValue(Row.ListObject, value);
                 else { Row.Unbound[Column.Key] = value; Row.Invalidate(); }
+                if (raise) Row.Grid.RaiseAfterCellUpdate(this);
             }
         }
         private object UnboundValue { get { object v; return Row.Unbound.TryGetValue(Column.Key, out v) ? v : null; } }
@@ -171,7 +175,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>The text shown: the value list's display text, or the value formatted with the column's Format.</summary>
+        /// <summary>The text shown: the value list's display text, a date cell's date alone (a date, or a date column's text) without a Format, or the value formatted with the column's Format.</summary>
         public string Text
         {
             get
@@ -179,6 +183,8 @@ namespace Infragistics.Win.UltraWinGrid
                 object v = Value;
                 if (v == null || v == DBNull.Value) return "";
                 if (Column.ValueList != null) { string t = Column.ValueList.GetText(v); if (t != null) return t; }
+                DateTime d;
+                if (string.IsNullOrEmpty(Column.Format) && (v is DateTime || (Column.Style == ColumnStyle.DropDownCalendar || Column.Style == ColumnStyle.Date) && DateTime.TryParse(v.ToString(), out d))) return Convert.ToDateTime(v).ToShortDateString();
                 IFormattable f = v as IFormattable;
                 return f != null && !string.IsNullOrEmpty(Column.Format) ? f.ToString(Column.Format, Column.FormatInfo) : v.ToString();
             }

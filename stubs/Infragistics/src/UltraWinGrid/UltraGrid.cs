@@ -455,6 +455,8 @@ namespace Infragistics.Win.UltraWinGrid
             UltraGridColumn col = ColumnAt(e.ColumnIndex);
             if (r == null || col == null) return;
             if (col.Field == null && !(e.Value is bool)) { object v; if (r.Unbound.TryGetValue(col.Key, out v)) { e.Value = v is Image || v == null ? v : v.ToString(); e.FormattingApplied = true; } }
+            // A value list's item or a date shows as the cell's Text (Mono's combo cell shows the value itself).
+            else if (col.Field != null && e.Value != null && e.Value != DBNull.Value && (col.ValueList != null || e.Value is DateTime || col.Style == ColumnStyle.DropDownCalendar || col.Style == ColumnStyle.Date)) { e.Value = r.Cells[col].Text; e.FormattingApplied = true; }
             Appearance a = r.Cells[col].HasAppearance ? r.Cells[col].Appearance : r.HasAppearance ? r.Appearance : null;
             if (a != null)
             {
@@ -500,11 +502,19 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnCellValidating(e);
             UltraGridCell c = IsCurrentCellInEditMode ? CellAt(e.RowIndex, e.ColumnIndex) : null;
-            if (c == null || BeforeCellUpdate == null || Equals(e.FormattedValue, c.Value)) return;
-            BeforeCellUpdateEventArgs be = new BeforeCellUpdateEventArgs(c, e.FormattedValue);
-            BeforeCellUpdate(this, be);
-            if (be.Cancel) { e.Cancel = true; CancelEdit(); }
+            if (c == null || Equals(e.FormattedValue, c.Value)) return;
+            if (!RaiseBeforeCellUpdate(c, e.FormattedValue)) { e.Cancel = true; CancelEdit(); }
         }
+
+        /// <summary>Raises BeforeCellUpdate for the cell's new value; false when it is cancelled.</summary>
+        internal bool RaiseBeforeCellUpdate(UltraGridCell c, object newValue)
+        {
+            BeforeCellUpdateEventArgs be = new BeforeCellUpdateEventArgs(c, newValue);
+            if (BeforeCellUpdate != null) BeforeCellUpdate(this, be);
+            return !be.Cancel;
+        }
+
+        internal void RaiseAfterCellUpdate(UltraGridCell c) { if (AfterCellUpdate != null) AfterCellUpdate(this, new CellEventArgs(c)); }
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
@@ -512,7 +522,7 @@ namespace Infragistics.Win.UltraWinGrid
             UltraGridCell c = e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
             if (c == null) return;
             if (c.Column.Field == null) c.Row.Unbound[c.Column.Key] = base.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            if (AfterCellUpdate != null) AfterCellUpdate(this, new CellEventArgs(c));
+            RaiseAfterCellUpdate(c);
         }
 
         protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
