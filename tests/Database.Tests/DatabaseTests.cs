@@ -193,6 +193,57 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void FilesListedWithoutTheirContentAndRenamedKeepTheirContent()
+        {
+            // As the Files tabs of the employee card and the job form do: the files listed without
+            // their content, and a changed row saved through the listed object.
+            Orh_Emp_EmployeeFileDao employeeFiles = new Orh_Emp_EmployeeFileDao();
+            Orh_Job_JobFileDao jobFiles = new Orh_Job_JobFileDao();
+            Orh_Job_Job job = new Orh_Job_Job { Name = "Files job", Status = 'A' };
+            Orh_Job_JobFile jobFile = new Orh_Job_JobFile { Name = "cv.txt", File = new byte[] { 1, 2, 3 }, Job = job };
+            Orh_Emp_EmployeeFile employeeFile;
+            using (new NHSession())
+            {
+                new Orh_Job_JobDao().Insert(job);
+                jobFiles.Insert(jobFile);
+                employeeFile = new Orh_Emp_EmployeeFile(new Orh_Emp_EmployeeFile.DomainObjectID(false)) { Name = "cv.txt", File = new byte[] { 1, 2, 3 }, Employee = new Orh_Emp_Employee(1) };
+                employeeFiles.Insert(employeeFile);
+            }
+            try
+            {
+                Orh_Emp_EmployeeFile listed;
+                Orh_Job_JobFile listedJobFile;
+                using (new NHSession())
+                {
+                    listed = Assert.Single(employeeFiles.GetFilesWithoutContent(1), f => f.ID.FileID == employeeFile.ID.FileID);
+                    listedJobFile = Assert.Single(jobFiles.GetFilesWithoutContent(job.ID));
+                }
+                Assert.Equal(new object[] { employeeFile.ID.FileID, "cv.txt", null }, new object[] { listed.ID.FileID, listed.Name, listed.File });
+                Assert.Equal(new object[] { jobFile.ID, "cv.txt", null }, new object[] { listedJobFile.ID, listedJobFile.Name, listedJobFile.File });
+                listed.Name = listedJobFile.Name = "renamed.txt";
+                using (new NHSession())
+                {
+                    employeeFiles.Update(listed);
+                    jobFiles.Update(listedJobFile);
+                }
+                using (new NHSession())
+                {
+                    Assert.Equal(new byte[] { 1, 2, 3 }, employeeFiles.Load(employeeFile.ID).File);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, jobFiles.Load(jobFile.ID).File);
+                }
+            }
+            finally
+            {
+                using (new NHSession())
+                {
+                    employeeFiles.Delete(employeeFiles.Load(employeeFile.ID));
+                    jobFiles.Delete(jobFiles.Load(jobFile.ID));
+                    new Orh_Job_JobDao().Delete(new Orh_Job_JobDao().Load(job.ID));
+                }
+            }
+        }
+
+        [Fact]
         public void PasswordCheckAcceptsTheSeededPasswordAndRefusesAWrongOne()
         {
             using (new NHSession())
