@@ -5198,7 +5198,8 @@ GO
 CREATE PROCEDURE I_R_ActionPlanItem_Employee_ListByProjectAllDescendantW_1e3c8704(IN p_projectID INT, IN p_key VARCHAR(255))
 BEGIN
     -- One row per participant of the project tree: his role and privileges on the project, his
-    -- tasks (names and count), the hours planned and the hours worked.
+    -- tasks (names and count), his hours planned on the item (Hours, which the form edits and saves as
+    -- the row's HoursPlanned) and those of the item and its tasks (HoursPlanned).
     WITH RECURSIVE d AS (
         SELECT pk_ActionPlanItemID, 0 AS depth FROM Prj_ActionPlanItem WHERE pk_ActionPlanItemID = p_projectID
         UNION ALL
@@ -5213,8 +5214,7 @@ BEGIN
                 WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID) AS numTasks,
            CAST(COALESCE((SELECT SUM(t.HoursPlanned) FROM R_ActionPlanItem_Employee t JOIN d ON d.pk_ActionPlanItemID = t.fk_ActionPlanItemEmpItemID
                 WHERE t.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS HoursPlanned,
-           CAST(COALESCE((SELECT SUM(w.HoursInvested) FROM Prj_ActionPlanWorkTime w JOIN d ON d.pk_ActionPlanItemID = w.fk_ActionPlanWorkTimeItemID
-                WHERE w.fk_ActionPlanWorkTimeEmployeeID = e.pk_EmpID), 0) AS DOUBLE) AS Hours
+           pr.HoursPlanned AS Hours
     FROM Orh_Emp_Employee e
     LEFT JOIN R_ActionPlanItem_Employee pr ON pr.fk_ActionPlanItemEmpItemID = p_projectID AND pr.fk_ActionPlanItemEmpEmployeeID = e.pk_EmpID
     LEFT JOIN Gen_AdministrationItem rol ON rol.pk_AdmID = pr.fk_ActionPlanItemEmployeeEmpRolID

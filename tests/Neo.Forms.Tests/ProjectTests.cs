@@ -223,6 +223,37 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>A saved project's participants come back from its participants procedure, so a note saved for one keeps his planned hours.</summary>
+        [Fact]
+        public void ANoteSavedForAParticipantKeepsHisPlannedHours()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                // Saved with the admin planned for 50 hours, each question answered Yes.
+                ProjectForm form = null;
+                TestSession.Answering(() => form = NewProject(main, main.MdiChildren.OfType<projectStruct>().Single(), Unique("T38H"),
+                    p => ((ZalnoTra.NeoUltraGrid)Field(p, "neoUltraGridParticipants")).Rows[0].Cells["AnticipateHour"].Value = 50), null);
+                // The note typed into the cell and the cell left.
+                UltraGrid grid = ((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGridParticipants")).Grid;
+                grid.Rows[0].Cells["Notes"].Activate();
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "note";
+                grid.EndEdit();
+                TestSession.Answering(() => Call(form, "ultraToolbarsManager1_buttonSaveClick", false), null);
+                using (new NHSession())
+                {
+                    R_ActionPlanItem_Employee participant = new R_ActionPlanItem_EmployeeDao().Load(new R_ActionPlanItem_Employee.DomainObjectID(ProjectID(form), Program.User.Employee.ID));
+                    Assert.Equal("note", participant.Notes);
+                    Assert.Equal(50, participant.HoursPlanned);
+                }
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
         [Fact]
         public void AProjectInExecutionOpensOnItsPlanningTabWithItsDates()
         {
