@@ -1,6 +1,6 @@
 -- Neo database script for MariaDB (stands in for SQL Server). DBUpdate runs it as
 -- Neo.Properties.Resources.Database, one batch between lines GO; 002_Neoforms/database/
--- setup-mariadb.sh loads it into the databases raldavo and DEMO. Tables and columns are the ones
+-- setup-mariadb.sh loads it into the databases raldaVo and DEMO. Tables and columns are the ones
 -- the NHibernate mappings of integradbaccess (007_integradbaccess/mappings) name.
 -- An update runs it on a database that holds data: tables are created when missing and seed rows
 -- added when missing, every row kept; views, procedures and functions are created again.
