@@ -265,6 +265,39 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AContractsTypePickedInItsListIsSaved()
+        {
+            string name = "Picked" + DateTime.Now.Ticks % 1000000;
+            int picked = JobTests.Insert("INSERT INTO Gen_AdministrationItem (Name, fk_AdmParTypeID) VALUES (@p0, 'TC')", name);
+            OnContracts("Indefinido", (card, grid) =>
+            {
+                // The type's list dropped and the new type picked in it, then the card saved.
+                grid.Rows[0].Cells["Type"].DroppedDown = true;
+                ComboBox list = (ComboBox)grid.EditingControl;
+                list.SelectedIndex = list.FindStringExact(name);
+                grid.EndEdit();
+                Assert.Empty(Answering(() => card.UpdateEmployeeForm()));
+                using (new NHSession())
+                    Assert.Equal(picked, new Orh_Emp_EmployeeInOutDao().ListByEmployee(card.Employee.ID).Single().EmpContractType.ID);
+            });
+        }
+
+        [Fact]
+        public void AContractWhoseCellWasClickedIsDeletedByTheGridsDeleteTool()
+        {
+            OnContracts("Indefinido", (card, grid) =>
+            {
+                ClickCell(grid, 0, "OutNotes");
+                // The grid's Delete tool clicked, as its tool strip reports the click.
+                ToolStrip tools = Field<NeoUltraGrid>(card, "neoUltraGridContracts").toolBar;
+                Answering(() => Call(tools, "OnItemClicked", new ToolStripItemClickedEventArgs(tools.Items["btnDelete"])));
+                Assert.Empty(Answering(() => card.UpdateEmployeeForm()));
+                using (new NHSession())
+                    Assert.Empty(new Orh_Emp_EmployeeInOutDao().ListByEmployee(card.Employee.ID));
+            });
+        }
+
+        [Fact]
         public void ACompetenceWithItsLevelSavedOnTheCardComesBackOnReopen()
         {
             MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);

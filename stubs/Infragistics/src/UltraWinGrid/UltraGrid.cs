@@ -295,7 +295,8 @@ namespace Infragistics.Win.UltraWinGrid
             get { return CurrentCell == null ? null : CellAt(CurrentCell.RowIndex, CurrentCell.ColumnIndex); }
             set
             {
-                if (value == null) { CurrentCell = null; return; }
+                // No active cell ends the edit and leaves the selected rows selected (Mono's grid clears its selection with its current cell).
+                if (value == null) { EndEdit(); syncing = true; try { CurrentCell = null; } finally { syncing = false; } foreach (UltraGridRow r in Selected.Rows.Items.ToList()) SelectRow(r, true); return; }
                 DataGridViewCell c = value.GridCell;
                 if (c != null && c.Visible) CurrentCell = c;
             }
@@ -354,6 +355,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 DataGridViewColumn n = (DataGridViewColumn)Activator.CreateInstance(want);
                 if (n is DataGridViewTextBoxColumn) n.CellTemplate = new TextCell();
+                if (n is DataGridViewComboBoxColumn) n.CellTemplate = new ComboCell();
                 n.Name = col.Key;
                 if (col.Field != null) n.DataPropertyName = col.Field.Name;
                 n.SortMode = DataGridViewColumnSortMode.Automatic;
@@ -407,6 +409,17 @@ namespace Infragistics.Win.UltraWinGrid
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             {
                 return Equals(formattedValue, "") && Value != null && !(Value is string) ? cellStyle.DataSourceNullValue : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+        }
+
+        // Mono's combo cell parses the text picked as the value itself; the cell holds the value of the item shown with that text.
+        private class ComboCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                List<ComboItem> items = ((DataGridViewComboBoxColumn)OwningColumn).DataSource as List<ComboItem>;
+                ComboItem picked = items == null ? null : items.Find(i => Equals(i.Text, formattedValue));
+                return base.ParseFormattedValue(picked != null ? Convert.ToString(picked.Value) : formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
 
