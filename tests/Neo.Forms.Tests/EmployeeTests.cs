@@ -283,6 +283,23 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AContractsTypeListOpenedAndClosedWithoutAPickChangesNothing()
+        {
+            // A type listed before the contract's own.
+            JobTests.Insert("INSERT INTO Gen_AdministrationItem (Name, fk_AdmParTypeID) VALUES (@p0, 'TC')", "Indefinido");
+            OnContracts("Temporal", (card, grid) =>
+            {
+                // The type's list dropped only to look at it, then closed by a click on another cell.
+                grid.Rows[0].Cells["Type"].DroppedDown = true;
+                Assert.Equal("Temporal", grid.EditingControl.Text);
+                grid.Rows[0].Cells["Type"].DroppedDown = false;
+                ClickCell(grid, 0, "OutNotes");
+                Assert.Equal("Temporal", grid.Rows[0].Cells["Type"].Text);
+                Assert.False(Field<bool>(card, "_contractsTabModified"));
+            });
+        }
+
+        [Fact]
         public void AContractWhoseCellWasClickedIsDeletedByTheGridsDeleteTool()
         {
             OnContracts("Indefinido", (card, grid) =>

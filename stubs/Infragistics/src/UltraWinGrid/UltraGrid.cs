@@ -97,6 +97,7 @@ namespace Infragistics.Win.UltraWinGrid
         private IBindingList watched;
         private DataTable table;
         private bool syncing;
+        private bool unchanged;
 
         public UltraGrid()
         {
@@ -412,13 +413,21 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        // Mono's combo cell parses the text picked as the value itself; the cell holds the value of the item shown with that text.
+        // Mono's combo cell parses the text picked as the value itself; the cell holds the value of the item shown with that text, its own item first.
+        // Mono's list, bound to the items, opens on the first item whatever the cell holds; it opens on the cell's own item.
         private class ComboCell : DataGridViewComboBoxCell
         {
+            private List<ComboItem> ListItems { get { return ((DataGridViewComboBoxColumn)OwningColumn).DataSource as List<ComboItem> ?? new List<ComboItem>(); } }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedIndex = ListItems.FindIndex(i => Equals(i.Value, Value));
+            }
+
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             {
-                List<ComboItem> items = ((DataGridViewComboBoxColumn)OwningColumn).DataSource as List<ComboItem>;
-                ComboItem picked = items == null ? null : items.Find(i => Equals(i.Text, formattedValue));
+                ComboItem picked = ListItems.Find(i => Equals(i.Text, formattedValue) && Equals(i.Value, Value)) ?? ListItems.Find(i => Equals(i.Text, formattedValue));
                 return base.ParseFormattedValue(picked != null ? Convert.ToString(picked.Value) : formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
@@ -515,7 +524,8 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnCellValidating(e);
             UltraGridCell c = IsCurrentCellInEditMode ? CellAt(e.RowIndex, e.ColumnIndex) : null;
-            if (c == null || Equals(e.FormattedValue, c.Value)) return;
+            unchanged = c != null && Equals(e.FormattedValue, c.Value);
+            if (c == null || unchanged) return;
             if (!RaiseBeforeCellUpdate(c, e.FormattedValue)) { e.Cancel = true; CancelEdit(); }
         }
 
@@ -533,7 +543,10 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnCellValueChanged(e);
             UltraGridCell c = e.RowIndex >= 0 ? CellAt(e.RowIndex, e.ColumnIndex) : null;
-            if (c == null) return;
+            // Mono's grid reports an edit committed with the cell's own value as a change: no update for it.
+            bool same = unchanged && IsCurrentCellInEditMode;
+            unchanged = false;
+            if (c == null || same) return;
             if (c.Column.Field == null) c.Row.Unbound[c.Column.Key] = base.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             RaiseAfterCellUpdate(c);
         }
