@@ -87,6 +87,14 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>A new active job saved under the code.</summary>
+        private static Orh_Job_Job SavedJob(string code)
+        {
+            Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
+            using (new NHSession()) new Orh_Job_JobDao().Save(job);
+            return job;
+        }
+
         /// <summary>A tab of the card, shown as its navigation button and the tab's click show it.</summary>
         private static void ShowTab(EmployeeForm card, string button, string tab)
         {
@@ -103,8 +111,7 @@ namespace Neo.Forms.Tests
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
                 Orh_Emp_Employee emp = ImportedEmployee(code, "History" + code);
-                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
-                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+                Orh_Job_Job job = SavedJob(code);
 
                 EmployeeForm card = OpenCard(main, emp.ID);
                 ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
@@ -159,8 +166,7 @@ namespace Neo.Forms.Tests
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
                 Orh_Emp_Employee emp = ImportedEmployee(code, name + code);
-                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
-                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+                Orh_Job_Job job = SavedJob(code);
 
                 EmployeeForm card = OpenCard(main, emp.ID);
                 ShowTab(card, "btnProfessionalInfo", "JOBHISTORY");
@@ -187,8 +193,7 @@ namespace Neo.Forms.Tests
             {
                 string code = "T" + DateTime.Now.Ticks % 1000000;
                 Orh_Emp_Employee emp = ImportedEmployee(code, "Stored" + code);
-                Orh_Job_Job job = new Orh_Job_Job { Name = "Job" + code, Code = code, Status = 'A' };
-                using (new NHSession()) new Orh_Job_JobDao().Save(job);
+                Orh_Job_Job job = SavedJob(code);
                 // Two stored rows, the years 2024 and 2025.
                 foreach (int year in new[] { 2024, 2025 })
                     JobTests.Insert("INSERT INTO R_Employee_Job (pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, fk_EmpJobEmpID, fk_EmpJobJobID, OccupationPercentage, EndDate) VALUES ('EO', @p0, 0, @p1, @p2, 100, @p3)",

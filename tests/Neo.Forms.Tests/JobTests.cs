@@ -82,6 +82,12 @@ namespace Neo.Forms.Tests
             return Insert("INSERT INTO Orh_Com_Competence (Code, Name, Status, fk_CompetenceAreaID) VALUES (@p0, @p1, 'A', @p2)", "C" + name, name, area);
         }
 
+        /// <summary>The competence required by the job at the level, compulsory or not.</summary>
+        private static void SeedJobCompetence(int job, int competence, int level, bool compulsory)
+        {
+            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, @p2, @p3)", competence, job, level, compulsory ? 1 : 0);
+        }
+
         private static int SeedEmployee(string name, string surname)
         {
             return Insert("INSERT INTO Orh_Emp_Employee (Code, Name, Surname, Status, IsInactive) VALUES (@p0, @p1, @p2, 'A', 0)", "T" + surname, name, surname);
@@ -200,7 +206,7 @@ namespace Neo.Forms.Tests
             string tick = DateTime.Now.Ticks.ToString();
             int job = SeedJobWithEmployee("Tornero " + tick, "Ane", "Zubia " + tick);
             int competence = SeedCompetence("Torneado " + tick);
-            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 4, 1)", competence, job);
+            SeedJobCompetence(job, competence, 4, true);
             int half = SeedEmployee("Jon", "Medio " + tick);
             int full = SeedEmployee("Maite", "Pleno " + tick);
             Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '2')", half, competence);
@@ -266,7 +272,7 @@ namespace Neo.Forms.Tests
             int job = SeedJobWithEmployee("Fresador " + tick, "Unai", "Gap " + tick);
             int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
             int competence = SeedCompetence("Fresado " + tick);
-            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 4, 1)", competence, job);
+            SeedJobCompetence(job, competence, 4, true);
             Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '2')", emp, competence);
             using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
             {
@@ -308,7 +314,7 @@ namespace Neo.Forms.Tests
             int job = SeedJobWithEmployee("Soldador " + tick, "Iker", "Plan " + tick);
             int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
             foreach (string name in new[] { "Soldadura ", "Corte " })
-                Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", SeedCompetence(name + tick), job);
+                SeedJobCompetence(job, SeedCompetence(name + tick), 3, true);
             using (Neo.forms.orh.development.DevelopmentPlanDalbetroForm form = new Neo.forms.orh.development.DevelopmentPlanDalbetroForm())
             {
                 // Wide enough to show the Include column whole, as a user's screen does.
@@ -334,7 +340,7 @@ namespace Neo.Forms.Tests
             int job = SeedJobWithEmployee("Ajustador " + tick, "Leire", "Hueco " + tick);
             int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
             int competence = SeedCompetence("Ajuste " + tick);
-            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            SeedJobCompetence(job, competence, 3, true);
             Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '1')", emp, competence);
             using (Neo.forms.application.charts.CompetenceFilteredChartForm form = new Neo.forms.application.charts.CompetenceFilteredChartForm())
             {
@@ -382,7 +388,7 @@ namespace Neo.Forms.Tests
             string tick = DateTime.Now.Ticks.ToString();
             int job = SeedJobWithEmployee("Soldador TIG " + tick, "Ander", "Ficha " + tick);
             int competence = SeedCompetence("Soldadura TIG " + tick);
-            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            SeedJobCompetence(job, competence, 3, true);
             integradbaccess.Domain.Orh_Job_Job loaded;
             using (new NHSession()) loaded = new Orh_Job_JobDao().Load(job);
             using (JobForm form = new JobForm(loaded, false))
@@ -404,7 +410,7 @@ namespace Neo.Forms.Tests
                 string tick = DateTime.Now.Ticks.ToString();
                 int job = SeedJobWithEmployee("Tornero " + tick, "Unai", "Nivel " + tick);
                 int competence = SeedCompetence("Torneado " + tick);
-                Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 1, 0)", competence, job);
+                SeedJobCompetence(job, competence, 1, false);
                 integradbaccess.Domain.Orh_Job_Job loaded;
                 using (new NHSession()) loaded = new Orh_Job_JobDao().Load(job);
                 // The job's card as the job list's double-click opens it, on its competences.
@@ -591,7 +597,7 @@ namespace Neo.Forms.Tests
             string tick = DateTime.Now.Ticks.ToString();
             int job = SeedJobWithEmployee("Carpintero " + tick, "Eneko", "Aviso " + tick);
             int competence = SeedCompetence("Ebanisteria " + tick);
-            Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 2, 1)", competence, job);
+            SeedJobCompetence(job, competence, 2, true);
             int area = Insert("SELECT fk_CompetenceAreaID FROM Orh_Com_Competence WHERE pk_CompetenceID = @p0", competence);
             Neo.forms.application.MDIMain main = OpenCompetences();
             try
