@@ -29,9 +29,18 @@ namespace DeleteVistaVirtualStoreFolder
                     for (int i = 0; i < files.Length; i++)
                     {
                         file = files[i];
-                        // A locked or read-only file throws here and ends the program, leaving the
-                        // remaining files and the second spelling unprocessed.
-                        file.Delete ();
+                        // A locked or read-only file is skipped so the remaining files and the
+                        // second spelling are still processed.
+                        try
+                        {
+                            file.Delete ();
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
                 }
             }
