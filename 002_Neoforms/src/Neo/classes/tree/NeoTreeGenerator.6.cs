@@ -377,7 +377,7 @@ namespace Neo.classes.tree
                         parentNode.Nodes.Add(itemNode);
                         
                         //call to load recursive function
-                        LoadAdmItemsRecursive(itemNode, itemTable);                       
+                        LoadAdmItemsRecursive(itemNode, items);                       
                     }
                 }
             }
@@ -633,7 +633,7 @@ namespace Neo.classes.tree
 
                 if (haveChilds)
                 {
-                    LoadQualifications(currentNode.Nodes);
+                    LoadProfessionalArea(currentNode.Nodes);
                 }
             }
         }
