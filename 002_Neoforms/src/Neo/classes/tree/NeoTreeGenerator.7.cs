@@ -86,9 +86,7 @@ namespace Neo.classes.tree
 			}
 
 			// Courses that belong to no area sit directly under the root next to the top areas.
-			// LoadCourseAreas will also visit these nodes, but because course IDs and area IDs are
-			// compared in the same way, an area whose parent ID equals a course's ID would be
-			// attached under that course.
+			// LoadCourseAreas skips course nodes, so no area is attached under a course.
 			foreach (Orh_Tra_GenericCourse course in GetRootCourses())
 			{
 				UltraTreeNode courseNode;
@@ -131,6 +129,10 @@ namespace Neo.classes.tree
 		{
 			foreach (UltraTreeNode node in nodes)
 			{
+				// Course nodes (NodeStyle.Standard) hold course IDs, not area IDs.
+				if (node.Override.NodeStyle == NodeStyle.Standard)
+					continue;
+
 				// Only the first four levels are expanded automatically; deeper nodes start
 				// collapsed.
 				if (node.Level < 4)
@@ -138,8 +140,8 @@ namespace Neo.classes.tree
 					node.Expanded = true;
 				}
 
-				// Every node passed in must have a purely numeric tag. That holds for area and
-				// course nodes created here, but the root's "0-R" tag would throw, so the root
+				// Every node passed in must have a purely numeric tag. That holds for area
+				// nodes created here, but the root's "0-R" tag would throw, so the root
 				// itself must never be passed in.
 				var tag = Convert.ToInt32(node.Tag.ToString());
 
@@ -160,9 +162,8 @@ namespace Neo.classes.tree
 						node_aux.Override.NodeStyle = NodeStyle.CheckBox;
 						node.Nodes.Add(node_aux);
 						_nodesAdded += 1;
-						// The area's courses are added to the parent node, not to node_aux, so
-						// they appear as siblings of the new area rather than inside it. On the
-						// next level of recursion they are also visited as possible parents.
+						// The area's courses are added to node_aux, so they appear inside the
+						// new area.
 						foreach (Orh_Tra_GenericCourse course in GetCourseByGenericCourseID(courseArea.ID))
 						{
 							UltraTreeNode courseNode;
@@ -172,7 +173,7 @@ namespace Neo.classes.tree
 							courseNode.CheckedState = CheckState.Unchecked;
 							courseNode.Tag = course.ID.ToString();
 							courseNode.LeftImages.Add(Resources._16_BOOK);
-							node.Nodes.Add(courseNode);
+							node_aux.Nodes.Add(courseNode);
 							_nodesAdded += 1;
 						}
 						// An exact equality test is used, so if the counter passes the step
@@ -194,7 +195,7 @@ namespace Neo.classes.tree
 
 				if (isThereNewBranch)
 				{
-					// The recursion walks all of node.Nodes again, including the course nodes, at
+					// The recursion walks all of node.Nodes again, skipping the course nodes, at
 					// a depth equal to the area hierarchy. Each level scans the full area list, so
 					// the cost is about nodes × areas.
 					LoadCourseAreas(node.Nodes, courseAreasList);
