@@ -179,8 +179,8 @@ namespace Neo.classes.tree
 
         /// <summary>
         /// Competences and areas are cached per instance. The overload that returns a
-        /// TreeNodesCollection only appends to _comActualCol and _comHistoricCol and never clears
-        /// them, so calling it twice on one generator repeats every competence it loads.
+        /// TreeNodesCollection clears _comActualCol and _comHistoricCol before appending to
+        /// them, so calling it twice on one generator does not repeat competences.
         /// </summary>
         private List<Orh_Com_Competence> _comActualCol = new List<Orh_Com_Competence>();
         private List<Orh_Com_Competence> _comHistoricCol = new List<Orh_Com_Competence>();
@@ -238,6 +238,8 @@ namespace Neo.classes.tree
                 // Area.Parent and competence.Area are read after the session is disposed, so the
                 // code relies on those references being usable outside it.
                 _comAreaCol = new Orh_Com_CompetenceAreaDao().List();
+                _comActualCol.Clear();
+                _comHistoricCol.Clear();
 
                 List<Orh_Com_Competence> competences = new Orh_Com_CompetenceDao().List();
                 foreach (Orh_Com_Competence a in competences)
