@@ -340,7 +340,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private string AddXToCode(string oldCode, int x)
         {
-            int position = 0;
+            int position = -1;
 
             for (int i = oldCode.Length - 1; i >= 0; i--)
             {
@@ -447,7 +447,7 @@ namespace Neo.forms.orh.project
                     Prj_ActionPlanItem apidest = new Prj_ActionPlanItemDao().Load(destNodeID);
 
                     // Both items must exist and be tasks ('T').
-                    if (apisource != null && apidest != null && apidest.Type == 'T' && apisource.Type == 'T' && apidest.Parent != apisource)
+                    if (apisource != null && apidest != null && apidest.Type == 'T' && apisource.Type == 'T' && apidest.Parent != apisource && !IsInSubtreeOf(apisource, apidest))
                     {
                         string sure = "";
 
@@ -535,6 +535,21 @@ namespace Neo.forms.orh.project
             }
         }
         
+
+        /// <summary>
+        /// Returns true when item is root itself or one of root's descendants.
+        /// </summary>
+        private bool IsInSubtreeOf(Prj_ActionPlanItem item, Prj_ActionPlanItem root)
+        {
+            for (Prj_ActionPlanItem p = item; p != null; p = p.Parent)
+            {
+                if (p.ID == root.ID)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
         /// <summary>
         /// Returns true only when both GetDependingProject queries return rows and the ItemID in
