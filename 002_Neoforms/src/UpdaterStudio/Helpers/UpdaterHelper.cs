@@ -157,8 +157,8 @@ namespace UpdaterStudio.Helpers
 
             if (_selfUpdateFirst)
             {
+                selfupdatefirst = !arguments.Contains(UpdaterParameters.SelfUpdateFirst);
                 arguments = AddParameterToCommandList(arguments, UpdaterParameters.SelfUpdateFirst);
-                selfupdatefirst = true;
             }
 
             if (_smartSequenced)
