@@ -1085,6 +1085,8 @@ namespace Neo.forms.application.administration
             // The flag stops the tree's selection event from calling BindList while the grid is
             // handling its own selection change. Without it, selecting the matching tree node
             // would rebuild the grid's data source under the row that was just clicked.
+            if (neoUltraExplorer1.explorerGrid.GetSelectedRows().Count == 0)
+                return;
             _selectingNodes = true;
             //Marcamos el item seleccionado
             UltraGridRow selRow = neoUltraExplorer1.explorerGrid.GetSelectedRows()[0];
