@@ -492,6 +492,7 @@ namespace Neo.forms.application.assistant
             if (checkedNodes.Count == 0)
             {
                 NeoUtils.NeoMessage.ShowInfo(Program.AppName, AssistantDetailsForm_str_checkNodes);
+                Program.DecWaitCursor();
                 return;
             }
             
@@ -511,7 +512,11 @@ namespace Neo.forms.application.assistant
                 if (check.CheckedState == System.Windows.Forms.CheckState.Checked)
                 {
                     //Check if max tabs open reached
-                    if (parentForm.MaxTabsOpenedReached()) return;
+                    if (parentForm.MaxTabsOpenedReached())
+                    {
+                        Program.DecWaitCursor();
+                        return;
+                    }
 
                     switch (_type)
                     {
@@ -574,6 +579,11 @@ namespace Neo.forms.application.assistant
         private void btnSearch_Click(object sender, EventArgs e)
         {
             string textToSearch = tbSearch.Text.ToLower().Trim();
+            textToSearch = replace_a_Accents.Replace(textToSearch, "a");
+            textToSearch = replace_e_Accents.Replace(textToSearch, "e");
+            textToSearch = replace_i_Accents.Replace(textToSearch, "i");
+            textToSearch = replace_o_Accents.Replace(textToSearch, "o");
+            textToSearch = replace_u_Accents.Replace(textToSearch, "u");
 
             if (textToSearch == "")
             {
@@ -589,8 +599,8 @@ namespace Neo.forms.application.assistant
             for (int i = _indexLastFinded; i < neoUltraTree1.RootNodes[0].Nodes.Count; i++)
             {
                 var node = neoUltraTree1.RootNodes[0].Nodes[i];
-                // Only the node text is lowered and stripped of acute accents; the typed text is
-                // only lowered. So "garcia" matches a node "García", which becomes "garcia" here.
+                // Both the node text and the typed text are lowered and stripped of acute accents.
+                // So "garcia" matches a node "García", which becomes "garcia" here.
                 string scannedText = node.Text.ToLower();
                 // reemplazar vocales con acentos para que coincidan con las que no tienen (se usa el método replace de lo contrario da problemas al escribir)
                 scannedText = replace_a_Accents.Replace(scannedText, "a");
