@@ -579,12 +579,10 @@ namespace Neo.forms.application.assistant
                             this.lnkPeopleWorkCenter2.Text = AssistantForm_lbl_lblNumWorkCenters.Replace("$1", numWorkCentersWithoutEmps.ToString());
                             this.pictureBoxWorkCenter2.Visible = true;
                             this.pictureBoxWorkCenter2.Image = Resources._16_DIAMOND_YELLOW;
-                            // The count of work centres without employees is taken away from the
-                            // number of active employees, not from a number of work centres, so
-                            // the result can go below zero. With 10 active employees and 3 empty
-                            // centres this gives (10 - 3) / 10 * 100 = 70; with 2 employees and 5
-                            // empty centres it gives -150, which the next check raises to 0.
-                            percentage5 = (int)(((this._numEmpsACTIVE - numWorkCentersWithoutEmps) / Convert.ToDouble(this._numEmpsACTIVE)) * 100);
+                            // This is the share of work centres that have employees, truncated.
+                            // With 10 work centres and 3 empty centres this gives
+                            // (10 - 3) / 10 * 100 = 70. A negative result is raised to 0 below.
+                            percentage5 = (int)(((Convert.ToInt32(ret.Rows[0]["numWorkCenters"].ToString()) - numWorkCentersWithoutEmps) / Convert.ToDouble(ret.Rows[0]["numWorkCenters"].ToString())) * 100);
                             if (percentage5 < 0)
                             {
                                 percentage5 = 0;
