@@ -340,7 +340,7 @@ namespace Neo.forms.application.charts
             // e.DataRow indexes _showedTable, because the bubble chart is bound to it.
             DataRow row = _showedTable.Rows[e.DataRow];
             int cId = 0;
-            if(row["CompetenceID"]!=null)
+            if(row["CompetenceID"].ToString() != "")
                 cId = Convert.ToInt32(row["CompetenceID"].ToString());
 
             if (cId != 0)
