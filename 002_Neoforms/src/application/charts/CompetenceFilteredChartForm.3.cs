@@ -119,7 +119,14 @@ namespace Neo.forms.application.charts
                     // owned out of 40 required gives (1 - 30/40) * 100 = 25.00. The value falls as
                     // coverage rises, and it goes negative when owned levels exceed required
                     // levels.
-                    auxPercentage = Convert.ToDecimal(((1 - (personLevelsU) / (requiredLevelsU)) * 100.0f));
+                    if (requiredLevelsU != 0)
+                    {
+                        auxPercentage = Convert.ToDecimal(((1 - (personLevelsU) / (requiredLevelsU)) * 100.0f));
+                    }
+                    else
+                    {
+                        auxPercentage = 0;
+                    }
                     auxPercentage = Math.Round(auxPercentage, 2);
                     newDataRow["GapsPercentageRelatingToTotal"] = auxPercentage;
 
