@@ -550,10 +550,12 @@ namespace Neo.forms.application.charts
                         2);
 
 
-                    // When TotalLevelsRequired is zero the division yields infinity or NaN and
-                    // Convert.ToDecimal throws, so a row with no required levels aborts the whole
-                    // load. Example: 6 levels owned of 8 required gives (1 - 0.75) * 100 = 25.
-                    row["GapsPercentageRelatingToTotal"] = Convert.ToDecimal((1 - totalLevelsOwned / totalLevelsRequired) * 100);
+                    // When TotalLevelsRequired is zero the percentage is kept at 0 instead of
+                    // dividing by zero. Example: 6 levels owned of 8 required gives (1 - 0.75) * 100 = 25.
+                    if (totalLevelsRequired > 0)
+                        row["GapsPercentageRelatingToTotal"] = Convert.ToDecimal((1 - totalLevelsOwned / totalLevelsRequired) * 100);
+                    else
+                        row["GapsPercentageRelatingToTotal"] = 0d;
                     row["GapsPercentageRelatingToTotal"] = (decimal)Math.Round(
                        (decimal)Convert.ToDecimal(row["GapsPercentageRelatingToTotal"]),
                        2);
