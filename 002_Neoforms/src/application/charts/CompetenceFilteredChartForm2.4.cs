@@ -100,7 +100,7 @@ namespace Neo.forms.application.charts
             neoUltraGridAllCompetences.Grid.DisplayLayout.ClearGroupByColumns();
             // Descriptive columns are disabled so that Include is the only column a user can
             // change in this grid.
-            neoUltraGridAllCompetences.SetColumnsActivation(new String[] { "SectorName", "ActivityName", "Competence", "", "PeopleWhoRequireComp", "Details" },
+            neoUltraGridAllCompetences.SetColumnsActivation(new String[] { "SectorName", "ActivityName", "Competence", "", "PeopleWhoRequireComp" },
                                                             Activation.Disabled, true);
             
             neoUltraGridAllCompetences.SetHiddenColumns(new string[] { "CompetenceID", "SectorName" }, true);
