@@ -471,9 +471,9 @@ namespace Neo.forms.application.charts
                 int next = 0;
                 int index = getLastCommonAreaIndex(next);
 
-                if (index < _jobCompetencesRows.Length - 1)
+                if (index < _jobCompetencesRows.Length - 1 || startsNewArea(next, index))
                 {
-                    while (index < _jobCompetencesRows.Length - 1)
+                    while (index < _jobCompetencesRows.Length - 1 || startsNewArea(next, index))
                     {
                         // Category points sit at Map(i). Subtracting half a step ends the band
                         // midway between this area's last point and the next area's first. For
@@ -496,13 +496,21 @@ namespace Neo.forms.application.charts
                         }
                         next = index;
                         index = getLastCommonAreaIndex(next);
-                        // Once the next boundary reaches the last row, this band is drawn straight
-                        // to Map(index) with no half-step trim, and the loop then ends.
-                        if (index >= _jobCompetencesRows.Length - 1)
+                        // Once the next boundary is the last row and that row belongs to this same
+                        // area, this band is drawn straight to Map(index) with no half-step trim,
+                        // and the loop then ends.
+                        if (index >= _jobCompetencesRows.Length - 1 && !startsNewArea(next, index))
                         {
                             width = (int)xAxis.Map(index) - (int)xAxis.Map(next);
+                            int x = (int)xAxis.Map(next);
+                            if (next == index)
+                            {
+                                // A last area with a single row takes the half step before its point.
+                                width = ((int)xAxis.Map(index) - (int)xAxis.Map(index - 1)) / 2;
+                                x = (int)xAxis.Map(index) - width;
+                            }
                             strArea = _jobCompetencesRows[next]["AreaName"].ToString();
-                            drawRectangle((int)xAxis.Map(next), (int)yAxis.Map(5), width, height, color, e, strArea);
+                            drawRectangle(x, (int)yAxis.Map(5), width, height, color, e, strArea);
                         }
                     }
                 }
@@ -531,6 +539,11 @@ namespace Neo.forms.application.charts
                     return i;
             }
             return _jobCompetencesRows.Length - 1;
+        }
+
+        private bool startsNewArea(int start, int index)
+        {
+            return _jobCompetencesRows[index]["AreaID"].ToString() != _jobCompetencesRows[start]["AreaID"].ToString();
         }
 
         private void drawRectangle(int x, int y, int width, int height, Color color, FillSceneGraphEventArgs e, String areaName)
