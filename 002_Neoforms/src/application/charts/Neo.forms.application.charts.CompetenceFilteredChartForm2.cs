@@ -265,9 +265,8 @@ namespace Neo.forms.application.charts
                 gapBarChart.Data.IncludeColumn("CompetenceID", false);
                 gapBarChart.Data.DataBind();
 
-                // From here on the flag is false, so the next ValueChanged only resets it to true
-                // and does nothing else.
-                _changingValue = false;
+                // The flag stays true, so the next ValueChanged is handled in full.
+                _changingValue = true;
 
                 gapBubbleChart.BubbleChart.ChartText.Clear();
                 gapBubbleChart.Annotations.Annotations.Clear();
@@ -524,7 +523,7 @@ namespace Neo.forms.application.charts
 
             int competenceID = 0;
 
-            if (row["CompetenceID"] != null)
+            if (row["CompetenceID"].ToString() != "")
                 competenceID = Convert.ToInt32(row["CompetenceID"].ToString());
 
             // Rows with an id of 0 do not open a card.
