@@ -195,6 +195,8 @@ namespace Neo.forms.application.charts
                     switch (this.ultraTabControl1.SelectedTab.Key)
                     {
                         case "BARCHARTOUAVERAGETAB":
+                            this.ultraGridExcelExport.DataSource = this.OUSalaryBarChart.DataSource;
+                            this.ultraGridExcelExport.DataBind();
                             // Column 0 is the department name and column 1 is the value, as built
                             // in OUSalaryBarDataTable.
                             ultraGridExcelExport.DisplayLayout.Bands[0].Columns[0].Header.Caption = SalaryChartsForm_lbl_OrganizativeUnit;
@@ -202,6 +204,8 @@ namespace Neo.forms.application.charts
                             this.ExportGridToExcel();
                             break;
                         case "BARCHARTOUTOTALTAB":
+                            this.ultraGridExcelExport.DataSource = this._dataTableTotalSalaryByOU;
+                            this.ultraGridExcelExport.DataBind();
                             ultraGridExcelExport.DisplayLayout.Bands[0].Columns[0].Header.Caption = SalaryChartsForm_lbl_OrganizativeUnit;
                             ultraGridExcelExport.DisplayLayout.Bands[0].Columns[1].Header.Caption = SalaryChartsForm_lbl_TotalSalary;
                             this.ExportGridToExcel();
@@ -317,8 +321,8 @@ namespace Neo.forms.application.charts
             DataTable dt = this._dataTableTotalSalaryByOU;
             this.OUSalaryBarChartTotal.DataSource = dt;
             OUSalaryBarChartTotal.DataBind();
-            // The export grid holds whichever of the two department tables was bound to it last;
-            // the Excel button only renames its two column headers.
+            // The Excel button rebinds the export grid to the table of the selected tab before
+            // renaming its two column headers.
             this.ultraGridExcelExport.DataSource = dt;
             OUSalaryBarChartTotal.Axis.Y.RangeMax = _maxTotalSalary + 1000;
 
