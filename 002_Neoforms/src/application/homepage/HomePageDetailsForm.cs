@@ -996,6 +996,7 @@ namespace Neo.forms.application.homepage
             {
                 NeoMessage.ShowInfo(Program.AppName, HomePageDetailsForm_str_checkNodes);
 
+                Program.DecWaitCursor();
                 return;
             }
 
@@ -1019,7 +1020,11 @@ namespace Neo.forms.application.homepage
                 {
                     // The limit is checked before each card. Returning here leaves the dialog
                     // open, and the cards opened so far stay open.
-                    if (mdimain.MaxTabsOpenedReached()) return;
+                    if (mdimain.MaxTabsOpenedReached())
+                    {
+                        Program.DecWaitCursor();
+                        return;
+                    }
                     int empId = 0, jobId = 0, prjId = 0;
                     switch (_type)
                     {
@@ -1085,6 +1090,7 @@ namespace Neo.forms.application.homepage
             {
                 NeoMessage.ShowInfo(Program.AppName, HomePageDetailsForm_str_checkNodes);
 
+                Program.DecWaitCursor();
                 return;
             }
 
@@ -1120,6 +1126,7 @@ namespace Neo.forms.application.homepage
 
             }
 
+            Program.DecWaitCursor();
             DialogResult = DialogResult.Yes;
             Close();
         }
@@ -1169,8 +1176,8 @@ namespace Neo.forms.application.homepage
 
         /// <summary>
         /// Only lowercase acute vowels are folded, and node text is lowered before these run, so
-        /// "Á" is folded too. Other marks such as ñ or ü stay as they are. The typed term itself is
-        /// only lowered and trimmed.
+        /// "Á" is folded too. Other marks such as ñ or ü stay as they are. The typed term is
+        /// lowered, trimmed and folded the same way.
         /// </summary>
         Regex replace_a_Accents = new Regex("[á]", RegexOptions.Compiled);
         Regex replace_e_Accents = new Regex("[é]", RegexOptions.Compiled);
@@ -1184,6 +1191,11 @@ namespace Neo.forms.application.homepage
         private void btnSearch_Click(object sender, EventArgs e)
         {
             string wordSearched = tbSearch.Text.ToLower().Trim();
+            wordSearched = replace_a_Accents.Replace(wordSearched, "a");
+            wordSearched = replace_e_Accents.Replace(wordSearched, "e");
+            wordSearched = replace_i_Accents.Replace(wordSearched, "i");
+            wordSearched = replace_o_Accents.Replace(wordSearched, "o");
+            wordSearched = replace_u_Accents.Replace(wordSearched, "u");
             if (wordSearched == "")
             {
                 NeoMessage.ShowInfo(Program.AppName, HomePageDetailsForm_str_strEnterTextToSearch);
