@@ -428,6 +428,7 @@ namespace Neo.forms.application.import
                             neoTitleStep3.Subtitle = ImportDataWizardForm_lbl_neoTitleStep3_Subtitle;
                             panelErrorsList.Visible = false;
                             ultraGroupBoxImportOK.Visible = true;
+                            btnNext.Enabled = false;
                         }
                         else // Sí que ha habido errores
                         {
@@ -967,13 +968,12 @@ namespace Neo.forms.application.import
                                                 {
                                                     if (tmpCDepartment == 0) newDepartment = tmpJob;
                                                     tmpCDepartment += 1;
-                                                    break;
+                                                    continue;
                                                 }
 
                                                 // Si no es departamento también se usa
-                                                newDepartment = tmpJob;
+                                                if (newDepartment == null) newDepartment = tmpJob;
                                                 tmpCJob += 1;
-                                                break;
                                             }
 
                                             if (tmpCDepartment > 1)
@@ -983,7 +983,7 @@ namespace Neo.forms.application.import
                                                 strErrorAccumulated = strErrorAccumulated.Replace("$NAME$", strDepartment);
                                                 ErrorsList.Add(strErrorAccumulated);
                                             }
-                                            else if (tmpCJob > 1)
+                                            else if ((tmpCDepartment == 0) && (tmpCJob > 1))
                                             {
                                                 ErrorFound = true;
                                                 strErrorAccumulated = ImportDataWizardForm_str_strErrorSeveralJobsWithSameName.Replace("$NUM$", index.ToString());
