@@ -212,7 +212,7 @@ namespace Neo.forms.application.orgchart
       if (KeepAspectRatio)
       {
         _internal = true;
-        this.heightCtrl.Value = (int)(ImageWidth / _ratio);
+        this.heightCtrl.Value = Math.Min((int)(ImageWidth / _ratio), heightCtrl.Maximum);
         _internal = false;
       }
     }
@@ -224,7 +224,7 @@ namespace Neo.forms.application.orgchart
       {
         _internal = true;
         // Truncates toward zero, so width and height may drift by a pixel after several edits.
-        this.widthCtrl.Value = (int)(ImageHeight * _ratio);
+        this.widthCtrl.Value = Math.Min((int)(ImageHeight * _ratio), widthCtrl.Maximum);
         _internal = false;
       }
     }
