@@ -711,7 +711,6 @@ namespace Neo.forms.application.orgchart
                 if (exists == true)
                 {
                     node.ShowButton = true;
-                    LoadJobs(node.GetNodes(ILOG.Diagrammer.LinkType.Child));
                 }
                 else
                 {
@@ -1140,17 +1139,18 @@ namespace Neo.forms.application.orgchart
             system.Drawing.Imaging.ImageFormat format = null;
             BitmapExportForm form = new BitmapExportForm();
 
+            // Compute image size and ratio.
+            Rectangle rect = this.diagramView1.ViewRectangle;
+            float ratio = ((float)rect.Width) / rect.Height;
+            form.Ratio = ratio;
+            form.ImageWidth = 1024;
+            form.ImageHeight = (int)(1024 / ratio);
+            form.KeepAspectRatio = true;
+
             if (form.ShowDialog(this.diagramView1) == system.Windows.Forms.DialogResult.OK)
             {
                 filename = form.FileName;
                 format = form.FileFormat;
-                // Compute image size and ratio.
-                Rectangle rect = this.diagramView1.ViewRectangle;
-                float ratio = ((float)rect.Width) / rect.Height;
-                form.Ratio = ratio;
-                form.ImageWidth = 1024;
-                form.ImageHeight = (int)(1024 / ratio);
-                form.KeepAspectRatio = true;
 
                 system.IO.Stream stream = null;
                 bool error = false;
@@ -1859,6 +1859,7 @@ namespace Neo.forms.application.orgchart
                     bool inserted = false;
                     Orh_Emp_Employee employee = null;
                     
+                    if (selectedEmployee && empIds.Count > 0)
                     using (new NHSession())
                     {
                         // Only the first chosen employee is assigned.
@@ -1910,6 +1911,7 @@ namespace Neo.forms.application.orgchart
 
                     Orh_Emp_Employee employee = new Orh_Emp_Employee();
                     int changeType = 2;
+                    if (selectedEmployee && empIds.Count > 0)
                     using (new NHSession())
                     {
                         employee = new Orh_Emp_EmployeeDao().Load(empIds[0]);
@@ -2362,6 +2364,7 @@ namespace Neo.forms.application.orgchart
 
                 foreach (EmployeeSymbol es in _nodesToRemove)
                 {
+                    _nodesRootList.Remove(es);
                     es.RemoveFromParent();
                     es.Dispose();
                 }
