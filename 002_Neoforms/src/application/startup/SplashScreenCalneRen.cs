@@ -213,7 +213,9 @@ namespace Neo.forms.application.startup
         private void SplashScreenCalneRen_Shown(object sender, EventArgs e)
         {
             // The worker starts on Shown so the splash is visible first. As a background thread,
-            // it does not keep the process alive.
+            // it does not keep the process alive. The timed splash (timer1 running) has no worker.
+            if (timer1.Enabled)
+                return;
             new Thread(DoNhibernateStuff) { IsBackground = true }.Start();
         }
 
