@@ -213,8 +213,9 @@ namespace Neo.forms.orh.development
             }
                 
 
-            // Both buttons only close the form; the caller reads the text boxes and
+            // Accept closes the form with an OK result; the caller reads the text boxes and
             // GetCheckedEmpIds afterwards.
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
