@@ -422,6 +422,7 @@ namespace Neo.forms.orh.development
                     }
                     break;
             }
+            this.Cursor = System.Windows.Forms.Cursors.Default;
         }
 
         /// <summary>
