@@ -262,10 +262,10 @@ namespace Neo.forms.orh.development
                     {
                         e.Cell.Row.Cells["Flag"].Value = "U";
 
-                        // This reads SortedColumns[0] with no count check, so it assumes the grid
-                        // is sorted. The modified image goes on the column opposite to the current
+                        // SortedColumns[0] is read only when the grid has a sort column. The
+                        // modified image goes on the column opposite to the current
                         // grouping, so the mark shows on each changed row under its group.
-                        if (neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName")
+                        if (neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0 && neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName")
                         {
                             neoUltraGrid1.SetRowModifiedImage(e.Cell.Row, "Employee");
                         }
@@ -451,7 +451,7 @@ namespace Neo.forms.orh.development
 
                         // Sorting and grouping are removed before the row is added. The first sort
                         // key is saved and put back afterwards. If the grid had no sort,
-                        // sortColumn stays empty when it is added back.
+                        // sortColumn stays empty and nothing is added back.
                         string sortColumn = "";
                         if (neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0)
                         {
@@ -501,10 +501,16 @@ namespace Neo.forms.orh.development
                         // after-cell-update handler will not switch it to "U".
                         row.Cells["Flag"].Value = "A";
 
-                        neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add(sortColumn, false, true);
+                        if (!String.IsNullOrEmpty(sortColumn))
+                        {
+                            neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add(sortColumn, false, true);
+                        }
 
                         //Expandimos todas las filas employee
-                        row.ParentRow.ExpandAll();
+                        if (row.ParentRow != null)
+                        {
+                            row.ParentRow.ExpandAll();
+                        }
                     }//Fin de cada employee
 
                     _settingGrid1Info = false;
