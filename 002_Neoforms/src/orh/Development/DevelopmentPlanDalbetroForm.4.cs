@@ -361,9 +361,9 @@ namespace Neo.forms.orh.development
                                 }
                                 else
                                 {
-                                    // The delete is keyed by employee, competence and the current
-                                    // calendar year, passed as the period argument.
-                                    developmentPlanDalbetroDao.DeleteByEmpCompPeriod(EmpID, CompID, DateTime.Now.Year);
+                                    // The delete is keyed by employee, competence and the selected
+                                    // period, passed as the period argument.
+                                    developmentPlanDalbetroDao.DeleteByEmpCompPeriod(EmpID, CompID, Convert.ToInt32(cmbPeriod.SelectedItem.ToString()));
                                 }
                             }
                             else
@@ -374,10 +374,11 @@ namespace Neo.forms.orh.development
                                 var developmentPlanDalbetro = new Dictionary<string, object>();
                                 developmentPlanDalbetro.Add("Employee", new Orh_Emp_Employee(EmpID));
                                 developmentPlanDalbetro.Add("Competence", new Orh_Com_Competence(CompID));
+                                developmentPlanDalbetro.Add("Period", Convert.ToInt32(cmbPeriod.SelectedItem.ToString()));
 
-                                // Every stored entry for this employee and competence is updated,
-                                // whatever its period, because the property filter holds only
-                                // Employee and Competence.
+                                // Only the stored entries for this employee and competence in the
+                                // selected period are updated, because the property filter holds
+                                // Employee, Competence and Period.
                                 var dp = new Orh_Dev_DevelopmentPlanDalbetroDao().ListByProperties(developmentPlanDalbetro);
                                 foreach (var item in dp)
                                 {
