@@ -310,9 +310,10 @@ namespace Neo.forms.orh.development
             {
                 Log.Write(ex.ToString(), 2);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);
+                return;
             }
-            // The modified flag is cleared even when saving failed, so the form will not prompt to
-            // save those edits again.
+            // The modified flag is cleared only when saving succeeded, so the form still prompts to
+            // save edits that failed to save.
             _grid2Modified = false;
         }
     }
