@@ -229,6 +229,8 @@ namespace Neo.forms.orh.Development
         private bool _gridPlanInfoModified;
         private bool _settingGridMonitoringInfo;
         private bool _gridMonitoringInfoModified;
+        private int _periodIndex = -1;
+        private bool _restoringPeriod;
         private Infragistics.Win.ValueList _levelsNames = new Infragistics.Win.ValueList();
 
 
@@ -1218,7 +1220,18 @@ namespace Neo.forms.orh.Development
         /// </summary>
         private void cmPeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            btnSave_Click(null, null);
+            if (_restoringPeriod)
+                return;
+            if (_periodIndex >= 0 && _periodIndex != cmbPeriod.SelectedIndex)
+            {
+                int newIndex = cmbPeriod.SelectedIndex;
+                _restoringPeriod = true;
+                cmbPeriod.SelectedIndex = _periodIndex;
+                btnSave_Click(null, null);
+                cmbPeriod.SelectedIndex = newIndex;
+                _restoringPeriod = false;
+            }
+            _periodIndex = cmbPeriod.SelectedIndex;
 
             if ((int)cmbPeriod.SelectedItem == DateTime.Now.Year)
             {
@@ -1474,7 +1487,7 @@ namespace Neo.forms.orh.Development
                         row.Cells["Flag"].Value = "A";
                     }
 
-                    // After adding real actions, unmodified rows with a blank description or blank
+                    // After adding real actions, unmodified rows with a blank description and blank
                     // expected results are removed. These are the placeholder plans created by the
                     // first step. The deletion hits the database straight away rather than waiting
                     // for Save. Rows are collected first and deleted after the loop, so the grid's
@@ -1488,7 +1501,7 @@ namespace Neo.forms.orh.Development
                         // Rows flagged "U", "A" or "X" are skipped even when blank, so pending
                         // edits are never discarded here.
                         if (row.Cells["Flag"].Value.ToString() == "")
-                            if (description2.Trim() == "" || expectedResults2.Trim() == "")
+                            if (description2.Trim() == "" && expectedResults2.Trim() == "")
                             {
                                 int planId2 = Convert.ToInt32(row.Cells["PlanID"].Value.ToString());
                                 try
