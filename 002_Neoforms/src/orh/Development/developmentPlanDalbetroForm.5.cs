@@ -279,10 +279,9 @@ namespace Neo.forms.orh.development
                                    default:
 
                                         // The deleted image goes in whichever of Employee or
-                                        // CompName is not the current group column. This reads
-                                        // SortedColumns[0], so at least one sorted column must
-                                        // exist.
-                                        if (((Infragistics.Shared.KeyedSubObjectBase)this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns[0]).Key == "CompName")
+                                        // CompName is not the current group column. With no
+                                        // sorted column, the image goes in CompName.
+                                        if (this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0 && ((Infragistics.Shared.KeyedSubObjectBase)this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns[0]).Key == "CompName")
                                         {
                                              neoUltraGrid2.SetRowDeletedImage(row, "Employee");
                                         }
@@ -347,7 +346,7 @@ namespace Neo.forms.orh.development
 
                          if (e.Cell.Row.Cells["Flag"].Value.Equals(""))
                          {  //No es un registro nuevo, le ponemos el flag de modificado
-                              if (((Infragistics.Shared.KeyedSubObjectBase)this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns[0]).Key == "CompName")
+                              if (this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0 && ((Infragistics.Shared.KeyedSubObjectBase)this.neoUltraGrid2.Grid.DisplayLayout.Bands[0].SortedColumns[0]).Key == "CompName")
                               {
                                    neoUltraGrid2.SetRowModifiedImage(e.Cell.Row, "Employee");
                               }
