@@ -284,7 +284,7 @@ namespace Neo.forms.orh
             private void ultraToolbarsManagerNavigation_btnCV_Click()
             {
                 ultraTabControl1.Tabs["QUALIFICATIONS"].Visible = true;
-                ultraTabControl1.Tabs["LANGUAGES"].Visible = false;
+                ultraTabControl1.Tabs["LANGUAGES"].Visible = true;
                 ultraTabControl1.Tabs["EXTEXPERIENCE"].Visible = true;
                 ultraTabControl1.Tabs["REMARKS"].Visible = true;
                 ultraTabControl1.Tabs["FILESCV"].Visible = true;
