@@ -139,6 +139,7 @@ namespace Neo.forms.orh.competence
 		private bool _settingHeaderInfoData;
 		private bool _settingDevelopLevelsData;
 		private bool _newArea;
+		private bool _waitCursorActive;
 
         private Orh_Com_CompetenceArea _competenceArea;
 		
@@ -1333,7 +1334,11 @@ namespace Neo.forms.orh.competence
 				}
 			} catch (Exception ex) {
 				Log.Write(ex.StackTrace);
-				Program.DecWaitCursor();
+				if (_waitCursorActive) {
+					_waitCursorActive = false;
+					Program.DecWaitCursor();
+				}
+				NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceAreaForm_lbl_messageSaveError, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 		}
 		#endregion ---------- Barra herramientas ----------
@@ -1362,6 +1367,7 @@ namespace Neo.forms.orh.competence
 			if (_competenceAreaFormModified){
                 
 				Program.IncWaitCursor();
+				_waitCursorActive = true;
 				Program.SetProgressBarValue(0);
 
 				//Releemos el area, porque si no entrarán en conflicto sus datos con
@@ -1420,6 +1426,7 @@ namespace Neo.forms.orh.competence
 
 				Program.SetProgressBarValue(1);
 				Program.DecWaitCursor();
+				_waitCursorActive = false;
 			}
 		}
 		#endregion ---------- Barra herramientas ----------
@@ -1472,6 +1479,7 @@ namespace Neo.forms.orh.competence
 		public void RefreshData() {
 						
 			Program.IncWaitCursor();
+			_waitCursorActive = true;
 			Program.SetProgressBarValue(0);
 
 			using (new NHSession()) {
@@ -1497,6 +1505,7 @@ namespace Neo.forms.orh.competence
 			SetUnmodified();
 			Program.SetProgressBarValue(1);
 			Program.DecWaitCursor();
+			_waitCursorActive = false;
 		}
 		#endregion ---------- Actualizacion Formulario ----------
 	}
