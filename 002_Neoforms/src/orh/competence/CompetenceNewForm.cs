@@ -140,7 +140,7 @@ namespace Neo.forms.orh.competence
                 Orh_Com_CompetenceArea detailSelected = daoOrh_Com_CompetenceArea.Load(_areaID);
                 if (detailSelected == null)
                 {
-                    NeoMessage.ShowInfo(Program.AppName, CompetenceNewForm_str_strSaveOK);
+                    NeoMessage.ShowError(Program.AppName, CompetenceNewForm_str_strSaveFAIL);
                     return;
                 }
 
