@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
@@ -246,7 +247,7 @@ namespace Neo.forms.orh.competence
                 return;
             }
 
-            // From here on, the only DecWaitCursor is the one after the refresh.
+            // From here on, the wait cursor is released only after the tree and list are refreshed.
             Program.IncWaitCursor();
             #region Ciclo de eliminação das competências seleccionadas
 
@@ -254,7 +255,7 @@ namespace Neo.forms.orh.competence
             // which were selected above, are already gone when the area is deleted.
             Orh_Com_Competence competence = null;
 
-            foreach (UltraTreeNode nodeSelected in CompetencesExplorer.explorerTree.SelectedNodes)
+            foreach (UltraTreeNode nodeSelected in CompetencesExplorer.explorerTree.SelectedNodes.Cast<UltraTreeNode>().ToList())
             {
                 // This loop handles only competence nodes, whose tags end in "-C".
                 if (nodeSelected != null && nodeSelected.Tag != null && nodeSelected.Tag.ToString().EndsWith("-C"))
@@ -269,7 +270,14 @@ namespace Neo.forms.orh.competence
                         integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting competence = " + System.Convert.ToString(competence.ID), 0);
                         using (NHSession session_d = new NHSession())
                         {
-                            new Orh_Com_CompetenceDao().Delete(competence);
+                            if (!new Orh_Com_CompetenceDao().Delete(competence))
+                            {
+                                RefreshTree();
+                                RefreshList();
+                                Program.DecWaitCursor();
+                                NeoUtils.NeoMessage.ShowError(Program.AppName, CompetenceStruct_explorerToolbar_MessageError);
+                                return;
+                            }
                         }
                         // The node is deselected after its record is deleted.
                         nodeSelected.Selected = false;
@@ -283,9 +291,9 @@ namespace Neo.forms.orh.competence
             #region Ciclo de eliminação das áreas  e sub-áreas seleccionadas
             Orh_Com_CompetenceArea area = null;
 
-            foreach (UltraTreeNode nodeSelected in CompetencesExplorer.explorerTree.SelectedNodes)
+            foreach (UltraTreeNode nodeSelected in CompetencesExplorer.explorerTree.SelectedNodes.Cast<UltraTreeNode>().ToList())
             {
-                if (nodeSelected != null && nodeSelected.Tag != null)
+                if (nodeSelected != null && nodeSelected.Tag != null && nodeSelected.Selected)
                 {
                     if (nodeSelected.Tag.ToString().EndsWith("-AH") || nodeSelected.Tag.ToString().EndsWith("-AA"))
                     {
