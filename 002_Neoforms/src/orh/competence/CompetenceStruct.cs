@@ -256,6 +256,16 @@ namespace Neo.forms.orh.competence {
                     // (lblActualComp title), 1 becomes 2 (lblHistoricalComp) and 2 becomes 0
                     // (lblCompleteEstruct). The branches must stay an else-if chain, or index 0
                     // would pass through 1 and 2 and end as 0.
+                    int newIndex = ((ComboBoxTool)this.explorerToolbar.Tools["cmbViews"]).SelectedIndex;
+                    string newTitle = newIndex == 0 ? this.CompetenceStruct_lbl_lblActualComp : newIndex == 1 ? this.CompetenceStruct_lbl_lblHistoricalComp : newIndex == 2 ? this.CompetenceStruct_lbl_lblCompleteEstruct : "";
+                    if (this.ParentForm != null) {
+                        foreach (Form formActual in this.ParentForm.MdiChildren) {
+                            if (formActual != this && formActual.Text == newTitle) {
+                                formActual.Activate();
+                                return;
+                            }
+                        }
+                    }
                     this._selectedView = ((ComboBoxTool)this.explorerToolbar.Tools["cmbViews"]).SelectedIndex;
                     
                     string titleForm = "";
