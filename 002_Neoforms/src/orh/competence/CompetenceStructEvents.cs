@@ -162,10 +162,15 @@ namespace Neo.forms.orh.competence
                 {
                     // Competence nodes and the root nodes are deselected, but area nodes stay
                     // selected, so the rows below add to whatever areas were already chosen.
+                    List<UltraTreeNode> nodesToClean = new List<UltraTreeNode>();
                     foreach (UltraTreeNode nd in CompetencesExplorer.explorerTree.SelectedNodes)
                     {
                         if (nd.Tag.ToString().EndsWith("-C") || nd.Tag.ToString().EndsWith("0-RA") || nd.Tag.ToString().EndsWith("0-RH"))
-                            nd.Selected = false;
+                            nodesToClean.Add(nd);
+                    }
+                    foreach (UltraTreeNode nd in nodesToClean)
+                    {
+                        nd.Selected = false;
                     }
                     // This clears the node located by a previous single-row selection.
                     if (this._locatedNode != null)
