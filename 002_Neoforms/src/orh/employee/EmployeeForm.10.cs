@@ -206,6 +206,10 @@ namespace Neo.forms.orh.employee
             // nos aseguramos de que haya habido alguna modificacion
             bool found = false;
 
+            // Grouping is cleared before walking Rows. With BeginDate, EndDate or Remarks grouped,
+            // the top-level rows may be group-by rows rather than data rows, and those have no
+            // Flag cell.
+            neoUltraGridJobHistory.Grid.DisplayLayout.ClearGroupByColumns();
             foreach (UltraGridRow r in neoUltraGridJobHistory.Rows)
             {
                 // Flag is the only change marker read here. "A" means added, "U" updated and "X"
@@ -227,11 +231,6 @@ namespace Neo.forms.orh.employee
                 return;
             }
 
-            // Grouping is cleared before walking Rows. With BeginDate, EndDate or Remarks grouped,
-            // the top-level rows may be group-by rows rather than data rows, and those have no
-            // Flag cell.
-            neoUltraGridJobHistory.Grid.DisplayLayout.ClearGroupByColumns();
-            
             try
             {
                 List<R_Employee_Job> relationList = new List<R_Employee_Job>();
