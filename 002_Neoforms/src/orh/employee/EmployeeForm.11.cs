@@ -423,7 +423,7 @@ namespace Neo.forms.orh.employee
 
       neoUltraGridContracts.SetColumnsStyle(
         new string[] { "DailyPercent" },
-        ColumnStyle.ImageWithShadow);
+        ColumnStyle.Integer);
 
       // Grouping by dates, reasons and notes is disabled; earlier groupings were cleared at the
       // start.
