@@ -153,7 +153,6 @@ namespace Neo.forms.orh.employee
                                 // row must still carry its original object.
                                 var oDeleteFile = (Orh_Emp_EmployeeFile) row.Cells["EmployeeFiles_Original"].Value;
                                 Orh_Emp_EmployeeFileDao oDeleteFileDaro = new Orh_Emp_EmployeeFileDao();
-                                oDeleteFileDaro.Delete(oDeleteFile);
                                 if (!oDeleteFileDaro.Delete(oDeleteFile))
                                 {
                                     Log.Write("EmployeeForm.UpdateFilesCV: Deleting fileID=" + oDeleteFile.FileID + " empID=" + oDeleteFile.Employee, Log.ERROR);
