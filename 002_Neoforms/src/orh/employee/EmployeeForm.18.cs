@@ -55,7 +55,7 @@ namespace Neo.forms.orh.employee
                                     employee.Desc = Convert.ToString(row.Cells["Description"].Text);
                                     employee.IsDeleted = false;
                                     employee.IsCompressed = false;
-                                    employee.Type = System.Convert.ToChar(row.Cells["Status"].Value);
+                                    employee.Type = String.IsNullOrEmpty(row.Cells["Status"].Value.ToString()) ? (char?)null : System.Convert.ToChar(row.Cells["Status"].Value);
                                     employee.SectionType = 'Z';
                                     employee.Employee = new Orh_Emp_Employee(this._empleado.ID);
                                     fileStream = new FileStream(Convert.ToString(row.Cells["FilePath"].Text), FileMode.Open, FileAccess.Read);
@@ -184,7 +184,15 @@ namespace Neo.forms.orh.employee
                         {
                             // A begin date that is not a valid date throws here, before the
                             // comparisons below.
-                            System.Convert.ToDateTime(initDate);
+                            try
+                            {
+                                System.Convert.ToDateTime(initDate);
+                            }
+                            catch
+                            {
+                                this._settingSalaryData = false;
+                                throw;
+                            }
                             if (!String.IsNullOrEmpty(e.Cell.Row.Cells["EndDate"].Value.ToString()))
                             {
                                 endDate = e.Cell.Row.Cells["EndDate"].Value.ToString();
