@@ -222,6 +222,7 @@ namespace Neo.forms.orh.employee
                                             if (row.Cells[salary.SalaryConcept.Name].Value.ToString() != "")
                                             {
                                                 salary.ConceptValue = row.Cells[salary.SalaryConcept.Name].Value.ToString();
+                                                new Orh_Emp_EmployeeSalaryDao().Update(salary);
                                             }
                                             else
                                             {
@@ -230,7 +231,6 @@ namespace Neo.forms.orh.employee
                                             // The concept is recorded as handled so that the
                                             // insert pass below does not add it a second time.
                                             conceptChanged.Add(salary.SalaryConcept.Name);
-                                            new Orh_Emp_EmployeeSalaryDao().Update(salary);
                                         }
                                     }
                                     // Second pass: columns that are filled but had no stored
@@ -334,9 +334,17 @@ namespace Neo.forms.orh.employee
                         }
                         if (!String.IsNullOrEmpty(beginDate))
                         {
-                            // A value that does not parse as a date throws here and is not caught
-                            // in this handler.
-                            Convert.ToDateTime(beginDate);
+                            // A value that does not parse as a date is refused.
+                            try
+                            {
+                                Convert.ToDateTime(beginDate);
+                            }
+                            catch (FormatException)
+                            {
+                                e.Cancel = true;
+                                _settingCostsData = false;
+                                return;
+                            }
 
                             //Se mira si el valor EndDate es diferente de null para ver si se hacen comparaciones de los Begin con los End
                             if (!String.IsNullOrEmpty(e.Cell.Row.Cells["EndDate"].Value.ToString()))
