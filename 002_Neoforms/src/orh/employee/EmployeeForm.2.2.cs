@@ -58,6 +58,7 @@ namespace Neo.forms.orh.employee
                 MemoryStream ms = new MemoryStream(photo.Image, 0, photo.Image.Length);
                 // Convert byte [] to Image.
                 ms.Write(photo.Image, 0, photo.Image.Length);
+                ms.Position = 0;
                 // The stream stays open because the Image may still read from it after FromStream
                 // returns.
                 pictureBox1.Image = Image.FromStream(ms, true);
