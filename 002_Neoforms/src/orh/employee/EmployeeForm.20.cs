@@ -327,7 +327,7 @@ namespace Neo.forms.orh.employee
 
             // Grid edits here should not be handled as user changes; the flag is cleared again at
             // the end.
-            _settingCompetencesData = true;
+            _settingDevelopmentPlanData = true;
 
             // Nueva fila
             foreach (String[] selectedCompetence in e.SelectedCompetencesList)
