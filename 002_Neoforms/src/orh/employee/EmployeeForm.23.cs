@@ -289,8 +289,8 @@ namespace Neo.forms.orh.employee
 
                 // Reiniciar cursor (ocupado) y barra de progreso
                 Program.IncWaitCursor();
-                // The wait cursor is raised here and lowered only at the end. Every return false
-                // after this point leaves it raised.
+                // The wait cursor is raised here and lowered at the end, or before any return false
+                // after this point.
                 Program.SetProgressBarValue(0);
 
                 // Se recarga el empleado por si no estuviera actualizado con el resto de cambios pendientes
@@ -332,6 +332,7 @@ namespace Neo.forms.orh.employee
                                 if (DialogResult.No == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "",
                                 message, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                                 {
+                                    Program.DecWaitCursor();
                                     return false;
                                 }
                             }
