@@ -513,7 +513,7 @@ namespace Neo.forms.orh.employee {
             this.neoTxtAddress.Multiline = true;
             this.neoTxtAddress.Name = "neoTxtAddress";
             this.neoTxtAddress.PasswordBox = false;
-            this.ultraGridBagLayoutPanelPERSONALCONTACT.SetPreferredSize(this.neoTxtAddress, new System.Drawing.Size(346, 637832));
+            this.ultraGridBagLayoutPanelPERSONALCONTACT.SetPreferredSize(this.neoTxtAddress, new System.Drawing.Size(346, 57));
             this.neoTxtAddress.ReadOnly = false;
             this.neoTxtAddress.Size = new System.Drawing.Size(344, 57);
             this.neoTxtAddress.TabIndex = 17;
