@@ -730,7 +730,11 @@ namespace Neo.forms.orh.employee
 									Log.Write("EmployeeForm.neoUltraGridLanguage_beforeCellUpdateEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, 0);
 
 									// Delete last registry, because if there is an error the change is cancelled but the last literals remains
-									e.Cell.Row.Delete(false);
+									if (e.Cell.Row.Cells["Flag"].Text == "A")
+									{
+										e.Cell.Row.Delete(false);
+									}
+									break;
 								}
 							}
 						}
@@ -766,7 +770,11 @@ namespace Neo.forms.orh.employee
 								Log.Write("EmployeeForm.neoUltraGridLanguage_clickDropDownElementEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, 0);
 
 								// Delete last registry, because if there is an error the change is cancelled but the last literals remains
-								e.Cell.Row.Delete(false);
+								if (e.Cell.Row.Cells["Flag"].Text == "A")
+								{
+									e.Cell.Row.Delete(false);
+								}
+								break;
 							}
 						}
 					}
