@@ -332,6 +332,8 @@ namespace Neo.forms.orh.employee
 			if (!_settingExtExperienceData)
 			{
 				_settingExtExperienceData = true;
+				try
+				{
 
 				string strBeginDate = "";
 				string strEndDate = "";
@@ -386,7 +388,11 @@ namespace Neo.forms.orh.employee
 						}
 						break;
 				}
-				_settingExtExperienceData = false;
+				}
+				finally
+				{
+					_settingExtExperienceData = false;
+				}
 			}
 		}
 
