@@ -354,13 +354,12 @@ namespace Neo.forms.orh.employee
                 int start = 0;
 
                 // getLastCommonAreaIndex returns the first index with a different AreaID, or the
-                // last index if the area runs to the end, so end is exclusive except for the final
-                // area.
+                // row count if the area runs to the end, so end is always exclusive.
                 int end = getLastCommonAreaIndex(start);
 
-                if (end < _jobCompetencesRows.Length - 1)
+                if (end < _jobCompetencesRows.Length)
                 {
-                    while (end < _jobCompetencesRows.Length - 1)
+                    while (end < _jobCompetencesRows.Length)
                     {
                         // Width runs from start to halfway between end - 1 and end, so
                         // neighbouring bands meet between the last competence of one area and the
@@ -388,9 +387,9 @@ namespace Neo.forms.orh.employee
                         // When the next area reaches the last row the loop will exit, so the final
                         // band is drawn here; its width stops at the last point rather than
                         // midway.
-                        if (end >= _jobCompetencesRows.Length - 1)
+                        if (end >= _jobCompetencesRows.Length)
                         {
-                            width = (int)xX.Map(end) - (int)xX.Map(start);
+                            width = (int)xX.Map(_jobCompetencesRows.Length - 1) - (int)xX.Map(start);
                             areaName = _jobCompetencesRows[start]["AreaName"].ToString();
 
                             drawRectangle((int)xX.Map(start), (int)yY.Map(5), width, height, color, e, areaName);
@@ -402,7 +401,7 @@ namespace Neo.forms.orh.employee
                 {
                     // All rows share one area, so a single band spans from the first to the last
                     // point.
-                    int width = (int)xX.Map(end) - (int)xX.Map(start);
+                    int width = (int)xX.Map(_jobCompetencesRows.Length - 1) - (int)xX.Map(start);
                     string areaName = _jobCompetencesRows[start]["AreaName"].ToString();
 
                     drawRectangle((int)xX.Map(start), (int)yY.Map(5), width, height, color, e, areaName);
@@ -424,7 +423,7 @@ namespace Neo.forms.orh.employee
                 }
             }
 
-            return _jobCompetencesRows.Length - 1;
+            return _jobCompetencesRows.Length;
         }
 
         private void drawRectangle(int x, int y, int width, int height, Color color, FillSceneGraphEventArgs e, string areaName)
