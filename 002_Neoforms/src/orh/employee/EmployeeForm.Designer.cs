@@ -386,8 +386,6 @@ namespace Neo.forms.orh.employee {
                             case "X":
                                 integradbaccess.Domain.Orh_Emp_EmployeeFile delFile = (integradbaccess.Domain.Orh_Emp_EmployeeFile)Row.Cells["EmployeeFiles_Original"].Value;
                                 integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao delFileDao = new integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao();
-                                delFileDao.Delete(delFile);
-
                                 if (!(delFileDao.Delete(delFile))) {
                                     integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Deleting fileID=" + delFile.FileID + " empID=" + delFile.Employee, 2);
                                     throw new global::System.Exception(EmployeeForm_lbl_messageSaveError);
