@@ -127,7 +127,6 @@ namespace Neo.forms.orh.employee
                                 // came from the database can carry the "X" flag.
                                 employeeFile = (Orh_Emp_EmployeeFile)row.Cells["EmployeeFiles_Original"].Value;
                                 GenericDao<Orh_Emp_EmployeeFile, Orh_Emp_EmployeeFile.DomainObjectID> efileDao2 = new Orh_Emp_EmployeeFileDao();
-                                efileDao2.Delete(employeeFile);
                                 if (!efileDao2.Delete(employeeFile))
                                 {
                                     Log.Write("EmployeeForm.UpdateFilesCompetences: Deleting fileID=" + employeeFile.FileID.ToString() + " empID=" + employeeFile.Employee.ToString(), Log.ERROR);
