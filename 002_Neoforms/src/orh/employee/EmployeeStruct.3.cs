@@ -549,7 +549,12 @@ namespace Neo.forms.orh.employee
                 Orh_Emp_Employee employee = employees[_indexToFind];
 
                 SelectedNodesCollection selectedRow = employeeExplorer.explorerTree.SelectedNodes;
+                List<UltraTreeNode> selectedNodes = new List<UltraTreeNode>();
                 foreach (UltraTreeNode treeElement in selectedRow)
+                {
+                    selectedNodes.Add(treeElement);
+                }
+                foreach (UltraTreeNode treeElement in selectedNodes)
                 {
                     // The flag is set during the deselection so that treeNodesSelected does not
                     // rebuild the list for each node.
