@@ -312,6 +312,7 @@ namespace Neo.forms.orh.employee
                                     {
                                         UltraTreeNode newNode = new UltraTreeNode(empl.Surname + ", " + empl.Name);
                                         newNode.LeftImages.Add(employeeStatusImg);
+                                        newNode.Tag = "E" + empl.ID;
                                         n.Nodes.Add(newNode);
                                     }
                                 }
@@ -703,7 +704,8 @@ namespace Neo.forms.orh.employee
                     {
                         employee = new Orh_Emp_EmployeeDao().Load(empID);
                     }
-                    personalMails += ";" + employee.PersonalEmail;
+                    if (employee != null)
+                        personalMails += ";" + employee.PersonalEmail;
                 }
             }
             if (personalMails != "")
