@@ -630,6 +630,12 @@ namespace Neo.forms.orh.job
 					case "REQUIREMENTS":
 						SetRequirementsTabData();
 						break;
+					case "FILES":
+						SetFilesTabData();
+						break;
+					case "REMARKS":
+						SetRemarksTabData();
+						break;
 				}
 
 			ultraTabControl1.SelectedTab.Tag = TAB_IS_LOADED;
