@@ -527,8 +527,14 @@ namespace Neo.forms.orh.job
                     neoUltraGridCompetences.Column("MediumLevel").Hidden = true;
                     neoUltraGridCompetences.Column("AdvancedLevel").Hidden = true;
                     neoUltraGridCompetences.Column("ExpertLevel").Hidden = true;
-                    neoUltraGridCompetences.ExportToExcel(saveExcelDialog.FileName);
-                    Program.DecWaitCursor();
+                    try
+                    {
+                        neoUltraGridCompetences.ExportToExcel(saveExcelDialog.FileName);
+                    }
+                    finally
+                    {
+                        Program.DecWaitCursor();
+                    }
 
                     // Preguntamos si se desea abrir el fichero excel generado     
                     if ((NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", JobForm_uGrid_confirmOpenExcelFile, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes) &&
