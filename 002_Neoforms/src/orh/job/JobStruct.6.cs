@@ -413,6 +413,11 @@ namespace Neo.forms.orh.job
            #endregion CHECK SELECTED NODES
            
            UltraTreeNode selectedJobNode = jobExplorer.explorerTree.SelectedNodes[0];
+           if (!selectedJobNode.Tag.ToString().EndsWith("-J"))
+           {
+               NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
+               return;
+           }
            int idJob = Convert.ToInt32(selectedJobNode.Tag.ToString().Split('-')[0]);
 
             Orh_Job_Job jobActive;
@@ -577,6 +582,11 @@ namespace Neo.forms.orh.job
 
             // Estado Actual 
             UltraTreeNode empNode = jobExplorer.explorerTree.SelectedNodes[0];
+            if (!empNode.Tag.ToString().EndsWith("-E") || empNode.Parent == null)
+            {
+                NeoMessage.Show(NeoMessage.INFO_BOX, Program.AppName, "", JobStruct_str_MessageMustSelectNode, this);
+                return;
+            }
             int empId = Convert.ToInt32(empNode.Tag.ToString().Split('-')[0]);
             int jobId = Convert.ToInt32(empNode.Parent.Tag.ToString().Split('-')[0]);
 
@@ -627,8 +637,11 @@ namespace Neo.forms.orh.job
                      assignedEmpList = vdao.ListByProperties(dicTargetEmployeescdxxs);
                      // The old assignment ends on the same date the new one starts, so the job is
                      // held without a gap.
-                     assignedEmpList[0].EndDate = startDate;
-                     vdao.Update(assignedEmpList[0]);
+                     if (assignedEmpList.Count > 0)
+                     {
+                         assignedEmpList[0].EndDate = startDate;
+                         vdao.Update(assignedEmpList[0]);
+                     }
 
                         // Only the first chosen employee is assigned, with type "EO".
                         if (new R_Employee_JobDao().AssignEmployeesAndAddCompetences(employees2Assign[0].ToString(), jobId, "EO", startDate, false, levelListAllowed))
