@@ -421,11 +421,13 @@ namespace Neo.forms.orh.job
                 dao.Update(vinculationList[0]);
 
                 // The new assignment starts on the same date the old one ends. The old assignment
-                // is already updated by this point, so a false result here still leaves it closed.
+                // is already updated by this point, so a false result here reopens it.
                 bool resultAssign = new R_Employee_JobDao().AssignEmployeesAndAddCompetences(emp.ID.ToString(), newJob.ID, "EO", date, false, 2);
 
                 if (!resultAssign)
                 {
+                    vinculationList[0].EndDate = null;
+                    dao.Update(vinculationList[0]);
                     NeoMessage.ShowError(Program.AppName, JobStruct_str_MessageError);
                 }
                 else
