@@ -102,9 +102,12 @@ namespace Neo.forms.orh.project
             }
 
             // If no area has this ID, the fields keep their designer text and the labels and icon
-            // are skipped. _prjArea stays null.
+            // are skipped. _prjArea stays null, so Accept is disabled.
             if (_prjArea == null)
+            {
+                buttonAccept.Enabled = false;
                 return;
+            }
 
             // The loaded area must have a non-null Name.
             neoTextBoxArea.Text = _prjArea.Name.ToString();
