@@ -232,9 +232,9 @@ namespace Neo.forms.orh.project
             projectType = Convert.ToInt32( neoListBoxAreas.SelectedAdminItem);
 
            
-            // The picker value always replaces the loaded planned start, so the item's original
-            // date is not what gets sent.
-            if (neoDatePickerInfragisticsPlannedDate != null)
+            // A picked value replaces the loaded planned start; with no picked value the item's
+            // original date is sent.
+            if (neoDatePickerInfragisticsPlannedDate.Value != null)
                 _datePlaned = Convert.ToDateTime(neoDatePickerInfragisticsPlannedDate.Value);
 
             if (checkBoxDuplicateAll.Checked)
