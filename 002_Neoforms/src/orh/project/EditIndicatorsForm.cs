@@ -230,7 +230,7 @@ namespace Neo.forms.orh.project
 
                     // Check that value is always greater than the previous value
                     if (!((e.Cell.Row.Cells["HistoryValueColumn"].Value.ToString()) == "") &&
-                        !((e.Cell.Value.ToString()) == ""))
+                        !(Convert.ToString(e.NewValue) == ""))
                     {
                         
                             // A recorded value may not be lower than the value of any row dated
@@ -238,7 +238,7 @@ namespace Neo.forms.orh.project
                             // an earlier row holding 50 rejects 40 and accepts 50, because the
                             // comparison below is strict. The check only runs when both this row's
                             // value and the date cell are filled.
-                            DateTime actualDate = Convert.ToDateTime(e.Cell.Value);
+                            DateTime actualDate = Convert.ToDateTime(e.NewValue);
                             double actualValue = Convert.ToDouble((e.Cell.Row.Cells["HistoryValueColumn"].Value).ToString());
 
                             foreach (UltraGridRow otherRow in neoUltraGridHistory.Rows)
@@ -261,6 +261,26 @@ namespace Neo.forms.orh.project
                     break;
 
                 case "HistoryValueColumn":
+                    if (!(Convert.ToString(e.Cell.Row.Cells["HistoryDateColumn"].Value) == "") &&
+                        !(Convert.ToString(e.NewValue) == ""))
+                    {
+                        DateTime rowDate = Convert.ToDateTime(e.Cell.Row.Cells["HistoryDateColumn"].Value);
+                        double newValue = Convert.ToDouble(Convert.ToString(e.NewValue));
+
+                        foreach (UltraGridRow otherRow in neoUltraGridHistory.Rows)
+                        {
+                            if (otherRow.Index != e.Cell.Row.Index &&
+                                !(Convert.ToString(otherRow.Cells["HistoryDateColumn"].Value) == "") &&
+                                Convert.ToDateTime(otherRow.Cells["HistoryDateColumn"].Value) < rowDate &&
+                                !(Convert.ToString(otherRow.Cells["HistoryValueColumn"].Value) == "") &&
+                                Convert.ToDouble(Convert.ToString(otherRow.Cells["HistoryValueColumn"].Value)) > newValue)
+                            {
+                                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", EditIndicatorsForm_lbl_lblHistoryValueMustBeGreaterThanPrevious, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                                e.Cancel = true;
+                                break;
+                            }
+                        }
+                    }
                     break;
             }
         }
@@ -312,7 +332,8 @@ namespace Neo.forms.orh.project
             foreach (UltraGridRow row in this.neoUltraGridTarget.Rows)
             {
                 if (row.IsDataRow &&
-                    ((row.Cells["TargetFlag"].Value).ToString()) == "A")
+                    ((row.Cells["TargetFlag"].Value).ToString()) == "A" &&
+                    row.Cells["TargetDateColumn"].Value is DateTime)
                 {
                     System.DateTime selectedDate = Convert.ToDateTime(row.Cells["TargetDateColumn"].Value);
                     if (selectedDate.ToShortDateString() == systemDate)
