@@ -234,10 +234,11 @@ namespace Neo.forms.orh.project
                     int completed = Convert.ToInt32(Math.Round(dateDif.TotalSeconds / activityDif.TotalSeconds, 2) * 100);
                     int rest;
                     Math.DivRem(completed, 5, out rest);
-                    // This always adds 5 minus the remainder, so 33 becomes 35 and an exact
-                    // multiple also moves up: 40 becomes 45. A drag to the full end gives 100,
-                    // which becomes 105 and is capped below.
-                    completed = completed + (5 - rest);
+                    // A value that is not a multiple of 5 is raised to the next one, so 33
+                    // becomes 35, while an exact multiple such as 40 stays as it is. A value
+                    // above 100 is capped below.
+                    if (rest != 0)
+                        completed = completed + (5 - rest);
                     if (completed > 100)
                         completed = 100;
 
