@@ -161,7 +161,10 @@ namespace Neo.forms.orh.project
 				if (!opened) 
 				{
 					if (parent.MaxTabsOpenedReached())
+					{
+						Program.DecWaitCursor();
 						return;
+					}
 
 					ProjectForm form = new ProjectForm(task);
 
@@ -226,7 +229,10 @@ namespace Neo.forms.orh.project
 				if (!opened) 
 				{
 					if (parent.MaxTabsOpenedReached())
+					{
+						Program.DecWaitCursor();
 						return;
+					}
 
 					// The task form gets the task id and its parent's id, so the loaded task must
 					// have a Parent.
@@ -453,6 +459,7 @@ namespace Neo.forms.orh.project
 		{
 			if (_nodesProjectList.Count == 0)
 			{
+				Program.DecWaitCursor();
 				return;
 			}
 			
@@ -460,6 +467,7 @@ namespace Neo.forms.orh.project
 
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 		
@@ -468,6 +476,7 @@ namespace Neo.forms.orh.project
 			NeoMessage.ShowInfo(Program.AppName,MassivePrivilegesProjectForm_str_NotSelectedItem);
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 
@@ -517,11 +526,13 @@ namespace Neo.forms.orh.project
 			{
 				if (_nodesProjectList.Count == 0) 
 				{
+					Program.DecWaitCursor();
 					return;
 				}
 				NeoMessage.ShowInfo(Program.AppName,MassivePrivilegesProjectForm_str_NotSelectedEmployee);
 				_nodesProjectList.Clear();
 				_nodesEmployeeList.Clear();
+				Program.DecWaitCursor();
 				return;
 			}
 			
@@ -530,6 +541,7 @@ namespace Neo.forms.orh.project
 				NeoMessage.ShowInfo(Program.AppName,MassivePrivilegesProjectForm_str_NotSelectedItem);
 				_nodesProjectList.Clear();
 				_nodesEmployeeList.Clear();
+				Program.DecWaitCursor();
 				return;
 			}
 			
@@ -539,6 +551,7 @@ namespace Neo.forms.orh.project
 		{
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 			
@@ -588,6 +601,7 @@ namespace Neo.forms.orh.project
 		{
 			if (_nodesProjectList.Count == 0)
 			{
+				Program.DecWaitCursor();
 				return;
 			}
 			
@@ -595,6 +609,7 @@ namespace Neo.forms.orh.project
 
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 		
@@ -603,6 +618,7 @@ namespace Neo.forms.orh.project
 			NeoMessage.ShowInfo(Program.AppName,MassivePrivilegesProjectForm_str_NotSelectedItem);
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 
@@ -653,6 +669,7 @@ namespace Neo.forms.orh.project
 		{
 			if (_nodesProjectList.Count == 0)
 			{
+				Program.DecWaitCursor();
 				return;
 			}
 			
@@ -660,6 +677,7 @@ namespace Neo.forms.orh.project
 
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 		
@@ -668,6 +686,7 @@ namespace Neo.forms.orh.project
 			NeoMessage.ShowInfo(Program.AppName,MassivePrivilegesProjectForm_str_NotSelectedItem);
 			_nodesProjectList.Clear();
 			_nodesEmployeeList.Clear();
+			Program.DecWaitCursor();
 			return;
 		}
 
