@@ -433,12 +433,12 @@ namespace Neo.forms.orh.project
                                     {
                                         // The employee leads the task itself or tasks within it. A
                                         // notice is shown, but removal still goes ahead.
-                                        if (pApiTask.Responsible.ID == empID || tasksNextResp.Rows.Count > 0)
+                                        if ((pApiTask.Responsible != null && pApiTask.Responsible.ID == empID) || tasksNextResp.Rows.Count > 0)
                                         { 
                                             String employeeName = pEmp.Name + " " + pEmp.Surname;
                                             String messageResponsibleNexTask = MassivePrivilegesProjectForm_str_EmployeeResponsibleNextTask.Replace("$1",employeeName);
                                             
-                                            if (pApiTask.Responsible.ID == empID)
+                                            if (pApiTask.Responsible != null && pApiTask.Responsible.ID == empID)
                                             { 
                                                 // The task itself is listed first, followed by the
                                                 // tasks it contains.
@@ -514,7 +514,7 @@ namespace Neo.forms.orh.project
                                             // The task itself passes to its nearest ancestor's
                                             // lead only after the tasks it contains have been
                                             // handled, using the same upward walk.
-                                            if (pApiTask.Responsible.ID == empID)
+                                            if (pApiTask.Responsible != null && pApiTask.Responsible.ID == empID)
                                             {
                                                 using (NHSession nhSessionTaskDelRespTaskResp = new NHSession())
                                                 {
