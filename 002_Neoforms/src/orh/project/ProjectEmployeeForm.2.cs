@@ -405,35 +405,6 @@ namespace Neo.forms.orh.project
                     // user-creation step below may run.
                     projectEmpoyeModified = true;
 
-                    // Manage employee photo
-                    if (_employeePhotoModified == true && pictureBox1.Image != null)
-                    {
-                        // The photo bytes are read from the file path the picture box was loaded
-                        // from, not from the image in memory. The picture box therefore needs an
-                        // ImageLocation whenever the photo is marked modified.
-                        FileStream fs = new FileStream(pictureBox1.ImageLocation, FileMode.Open, FileAccess.Read);
-                        BinaryReader br = new BinaryReader(fs);
-                        byte[] photoGraph = br.ReadBytes((Int32)fs.Length);
-                        br.Close();
-                        fs.Close();
-
-                        Orh_Emp_EmployeePhotoDao photoDao = new Orh_Emp_EmployeePhotoDao();
-                        // The photo is keyed by the employee ID. For a new employee the ID is
-                        // still 0 here, because the insert happens further down.
-                        if (photoDao.Exist(_employee.ID))
-                        {
-                            Orh_Emp_EmployeePhoto photo = new Orh_Emp_EmployeePhotoDao().Load(_employee.ID);
-                            photo.Image = photoGraph;
-                            photoDao.Update(photo);
-                        }
-                        else
-                        {
-                            Orh_Emp_EmployeePhoto photo = new Orh_Emp_EmployeePhoto(_employee.ID);
-                            photo.Image = photoGraph;
-                            photoDao.Insert(photo);
-                        }
-                    }
-
                     if (_remarksTabModified)
                     {
                         UpdateRemarks();
@@ -460,6 +431,35 @@ namespace Neo.forms.orh.project
                         // only known after the insert.
                         Tag = "ProjectEmployeeForm-" + _employee.ID;
                         newProjectEmployee = true;
+                    }
+
+                    // Manage employee photo
+                    if (_employeePhotoModified == true && pictureBox1.Image != null)
+                    {
+                        // The photo bytes are read from the file path the picture box was loaded
+                        // from, not from the image in memory. The picture box therefore needs an
+                        // ImageLocation whenever the photo is marked modified.
+                        FileStream fs = new FileStream(pictureBox1.ImageLocation, FileMode.Open, FileAccess.Read);
+                        BinaryReader br = new BinaryReader(fs);
+                        byte[] photoGraph = br.ReadBytes((Int32)fs.Length);
+                        br.Close();
+                        fs.Close();
+
+                        Orh_Emp_EmployeePhotoDao photoDao = new Orh_Emp_EmployeePhotoDao();
+                        // The photo is keyed by the employee ID, which is known here because the
+                        // employee has been saved above.
+                        if (photoDao.Exist(_employee.ID))
+                        {
+                            Orh_Emp_EmployeePhoto photo = new Orh_Emp_EmployeePhotoDao().Load(_employee.ID);
+                            photo.Image = photoGraph;
+                            photoDao.Update(photo);
+                        }
+                        else
+                        {
+                            Orh_Emp_EmployeePhoto photo = new Orh_Emp_EmployeePhoto(_employee.ID);
+                            photo.Image = photoGraph;
+                            photoDao.Insert(photo);
+                        }
                     }
                 }
 
@@ -532,7 +532,7 @@ namespace Neo.forms.orh.project
                                 }
                             }
                             // If email not filled dont create but not make error.
-                            if (!String.IsNullOrEmpty(neoTxtBxEmail.Text.Trim()))
+                            if (!String.IsNullOrEmpty(neoTxtBxEmail.Text.Trim()) && _employee.Status != 'P')
                             {
                                 Gen_User existingUser = null;
 
