@@ -172,8 +172,8 @@ namespace Neo.forms.orh.project
                                 else
                                 {
                                     // The begin date is unchanged, so the stored object is
-                                    // modified in place. Unlike the insert paths,
-                                    // OccupationPercentage is not copied here.
+                                    // modified in place. As in the insert paths,
+                                    // OccupationPercentage is copied too.
                                     if (DBNull.Value.Equals(row.Cells["EndDate"].Value) || string.IsNullOrEmpty(row.Cells["EndDate"].Value.ToString()))
                                         dbObject.EndDate = null;
                                     else
@@ -185,6 +185,10 @@ namespace Neo.forms.orh.project
                                         dbObject.IsTemporary = null;
                                     else
                                         dbObject.IsTemporary = Convert.ToBoolean(row.Cells["IsTemporary"].Value);
+
+                                    double currentPercentage = 0;
+                                    double.TryParse(row.Cells["JobOccupationPercentage"].Value.ToString(), out currentPercentage);
+                                    dbObject.OccupationPercentage = currentPercentage;
 
                                     dbObject.LastUpdate = DateTime.Now;
 
