@@ -589,7 +589,12 @@ namespace Neo.forms.orh.project
                 // Selection is cleared under the flag so that LocateEmployeeInTree leaves only the
                 // found employee selected.
                 _changingNodes = true;
+                List<UltraTreeNode> toDeselect = new List<UltraTreeNode>();
                 foreach (UltraTreeNode node in nodes)
+                {
+                    toDeselect.Add(node);
+                }
+                foreach (UltraTreeNode node in toDeselect)
                 {
                     node.Selected = false;
                 }
