@@ -629,7 +629,7 @@ namespace Neo.forms.orh.project
                 foreach (UltraGridRow row in selectedRows)
                 {
                     indicatorToClient = null;
-                    if (Convert.ToChar(row.Cells["IndicatorTypeColumn"].Value) == 'E')
+                    if (Convert.ToString(row.Cells["IndicatorTypeColumn"].Value) == "E")
                     {
                         foreach (Prj_ActionPlanIndicator indicatorGoodByProject in indicatorsGoodByProject)
                         {
@@ -644,7 +644,7 @@ namespace Neo.forms.orh.project
                     }
                     else
                     {
-                        if (Convert.ToChar(row.Cells["IndicatorTypeColumn"].Value) == 'I')
+                        if (Convert.ToString(row.Cells["IndicatorTypeColumn"].Value) == "I")
                         {
                             foreach (Prj_ActionPlanIndicator existentInd in existentIndicator)
                             {
