@@ -404,14 +404,13 @@ namespace Neo.forms.orh.project
                   && !String.IsNullOrEmpty(e.Row.Cells["IsFixedColumn"].Value.ToString())
                   && Convert.ToBoolean(e.Row.Cells["IsFixedColumn"].Value))
             {
-                // The style and activation are set for the whole column, not just this row, so one
-                // fixed row affects how the column is shown in every row.
-                this.neoUltraGridOtherIndicators.SetColumnsStyle(new String[] { "IndicatorTrendColumn" }, ColumnStyle.Edit);
-                this.neoUltraGridOtherIndicators.SetColumnsStyle(new String[] { "ReferenceIndicatorNameColumn" }, ColumnStyle.Edit);
+                // The style and activation are set on this row's cells only, so other rows keep
+                // the column's settings.
+                e.Row.Cells["IndicatorTrendColumn"].Style = ColumnStyle.Edit;
+                e.Row.Cells["ReferenceIndicatorNameColumn"].Style = ColumnStyle.Edit;
 
-                this.neoUltraGridOtherIndicators.SetColumnsActivation(new String[] {"IndicatorTrendColumn",
-                  "ReferenceIndicatorNameColumn"},
-                  Activation.Disabled, true);
+                e.Row.Cells["IndicatorTrendColumn"].Activation = Activation.Disabled;
+                e.Row.Cells["ReferenceIndicatorNameColumn"].Activation = Activation.Disabled;
             }
         }
 
