@@ -205,9 +205,10 @@ namespace Neo.forms.orh.project
 			// disabled. A null or empty IsFixed counts as not fixed.
 			if (!e.Row.Cells["IsFixedColumn"].Value.Equals(DBNull.Value) && !string.IsNullOrEmpty(e.Row.Cells["IsFixedColumn"].Value.ToString()) && Convert.ToBoolean(e.Row.Cells["IsFixedColumn"].Value))
 			{
-				neoUltraGridOthersIndicatorClient.SetColumnsStyle(new string[] { "IndicatorTrendColumn" }, ColumnStyle.Edit);
-				neoUltraGridOthersIndicatorClient.SetColumnsStyle(new string[] { "ReferenceIndicatorNameColumn" }, ColumnStyle.Edit);
-				neoUltraGridOthersIndicatorClient.SetColumnsActivation(new string[] { "IndicatorTrendColumn", "ReferenceIndicatorNameColumn" }, Activation.Disabled, true);
+				e.Row.Cells["IndicatorTrendColumn"].Style = ColumnStyle.Edit;
+				e.Row.Cells["ReferenceIndicatorNameColumn"].Style = ColumnStyle.Edit;
+				e.Row.Cells["IndicatorTrendColumn"].Activation = Activation.Disabled;
+				e.Row.Cells["ReferenceIndicatorNameColumn"].Activation = Activation.Disabled;
 			}
 		}
 
