@@ -69,6 +69,7 @@ namespace Neo.forms.orh.project {
 						if (!result) {
 							NeoUtils.NeoMessage.ShowInfo(Program.AppName, ProjectForm_msg_NewCodeReallyExist.Replace("$1", _checkedCode));
 							neoTextBoxCode.Text = _checkedCode;
+							Program.DecWaitCursor();
 							return;
 						}
 					}
@@ -79,6 +80,7 @@ namespace Neo.forms.orh.project {
 
 						if (area == null) {
 							NeoUtils.NeoMessage.ShowWarning(Program.AppName, ProjectForm_msg_ErrorLoadData);
+							Program.DecWaitCursor();
 							return;
 						}
 					}
