@@ -82,11 +82,19 @@ namespace Neo.forms.orh.project
 
                 }
                 else
+                {
                     if (this.neoDatePickerInfragisticsStarDate.Value != null && this.neoDatePickerInfragisticsStarDate.Value.ToString() != ""
                         && this.neoDatePickerInfragisticsEndDate.Value != null && this.neoDatePickerInfragisticsEndDate.Value.ToString() != ""
                         && Convert.ToDateTime(this.neoDatePickerInfragisticsStarDate.Value) > Convert.ToDateTime(this.neoDatePickerInfragisticsEndDate.Value)
                     )
                     this.neoDatePickerInfragisticsEndDate.Value = this.neoDatePickerInfragisticsStarDate.Value;
+
+                    if (this.neoDateStartPickerInfragisticsStartDateReal.Value != null && this.neoDateStartPickerInfragisticsStartDateReal.Value.ToString() != ""
+                    && this.neoDateEndPickerInfragisticsEndDateReal.Value != null && this.neoDateEndPickerInfragisticsEndDateReal.Value.ToString() != ""
+                    && Convert.ToDateTime(this.neoDateStartPickerInfragisticsStartDateReal.Value) > Convert.ToDateTime(this.neoDateEndPickerInfragisticsEndDateReal.Value)
+                    )
+                        this.neoDateEndPickerInfragisticsEndDateReal.Value = this.neoDateStartPickerInfragisticsStartDateReal.Value;
+                }
 
                 // The guard is cleared once all programmatic picker writes in this handler are
                 // done.
@@ -501,7 +509,7 @@ namespace Neo.forms.orh.project
                         }
                         // A progress date may not lie in the future. A later value is replaced
                         // with the current time.
-                        if (Convert.ToDateTime(e.Cell.Row.Cells["Date"].Value) > DateTime.Now)
+                        if (DateTime.TryParse(Convert.ToString(e.Cell.Row.Cells["Date"].Value), out DateTime dtCell) && dtCell > DateTime.Now)
                         {
                             e.Cell.Row.Cells["Date"].Value = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
                         }
@@ -642,8 +650,7 @@ namespace Neo.forms.orh.project
             int indexDate = -1;
             foreach (UltraGridRow xRow in this.neoUltraGridMonitoring.Rows)
             {
-                DateTime dtAux2 = Convert.ToDateTime(xRow.Cells["Date"].Value);
-                if (dtAux2 >= dtAux)
+                if (DateTime.TryParse(Convert.ToString(xRow.Cells["Date"].Value), out DateTime dtAux2) && dtAux2 >= dtAux)
                 {
                     dtAux = dtAux2;
                     indexDate = xRow.Index;
@@ -708,7 +715,9 @@ namespace Neo.forms.orh.project
                         case "U":
                             pItemProgress = new Prj_ActionPlanItemProgressDao().Load(Convert.ToInt32(row.Cells["ID"].Value));
                             pItemProgress.Progress = Convert.ToInt32(row.Cells["Progress"].Value);
-                            pItemProgress.Date = Convert.ToDateTime(row.Cells["Date"].Value);
+                            // An empty date cell keeps the stored date.
+                            if (DateTime.TryParse(Convert.ToString(row.Cells["Date"].Value), out DateTime dtRow))
+                                pItemProgress.Date = dtRow;
 
                             if (indexDate == row.Index)
                             {
