@@ -222,8 +222,11 @@ namespace Neo.forms.orh.project
                     string cad = row["Tasks"].ToString();
                     // The first character of Tasks is always dropped before splitting, so a value
                     // such as ",T1,T2" gives "T1,T2" and then two task names. An empty Tasks value
-                    // would make this Substring call throw.
-                    cad = cad.Substring(1, cad.Length - 1);
+                    // is left as it is.
+                    if (cad.Length > 0)
+                    {
+                        cad = cad.Substring(1, cad.Length - 1);
+                    }
                     _listTask = "";
                     string[] split = cad.Split(new Char[] { ',' });
 
