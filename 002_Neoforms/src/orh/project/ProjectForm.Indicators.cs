@@ -312,11 +312,11 @@ namespace Neo.forms.orh.project
                                 }
                                 else
                                 {
-                                    // Duplicate names are checked against the other-indicators
-                                    // grid; the row index test skips the row being edited. The
+                                    // Duplicate names are checked against the indicators grid;
+                                    // the row index test skips the row being edited. The
                                     // loop does not stop at the first match, so the message can
                                     // show more than once.
-                                    foreach (UltraGridRow row in this.neoUltraGridOtherIndicators.Rows)
+                                    foreach (UltraGridRow row in this.neoUltraGridIndicators.Rows)
                                     {
                                         if (row.Cells != null)
                                         {
@@ -351,7 +351,7 @@ namespace Neo.forms.orh.project
                             }
                             else
                             {
-                                foreach (UltraGridRow row in this.neoUltraGridOtherIndicators.Rows)
+                                foreach (UltraGridRow row in this.neoUltraGridIndicators.Rows)
                                 {
                                     if (row.Cells != null)
                                     {
