@@ -221,10 +221,9 @@ namespace Neo.forms.orh.project
                         //Añadir participantes
                         foreach (UltraGridRow row in neoUltraGridParticipants.Rows)
                         {
-                            // The Flag cell value is compared with == as an object, so this is a
-                            // reference comparison against the literal and not a string
-                            // comparison.
-                            if ((row.Cells["Flag"].Value == "A") || (row.Cells["Flag"].Value == "X"))
+                            // The Flag cell value is converted to a string, so this is a
+                            // string comparison against the literal.
+                            if ((Convert.ToString(row.Cells["Flag"].Value) == "A") || (Convert.ToString(row.Cells["Flag"].Value) == "X"))
                             {
                                 isExist1 = true;
                                 break;
