@@ -1079,6 +1079,7 @@ namespace Neo.forms.orh.project
                     catch (Exception ex)
                     {
                         Log.Write("TaskForm.UpdateResourcesInfo " + ex.ToString(), 2);
+                        NeoMessage.ShowError(Program.AppName, TaskForm_str_strError);
                         hasError = true;
                     }
                     // Presumably resets the modified state of the tab shown now, after the
@@ -1129,9 +1130,12 @@ namespace Neo.forms.orh.project
             this.Text = title;
             
             // After the first save the form is tied to the new ID, so the next save updates
-            // instead of inserting. If the insert failed, item.ID may be 0.
-            this._taskID = new int?(item.ID);
-            this.Tag = "TaskForm-" + this._taskID;
+            // instead of inserting. If the insert failed, item.ID is 0 and the form stays unbound.
+            if (item.ID != 0)
+            {
+                this._taskID = new int?(item.ID);
+                this.Tag = "TaskForm-" + this._taskID;
+            }
             
             // Reloading rebuilds the grids from the database, which discards flags that were left
             // unsaved.
@@ -1163,7 +1167,7 @@ namespace Neo.forms.orh.project
                             pStruct.CreateGanttDiagram(item2.ID);
                         }
                     }
-                    else if (form1.Tag.ToString() == ("Edit-" + item2.ID))
+                    else if ((item2 != null) && (form1.Tag.ToString() == ("Edit-" + item2.ID)))
                     {
                         using (new NHSession())
                         {
