@@ -373,9 +373,8 @@ namespace Neo.forms.orh.project
                 grdRow.Cells["Employee"].Activation = Activation.Disabled;
                 grdRow.Cells["Date"].Activation = Activation.Disabled;
 
-                // Program.User.Employee is read without the null check the save methods use, so a
-                // user with no Employee fails here.
-                grdRow.Cells["Employee"].Value = Program.User.Employee.Surname + ", " +
+                // As in the save methods, a user with no Employee is shown by login.
+                grdRow.Cells["Employee"].Value = Program.User.Employee == null ? Program.User.User.Login : Program.User.Employee.Surname + ", " +
                                   Program.User.Employee.Name;
                 grdRow.Cells["Progress"].Value = ultraProgressBar1.Value;
                 grdRow.Cells["Info"].Value = "";
