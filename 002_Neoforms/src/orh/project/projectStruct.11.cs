@@ -691,8 +691,7 @@ namespace Neo.forms.orh.project
                             neoUltraExplorerProject1.TabActionsVisible = false;
                             // For 'A' nodes, only 'E', 'H' and 'X' enable adding projects and
                             // areas. Under 'H', delete stays disabled from the reset. Any other
-                            // letter leaves delete disabled, and btn_Add_Project and btnAddArea
-                            // keep their previous values.
+                            // letter disables delete, btn_Add_Project and btnAddArea.
                             switch (type[0])
                             {
                                 case 'E':
@@ -730,6 +729,8 @@ namespace Neo.forms.orh.project
                                     break;
                                 default:
                                     ultraToolbarsManager1.Tools["btnDelete"].SharedProps.Enabled = false;
+                                    ultraToolbarsManager1.Tools["btn_Add_Project"].SharedProps.Enabled = false;
+                                    ultraToolbarsManager1.Tools["btnAddArea"].SharedProps.Enabled = false;
                                     break;
                             }
                             // Duplicating is never offered for area-level nodes of kind 'R' or
