@@ -118,7 +118,7 @@ namespace Neo.forms.orh.project
            
             body_report = body_report.Replace("$GENERALINFO$", this.projectStruct_report_GeneralInfo);
             body_report = body_report.Replace("$LABEL_ACRONIMO$", this.projectStruct_report_Acronimo);
-            body_report = body_report.Replace("$LABEL_ACRONIMO_VALUE$", WebUtility.HtmlEncode(edited.Name).Replace(Environment.NewLine, "<br>"));
+            body_report = body_report.Replace("$LABEL_ACRONIMO_VALUE$", edited.Name != null ? WebUtility.HtmlEncode(edited.Name).Replace(Environment.NewLine, "<br>") : "");
             body_report = body_report.Replace("$LABEL_UNITY$", this.projectStruct_report_Unity);
             // An unset centre, or one whose item cannot be found, leaves the unit value blank. The
             // feature fields below show the not-filled text in the same case.
