@@ -275,6 +275,9 @@ namespace Neo.forms.orh.project
                 }
             }
 
+            if (someItem == null)
+                return;
+
             // The MDI parent is where open editors for items in this project are looked up.
             MDIMain parent = ((MDIMain)this.ParentForm);
 
