@@ -935,8 +935,8 @@ namespace Neo.forms.orh.project
                     switch(_nextState)
                     {
                         case 'V':
-                        // Stays false unless ClosedTaskNotFinished runs and reports success. The
-                        // check after the state change relies on this.
+                        // Set by ClosedTaskNotFinished, or true when no unfinished tasks need
+                        // closing. The check after the state change relies on this.
                         bool bIsClosedOk = false;
                         
                             strQuestion = strQuestion.Replace("$1", Convert.ToString(_Projectaux.Code));
@@ -988,6 +988,7 @@ namespace Neo.forms.orh.project
                                 }
                                 else 
                                 {
+                                    bIsClosedOk = !bTaskFound;
                                     if (bTaskFound)
                                     {
                                         // As in the other branch, declining returns before
@@ -1013,8 +1014,7 @@ namespace Neo.forms.orh.project
 				                // A move into 'V' counts as done only if both the state change and
 				                // the task closing report success. If the project already has an
 				                // ActualEnd and no unfinished tasks, ClosedTaskNotFinished is
-				                // never called and bIsClosedOk stays false. That path ends in the
-				                // move-error message even when _ok is true.
+				                // never called and bIsClosedOk is set to true.
 				                if (bIsClosedOk)
                                 {
                                     // Enviamos un mail
@@ -1148,6 +1148,13 @@ namespace Neo.forms.orh.project
                                 }
                             
                                 if (_ok){
+                                    // Enviamos un mail
+                                    if (bSendMail){
+                                        using (new IntegraDBAccess.Core.NHSession())
+                                        {
+                                            new Prj_ActionPlanItemDao().SendMailChangeNextState(Convert.ToChar(_nextState),_Projectaux,Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                        }
+                                    }
 				                    // The destination is the second child of the root, chosen by
 				                    // position, the same group used for moves into 'R'.
 				                    uParentNode = uNodeSelected.RootNode.Nodes[1];
