@@ -129,7 +129,7 @@ namespace Neo.forms.orh.project
                         {
                             using (IntegraDBAccess.Core.NHSession sesion = new IntegraDBAccess.Core.NHSession())
                             {
-                                new Prj_ActionPlanItemDao().SendMailChangeNextState('X', projectAux2, Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                new Prj_ActionPlanItemDao().SendMailChangeNextState('X', projectAux2, Program.User.Employee != null ? Program.User.Employee.Name + " " + Program.User.Employee.Surname : Program.User.User.Login);
                             };
                         }
 
@@ -191,9 +191,10 @@ namespace Neo.forms.orh.project
 
                             estadoAntTmp.ID.ActionPlanItem = projectAux2;
                             estadoAntTmp.Remarks = "";
-                            // Stored as "Surname,Name", with no space after the comma. The task
+                            // Stored as "Surname,Name", with no space after the comma, or as the
+                            // login name when the user has no linked employee. The task
                             // path stores the name with a space.
-                            estadoAntTmp.Employee = Program.User.Employee.Surname + "," + Program.User.Employee.Name;
+                            estadoAntTmp.Employee = Program.User.Employee != null ? Program.User.Employee.Surname + "," + Program.User.Employee.Name : Program.User.User.Login;
                         using (IntegraDBAccess.Core.NHSession sesion = new IntegraDBAccess.Core.NHSession())
                         {
                             // The item and its history row are written in the same session, after
@@ -292,7 +293,9 @@ namespace Neo.forms.orh.project
                                 using (IntegraDBAccess.Core.NHSession sesion = new IntegraDBAccess.Core.NHSession())
                                 {
                                     //ENVIAR MAIL!!!!!!!!!
-                                    MailSend.SendMailTaskCanceled(MailSend.GetEmployeeMail(_Projectaux.Responsible.ID), _Projectaux, "", Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                    string sender = Program.User.Employee != null ? Program.User.Employee.Name + " " + Program.User.Employee.Surname : Program.User.User.Login;
+                                    if (_Projectaux.Responsible != null)
+                                        MailSend.SendMailTaskCanceled(MailSend.GetEmployeeMail(_Projectaux.Responsible.ID), _Projectaux, "", sender);
 
                                     // Descendants are read after the state update, in the same
                                     // session that sends the mails.
@@ -300,7 +303,8 @@ namespace Neo.forms.orh.project
 
                                     foreach (Prj_ActionPlanItem paip in _listTaskSendMail)
                                     {
-                                        MailSend.SendMailTaskCanceled(MailSend.GetEmployeeMail(paip.Responsible.ID), paip, "", Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                        if (paip.Responsible != null)
+                                            MailSend.SendMailTaskCanceled(MailSend.GetEmployeeMail(paip.Responsible.ID), paip, "", sender);
                                     }
                                 }; 
                             }
@@ -572,7 +576,7 @@ namespace Neo.forms.orh.project
         int codeSiguiente;
         // Numbering continues after the last code segment. For example, a last child "1.2.3" makes
         // the next tasks 4, 5 and so on.
-        if (partesCode.Length > 1)
+        if (UltraParentnode != TaskParentNode && partesCode.Length > 1)
             codeSiguiente = Convert.ToInt32(partesCode[partesCode.Length - 1]) + 1;
         else
             codeSiguiente = 1;
@@ -691,7 +695,10 @@ namespace Neo.forms.orh.project
 
                             //Realizamos el control del numero de Tabs que se pueden tener abiertos
                             if (tmpM.MaxTabsOpenedReached())
+                            {
+                                Program.DecWaitCursor();
                                 return;
+                            }
 
                             ProjectForm projectForm = new ProjectForm(projectAux);
                             projectForm.MdiParent = ParentForm;
@@ -745,7 +752,10 @@ namespace Neo.forms.orh.project
                         if (!open)
                         {
                             if (MainMDI.MaxTabsOpenedReached())
+                            {
+                                Program.DecWaitCursor();
                                 return;
+                            }
 
                             //Creamos el formulario como hijo
                             TaskForm newTask = new TaskForm(ID, projectID, null);
@@ -766,7 +776,10 @@ namespace Neo.forms.orh.project
 
                         //Controlamos que los tabs no superen el numero máximo.
                         if (mainMDI.MaxTabsOpenedReached())
+                        {
+                            Program.DecWaitCursor();
                             return;
+                        }
 
                         // Areas open in a modal dialog rather than as a tab, although the tab
                         // limit is still checked first.
