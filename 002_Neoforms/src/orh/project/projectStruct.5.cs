@@ -234,15 +234,15 @@ namespace Neo.forms.orh.project
                             {
                                 // Mail goes to the task's responsible person and then to the
                                 // responsible person of every descendant, one message each. This
-                                // assumes every task has a Responsible, and that the user has an
-                                // Employee for the sender name.
-                                MailSend.SendMailTaskActivated(MailSend.GetEmployeeMail(_Projectaux.Responsible.ID), _Projectaux, "", Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                // assumes every task has a Responsible. A user with no linked
+                                // employee is named by login.
+                                MailSend.SendMailTaskActivated(MailSend.GetEmployeeMail(_Projectaux.Responsible.ID), _Projectaux, "", Program.User.Employee != null ? Program.User.Employee.Name + " " + Program.User.Employee.Surname : Program.User.User.Login);
 
                                 _listTaskSendMail = new Prj_ActionPlanItemDao().ListTasksByProyectAllDescendants(_Projectaux.ID, false);
 
                                 foreach (Prj_ActionPlanItem task in _listTaskSendMail)
                                 {
-                                    MailSend.SendMailTaskActivated(MailSend.GetEmployeeMail(task.Responsible.ID), task, "", Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+                                    MailSend.SendMailTaskActivated(MailSend.GetEmployeeMail(task.Responsible.ID), task, "", Program.User.Employee != null ? Program.User.Employee.Name + " " + Program.User.Employee.Surname : Program.User.User.Login);
                                 }
                             }
                         }
@@ -327,8 +327,9 @@ namespace Neo.forms.orh.project
                     if (nodeSel.Nodes.Count != 0) //has descendants
                     {
                         NeoMessage.Show(4, Program.AppName, "", messageConfirmation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                        // This return, and the ones after the No answers below, do not decrement
-                        // the wait cursor. That holds in the 'A' and 'Y' cases too.
+                        // This return, and the ones after the No answers below, decrement the
+                        // wait cursor first. That holds in the 'A' and 'Y' cases too.
+                        Program.DecWaitCursor();
                         return;
                     }
                     using (NHSession session = new NHSession())
@@ -352,6 +353,7 @@ namespace Neo.forms.orh.project
                     }
                     if (NeoMessage.Show(2, Program.AppName, "", messageConfirmation, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                     {
+                        Program.DecWaitCursor();
                         return;
                     }
 
@@ -361,6 +363,7 @@ namespace Neo.forms.orh.project
                     {
                         if (NeoMessage.Show(3, Program.AppName, "", questionTaskWithEffort, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)//show message that you sure??!
                         {
+                            Program.DecWaitCursor();
                             return;
                         }
                     }
@@ -455,12 +458,14 @@ namespace Neo.forms.orh.project
                     if (nodeSel.Nodes.Count != 0) //has descendants
                     {
                         NeoMessage.Show(4, Program.AppName, "", messageConfirmation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        Program.DecWaitCursor();
                         return;
                     }
                     messageConfirmation = projectStruct_str_strAreaToDelete;
                     messageConfirmation = messageConfirmation.Replace("$1", Convert.ToString(_Areaux.Name));
                     if (NeoMessage.Show(2, Program.AppName, "", messageConfirmation, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                     {
+                        Program.DecWaitCursor();
                         return;
                     }
                     Program.SetProgressBarValue(0.2);
@@ -515,6 +520,7 @@ namespace Neo.forms.orh.project
 
                     if (NeoMessage.Show(2, Program.AppName, "", messageConfirmation, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                     {
+                        Program.DecWaitCursor();
                         return;
                     }
 
@@ -522,6 +528,7 @@ namespace Neo.forms.orh.project
                     {
                         if (NeoMessage.Show(3, Program.AppName, "", question, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) != DialogResult.Yes)//show message that you sure??!
                         {
+                            Program.DecWaitCursor();
                             return;
                         }
                     }
