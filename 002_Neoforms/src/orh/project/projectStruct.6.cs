@@ -387,9 +387,9 @@ namespace Neo.forms.orh.project
         private void neoUltraExplorer1_listSelectChanged(object sender, AfterSelectChangeEventArgs e)
         {
             _SelectedItembyClick = true;
-            // The first selected row is read before the count check, so an empty grid selection
-            // throws here.
-            UltraGridRow selectedRow = ((UltraGrid)sender).Selected.Rows[0];
+            // The first selected row is read only when there is one; an empty grid selection
+            // leaves it null.
+            UltraGridRow selectedRow = ((UltraGrid)sender).Selected.Rows.Count > 0 ? ((UltraGrid)sender).Selected.Rows[0] : null;
             if ((((UltraGrid)sender).Selected.Rows.Count == 1) && (selectedRow.Cells != null))
             {
                 string item = selectedRow.Cells["ProyID"].Text;
