@@ -590,7 +590,7 @@ namespace Neo.forms.orh.project
 								    if (_sendMail)
 								    {
 								    	using (new IntegraDBAccess.Core.NHSession()) {
-								    		new integradbaccess.DataAccess.Prj_ActionPlanItemDao().SendMailChangeNextState(Convert.ToChar(_previousState), _Projectaux, Program.User.Employee.Name + " " + Program.User.Employee.Surname);
+								    		new integradbaccess.DataAccess.Prj_ActionPlanItemDao().SendMailChangePreviousState(Convert.ToChar(_previousState), _Projectaux, Program.User.Employee.Name + " " + Program.User.Employee.Surname);
 								    	}
 								    }
 									_nodeActual.Tag = _Projectaux.ID + "|" +  'P';
