@@ -423,6 +423,8 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
             // Handlers are attached only after every Initialize step has filled the controls, so
             // loading the stored values does not mark the form dirty.
             this.tbNotes.TextChanged += tbNotes_TextChanged;
+            this.datePickerFrom.ValueChanged += datePicker_ValueChanged;
+            this.datePickerTo.ValueChanged += datePicker_ValueChanged;
             this.datePickerDeadline.ValueChanged += datePicker_ValueChanged;
             this.cmbStatus.SelectedValueChanged += cmbStatus_SelectedValueChanged;
         }
