@@ -281,7 +281,9 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         private void PeriodsTree_nodeDoubleClick(object sender, NodeEventArgs e)
         {
             RootInfo r = (RootInfo)e.TreeNode.Tag;
-            this.EditPeriod(r.PeriodID, e.TreeNode.Text);
+            if (r.IsPeriod) {
+                this.EditPeriod(r.PeriodID, e.TreeNode.Text);
+            }
         }
 
         //Display info in tree view
@@ -679,6 +681,10 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         //Delete current item selected from the datagrid
         private void DeleteCurrentItem()
         {
+            if (this.PeriodsGrid.Grid.Selected.Rows.Count == 0) {
+                return;
+            }
+
             using (new NHSession()) {
                 // Acts on the first selected grid row. The Delete button is shown only when a
                 // historic period node is selected in the tree.
@@ -776,6 +782,9 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         private void neoUltraExplorer1_listSelectChanged(object sender, AfterSelectChangeEventArgs e)
         {
             //Get selected grid row, row info and selected node
+            if (this.PeriodsGrid.Grid.Selected.Rows.Count == 0) {
+                return;
+            }
             this.suspendPeriodsGridRefresh = true;
             integradbaccess.Domain.Orh_Rec_FlexRetPeriod period = this.PeriodsGrid.Grid.Selected.Rows[0].Cells[_columnOriginal].Value as integradbaccess.Domain.Orh_Rec_FlexRetPeriod;
 
