@@ -241,10 +241,10 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         /// </summary>
         private void neoUltraExplorer1_treeNodesSelected(object sender, Infragistics.Win.UltraWinTree.SelectEventArgs e)
         {
-            Infragistics.Win.UltraWinTree.UltraTreeNode selectedNode = this.ProductsTree.SelectedNodes[0];
-            NeoTreeGenerator.ProductNodeInfo info = (NeoTreeGenerator.ProductNodeInfo)selectedNode.Tag;
             if (this.ProductsTree.SelectedNodes.Count == 1)
             {
+                Infragistics.Win.UltraWinTree.UltraTreeNode selectedNode = this.ProductsTree.SelectedNodes[0];
+                NeoTreeGenerator.ProductNodeInfo info = (NeoTreeGenerator.ProductNodeInfo)selectedNode.Tag;
                 // During LocateProductInTree the grid already holds the list the user is browsing,
                 // so it is not reloaded.
                 if (!this._searchingNode)
@@ -273,7 +273,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
             if (ProductsTree.SelectedNodes.Count > 0)
             {
                 // Group-by rows have no product ID cell, so they are skipped.
-                if (e.Type.FullName != "Infragistics.Win.UltraWinGrid.UltraGridGroupByRow")
+                if (e.Type.FullName != "Infragistics.Win.UltraWinGrid.UltraGridGroupByRow" && ProductsGrid.GetSelectedRows().Count > 0)
                 {
                     // Start comprobation if selected row in the grid != selected product in the tree
                     if (((NeoTreeGenerator.ProductNodeInfo)ProductsTree.SelectedNodes[0].Tag).ProductID != Convert.ToInt32(ProductsGrid.GetSelectedRows()[0].Cells[_columnProductID].Value))
