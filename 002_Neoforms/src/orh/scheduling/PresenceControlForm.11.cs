@@ -512,16 +512,22 @@ namespace Neo.forms.orh.scheduling
                         R_Hol_WorkingCalendar_WorkCenter myWorkCenterCalendarRelation;
                         (new R_Hol_WorkingCalendar_WorkCenterDao()).TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(
                             employeeReality.WorkingCalendar, out myWorkCenterCalendarRelation);
-                        // Uses the relation returned through the out parameter. The Try call's
-                        // result is not checked.
-                        myNewRow["AbsenceColumn"] = myWorkCenterCalendarRelation.WorkCenter.Name;
+                        // Uses the relation returned through the out parameter, when one was
+                        // found.
+                        if (myWorkCenterCalendarRelation != null)
+                        {
+                            myNewRow["AbsenceColumn"] = myWorkCenterCalendarRelation.WorkCenter.Name;
+                        }
                     }
                     else if (employeeReality.WorkingCalendar.ID != _workingCalendar.ID)
                     {
                         R_Hol_WorkingCalendar_WorkCenter myWorkCenterCalendarRelation;
                         (new R_Hol_WorkingCalendar_WorkCenterDao()).TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(
                             employeeReality.WorkingCalendar, out myWorkCenterCalendarRelation);
-                        myNewRow["AbsenceColumn"] = myWorkCenterCalendarRelation.WorkCenter.Name;
+                        if (myWorkCenterCalendarRelation != null)
+                        {
+                            myNewRow["AbsenceColumn"] = myWorkCenterCalendarRelation.WorkCenter.Name;
+                        }
                     }
 
                     // Only the codes 'C', 'E' and 'V' map to a status text. Any other code leaves
