@@ -464,12 +464,14 @@ namespace Neo.forms.orh.scheduling
                     if (_workingCalendar == null)
                     {
                         new R_Hol_WorkingCalendar_WorkCenterDao().TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(scheduleRequest.WorkingCalendar, out r_Hol_WorkingCalendar_WorkCenter);
-                        dataRow["AbsenceColumn"     ] = r_Hol_WorkingCalendar_WorkCenter.WorkCenter.Name;
+                        if (r_Hol_WorkingCalendar_WorkCenter != null)
+                            dataRow["AbsenceColumn"     ] = r_Hol_WorkingCalendar_WorkCenter.WorkCenter.Name;
                     }
                     else if (scheduleRequest.WorkingCalendar.ID != _workingCalendar.ID)
                     {
                         new R_Hol_WorkingCalendar_WorkCenterDao().TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(scheduleRequest.WorkingCalendar, out r_Hol_WorkingCalendar_WorkCenter);
-                        dataRow["AbsenceColumn"     ] = r_Hol_WorkingCalendar_WorkCenter.WorkCenter.Name;
+                        if (r_Hol_WorkingCalendar_WorkCenter != null)
+                            dataRow["AbsenceColumn"     ] = r_Hol_WorkingCalendar_WorkCenter.WorkCenter.Name;
                     }
 
 					CultureInfo culture = CultureInfo.CurrentCulture;
