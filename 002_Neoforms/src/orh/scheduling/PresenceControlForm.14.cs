@@ -732,8 +732,8 @@ namespace Neo.forms.orh.scheduling
 
 			// The offset maps hour numbers to grid column positions. It must change if columns are
 			// added or removed before 0h.
-			_first_column = _minHour + 10;
-			_last_column = _maxHour + 10;
+			_first_column = _minHour + 11;
+			_last_column = _maxHour + 11;
 
 			return scheduleTable;
 		}
