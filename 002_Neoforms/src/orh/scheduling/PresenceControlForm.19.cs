@@ -250,10 +250,9 @@ namespace Neo.forms.orh.scheduling
 
                     int currentMonthNumber = System.Convert.ToInt32(oResource["MonthNumber"].ToString());
                     DateTime currentMonth = new DateTime();
-                    // The month is always placed in the current year, whatever year begin and end
-                    // fall in, so the same month number from different years produces equal
-                    // MonthColumn values.
-                    currentMonth = new DateTime(DateTime.Now.Year, currentMonthNumber, 1);
+                    // The year is taken from begin, moving to the next year for months before
+                    // begin's month, so the period is taken to span at most twelve months.
+                    currentMonth = new DateTime(currentMonthNumber >= begin.Month ? begin.Year : begin.Year + 1, currentMonthNumber, 1);
 
                     newRow["WorkCenterIDColumn"] = oResource["WorkCenterID"];
                     newRow["WorkCenterNameColumn"] = oResource["WorkCenterName"];
@@ -383,22 +382,20 @@ namespace Neo.forms.orh.scheduling
             {
                 foreach (DataRow oResource in workingPlanning.Rows)
                 {
-                    // When the payment summary gave no rows, returnTable is still empty here, so
-                    // no planning row is ever added and the table comes back empty.
-                    if (returnTable.Rows.Count > 0)
+                    // When the payment summary gave no rows, returnTable is still empty here and
+                    // each planning row is added as a new row.
+                    if (returnTable != null)
                     {
                         int countRows = 0;
                         bool encontrado = false;
-                        DateTime currentMonth = new DateTime();
+                        int currentMonthNumber = Convert.ToInt32(oResource["MonthNumber"].ToString());
+
+                        // This must build the month the same way as the first loop, because
+                        // the match below compares MonthColumn as text against this value.
+                        DateTime currentMonth = new DateTime(currentMonthNumber >= begin.Month ? begin.Year : begin.Year + 1, currentMonthNumber, 1);
 
                         foreach (DataRow r in returnTable.Rows)
                         {
-                            int currentMonthNumber = Convert.ToInt32(oResource["MonthNumber"].ToString());
-
-                            // This must build the month the same way as the first loop, because
-                            // the match below compares MonthColumn as text against this value.
-                            currentMonth = new DateTime(DateTime.Now.Year, currentMonthNumber, 1);
-
                             // Rows match on employee and month only, not work centre, so the first
                             // row found for that employee and month receives every centre's
                             // planning for it.
@@ -483,7 +480,7 @@ namespace Neo.forms.orh.scheduling
                             returnTable.Rows.Add(newRow);
 
 
-                    }//  if (returnTable.Rows.Count > 0)
+                    }//  if (returnTable != null)
 
                 }//foreach (DataRow oResource in workingPlanning.Rows)
 
