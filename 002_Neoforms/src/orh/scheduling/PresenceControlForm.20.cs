@@ -268,7 +268,7 @@ namespace Neo.forms.orh.scheduling
 							{
 								foreach (DataRow foundR in foundTable.Rows)
 								{
-									int currentIndex = SearchInTable(Tabla, empID, date);
+									int currentIndex = Tabla.Rows.IndexOf(Tabla.Select(filter)[0]);
 									if (Type == 1) //ausencia
 									{
 										if (beginDate.ToShortTimeString() == beginTimeFromHours.ToShortTimeString() && endDate.ToShortTimeString() == beginTimeFromHours.ToShortTimeString())
