@@ -340,10 +340,10 @@ namespace Neo.forms.orh.scheduling
                     case 7:
                         DateTime date = Convert.ToDateTime(e.Row.Cells["MonthColumn"].Value);
 
-                        // Only the month number is compared, not the year. For example, a row for
-                        // March of any year counts as the current month while today is in March.
+                        // The month and the year are both compared, so only a row for the current
+                        // month of the current year counts as the current month.
                         // Rows from other months never get an active pay button.
-                        if (date.Month != DateTime.Today.Month)
+                        if (date.Month != DateTime.Today.Month || date.Year != DateTime.Today.Year)
                         {
                             e.Row.Cells["btnPayColumn"].Value = "";
                             e.Row.Cells["btnPayColumn"].Activation = Activation.Disabled;
@@ -478,7 +478,7 @@ namespace Neo.forms.orh.scheduling
                         // button.
                         DateTime dateA = Convert.ToDateTime(e.Row.Cells["MonthColumn"].Value);
 
-                        if (dateA.Month != DateTime.Today.Month)
+                        if (dateA.Month != DateTime.Today.Month || dateA.Year != DateTime.Today.Year)
                         {
                             e.Row.Cells["btnPayColumn"].Value = "";
                             e.Row.Cells["btnPayColumn"].Activation = Activation.Disabled;
