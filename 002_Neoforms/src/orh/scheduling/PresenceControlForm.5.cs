@@ -67,8 +67,8 @@ namespace Neo.forms.orh.scheduling
                     WorkingCalendar = new Orh_Hol_WorkingCalendarDao().Load(iCalendar);
                     // The work centre linked to this calendar is used later for both the
                     // permission message and the calendar-day lookup. If no link exists,
-                    // R_WorkingCalendar_WorkCenter stays unset and those later lines dereference
-                    // it.
+                    // R_WorkingCalendar_WorkCenter stays unset and the edit is refused before
+                    // those later lines run.
                     new R_Hol_WorkingCalendar_WorkCenterDao().TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(WorkingCalendar, out R_WorkingCalendar_WorkCenter);
                 }
 
@@ -122,6 +122,13 @@ namespace Neo.forms.orh.scheduling
                             {
                                 dCellSlot = Convert.ToDouble(cell.Value);
                                 dDate = Convert.ToDateTime(e.Row.Cells["DateColumn"].Value);
+                                if (R_WorkingCalendar_WorkCenter == null)
+                                {
+                                    NeoMessage.ShowInfo("", PresenceControlForm_str_strErrorEditingReality);
+                                    Program.SetProgressBarValue(1.00);
+                                    Program.DecWaitCursor();
+                                    return;
+                                }
                                 iCalendar = Convert.ToInt32(e.Row.Cells["CalendarIDColumn"].Value);
 
                                 // Type 0 users may only edit calendars in their own list. The
@@ -1397,10 +1404,9 @@ namespace Neo.forms.orh.scheduling
                                                             if (er.Start <= dNewLeft_Start && er.End == dNewRight_Start && er.Status == 'C')
                                                             {
                                                                 iMovedWay = 1;
-                                                                // ListTemp[0] is taken here, not er, so with several
-                                                                // periods it is the first listed period that gets
+                                                                // The matched period er is the one that gets
                                                                 // edited.
-                                                                ScheduleReality = ListTemp[0];
+                                                                ScheduleReality = er;
                                                                 dNew_Start = ScheduleReality.Start;
                                                                 dNew_End = dCell_Start.AddMinutes(30);
                                                                 bFound = true;
@@ -1433,7 +1439,7 @@ namespace Neo.forms.orh.scheduling
                                                             if (er.Start <= dNewLeft_Start && er.End == dNewRight_Start)
                                                             {
                                                                 iMovedWay = 1;
-                                                                ScheduleReality = ListTemp[0];
+                                                                ScheduleReality = er;
                                                                 dNew_Start = ScheduleReality.Start;
                                                                 dNew_End = dCell_Start.AddMinutes(30);
                                                                 bFound = true;
@@ -1592,6 +1598,13 @@ namespace Neo.forms.orh.scheduling
                                                         dNew_End = er.End;
                                                         break;
                                                     }
+                                                }
+                                                if (ScheduleReality == null)
+                                                {
+                                                    NeoMessage.ShowInfo("", PresenceControlForm_str_strErrorEditingReality);
+                                                    Program.SetProgressBarValue(1.00);
+                                                    Program.DecWaitCursor();
+                                                    return;
                                                 }
                                             }
                                             else
@@ -2268,16 +2281,24 @@ namespace Neo.forms.orh.scheduling
                                 }
                                 else if (iMovedWay == 4)
                                 {
-                                    // The split is not reverted. If an insert fails after the
-                                    // delete, part of the period is lost.
+                                    // If an insert fails after the delete, the missing span is
+                                    // inserted again so that no part of the period is lost.
                                     using (new NHSession())
                                     {
                                         new Orh_Sch_EmployeeScheduleRealityDao().Delete(ScheduleReality);
                                         bMoved = true;
                                     }
 
-                                    InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldLeft_Start, dOldLeft_End);
-                                    InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldRight_Start, dOldRight_End);
+                                    if (!InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldLeft_Start, dOldLeft_End))
+                                    {
+                                        bMoved = false;
+                                        InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldLeft_Start, dOldRight_End);
+                                    }
+                                    else if (!InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldRight_Start, dOldRight_End))
+                                    {
+                                        bMoved = false;
+                                        InsertNewEmployeeReality(iEmp, iCalendar, dDate, dOldLeft_End, dOldRight_End);
+                                    }
                                 }
 
                                 Program.SetProgressBarValue(0.90);
