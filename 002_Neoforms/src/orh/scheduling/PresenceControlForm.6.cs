@@ -357,7 +357,8 @@ namespace Neo.forms.orh.scheduling
 									{
 										// Clearing day hours deletes the record only when night
 										// hours are also missing or zero; otherwise the record
-										// stays and its day hours are left as they were.
+										// stays with its day hours set to zero.
+										oExtraHours.DayHoursToPay = 0;
 										if ((!oExtraHours.NightHoursToPay.HasValue) || (oExtraHours.NightHoursToPay.Value == 0))
 										{
 											//Delete.
@@ -377,6 +378,7 @@ namespace Neo.forms.orh.scheduling
 									{
 										// Same rule for night hours: the record is deleted only if
 										// no day hours remain on it.
+										oExtraHours.NightHoursToPay = 0;
 										if ((!oExtraHours.DayHoursToPay.HasValue) || (oExtraHours.DayHoursToPay.Value == 0))
 										{
 											bDelete = true;
