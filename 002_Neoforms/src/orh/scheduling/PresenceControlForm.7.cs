@@ -309,10 +309,10 @@ namespace Neo.forms.orh.scheduling
                             }
                             else if ((e1.Start >= dtStart && e1.Start <= dtEnd) && (e1.Start.Hour == e1.End.Hour && oldValue < newValue))
                             {
-                                // This assumes WCDay was found for the centre and date. A record
-                                // starting on the hour, or exactly at a shift start, grows at its
-                                // end.
-                                if (e1.Start.Minute == 0 || (WCDay.Shift1Start.HasValue && WCDay.Shift1Start.Value == e1.Start) || (WCDay.Shift2Start.HasValue && WCDay.Shift2Start.Value == e1.Start))
+                                // Shift starts are only compared when WCDay was found for the
+                                // centre and date. A record starting on the hour, or exactly at a
+                                // shift start, grows at its end.
+                                if (e1.Start.Minute == 0 || (WCDay != null && ((WCDay.Shift1Start.HasValue && WCDay.Shift1Start.Value == e1.Start) || (WCDay.Shift2Start.HasValue && WCDay.Shift2Start.Value == e1.Start))))
                                 {
                                     method = 1;
                                     nrStart = e1.Start;
@@ -563,8 +563,9 @@ namespace Neo.forms.orh.scheduling
                 #endregion
                 else if (method == 4)
                 {
-                    // The original record is deleted first, then both halves are inserted. The
-                    // results of those inserts are not checked.
+                    // The original record is deleted first, then both halves are inserted. If
+                    // either insert fails the result is false, and the original record is
+                    // recreated when neither half was inserted.
                     using (IntegraDBAccess.Core.NHSession session0 = new IntegraDBAccess.Core.NHSession())
                     {
                         (new Orh_Sch_EmployeeScheduleRealityDao()).Delete(e1);
@@ -572,8 +573,16 @@ namespace Neo.forms.orh.scheduling
                         result = true;
                     }
 
-                    InsertNewEmployeeReality(iEmployeeID, iWorkingCID, dt, dt0Start, dt0End);
-                    InsertNewEmployeeReality(iEmployeeID, iWorkingCID, dt, dt1Start, dt1End);
+                    bool inserted0 = InsertNewEmployeeReality(iEmployeeID, iWorkingCID, dt, dt0Start, dt0End);
+                    bool inserted1 = InsertNewEmployeeReality(iEmployeeID, iWorkingCID, dt, dt1Start, dt1End);
+                    if (!inserted0 || !inserted1)
+                    {
+                        result = false;
+                        if (!inserted0 && !inserted1)
+                        {
+                            InsertNewEmployeeReality(iEmployeeID, iWorkingCID, dt, e1.Start, e1.End);
+                        }
+                    }
                 }
 
                 // The grid is only updated after a successful database change. The row total moves
