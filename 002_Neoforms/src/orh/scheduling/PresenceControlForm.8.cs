@@ -402,10 +402,10 @@ namespace Neo.forms.orh.scheduling
                     _calendarDays = new Orh_Hol_WorkingCalendarsDayDao().ListByDates(_workCenter.ID, beginDate, endDate);
                 }
             }
-            // With no linked calendar this tests the day list from the last load, so it relies on
-            // _calendarDays holding a list from earlier. Clearing _workingCalendar marks the
+            // With no linked calendar, or no days in it, the centre is reported as having no
+            // calendar. Clearing _workingCalendar marks the
             // centre as having no calendar for later operations.
-            if (_calendarDays.Count == 0)
+            if (_rCalendarCenterList.Count < 1 || _calendarDays.Count == 0)
             {
                 //Aquest centre no té calendari, cal notificar-ho
                 NeoMessage.ShowInfo("", PresenceControlForm_str_strNoCalendarForWorkCenter); //Aquest centre no té calendari
