@@ -837,6 +837,10 @@ namespace Neo.forms.orh.scheduling
                             _realityTable = CreateRealityTable(realityList, _beginWeekDate, _endWeekDate);
                             if (_realityTable != null && _realityTable.Rows != null && _realityTable.Rows.Count > 0)
                             {
+                                if (_totalTable == null)
+                                {
+                                    _totalTable = _realityTable.Clone();
+                                }
                                 foreach (DataRow drvReality in _realityTable.Rows)
                                 {
                                     DataRow drvTotal = _totalTable.NewRow();
