@@ -533,7 +533,7 @@ namespace Neo.forms.orh.scheduling
 
                 // Only the exact string "Y" turns the extra-hours views on. Any other value,
                 // including "y", takes the disabled branch.
-                if (_extraHoursEnabled.Value == "Y")
+                if (_extraHoursEnabled != null && _extraHoursEnabled.Value == "Y")
                 {
                     // With extra hours on, the old extra-hours and payments buttons stay hidden.
                     // Only the "New" extra-hours views and the report are shown.
@@ -554,7 +554,7 @@ namespace Neo.forms.orh.scheduling
             }
             else if (_typeOfUser == NORMAL_USER)
             {
-                if (_extraHoursEnabled.Value == "Y")
+                if (_extraHoursEnabled != null && _extraHoursEnabled.Value == "Y")
                 {
                     this.ultraToolbarsManager1.Tools["btnView"].SharedProps.Visible = true;
                     this.ultraToolbarsManager1.Tools["btnPresenceControlView"].SharedProps.Visible = true;
