@@ -57,7 +57,9 @@ namespace Neo.forms.orh.scheduling {
           this._expandAll = true;
           this.ultraTabControlRight.Visible = true;
           this.ultraDockManager1.Visible = true;
-          workcenterID = Convert.ToInt32( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value );
+          if(!String.IsNullOrEmpty( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value.ToString() )) {
+            workcenterID = Convert.ToInt32( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value );
+          }
           if(workcenterID == 0) {
             NeoUtils.NeoMessage.ShowInfo( "", this.PresenceControlForm_str_strNotAllowedViewForAllCenters );
             _selectedView = 10;
