@@ -266,7 +266,10 @@ namespace Neo.forms.orh.scheduling
                     {
                         if (this.neoListBoxDate.SelectedItemTag == CLICKED_DAY)//day
                         {
-                            result = new Orh_Sch_EmployeeScheduleRealityDao().ValidateAllRealitiesByHumanResources(_workingCalendarID, _clickedDate, _clickedDate);
+                            using (new IntegraDBAccess.Core.NHSession())
+                            {
+                                result = new Orh_Sch_EmployeeScheduleRealityDao().ValidateAllRealitiesByHumanResources(_workingCalendarID, _clickedDate, _clickedDate);
+                            }
                         }
                         else if (this.neoListBoxDate.SelectedItemTag == RANGE_DATES)//range dates
                         {
