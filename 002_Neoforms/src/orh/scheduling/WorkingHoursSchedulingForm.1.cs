@@ -1311,8 +1311,8 @@ namespace Neo.forms.orh.scheduling
                                             using (new IntegraDBAccess.Core.NHSession())
                                             {
                                                 // The delete happens before the new block is
-                                                // inserted, so a later failure leaves the day
-                                                // without that half hour.
+                                                // inserted; where the right neighbour is not
+                                                // found below, the half hour is inserted again.
                                                 new Orh_Sch_EmployeeScheduleRequestDao().Delete(clickedTimeSched);
                                                 stop = true;
                                             }
@@ -1350,6 +1350,7 @@ namespace Neo.forms.orh.scheduling
                                                 }
                                                 else
                                                 {
+                                                    InsertNewEmployeeScheduling(empId, workingCalendarId, day, auxStart, auxEnd);
                                                     NeoMessage.ShowInfo("", WorkingHoursSchedulingForm_str_strErrorEditingScheduling);
                                                     Program.DecWaitCursor();
                                                     return;
@@ -2710,13 +2711,12 @@ namespace Neo.forms.orh.scheduling
                                             {
                                                 foreach (var sched in editingRequests)
                                                 {
-                                                    // Takes the first list element whenever any element
-                                                    // starts after the previous hour. The element tested
-                                                    // and the one used can differ.
+                                                    // Takes the first list element that starts after
+                                                    // the previous hour.
                                                     if (sched.Start > desde7_30)
                                                     {
                                                         found = true;
-                                                        clickedTimeSched = editingRequests[0];
+                                                        clickedTimeSched = sched;
                                                         resultCase = 1;
                                                         newStart = clickedTimeSched.Start;
                                                         newEnd = clickedNode;
@@ -3128,11 +3128,34 @@ namespace Neo.forms.orh.scheduling
                             {
                                 if (followSchedEnd > dayExceptionDb.Shift2End.Value) followSchedEnd = dayExceptionDb.Shift2End.Value;
                             }
-                            InsertNewEmployeeScheduling(empId, workingCalendarId, day, 
+                            bool firstPart = InsertNewEmployeeScheduling(empId, workingCalendarId, day, 
                                 previousSchedStart, previousSchedEnd);
 
-                            InsertNewEmployeeScheduling(empId, workingCalendarId, day, 
+                            bool secondPart = firstPart && InsertNewEmployeeScheduling(empId, workingCalendarId, day, 
                                 followSchedStart, followSchedEnd);
+
+                            // Restores the original request when either piece cannot be inserted.
+                            if (!secondPart)
+                            {
+                                stop = false;
+                                if (firstPart)
+                                {
+                                    using (new IntegraDBAccess.Core.NHSession())
+                                    {
+                                        foreach (var splitPart in new Orh_Sch_EmployeeScheduleRequestDao()
+                                            .ListByEmployeeByDateRangeByWorkingCalendar(empId, day, day, workingCalendarId))
+                                        {
+                                            if (splitPart.Start == previousSchedStart && splitPart.End == previousSchedEnd)
+                                            {
+                                                new Orh_Sch_EmployeeScheduleRequestDao().Delete(splitPart);
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                                InsertNewEmployeeScheduling(empId, workingCalendarId, day,
+                                    clickedTimeSched.Start, clickedTimeSched.End);
+                            }
                         }
                         Program.SetProgressBarValue(0.9);
                         if (stop)
