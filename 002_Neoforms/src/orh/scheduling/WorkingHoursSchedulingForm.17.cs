@@ -287,7 +287,9 @@ namespace Neo.forms.orh.scheduling
             // Applies the view-specific options again after the load, which reset them.
             InitializePrintDocumentWithDisplay();
 
-            printDialog1.ShowDialog(this);
+            printDialog1.Document = ultraSchedulePrintDocument1;
+            if (printDialog1.ShowDialog(this) == DialogResult.OK)
+                ultraSchedulePrintDocument1.Print();
         }
 
         /// <summary>
