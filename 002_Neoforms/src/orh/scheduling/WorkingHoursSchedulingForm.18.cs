@@ -361,10 +361,9 @@ namespace Neo.forms.orh.scheduling
             bool isClosedScheduling;
             using (new NHSession())
             {
-                // Only the first day of the range is checked for a closed week; begin is passed as
-                // both start and end.
+                // The whole range, from begin to end, is checked for a closed week.
                 isClosedScheduling = new integradbaccess.DataAccess.Orh_Sch_EmployeeScheduleRequestDao().IsClosedSchedulingByDates(_workingCalendar.ID,
-                    begin, begin);
+                    begin, end);
             }
             if (isClosedScheduling)
             {
