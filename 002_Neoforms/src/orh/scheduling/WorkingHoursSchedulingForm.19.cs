@@ -486,7 +486,7 @@ namespace Neo.forms.orh.scheduling {
 								foreach (DataRow searchRow in searchTable.Rows)
 								{
 									// localizar la fila
-									searchIndex = SearchInTable(outputTable, tmpEmpID, currentAbsenceDay);
+									searchIndex = outputTable.Rows.IndexOf(outputTable.Select(searchString)[0]);
 
 									if (holidayRequestType == 1)
 									{
@@ -802,7 +802,7 @@ namespace Neo.forms.orh.scheduling {
 					{
 						// Resetear las cuadrículas!!!
 						DateTime checkWeekStart = new DateTime(ultraMonthViewMulti1.FirstMonth.Year.YearNumber, ultraMonthViewMulti1.FirstMonth.MonthNumber, 1);
-						DateTime checkWeekEnd = checkedWeekStart.AddMonths(3).AddDays(-1);
+						DateTime checkWeekEnd = checkWeekStart.AddMonths(3).AddDays(-1);
 
 						// Sets the reload flag and clears the appointments before loading them
 						// again, so the calendar shows the replaced employees without duplicates.
