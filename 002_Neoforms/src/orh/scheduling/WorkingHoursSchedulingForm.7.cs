@@ -278,7 +278,7 @@ namespace Neo.forms.orh.scheduling {
 								{
 									edited2 = true;
 									_finallyAction = 1;
-									req3 = req;
+									req1 = req;
 									start2 = req.Start;
 									
 									end2 = req.End;
@@ -289,7 +289,7 @@ namespace Neo.forms.orh.scheduling {
 								{
 									edited2 = true;
 									_finallyAction = 1;
-									req3 = req;
+									req1 = req;
 									end2 = req.Start;
 									start2 = end2.AddMinutes(-(newValue * 60));
 									end2 = req.End;
@@ -383,7 +383,7 @@ namespace Neo.forms.orh.scheduling {
 							{
 							bool extended = false;
 							if (req1.Start >= startHour && req1.Start <= endHour)
-								if (req1.Start.Hour == req1.End.Hour && oldValue < newValue && (req1.Start.Minute==0 || (workCalendarDay.Shift1Start.HasValue && workCalendarDay.Shift1Start.Value == req1.Start || workCalendarDay.Shift2Start.HasValue && workCalendarDay.Shift2Start.Value == req1.Start)))
+								if (req1.Start.Hour == req1.End.Hour && oldValue < newValue && (req1.Start.Minute==0 || (workCalendarDay != null && (workCalendarDay.Shift1Start.HasValue && workCalendarDay.Shift1Start.Value == req1.Start || workCalendarDay.Shift2Start.HasValue && workCalendarDay.Shift2Start.Value == req1.Start))))
 								{
 									extended = true;
 									_finallyAction = 1;
