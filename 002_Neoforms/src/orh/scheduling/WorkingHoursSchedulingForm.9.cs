@@ -462,21 +462,27 @@ namespace Neo.forms.orh.scheduling
                     row["RemarksColumn"] = scheduleRequest.Remarks;
                     // With a selected calendar, the work-centre column is filled only for requests
                     // from another calendar. With no selected calendar, it is always filled. The
-                    // DAO result is used without checking the Try call's return value.
+                    // column stays empty when the calendar has no linked work centre.
                     if (((_workingCalendar) != (null)))
                     {
                         if (((scheduleRequest.WorkingCalendar.ID) != (_workingCalendar.ID)))
                         {
                             R_Hol_WorkingCalendar_WorkCenter absenceReason;
                             new R_Hol_WorkingCalendar_WorkCenterDao().TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(scheduleRequest.WorkingCalendar, out absenceReason);
-                            row["AbsenceColumn"] = absenceReason.WorkCenter.Name;
+                            if (absenceReason != null)
+                            {
+                                row["AbsenceColumn"] = absenceReason.WorkCenter.Name;
+                            }
                         }
                     }
                     else
                     {
                         R_Hol_WorkingCalendar_WorkCenter _absenceReason;
                         new R_Hol_WorkingCalendar_WorkCenterDao().TryGetR_Hol_WorkingCalendar_WorkCenterByWorkingCalendar(scheduleRequest.WorkingCalendar, out _absenceReason);
-                        row["AbsenceColumn"] = _absenceReason.WorkCenter.Name;
+                        if (_absenceReason != null)
+                        {
+                            row["AbsenceColumn"] = _absenceReason.WorkCenter.Name;
+                        }
                     }
 
                     DateTime date = new DateTime();
