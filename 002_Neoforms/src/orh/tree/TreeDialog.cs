@@ -1678,15 +1678,16 @@ namespace Neo.forms.orh.tree
             // node in the scanned subtree.
             if (!_checking)
             {
-                foreach (UltraTreeNode n in neoUltraTree1.RootNodes[0].Nodes)
-                    UncheckChildNodes(n, e.TreeNode);
+                foreach (UltraTreeNode root in neoUltraTree1.RootNodes)
+                    foreach (UltraTreeNode n in root.Nodes)
+                        UncheckChildNodes(n, e.TreeNode);
             }
         }
 
         private void UncheckChildNodes(UltraTreeNode node, UltraTreeNode checkedNode)
         {
-            // Only the children of each first-level node under RootNodes[0] are scanned, two
-            // levels deep. Checks under RootNodes[1] or deeper are left as they are.
+            // Only the children of each first-level node under every root are scanned, two
+            // levels deep. Checks deeper than that are left as they are.
             foreach (UltraTreeNode n in node.Nodes)
                 if (n.Tag != checkedNode.Tag)
                     if (n.CheckedState == CheckState.Checked)
@@ -1755,7 +1756,10 @@ namespace Neo.forms.orh.tree
 
             // The top-level children of the generated node become the dialog's roots; Accept later
             // reads the first three.
+            var sections = new List<UltraTreeNode>();
             foreach (UltraTreeNode childern in rootNPC.Nodes)
+                sections.Add(childern);
+            foreach (UltraTreeNode childern in sections)
                 neoUltraTree1.RootNodes.Add(childern);
 
             // Children are sorted in descending order from the second level down; the tree-level
