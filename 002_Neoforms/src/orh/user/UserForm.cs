@@ -1136,6 +1136,10 @@ namespace Neo.forms.orh.user
 							if (userCreated)
 							{
 								(new Gen_UserDao()).Delete(_user);
+								// A fresh object (ID 0) with the chosen employee, so the next save inserts again.
+								Orh_Emp_Employee employee = _user.Employee;
+								_user = new Gen_User();
+								_user.Employee = employee;
 							}
 							NeoMessage.ShowInfo(Program.AppName,UserForm_lbl_lblInvalidPassword);
 							return false;
@@ -1245,6 +1249,10 @@ namespace Neo.forms.orh.user
 						}
 					}
 
+				}
+				else
+				{
+					return false;
 				}
 			}
             // The confirmation box is hidden whenever the method reaches its end, even when
