@@ -332,7 +332,7 @@ namespace JallaRa.Web
         private string _collapsedNodes;
         private string _listData;
         private string _pageSize;
-        private CircularList<string> _listDataIDs;
+        private CircularList<string> _listDataIDs = new CircularList<string>();
 
         public enum Properties
         {
