@@ -33,9 +33,9 @@ namespace ILOG.Diagrammer.Animations
 			get { return interval; }
 			set
 			{
-				// This checks the current field, not the new value, so a negative value passed in
-				// is still stored.
-				if (interval.Ticks < 0)
+				// This checks the new value, so a negative value passed in
+				// is not stored.
+				if (value.Ticks < 0)
 					throw new ArgumentException("Interval.Ticks must be positive.");
 				interval = value;
 			}
