@@ -150,7 +150,7 @@ namespace ILOG.Diagrammer
                 {
                     // Here we're in the background thread;
                     // the actual animate will occur in the UI thread.
-                    this._worker.ReportProgress(0);
+                    this._syncContext.Post(state => this.ProgressChanged(this, new ProgressChangedEventArgs(0, null)), null);
                 }
                 catch (Exception)
                 {
@@ -159,7 +159,7 @@ namespace ILOG.Diagrammer
         }
 
         /// <summary>
-        /// Raised through the worker's progress reporting on the UI context. It animates a snapshot
+        /// Posted by the worker thread to the current UI context. It animates a snapshot
         /// of the keys so that Animate may add or remove animations without breaking the
         /// enumeration.
         /// </summary>
