@@ -179,7 +179,7 @@ namespace ILOG.Diagrammer
 				//not execute any C# code on this object, since the managed side
 				//may have already been removed.
 				if (disposing) {
-					if (_ghost != null)
+					if (_ghost != null && _ghost != SelectedObject)
 						_ghost.Dispose();
 					// The transaction is cancelled only when no validate or cancel has begun,
 					// since StartTransaction resets the flag to -1. Without this check, disposing
@@ -2540,6 +2540,9 @@ namespace ILOG.Diagrammer
 		protected void CancelInteraction() {
 			_endingTransaction = 0;
 			if (IsDrawingGhost) {
+				if (_ghost == SelectedObject && _mouseDownPoint != _lastMovePoint) {
+					MoveObject(_mouseDownPoint);
+				}
 				RemoveGhostGraphic(false);
 			} else if (_mouseDownPoint != _lastMovePoint) {
 				if (InteractiveHandle != -1) {
