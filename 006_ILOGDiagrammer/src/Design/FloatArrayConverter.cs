@@ -40,7 +40,7 @@ namespace ILOG.Diagrammer.Design
 					float[] v = (float[])value;
 					string result = "";
 					for (int i = 0; i < v.Length; i++)
-						result += (i > 0 ? ", " : "") + v[i];
+						result += (i > 0 ? ", " : "") + v[i].ToString(CultureInfo.InvariantCulture);
 					return result;
 				}
 				return value.ToString();
@@ -64,7 +64,7 @@ namespace ILOG.Diagrammer.Design
 				Regex regex = new Regex(@"[\s,]*(?<1>[^\s,]+)");
 				for (Match match = regex.Match((string)value) ; match.Success ; match = match.NextMatch()) {
 					string s = match.Groups[1].Value;
-					float f = float.Parse(s);
+					float f = float.Parse(s, CultureInfo.InvariantCulture);
 					list.Add(f);
 				}
 				return list.ToArray();
