@@ -31,7 +31,7 @@ namespace ILOG.Diagrammer.Design
 				HatchFill hf = (HatchFill) value;
 				if (!hf.Mutable)
 				{
-					ConstructorInfo ctor = typeof (HatchStyle).GetConstructor (new Type [] { });
+					ConstructorInfo ctor = typeof (HatchFill).GetConstructor (new Type [] { });
 					if (ctor != null)
 						return new InstanceDescriptor (ctor, new object [] { }, false);
 				}
