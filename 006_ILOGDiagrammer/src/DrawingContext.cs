@@ -246,7 +246,7 @@ namespace ILOG.Diagrammer
 			if (clip != null) 
 			{
 				_graphics.Clip = clip;
-				_clip = clip;
+				_clip = _graphics.Clip;
 				clip.Dispose();
 			}
 		}
