@@ -75,17 +75,19 @@ namespace ILOG.Diagrammer
         protected override void RemoveItems(int index, int count)
         {
             OnChanging();
-            // Filter back-links and input references are cleared before removal. The index loop
-            // still sees the items being removed, so the indices after the removed range are
-            // compacted by the ordinary path.
+            // Filter back-links and input references are cleared before removal. The indices
+            // after the removed range are renumbered once the items are gone.
             if (IsAFilterEffectCollection)
             {
                 for (int i = index; i < index + count; i++)
                     RemovingEffect(this[i]);
+            }
+            base.RemoveItems(index, count);
+            if (IsAFilterEffectCollection)
+            {
                 for (int i = index; i < Count; i++)
                     this[i].Index = i;
             }
-            base.RemoveItems(index, count);
             OnChanged();
         }
 
