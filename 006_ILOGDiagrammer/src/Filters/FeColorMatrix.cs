@@ -438,6 +438,7 @@ namespace ILOG.Diagrammer.Filters
                 {
                     graphics.DrawImageUnscaled(src, 0, 0);
                 }
+                DisposeCompatibleBitmap(src, sources[0]);
             }
             else
             {
