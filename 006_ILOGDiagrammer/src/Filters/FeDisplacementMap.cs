@@ -306,8 +306,8 @@ namespace ILOG.Diagrammer.Filters
             }
             bm.UnlockBits(bmdDestination);
 
-            // Only the map bitmap is disposed here; the first source's compatible bitmap is left
-            // as is.
+            // Both the first source's compatible bitmap and the map bitmap are disposed here.
+            DisposeCompatibleBitmap(sourceBm1, sources[0]);
             DisposeCompatibleBitmap(sourceBm2, sources[1]);
                         
             return bm;
