@@ -300,7 +300,7 @@ namespace ILOG.Diagrammer.Filters {
             int middle = len / 2;
             float total = 0.0f;
             for ( int i = 0; i < len; i++ ) {
-                kernel[i] = (float)(Math.Pow(Math.E, -(i - middle)*(i - middle) / (2*stdDev*stdDev)) / (SQRT2PI*stdDev));
+                kernel[i] = stdDev == 0.0f ? (i == middle ? 1.0f : 0.0f) : (float)(Math.Pow(Math.E, -(i - middle)*(i - middle) / (2*stdDev*stdDev)) / (SQRT2PI*stdDev));
                 total += kernel[i];
             }
             // Dividing by the sum makes the weights add up to one, so a flat area keeps its
