@@ -38,6 +38,10 @@ namespace ILOG.Diagrammer.Filters {
         /// <param name="obj">The diagram graphic.</param>
         public FeImage(GraphicObject obj) {
             _graphic = obj;
+            if (_graphic != null) {
+                _graphic.Changed += new GraphicChangeEventHandler(OnGraphicChanged);
+                _graphic.Changing += new GraphicChangeEventHandler(OnGraphicChanging);
+            }
         }
 
         /// <summary>Creates a new <c>FeImage</c> filter effect by loading an URI.</summary>
@@ -270,6 +274,8 @@ namespace ILOG.Diagrammer.Filters {
             FeImage copy = (FeImage) base.Clone();
             if (_graphic != null) {
                 copy._graphic = _graphic.Clone();
+                copy._graphic.Changed += new GraphicChangeEventHandler(copy.OnGraphicChanged);
+                copy._graphic.Changing += new GraphicChangeEventHandler(copy.OnGraphicChanging);
             }
             if (_image != null) {
                 copy._image = (Bitmap)_image.Clone();
