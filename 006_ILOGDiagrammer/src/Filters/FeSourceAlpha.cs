@@ -85,7 +85,7 @@ namespace ILOG.Diagrammer.Filters
 
                 // The target has the same size as the source, and the alpha-only image is drawn
                 // onto it at the same pixel positions.
-                Bitmap result = new Bitmap(tmp);
+                Bitmap result = new Bitmap(tmp.Width, tmp.Height, PixelFormat.Format32bppArgb);
                 using (Graphics gc = Graphics.FromImage(result))
                 {
                     ImageAttributes imgAttr = new ImageAttributes();
