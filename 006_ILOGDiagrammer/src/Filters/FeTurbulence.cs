@@ -668,9 +668,9 @@ namespace ILOG.Diagrammer.Filters
 			// below 1 limits octaves to -log2(factor * freq). With an identity transform (factor
 			// 0.5) and frequency 0.05, log2(0.025) ≈ -5.32, giving 5 octaves.
 			double minBaseFrequencyFactorX = System.Math.Max(System.Math.Abs(baseFrequencyXImage.X), System.Math.Abs(baseFrequencyYImage.X));
-			int nmaxOctavesX = -(int) System.Math.Round((System.Math.Log(minBaseFrequencyFactorX) + System.Math.Log(_baseFrequencyX))/System.Math.Log(2));
+			int nmaxOctavesX = _baseFrequencyX == 0.0 ? int.MaxValue : -(int) System.Math.Round((System.Math.Log(minBaseFrequencyFactorX) + System.Math.Log(_baseFrequencyX))/System.Math.Log(2));
 			double minBaseFrequencyFactorY = System.Math.Max(System.Math.Abs(baseFrequencyXImage.Y), System.Math.Abs(baseFrequencyYImage.Y));
-			int nmaxOctavesY = -(int) System.Math.Round((System.Math.Log(minBaseFrequencyFactorY) + System.Math.Log(_baseFrequencyY))/System.Math.Log(2));
+			int nmaxOctavesY = _baseFrequencyY == 0.0 ? int.MaxValue : -(int) System.Math.Round((System.Math.Log(minBaseFrequencyFactorY) + System.Math.Log(_baseFrequencyY))/System.Math.Log(2));
 			int nNumOctaves = _numOctaves > nmaxOctavesX ? nmaxOctavesX : _numOctaves;
 			nNumOctaves = nNumOctaves > nmaxOctavesY ? nmaxOctavesY : nNumOctaves;
 			// When more than one octave was requested, at least one is kept even if the limit
