@@ -668,8 +668,8 @@ namespace ILOG.Diagrammer.GraphLayout
                 {
                     Transform transform = this.GetObjectToViewTransform(graphicObject);
                     bounds = GetBounds(graphicObject, transform);
-                    // The first tx and ty are used only to test for a zero move. The real
-                    // translation is recomputed below.
+                    // tx and ty hold the offset scaled back from view space. They are mapped into
+                    // the parent's space below.
                     tx = (float)((x - bounds.X) / (transform.ScaleX / graphicObject.Transform.ScaleX));
                     ty = (float)((y - bounds.Y) / (transform.ScaleY / graphicObject.Transform.ScaleY));
                     break;
@@ -706,7 +706,7 @@ namespace ILOG.Diagrammer.GraphLayout
                 // The offset is measured in grapher space and mapped into the parent's space
                 // before translating. This way nodes inside Transparent containers, or scaled
                 // ones, land correctly.
-                Point2D vector = new Point2D(x - bounds.X, y - bounds.Y);
+                Point2D vector = new Point2D(tx, ty);
                 Transform transformToContainer = graphicObject.Parent.GetTransformToContainer(this.grapher);
                 vector = transformToContainer.Inverse().TransformVector(vector);
                 tx = (float)vector.X;
