@@ -212,6 +212,7 @@ namespace ILOG.Diagrammer.GraphLayout {
             // since the last completed run. Otherwise the existing graph is reused so incremental
             // placement can start from the previous arrangement.
             if (_graph == null || _graph.GetGraphModel() != gm || !IncrementalMode || !IsCriticalParametersUpToDate(layoutRegion)) {
+                CleanInternalData();
                 _graph = CreateGraph();
                 _graph.Attach(gm);
             }
