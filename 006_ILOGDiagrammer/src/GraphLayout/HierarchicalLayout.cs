@@ -658,6 +658,7 @@ namespace ILOG.Diagrammer.GraphLayout {
         switch (value)
         {
           case HierarchicalLayoutLevelJustification.Unspecified:
+          case HierarchicalLayoutLevelJustification.Left:
           case HierarchicalLayoutLevelJustification.Right:
           case HierarchicalLayoutLevelJustification.Top:
           case HierarchicalLayoutLevelJustification.Bottom:
