@@ -33,11 +33,11 @@ internal class GraphModelUtil
 		Point2D fromPointParam = fromPoint != null ? new Point2D(fromPoint.X, fromPoint.Y) : Point2D.Empty;
         Point2D toPointParam = toPoint != null ? new Point2D(toPoint.X, toPoint.Y) : Point2D.Empty;
 
-        Point2D[] pointsParam = new Point2D[length];
+        Point2D[] pointsParam = new Point2D[startIndex + length];
         InternalPoint point = null;
-        // The loop starts at startIndex but writes into an array only length long, at the same
-        // index.
-        for (int i = startIndex; i < length; i++)
+        // The loop starts at startIndex and copies length points, at the same index, into an
+        // array long enough to hold them.
+        for (int i = startIndex; i < startIndex + length; i++)
         {
             point = points[i];
             pointsParam[i] = new Point2D(point.X, point.Y);
