@@ -186,8 +186,8 @@ private void Split(HSegment segment)
     // port sides. RestructureAdjacencies later flips such segments.
     if (segment.IsReversed())
     {
-        toLvlNum = segment.GetTo().GetLevelNumber();
-        fromLvlNum = segment.GetFrom().GetLevelNumber();
+        toLvlNum = segment.GetFrom().GetLevelNumber();
+        fromLvlNum = segment.GetTo().GetLevelNumber();
         toPortSide = segment.GetToPortSide();
         fromPortSide = segment.GetFromPortSide();
     }
