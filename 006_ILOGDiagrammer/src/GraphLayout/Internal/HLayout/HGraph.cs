@@ -106,6 +106,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			_levels = new HGraphMemberList();
 			_levelsArray = null;
 			_swimLanes = null;
+			_numberOfSwimLanes = 0;
 			_eastwestlinks = null;
 			if (_connectorAlg != null)
 			{
@@ -1631,11 +1632,12 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 				}
 			}
 			// If no node joined, the new lane is unlinked again so no empty lane remains. The
-			// counter is still incremented, though.
+			// counter is decremented again, too.
 			if (cnt == 0)
 			{
 				// nothing, but avoid the empty model exception 
 				_swimLanes = _swimLanes.GetNext();
+				_numberOfSwimLanes--;
 			}
 		}
 
