@@ -167,6 +167,8 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			_toPortNumber = UNSPECIFIED;
 			_fromPortSide = UNSPECIFIED;
 			_toPortSide = UNSPECIFIED;
+			_origFromPortSide = UNSPECIFIED;
+			_origToPortSide = UNSPECIFIED;
 			// MaxValue marks a fork point that has not been set.
 			_fromForkPoint = System.Single.MaxValue;
 			_toForkPoint = System.Single.MaxValue;
@@ -539,7 +541,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 					oldOppositeSegment = null;
 				}
 				fromSegment.SetTo(oppositeNode);
-				oppositeNode.ToAdd(fromSegment, null);
+				oppositeNode.ToAdd(fromSegment, oldOppositeSegment);
 			}
 			graph.RemoveNode(dummyNode);
 			graph.RemoveSegment(toSegment);
