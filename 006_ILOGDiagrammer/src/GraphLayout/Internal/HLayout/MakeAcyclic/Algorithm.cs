@@ -176,9 +176,9 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.MakeAcyclic
 						edge.MarkTwoCycle();
 						// The edge is selected for reversal when the target's out side outweighs
 						// its in side: unbreakable counts decide first, then priorities, and a tie
-						// in priority also reverses.
+						// in priority does not reverse.
 						if(srcOutUnb > srcInUnb || 
-							(srcOutUnb == srcInUnb && srcOutPrio >= srcInPrio))
+							(srcOutUnb == srcInUnb && srcOutPrio > srcInPrio))
 						{
 							_twoCycles.Add(edge);
 						}
