@@ -49,7 +49,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.RelPositioning {
 			
 			// Nodes already chained as neighbours get no edge; an unordered chain is only given a
 			// direction here.
-			if (source.IsNeighbored()) {
+			if (source.IsNeighbored() && source.IsThisOrChainedNeighbor(target)) {
 				if (!source.HasOrderedNeighbors()) {
 					HRPNode firstNgbr = source.GetLeftmostOrExtremeNeighbor();
 					HRPNode ngbr = firstNgbr;
