@@ -1388,6 +1388,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout
       if (crossings < minCrossings)
       {
         minCase = 2;
+        minCrossings = crossings;
       }
 
       switch (minCase)
@@ -1635,8 +1636,8 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout
       // bent link's termination line.
       if (bp0[sStartIndex] < bp1[sStartIndex])
       {
-        limits[1] = bp1[sStartIndex] + 1;
-        limits[0] = Math.Max(limits[1], sTermIndex);
+        limits[0] = bp1[sStartIndex] + 1;
+        limits[1] = Math.Max(limits[0], sTermIndex);
       }
       else
       {
