@@ -466,7 +466,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout
 			else 
 			{
 				p = tmp2;
-				if (perpRectMaxCoord > perpRect2MaxCoord) 
+				if (perpRectMinCoord > perpRect2MinCoord) 
 				{
 					if (startLargerSide && dirRect2MaxCoord > lastStart) 
 					{
