@@ -196,7 +196,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal
 			_firstIndexOfMoveableNodes = _firstIndexOfFixedNodes + _numberOfFixedNodes;
 			for (i = 0; i < numberOfNodes; i++)
 			{
-				if (!_layoutData.IsFixed(i))
+				if (!(allowFixedNodes || hasAlwaysFixedNodes) || !_layoutData.IsFixed(i))
 				{
 					_vectNodesIds[_firstIndexOfMoveableNodes + _numberOfMoveableNodes++] = i;
 					if (storeFlags)
