@@ -953,7 +953,7 @@ internal abstract class Graph
             // Differences below 0.01 count as equal, so float noise in the boxes does not reorder
             // nodes of the same size. Example: heights 20.004 and 20 are treated as equal.
             if(Math.Abs(_diff) < THREASHOLD)
-                return !_ascending;
+                return true;
             return _ascending?(_diff<=0):(_diff>0);
         }
     }
