@@ -440,17 +440,15 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.RowColumnGrid
 						this._matrix.SetNodeOnMatrix(nodeOnMatrix, receivedIndex1, index2);
 						MoveNode(nodeOnMatrix, redraw);
 						receivedIndex1 += nodeOnMatrix.GetWidth();
+						// The band height is raised to the height of each node once it is placed.
+						if (nodeOnMatrix.GetHeight() > rowHeight)
+						{
+							rowHeight = nodeOnMatrix.GetHeight();
+						}
 						actIndex++;
 						if (actIndex < vectNodesSize)
 						{
 							nodeOnMatrix = (NodeOnMatrix) vectNodes[actIndex];
-							// The band height is raised to the height of the next node before it
-							// is placed. The first node is never counted, but since the list is
-							// sorted it is no shorter than the ones after it.
-							if (nodeOnMatrix.GetHeight() > rowHeight)
-							{
-								rowHeight = nodeOnMatrix.GetHeight();
-							}
 						}
 						else
 						{
@@ -878,7 +876,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.RowColumnGrid
 				return System.Math.Max(1, (int) System.Math.Floor((double) (GetMaxDimension() /
 					GetHorizontalGridOffset())));
 			}
-			return System.Math.Max(1, (int) System.Math.Floor((double) (GetMaxDimension() / GetVerticalGridOffset
+			return System.Math.Max(1, (int) System.Math.Floor((double) (GetMaxDimension() / GetHorizontalGridOffset
 				())));
 		}
 
