@@ -104,6 +104,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 			
 			bool variantApplied = false;
 			
+			// the variant chosen for each variable in the previous pass
+			
+			int[] lastVariants = new int[variableCount];
+			
 			// remember time when the optimization starts
 			
 			_startTime = TranslateUtil.CurrentTimeMillis();
@@ -133,9 +137,11 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 					
 					// initialize the working fields
 					
-					variant = 0;
-					// The search always begins at variant 0, so a variable counts as changed only
-					// when its best variant is not 0.
+					variant = lastVariants[indexVariable];
+					if (variant >= variants)
+						variant = 0;
+					// The search begins at the variant chosen in the previous pass, so a variable
+					// counts as changed only when its best variant differs from that one.
 					startVariant = variant;
 					
 					i = 0;
@@ -215,15 +221,16 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
 						ApplyVariant(variable, indexVariable, bestVariant);
 					}
 					
+					lastVariants[indexVariable] = bestVariant;
+					
 					// if the chosen variant differs from the start
 					// variant, then perform a step so that we
 					// have still a chance to optimize
 					
 					if (bestVariant != startVariant)
 					{
-						// Because the start is always variant 0, a variable whose best is a
-						// nonzero variant keeps setting this flag on every pass, so such runs end
-						// by the limits rather than by convergence.
+						// The flag is set only when a variable moves away from the variant it
+						// held after the previous pass.
 						variantApplied = true;
 					}
 					
