@@ -316,7 +316,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
                     false, false);
             }
             if (linkRefiner != null && bundleMode == LinkBundleOn) {
-    	        Refine(linkRefiner, vectLinksOrig, vectFixedLinks, vectLinksDest, nodeData, nodeSide, 
+    	        Refine(linkRefiner, vectLinksOrig, vectLinksDest, vectFixedLinks, nodeData, nodeSide, 
     			linkOffset, minFinalSegmentLength, bundleMode);
             }
         }
@@ -378,9 +378,9 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
             // and after bundle of links going on same side.
             float effectiveNLineSegments = nLineSegments + nMargins * _evenlySpacedPinsMarginRatio;
             float totalWidth = ComputeTotalWidthOfLinks(totalWidthWithoutOffsets, effectiveNLineSegments, linkOffset);
-            // The evenly-spaced style keeps the requested offset whenever it fits. Otherwise the
-            // free length is spread over the gaps.
-            if (connectorStyle == ConnectorEvenlySpaced && totalWidth <= availableLength)
+            // Styles other than evenly-spaced keep the requested offset whenever it fits. Otherwise
+            // the free length is spread over the gaps.
+            if (connectorStyle != ConnectorEvenlySpaced && totalWidth <= availableLength)
             {
                 return linkOffset;
             }
