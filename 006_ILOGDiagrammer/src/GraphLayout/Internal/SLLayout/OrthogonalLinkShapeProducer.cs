@@ -311,10 +311,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
             bool isOverlapping,
             float bypassDistance)
         {
-            // The horizontal gap from the from node's right edge to the to node's left edge must
+            // The horizontal gap from the to node's right edge to the from node's left edge must
             // exceed twice the bypass distance before the two-bend shape is included. With
-            // from.X=0, Width=40, to.X=70 and bypass 10, the gap is 30 > 20.
-            if (toRect.X - fromRect.X - fromRect.Width > 2 * bypassDistance)
+            // to.X=0, Width=40, from.X=70 and bypass 10, the gap is 30 > 20.
+            if (fromRect.X - toRect.X - toRect.Width > 2 * bypassDistance)
                 return LEFT_RIGHT_SIDE_2and4BENDS_ARRAY;
             return LEFT_RIGHT_SIDE_4BENDS_ARRAY;
         }
@@ -390,7 +390,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
             bool isOverlapping,
             float bypassDistance)
         {
-            // This uses the same gap expression as the left-to-right case: the to node's left edge
+            // This mirrors the left-to-right case: the gap is the to node's left edge
             // minus the from node's right edge. The two-bend set is offered only when that
             // difference exceeds twice the bypass distance.
             if (toRect.X - fromRect.X - fromRect.Width > 2 * bypassDistance)
