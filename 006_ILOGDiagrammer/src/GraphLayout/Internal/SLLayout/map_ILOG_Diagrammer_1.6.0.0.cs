@@ -45,8 +45,8 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout {
       minFinalSegment += linkData.GetLinkWidth() * 0.5f;
       NodeData fromNode = reversed ? linkData.GetToNode() : linkData.GetFromNode();
       NodeData toNode = reversed ? linkData.GetFromNode() : linkData.GetToNode();
-      SLNodeSide fromSide = linkData.GetFromNodeSide();
-      SLNodeSide toSide = linkData.GetToNodeSide();
+      SLNodeSide fromSide = reversed ? linkData.GetToNodeSide() : linkData.GetFromNodeSide();
+      SLNodeSide toSide = reversed ? linkData.GetFromNodeSide() : linkData.GetToNodeSide();
       // The layout's two scratch rectangles are reused here and overwritten on every call. They
       // must not be held across calls, and fromRect and toRect must stay two distinct objects.
       InternalRect fromRect = layout.GetTempRect1();
