@@ -338,13 +338,9 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.TLayout
 		/// <param name="initial">initial or final sorting</param>
 		internal void  SortChildren(TGraph graph, bool initial)
 		{
-			// Outside incremental mode the coordinate-based orthogonal sort is always used, even
-			// for radial and tip-over layouts.
-			if (!graph.GetLayout().IncrementalMode)
-			{
-				SortChildrenForNonRadial(graph, initial);
-			}
-			else if (!initial && IsTipOverBothSides())
+			// Radial and tip-over-both-sides layouts use their own sorts. All other layouts use
+			// the coordinate-based orthogonal sort.
+			if (!initial && IsTipOverBothSides())
 			{
 				SortChildrenForTipOverBothSides(graph);
 			}
