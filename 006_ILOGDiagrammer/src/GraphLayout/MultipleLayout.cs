@@ -424,6 +424,12 @@ namespace ILOG.Diagrammer.GraphLayout
 						maxCode = (int) report._firstLayoutReport.Code;
 					}
 				}
+				else if (_firstLayout != null)
+				{
+					_actLayout++;
+					_basePercentage = (int) (100 * _actLayout / _numSubLayouts);
+					IncreasePercentageComplete(_basePercentage);
+				}
 				// The second sub-layout is skipped once the shared time has run out or a stop was
 				// requested.
 				if (_secondLayout != null && SecondGraphLayoutActive && MayContinue())
