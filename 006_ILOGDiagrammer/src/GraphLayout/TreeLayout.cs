@@ -393,6 +393,10 @@ namespace ILOG.Diagrammer.GraphLayout
 			{
 				_angleTransTable = TRadial.GetEllipsoidTransTable(r);
 				_angleTransTableAspectRatio = r;
+			}
+
+			if (graph.IsRadialLayout() && _angleTransTable != null)
+			{
 				graph.SetAngleTranslationTable(_angleTransTable);
 			}
 		}
