@@ -60,7 +60,16 @@ namespace DeleteVistaVirtualStoreFolder
                     for (int i = 0; i < files.Length; i++)
                     {
                         file = files[i];
-                        file.Delete ();
+                        try
+                        {
+                            file.Delete ();
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
                 }
             }
