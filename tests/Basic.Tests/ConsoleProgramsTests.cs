@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -49,6 +50,54 @@ namespace Basic.Tests
                 string dir = Path.Combine(local, "VirtualStore", "Program Files", f);
                 Assert.False(File.Exists(Path.Combine(dir, "settings.ini")));
                 Assert.True(File.Exists(Path.Combine(dir, "sub", "kept.txt")));
+            }
+        }
+
+        static void Chattr(string flag, string file)
+        {
+            using (Process p = Process.Start("chattr", flag + " \"" + file + "\""))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        // Linux deletes a read-only or open file, so an immutable one (chattr +i, as root like
+        // .ci/run) stands for the file that Windows refuses to delete.
+        [Fact]
+        public void VirtualStoreCleanerSkipsAFileItCannotDeleteAndDeletesTheRest()
+        {
+            string local = NewDir();
+            string[] folders = { "dalbetro rrhh", "raldaVo" };
+            string old = Environment.GetEnvironmentVariable("LOCALAPPDATA");
+            try
+            {
+                foreach (string f in folders)
+                {
+                    string dir = Path.Combine(local, "VirtualStore", "Program Files", f);
+                    Directory.CreateDirectory(dir);
+                    File.WriteAllText(Path.Combine(dir, "a.ini"), "x");
+                    File.WriteAllText(Path.Combine(dir, "b.ini"), "x");
+                    Chattr("+i", Path.Combine(dir, "a.ini"));
+                }
+                Environment.SetEnvironmentVariable("LOCALAPPDATA", local);
+                RunMain("DeleteVistaVirtualStoreFolder", new string[0]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LOCALAPPDATA", old);
+                foreach (string f in folders)
+                {
+                    string a = Path.Combine(local, "VirtualStore", "Program Files", f, "a.ini");
+                    if (File.Exists(a)) Chattr("-i", a);
+                }
+            }
+
+            foreach (string f in folders)
+            {
+                string dir = Path.Combine(local, "VirtualStore", "Program Files", f);
+                Assert.True(File.Exists(Path.Combine(dir, "a.ini")));
+                Assert.False(File.Exists(Path.Combine(dir, "b.ini")));
             }
         }
 
