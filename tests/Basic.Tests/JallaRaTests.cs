@@ -136,6 +136,22 @@ namespace Basic.Tests
             Assert.Equal(new List<string> { "4", "8" }, loaded.ListDataIDs.List);
             HttpContext.Current = null;
         }
+
+        [Fact]
+        public void SessionStructureBuiltWithoutLoadingSaves()
+        {
+            var cookies = new HttpCookieCollection();
+            cookies.Add(new HttpCookie("ralnorel.default"));
+            HttpContext.Current = Context(cookies);
+            var session = new SessionStructure { FormCode = "ralnorel.default", SelectedTab = "2" };
+            session.Save();
+
+            HttpContext.Current = Context(HttpContext.Current.Response.Cookies);
+            var loaded = new SessionStructure("ralnorel.default");
+            Assert.Equal("2", loaded.SelectedTab);
+            Assert.Empty(loaded.ListDataIDs.List);
+            HttpContext.Current = null;
+        }
     }
 
     public class XMLReadingsTests
