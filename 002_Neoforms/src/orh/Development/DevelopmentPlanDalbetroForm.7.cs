@@ -274,10 +274,9 @@ namespace Neo.forms.orh.development {
                                 _grid3Modified = true;
                                 break;
                             default:
-                                // This expects band 0 to have at least one sorted column. The
-                                // deleted image goes on Employee when CompName is the first sort
-                                // key, and on CompName otherwise.
-                                if (neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName") {
+                                // The deleted image goes on Employee when CompName is the first
+                                // sort key, and on CompName otherwise or with no sorted column.
+                                if (neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0 && neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName") {
                                     neoUltraGrid3.SetRowDeletedImage(row, "Employee");
                                 } else {
                                     neoUltraGrid3.SetRowDeletedImage(row, "CompName");
@@ -328,7 +327,7 @@ namespace Neo.forms.orh.development {
                         // Same column choice as the delete handler. The modified image goes on
                         // Employee when the grid is sorted first by CompName, and on CompName
                         // otherwise.
-                        if (neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName") {
+                        if (neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0 && neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName") {
                             neoUltraGrid3.SetRowModifiedImage(e.Cell.Row, "Employee");
                         } else {
                             neoUltraGrid3.SetRowModifiedImage(e.Cell.Row, "CompName");
