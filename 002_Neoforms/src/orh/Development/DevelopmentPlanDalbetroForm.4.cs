@@ -416,10 +416,10 @@ namespace Neo.forms.orh.development
             {
                 Log.Write(ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);               
-
+                return;
             }
 
-            // The modified flag is cleared whether or not the save completed.
+            // The modified flag is cleared only when the save completed.
             _grid1Modified = false;
         }
 
