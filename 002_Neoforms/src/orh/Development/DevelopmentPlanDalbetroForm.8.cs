@@ -570,10 +570,11 @@ namespace Neo.forms.orh.development
             {
                 Log.Write(ex.ToString(), 2);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);
+                return;
             }
 
-            // The modified state is cleared after every save attempt, including one that ended in
-            // the error message above.
+            // The modified state is cleared only after a save that did not end in the error
+            // message above.
             _grid3Modified = false;
         }
         
