@@ -1450,7 +1450,7 @@ namespace Neo.forms.orh.Development
 
                 String description = revForm.tbDescription.Text;
                 String expectedResults = revForm.tbExpectedResults.Text;
-                if (checkedIds.Count > 0)
+                if (revForm.DialogResult == DialogResult.OK && checkedIds.Count > 0)
                 {
                     this._gridPlanInfoModified = true;
                     
