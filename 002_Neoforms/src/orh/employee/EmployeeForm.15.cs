@@ -325,9 +325,6 @@ namespace Neo.forms.orh.employee
                 myOrh_Emp_EmployeeFile = (Orh_Emp_EmployeeFile)uRow.Cells["EmployeeFiles_Original"].Value;
                 //delete the file
                 Orh_Emp_EmployeeFileDao daoEmployeeFileUpdateDelete = new Orh_Emp_EmployeeFileDao();
-                // Delete is called here and called again in the condition below, and only the
-                // result of the second call decides whether the save error is thrown.
-                daoEmployeeFileUpdateDelete.Delete(myOrh_Emp_EmployeeFile);
                 if (!daoEmployeeFileUpdateDelete.Delete(myOrh_Emp_EmployeeFile))
                 {
                   Log.Write("EmployeeForm.UpdateFilesPersonal: Deleting fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 2);
