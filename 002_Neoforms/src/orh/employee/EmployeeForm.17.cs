@@ -129,7 +129,6 @@ namespace Neo.forms.orh.employee
                                 // row's id.
                                 Orh_Emp_EmployeeFile eFile1 = (Orh_Emp_EmployeeFile)row.Cells["EmployeeFiles_Original"].Value;
                                 Orh_Emp_EmployeeFileDao daoDelete = new Orh_Emp_EmployeeFileDao();
-                                daoDelete.Delete(eFile1);
                                 if (!daoDelete.Delete(eFile1))
                                 {
                                     Log.Write("EmployeeForm.UpdateFilesSalary: Deleting fileID=" + eFile1.FileID.ToString() + " empID=" + eFile1.Employee, Log.ERROR);
