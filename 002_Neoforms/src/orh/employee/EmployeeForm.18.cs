@@ -123,9 +123,6 @@ namespace Neo.forms.orh.employee
                                 case "X":
                                     Orh_Emp_EmployeeFile employeefileDelete = (Orh_Emp_EmployeeFile)row.Cells["EmployeeFiles_Original"].Value;
                                     Orh_Emp_EmployeeFileDao daoEmployeeFileDelete = new Orh_Emp_EmployeeFileDao();
-                                    // Delete is called twice on the same object, and only the
-                                    // result of the second call is checked.
-                                    daoEmployeeFileDelete.Delete(employeefileDelete);
                                     if (daoEmployeeFileDelete.Delete(employeefileDelete) == false)
                                     {
                                         Log.Write("EmployeeForm.UpdateFilesCosts: Deleting fileID=" + employeefileDelete.FileID.ToString() + " empID=" + employeefileDelete.Employee.ToString(), Log.ERROR);
