@@ -50,7 +50,8 @@ namespace Neo.forms.orh.employee
                     
                     // Each address is prefixed with ";", so the first character is always a stray
                     // separator, removed before launching.
-                    emails += ";" + employee.Email;
+                    if (employee != null)
+                        emails += ";" + employee.Email;
                 }
             }
             // Stays empty when no selected row has an EmployeeID column. In that case no mail
