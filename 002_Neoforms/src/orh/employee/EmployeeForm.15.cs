@@ -254,7 +254,7 @@ namespace Neo.forms.orh.employee
                 myOrh_Emp_EmployeeFile.Desc = uRow.Cells["Description"].Text;
                 myOrh_Emp_EmployeeFile.IsDeleted = false;
                 myOrh_Emp_EmployeeFile.IsCompressed = false;
-                myOrh_Emp_EmployeeFile.Type = Convert.ToChar(uRow.Cells["Status"].Value);
+                myOrh_Emp_EmployeeFile.Type = String.IsNullOrEmpty(uRow.Cells["Status"].Value.ToString()) ? (char?)null : Convert.ToChar(uRow.Cells["Status"].Value);
                 myOrh_Emp_EmployeeFile.SectionType = 'P';
                 myOrh_Emp_EmployeeFile.Employee = new Orh_Emp_Employee(_empleado.ID);
                 // set the binary file content
