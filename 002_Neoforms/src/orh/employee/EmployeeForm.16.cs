@@ -89,7 +89,7 @@ namespace Neo.forms.orh.employee
                                                      Desc = row.Cells["Description"].Text,
                                                      IsDeleted = false,
                                                      IsCompressed = false,
-                                                     Type = Convert.ToChar(row.Cells["Status"].Value),
+                                                     Type = String.IsNullOrEmpty(row.Cells["Status"].Value.ToString()) ? (char?)null : Convert.ToChar(row.Cells["Status"].Value),
                                                      SectionType = 'M',
                                                      Employee = new Orh_Emp_Employee(_empleado.ID)
                                                  };
