@@ -58,9 +58,8 @@ namespace Neo.forms.orh.employee
                                 eFile0.IsDeleted = false;
                                 eFile0.IsCompressed = false;
                                 // Status holds the value-list key ('P' or 'V'), stored as a single
-                                // char. An empty Status cannot be converted here, unlike the
-                                // update branch.
-                                eFile0.Type = System.Convert.ToChar(row.Cells["Status"].Value);
+                                // char. An empty Status stores a null Type, as in the update branch.
+                                eFile0.Type = String.IsNullOrEmpty(row.Cells["Status"].Value.ToString()) ? (char?)null : System.Convert.ToChar(row.Cells["Status"].Value);
                                 eFile0.SectionType = 'S';
                                 eFile0.Employee = new Orh_Emp_Employee(this._empleado.ID);
 
