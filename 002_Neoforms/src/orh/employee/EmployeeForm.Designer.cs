@@ -337,7 +337,7 @@ namespace Neo.forms.orh.employee {
                                 file.Desc = Row.Cells["Description"].Text;
                                 file.IsDeleted = false;
                                 file.IsCompressed = false;
-                                file.Type = Convert.ToChar(Row.Cells["Status"].Value);
+                                file.Type = String.IsNullOrEmpty(Row.Cells["Status"].Value.ToString()) ? (char?)null : Convert.ToChar(Row.Cells["Status"].Value);
                                 file.SectionType = 'X';
                                 file.Employee = new integradbaccess.Domain.Orh_Emp_Employee(this._empleado.ID);
                                 global::System.IO.FileStream fileStream = new global::System.IO.FileStream(Row.Cells["FilePath"].Text, global::System.IO.FileMode.Open, global::System.IO.FileAccess.Read);
