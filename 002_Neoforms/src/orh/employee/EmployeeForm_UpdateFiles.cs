@@ -61,7 +61,7 @@ namespace Neo.forms.orh.employee
                                 employeeFile.Desc = (string)row.Cells["Description"].Text;
                                 employeeFile.IsDeleted = false;
                                 employeeFile.IsCompressed = false;
-                                employeeFile.Type = Convert.ToChar(row.Cells["Status"].Value);
+                                employeeFile.Type = String.IsNullOrEmpty(row.Cells["Status"].Value.ToString()) ? (char?)null : Convert.ToChar(row.Cells["Status"].Value);
                                 employeeFile.SectionType = 'C';
                                 // The employee is referenced by a new instance built from the
                                 // form's employee ID only, not by the form's own employee object.
