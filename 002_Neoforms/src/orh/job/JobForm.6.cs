@@ -229,9 +229,9 @@ namespace Neo.forms.orh.job
                                 jobFileSave.Name = (string)row.Cells[_JobFileCol_FileName].Text;
                                 jobFileSave.Desc = (string)row.Cells[_JobFileCol_Descritpion].Text;                               
                                 jobFileSave.IsCompressed = false;
-                                // The status value must convert to a single character, or this
-                                // throws and the save stops.
-                                jobFileSave.Type = Convert.ToChar(row.Cells[_JobFileCol_Status].Value);
+                                // An empty status stores a null type; any other value is taken as
+                                // a single character.
+                                jobFileSave.Type = String.IsNullOrEmpty(row.Cells[_JobFileCol_Status].Value.ToString()) ? (char?)null : Convert.ToChar(row.Cells[_JobFileCol_Status].Value);
                                 jobFileSave.Job = _job;
 
                                 // FileShare.ReadWrite lets the file be read while another program
