@@ -307,6 +307,41 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AnActionCancelledInItsDialogAddsNothingAndAStoredActionWithoutExpectedResultsStays()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Tornero " + tick, "Ane", "Torno " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            int competence = SeedCompetence("Torneado " + tick);
+            SeedJobCompetence(job, competence, 4, true);
+            // A stored action with its description written but its expected results not yet.
+            int stored = Insert("INSERT INTO Orh_Dev_DevelopmentPlanDalbetro (EmpLevel, JobLevel, Description, ExpectedResults, Period, JobName, fk_DevelopmentPlanDalbetroCompetenceID, fk_DevelopmentPlanDalbetroEmployeeID) VALUES (2, 4, 'Tutor en planta', '', @p0, @p1, @p2, @p3)",
+                DateTime.Now.Year, "Tornero " + tick, competence, emp);
+            using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
+            {
+                form.Show();
+                TestSession.Answering(() => Call(form, "ultraGroupBoxHeaderPlan_Click", null, null), null);
+                ZalnoTra.NeoUltraGrid plan = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridDevelopmentPlan");
+                Action<string> addAction = button => TestSession.Answering(() => Call(form, "neoUltraGridDevelopmentPlan_addEvent", null, EventArgs.Empty), dialog =>
+                {
+                    Neo.forms.orh.development.DevelopmentAddActionToEmpsForm add = (Neo.forms.orh.development.DevelopmentAddActionToEmpsForm)dialog;
+                    foreach (UltraTreeNode node in add.neoUltraTree1.RootNodes[0].Nodes)
+                        node.CheckedState = CheckState.Checked;
+                    add.tbDescription.Text = "Curso de torno CNC";
+                    add.tbExpectedResults.Text = "Programa solo";
+                    Field<Button>(add, button).PerformClick();
+                });
+                addAction("btnCancel");
+                Assert.Equal(1, plan.Rows.Count);
+                addAction("btnAccept");
+                Assert.Equal(2, plan.Rows.Count);
+                Assert.Equal(1, Insert("SELECT COUNT(*) FROM Orh_Dev_DevelopmentPlanDalbetro WHERE pk_DevelopmentPlanDalbetroID = @p0", stored));
+                TestSession.Answering(() => form.Close(), null);
+            }
+        }
+
+        [Fact]
         public void TwoCompetencesTickedInTheDevelopmentPlanAreBothSaved()
         {
             TestSession.Start();
