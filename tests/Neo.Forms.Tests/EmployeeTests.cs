@@ -446,6 +446,24 @@ namespace Neo.Forms.Tests
     
 
         [Fact]
+        public void TheCardsCVSectionShowsItsLanguagesTab()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_PA_EMPLOYEESCURRENT);
+            try
+            {
+                string code = "T" + DateTime.Now.Ticks % 1000000;
+                EmployeeForm card = OpenCard(main, ImportedEmployee(code, "Idioma" + code).ID);
+                ShowTab(card, "btnCV", "LANGUAGES");
+                Assert.True(Field<UltraTabControl>(card, "ultraTabControl1").Tabs["LANGUAGES"].Visible);
+                card.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
         public void AUsersPersonWithoutAPhotoShowsTheBlankPhotoBesideTheProgram()
         {
             TestSession.Start();
