@@ -307,6 +307,33 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AnEmployeeTickedBeforeThePeriodIsChangedIsPlannedInThePeriodHeWasTickedIn()
+        {
+            TestSession.Start();
+            string tick = DateTime.Now.Ticks.ToString();
+            int job = SeedJobWithEmployee("Grabador " + tick, "Jon", "Grabado " + tick);
+            int emp = Insert("SELECT fk_EmpJobEmpID FROM R_Employee_Job WHERE fk_EmpJobJobID = @p0", job);
+            int competence = SeedCompetence("Grabado " + tick);
+            SeedJobCompetence(job, competence, 4, true);
+            Insert("INSERT INTO R_Employee_Competence (fk_EmployeeCompetenceEmpId, fk_EmployeeCompetenceCompId, Level) VALUES (@p0, @p1, '2')", emp, competence);
+            int year = DateTime.Now.Year;
+            using (Neo.forms.orh.Development.DevelopmentPlanForm form = new Neo.forms.orh.Development.DevelopmentPlanForm(competence, Neo.forms.orh.Development.DevelopmentPlanForm.filterType.NoFilter))
+            {
+                form.Show();
+                Application.DoEvents();
+                ZalnoTra.NeoUltraGrid gaps = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGridGaps");
+                gaps.Grid.Rows[gaps.Rows.Cast<UltraGridRow>().ToList().FindIndex(r => Convert.ToInt32(r.Cells["EmpID"].Value) == emp)].Cells["CheckBox"].Value = true;
+                ComboBox period = Field<ComboBox>(form, "cmbPeriod");
+                // The next year picked while the tick is unsaved; the save it offers is accepted.
+                TestSession.Answering(() => period.SelectedIndex = period.Items.IndexOf(year + 1), null);
+                TestSession.Answering(() => form.Close(), null);
+            }
+            string planned = "SELECT COUNT(*) FROM Orh_Dev_DevelopmentPlanDalbetro WHERE fk_DevelopmentPlanDalbetroEmployeeID = @p0 AND Period = @p1";
+            Assert.Equal(1, Insert(planned, emp, year));
+            Assert.Equal(0, Insert(planned, emp, year + 1));
+        }
+
+        [Fact]
         public void AnActionCancelledInItsDialogAddsNothingAndAStoredActionWithoutExpectedResultsStays()
         {
             TestSession.Start();
