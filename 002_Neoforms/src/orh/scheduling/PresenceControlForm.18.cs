@@ -243,8 +243,8 @@ namespace Neo.forms.orh.scheduling
         }
       }
 
-      // Every row starts here, one per row of the overtime summary. The contract/real merge
-      // further down only updates or adds rows once this loop has produced at least one.
+      // One row per row of the overtime summary. The contract/real merge further down updates
+      // these rows or adds new ones, also when this loop has produced none.
       if (dt != null && dt.Rows.Count > 0)
       {
         // Hay datos disponibles.., rellenamos nuestro contenedor con las extra horas "pre-calculadas"
@@ -390,7 +390,7 @@ namespace Neo.forms.orh.scheduling
        
           // The summary can hold several rows for the same employee-month, one per day type. Each
           // row is merged into the single table row for that pair.
-          if (newmydt.Rows.Count > 0)
+          if (newmydt != null)
           {
             // Recorremos todas las filas, filtrando por el monthcolumn y la fecha
             foreach (DataRow drmydt in newmydt.Rows)
