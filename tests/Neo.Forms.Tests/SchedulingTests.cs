@@ -333,6 +333,49 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AnHourGivenNextToAPlannedShiftFromTheTablesMenuLengthensTheShift()
+        {
+            OnPlanning("J", (form, ids, tag) =>
+            {
+                Answering(() => DoubleClickSlot(form, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>());
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnTableView"], null)), d => d.Close(), new List<string>());
+                UltraGrid grid = Field<ZalnoTra.NeoUltraGrid>(form, "neoUltraGrid1").Grid;
+                UltraGridRow row = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]
+                    && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today);
+
+                // The empty 11:00 cell, just after the 10:00 to 11:00 shift, is right-clicked and its menu gives 1.
+                UltraGridCell eleven = row.Cells[Field<int>(form, "_first_column") + 11 - Field<int>(form, "_first_hour")];
+                eleven.Activate();
+                ClickCell(grid, row.Index, eleven.Column.Key, MouseButtons.Right);
+                Answering(Field<ContextMenuStrip>(form, "cMenu").Items[4].PerformClick, d => d.Close(), new List<string>());
+                using (new NHSession())
+                {
+                    Orh_Sch_EmployeeScheduleRequest shift = Assert.Single(new Orh_Sch_EmployeeScheduleRequestDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]));
+                    Assert.Equal("10:00-12:00", shift.Start.ToString("HH:mm") + "-" + shift.End.ToString("HH:mm"));
+                }
+            });
+        }
+
+        [Fact]
+        public void AddingEmployeesOverARangeWhoseLastWeekIsClosedIsRefused()
+        {
+            OnPlanning("K", (form, ids, tag) =>
+            {
+                List<string> messages = new List<string>();
+                // The week of today is closed; the range starts a week before it, in an open week.
+                Answering(() => Call(form, "CloseSchedule"), d => d.Close(), messages);
+                Field<ZalnoTra.NeoDatePicker>(form, "datePickerBegin").Value = DateTime.Today.AddDays(-7);
+                Field<ZalnoTra.NeoDatePicker>(form, "datePickerEnd").Value = DateTime.Today;
+                messages.Clear();
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                List<Form> seen = Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnAdd"], null)), d => d.Close(), messages);
+                Assert.DoesNotContain(seen, f => f is TreeDialog);
+                Assert.Equal(new[] { Field<string>(form, "WorkingHoursSchedulingForm_str_strClosedScheduling") }, messages);
+            });
+        }
+
+        [Fact]
         public void PresenceControlListsTheUsersCentresWithACalendarAndLeavesOutOneWithout()
         {
             TestSession.Start();
@@ -413,6 +456,26 @@ namespace Neo.Forms.Tests
         private static UltraGridCell Hour(PresenceControlForm form, UltraGridRow row, int hour)
         {
             return row.Cells[(int)Field(form, "_first_column") + hour - (int)Field(form, "_first_hour")];
+        }
+
+        [Fact]
+        public void TheExtraHoursViewListsAWorkedEmployeeWhenNoExtraHoursAreToBePaid()
+        {
+            // Worked today 10:00 to 11:00 as planned: nothing to pay.
+            int[] ids = OnPlanning("H", (planning, created, tag) =>
+                Answering(() => DoubleClickSlot(planning, DateTime.Today), d => PlanAll(d, new List<DataTable>()), new List<string>()));
+            using (new NHSession())
+            {
+                new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(ids[1], DateTime.Today,
+                    new DateTime(1900, 1, 1, 10, 0, 0), new DateTime(1900, 1, 1, 11, 0, 0), ids[2]);
+            }
+            OnPresenceControl(ids, new List<string>(), (form, grid) =>
+            {
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnNewExtraHoursView"], null)), d => d.Close(), new List<string>());
+                UltraGridRow month = Assert.Single(grid.Rows.Cast<UltraGridRow>(), r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == ids[2]);
+                Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), Convert.ToDateTime(month.Cells["MonthColumn"].Value));
+            });
         }
 
         [Fact]
