@@ -509,6 +509,31 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void ClearingTheDayExtraHoursWhileNightOnesRemainStoresNoDayHours()
+        {
+            OnPresenceControl("Z", (form, grid, ids, row) =>
+            {
+                List<string> messages = new List<string>();
+                // Half an hour of day and half of night extra hours are typed in, then the day ones cleared.
+                foreach (Tuple<string, double> entry in new[] { Tuple.Create("ExtraDayHoursColumn", 0.5), Tuple.Create("ExtraNightHoursColumn", 0.5), Tuple.Create("ExtraDayHoursColumn", 0.0) })
+                {
+                    Answering(() =>
+                    {
+                        row.Cells[entry.Item1].Value = entry.Item2;
+                        Call(form, "neoUltraGrid1_afterCellUpdateEvent", grid, new CellEventArgs(row.Cells[entry.Item1]));
+                    }, d => d.Close(), messages);
+                }
+                using (new NHSession())
+                {
+                    Assert.Empty(messages);
+                    Orh_Sch_ExtraHoursToPay extra = Assert.Single(new Orh_Sch_ExtraHoursToPayDao().ListByEmployeeByDateRangeByWorkingCalendar(ids[2], DateTime.Today, DateTime.Today, ids[1]));
+                    Assert.Equal(0.5, extra.NightHoursToPay);
+                    Assert.Equal(0.0, extra.DayHoursToPay ?? 0.0);
+                }
+            });
+        }
+
+        [Fact]
         public void TheWeeklySummaryShowsAfterThePresenceGridWasScrolledToAnHourBeingEdited()
         {
             OnPresenceControl("S", (form, grid, ids, row) =>
