@@ -92,6 +92,48 @@ namespace ILOGDiagrammer.Tests
         }
 
         [Fact]
+        public void HierarchicalLayoutJustifiesNodesOfALevelToTheLeft()
+        {
+            Group graph = new Group();
+            HierarchicalLayout layout = new HierarchicalLayout();
+            layout.FlowDirection = LayoutFlowDirection.Right;
+            layout.LevelJustification = HierarchicalLayoutLevelJustification.Left;
+            graph.GraphLayout = layout;
+            Rect a = Node(graph), b = Node(graph);
+            Rect wide = new Rect(0, 0, 160, 40);
+            graph.Objects.Add(wide);
+            Connect(graph, a, b);
+            Connect(graph, a, wide);
+
+            graph.PerformGraphLayout();
+
+            Assert.True(a.Bounds.Right <= b.Bounds.Left && a.Bounds.Right <= wide.Bounds.Left);
+            Assert.Equal(b.Bounds.Left, wide.Bounds.Left, 1);
+        }
+
+        // Nodes of the same size keep their order in the model, whichever way the sort runs.
+        [Fact]
+        public void GridLayoutKeepsTheOrderOfEqualNodesWhenSortingBySize()
+        {
+            foreach (System.Collections.IComparer comparator in new[] { GridLayout.AscendingHeight, GridLayout.DescendingHeight })
+            {
+                Group graph = new Group();
+                GridLayout layout = new GridLayout();
+                layout.LayoutMode = GridLayoutMode.TileToRows;
+                layout.MaxNumberOfNodesPerRowOrColumn = 3;
+                layout.NodeComparator = comparator;
+                graph.GraphLayout = layout;
+                Rect first = Node(graph), second = Node(graph), third = Node(graph);
+
+                graph.PerformGraphLayout();
+
+                // Cells are filled row by row, left to right.
+                Assert.True(Before(first, second) && Before(second, third),
+                    "equal nodes out of order: " + first.Bounds + " / " + second.Bounds + " / " + third.Bounds);
+            }
+        }
+
+        [Fact]
         public void ALayoutSetInPlaceOfAnotherLaysOutTheGroup()
         {
             Group graph = new Group();
@@ -192,6 +234,11 @@ namespace ILOGDiagrammer.Tests
             Assert.True(ab.Points.Count > 2, "the link was not bent around the node between its ends");
             Assert.True(Inflated(a.Bounds).Contains(ab.Points[0]) && Inflated(b.Bounds).Contains(ab.Points[ab.Points.Count - 1]));
             Assert.True(Inflated(a.Bounds).Contains(ac.Points[0]) && Inflated(c.Bounds).Contains(ac.Points[ac.Points.Count - 1]));
+        }
+
+        private static bool Before(Rect a, Rect b)
+        {
+            return a.Bounds.Bottom <= b.Bounds.Top || (a.Bounds.Top < b.Bounds.Bottom && a.Bounds.Right <= b.Bounds.Left);
         }
 
         // Whether the orthogonal segment p-q passes through the inside of the rectangle.
