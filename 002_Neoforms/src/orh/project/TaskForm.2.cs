@@ -424,8 +424,11 @@ namespace Neo.forms.orh.project
                         // The first character of the Tasks value is always dropped before
                         // splitting on commas, so a leading separator yields no empty first task.
                         // For example ",T1,T2" becomes "T1,T2" and shows as two lines. An empty
-                        // Tasks value makes Substring(1, -1) throw.
-                        sAuxTask = sAuxTask.Substring(1, sAuxTask.Length - 1);
+                        // Tasks value is left as it is.
+                        if (sAuxTask.Length > 0)
+                        {
+                            sAuxTask = sAuxTask.Substring(1, sAuxTask.Length - 1);
+                        }
                         _listTask = "";
                         string[] auxtask = sAuxTask.Split(',');
                         foreach (string s in auxtask)
@@ -494,10 +497,9 @@ namespace Neo.forms.orh.project
             neoUltraGridParticipants.DataSource = dataSource;
             foreach (UltraGridRow row in neoUltraGridParticipants.Rows)
             {
-                // Only rows built from the parent branch carry Flag "A". Flag is a string column,
-                // so this compares object references, and it matches only while the cell still
-                // holds the same interned literal that was assigned.
-                if (row.Cells["Flag"].Value == "A")
+                // Only rows built from the parent branch carry Flag "A". The cell value is
+                // converted to a string, so this is a string comparison against the literal.
+                if (Convert.ToString(row.Cells["Flag"].Value) == "A")
                 {
                     neoUltraGridParticipants.SetRowAddedImage(row);
                     row.Update();
