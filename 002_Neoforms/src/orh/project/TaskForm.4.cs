@@ -590,10 +590,9 @@ namespace Neo.forms.orh.project
                         bool flag4 = false;
                         foreach (UltraGridRow row7 in this.neoUltraGridParticipants.Rows)
                         {
-                            // The object Value is compared to a string with ==, which is reference
-                            // equality. It matches only when the cell holds the same string
-                            // instance.
-                            if ((row7.Cells["Flag"].Value == "A") || (row7.Cells["Flag"].Value == "X"))
+                            // The Flag cell value is converted to a string, so this is a
+                            // string comparison against the literal.
+                            if ((Convert.ToString(row7.Cells["Flag"].Value) == "A") || (Convert.ToString(row7.Cells["Flag"].Value) == "X"))
                             {
                                 flag4 = true;
                                 break;
