@@ -384,7 +384,8 @@ namespace Neo.forms.orh.project
             // logged-in user and the moment it was added.
             uRow.Cells["Employee"].Activation = Activation.Disabled;
             uRow.Cells["Date"].Activation = Activation.Disabled; //CELL DATE SHOULD BE DATETIME AUTO COMPLETED FOR NEW ITEM...
-            uRow.Cells["Employee"].Value = Program.User.Employee.Surname + ", " + Program.User.Employee.Name;
+            // A user with no Employee is shown by login.
+            uRow.Cells["Employee"].Value = Program.User.Employee == null ? Program.User.User.Login : Program.User.Employee.Surname + ", " + Program.User.Employee.Name;
             uRow.Cells["Info"].Value = "";
             uRow.Cells["Date"].Value = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
             uRow.Cells["Flag"].Value = "A";
@@ -668,7 +669,7 @@ namespace Neo.forms.orh.project
                     {                        
                         case "A":
                             pItemProgress = new Prj_ActionPlanItemProgress();                            
-                            pItemProgress.Employee = new Orh_Emp_Employee(Program.User.Employee.ID);
+                            pItemProgress.Employee = Program.User.Employee == null ? null : new Orh_Emp_Employee(Program.User.Employee.ID);
                             pItemProgress.Date = Convert.ToDateTime(row.Cells["Date"].Value);
                             // An empty progress cell on a new entry is stored as 0.
                             if (String.IsNullOrEmpty(row.Cells["Progress"].Value.ToString()))
