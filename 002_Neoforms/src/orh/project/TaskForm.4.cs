@@ -314,7 +314,7 @@ namespace Neo.forms.orh.project
                                 case "A":
                                     {
                                         Prj_ActionPlanItemProgress progress = new Prj_ActionPlanItemProgress();
-                                        progress.Employee = new Orh_Emp_Employee(Program.User.Employee.ID);
+                                        progress.Employee = Program.User.Employee == null ? null : new Orh_Emp_Employee(Program.User.Employee.ID);
                                         progress.Date = Convert.ToDateTime(row4.Cells["Date"].Value);
                                         progress.Progress = Convert.ToInt32(row4.Cells["Progress"].Value);
                                         // Only the most recent monitoring entry drives the task's
