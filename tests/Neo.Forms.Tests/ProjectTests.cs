@@ -341,6 +341,30 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>Fast tasks added under a task with no subtasks yet are numbered from one under its code.</summary>
+        [Fact]
+        public void FastTasksUnderATaskWithoutSubtasksAreNumberedFromOne()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                string acronym = Unique("T44F");
+                int project = ProjectID(NewProject(main, portfolio, acronym));
+                NewTask(main, portfolio, acronym, "Task one", new DateTime(2025, 3, 10), new DateTime(2025, 4, 20));
+                Prj_ActionPlanItem task = Tasks(project).Single();
+                AllNodes(Tree(portfolio).Nodes).First(n => n.Text.Contains(acronym)).Nodes.Cast<UltraTreeNode>().Single().Selected = true;
+
+                portfolio.AddFastTask("Sub a;Sub b"); // as TaskRegisterFastForm's accept hands them over
+
+                Assert.Equal(new[] { task.Code + ".1", task.Code + ".2" }, Tasks(task.ID).Select(t => t.Code).OrderBy(c => c));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         [Fact]
         public void DuplicatingAProjectWithItsTasksCopiesTheTaskMovedToTheNewStart()
         {
@@ -425,6 +449,24 @@ namespace Neo.Forms.Tests
                 Assert.Equal(activity.StartTime, task.PlannedStart.Value, TimeSpan.FromSeconds(1));
                 Assert.Equal(activity.EndTime, task.PlannedEnd.Value, TimeSpan.FromSeconds(1));
                 Assert.Equal(new DateTime(2025, 5, 20, 23, 59, 59) - new DateTime(2025, 4, 21), task.PlannedEnd.Value - task.PlannedStart.Value);
+            });
+        }
+
+        /// <summary>A task's progress dragged in the expanded chart to 40 % of its length is saved as 40 %, not raised to the next five.</summary>
+        [Fact]
+        public void AProgressDraggedToAMultipleOfFiveIsSavedAsIs()
+        {
+            OnGanttTab("T44G", (main, project, explorer) =>
+            {
+                explorer.btnExpand.PerformClick();
+                GanttChartForm form = main.MdiChildren.OfType<GanttChartForm>().Single(f => f.Tag.ToString() == "GanttForm-" + project);
+                ILOG.Views.Gantt.Windows.Forms.GanttChart chart = (ILOG.Views.Gantt.Windows.Forms.GanttChart)Field(form, "ganttChart");
+                ILOG.Views.Gantt.Data.IActivity activity = Enumerable.Range(0, chart.RowCount).Select(i => chart.GetActivityAt(i)).Single(a => a.Name == "Task two");
+                // As the sheet raises it when the progress bar's end is dropped 12 of the task's 30 days after its start.
+                Call(form, "ganttChart_BeforeEditActivity", chart, new ILOG.Views.Gantt.Windows.Forms.BeforeEditActivityEventArgs(activity,
+                    chart.ActivityBarStyles["Progress"], new ILOG.Views.Gantt.TimeInterval(activity.StartTime, activity.StartTime.AddDays(12))));
+
+                Assert.Equal(40, Tasks(project).Single(t => t.Name == "Task two").Progress);
             });
         }
 
