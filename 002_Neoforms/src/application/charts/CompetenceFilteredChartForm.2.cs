@@ -21,10 +21,8 @@ namespace Neo.forms.application.charts
     {
         private void ultraNumericEditorNumItems_ValueChanged(object sender, EventArgs e)
         {
-            // Work happens only when _changingValue is true, and it is cleared at the end of this
-            // branch. When the flag is false, the call only sets it back to true and changes
-            // nothing else. Any code that sets ultraNumericEditorNumItems.Value therefore also
-            // moves this flag.
+            // Work happens only when _changingValue is true. When the flag is false, the call only
+            // sets it back to true and changes nothing else.
             if (_changingValue)
             {
                 int numElementsInTable;
@@ -102,8 +100,6 @@ namespace Neo.forms.application.charts
                 // double-click and grid lookups can still read it.
                 gapBarChart.Data.IncludeColumn("CompetenceID", false);
                 gapBarChart.Data.DataBind();
-
-                _changingValue = false;
 
                 #region labels
                 gapBubbleChart.BubbleChart.ChartText.Clear();
