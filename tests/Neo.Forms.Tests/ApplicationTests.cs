@@ -222,6 +222,58 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AGridSelectionLeftEmptyKeepsTheTreeRefreshingTheList()
+        {
+            string name = "Rol " + DateTime.Now.Ticks;
+            Neo.forms.application.MDIMain main = TestSession.OpenMain(Neo.forms.application.MDIMain.NAV_ADMINISTRATION_PROJECTS);
+            try
+            {
+                AdmItemsForm form = main.MdiChildren.OfType<AdmItemsForm>().Single();
+                UltraToolbarsManager bar = Roles(form);
+                Naming(form, bar, "btnAdd", name);
+                ZalnoTra.NeoUltraExplorer explorer = (ZalnoTra.NeoUltraExplorer)Field(form, "neoUltraExplorer1");
+                // The grid's selection is cleared, as by a rebind: its change event finds no row.
+                explorer.explorerGrid.Grid.Selected.Rows.Clear();
+                Call(form, "neoUltraExplorer1_listSelectChanged", null, null);
+                explorer.explorerTree.RootNodes[0].Selected = true;
+                Assert.Contains(explorer.explorerGrid.Grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>(), r => r.Cells["Name"].Text == name);
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void TheCompetenceChartFollowsTwoChangesOfTheNumberOfItems()
+        {
+            TestSession.Start();
+            string suffix = DateTime.Now.Ticks.ToString();
+            int job = Execute("INSERT INTO Orh_Job_Job (Name, Status) VALUES (@p0, 'A')", "Grafica " + suffix);
+            int employee = Execute("INSERT INTO Orh_Emp_Employee (Name, Surname, Status, IsInactive) VALUES ('Ane', @p0, 'A', 0)", "Grafica " + suffix);
+            Execute("INSERT INTO R_Employee_Job (fk_EmpJobEmpID, fk_EmpJobJobID, pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, OccupationPercentage) VALUES (@p0, @p1, 'EO', @p2, 0, 100)", employee, job, new DateTime(2024, 1, 1));
+            for (int i = 0; i < 3; i++)
+            {
+                int area = Execute("INSERT INTO Orh_Com_CompetenceArea (Name, Status) VALUES (@p0, 'A')", "Area " + i + " " + suffix);
+                int competence = Execute("INSERT INTO Orh_Com_Competence (Name, Status, fk_CompetenceAreaID) VALUES (@p0, 'A', @p1)", "Hueco " + i + " " + suffix, area);
+                Execute("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+            }
+            using (Neo.forms.application.charts.CompetenceFilteredChartForm form = new Neo.forms.application.charts.CompetenceFilteredChartForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                UltraNumericEditor items = (UltraNumericEditor)Field(form, "ultraNumericEditorNumItems");
+                System.Data.DataTable shown = (System.Data.DataTable)Field(form, "_showedTable");
+                int count = shown.Rows.Count;
+                Assert.True(count >= 3);
+                // Down by one, then by one again: the chart shows what the editor says each time.
+                items.Value = count - 1;
+                items.Value = count - 2;
+                Assert.Equal(count - 2, shown.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void TheAssistantsLinkOpensTheJobItNames()
         {
             TestSession.Start();

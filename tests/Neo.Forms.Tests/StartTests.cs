@@ -218,6 +218,41 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AUserSavedFirstWithAMistypedConfirmationIsCreatedOnceItMatches()
+        {
+            string login = "m" + DateTime.Now.Ticks % 1000000;
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_USERS_ADMINISTRATION);
+            try
+            {
+                Orh_Emp_Employee employee = new Orh_Emp_Employee { Code = login, Name = "Olga", Surname = "Sanz", Status = 'A' };
+                using (new NHSession()) new Orh_Emp_EmployeeDao().Save(employee);
+                UserForm form = new UserForm(new Gen_User()) { MdiParent = main, Tag = "UserForm-0" };
+                form.Show();
+                TestSession.Call(form, "MDITree_ParticipantsAcceptedUnique", null,
+                    new TreeDialog.ParticipantsUniqueAcceptEventArgs(new List<string> { "Sanz,Olga|" + employee.ID }));
+                foreach (string box in new[] { "neoTxtBoxUser", "neoTxtBoxPwd", "neoTxtBoxPwdConfirm" })
+                    TestSession.Field<ZalnoTra.NeoTextBox>(form, box).Text = login;
+                TestSession.Field<ZalnoTra.NeoTextBox>(form, "neoTxtBoxPwdConfirm").Text = login + "x";
+                bool saved = true;
+                TestSession.Answering(() => saved = (bool)TestSession.Call(form, "UpdateUserForm"), null);
+                Assert.False(saved);
+                TestSession.Field<ZalnoTra.NeoTextBox>(form, "neoTxtBoxPwdConfirm").Text = login;
+                TestSession.Answering(() => saved = (bool)TestSession.Call(form, "UpdateUserForm"), null);
+                Assert.True(saved);
+                using (new NHSession())
+                {
+                    Gen_User user = new Gen_UserDao().LoadByLogin(login);
+                    Assert.Equal(employee.ID, user.Employee.ID);
+                }
+                form.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
         public void TheDirectoryLoginWithoutADomainFallsBackToTheProgramsOwnPassword()
         {
             string old = SetOption("raldavo", "WEB_SYS_ISACTIVEDIRECTORYINTEGRATED", "Y");

@@ -55,6 +55,35 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AnAppliedSelfUpdateIsReportedAndTheCheckRunsOnceMore()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "neo-updater-" + Guid.NewGuid().ToString("N"), "updater");
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "updater.exe"), Path.Combine(dir, "updater.exe"));
+            // Exit code 6, SelfUpdateApplied, on every run.
+            File.WriteAllText(Path.Combine(dir, "settings.ini"), "exitcode=6\r\n");
+            UpdaterHelper helper = UpdaterHelper.Instance;
+            string oldPath = helper.UpdaterPath;
+            helper.UpdaterPath = Path.Combine(dir, "updater.exe");
+            try
+            {
+                System.Threading.Tasks.Task<bool> selfUpdate = System.Threading.Tasks.Task.Run(() => helper.SelfUpdate());
+                Assert.True(selfUpdate.Wait(20000));
+                Assert.True(selfUpdate.Result);
+                System.Threading.Tasks.Task<bool> check = System.Threading.Tasks.Task.Run(() => helper.IsUpdateAvailable());
+                Assert.True(check.Wait(20000));
+                Assert.False(check.Result);
+                Assert.Equal(new[] { "-selfupdatefirst -checkforupdates", "-checkforupdates -selfupdatefirst", "-checkforupdates -selfupdatefirst" },
+                    File.ReadAllLines(Path.Combine(dir, "updater.log")));
+            }
+            finally
+            {
+                helper.UpdaterPath = oldPath;
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        [Fact]
         public void TheStartOffersTheUpdateWhenItsAddressAnswersAndStartsTheUpdaterBesideTheProgram()
         {
             // The address of Updater\settings.ini answers here; the updater finds a new version.
