@@ -254,9 +254,7 @@ namespace Neo.Forms.Tests
             Execute("INSERT INTO R_Employee_Job (fk_EmpJobEmpID, fk_EmpJobJobID, pk_EmpJobType, pk_EmpJobBeginDate, pk_EmpJobIsNotConsolidated, OccupationPercentage) VALUES (@p0, @p1, 'EO', @p2, 0, 100)", employee, job, new DateTime(2024, 1, 1));
             for (int i = 0; i < 3; i++)
             {
-                int area = Execute("INSERT INTO Orh_Com_CompetenceArea (Name, Status) VALUES (@p0, 'A')", "Area " + i + " " + suffix);
-                int competence = Execute("INSERT INTO Orh_Com_Competence (Name, Status, fk_CompetenceAreaID) VALUES (@p0, 'A', @p1)", "Hueco " + i + " " + suffix, area);
-                Execute("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, 3, 1)", competence, job);
+                JobTests.SeedJobCompetence(job, JobTests.SeedCompetence("Hueco " + i + " " + suffix), 3, true);
             }
             using (Neo.forms.application.charts.CompetenceFilteredChartForm form = new Neo.forms.application.charts.CompetenceFilteredChartForm())
             {

@@ -76,14 +76,14 @@ namespace Neo.Forms.Tests
         }
 
         /// <summary>An active competence under a new area; returns the competence's id.</summary>
-        private static int SeedCompetence(string name)
+        internal static int SeedCompetence(string name)
         {
             int area = Insert("INSERT INTO Orh_Com_CompetenceArea (Code, Name, Status) VALUES (@p0, @p1, 'A')", "A" + name, name + " area");
             return Insert("INSERT INTO Orh_Com_Competence (Code, Name, Status, fk_CompetenceAreaID) VALUES (@p0, @p1, 'A', @p2)", "C" + name, name, area);
         }
 
         /// <summary>The competence required by the job at the level, compulsory or not.</summary>
-        private static void SeedJobCompetence(int job, int competence, int level, bool compulsory)
+        internal static void SeedJobCompetence(int job, int competence, int level, bool compulsory)
         {
             Insert("INSERT INTO R_Job_Competence (fk_JobCompetenceCompetenceID, fk_JobCompetenceJobID, BasicLevel, IsCompulsory) VALUES (@p0, @p1, @p2, @p3)", competence, job, level, compulsory ? 1 : 0);
         }

@@ -345,7 +345,7 @@ namespace Neo.Forms.Tests
                     && Convert.ToDateTime(r.Cells["DateColumn"].Value) == DateTime.Today);
 
                 // The empty 11:00 cell, just after the 10:00 to 11:00 shift, is right-clicked and its menu gives 1.
-                UltraGridCell eleven = row.Cells[Field<int>(form, "_first_column") + 11 - Field<int>(form, "_first_hour")];
+                UltraGridCell eleven = Hour(form, row, 11);
                 eleven.Activate();
                 ClickCell(grid, row.Index, eleven.Column.Key, MouseButtons.Right);
                 Answering(Field<ContextMenuStrip>(form, "cMenu").Items[4].PerformClick, d => d.Close(), new List<string>());
@@ -452,8 +452,8 @@ namespace Neo.Forms.Tests
             }
         }
 
-        /// <summary>The cell of the hour on the presence control's row.</summary>
-        private static UltraGridCell Hour(PresenceControlForm form, UltraGridRow row, int hour)
+        /// <summary>The cell of the hour on the row of the presence control's grid or the planning's table.</summary>
+        private static UltraGridCell Hour(Form form, UltraGridRow row, int hour)
         {
             return row.Cells[(int)Field(form, "_first_column") + hour - (int)Field(form, "_first_hour")];
         }
