@@ -396,11 +396,11 @@ namespace ILOG.Diagrammer.Graphic
                 if (vertSizing)
                 {
                     // When the child is stretched both ways, the rectangle minus the anchor
-                    // offsets is its full size, and margins.Inflate in PlaceObject then adds its
-                    // margins.
+                    // offsets and its margins is its size, and margins.Inflate in PlaceObject
+                    // then adds its margins.
                     size = new Size2D(
-                        Math.Max(0, rect.Width - offset.Horizontal),
-                        Math.Max(0, rect.Height - offset.Vertical));
+                        Math.Max(0, rect.Width - offset.Horizontal - margins.Horizontal),
+                        Math.Max(0, rect.Height - offset.Vertical - margins.Vertical));
                 }
                 else
                 {
@@ -435,8 +435,8 @@ namespace ILOG.Diagrammer.Graphic
             }
 
             // The offsets stored when the child was anchored are used when they exist; otherwise
-            // they are taken from the child's current bounds in this rectangle.
-            Margins offset = GetAnchorPosition(obj, rect, obj.Bounds);
+            // they are taken from the child's current bounds, margins included, in this rectangle.
+            Margins offset = GetAnchorPosition(obj, rect, GetChildBounds(obj));
             Margins margins = GetWholeMargins(obj);
 
             Size2D size = ComputeChildSize(obj, rect, anchor, margins, offset);
@@ -447,12 +447,12 @@ namespace ILOG.Diagrammer.Graphic
             // Left or top anchoring takes precedence; right or bottom is used to position the
             // child only when the opposite edge is not set.
             if ((anchor & AnchorStyle.Left) != 0)
-                newbounds.X = offset.Left;
+                newbounds.X = rect.Left + offset.Left;
             else if ((anchor & AnchorStyle.Right) != 0)
                 newbounds.X = rect.Right - offset.Right - newbounds.Width;
 
             if ((anchor & AnchorStyle.Top) != 0)
-                newbounds.Y = offset.Top;
+                newbounds.Y = rect.Top + offset.Top;
             else if ((anchor & AnchorStyle.Bottom) != 0)
                 newbounds.Y = rect.Bottom - offset.Bottom - newbounds.Height;
 
@@ -466,8 +466,8 @@ namespace ILOG.Diagrammer.Graphic
         {
             base.EndInit();
             // IsInitializing is checked again after base.EndInit, so the positions are captured
-            // only if the panel is still initializing afterwards.
-            if (IsInitializing) 
+            // only if the panel is no longer initializing afterwards.
+            if (!IsInitializing) 
                 UpdateAnchorPositions();
         }
 
