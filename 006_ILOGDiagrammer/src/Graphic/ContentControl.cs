@@ -499,10 +499,11 @@ namespace ILOG.Diagrammer.Graphic
         /// </remarks>
         public override bool CanDropChild(GraphicObject obj)
         {
-            // Dropping is refused only for a descendant that is not the content itself; that stops
-            // a container from being dropped into itself. Null and the current content are always
-            // accepted.
-            return obj == null || obj == Content || !obj.IsDescendantOf(this);
+            // Dropping is refused for a descendant that is not the content itself, since it would
+            // replace the content that holds it, and for an ancestor of this control, which would
+            // become its own descendant. Null and the current content are always accepted.
+            return obj == null || obj == Content || !(obj.IsDescendantOf(this)
+                || (obj is GraphicContainer container && IsDescendantOf(container)));
         }
 
         /// <summary>
