@@ -939,9 +939,9 @@ namespace ILOG.Diagrammer.Graphic
 			if (ClientRectangle.Width == 0
 				|| ClientRectangle.Height == 0)
 			{
-				// A control with zero client width or height claims any hit point, and the
-				// intersect test likewise returns true.
-				return this;
+				// A control with zero client width or height claims no hit point, and the
+				// intersect test likewise returns false.
+				return null;
 			}
 
 			// test need to be dispatch to children and added
@@ -961,7 +961,7 @@ namespace ILOG.Diagrammer.Graphic
 			if (ClientRectangle.Width == 0 || ClientRectangle.Height == 0)
 			{
 				// Nothing to do in empty graphics
-				return true;
+				return false;
 			}
 			using (Region realRegion = region.Clone())
 			{
