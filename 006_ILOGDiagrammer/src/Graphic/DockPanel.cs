@@ -832,9 +832,9 @@ namespace ILOG.Diagrammer.Graphic
             }
             else if (dock == DockStyle.Top || dock == DockStyle.Bottom)
             {
-                // Top and Bottom children are also checked against vertical alignment here, not
-                // horizontal alignment.
-                return GetVerticalAlignment(obj) != VerticalAlignment.Stretch;
+                // Rotation is refused for stretched top and bottom children because their width
+                // is forced to the band width.
+                return GetHorizontalAlignment(obj) != HorizontalAlignment.Stretch;
             }
 
             // Fill children can never be rotated.
