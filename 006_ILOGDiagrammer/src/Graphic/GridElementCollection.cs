@@ -168,10 +168,10 @@ namespace ILOG.Diagrammer.Graphic
             foreach (GridElement element in this)
             {
                 realSize = element.Size;
-                if (element.UnitType == GridUnitType.Elastic)
+                if (element.UnitType == GridUnitType.Elastic && _elasticSize != 0)
                 {
-                    // If all elastic sizes are zero, _elasticSize is zero and this division yields
-                    // NaN.
+                    // If all elastic sizes are zero, _elasticSize is zero and this division is
+                    // skipped.
                     realSize = realSize / _elasticSize * elastic;
                 }
                 element.SetLocation(position, realSize);
