@@ -1406,17 +1406,21 @@ namespace ILOG.Diagrammer.Graphic
 			int column = GetColumn(obj);
 			// Children outside any cell are painted without clipping. The clip flag tracks whether
 			// a clip was pushed, so it can be popped once.
-			if (column == -1)
+			if (column == -1 || column >= _columns.Count)
 				clip = false;
 			else
 			{
 				int row = GetRow(obj);
-				if (row == -1)
+				if (row == -1 || row >= _rows.Count)
 					clip = false;
 				else
 				{
 					int rowSpan = GetRowSpan(obj);
+					if (rowSpan < 0 || row + rowSpan >= _rows.Count)
+						rowSpan = _rows.Count - row;
 					int columnSpan = GetColumnSpan(obj);
+					if (columnSpan < 0 || column + columnSpan >= _columns.Count)
+						columnSpan = _columns.Count - column;
 
 					Rectangle2D bounds =
 						GetCellBounds(column, row, columnSpan, rowSpan);
