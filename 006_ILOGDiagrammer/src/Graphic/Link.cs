@@ -2259,6 +2259,9 @@ namespace ILOG.Diagrammer.Graphic
 					int count = it.SubpathCount;
 					bool closed;
 					GraphicsPath figure = new GraphicsPath();
+					using (it)
+					using (figure)
+					{
 					LineCap endcap = LineCap.Flat;
 					CustomLineCap endcustomcap = null;
 					if (pen.EndCap == LineCap.Custom)
@@ -2279,6 +2282,7 @@ namespace ILOG.Diagrammer.Graphic
 						DrawSimplePath(context, figure, pen);
 						if (pen.StartCap == LineCap.Custom)
 							pen.StartCap = LineCap.Flat;
+					}
 					}
 				}
 				else
@@ -4415,6 +4419,8 @@ namespace ILOG.Diagrammer.Graphic
 		GraphicsPath IQueryOutlinePath.GetOutlinePath(Transform t)
 		{
 			GraphicsPath outline = GeometryUtil.GetOutlinePath(Path, Stroke, Fill != null, t);
+			if (BorderPainted)
+				ComputeBorder(t);
 			if (BorderPainted && _borderPath.PointCount != 0)
 			{
 				if (_borderStroke != null)
