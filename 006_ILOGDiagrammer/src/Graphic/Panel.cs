@@ -468,8 +468,8 @@ namespace ILOG.Diagrammer.Graphic
         /// Checks if the rectangular area occupied by the panel contains the specified point.
         /// </summary>
         protected override GraphicObject HitTestCore(Point2D point, DrawingContext context) {
-            // Hit testing uses the cached path and returns nothing until a paint or a Path read
-            // has built it.
+            // Hit testing builds the cached path first if it has been invalidated.
+            CheckPath();
             if (_path == null)
                 return null;
 
