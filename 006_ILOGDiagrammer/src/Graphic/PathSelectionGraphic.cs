@@ -759,6 +759,7 @@ namespace ILOG.Diagrammer.Graphic {
                     if (index == 0) {
                         if (!HasStartedMoving && shiftPressed && CanAddPoints) {
                             DoAddSegment(i + 1, new LineSegment(point));
+                            InteractiveHandle += 2;
                             break;
                         }
                         ((StartSegment) segment).Point = point;
