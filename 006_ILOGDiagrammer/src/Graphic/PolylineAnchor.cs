@@ -358,9 +358,8 @@ namespace ILOG.Diagrammer.Graphic
         /// <param name="offset">delta from the current location</param>
         public override void Move(Point2D offset)
         {
-            // This cast is to PolyPoints, which is narrower than the IPolyPointsShape accepted by
-            // ValidFor.
-            Collection<Point2D> points = ((PolyPoints)Owner).Points;
+            // This cast is to IPolyPointsShape, the same type accepted by ValidFor.
+            Collection<Point2D> points = ((IPolyPointsShape)Owner).Points;
 
             if (points.Count < 2)
             {
@@ -404,10 +403,12 @@ namespace ILOG.Diagrammer.Graphic
             {
                 endEdge = points.Count - 1;
             }
-            // The sub-range is normalised the same way as in GetPoint. The position is not
-            // mirrored, though, so reversed ranges are measured from the lower vertex.
+            // The sub-range is normalised the same way as in GetPoint, and the position is
+            // mirrored back for reversed ranges.
+            bool mirrored = false;
             if (startEdge > endEdge)
             {
+                mirrored = true;
                 int tmp = startEdge;
                 startEdge = endEdge;
                 endEdge = tmp;
@@ -432,7 +433,8 @@ namespace ILOG.Diagrammer.Graphic
             }
             // The result is capped at 1 because the projection may lie past the sub-range end; the
             // Position setter then raises the change events.
-            Position = Math.Min(1, projectionLength / totalLength);
+            float newPosition = Math.Min(1, projectionLength / totalLength);
+            Position = mirrored ? 1 - newPosition : newPosition;
         }
 
         #endregion
