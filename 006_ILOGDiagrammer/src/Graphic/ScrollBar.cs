@@ -707,7 +707,7 @@ namespace ILOG.Diagrammer.Graphic {
     /// </summary>
     private void _timer_Tick(object sender, EventArgs e) {
       _animation.Interval = TimeSpan
-        .FromMilliseconds(SystemInformation.KeyboardDelay);
+        .FromMilliseconds((SystemInformation.KeyboardDelay + 1)*250);
       Debug.Assert(_clickPart == ScrollBarPart.IncrementTrack ||
                    _clickPart == ScrollBarPart.DecrementTrack ||
                    _clickPart == ScrollBarPart.IncrementArrow ||
@@ -791,7 +791,9 @@ namespace ILOG.Diagrammer.Graphic {
     /// </summary>
     protected override void OnLostMouseCapture(ObjectEventArgs e) {
       base.OnLostMouseCapture(e);
+      StopTimer();
       _clickPart = _hotPart = ScrollBarPart.None;
+      Invalidate();
       e.Consumed = true;
     }
 
