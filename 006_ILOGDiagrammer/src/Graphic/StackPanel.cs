@@ -292,7 +292,7 @@ namespace ILOG.Diagrammer.Graphic
             // wide rect gets 100.
             if (maxsize != -1)
             {
-                if (visibleCount == 0)
+                if (visibleCount == 0 && elems.Count == 1)
                 {
                     visibleCount++;
                     maxsize = -1;
