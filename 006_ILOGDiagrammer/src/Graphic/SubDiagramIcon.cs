@@ -613,8 +613,8 @@ namespace ILOG.Diagrammer.Graphic
         }
 
         /// <summary>
-        /// Copies only dock, alignments and color; image, margins, size and visibility keep the
-        /// constructor's values.
+        /// Copies the image, dock, alignments, margins, size, visibility and color; the image is
+        /// parsed again, so the copy gets its own graphic object.
         /// </summary>
         internal SubDiagramIcon Copy()
         {
@@ -624,6 +624,10 @@ namespace ILOG.Diagrammer.Graphic
             copy.horizontalAlignment = this.horizontalAlignment;
             copy.verticalAlignment = this.verticalAlignment;
             copy.color = this.color;
+            copy.margins = this.margins;
+            copy.size = this.size;
+            copy.visible = this.visible;
+            copy.Image = this.definitionString;
 
             return copy;
         }
