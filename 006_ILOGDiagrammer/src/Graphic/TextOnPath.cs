@@ -635,8 +635,8 @@ typeof(System.ComponentModel.Design.IDesigner))
 
 			// Adjust starting offset considering the horizontal alignment
 			float startOffset = _startOffset;
-			// For Right, startOffset grows by the whole text width, and for Center by half of it.
-			// The offset moves further along the path and is never reduced.
+			// For Right, startOffset shrinks by the whole text width, and for Center by half of it.
+			// The offset moves back along the path so the text ends or centres at the offset.
 			if (HorizontalAlignment != HorizontalTextAlignment.Left)
 			{
 				using (GraphicsPath tmp = new GraphicsPath(System.Drawing.Drawing2D.FillMode.Winding))
@@ -644,11 +644,11 @@ typeof(System.ComponentModel.Design.IDesigner))
 					tmp.AddString(s, f.FontFamily, (int)f.Style, sizeH, new Point(0, 0), format);
 					if (HorizontalAlignment == HorizontalTextAlignment.Right)
 					{
-						startOffset += tmp.GetBounds().Width;
+						startOffset -= tmp.GetBounds().Width;
 					}
 					else
 					{
-						startOffset += tmp.GetBounds().Width / 2.0f;
+						startOffset -= tmp.GetBounds().Width / 2.0f;
 					}
 				}
 			}
