@@ -857,6 +857,8 @@ namespace ILOG.Diagrammer.Graphic
             }
         }
 
+        private static int _anchorNameCounter;
+
         private void CreateDefaultAnchors(GraphicContainer container, ICollection<Anchor> anchors)
         {
             foreach (GraphicObject go in container.Children)
@@ -866,15 +868,14 @@ namespace ILOG.Diagrammer.Graphic
                 if (!IsALogicalChild(go))
                 {
                     ICollection<Anchor> goAnchors = go.Anchors;
-                    int i = 0;
                     foreach (Anchor a in goAnchors)
                     {
-                        // Unnamed anchors get a name from the current clock ticks plus a per-child
+                        // Unnamed anchors get a name from the current clock ticks plus a shared
                         // counter, so each one can be given a name to its delegate. Names that
                         // already exist are left alone.
                         if (string.IsNullOrEmpty(a.Name))
                         {
-                            a.Name = DateTime.Now.Ticks.ToString() + i++;
+                            a.Name = DateTime.Now.Ticks.ToString() + "_" + System.Threading.Interlocked.Increment(ref _anchorNameCounter);
                         }
                         anchors.Add(new DelegateAnchor(a));
                     }
