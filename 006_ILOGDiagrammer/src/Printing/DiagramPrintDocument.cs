@@ -31,8 +31,8 @@ namespace ILOG.Diagrammer.Printing
         public DiagramPrintDocument(GraphicContainer contents)
             : this(contents, Rectangle2D.Empty)
         {
-            // The content-plus-area constructor leaves _printAll at its field default of true;
-            // this sets it again for this overload.
+            // The content-plus-area constructor sets _printAll to false;
+            // this sets it back to true for this overload.
             _printAll = true;
         }
 
@@ -61,6 +61,7 @@ namespace ILOG.Diagrammer.Printing
         {
             _content = contents;
             _contentsPrintArea = area;
+            _printAll = false;
             MustPrintFrame = true;
         }
 
