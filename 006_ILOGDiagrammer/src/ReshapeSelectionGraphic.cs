@@ -262,9 +262,9 @@ namespace ILOG.Diagrammer
 			if (InteractiveHandle >= FirstHandleIndex && InteractiveHandle <= LastHandleIndex)
 				RaiseGeometryChanging();
 			_initialRect = GetSelectedObjectDefinitionBounds();
-			// A zero width yields a ratio of 0, and a zero height with a nonzero width yields
-			// infinity, which is not treated as 0 by the check below.
-			_aspectRatio = !GeometryUtil.IsNear0(_initialRect.Width) ? (_initialRect.Width / _initialRect.Height) : 0;
+			// A zero height yields a ratio of 0, and a zero width yields a ratio that the check
+			// below treats as 0.
+			_aspectRatio = !GeometryUtil.IsNear0(_initialRect.Height) ? (_initialRect.Width / _initialRect.Height) : 0;
 			if (GeometryUtil.IsNear0(_aspectRatio))
 				_aspectRatio = 0;
 		}
