@@ -31,6 +31,21 @@ namespace ILOG.Diagrammer.SVG.Css
 			return _comparator;
 		}
 
+		private static void StableSort(ArrayList list, IComparer comparer)
+		{
+			for (int i = 1; i < list.Count; i++)
+			{
+				object item = list[i];
+				int j = i - 1;
+				while (j >= 0 && comparer.Compare(list[j], item) > 0)
+				{
+					list[j + 1] = list[j];
+					j--;
+				}
+				list[j + 1] = item;
+			}
+		}
+
 		/// <summary>
 		/// Builds the declaration list for one element and stores it in the style table; an element
 		/// computed again replaces its earlier entry. Declarations are added in order of increasing
@@ -89,9 +104,9 @@ namespace ILOG.Diagrammer.SVG.Css
 				}
 			}
 			// The comparator orders by ascending specificity, so later entries win when their
-			// declarations are added below. Whether rules of equal specificity keep their document
-			// order depends on the sort that ArrayList uses.
-			_tmpauthor.Sort(GetComparator());  //  sort the rules by specificity
+			// declarations are added below. The sort is stable, so rules of equal specificity keep
+			// their document order.
+			StableSort(_tmpauthor, GetComparator());  //  sort the rules by specificity
 
 			//	3. user rules: 2 steps.
 			// Step 1. userrules.  
@@ -102,7 +117,7 @@ namespace ILOG.Diagrammer.SVG.Css
 					_tmpuser = new ArrayList();
 				}
 				AddToList(userrules, element, _tmpuser);
-				_tmpuser.Sort(GetComparator());	// sort by specificity
+				StableSort(_tmpuser, GetComparator());	// sort by specificity, keeping document order
 			}
 
 			// User declarations are added before author declarations, so author rules take
