@@ -69,8 +69,10 @@ namespace ILOG.Diagrammer.SVG.Css
     public Parser(Uri url) {
       _base = url;
       System.Net.WebRequest req = System.Net.WebRequest.Create(url); 
-      System.Net.WebResponse resp= req.GetResponse();
-      init(new StreamReader(resp.GetResponseStream()));
+      using(System.Net.WebResponse resp= req.GetResponse())
+      using(StreamReader sr = new StreamReader(resp.GetResponseStream())){
+        init(new StringReader(sr.ReadToEnd()));
+      }
     }
 
     public void setBaseURL(Uri url){
@@ -178,7 +180,7 @@ namespace ILOG.Diagrammer.SVG.Css
         gotWord("\\");
         return;
       case '|':     // VERT
-        gotWord("|");
+        gotVert();
         return;
       case '+':     // PLUS
         gotPlus();
@@ -371,7 +373,7 @@ namespace ILOG.Diagrammer.SVG.Css
         _rule.AddDeclaration(_declaration);
         if(_ruleindex!=-1){
           for(int i=0; i<_ruleindex+1;i++){
-            _tmprule.AddDeclaration(_declaration); 
+            ((Rule)_rulelist[i]).AddDeclaration(_declaration); 
           }
         }
         resetTokenizer();
