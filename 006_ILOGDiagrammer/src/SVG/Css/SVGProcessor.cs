@@ -209,7 +209,7 @@ namespace ILOG.Diagrammer.SVG.Css
 
         public override bool IsInherited(string propertyName)
         {
-            // Only these eight properties are not inherited; every other name, including unknown
+            // Only these seven properties are not inherited; every other name, including unknown
             // ones, counts as inherited.
             return (propertyName != CSS_CLIP_PATH_PROPERTY
                     && propertyName != CSS_FILTER_PROPERTY
@@ -217,8 +217,7 @@ namespace ILOG.Diagrammer.SVG.Css
                     && propertyName != CSS_MASK_PROPERTY
                     && propertyName != CSS_OPACITY_PROPERTY
                     && propertyName != CSS_STOP_COLOR_PROPERTY
-                    && propertyName != CSS_STOP_OPACITY_PROPERTY
-                    && propertyName != CSS_VISIBILITY_PROPERTY);
+                    && propertyName != CSS_STOP_OPACITY_PROPERTY);
         }
 
     }
