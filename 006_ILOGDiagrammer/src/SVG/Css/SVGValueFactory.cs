@@ -95,7 +95,7 @@ namespace ILOG.Diagrammer.SVG.Css
             _othercol.Add("dodgerblue", Color.FromArgb(30,144,255));
             _othercol.Add("firebrick", Color.FromArgb(178,34,34));
             _othercol.Add("floralwhite", Color.FromArgb(255,250,240));
-            _othercol.Add("forestgreen", Color.FromArgb(34,192,34));
+            _othercol.Add("forestgreen", Color.FromArgb(34,139,34));
             _othercol.Add("fuchsia", Color.FromArgb(255,0,255));
             _othercol.Add("gainsboro", Color.FromArgb(220,220,220));
             _othercol.Add("ghostwhite", Color.FromArgb(248,248,255));
