@@ -178,8 +178,12 @@ namespace ILOG.Diagrammer.SVG {
 
                     if (index != -1) {
                         string number = value.Substring(0, index);
-                        // Text before the unit must parse, otherwise float.Parse throws.
-                        val = float.Parse(number, _format);
+                        // Text before the unit that does not parse means this is not a unit match.
+                        float parsed;
+                        if (!float.TryParse(number, NumberStyles.Float, _format, out parsed)) {
+                            continue;
+                        }
+                        val = parsed;
                         LengthTypes type = (LengthTypes)(short)(i + 1);
 
                         val = GetLength(element, val, type, dir, context);
