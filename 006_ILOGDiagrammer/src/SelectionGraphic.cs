@@ -24,6 +24,7 @@ namespace ILOG.Diagrammer {
 		internal SelectionLayer _selectionLayer;
 		private GraphicObject _object;
 		internal Rectangle2D _renderBounds = Rectangle2D.Invalid;
+		private Transform _renderBoundsTransform;
 
 		/// <summary>
 		/// Initializes a new instance of <see cref="SelectionGraphic"/> for a <see cref="GraphicObject"/>.
@@ -278,11 +279,12 @@ namespace ILOG.Diagrammer {
 		/// <see cref="IBackStyle"/> implementations.
 		/// </remarks>
 		public override Rectangle2D GetStyledBounds(Transform t) {
-			// The bounds are computed once and cached, even though the transform t may differ from
-			// one call to the next. InvalidateBounds resets the cache, and it runs on every
+			// The bounds are cached together with the transform t they were computed for, and are
+			// computed again when t differs. InvalidateBounds resets the cache, and it runs on every
 			// styled-bounds change that reaches OnGraphicChanged.
-			if (_renderBounds.IsInvalid) {
+			if (_renderBounds.IsInvalid || !object.Equals(_renderBoundsTransform, t)) {
 				_renderBounds = base.GetStyledBounds(t);
+				_renderBoundsTransform = t;
 			}
 			return _renderBounds;
 		}
