@@ -674,8 +674,8 @@ namespace ILOG.Diagrammer {
             {
                 // The checkerboard mixes the highlight colour with black so the outline stays
                 // visible on both light and dark backgrounds.
-                HatchBrush brush = new HatchBrush(HatchStyle.SmallCheckerBoard,
-                    SelectionStyle.HighlightColor, Color.Black);
+                using (HatchBrush brush = new HatchBrush(HatchStyle.SmallCheckerBoard,
+                    SelectionStyle.HighlightColor, Color.Black))
                 using (Pen pen = new Pen(brush, this.SelectionStyle.HighlightSize))
                 {
                     Transform t = _dropTarget.GetGeometryToViewTransform(View);
