@@ -146,14 +146,11 @@ namespace ILOG.Diagrammer
           // On the first duplicate, copy the objects added so far (everything after the old tail).
           // From then on only new additions are appended.
           duplicatedObjs = new List<GraphicObject>();
-          LinkedListNode<GraphicObject> n2 = last;
+          LinkedListNode<GraphicObject> n2 = (last == null) ? _selection.First : last.Next;
           while (n2 != null)
           {
+            duplicatedObjs.Add(n2.Value);
             n2 = n2.Next;
-            if (n2 != null)
-            {
-              duplicatedObjs.Add(n2.Value);
-            }
           }
         }
       }
