@@ -123,7 +123,7 @@ namespace ILOG.Diagrammer.Serialization
 
             void IContainer.Add(IComponent component, string name)
             {
-                if (_names.Contains(name))
+                if (name != null && _names.ContainsValue(name))
                 {
                     throw new ArgumentException("A component with the same name has already been added to this container.");
                 }
