@@ -187,12 +187,12 @@ namespace ILOG.Diagrammer
     {
       Rectangle2D bounds = Owner.GetStyledBounds(t);
       originPoint = GeometryUtil.GetCenter(bounds);
-      // CenterOffset is scaled by the full width and height, not half, so an offset of 1 moves the
-      // origin by a whole width from the center.
+      // CenterOffset is scaled by half the width and height, so an offset of 1 moves the
+      // origin from the center to the edge.
       if (!_centerOffset.IsEmpty)
       {
-        originPoint.X += bounds.Width * _centerOffset.X;
-        originPoint.Y += bounds.Height * _centerOffset.Y;
+        originPoint.X += bounds.Width * 0.5f * _centerOffset.X;
+        originPoint.Y += bounds.Height * 0.5f * _centerOffset.Y;
       }
       // The owner, the scaled bounds and the transform are passed on so the outline can be queried
       // in the same normalized space.
