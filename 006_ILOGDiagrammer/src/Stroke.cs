@@ -312,7 +312,7 @@ namespace ILOG.Diagrammer {
         /// </para>
         /// </remarks>
         public Rectangle2D GetBounds(GraphicsPath path, Transform t) {
-            using (Pen pen = GetPenForBounds()) {
+            using (Pen pen = GetPenForBounds(t)) {
                 // Matrix holds a GDI+ handle, so it is disposed as soon as the bounds are
                 // computed.
                 using (Matrix mat = t.ToMatrix()) {
@@ -598,7 +598,7 @@ namespace ILOG.Diagrammer {
                     _maxWidth = value;
                     // The reverse of the MinimumWidth rule. With min 5, setting max 2 also lowers
                     // min to 2. A negative value removes the limit and leaves the minimum alone.
-                    if (_minWidth >= 0 && _minWidth > _maxWidth) {
+                    if (_maxWidth >= 0 && _minWidth >= 0 && _minWidth > _maxWidth) {
                         _minWidth = _maxWidth;
                     }
                     OnChanged(args);
