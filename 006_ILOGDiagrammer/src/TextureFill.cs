@@ -91,7 +91,13 @@ namespace ILOG.Diagrammer {
       _rect = (Rectangle2D)info.GetValue("bounds",typeof(Rectangle2D));
       _coordinateSpace = (CoordinateSpace)info.GetValue("coordinateSpace", typeof(CoordinateSpace));
       _wrapMode = (WrapMode)info.GetValue("wrapMode", typeof(WrapMode));
-      if (info.GetBoolean("defaultTexture")) {
+      bool defaultTexture = false;
+      try {
+        defaultTexture = info.GetBoolean("defaultTexture");
+      }
+      catch (SerializationException) {
+      }
+      if (defaultTexture) {
         string texName = info.GetString("textureFieldName");
         _texture = GetDefaultTextureFromName(texName);
       }
