@@ -59,6 +59,14 @@ namespace ILOG.Diagrammer.Windows.Forms
 
         private void _diagramView_ContentChanged(object sender, ContentChangeEventArgs e)
         {
+            if (e.OldContent != null)
+            {
+                e.OldContent.GraphLayoutChanged -= new EventHandler(this.Content_GraphLayoutChanged);
+            }
+            if (e.NewContent != null)
+            {
+                e.NewContent.GraphLayoutChanged += new EventHandler(this.Content_GraphLayoutChanged);
+            }
             this.SetContext();
         }
 
@@ -108,7 +116,7 @@ namespace ILOG.Diagrammer.Windows.Forms
 
         private void AfterChange()
         {
-            DiagramUtil.RaiseComponentChanged(this._diagramView.Content.GraphLayout, "Constraints");
+            DiagramUtil.RaiseComponentChanged(this._layout, "Constraints");
             this._updatingFromGUI = false;
         }
 
@@ -120,7 +128,7 @@ namespace ILOG.Diagrammer.Windows.Forms
         private void BeforeChange()
         {
             this._updatingFromGUI = true;
-            DiagramUtil.RaiseComponentChanging(this._diagramView.Content.GraphLayout, "Constraints");
+            DiagramUtil.RaiseComponentChanging(this._layout, "Constraints");
         }
 
         private void ConstraintEditor_ConstraintsChanged(object sender, EventArgs e)
@@ -555,7 +563,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             bool flag = this._updatingFromGUI;
             this._updatingFromGUI = true;
             IGraphLayoutConstraint selectedConstraint = this.SelectedConstraint;
-            if (selectedConstraint != null)
+            if ((selectedConstraint != null) && (this._diagramView != null))
             {
                 // Index 0 shows the first subject; any other index, including -1, shows the
                 // second.
