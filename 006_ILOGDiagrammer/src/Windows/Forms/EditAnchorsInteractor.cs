@@ -1472,7 +1472,7 @@ namespace ILOG.Diagrammer.Windows.Forms
             // its links lead back to.
             foreach (ILink graphicObject in on.GetLinks(LinkType.StartingOrEnding))
             {
-                if (graphicObject == depends || graphicObject is GraphicObject && DependsOn((GraphicObject)graphicObject, depends))
+                if (graphicObject == depends || graphicObject is GraphicObject && DependsOn(depends, (GraphicObject)graphicObject))
                     return true;
             }
             return false;
