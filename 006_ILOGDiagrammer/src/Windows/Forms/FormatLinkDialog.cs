@@ -307,6 +307,8 @@ namespace ILOG.Diagrammer.Windows.Forms
                     ((ShapeArrow)_link.StartArrow).Stroke = beginStrokeEditor.Value as Stroke;
                 }
             }
+            else
+                _link.StartArrow = null;
 
             a = endStyleEditor.Value as LinkArrow;
             if (a != null)
@@ -319,6 +321,8 @@ namespace ILOG.Diagrammer.Windows.Forms
                     ((ShapeArrow)_link.EndArrow).Stroke = endStrokeEditor.Value as Stroke;
                 }
             }
+            else
+                _link.EndArrow = null;
 
             CheckEditorState();
         }
