@@ -257,6 +257,7 @@ namespace ILOG.Diagrammer.Windows.Forms {
         }
 
         private void OnDistribute(object sender, EventArgs e) {
+            if (_fill == null) return;
             Collection<GradientStop> stops = _fill.GradientStops;
             GradientStop[] array = new GradientStop[stops.Count];
             int numStops = stops.Count;
