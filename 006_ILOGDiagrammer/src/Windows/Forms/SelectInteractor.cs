@@ -1894,9 +1894,9 @@ namespace ILOG.Diagrammer.Windows.Forms
 
                 if (_copying)
                 {
-                    // Copies are taken only from objects that allow copying. The clone list is
-                    // then indexed against all ghosts, so this relies on CloneGraphicObjects
-                    // returning one entry per ghost, with null for objects skipped.
+                    // Copies are taken only from objects that allow copying. The clone list holds
+                    // one entry per copied object, so a separate index walks it alongside the
+                    // ghosts and skips objects that cannot be copied.
                     List<GraphicObject> selection = new List<GraphicObject>(_ghostObjs.Count);
                     for (int i = 0; i < _ghostObjs.Count; i++)
                     {
@@ -1910,11 +1910,12 @@ namespace ILOG.Diagrammer.Windows.Forms
 
                     IList<GraphicObject> clones = DiagramUtil.CloneGraphicObjects(selection);
                     List<GraphicObject> copiedObjects = new List<GraphicObject>(selection.Count);
+                    int cloneIndex = 0;
                     for (int i = 0; i < _ghostObjs.Count; i++)
                     {
                         GraphicObject ghost = _ghostObjs[i];
                         GraphicObject obj = (GraphicObject)ghost.Properties[SelectedObjectProperty];
-                        GraphicObject clone = clones[i];
+                        GraphicObject clone = DiagramUtil.CanCopyObject(obj) ? clones[cloneIndex++] : null;
                         if (clone != null)
                         {
                             GraphicContainer target = null;
