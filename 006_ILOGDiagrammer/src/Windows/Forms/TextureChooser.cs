@@ -567,7 +567,9 @@ namespace ILOG.Diagrammer.Windows.Forms
 			TextureItem item = (TextureItem)this.listBox1.SelectedItem;
 			if (item!=null){
 				WrapMode mode = (_fill==null)?((WrapMode)this.wrapmode.SelectedItem):_fill.WrapMode;
-				updateFill(item.Image,mode,_fill.CoordinateSpace,_fill.Bounds,colorModel1.Color.ToColor().A);
+				CoordinateSpace coordinate = (_fill==null)?(this.absolute.Checked?CoordinateSpace.UserSpaceOnUse:CoordinateSpace.ObjectBBox):_fill.CoordinateSpace;
+				Rectangle2D bounds = (_fill==null)?(this.absolute.Checked?new Rectangle2D(0,0,item.Image.Width,item.Image.Height):new Rectangle2D(0,0,1,1)):_fill.Bounds;
+				updateFill(item.Image,mode,coordinate,bounds,colorModel1.Color.ToColor().A);
 			}
 			updatePreview();
 		}
