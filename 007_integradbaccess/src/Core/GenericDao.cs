@@ -509,15 +509,14 @@ namespace integradbaccess.Core {
                     getter = GetPropertyValueDelegate<T>(key);
                     obj1 = getter(o1);
                     obj2 = getter(o2);
-                    // A non-null comparison returns at once, even when the values are equal, so
-                    // later keys are only consulted after a both-null tie or a null obj1.
+                    // A non-zero result stops the loop; equal values move on to the next key.
                     if (obj1 == null && obj2 == null) orden = 0;
                     else if (obj1 == null) orden = -1 * orderMultiplier;
                     else if (!(obj1 is IComparable))
-                        return orderMultiplier * obj1.GetHashCode().CompareTo(obj2.GetHashCode());
+                        orden = orderMultiplier * obj1.GetHashCode().CompareTo(obj2.GetHashCode());
                     else {
                         IComparable comparable = (IComparable)obj1;
-                        return orderMultiplier * comparable.CompareTo(obj2);
+                        orden = orderMultiplier * comparable.CompareTo(obj2);
                     }
                     if (orden != 0)
                         break;
@@ -540,8 +539,9 @@ namespace integradbaccess.Core {
 
         private static PropertyValueDelegate<TObj> CreatePropertyValueDelegate<TObj>(string propertyName) {
             // Finds only public instance getters declared on or inherited by TObj. Nested paths
-            // like "A.B" find nothing.
-            MethodInfo propertyGetMethod = typeof(TObj).GetMethod("get_" + propertyName);
+            // like "A.B" are followed one property type at a time.
+            string[] propertyPath = propertyName.Split('.');
+            MethodInfo propertyGetMethod = typeof(TObj).GetMethod("get_" + propertyPath[0]);
             // A missing getter is only logged; the EmitCall below then throws.
             if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", 2);
             // Emitting IL avoids a reflection Invoke on every comparison. The delegate takes TObj
@@ -554,7 +554,12 @@ namespace integradbaccess.Core {
                 );
             ILGenerator il = method.GetILGenerator();
             il.Emit(OpCodes.Ldarg_0);
-            il.EmitCall(OpCodes.Call, propertyGetMethod, null);
+            il.EmitCall(OpCodes.Callvirt, propertyGetMethod, null);
+            for (int i = 1; i < propertyPath.Length; i++) {
+                propertyGetMethod = propertyGetMethod.ReturnType.GetMethod("get_" + propertyPath[i]);
+                if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", 2);
+                il.EmitCall(OpCodes.Callvirt, propertyGetMethod, null);
+            }
             // Value-type results must be boxed to fit the object return type.
             if (propertyGetMethod.ReturnType.IsValueType) {
                 il.Emit(OpCodes.Box, propertyGetMethod.ReturnType);
