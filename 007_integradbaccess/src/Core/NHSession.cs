@@ -18,6 +18,14 @@ namespace IntegraDBAccess.Core
         static BurrowFramework burrow = new BurrowFramework();
 
         /// <summary>
+        /// Instances not yet disposed on this thread, whose workspace Burrow keeps per thread.
+        /// </summary>
+        [ThreadStatic]
+        private static int openInstances;
+
+        private bool disposed;
+
+        /// <summary>
         /// Initialises the workspace only when it is not ready yet, so nested instances do not
         /// initialise it twice.
         /// </summary>
@@ -25,11 +33,20 @@ namespace IntegraDBAccess.Core
         {
             if (!burrow.WorkSpaceIsReady)
                 burrow.InitWorkSpace();
+            openInstances++;
         }
 
+        /// <summary>
+        /// Only the outermost instance closes the workspace (whoever opened it), so a nested
+        /// instance leaves it open for the code around it.
+        /// </summary>
         void IDisposable.Dispose()
         {
-            if (burrow.WorkSpaceIsReady)
+            if (disposed)
+                return;
+            disposed = true;
+            openInstances--;
+            if (openInstances == 0 && burrow.WorkSpaceIsReady)
                 burrow.CloseWorkSpace();
         }
 
