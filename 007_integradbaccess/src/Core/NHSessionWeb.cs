@@ -16,6 +16,14 @@ namespace IntegraDBAccess.Core
         private static BurrowFramework burrow = new BurrowFramework();
 
         /// <summary>
+        /// Instances not yet disposed on this thread, whose workspace Burrow keeps per thread.
+        /// </summary>
+        [ThreadStatic]
+        private static int openInstances;
+
+        private bool disposed;
+
+        /// <summary>
         /// Opens the workspace only if it is not ready yet, so nesting instances does not
         /// initialise it twice.
         /// </summary>
@@ -25,12 +33,23 @@ namespace IntegraDBAccess.Core
             {
                 burrow.InitWorkSpace();
             }
+            openInstances++;
 
         }
 
+        /// <summary>
+        /// Only the outermost instance closes the workspace (whoever opened it), so a nested
+        /// instance leaves it open for the code around it.
+        /// </summary>
         void IDisposable.Dispose()
         {
-            if (burrow.WorkSpaceIsReady)
+            if (disposed)
+            {
+                return;
+            }
+            disposed = true;
+            openInstances--;
+            if (openInstances == 0 && burrow.WorkSpaceIsReady)
             {
                 burrow.CloseWorkSpace();
             }
