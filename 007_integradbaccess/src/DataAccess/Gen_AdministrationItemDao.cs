@@ -387,10 +387,9 @@ namespace integradbaccess.DataAccess
                     strTypes += type + ",";
                 }
 
-                // With an empty list strTypes is "", and Remove(-1) throws
-                // ArgumentOutOfRangeException. That is not a SqlException, so it escapes this
-                // method.
-                strTypes = strTypes.Remove(strTypes.Length - 1);
+                // With an empty list strTypes is "", so there is no trailing comma to remove.
+                if (strTypes.Length > 0)
+                    strTypes = strTypes.Remove(strTypes.Length - 1);
 
                 // Unlike the NHibernate lists, this returns the raw procedure result as a
                 // DataTable.
