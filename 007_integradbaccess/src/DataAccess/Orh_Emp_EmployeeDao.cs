@@ -508,9 +508,9 @@ namespace integradbaccess.DataAccess
         {
             try
             {
-                // The scalar is cast straight to DateTime?. A SqlException is logged and gives
-                // null.
-                DateTime? date = (DateTime?)SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_Employees_GetEmployeeExpectativesLastUpdate", empID);
+                // The scalar is converted with "as", so a database null gives null. A SqlException
+                // is logged and gives null.
+                DateTime? date = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_Employees_GetEmployeeExpectativesLastUpdate", empID) as DateTime?;
                 Log.Write(String.Format("Orh_Emp_EmployeeDao.GetEmployeeExpectativesLastUpdate empID={0}", empID), 0);
                 return date;
             }
