@@ -226,10 +226,10 @@ namespace integradbaccess.DataAccess
 		/// 
 		/// SELECT * FROM Orh_Emp_EmployeeInOut
 		/// WHERE  (
-		///		   (InDate<=@BEGIN AND OutDate>=@BEGIN)    OR (InDate<=@END AND OutDate IS NULL)        OR (InDate>=@BEGIN AND OutDate<=@END)   
+		///		   (InDate<=@BEGIN AND OutDate>=@BEGIN)    OR (InDate<=@END AND OutDate IS NULL)        OR (InDate>=@BEGIN AND InDate<=@END)   
 		///		   )
 		/// 
-		/// Sea A=(InDate<=@BEGIN AND OutDate>=@BEGIN) Sea B=(InDate<=@END    AND OutDate IS NULL) Sea C=(@BEGIN<=InDate<=@END AND @BEGIN<=OutDate<=@END)
+		/// Sea A=(InDate<=@BEGIN AND OutDate>=@BEGIN) Sea B=(InDate<=@END    AND OutDate IS NULL) Sea C=(@BEGIN<=InDate<=@END)
 		/// LISTAR ssi ( A U B U C )
 		/// 
 		///		  |----|-----|-----|----> Tiempo
@@ -250,15 +250,15 @@ namespace integradbaccess.DataAccess
 				ISession session = framework.GetSession();
 		        
                 // A row matches if any branch holds: open at begin, still open without end and
-                // started by end, or wholly inside the range.
+                // started by end, or started inside the range.
                 Disjunction intervals = new Disjunction();
                 // Example: range 1-31 March, contract 15 Feb to 10 Mar matches this branch because
                 // it starts before and ends after 1 March.
                 intervals.Add(Expression.And(Expression.Le("ID.InDate", begin), Expression.Ge("OutDate", begin)));
                 intervals.Add(Expression.And(Expression.Le("ID.InDate", end),   Expression.IsNull("OutDate")));
                 // A contract from 10 to 20 March matches only here; one starting mid-range and
-                // ending after end matches no branch.
-                intervals.Add(Expression.And(Expression.Ge("ID.InDate", begin), Expression.Le("OutDate", end)));            
+                // ending after end matches here too.
+                intervals.Add(Expression.And(Expression.Ge("ID.InDate", begin), Expression.Le("ID.InDate", end)));            
             
 				return (session.CreateCriteria(typeof(Orh_Emp_EmployeeInOut))
 						.Add(Expression.Eq("EmpContractCenter", centroTinCodify))
@@ -298,7 +298,7 @@ namespace integradbaccess.DataAccess
                 Disjunction intervals = new Disjunction();
                 intervals.Add(Expression.And(Expression.Le("ID.InDate", begin), Expression.Ge("OutDate", begin)));
                 intervals.Add(Expression.And(Expression.Le("ID.InDate", end), Expression.IsNull("OutDate")));
-                intervals.Add(Expression.And(Expression.Ge("ID.InDate", begin), Expression.Le("OutDate", end)));
+                intervals.Add(Expression.And(Expression.Ge("ID.InDate", begin), Expression.Le("ID.InDate", end)));
 
                 return (session.CreateCriteria(typeof(Orh_Emp_EmployeeInOut))
                         .Add(Expression.Eq("Employee", emp))
