@@ -914,10 +914,10 @@ namespace integradbaccess.DataAccess
                 IQuery q = new BurrowFramework().GetSession().GetNamedQuery("ListRealitiesByWorkCenterEmployees");
                 // All parameters are bound as strings. The ID becomes its decimal text.
                 q.SetString("workCenterID", workCenterID.ToString());
-                // Dates are bound as short-date text in the current culture's format, so the query
+                // Dates are bound as yyyy-MM-dd text, independent of the current culture, so the query
                 // receives text rather than a date value.
-                q.SetString("begin", begin.ToShortDateString());
-                q.SetString("end", end.ToShortDateString());
+                q.SetString("begin", begin.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
+                q.SetString("end", end.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                 return q.List<Orh_Sch_EmployeeScheduleReality>() as List<Orh_Sch_EmployeeScheduleReality>;
             }
             catch (Exception ex)
