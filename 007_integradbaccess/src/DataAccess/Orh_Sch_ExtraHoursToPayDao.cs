@@ -242,6 +242,8 @@ namespace integradbaccess.DataAccess
                 string mensaje = "Orh_Sch_ExtraHoursToPayDao.ListByWorkCenterEmployees " +
                         "workCenterID=" + workCenterID + "  " + exc.ToString();
                 Log.Write(mensaje, Log.ERROR);
+
+                MailSend.SendMailErrorOnCatchOnDataAccess(mensaje);
                 return new List<Orh_Sch_ExtraHoursToPay>();
             }
         }
