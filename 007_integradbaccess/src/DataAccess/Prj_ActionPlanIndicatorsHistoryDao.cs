@@ -197,10 +197,10 @@ namespace integradbaccess.DataAccess
         public Prj_ActionPlanIndicatorsHistory GetPreviousHistoricIndicator(int indicatorID, DateTime date)
         {
             ICriteria c = (new BurrowFramework()).GetSession().CreateCriteria(typeof(Prj_ActionPlanIndicatorsHistory));
-            c.Add(Expression.Eq("ID.ActionPlanIndicator", indicatorID));
-            c.Add(Expression.Lt("Date", date));
-            // No order is set, so when several records come before the date, which one is returned
-            // is up to the database.
+            c.Add(Expression.Eq("ID.ActionPlanIndicator.ID", indicatorID));
+            c.Add(Expression.Lt("ID.Date", date));
+            // Ordered newest date first, so the record immediately before the date is returned.
+            c.AddOrder(Order.Desc("ID.Date"));
             return c.SetFirstResult(0).SetMaxResults(1).UniqueResult() as Prj_ActionPlanIndicatorsHistory;
         }
     }
