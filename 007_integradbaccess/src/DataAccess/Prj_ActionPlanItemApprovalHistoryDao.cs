@@ -113,11 +113,10 @@ namespace integradbaccess.DataAccess
 
 	    public Int32 GetNumberApprovalHistory (Int32 actionPlanItemID)
 	    {
-	 		// Counts distinct item references among rows for one item, so the result is 0 or 1,
-	 		// not the number of history rows.
+	 		// Counts the history rows for one item.
 	 		int total = (int)NHibernateSession.CreateCriteria(typeof(Prj_ActionPlanItemApprovalHistory))
 								.Add(Expression.Eq( "ID.ActionPlanItem", (new Prj_ActionPlanItemDao()).Load(actionPlanItemID)))
-					.SetProjection(Projections.CountDistinct("ID.ActionPlanItem")).UniqueResult();
+					.SetProjection(Projections.RowCount()).UniqueResult();
 			return total;
 	    }
 		
