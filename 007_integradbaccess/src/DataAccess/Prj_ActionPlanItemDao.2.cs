@@ -614,7 +614,7 @@ namespace integradbaccess.DataAccess
 					// Children whose state equals the backup type are earlier backups of the same
 					// kind. They are removed so each item keeps one backup per type, which
 					// GetBackup looks up by code.
-					if (child.State.Value == planningbackupType) {
+					if (child.State.Value == planningbackupType && child.Code == "P" + planningbackupType.ToString() + "_" + item.Code) {
 						DeleteProjectAndDescendants(child);
 					}
 				}
@@ -757,7 +757,15 @@ namespace integradbaccess.DataAccess
             int comparison = 0;
             if (code1.Contains(".") && code2.Contains("."))
             {
-                comparison = CompareCodeByLevel(code1.Substring(code1.IndexOf(".") + 1), code2.Substring(code2.IndexOf(".") + 1));
+                int firstLevel1 = 0;
+                int firstLevel2 = 0;
+                int.TryParse(code1.Substring(0, code1.IndexOf(".")), out firstLevel1);
+                int.TryParse(code2.Substring(0, code2.IndexOf(".")), out firstLevel2);
+                comparison = firstLevel1.CompareTo(firstLevel2);
+                if (comparison == 0)
+                {
+                    comparison = CompareCodeByLevel(code1.Substring(code1.IndexOf(".") + 1), code2.Substring(code2.IndexOf(".") + 1));
+                }
             }
             else
             {
