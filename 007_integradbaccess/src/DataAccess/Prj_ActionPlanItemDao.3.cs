@@ -925,7 +925,12 @@ namespace integradbaccess.DataAccess
                     {
                         // Each child's subtree is appended right after it, which keeps the
                         // depth-first order.
-                        taskList.AddRange(this.ListAllTaskAndSubtaskByProject(taskDao));
+                        List<Prj_ActionPlanItem> subTaskList = this.ListAllTaskAndSubtaskByProject(taskDao);
+                        if (subTaskList == null)
+                        {
+                            return null;
+                        }
+                        taskList.AddRange(subTaskList);
                     }
                 }           
 
