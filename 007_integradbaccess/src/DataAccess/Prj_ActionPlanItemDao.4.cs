@@ -359,11 +359,26 @@ namespace integradbaccess.DataAccess
                     Restrictions.Eq("ID", project.ID)));
 
             // Matches the project itself, its children (whose Parent is the project) and its
-            // grandchildren (whose Parent is a child). For project → A → B → C, the result holds
-            // the project, A and B, but not C, because only two levels below the project are
-            // reached.
-            return this.ListByCriteria(fetchmodes, Restrictions.Or(
+            // grandchildren (whose Parent is a child). Descendants below the grandchildren are
+            // then added by repeating the query from each grandchild.
+            List<Prj_ActionPlanItem> result = this.ListByCriteria(fetchmodes, Restrictions.Or(
                 Restrictions.Eq("ID", project.ID), Subqueries.PropertyIn("Parent", subquery)));
+            List<Prj_ActionPlanItem> deeper = new List<Prj_ActionPlanItem>();
+            foreach (Prj_ActionPlanItem item in result)
+            {
+                if (item.ID != project.ID && item.Parent != null && item.Parent.ID != project.ID)
+                {
+                    foreach (Prj_ActionPlanItem sub in ListAllTasksInProject(item))
+                    {
+                        if (sub.ID != item.ID)
+                        {
+                            deeper.Add(sub);
+                        }
+                    }
+                }
+            }
+            result.AddRange(deeper);
+            return result;
         }
 
 
