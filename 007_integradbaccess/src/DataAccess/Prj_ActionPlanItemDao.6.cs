@@ -1407,7 +1407,7 @@ namespace integradbaccess.DataAccess
                     FillCell(_rtf, _style.txt9B, i, 1, StringUtil.RTFEncode(tempDoc.Type.Name));                
                 }
                 FillCell(_rtf, _style.txt9B, i, 2, StringUtil.RTFEncode(String.Format("{0:d}", tempDoc.LastUpdate)));
-                FillCell(_rtf, _style.txt9B, i, 3, StringUtil.RTFEncode(tempDoc.Description.ToString()));
+                FillCell(_rtf, _style.txt9B, i, 3, StringUtil.RTFEncode(tempDoc.Description != null ? tempDoc.Description.ToString() : ""));
                 i++;
             }
             // The documents table is shown in states R or P, and replaced by the notice in state
