@@ -208,13 +208,13 @@ namespace integradbaccess.DataAccess
             else
             {
                 // Es el responsable en el proyecto o la tarea 
-                if ( ( user.Employee == item.Responsible ) || IsProjectResponsible( item, user.Employee ) )
+                if ( ( user.Employee == item.Responsible ) || ( user.Employee != null && IsProjectResponsible( item, user.Employee ) ) )
                 {
                     hasPermissionByEmployee = true;
                 }
 
                 // Tiene permisos sobre la tarea
-                R_ActionPlanItem_Employee pfh = ( new R_ActionPlanItem_EmployeeDao() ).Load( new R_ActionPlanItem_Employee.DomainObjectID( item.ID, user.Employee.ID ) );
+                R_ActionPlanItem_Employee pfh = ( user.Employee == null ? null : ( new R_ActionPlanItem_EmployeeDao() ).Load( new R_ActionPlanItem_Employee.DomainObjectID( item.ID, user.Employee.ID ) ) );
                 if ( pfh != null )
                 {
                     hasPermissionApprovalFromRR = true;
@@ -228,7 +228,7 @@ namespace integradbaccess.DataAccess
                     privilegeIsSecondLevel = ( IntelligencyLevelInTask == 2 ? true : false );
                     privilegeIsThirdLevel = ( IntelligencyLevelInTask == 3 ? true : false );
                 }
-                else
+                else if ( user.Employee != null )
                 {
                     // Tiene permisos sobre el proyecto
                     Prj_ActionPlanItem project = ( new Prj_ActionPlanItemDao() ).DependingProject( item );
@@ -965,6 +965,7 @@ namespace integradbaccess.DataAccess
                     case 'N':
                     {
                         if ( useEditBeforeApproving ) { previousState = 'A'; }
+                        else if ( useOfficeCDTRevision || useRRRevision ) { previousState = 'R'; }
                         else { previousState = 'P'; }
                     }
                     break;
