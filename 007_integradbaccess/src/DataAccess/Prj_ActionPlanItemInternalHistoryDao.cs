@@ -229,7 +229,7 @@ namespace integradbaccess.DataAccess
             #region Section 4
             if (newItem.Responsible != oldItem.Responsible)
             {
-                string s = oldItem.Responsible.Surname + ", " + oldItem.Responsible.Name;
+                string s = oldItem.Responsible != null ? oldItem.Responsible.Surname + ", " + oldItem.Responsible.Name : null;
 
                 SaveVariationRecord(newItem, s, 3, 1, empName);
             }
@@ -316,11 +316,14 @@ namespace integradbaccess.DataAccess
         private void SaveVariationRecord(Prj_ActionPlanItem item, String value, int type, int section, string empName)
         {            
             // The new record starts one second after the latest recorded Date for this item and
-            // type, so that record falls outside the new period. The BeginDate stays null when no
+            // type, so that record falls outside the new period. When that record is still open
+            // (fixed Date), the new record starts at its BeginDate. The BeginDate stays null when no
             // earlier record exists.
             DateTime? lastVariationDate = GetLastVariationByProjectByType(item, type);
 
-            if (lastVariationDate != null)
+            if (lastVariationDate != null && lastVariationDate.Value == new DateTime(2079, 6, 6))
+                lastVariationDate = GetLastVariationRecordByProjectByType(item, type).BeginDate;
+            else if (lastVariationDate != null)
                 lastVariationDate = ((DateTime)lastVariationDate).AddSeconds(1);  // aggiungo un secondo per escludere il record precedente
 
             Prj_ActionPlanItemInternalHistory internalHistory = new Prj_ActionPlanItemInternalHistory();
