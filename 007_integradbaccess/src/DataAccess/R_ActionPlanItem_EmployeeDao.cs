@@ -528,7 +528,8 @@ namespace integradbaccess.DataAccess
 		{
 			try
 			{
-				int k = System.Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_GetPrivilegeEmployeeInTask",itemID, employeeID));
+				object o = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_GetPrivilegeEmployeeInTask",itemID, employeeID);
+				int k = (o == DBNull.Value) ? 0 : System.Convert.ToInt32(o);
 				Log.Write("R_ActionPlanItem_EmployeeDao.I_R_ActionPlanItem_Employee_AddedEmployeeParentTask projectID=" + itemID.ToString() + " empID=" + employeeID.ToString()
 					,Log.DEBUG);
 				return k;
