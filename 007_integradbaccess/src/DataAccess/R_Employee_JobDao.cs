@@ -62,9 +62,9 @@ namespace integradbaccess.DataAccess
                         if (job2.JobID == job1.JobID && job2.EmpID == job1.EmpID && job2.BeginDate == job1.BeginDate && job2.IsNotConsolidated == false)
                         {
                             // IndexOf gives the first equal element. If two draft rows point at
-                            // the same consolidated row, its index is added twice, and the second
-                            // RemoveAt then drops a different row.
-                            posBorrar.Add(result.IndexOf(job2));
+                            // the same consolidated row, its index is recorded only once.
+                            if (!posBorrar.Contains(result.IndexOf(job2)))
+                                posBorrar.Add(result.IndexOf(job2));
                         }
                     }
                 }
