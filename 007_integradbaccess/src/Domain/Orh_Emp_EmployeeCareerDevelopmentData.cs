@@ -58,11 +58,9 @@ namespace integradbaccess.Domain
 			public const string					MoveEuropeHR = "MoveEuropeHR";
 			public const string					MoveWorldwideHR = "MoveWorldwideHR";
 			/// <summary>
-			/// The constant is named DateStartInCurrentJob but its string value is
-			/// "MonthsInCurrentJob", so criteria built with it refer to the name
-			/// "MonthsInCurrentJob", not to the DateStartInCurrentJob property.
+			/// Criteria built with this constant refer to the DateStartInCurrentJob property.
 			/// </summary>
-			public const string					DateStartInCurrentJob = "MonthsInCurrentJob";
+			public const string					DateStartInCurrentJob = "DateStartInCurrentJob";
 			public const string					More2YearsOtherCountries = "More2YearsOtherCountries";
 			public const string					More2DifferentFunctions = "More2DifferentFunctions";
 			public const string					More2DifferentDivisions = "More2DifferentDivisions";
