@@ -193,17 +193,24 @@ namespace integradbaccess.Domain
         public class DomainObjectID {
             private int _relativeID;
             private bool _isNotConsolidated;
+            private static readonly object _newIDLock = new object();
+            private static int _lastIssuedID;
 
 
             public DomainObjectID() {}
 
             /// <summary>
-            /// Builds a new key by asking the database for the last ID and adding one. Two keys
-            /// built before either is saved get the same RelativeID.
+            /// Builds a new key by asking the database for the last ID and adding one, skipping
+            /// any RelativeID already handed out by this process.
             /// </summary>
             public DomainObjectID(System.Boolean IsNotConsolidated) {
                 // Every call to this constructor queries the database.
-                this._relativeID = new integradbaccess.DataAccess.Orh_Emp_EmployeeRelativeDao().GetEmployeeLastID() + 1;
+                lock (_newIDLock) {
+                    int nextID = new integradbaccess.DataAccess.Orh_Emp_EmployeeRelativeDao().GetEmployeeLastID() + 1;
+                    if (nextID <= _lastIssuedID) { nextID = _lastIssuedID + 1; }
+                    _lastIssuedID = nextID;
+                    this._relativeID = nextID;
+                }
                 this._isNotConsolidated = IsNotConsolidated;
             }
             public int RelativeID {
