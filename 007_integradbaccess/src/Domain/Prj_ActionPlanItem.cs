@@ -275,6 +275,20 @@ namespace integradbaccess.Domain
 			this.SYRERENCostCenter = itm.SYRERENCostCenter;
             this.NotificationInfo = itm.NotificationInfo;
 			this.BudgetEntry = itm.BudgetEntry;
+			this.Objectives = itm.Objectives;
+			this.Resources = itm.Resources;
+			this.Supplier = itm.Supplier;
+			this.History = itm.History;
+			this.Outputs = itm.Outputs;
+			this.Metodology = itm.Metodology;
+			this.LongTitle = itm.LongTitle;
+			this.ScopeType = itm.ScopeType;
+			this.ProjectType = itm.ProjectType;
+			this.IniciativeType = itm.IniciativeType;
+			this.FinancialType = itm.FinancialType;
+			this.CenterType = itm.CenterType;
+			this.NotificationType = itm.NotificationType;
+			this.ParticipationType = itm.ParticipationType;
 
 			// New list instances, so adding to or removing from the copy's collections leaves
 			// itm's collections unchanged. The elements themselves are the same objects as in itm.
