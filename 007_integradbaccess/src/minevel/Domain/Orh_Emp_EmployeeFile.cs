@@ -193,16 +193,23 @@ namespace integradbaccess.Domain {
             
             private bool _isNotConsolidated;
             
+            private static readonly object _idLock = new object();
+            
+            private static int _lastIssuedID;
+            
             public DomainObjectID() {
             }
             
             /// <summary>
             /// This constructor queries the database for the highest ID and adds 1. Example: if the
-            /// last ID is 41, the new file gets 42. Two files created before either is saved get
-            /// the same ID.
+            /// last ID is 41, the new file gets 42. IDs already issued in this process but not yet
+            /// saved are also taken into account.
             /// </summary>
             public DomainObjectID(bool IsNotConsolidated) {
-                _fileID = (new Orh_Emp_EmployeeFileDao().GetFileLastID() + 1);
+                lock (_idLock) {
+                    _fileID = (Math.Max(new Orh_Emp_EmployeeFileDao().GetFileLastID(), _lastIssuedID) + 1);
+                    _lastIssuedID = _fileID;
+                }
                 _isNotConsolidated = IsNotConsolidated;
             }
             
