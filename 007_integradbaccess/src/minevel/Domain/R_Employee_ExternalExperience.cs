@@ -309,6 +309,8 @@ namespace integradbaccess.Domain
 
             private int _externalExperienceID;
             private bool _isNotConsolidated;
+            private static readonly object _idLock = new object();
+            private static int _lastIssuedID;
             
             #endregion
 
@@ -330,10 +332,14 @@ namespace integradbaccess.Domain
 			/// <param name="IsNotConsolidated">Actualizado? 1 (Sí), 0 (No)</param> 
 			public DomainObjectID(bool IsNotConsolidated)
 			{
-				// The new ID is the highest stored ID plus 1, read through a query, so two records
-				// created before either is saved get the same ID. With no rows at all the first ID
-				// is 1.
-				this._externalExperienceID = (new R_Employee_ExternalExperienceDao().GetLastID() + 1);
+				// The new ID is the highest of the stored IDs and the IDs already issued here, plus 1,
+				// taken under a lock, so records created before either is saved get distinct IDs.
+				// With no rows at all the first ID is 1.
+				lock (_idLock)
+				{
+					this._externalExperienceID = Math.Max(new R_Employee_ExternalExperienceDao().GetLastID(), _lastIssuedID) + 1;
+					_lastIssuedID = this._externalExperienceID;
+				}
 				this._isNotConsolidated = IsNotConsolidated;
 			}
             #endregion
