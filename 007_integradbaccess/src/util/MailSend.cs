@@ -910,11 +910,13 @@ namespace integradbaccess.util
                 if (messageType == MESSAGE_RESPONSIBLE_TASK)
                 {
                     Log.Write("DEBUG: SendMailProjectChangeDates.Mail enviado al responsable de la tarea", Log.DEBUG);
+                    message.Body = message.Body.Replace("$INFO", RESPONSIBLE_TASK_MESSAGE + TASK_MESSAGE.TrimStart());
                     message.To.Add(GetEmployeeMail(item.Responsible.ID));
                 }
 
                 if (messageType == MESSAGE_COLLABORATOR)
                 {
+                    message.Body = message.Body.Replace("$INFO", COLLABORATOR_TASK_MESSAGE + TASK_MESSAGE);
                     if (dtCollaborator.Rows.Count > 0)
                     {
                         for (int i = 0; i < dtCollaborator.Rows.Count; i++)
@@ -1948,10 +1950,10 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$NAME", HttpUtility.HtmlEncode(newEmp.Name));
                 message.Body = message.Body.Replace("$SURNAME", HttpUtility.HtmlEncode(newEmp.Surname));
                 message.Body = message.Body.Replace("$CARDID", HttpUtility.HtmlEncode(newEmp.CardID));
-                message.Body = message.Body.Replace("$CENTER", newEmp.WorkCenter.Name);
+                message.Body = message.Body.Replace("$CENTER", newEmp.WorkCenter != null ? newEmp.WorkCenter.Name : "");
                 message.Body = message.Body.Replace("$PHONE", HttpUtility.HtmlEncode(newEmp.PersonalPhoneNumber));
                 message.Body = message.Body.Replace("$MAIL", HttpUtility.HtmlEncode(newEmp.Email));
-                message.Body = message.Body.Replace("$CONTRACTTYPE", newEmp.ContractType.Name);
+                message.Body = message.Body.Replace("$CONTRACTTYPE", newEmp.ContractType != null ? newEmp.ContractType.Name : "");
                 message.Body = message.Body.Replace("$NOTES", HttpUtility.HtmlEncode(newEmp.Remarks));
 
                 message.From = new MailAddress(mailaddr.Mail);
