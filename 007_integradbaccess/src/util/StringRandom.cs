@@ -4,7 +4,7 @@ using System.Resources;
 namespace integradbaccess.util {
     /// <summary>
     /// Builds short random strings from letters, digits and '.'. The output is not fit for secrets:
-    /// each character comes from a Random seeded with a value derived from the clock.
+    /// each character comes from a Random seeded with a value derived from a fresh per-call starting value.
     /// </summary>
     public class StringRandom {
 
@@ -28,9 +28,9 @@ namespace integradbaccess.util {
         public static string generateStringRandom(int length) {
 
             string result = "";
-            // Reseeds from the clock on every call. Two calls within the same tick start from the
-            // same seed and return the same string.
-            _seed = (int)DateTime.Now.Ticks;
+            // Reseeds from a new Guid on every call, so calls within the same clock tick start from
+            // different seeds.
+            _seed = Guid.NewGuid().GetHashCode();
 
             // Loop index starts at 1 because generateRandLetter divides by it; starting at 0 would
             // throw DivideByZeroException once the seed grows large. A length of zero or less
