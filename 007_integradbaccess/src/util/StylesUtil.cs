@@ -263,7 +263,7 @@ namespace integradbaccess.util
 				return "TUIntegra";
 			}else if (systemOption1.Value=="ALVENIX"){
 				return company.Value;
-			}else if (systemOption1.Value=="ALVENIX"){
+			}else if (systemOption1.Value=="Halden Research Foundation"){
 				return company.Value;
 			}else if (systemOption1.Value=="OBNOVAN"){
 				return company.Value;
