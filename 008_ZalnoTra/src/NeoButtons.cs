@@ -90,6 +90,8 @@ namespace ZalnoTra {
             _toolTips = new ToolTip[sLabels.Length];
 
             this.SuspendLayout();
+            // widen the control if needed so the leftmost button is not placed at a negative x
+            this.Width = Math.Max(this.Width, 75 + this.Margin.Right + (sLabels.Length - 1) * (75 + this.Padding.Horizontal));
             // Button 0 is placed rightmost and each later one a step left. With the designer width
             // 152, Margin 0 and Padding.Horizontal 10, button 0 sits at x = 152 - 75 - 0 = 77, and
             // each next one is 85 further left.
