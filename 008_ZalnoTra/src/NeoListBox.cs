@@ -109,8 +109,9 @@ namespace ZalnoTra
         // Método Quitar lo utilizan para eliminar un item de la lista.
         public void RemoveItem(string itemTag)
         {
-            foreach (var oItem in listBox.Items)
+            for (int i = listBox.Items.Count - 1; i >= 0; i--)
             {
+                var oItem = listBox.Items[i];
                 // Tags are compared as strings, and a null tag becomes an empty string, so an
                 // empty itemTag matches untagged items.
                 if (itemTag == Convert.ToString(oItem.Tag))
