@@ -332,7 +332,7 @@ namespace ZalnoTra
             // lblHeader
             // 
             this.lblHeader.Font = new Font("Tahoma", 9.75F, FontStyle.Bold);
-            this.lblHeader.Name = "";
+            this.lblHeader.Name = "lblHeader";
             this.lblHeader.Overflow = ToolStripItemOverflow.Never;
             this.lblHeader.Size = new Size(77, 19);
             this.lblHeader.Text = "Estructura";
