@@ -970,7 +970,7 @@ namespace ZalnoTra
 
             // Cell-level activation is also reset on the rows present now, because a per-cell
             // value would otherwise outlive the column reset.
-            foreach (UltraGridRow row in ultraGrid1.DisplayLayout.Rows)
+            foreach (UltraGridRow row in ultraGrid1.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
                 foreach (UltraGridCell cell in row.Cells)
                 {
