@@ -146,7 +146,7 @@ namespace NeoUtils
 				{
 					// Flag 2 also removes the URLs belonging to the group as it is deleted.
 					gotpEntry=DeleteUrlCacheGroup(GroupId,2,IntPtr.Zero); //2 CACHEGROUP_FLAG_FLUSHURL_ONDELETE
-						if(!gotpEntry && 2 == Marshal.GetLastWin32Error())
+						if(!gotpEntry)
 						{
 							gotpEntry=FindNextUrlCacheGroup(hGroupID,ref GroupId,IntPtr.Zero);
 						}
