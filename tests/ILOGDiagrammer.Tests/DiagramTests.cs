@@ -84,6 +84,47 @@ namespace ILOGDiagrammer.Tests
             }
         }
 
+        // The anchor runs from vertex 1 back to vertex 0, so position 0.25 sits at x = 75.
+        [Fact]
+        public void AnAnchorOnAPolylineRunBackwardsFollowsItsDrag()
+        {
+            Polyline line = new Polyline(new[] { new Point2D(0, 0), new Point2D(100, 0) });
+            PolylineAnchor anchor = new PolylineAnchor(0.25f);
+            line.Anchors.Add(anchor);
+            anchor.StartVertex = 1;
+            anchor.EndVertex = 0;
+
+            anchor.Move(new Point2D(-5, 0));
+
+            Point2D point, origin;
+            anchor.GetPoint(Point2D.Empty, out point, out origin);
+            Assert.Equal(70, point.X, 3);
+        }
+
+        // Two 40 wide columns in a 60 wide flow panel: the second column keeps its own width.
+        [Fact]
+        public void AStackPanelWrapsACentredChildIntoAColumnBesideTheFirst()
+        {
+            StackPanel panel = new StackPanel();
+            panel.FlowLayout = true;
+            Rect a = new Rect(0, 0, 40, 60), b = new Rect(0, 0, 40, 60);
+            panel.Objects.Add(a);
+            panel.Objects.Add(b);
+            panel.SetHorizontalAlignment(b, HorizontalAlignment.Center);
+            panel.Bounds = new Rectangle2D(0, 0, 60, 100);
+            Group graph = new Group();
+            graph.Objects.Add(panel);
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                view.Content = graph;
+                // The panel lays its children out when it is painted.
+                view.ToBitmap(400, 300, false, Color.White, true).Dispose();
+            }
+
+            Assert.True(b.Bounds.Left >= a.Bounds.Right - 0.5f, "the columns overlap: " + a.Bounds + " / " + b.Bounds);
+        }
+
         [Fact]
         public void ALinkAndATextOnAPathDisposedInAShownDiagramLeaveIt()
         {
@@ -103,6 +144,18 @@ namespace ILOGDiagrammer.Tests
 
                 Assert.Equal(2, graph.Objects.Count);
             }
+        }
+
+        [Fact]
+        public void TextOnAPathAlignedRightEndsAtItsStartOffset()
+        {
+            PathData line = new PathData();
+            line.AddLine(new Point2D(0, 200), new Point2D(300, 200));
+            TextOnPath text = new TextOnPath(line, "text");
+            text.StartOffset = 150;
+            text.HorizontalAlignment = HorizontalTextAlignment.Right;
+
+            Assert.InRange(text.Bounds.Right, 149f, 151f);
         }
 
         [Fact]
