@@ -1014,10 +1014,10 @@ namespace ILOG.Diagrammer.GraphLayout
                 center = link.GetGeometryToContainerTransform(owner.Parent).TransformPoint(center);
                 Rectangle2D bounds = GetBounds(owner, Transform.Identity);
                 Point2D boundsCenter = GeometryUtil.GetCenter(bounds);
-                // The offset is a fraction of the bounds, so a point 10 right of the centre of a
-                // 40 wide shape gives X = 0.25. A zero width or height produces an infinite or
-                // undefined value.
-                centerOffset = new Point2D((center.X - boundsCenter.X) / bounds.Width, (center.Y - boundsCenter.Y) / bounds.Height);
+                // The offset is a fraction of half the bounds, as ShapeAnchor reads it, so a point
+                // 10 right of the centre of a 40 wide shape gives X = 0.5. A zero width or height
+                // produces an infinite or undefined value.
+                centerOffset = new Point2D((center.X - boundsCenter.X) / (bounds.Width / 2), (center.Y - boundsCenter.Y) / (bounds.Height / 2));
             }
             // A shared anchor whose setting would change is swapped for an unused ShapeAnchor, so
             // the other links keep theirs. An unshared one is changed in place.
