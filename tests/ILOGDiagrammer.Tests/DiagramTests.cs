@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Windows.Forms;
@@ -58,6 +60,20 @@ namespace ILOGDiagrammer.Tests
             Link link = (Link)copy.Objects[2];
             Assert.Same(copy.Objects[0], link.Start);
             Assert.Same(copy.Objects[1], link.End);
+        }
+
+        [Fact]
+        public void AFillWithItsOwnImageReadsBackFromBinary()
+        {
+            TextureFill fill = new TextureFill(new Bitmap(4, 3));
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, fill);
+                stream.Position = 0;
+                TextureFill copy = (TextureFill)formatter.Deserialize(stream);
+                Assert.Equal(new Size(4, 3), copy.Image.Size);
+            }
         }
 
         [Fact]
@@ -123,6 +139,50 @@ namespace ILOGDiagrammer.Tests
             }
 
             Assert.True(b.Bounds.Left >= a.Bounds.Right - 0.5f, "the columns overlap: " + a.Bounds + " / " + b.Bounds);
+        }
+
+        [Fact]
+        public void ObjectsSelectedInAListThatRepeatsOneAreAllAnnounced()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                Group graph = Diagram();
+                view.Content = graph;
+                GraphicObject a = graph.Objects[0], b = graph.Objects[1];
+                List<GraphicObject> added = new List<GraphicObject>();
+                view.Selection.SelectionChanged += delegate(object sender, SelectionChangedEventArgs e)
+                {
+                    if (e.Action == SelectionAction.Add)
+                        added.AddRange(e.Objects);
+                };
+
+                view.Selection.AddSelectedObjects(new GraphicObject[] { a, b, a });
+
+                // Listeners (the handles, the forms) are told of both objects, once each.
+                Assert.Equal(new GraphicObject[] { a, b }, added);
+            }
+        }
+
+        [Fact]
+        public void ALinkLeavesAShapeAnchorAtItsCenterOffset()
+        {
+            Group graph = new Group();
+            Rect a = new Rect(0, 0, 80, 40), b = new Rect(0, 200, 80, 40);
+            ShapeAnchor corner = new ShapeAnchor();
+            corner.CenterOffset = new Point2D(1, 1);
+            ShapeAnchor center = new ShapeAnchor();
+            a.Anchors.Add(corner);
+            b.Anchors.Add(center);
+            graph.Objects.Add(a);
+            graph.Objects.Add(b);
+            Link link = new Link(corner, center);
+            graph.Objects.Add(link);
+
+            // [1, 1] is the lower right corner of the shape.
+            Point2D start = link.Points[0];
+            Assert.Equal(80f, start.X, 1);
+            Assert.Equal(40f, start.Y, 1);
         }
 
         [Fact]
