@@ -185,6 +185,30 @@ namespace ILOGDiagrammer.Tests
             Assert.Equal(40f, start.Y, 1);
         }
 
+        // A child set on a row past the grid's rows is free of the cells and is painted unclipped.
+        [Fact]
+        public void AGridPanelClippingItsCellsPaintsAChildSetPastItsRows()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                GridPanel grid = new GridPanel(1, 2);
+                grid.Rectangle = new Rectangle2D(0, 0, 200, 100);
+                grid.ClipCells = true;
+                Rect child = new Rect(10, 10, 40, 20);
+                child.Fill = new SolidFill(Color.Blue);
+                grid.Objects.Add(child);
+                grid.SetColumn(child, 0);
+                grid.SetRow(child, 2);
+                Group graph = new Group();
+                graph.Objects.Add(grid);
+                view.Content = graph;
+
+                using (Bitmap visible = view.ToBitmap(400, 300, false, Color.White, true))
+                    Assert.True(ColoredPixels(visible) > 0, "the child is not painted");
+            }
+        }
+
         [Fact]
         public void ALinkAndATextOnAPathDisposedInAShownDiagramLeaveIt()
         {
@@ -216,6 +240,26 @@ namespace ILOGDiagrammer.Tests
             text.HorizontalAlignment = HorizontalTextAlignment.Right;
 
             Assert.InRange(text.Bounds.Right, 149f, 151f);
+        }
+
+        // A control of zero size lying above a shape takes neither its clicks nor a rubber band
+        // drawn around it.
+        [Fact]
+        public void AnEmptyControlTakesNoClickAndNoRubberBand()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                Group graph = Diagram();
+                ScrollViewer empty = new ScrollViewer();
+                empty.Rectangle = new Rectangle2D(300, 250, 0, 0);
+                graph.Objects.Add(empty);
+                view.Content = graph;
+
+                Assert.Same(graph.Objects[0], view.HitTest(new Point(40, 20)));
+                using (Region band = new Region(new Rectangle(190, 140, 100, 60)))
+                    Assert.DoesNotContain(empty, view.GetIntersectObjects(band));
+            }
         }
 
         [Fact]

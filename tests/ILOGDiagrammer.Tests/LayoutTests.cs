@@ -195,6 +195,50 @@ namespace ILOGDiagrammer.Tests
             Assert.Equal(3, columns.Count);
         }
 
+        // A child anchored on all four sides, set up as designer code does, stays where it was
+        // put and keeps its distances to the canvas edges, margins included, as the canvas grows
+        // and shrinks back.
+        [Fact]
+        public void CanvasKeepsTheEdgeDistancesOfAChildAnchoredOnAllSides()
+        {
+            Canvas canvas = new Canvas();
+            canvas.BeginInit();
+            canvas.Rectangle = new Rectangle2D(0, 0, 200, 100);
+            Rect child = new Rect(10, 10, 50, 30);
+            canvas.Objects.Add(child);
+            canvas.SetMargins(child, new Margins(5, 5, 5, 5));
+            canvas.SetAnchor(child, AnchorStyle.Left | AnchorStyle.Top | AnchorStyle.Right | AnchorStyle.Bottom);
+            canvas.EndInit();
+            Assert.Equal(new Rectangle2D(10, 10, 50, 30), child.Bounds);
+
+            canvas.Rectangle = new Rectangle2D(0, 0, 300, 150);
+            canvas.PerformLayout();
+            Assert.Equal(new Rectangle2D(10, 10, 150, 80), child.Bounds);
+
+            canvas.Rectangle = new Rectangle2D(0, 0, 200, 100);
+            canvas.PerformLayout();
+            Assert.Equal(new Rectangle2D(10, 10, 50, 30), child.Bounds);
+        }
+
+        // An elastic column of size 0 takes no width, and the column after it starts at the left.
+        [Fact]
+        public void GridPanelPlacesTheCellAfterAZeroSizedElasticColumn()
+        {
+            GridPanel grid = new GridPanel();
+            grid.Rectangle = new Rectangle2D(0, 0, 200, 100);
+            grid.Columns.Add(new GridElement(GridUnitType.Elastic, 0));
+            grid.Columns.Add(new GridElement(GridUnitType.Pixel, 50));
+            grid.Rows.Add(new GridElement());
+            Rect child = new Rect(0, 0, 20, 20);
+            grid.Objects.Add(child);
+            grid.SetColumn(child, 1);
+            grid.SetRow(child, 0);
+
+            grid.PerformLayout();
+
+            Assert.Equal(new Rectangle2D(0, 0, 50, 100), child.Bounds);
+        }
+
         [Fact]
         public void ShortLinkLayoutRoutesLinksOrthogonallyBetweenTheirNodes()
         {
