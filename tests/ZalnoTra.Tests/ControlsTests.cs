@@ -50,6 +50,17 @@ namespace ZalnoTra.Tests
         }
 
         [Fact]
+        public void ListBoxRemovesTheItemWithTheTag()
+        {
+            NeoListBox list = new NeoListBox();
+            list.AddItem("Spain", "ES");
+            list.AddItem("France", "FR");
+            list.AddItem("Portugal", "PT");
+            list.RemoveItem("ES");
+            Assert.Equal(new[] { "FR", "PT" }, list.Items.Select(i => Convert.ToString(i.Tag)).ToArray());
+        }
+
+        [Fact]
         public void PickersGiveBackTheDateAndTimeSet()
         {
             NeoDatePicker date = new NeoDatePicker();
