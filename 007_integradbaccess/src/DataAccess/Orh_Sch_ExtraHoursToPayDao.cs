@@ -223,8 +223,7 @@ namespace integradbaccess.DataAccess
         }
 
         /// <summary>
-        /// Dates are sent as strings using the current culture's short date format, so the named
-        /// query's parsing depends on server culture settings.
+        /// Dates are sent as yyyy-MM-dd strings, independent of the current culture.
         /// </summary>
         public List<Orh_Sch_ExtraHoursToPay> ListByWorkCenterEmployees(int workCenterID, DateTime begin, DateTime end)
         {
@@ -232,8 +231,8 @@ namespace integradbaccess.DataAccess
             {
                 IQuery iqPresences = new BurrowFramework().GetSession().GetNamedQuery("ListExtraHoursToPayByWorkCenterEmployees");
                 iqPresences.SetString("workCenterID", workCenterID.ToString() );
-                iqPresences.SetString("begin", begin.ToShortDateString());
-                iqPresences.SetString("end", end.ToShortDateString());
+                iqPresences.SetString("begin", begin.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
+                iqPresences.SetString("end", end.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                 
                 return iqPresences.List<Orh_Sch_ExtraHoursToPay>() as List<Orh_Sch_ExtraHoursToPay>;
             }
