@@ -1990,13 +1990,13 @@ namespace integradbaccess.DataAccess
         {
             try
             {
-                // The parameters are set as strings. Each date is formatted with the current
-                // culture's short date pattern and loses its time part, so the named query must
-                // accept that text format. The work center ID is also sent as text.
+                // The parameters are set as strings. Each date is formatted as yyyy-MM-dd,
+                // independent of the current culture, and loses its time part. The work center ID
+                // is also sent as text.
                 IQuery query = new BurrowFramework().GetSession().GetNamedQuery("ListRequestsByWorkCenterEmployees");
                 query.SetString("workCenterID", workCenterID.ToString());
-                query.SetString("begin", begin.ToShortDateString()); 
-                query.SetString("end", end.ToShortDateString());
+                query.SetString("begin", begin.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture)); 
+                query.SetString("end", end.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                 return query.List<Orh_Sch_EmployeeScheduleRequest>() as List<Orh_Sch_EmployeeScheduleRequest>;
             }
             catch (Exception exc)
