@@ -103,15 +103,18 @@ namespace Procedures.Time.Tests
             Assert.Equal(1.0, Convert.ToDouble(month["HExtraMustPayThisMonth"]), 3);
         }
 
-        [Fact]
-        public void PresenceControlReadsTheWeeksPlanRealityAndExtraHoursByTheSpanishShortDate()
+        // As start.sh runs the program the short date is day/month/year (es-ES); in en-US it is
+        // month/day/year (11/3/2031), which a day-first reading turns into 11 March.
+        [Theory]
+        [InlineData("es-ES", 9, 15)]
+        [InlineData("en-US", 11, 3)]
+        public void PresenceControlReadsTheWeeksPlanRealityAndExtraHoursWhicheverWayTheCultureWritesDates(string name, int month, int day)
         {
-            // As start.sh runs the program: the DAOs send the week's bounds as day/month/year.
             CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            CultureInfo.CurrentCulture = new CultureInfo(name);
+            DateTime monday = new DateTime(2031, month, day), thursday = monday.AddDays(3);
             try
             {
-                DateTime monday = new DateTime(2031, 9, 15), thursday = monday.AddDays(3);
                 new Orh_Sch_EmployeeScheduleRequestDao().AddEmployeeIndividualScheduleCheckingWarnings(F.CalendarA, thursday, T(8), T(12), F.EmpID);
                 new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(F.CalendarA, thursday, T(8), T(15), F.EmpID);
 
@@ -125,6 +128,9 @@ namespace Procedures.Time.Tests
             finally
             {
                 CultureInfo.CurrentCulture = culture;
+                // Both weeks are removed again, so the other tests meet only their own realities of calendar A.
+                foreach (string table in new[] { "EmployeeScheduleRequest", "EmployeeScheduleReality", "ExtraHoursToPay" })
+                    F.Run("DELETE FROM Orh_Sch_" + table + " WHERE fk_" + table + "EmployeeID = 9100 AND DayDate >= '2031-09-15'");
             }
         }
 
