@@ -74,6 +74,23 @@ namespace Procedures.Projects.Tests
         }
 
         [Fact]
+        public void AllTasksOfAProjectReachBelowItsGrandchildren()
+        {
+            using (ProjectData d = new ProjectData())
+            {
+                ProjectData.Execute("INSERT INTO Prj_ActionPlanItem (`Code`, `Name`, `Type`, State, CreationDate, fk_ActionPlanItemParentID) VALUES (@c, @c, 'T', 'E', @s, @p)",
+                    "@c", d.Code + ".01.01.01", "@s", d.Start, "@p", d.Task11ID);
+                int deep = d.ItemByCode(d.Code + ".01.01.01").Value;
+                using (new NHSession())
+                {
+                    var dao = new Prj_ActionPlanItemDao();
+                    List<int> ids = dao.ListAllTasksInProject(dao.Load(d.ProjectID)).Select(i => i.ID).OrderBy(i => i).ToList();
+                    Assert.Equal(new[] { d.ProjectID, d.Task1ID, d.Task11ID, d.Task2ID, deep }.OrderBy(i => i), ids);
+                }
+            }
+        }
+
+        [Fact]
         public void ExecutionListAndWorkTimeReportShowTheHoursDeviation()
         {
             using (ProjectData d = new ProjectData())
