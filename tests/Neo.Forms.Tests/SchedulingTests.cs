@@ -663,6 +663,19 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheEmployeeTreeListsOneWhoseContractStartsInTheWeekAndEndsAfterIt()
+        {
+            OnPlanning("W", (form, ids, tag) =>
+            {
+                DateTime begin = DateTime.Today, end = DateTime.Today.AddDays(6);
+                JobTests.Insert("UPDATE Orh_Emp_EmployeeInOut SET pk_EmployeeInOutInDate = @p0, OutDate = @p1 WHERE fk_EmployeeInOutEmployeeId = @p2",
+                    begin.AddDays(2), end.AddDays(30), ids[2]);
+                Call(form, "LoadEmployeesTreeByDates", begin, end);
+                Assert.NotNull(((ZalnoTra.NeoUltraTree)Field(form, "neoUltraTree1")).GetNodeByKey(ids[2] + "-E"));
+            });
+        }
+
+        [Fact]
         public void ATimeManagementAdministratorGetsTheWeekButtonsAndTheHumanResourcesPresenceControl()
         {
             TestSession.Start();
