@@ -16,15 +16,22 @@ namespace integradbaccess.Domain
 			
 			private Boolean _isNotConsolidated;
 			
+			private static readonly object _idLock = new object();
+			
+			private static Int32 _lastIssuedID;
+			
 			public DomainObjectID() {}
 			
 			/// <summary>
-			/// Takes the highest stored train ID from the DAO and adds one, e.g. last ID 41 gives
-			/// 42; two callers reading the same last ID get the same new ID.
+			/// Takes the highest of the stored train IDs and the IDs already issued in this process
+			/// and adds one, e.g. last ID 41 gives 42, so keys built before either is saved differ.
 			/// </summary>
 			public DomainObjectID(Boolean IsNotConsolidated) {
 				DataAccess.R_Employee_ExternalTrainActionDao dao = new DataAccess.R_Employee_ExternalTrainActionDao();
-				_externalTrainID = dao.GetTrainLastID()+1;
+				lock (_idLock) {
+					_externalTrainID = Math.Max(dao.GetTrainLastID(), _lastIssuedID)+1;
+					_lastIssuedID = _externalTrainID;
+				}
 				_isNotConsolidated = IsNotConsolidated;
 			}
 			
