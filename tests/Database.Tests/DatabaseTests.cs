@@ -65,6 +65,34 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void SessionOpenedInsideAnotherLeavesTheOuterOneOpen()
+        {
+            Gen_SystemOptionDao dao = new Gen_SystemOptionDao();
+            using (new NHSession())
+            {
+                using (new NHSession())
+                {
+                    Assert.True(dao.EqualValue("COMPANY_NAME", "Integra"));
+                }
+                Assert.True(dao.EqualValue("COMPANY_NAME", "Integra"));
+            }
+        }
+
+        [Fact]
+        public void EmployeeReachedThroughAReferenceSortsByItsStoredSurname()
+        {
+            using (new NHSession())
+            {
+                // The user's employee is a lazy proxy until it is first read.
+                Orh_Emp_Employee admin = new Gen_UserDao().Load(1).Employee;
+                Assert.False(NHibernateUtil.IsInitialized(admin));
+                List<Orh_Emp_Employee> employees = new List<Orh_Emp_Employee> { new Orh_Emp_Employee { Surname = "Torres" }, admin, new Orh_Emp_Employee { Surname = "Ruiz" } };
+                employees.Sort(new Orh_Emp_EmployeeDao().GetComparer("Surname", "ASC"));
+                Assert.Equal(new[] { "Ruiz", "Sistema", "Torres" }, employees.ConvertAll(e => e.Surname));
+            }
+        }
+
+        [Fact]
         public void SchemaOfTheScriptMatchesTheMappings()
         {
             NHibernate.Cfg.Configuration cfg = new BurrowFramework().BurrowEnvironment.GetNHConfig("PersistenceUnit");
@@ -239,6 +267,40 @@ namespace Database.Tests
                     employeeFiles.Delete(employeeFiles.Load(employeeFile.ID));
                     jobFiles.Delete(jobFiles.Load(jobFile.ID));
                     new Orh_Job_JobDao().Delete(new Orh_Job_JobDao().Load(job.ID));
+                }
+            }
+        }
+
+        [Fact]
+        public void TwoFilesKeyedBeforeEitherIsSavedAreBothStored()
+        {
+            Orh_Emp_EmployeeFileDao dao = new Orh_Emp_EmployeeFileDao();
+            Orh_Emp_EmployeeFile first, second;
+            using (new NHSession())
+            {
+                first = new Orh_Emp_EmployeeFile(new Orh_Emp_EmployeeFile.DomainObjectID(false)) { Name = "a.txt", File = new byte[] { 1 }, Employee = new Orh_Emp_Employee(1) };
+                second = new Orh_Emp_EmployeeFile(new Orh_Emp_EmployeeFile.DomainObjectID(false)) { Name = "b.txt", File = new byte[] { 2 }, Employee = new Orh_Emp_Employee(1) };
+                dao.Insert(first);
+                dao.Insert(second);
+            }
+            try
+            {
+                using (new NHSession())
+                {
+                    Assert.Equal("a.txt", dao.Load(first.ID).Name);
+                    Assert.Equal("b.txt", dao.Load(second.ID).Name);
+                }
+            }
+            finally
+            {
+                using (new NHSession())
+                {
+                    foreach (Orh_Emp_EmployeeFile file in new[] { first, second })
+                    {
+                        Orh_Emp_EmployeeFile stored = dao.Load(file.ID);
+                        if (stored != null)
+                            dao.Delete(stored);
+                    }
                 }
             }
         }
