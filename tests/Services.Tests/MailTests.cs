@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Net.Mail;
 using System.Runtime.Remoting.Messaging;
@@ -196,6 +197,29 @@ namespace Services.Tests
             Assert.Equal("projectsapproval", RijndaelMethod.Decrypt(link.Groups[1].Value, "Project"));
             Assert.Equal("42", RijndaelMethod.Decrypt(link.Groups[2].Value, "Project"));
             Assert.Equal("MAIL_PROJECT_REJECTPROJECT", MailFixture.Stored("Project Web <shop> rejected " + token).MailConstant.Code);
+        }
+
+        [Fact]
+        public void ChangedDatesOfATaskTellTheResponsibleAndTheCollaboratorTheirPart()
+        {
+            MailFixture.Template("MAIL_PROJECT_DATECHANGEDATES", "Dates of $PROJECT_NAME changed " + token,
+                "$USER_NAME changed $TASK_NAME, of which you $INFO.", true);
+            Prj_ActionPlanItem project = new Prj_ActionPlanItem(42) { Code = "P1", Name = "Web", State = 'E' };
+            Prj_ActionPlanItem task = new Prj_ActionPlanItem(43) { Code = "T1", Name = "Draft", Responsible = new Orh_Emp_Employee(1) };
+            List<DateTime?> dates = new List<DateTime?> { null, new DateTime(2026, 3, 2), null, null, null, null, null, null };
+            DataTable collaborators = new DataTable();
+            collaborators.Columns.Add("ID", typeof(int));
+            collaborators.Rows.Add(1);
+            Orh_Emp_Employee user = new Orh_Emp_Employee(2) { Name = "Ana", Surname = "Ruiz" };
+            using (new NHSession())
+            {
+                Assert.True(MailSend.SendMailProjectChangeDates(task, MailSend.MESSAGE_RESPONSIBLE_TASK, project, dates, collaborators, user));
+                Assert.True(MailSend.SendMailProjectChangeDates(task, MailSend.MESSAGE_COLLABORATOR, project, dates, collaborators, user));
+            }
+
+            Assert.Equal(2, receiver.Received.Count);
+            Assert.Contains("Ruiz , Ana changed T1 Draft, of which you eres responsable de la tarea.", receiver.Received[0].Text);
+            Assert.Contains("Ruiz , Ana changed T1 Draft, of which you eres colaborador de la tarea.", receiver.Received[1].Text);
         }
 
         [Fact]
