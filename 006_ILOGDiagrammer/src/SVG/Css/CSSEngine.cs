@@ -31,19 +31,19 @@ namespace ILOG.Diagrammer.SVG.Css
 			return _comparator;
 		}
 
+		// Sorts with the library's stable merge sort, so rules of equal specificity keep their order.
 		private static void StableSort(ArrayList list, IComparer comparer)
 		{
-			for (int i = 1; i < list.Count; i++)
-			{
-				object item = list[i];
-				int j = i - 1;
-				while (j >= 0 && comparer.Compare(list[j], item) > 0)
-				{
-					list[j + 1] = list[j];
-					j--;
-				}
-				list[j + 1] = item;
-			}
+			object[] items = list.ToArray();
+			new ComparerStableSort(comparer).Sort(items);
+			list.SetRange(0, items);
+		}
+
+		private sealed class ComparerStableSort : ILOG.Diagrammer.GraphLayout.Internal.ArrayStableSort
+		{
+			private readonly IComparer _comparer;
+			internal ComparerStableSort(IComparer comparer) { _comparer = comparer; }
+			protected internal override bool Compare(object o1, object o2) { return _comparer.Compare(o1, o2) <= 0; }
 		}
 
 		/// <summary>
