@@ -63,8 +63,9 @@ namespace integradbaccess.DataAccess
                         {
                             // IndexOf gives the first equal element. If two draft rows point at
                             // the same consolidated row, its index is recorded only once.
-                            if (!posBorrar.Contains(result.IndexOf(job2)))
-                                posBorrar.Add(result.IndexOf(job2));
+                            int pos = result.IndexOf(job2);
+                            if (!posBorrar.Contains(pos))
+                                posBorrar.Add(pos);
                         }
                     }
                 }
