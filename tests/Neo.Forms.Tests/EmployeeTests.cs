@@ -24,7 +24,7 @@ using static Neo.Forms.Tests.TestSession;
 
 namespace Neo.Forms.Tests
 {
-    /// <summary>Issue 11: the employee lists, the employee card, the tree pickers, users and privileges.</summary>
+    /// <summary>The employee lists, the employee card, the tree pickers, users and privileges.</summary>
     [Collection("Neo")]
     public class EmployeeTests
     {

@@ -17,7 +17,7 @@ using static Neo.Forms.Tests.TestSession;
 namespace Neo.Forms.Tests
 {
     /// <summary>
-    /// The projects module (issue 13): the portfolio opened as MDIMain's ManageNavigation opens
+    /// The projects module: the portfolio opened as MDIMain's ManageNavigation opens
     /// NAV_PROYECTS, the project form it opens, and what they save.
     /// </summary>
     [Collection("Neo")]
