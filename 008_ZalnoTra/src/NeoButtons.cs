@@ -101,7 +101,7 @@ namespace ZalnoTra {
 
                 // location
                 _buttons[i].Location = new Point(
-                    Width - (int)_buttons[i].Size.Width - this.Margin.Right - i * (_buttons[i].Size.Width + this.Padding.Horizontal),
+                    Width - _buttons[i].Size.Width - this.Margin.Right - i * (_buttons[i].Size.Width + this.Padding.Horizontal),
                     3
                 );
                 _buttons[i].Name = "button" + i;
