@@ -397,8 +397,7 @@ namespace ZalnoTra
             // Assembly.Load throws if no "labels" assembly can be found, and that aborts
             // construction of the control. GetString returns null for a key absent from the
             // resource, and LoadI18N assigns that null as-is.
-            Assembly assensamblyRM = Assembly.Load("labels");
-            this.rm = new ResourceManager("labels", assensamblyRM);
+            this.rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (this.rm != null)
             {
                 this.NeoExplorer_tabCtl_tabCtlLeft_tab0 = rm.GetString("NeoExplorer_tabCtl_tabCtlLeft_tab0");

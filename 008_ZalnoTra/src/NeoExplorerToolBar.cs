@@ -76,8 +76,7 @@ namespace ZalnoTra
         private void InitializeLabels()
         {
             // Loading labels
-            Assembly thisExe = System.Reflection.Assembly.Load(@"labels");
-            rm = new ResourceManager(@"labels", thisExe);
+            rm = new ResourceManager(@"labels", System.Reflection.Assembly.Load(@"labels"));
 
             // Sets the labels for this class
             if (rm != null)

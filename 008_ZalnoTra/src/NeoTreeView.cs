@@ -56,8 +56,7 @@ namespace ZalnoTra
         {
             // Assembly.Load throws if no "labels" assembly can be resolved, so the control cannot
             // be built without it.
-            System.Reflection.Assembly assembly = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", assembly);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
             if (rm != null)
             {

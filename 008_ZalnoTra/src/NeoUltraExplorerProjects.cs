@@ -945,8 +945,7 @@ namespace ZalnoTra
 
 		private void InitializeLabels()
 		{
-			System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
-			rm = new ResourceManager("labels", myAssembly);
+			rm = new ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
 			if(rm != null)
 			{		

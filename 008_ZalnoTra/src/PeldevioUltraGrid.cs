@@ -181,8 +181,7 @@ namespace ZalnoTra
         private void InitializeLabels()
         {
             //Ensambla el resources con los labels que necesita
-            System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", executingAssembly);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (rm != null)
             {
                 PeldevioUltraGrid_lbl_ultraGrid1_GroupByBox_Prompt = rm.GetString("PeldevioUltraGrid_lbl_ultraGrid1_GroupByBox_Prompt");

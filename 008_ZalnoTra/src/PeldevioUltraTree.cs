@@ -101,8 +101,7 @@ namespace ZalnoTra
         {
             // Assembly.Load finds "labels" by simple name and throws if no such assembly can be
             // found, so the control cannot be constructed without it.
-            Assembly asembly = Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", asembly);
+            rm = new System.Resources.ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {
