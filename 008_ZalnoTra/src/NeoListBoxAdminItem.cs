@@ -43,8 +43,7 @@ namespace ZalnoTra
 
             using (new NHSession())
             {
-                Gen_AdministrationItemDao adminItemDao = new Gen_AdministrationItemDao();
-                adminItems = adminItemDao.ListByType(_AdminItemCode);
+                adminItems = new Gen_AdministrationItemDao().ListByType(_AdminItemCode);
             }
 
             foreach (Gen_AdministrationItem stateItem in adminItems)
@@ -66,8 +65,7 @@ namespace ZalnoTra
 
             using (new NHSession())
             {
-                Gen_AdministrationItemDao adminItemDao = new Gen_AdministrationItemDao();
-                admItems = adminItemDao.ListByType(admItemCode);
+                admItems = new Gen_AdministrationItemDao().ListByType(admItemCode);
             }
 
             foreach (Gen_AdministrationItem stateItem in admItems)

@@ -714,8 +714,7 @@ namespace ZalnoTra
             // Requires the grid to be bound to a DataTable. The returned row is the last top-level
             // row, which is the appended one only while rows are neither sorted nor grouped.
             DataTable dt = (DataTable)ultraGrid1.DataSource;
-            DataRow row = dt.NewRow();
-            dt.Rows.Add(row);
+            dt.Rows.Add(dt.NewRow());
 
             return ultraGrid1.Rows[ultraGrid1.Rows.Count - 1];
         }
