@@ -75,7 +75,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.RLayout
 								{
 									code = tempCode;
 								}
-								// Bug 480078: Break out of loop if a subgraph
+								// Break out of loop if a subgraph
 								// possibly got invalid or if there was an exception
 								if ( code == GraphLayoutReportCode.StoppedAndInvalid || code == GraphLayoutReportCode.ExceptionDuringLayout )
 								{

@@ -114,7 +114,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
                     return;
                 }
             }
-            // Bug 494048: connection rectangle is the actual rectangle, not the bounding rectangle
+            // The connection rectangle is the actual rectangle, not the bounding rectangle
             InternalRect connectionRect = nodeData.GetLinkConnectionRect();
             float availableLength = nodeSide.GetMaxTangentialCoord(connectionRect) - nodeSide.GetMinTangentialCoord(connectionRect);
             ComputeTotalWidthOfLinksWithoutOffsets(vectLinks, _totalWidth, _nSegments);
@@ -242,7 +242,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
             // is actually a connection point. So try again if possible to increase the
             // distance from the side because otherwise the links might overlap.
 
-            // Bug 494048: connection rectangle is the actual rectangle, not the bounding rectangle
+            // The connection rectangle is the actual rectangle, not the bounding rectangle
             InternalRect connectionRect = nodeData.GetLinkConnectionRect();
             float linkOffsetOrig = linkOffset;
             float linkOffsetDest = linkOffset;
@@ -452,7 +452,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
             LinkData linkData;
             float width;
             bool isOriginLink;
-            // Bug 494048: connection rectangle is the actual rectangle, not the bounding rectangle
+            // The connection rectangle is the actual rectangle, not the bounding rectangle
             InternalRect connectionRect = nodeData.GetLinkConnectionRect();
             for (int i = 0; i < n; i++)
             {
