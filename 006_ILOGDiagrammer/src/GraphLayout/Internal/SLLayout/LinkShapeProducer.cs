@@ -330,10 +330,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
         {
             switch (nodeSide)
             {
-                case (int)NodeSide.LEFT: if (!enoughSpaceOnLeft) return false; break;
-                case (int)NodeSide.RIGHT: if (!enoughSpaceOnRight) return false; break;
-                case (int)NodeSide.TOP: if (!enoughSpaceOnTop) return false; break;
-                case (int)NodeSide.BOTTOM: if (!enoughSpaceOnBottom) return false; break;
+                case NodeSide.LEFT: if (!enoughSpaceOnLeft) return false; break;
+                case NodeSide.RIGHT: if (!enoughSpaceOnRight) return false; break;
+                case NodeSide.TOP: if (!enoughSpaceOnTop) return false; break;
+                case NodeSide.BOTTOM: if (!enoughSpaceOnBottom) return false; break;
                 // Only the four NodeSide values are valid here. Any other side value, including
                 // NOT_FIXED_SIDE, throws.
                 default: throw new System.Exception("unsupported node side: " + nodeSide);
@@ -793,76 +793,76 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
                     // (cf other if conditions below)
                     switch (fixedFromSide)
                     {
-                        case (int)NodeSide.TOP:
+                        case NodeSide.TOP:
                             switch (fixedToSide)
                             {
-                                case (int)NodeSide.TOP:
+                                case NodeSide.TOP:
                                     AddShapeIfAcceptedByFilter(GetTopToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.BOTTOM:
+                                case NodeSide.BOTTOM:
                                     AddShapeIfAcceptedByFilter(GetTopToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.LEFT:
+                                case NodeSide.LEFT:
                                     AddShapeIfAcceptedByFilter(GetTopToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.RIGHT:
+                                case NodeSide.RIGHT:
                                     AddShapeIfAcceptedByFilter(GetTopToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
                                 default:
                                     throw new System.ArgumentException("unexpected destination side: " + fixedToSide);
                             }
                             break;
-                        case (int)NodeSide.BOTTOM:
+                        case NodeSide.BOTTOM:
                             switch (fixedToSide)
                             {
-                                case (int)NodeSide.TOP:
+                                case NodeSide.TOP:
                                     AddShapeIfAcceptedByFilter(GetBottomToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.BOTTOM:
+                                case NodeSide.BOTTOM:
                                     AddShapeIfAcceptedByFilter(GetBottomToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.LEFT:
+                                case NodeSide.LEFT:
                                     AddShapeIfAcceptedByFilter(GetBottomToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.RIGHT:
+                                case NodeSide.RIGHT:
                                     AddShapeIfAcceptedByFilter(GetBottomToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
                                 default:
                                     throw new System.ArgumentException("unexpected destination side: " + fixedToSide);
                             }
                             break;
-                        case (int)NodeSide.LEFT:
+                        case NodeSide.LEFT:
                             switch (fixedToSide)
                             {
-                                case (int)NodeSide.TOP:
+                                case NodeSide.TOP:
                                     AddShapeIfAcceptedByFilter(GetLeftToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.BOTTOM:
+                                case NodeSide.BOTTOM:
                                     AddShapeIfAcceptedByFilter(GetLeftToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.LEFT:
+                                case NodeSide.LEFT:
                                     AddShapeIfAcceptedByFilter(GetLeftToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.RIGHT:
+                                case NodeSide.RIGHT:
                                     AddShapeIfAcceptedByFilter(GetLeftToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
                                 default:
                                     throw new System.ArgumentException("unexpected destination side: " + fixedToSide);
                             }
                             break;
-                        case (int)NodeSide.RIGHT:
+                        case NodeSide.RIGHT:
                             switch (fixedToSide)
                             {
-                                case (int)NodeSide.TOP:
+                                case NodeSide.TOP:
                                     AddShapeIfAcceptedByFilter(GetRightToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.BOTTOM:
+                                case NodeSide.BOTTOM:
                                     AddShapeIfAcceptedByFilter(GetRightToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.LEFT:
+                                case NodeSide.LEFT:
                                     AddShapeIfAcceptedByFilter(GetRightToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
-                                case (int)NodeSide.RIGHT:
+                                case NodeSide.RIGHT:
                                     AddShapeIfAcceptedByFilter(GetRightToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, false);
                                     break;
                                 default:
@@ -878,25 +878,25 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
                     // only origin side is fixed
                     switch (fixedFromSide)
                     {
-                        case (int)NodeSide.TOP:
+                        case NodeSide.TOP:
                             AddShapeIfAcceptedByFilter(GetTopToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetTopToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetTopToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetTopToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             break;
-                        case (int)NodeSide.BOTTOM:
+                        case NodeSide.BOTTOM:
                             AddShapeIfAcceptedByFilter(GetBottomToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetBottomToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetBottomToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetBottomToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             break;
-                        case (int)NodeSide.LEFT:
+                        case NodeSide.LEFT:
                             AddShapeIfAcceptedByFilter(GetLeftToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetLeftToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetLeftToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetLeftToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             break;
-                        case (int)NodeSide.RIGHT:
+                        case NodeSide.RIGHT:
                             AddShapeIfAcceptedByFilter(GetRightToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetRightToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
                             AddShapeIfAcceptedByFilter(GetRightToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, false, true);
@@ -911,25 +911,25 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.SLLayout
                     // only destination side is fixed
                     switch (fixedToSide)
                     {
-                        case (int)NodeSide.TOP:
+                        case NodeSide.TOP:
                             AddShapeIfAcceptedByFilter(GetTopToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetBottomToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetLeftToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetRightToTopSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             break;
-                        case (int)NodeSide.BOTTOM:
+                        case NodeSide.BOTTOM:
                             AddShapeIfAcceptedByFilter(GetTopToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetBottomToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetLeftToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetRightToBottomSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             break;
-                        case (int)NodeSide.LEFT:
+                        case NodeSide.LEFT:
                             AddShapeIfAcceptedByFilter(GetTopToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetBottomToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetLeftToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetRightToLeftSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             break;
-                        case (int)NodeSide.RIGHT:
+                        case NodeSide.RIGHT:
                             AddShapeIfAcceptedByFilter(GetTopToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetBottomToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
                             AddShapeIfAcceptedByFilter(GetLeftToRightSideTypes(fromRect, toRect, isOverlappingNodes, bypassDistance), linkData, true, false);
