@@ -105,9 +105,9 @@ namespace ILOG.Diagrammer.Filters {
                 case BlendMode.Normal:
                     for (int y = 0; y < h; y++) {
                         unsafe {
-                            byte* baseRow = (byte*)GetRowStartData(baseData, y);
-                            byte* sourceRow = (byte*)GetRowStartData(sourceData, y);
-                            byte* resultRow = (byte*)GetRowStartData(resultData, y);
+                            byte* baseRow = GetRowStartData(baseData, y);
+                            byte* sourceRow = GetRowStartData(sourceData, y);
+                            byte* resultRow = GetRowStartData(resultData, y);
                             for (int x = 0; x < w; x++) {
                                 // Pixels are premultiplied 32bpp ARGB read as bytes, and byte 0 is
                                 // read as alpha here. With source alpha 255, invsa is 0 and the
@@ -129,9 +129,9 @@ namespace ILOG.Diagrammer.Filters {
                 case BlendMode.Multiply:
                     for (int y = 0; y < h; y++) {
                         unsafe {
-                            byte* baseRow = (byte*)GetRowStartData(baseData, y);
-                            byte* sourceRow = (byte*)GetRowStartData(sourceData, y);
-                            byte* resultRow = (byte*)GetRowStartData(resultData, y);
+                            byte* baseRow = GetRowStartData(baseData, y);
+                            byte* sourceRow = GetRowStartData(sourceData, y);
+                            byte* resultRow = GetRowStartData(resultData, y);
                             for (int x = 0; x < w; x++) {
                                 // The alpha byte uses the same over formula in every mode except
                                 // Screen. Channels 1 to 3 use base*(1-sa) + source*(1-ba) +
@@ -156,9 +156,9 @@ namespace ILOG.Diagrammer.Filters {
                 case BlendMode.Screen:
                     for (int y = 0; y < h; y++) {
                         unsafe {
-                            byte* baseRow = (byte*)GetRowStartData(baseData, y);
-                            byte* sourceRow = (byte*)GetRowStartData(sourceData, y);
-                            byte* resultRow = (byte*)GetRowStartData(resultData, y);
+                            byte* baseRow = GetRowStartData(baseData, y);
+                            byte* sourceRow = GetRowStartData(sourceData, y);
+                            byte* resultRow = GetRowStartData(resultData, y);
                             for (int x = 0; x < w; x++) {
                                 *(resultRow + 0) = unchecked((byte)(((255 - *(sourceRow + 0)) * *(baseRow + 0)) / 255 + (*(sourceRow + 0))));
                                 *(resultRow + 1) = unchecked((byte)((*(baseRow + 1)) + (*(sourceRow + 1)) - ((*(baseRow + 1)) * (*(sourceRow + 1))) / 255));
@@ -175,9 +175,9 @@ namespace ILOG.Diagrammer.Filters {
                 case BlendMode.Darken:
                     for (int y = 0; y < h; y++) {
                         unsafe {
-                            byte* baseRow = (byte*)GetRowStartData(baseData, y);
-                            byte* sourceRow = (byte*)GetRowStartData(sourceData, y);
-                            byte* resultRow = (byte*)GetRowStartData(resultData, y);
+                            byte* baseRow = GetRowStartData(baseData, y);
+                            byte* sourceRow = GetRowStartData(sourceData, y);
+                            byte* resultRow = GetRowStartData(resultData, y);
                             for (int x = 0; x < w; x++) {
                                 int invsa = 255 - *sourceRow;
                                 int invba = 255 - *baseRow;
@@ -209,9 +209,9 @@ namespace ILOG.Diagrammer.Filters {
                 case BlendMode.Lighten:
                     for (int y = 0; y < h; y++) {
                         unsafe {
-                            byte* baseRow = (byte*)GetRowStartData(baseData, y);
-                            byte* sourceRow = (byte*)GetRowStartData(sourceData, y);
-                            byte* resultRow = (byte*)GetRowStartData(resultData, y);
+                            byte* baseRow = GetRowStartData(baseData, y);
+                            byte* sourceRow = GetRowStartData(sourceData, y);
+                            byte* resultRow = GetRowStartData(resultData, y);
                             for (int x = 0; x < w; x++) {
                                 int invsa = 255 - *sourceRow;
                                 int invba = 255 - *baseRow;

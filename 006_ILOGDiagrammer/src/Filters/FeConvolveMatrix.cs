@@ -341,7 +341,7 @@ namespace ILOG.Diagrammer.Filters
 					// Duplicate clamps a row above the image to row 0, and repeats that row's
 					// first and last pixel into the pads.
 					case EdgeMode.Duplicate:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, 0);
+						rowData = FilterEffect.GetRowStartData(src, 0);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);
@@ -359,7 +359,7 @@ namespace ILOG.Diagrammer.Filters
 					// Wrap maps the row to row + Height. The left pad takes the last borderw
 					// pixels of that row, and the right pad takes its first borderw pixels.
 					case EdgeMode.Wrap:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, cheight + row) + 4*(cstride-borderw);
+						rowData = FilterEffect.GetRowStartData(src, cheight + row) + 4*(cstride-borderw);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);
@@ -384,7 +384,7 @@ namespace ILOG.Diagrammer.Filters
 				{
 					// Rows below the image clamp to the last row.
 					case EdgeMode.Duplicate:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, cheight-1);
+						rowData = FilterEffect.GetRowStartData(src, cheight-1);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);
@@ -401,7 +401,7 @@ namespace ILOG.Diagrammer.Filters
 						break;
 					// Wrap maps the row to row - Height.
 					case EdgeMode.Wrap:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, row - cheight) + 4*(cstride-borderw);
+						rowData = FilterEffect.GetRowStartData(src, row - cheight) + 4*(cstride-borderw);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);
@@ -423,7 +423,7 @@ namespace ILOG.Diagrammer.Filters
 				switch (_edgemode)
 				{
 					case EdgeMode.Duplicate:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, row);
+						rowData = FilterEffect.GetRowStartData(src, row);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);
@@ -439,7 +439,7 @@ namespace ILOG.Diagrammer.Filters
 						}
 						break;
 					case EdgeMode.Wrap:
-						rowData = (byte*)FilterEffect.GetRowStartData(src, row) + 4*(cstride-borderw);
+						rowData = FilterEffect.GetRowStartData(src, row) + 4*(cstride-borderw);
 						for (uint i = 0; i < borderw; ++i)
 						{
 							FilterEffect.memcpy( dst, rowData, 4);

@@ -264,8 +264,8 @@ namespace ILOG.Diagrammer.Filters
             // Now, apply the filter
             for (int y = 0; y < height; y++)
             {
-                byte* xp = (byte*)GetRowStartData(bmdSource2, y) + xOffset;
-                byte* yp = (byte*)GetRowStartData(bmdSource2, y) + yOffset;
+                byte* xp = GetRowStartData(bmdSource2, y) + xOffset;
+                byte* yp = GetRowStartData(bmdSource2, y) + yOffset;
                 byte* d = GetRowStartData(bmdDestination, y);
                 for (int x = 0; x < width; x++)
                 {
@@ -287,7 +287,7 @@ namespace ILOG.Diagrammer.Filters
                     }
                     else
                     {
-                        byte* ps = (byte*)GetRowStartData(
+                        byte* ps = GetRowStartData(
                             bmdSource1,
                             wy) + 4 * wx;
                         *((int*)d) = *((int*)ps);

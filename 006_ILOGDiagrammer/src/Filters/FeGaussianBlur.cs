@@ -367,8 +367,8 @@ namespace ILOG.Diagrammer.Filters {
 
 
             for ( int y = skipY; y < height-skipY; y++ ) {
-                byte* cursor = (byte* ) ( pSrc + y * srcStride );
-                byte* dcursor = (byte*) ( pDst + y * dstStride );
+                byte* cursor = pSrc + y * srcStride;
+                byte* dcursor = pDst + y * dstStride;
                 byte* cursorEnd = cursor + (width - skipX) * 4;
                 int p = 0;
                 int accA = 0;
@@ -460,8 +460,8 @@ namespace ILOG.Diagrammer.Filters {
 
 
             for ( int y = skipY; y < height-skipY; y++ ) {
-                byte* cursor = (byte* ) ( pSrc + y * srcStride );
-                byte* dcursor = (byte*) ( pDst + y * dstStride );
+                byte* cursor = pSrc + y * srcStride;
+                byte* dcursor = pDst + y * dstStride;
                 byte* cursorEnd = cursor + (width - skipX) * 4;
                 int p = 0;
                 int accB = 0;
@@ -607,8 +607,8 @@ namespace ILOG.Diagrammer.Filters {
 
 
             for ( int x = skipX; x < width-skipX; x++ ) {
-                byte* cursor = (byte* ) ( pSrc + x*4 );
-                byte* dcursor = (byte*) ( pDst + x*4 );
+                byte* cursor = pSrc + x*4;
+                byte* dcursor = pDst + x*4;
                 // Walking down a column, the cursor advances by the stride, which may be wider
                 // than width*4 because of row padding.
                 byte* cursorEnd = cursor + (height - skipY) * srcStride;
@@ -724,8 +724,8 @@ namespace ILOG.Diagrammer.Filters {
 
 
             for ( int x = skipX; x < width-skipX; x++ ) {
-                byte* cursor = (byte* ) ( pSrc + x*4 );
-                byte* dcursor = (byte*) ( pDst + x*4 );
+                byte* cursor = pSrc + x*4;
+                byte* dcursor = pDst + x*4;
                 byte* cursorEnd = cursor + (height - skipY) * srcStride;
                 int p = 0;
                 int accA = 0;
