@@ -172,7 +172,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			HierarchicalNodeGroup prevGroup = _firstGroup;
 			while (prevGroup != null && prevGroup.GetNext() != group)
 			{
-				prevGroup = (HierarchicalNodeGroup)prevGroup.GetNext();
+				prevGroup = prevGroup.GetNext();
 			}
 			if (prevGroup != null)
 			{
@@ -190,7 +190,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			}
 			else
 			{
-				actGroup = (HierarchicalNodeGroup)prevGroup.GetNext();
+				actGroup = prevGroup.GetNext();
 			}
 			if (actGroup != null)
 			{
@@ -202,7 +202,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 				}
 				if (prevGroup == null)
 				{
-					_firstGroup = (HierarchicalNodeGroup)actGroup.GetNext();
+					_firstGroup = actGroup.GetNext();
 				}
 				else
 				{
@@ -274,7 +274,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			HierarchicalConstraint prevConstraint = _firstConstraint;
 			while (prevConstraint != null && prevConstraint.GetNext() != constraint)
 			{
-				prevConstraint = (HierarchicalConstraint)(prevConstraint.GetNext());
+				prevConstraint = prevConstraint.GetNext();
 			}
 			if (prevConstraint != null)
 			{
@@ -292,13 +292,13 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 			}
 			else
 			{
-				actConstraint = (HierarchicalConstraint)prevConstraint.GetNext();
+				actConstraint = prevConstraint.GetNext();
 			}
 			if (actConstraint != null)
 			{
 				if (prevConstraint == null)
 				{
-					_firstConstraint = (HierarchicalConstraint)actConstraint.GetNext();
+					_firstConstraint = actConstraint.GetNext();
 				}
 				else
 				{
@@ -386,7 +386,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 					throw new Exception("no more groups");
 				}
 				HierarchicalNodeGroup ret = actGroup;
-				actGroup = (HierarchicalNodeGroup)ret.GetNext();
+				actGroup = ret.GetNext();
 				return ret;
 			}
 		}
@@ -410,7 +410,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
 					throw new Exception("no more constraints");
 				}
 				HierarchicalConstraint ret = actConstraint;
-				actConstraint = (HierarchicalConstraint)(ret.GetNext());
+				actConstraint = ret.GetNext();
 				return ret;
 			}
 		}

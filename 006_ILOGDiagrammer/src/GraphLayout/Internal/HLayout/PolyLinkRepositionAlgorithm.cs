@@ -308,7 +308,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
                 segIter = node.GetSegmentsFrom();
                 while (segIter.HasNext())
                 {
-                    seg = (HSegment)segIter.Next();
+                    seg = segIter.Next();
                     int seg_idx = (int)seg.GetSortValue();
                     if (seg_idx >= 0)
                     {

@@ -48,7 +48,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout {
 		private void UpdateLevels()
 		{
 			HGraph graph = GetGraph();
-			HLevelIterator levels = (HLevelIterator)graph.GetLevels();
+			HLevelIterator levels = graph.GetLevels();
 			while (levels.HasNext())
 			{
 				levels.Next().UpdateInfo();
@@ -63,10 +63,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout {
 			HNode node;
 			ArrayList startNodes = new ArrayList();
 
-			HLevelIterator levels = (HLevelIterator)graph.GetLevels();
+			HLevelIterator levels = graph.GetLevels();
 			while (levels.HasNext())
 			{
-				nodes = (HNodeIterator)levels.Next().GetNodes();
+				nodes = levels.Next().GetNodes();
 				while (nodes.HasNext())
 				{
 					node = nodes.Next();

@@ -17,8 +17,8 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.GraphBase {
 		/// Constructs the HTBaseAdjEdgeIterator for the specified node.
 		/// </summary>
 		internal HTBaseAdjEdgeIterator( HTBaseNode node) {
-			_inedge = (HTBaseEdge)node._firstInEdge;
-			_outedge = (HTBaseEdge)node._firstOutEdge;
+			_inedge = node._firstInEdge;
+			_outedge = node._firstOutEdge;
 		}
 		
 		/*
@@ -37,10 +37,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.GraphBase {
 			HTBaseEdge edge;
 			if( _inedge != null) {
 				edge = _inedge;
-				_inedge = (HTBaseEdge)_inedge._nextInEdge;
+				_inedge = _inedge._nextInEdge;
 			} else {
 				edge = _outedge;
-				_outedge = (HTBaseEdge)_outedge._nextOutEdge;
+				_outedge = _outedge._nextOutEdge;
 			}
 			return edge;
 		}
