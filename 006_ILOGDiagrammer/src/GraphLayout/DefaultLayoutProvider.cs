@@ -317,7 +317,7 @@ namespace ILOG.Diagrammer.GraphLayout
 			{
 				return null;
 			}
-			return (GraphLayout)layout.Copy();
+			return layout.Copy();
 		}
 
 		/**

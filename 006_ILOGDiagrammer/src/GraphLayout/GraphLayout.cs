@@ -3137,7 +3137,7 @@ namespace ILOG.Diagrammer.GraphLayout
             GraphicContainerAdapter gca = GetGraphModel() as GraphicContainerAdapter;
             if (gca != null)
             {
-                return (GraphicContainer)gca.GraphicContainer;
+                return gca.GraphicContainer;
             }
             return null;
         }

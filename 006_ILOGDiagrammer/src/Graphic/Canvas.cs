@@ -285,7 +285,7 @@ namespace ILOG.Diagrammer.Graphic
         /// </remarks>
         protected override void OnChildBoundsChanged(GraphicChangeEventArgs args)
         {
-            GraphicObject obj = (GraphicObject)args.Source;
+            GraphicObject obj = args.Source;
             if (obj.IsCollapsed)
                 return;
             AnchorStyle anchor = GetAnchor(obj);

@@ -2821,7 +2821,7 @@ namespace ILOG.Diagrammer.Graphic
 
 		private Bitmap GetToolboxItemBitmap()
 		{
-			GraphicObject g = (GraphicObject)Clone();
+			GraphicObject g = Clone();
 			Transform t = new Transform(g.GeometryBounds, new Rectangle2D(0, 0, 32, 32), true);
 			g.GeometryBounds = t.TransformRectangle(g.GeometryBounds);
 			return DiagramUtil.CreateToolboxBitmapFromGraphicObject(g);

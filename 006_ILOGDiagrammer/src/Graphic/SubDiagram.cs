@@ -1333,7 +1333,7 @@ namespace ILOG.Diagrammer.Graphic {
 		[Browsable(false)]
 		public new Rectangle2D Rectangle{
 			get {
-				return (Rectangle2D)base.Rectangle;
+				return base.Rectangle;
 			}
 			set {
 				base.Rectangle = value;

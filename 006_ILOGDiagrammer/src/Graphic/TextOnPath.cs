@@ -422,7 +422,7 @@ typeof(System.ComponentModel.Design.IDesigner))
 
 				// The region is cloned so that transforming and intersecting it do not change the
 				// caller's Region. Only the clone is disposed.
-				using (region = (Region)region.Clone())
+				using (region = region.Clone())
 				{
 					// Transforms the area to the global coordinates system
 					context.Transform.TransformRegion(region);

@@ -179,7 +179,7 @@ namespace ILOG.Diagrammer.SVG.Css
 			DeclarationArray list = (DeclarationArray)(_style[element]);
 			if (list != null)
 			{
-				val = (CSSValue)list.GetPropertyCSSValue(propertyName);
+				val = list.GetPropertyCSSValue(propertyName);
 			}
 			if (val == null && _processor.IsInherited(propertyName) ||
 				val != null && val.CssText.Equals("inherit"))

@@ -92,7 +92,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.RLayout
 				
 				// Layout graph
 				
-				GraphLayout layout = (GraphLayout) layoutProvider.GetGraphLayout(model);
+				GraphLayout layout = layoutProvider.GetGraphLayout(model);
 				if (layout != null)
 				{
 					GraphLayoutReportCode layoutCode;
