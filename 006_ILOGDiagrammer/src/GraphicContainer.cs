@@ -2299,7 +2299,7 @@ namespace ILOG.Diagrammer
             {
                 return;
             }
-            this._flags |= (byte)BLOCK_RECURSION;
+            this._flags |= BLOCK_RECURSION;
             try
             {
                 ILOG.Diagrammer.GraphLayout.RecursiveMultipleLayout RML = this.RML;
@@ -2389,7 +2389,7 @@ namespace ILOG.Diagrammer
             // reaches this change.
             for (GraphicContainer c = this; c != null; c = c.Parent)
             {
-                c._flags |= (byte)SUBLAYOUTS_INVALID;
+                c._flags |= SUBLAYOUTS_INVALID;
             }
         }
 

@@ -581,7 +581,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.LLLayout {
         if (points != null) {
           // One segment for the leg from the start point, plus one for each route point. A null
           // list gives a single segment, a straight line from start to end.
-          i = (int) points.Count + 1;
+          i = points.Count + 1;
         }
         _segments = new int[i];
         _prevObstacle = new bool[i];

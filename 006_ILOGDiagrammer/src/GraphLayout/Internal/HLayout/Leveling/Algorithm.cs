@@ -305,7 +305,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.Leveling
 			// The cast truncates, so adding 0.5 rounds the mean. For neighbours at levels 2 and 5
 			// with equal priority, 3.5 + 0.5 gives 4. The result is then clamped into the range
 			// lMin to lMax.
-			result = (int)(((int)(baryLevel / sumPriorities + roundOffset)));
+			result = (int)(baryLevel / sumPriorities + roundOffset);
 			if (result < lMin)
 			{
 				return lMin;

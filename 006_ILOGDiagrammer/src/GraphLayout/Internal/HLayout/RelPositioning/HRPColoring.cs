@@ -96,7 +96,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout.RelPositioning {
     /// otherwise</returns>
     private bool Color(HRPNode node) {
       // A false result here means the node's leaf counts contradict each other.
-      if (!node.CalcFinalColor(( int) this._numMarkedLeaves)) return false;
+      if (!node.CalcFinalColor(this._numMarkedLeaves)) return false;
       return this.PropagateColor(node);
     }
 
