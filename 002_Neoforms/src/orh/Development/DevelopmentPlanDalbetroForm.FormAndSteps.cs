@@ -141,7 +141,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         public DevelopmentPlanDalbetroForm()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.Constructor", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.Constructor", Log.DEBUG);
             this.InitializeComponent();
             InitializeLabels();
 
@@ -166,7 +166,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void BindData()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.BindData()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.BindData()", Log.DEBUG);
             switch (ultraTabControl1.SelectedTab.Key)
             {
                 case "TAB1":
@@ -208,7 +208,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void Save()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.Save()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.Save()", Log.DEBUG);
             // Moving focus off the grids first makes any cell still in edit mode commit its value,
             // so the modified flags and grid data are current before they are checked below.
             ultraGroupBoxStep1.Focus();
@@ -264,7 +264,7 @@ namespace Neo.forms.orh.development
 
         private void ultraGroupBoxStep1_Click(object sender, EventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep1_Click()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep1_Click()", Log.DEBUG);
             // Clicking the step that is already active does nothing, so no save prompt and no
             // rebind happen.
             if (!this.ultraTabControl1.Tabs["TAB1"].Selected)
@@ -293,7 +293,7 @@ namespace Neo.forms.orh.development
 
         private void ultraGroupBoxStep2_Click(object sender, EventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep2_Click()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep2_Click()", Log.DEBUG);
             if (!this.ultraTabControl1.Tabs["TAB2"].Selected)
             {
                 Save();
@@ -318,7 +318,7 @@ namespace Neo.forms.orh.development
 
         private void ultraGroupBoxStep3_Click(object sender, EventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep3_Click()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.ultraGroupBoxStep3_Click()", Log.DEBUG);
             if (!this.ultraTabControl1.Tabs["TAB3"].Selected)
             {
                 Save();
@@ -343,7 +343,7 @@ namespace Neo.forms.orh.development
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.ultraToolbarsManager1_ToolClick", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.ultraToolbarsManager1_ToolClick", Log.DEBUG);
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             switch (e.Tool.Key)
             {
@@ -432,7 +432,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void ultraToolbarsManager1_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.ultraToolbarsManager1_ToolValueChanged()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.ultraToolbarsManager1_ToolValueChanged()", Log.DEBUG);
             Save();
             this.BindData();
         }
@@ -446,7 +446,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void BindCmbPeriods()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.BindCmbPeriods()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.BindCmbPeriods()", Log.DEBUG);
             Infragistics.Win.UltraWinToolbars.ComboBoxTool cmb = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)this.ultraToolbarsManager1.Tools["cmbPeriod"];
             List<int> periods;
 		

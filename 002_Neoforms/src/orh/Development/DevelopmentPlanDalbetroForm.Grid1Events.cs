@@ -288,7 +288,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void neoUltraGrid1_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("JobForm.neoUltraGrid1_exportToExcelEvent", 0);
+            Log.Write("JobForm.neoUltraGrid1_exportToExcelEvent", Log.DEBUG);
 
             _settingGrid1Info = true;
 
@@ -328,7 +328,7 @@ namespace Neo.forms.orh.development
                 catch
                 {
                     NeoMessage.Show(1, Program.AppName, "", DevelopmentPlanDalbetroForm_message_ExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", 2);
+                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERROR);
                 }
 
                 //Volvemos a mostrar las columnas que almacenan las estrellas
@@ -529,7 +529,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void btnGroupByGrid1_Click(object sender, EventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid1_Click()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid1_Click()", Log.DEBUG);
             if (neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Count > 0)
             {
                 if (neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns[0].Key == "CompName")

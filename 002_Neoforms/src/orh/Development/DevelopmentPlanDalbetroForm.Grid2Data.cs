@@ -21,7 +21,7 @@ namespace Neo.forms.orh.development
     {
         private void BindGrid2()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.BindGrid2()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.BindGrid2()", Log.DEBUG);
             // While this flag is set, the grid is being rebuilt, so change handlers can tell
             // binding from user edits; it is cleared only at the end, so an exception during
             // binding leaves it set.
@@ -308,7 +308,7 @@ namespace Neo.forms.orh.development
             }
             catch (Exception ex)
             {
-                Log.Write(ex.ToString(), 2);
+                Log.Write(ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);
                 return;
             }

@@ -41,7 +41,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void neoUltraGrid3_exportToExcelEvent(object sender, System.EventArgs e)
         {
-            Log.Write("JobForm.neoUltraGrid3_exportToExcelEvent", 0);
+            Log.Write("JobForm.neoUltraGrid3_exportToExcelEvent", Log.DEBUG);
 
             // Avoid changed event when export to excel
             _settingGrid3Info = true;
@@ -90,7 +90,7 @@ namespace Neo.forms.orh.development
                     NeoMessage.Show(1, Program.AppName, "",
                         DevelopmentPlanDalbetroForm_message_ExportToImageFAIL, this,
                         MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", 2);
+                    Log.Write("JobForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERROR);
                 }
 
                 // Add hidden columns
@@ -114,7 +114,7 @@ namespace Neo.forms.orh.development
 
         private void btnGroupByGrid3_Click(object sender, System.EventArgs e)
         {
-            Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid3_Click()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.btnGroupByGrid3_Click()", Log.DEBUG);
             
 
             // Change group by
@@ -161,7 +161,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void BindGrid3()
         {
-            Log.Write("DevelopmentPlanDalbetroForm.BindGrid3()", 0);
+            Log.Write("DevelopmentPlanDalbetroForm.BindGrid3()", Log.DEBUG);
             // The flag blocks change events while the table is rebuilt. The modified state is
             // reset because the rows are reloaded from the database and any unsaved edits are
             // discarded.
@@ -568,7 +568,7 @@ namespace Neo.forms.orh.development
             }
             catch (Exception ex)
             {
-                Log.Write(ex.ToString(), 2);
+                Log.Write(ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);
                 return;
             }

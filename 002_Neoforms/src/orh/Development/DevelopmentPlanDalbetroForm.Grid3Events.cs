@@ -347,7 +347,7 @@ namespace Neo.forms.orh.development {
         /// competence profile. It does not use the row's Flag or the grid's modified state.
         /// </summary>
         private void neoUltraGrid3_clickCellButtonEvent(object sender, CellEventArgs e) {
-            integradbaccess.util.Log.Write("DevelopmentPlanDalbetroForm.neoUltraGrid3_clickCellButtonEvent()", 0);
+            integradbaccess.util.Log.Write("DevelopmentPlanDalbetroForm.neoUltraGrid3_clickCellButtonEvent()", integradbaccess.util.Log.DEBUG);
             if (e.Cell.Column.Key == "UpdateProfile") {
                 // Clears every other selected row, so that only the clicked row stays selected
                 // while the profile is updated.
@@ -401,7 +401,7 @@ namespace Neo.forms.orh.development {
 
                         }
                     } catch (Exception e2) {
-                        integradbaccess.util.Log.Write("CompetenceFilterChartForm2.neoUltraGridResults_clickCellButtonEvent UpdateProfile" + e2.ToString(), 2);
+                        integradbaccess.util.Log.Write("CompetenceFilterChartForm2.neoUltraGridResults_clickCellButtonEvent UpdateProfile" + e2.ToString(), integradbaccess.util.Log.ERROR);
                         NeoMessage.ShowError(Program.AppName, DevelopmentPlanDalbetroForm_str_strError);
                         err = true;
                     }

@@ -1203,10 +1203,10 @@ namespace Neo.forms.orh.Development
 
                             if (historicDao.Insert(plan) == null)
                             {
-                                Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + plan.ID + " empID=" + plan.Employee.ID, 2);
+                                Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + plan.ID + " empID=" + plan.Employee.ID, Log.ERROR);
                                 throw new Exception();
                             }
-                            Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + plan.ID + " empID=" + plan.Employee.ID, 0);
+                            Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + plan.ID + " empID=" + plan.Employee.ID, Log.DEBUG);
                         }
                     }
                 }
@@ -1329,10 +1329,10 @@ namespace Neo.forms.orh.Development
                                                 // plan.
                                                 if (!developmentPlanDao.DeleteByEmpCompPeriod(developmentPlan.Employee.ID, this._compID, Convert.ToInt32(this.cmbPeriod.SelectedItem)))
                                                 {
-                                                    Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                                    Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                                     throw new Exception();
                                                 }
-                                                Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                                Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                             }
                                         }
                                     }
@@ -1357,10 +1357,10 @@ namespace Neo.forms.orh.Development
                                         // the exception is caught below.
                                         if (developmentPlanDao.Insert(developmentPlan) == null)
                                         {
-                                            Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                            Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                             throw new Exception();
                                         }
-                                        Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                        Log.Write("DevelopmentPlanForm.UpdateGapsInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                     }
                                 }
                                 break;
@@ -1522,7 +1522,7 @@ namespace Neo.forms.orh.Development
 
                                 catch
                                 {
-                                    Log.Write("neoUltraGridDevelopmentPlan_addEvent: error al borra filas en blanco", 2);
+                                    Log.Write("neoUltraGridDevelopmentPlan_addEvent: error al borra filas en blanco", Log.ERROR);
                                     NeoMessage.ShowError(Program.AppName, DevelopmentPlanForm_lbl_messageSaveError);
                                 }
                                 
@@ -1611,10 +1611,10 @@ namespace Neo.forms.orh.Development
                                     developmentPlan.ExpectedResults = row.Cells["ExpectedResults"].Value.ToString();
                                     if (developmentPlanDao.Update(developmentPlan) == null)
                                     {
-                                        Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                        Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                         throw new Exception();
                                     }
-                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                 }
                                 break;
                             case "A":
@@ -1632,20 +1632,20 @@ namespace Neo.forms.orh.Development
 
                                 if (developmentPlanDao.Insert(developmentPlan) == null)
                                 {
-                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                     throw new Exception();
                                 }
-                                Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                 break;
                             case "X":
                                 planID = Convert.ToInt32(row.Cells["PlanID"].Value);
                                 developmentPlan = developmentPlanDao.Load(planID);
                                 if (!developmentPlanDao.Delete(developmentPlan))
                                 {
-                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                     throw new Exception();
                                 }
-                                Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                Log.Write("DevelopmentPlanForm.UpdateGridPlanInfo: Delete planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                 break;
                         }
                     }
@@ -1746,10 +1746,10 @@ namespace Neo.forms.orh.Development
 
                                     if (developmentPlanDao.Update(developmentPlan) == null)
                                     {
-                                        Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 2);
+                                        Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.ERROR);
                                         throw new Exception();
                                     }
-                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, 0);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + developmentPlan.ID + " empID=" + developmentPlan.Employee.ID, Log.DEBUG);
                                 }
                                 break;
                         }
@@ -1837,7 +1837,7 @@ namespace Neo.forms.orh.Development
                         }
                         catch (Exception ex)
                         {
-                            Log.Write("DevelopmentPlanForm.neoUltraGridMonitoring_clickCellButtonEvent UpdateProfile" + ex.ToString(), 2);
+                            Log.Write("DevelopmentPlanForm.neoUltraGridMonitoring_clickCellButtonEvent UpdateProfile" + ex.ToString(), Log.ERROR);
                             NeoMessage.ShowError(Program.AppName, DevelopmentPlanForm_lbl_messageSaveError);
                             errorDetected = true;
                         }

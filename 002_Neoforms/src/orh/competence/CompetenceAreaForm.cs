@@ -1116,7 +1116,7 @@ namespace Neo.forms.orh.competence
 
 									if (daoUpdLvl.Update(updLevel) == null) {
 
-										Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Updating levelID=" + updLevel.ID + " areaID=" + _competenceArea.ID, 2);
+										Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Updating levelID=" + updLevel.ID + " areaID=" + _competenceArea.ID, Log.ERROR);
 										throw new Exception(CompetenceAreaForm_lbl_messageSaveError);
 									}
 
@@ -1136,7 +1136,7 @@ namespace Neo.forms.orh.competence
 									modifiedRows = true;
 									Log.Write("CompetenceForm.UpdateDevelopmentLevelsInfo: Deleted levelID=" + delLevel.ID + " areaID=" + _competenceArea.ID);
 								} else {
-									Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Deleting levelID=" + delLevel.ID + " areaID=" + _competenceArea.ID, 2);
+									Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Deleting levelID=" + delLevel.ID + " areaID=" + _competenceArea.ID, Log.ERROR);
 									throw new Exception(CompetenceAreaForm_lbl_messageSaveError);
 								}
 
@@ -1147,7 +1147,7 @@ namespace Neo.forms.orh.competence
 			}
 
 			catch (Exception ex) {
-				Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo " + ex.ToString(), 2);
+				Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo " + ex.ToString(), Log.ERROR);
 				NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceAreaForm_lbl_messageSaveError + ": ", this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 
@@ -1177,7 +1177,7 @@ namespace Neo.forms.orh.competence
 
 					if (newLevDao.Insert(newLevel) == null) {
 
-						Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + newLevel.ID + " areaID=" + _competenceArea.ID, 2);
+						Log.Write("CompetenceAreaForm.UpdateDevelopmentLevelsInfo: Inserting levelID=" + newLevel.ID + " areaID=" + _competenceArea.ID, Log.ERROR);
 						throw new Exception(CompetenceAreaForm_lbl_messageSaveError);
 					}
 					

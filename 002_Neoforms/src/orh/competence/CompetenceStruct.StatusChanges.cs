@@ -25,7 +25,7 @@ namespace Neo.forms.orh.competence
         private void explorerToolBar_buttonChangeStatusClick()
         {
             string msg = "";
-            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: START", 0);
+            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: START", Log.DEBUG);
             if (OnlySectorsSelected())
             {
                 List<UltraTreeNode> list2 = new List<UltraTreeNode>();
@@ -175,7 +175,7 @@ namespace Neo.forms.orh.competence
                                         // throws. For example, "42-C" gives 42.
                                         num = Convert.ToInt32(node5.Tag.ToString().Split(new char[] { '-' })[0]);
                                         Orh_Com_Competence competence = new Orh_Com_CompetenceDao().Load(num);
-                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Competence = " + Convert.ToString(competence.ID), 0);
+                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Competence = " + Convert.ToString(competence.ID), Log.DEBUG);
                                         competence.Status = 'H';
                                     }
                                 }
@@ -185,7 +185,7 @@ namespace Neo.forms.orh.competence
                                     {
                                         num = Convert.ToInt32(node5.Tag.ToString().Split(new char[] { '-' })[0]);
                                         Orh_Com_CompetenceArea area = new Orh_Com_CompetenceAreaDao().Load(num);
-                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Area = " + Convert.ToString(area.ID), 0);
+                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Area = " + Convert.ToString(area.ID), Log.DEBUG);
                                         area.Status = 'H';
                                     }
                                 }
@@ -200,7 +200,7 @@ namespace Neo.forms.orh.competence
                             // cancel skips only that node, and the loop goes on to the next one.
                             foreach (UltraTreeNode node6 in list2)
                             {
-                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick, selecting active area", 0);
+                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick, selecting active area", Log.DEBUG);
                                 if ((node6 != null) && node6.Tag.ToString().EndsWith("-C"))
                                 {
                                     Orh_Com_Competence competence2 = null;
@@ -208,7 +208,7 @@ namespace Neo.forms.orh.competence
                                     {
                                         num = Convert.ToInt32(node6.Tag.ToString().Split(new char[] { '-' })[0]);
                                         competence2 = new Orh_Com_CompetenceDao().Load(num);
-                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Competence = " + Convert.ToString(competence2.ID), 0);
+                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Competence = " + Convert.ToString(competence2.ID), Log.DEBUG);
                                     }
                                     TreeDialog dialog = new TreeDialog(TreeDialog.Type.ActiveCompetenceAreas, competence2.Name);
                                     dialog.ShowDialog();
@@ -230,12 +230,12 @@ namespace Neo.forms.orh.competence
                                                 competence2.Status = 'A';
                                                 competence2.Area = dialog._selectedActiveArea;
                                                 new Orh_Com_CompetenceDao().Update(competence2);
-                                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Competence's status changed succesfully", 0);
+                                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Competence's status changed succesfully", Log.DEBUG);
                                                 NeoMessage.Show(4, Program.AppName, "", this.CompetenceStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                             }
                                             else
                                             {
-                                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of a competence", 2);
+                                                Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of a competence", Log.ERROR);
                                             }
                                         }
                                     }
@@ -255,7 +255,7 @@ namespace Neo.forms.orh.competence
                                     {
                                         num = Convert.ToInt32(node6.Tag.ToString().Split(new char[] { '-' })[0]);
                                         area2 = new Orh_Com_CompetenceAreaDao().Load(num);
-                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Area = " + Convert.ToString(area2.ID), 0);
+                                        Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: New Status = '" + 'H' + "', Area = " + Convert.ToString(area2.ID), Log.DEBUG);
                                     }
                                     TreeDialog dialog2 = new TreeDialog(TreeDialog.Type.ActiveCompetenceAreas, area2.Name);
                                     dialog2.ShowDialog();
@@ -269,12 +269,12 @@ namespace Neo.forms.orh.competence
                                             {
                                                 new Orh_Com_CompetenceAreaDao().Update(area2);
                                             }
-                                            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Area's status changed succesfully", 0);
+                                            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Area's status changed succesfully", Log.DEBUG);
                                             NeoMessage.Show(4, Program.AppName, this.CompetenceStruct_explorerToolbar_btnChangeStatusA_Caption, this.CompetenceStruct_explorerToolbar_MessageSuccessfulOperation, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                                         }
                                         else
                                         {
-                                            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of an area", 2);
+                                            Log.Write("CompetenceStruct.explorerToolbar_buttonChangeStatusClick: Problems while changing the status of an area", Log.ERROR);
                                         }
                                     }
                                     else
@@ -312,7 +312,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void explorerToolBar_buttonChangeStatusClick2()
         {
-            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusClick2: START", 0);
+            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusClick2: START", Log.DEBUG);
             if (OnlySectorsSelected())
             {
                 List<string> codesAreas = new List<string>();
@@ -401,7 +401,7 @@ namespace Neo.forms.orh.competence
         /// </summary>
         private void explorerToolBar_btnToHistoricNotSelectedClick2()
         {
-            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusClick2: START", 0);
+            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusClick2: START", Log.DEBUG);
             if (OnlySectorsSelected())
             {
                 if (CompetencesExplorer.explorerTree.SelectedNodes.Count == 0)
@@ -476,7 +476,7 @@ namespace Neo.forms.orh.competence
         private void explorerToolBar_buttonChangeStatusToActiveClick()
         {
             string msg = "";
-            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusToActiveClick:", 0);
+            Log.Write("CompetenceStruct.explorerToolBar_buttonChangeStatusToActiveClick:", Log.DEBUG);
             if (OnlySectorsSelected())
             {
                 List<UltraTreeNode> list2 = new List<UltraTreeNode>();

@@ -163,8 +163,8 @@ namespace Neo.forms.orh.competence
 
         private void explorerToolBar_buttonDeleteClick()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: START", 0);
-            integradbaccess.util.Log.Write("CompetenceStruct.employeeToolBar_buttonDeleteClick: Items selected = " + System.Convert.ToString(CompetencesExplorer.explorerTree.SelectedNodes.Count), 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: START", integradbaccess.util.Log.DEBUG);
+            integradbaccess.util.Log.Write("CompetenceStruct.employeeToolBar_buttonDeleteClick: Items selected = " + System.Convert.ToString(CompetencesExplorer.explorerTree.SelectedNodes.Count), integradbaccess.util.Log.DEBUG);
             string message;
 
             List<UltraTreeNode> nodesInTreeToDeleteTab = new List<UltraTreeNode>();
@@ -267,7 +267,7 @@ namespace Neo.forms.orh.competence
                     }
                     if (competence != null)
                     {
-                        integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting competence = " + System.Convert.ToString(competence.ID), 0);
+                        integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting competence = " + System.Convert.ToString(competence.ID), integradbaccess.util.Log.DEBUG);
                         using (NHSession session_d = new NHSession())
                         {
                             if (!new Orh_Com_CompetenceDao().Delete(competence))
@@ -306,7 +306,7 @@ namespace Neo.forms.orh.competence
                         }
                         if (area != null)
                         {
-                            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting area = " + System.Convert.ToString(area.ID), 0);
+                            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting area = " + System.Convert.ToString(area.ID), integradbaccess.util.Log.DEBUG);
                             using (NHSession session_d = new NHSession())
                             {
                                 new Orh_Com_CompetenceAreaDao().Delete(area);
@@ -355,7 +355,7 @@ namespace Neo.forms.orh.competence
                     }
                     if (area != null)
                     {
-                        integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting area = " + System.Convert.ToString(area.ID), 0);
+                        integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonDeleteClick: Deleting area = " + System.Convert.ToString(area.ID), integradbaccess.util.Log.DEBUG);
                         using (NHSession session_d = new NHSession())
                         {
                             new Orh_Com_CompetenceAreaDao().Delete(area);
@@ -406,7 +406,7 @@ namespace Neo.forms.orh.competence
                     if (mdiMain.MaxTabsOpenedReached())
                         return;
                     NodeEventArgs nodeArgs = new NodeEventArgs(node);
-                    integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonEditClick: START", 0);
+                    integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonEditClick: START", integradbaccess.util.Log.DEBUG);
 
                     CompetencesExplorer_treeNodeDoubleClicked(sender, nodeArgs);
 
@@ -416,7 +416,7 @@ namespace Neo.forms.orh.competence
 
         private void explorerToolBar_buttonNewAreaClick()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonNewAreaClick: START", 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonNewAreaClick: START", integradbaccess.util.Log.DEBUG);
             Program.IncWaitCursor();
             UltraTreeNode node = CompetencesExplorer.explorerTree.SelectedNodes[0];
 
@@ -471,7 +471,7 @@ namespace Neo.forms.orh.competence
                 {
                     // On any error the stack trace is logged, the wait cursor is released, and no
                     // card is opened.
-                    integradbaccess.util.Log.Write(ex.StackTrace, 0);
+                    integradbaccess.util.Log.Write(ex.StackTrace, integradbaccess.util.Log.DEBUG);
                     Program.DecWaitCursor();
                     return;
                 }
@@ -481,7 +481,7 @@ namespace Neo.forms.orh.competence
 
         private void explorerToolBar_buttonNewCompetenceClick()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonNewCompetenceClick: START", 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_buttonNewCompetenceClick: START", integradbaccess.util.Log.DEBUG);
             Program.IncWaitCursor();
             UltraTreeNode node = CompetencesExplorer.explorerTree.SelectedNodes[0];
 
@@ -529,7 +529,7 @@ namespace Neo.forms.orh.competence
                 {
                     // On any error the stack trace is logged, the wait cursor is released, and no
                     // card is opened.
-                    integradbaccess.util.Log.Write(ex.StackTrace, 0);
+                    integradbaccess.util.Log.Write(ex.StackTrace, integradbaccess.util.Log.DEBUG);
                     Program.DecWaitCursor();
                     return;
                 }
@@ -539,7 +539,7 @@ namespace Neo.forms.orh.competence
 
         private void explorerToolBar_btnViewActiveClick()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_btnViewActiveClick: ", 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_btnViewActiveClick: ", integradbaccess.util.Log.DEBUG);
 
             // Switching views opens a new form in view 1 next to the current tab and then closes
             // this form.
@@ -568,7 +568,7 @@ namespace Neo.forms.orh.competence
         }
         private void explorerToolBar_btnViewHistoricClick()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_btnViewActiveClick: ", 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolBar_btnViewActiveClick: ", integradbaccess.util.Log.DEBUG);
 
             // This is the same switch as for the active view, but it opens view 2.
             CompetenceStruct appCompetence = new CompetenceStruct(2);
@@ -613,7 +613,7 @@ namespace Neo.forms.orh.competence
 
         public void LoadCompetenceTree()
         {
-            integradbaccess.util.Log.Write("CompetenceStruct.LoadCompetenceTree", 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.LoadCompetenceTree", integradbaccess.util.Log.DEBUG);
 
             string tabTitle = "";
             // View 1 shows only the button to change status to historic, and it hides delete. View

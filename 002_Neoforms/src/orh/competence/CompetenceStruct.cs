@@ -249,7 +249,7 @@ namespace Neo.forms.orh.competence {
         }
         
         private void explorerToolbar_ToolValueChanged(Object sender, ToolEventArgs e) {
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, integradbaccess.util.Log.DEBUG);
             switch (e.Tool.Key) {
                 case "cmbViews":
                     // The combo index is remapped rather than stored as is. Index 0 becomes view 1
@@ -335,7 +335,7 @@ namespace Neo.forms.orh.competence {
 			// hold _changingState around their call. Both flags are set back after the action
 			// returns.
 			this._somethingChanged = true;
-            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            integradbaccess.util.Log.Write("CompetenceStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, integradbaccess.util.Log.DEBUG);
             switch (e.Tool.Key) {
                 case "btnNewArea":
                     explorerToolBar_buttonNewAreaClick();

@@ -402,7 +402,7 @@ namespace Neo.forms.orh.competence
                         return;
                     }
                     NodeEventArgs ne = new NodeEventArgs(nd);
-                    Log.Write("CompetenceStruct.CompetencesExplorer_btnEditClicked: START", 0);
+                    Log.Write("CompetenceStruct.CompetencesExplorer_btnEditClicked: START", Log.DEBUG);
                     this.CompetencesExplorer_treeNodeDoubleClicked(sender, ne);
                 }
             }

@@ -36,7 +36,7 @@ namespace Neo.forms.orh.employee
         private void SetSalaryChartTabData(DateTime beginDate, DateTime endDate)
         {
            
-            Log.Write("EmployeeForm.SetSalaryTabData", 0);
+            Log.Write("EmployeeForm.SetSalaryTabData", Log.DEBUG);
 
             btnSalaryChartFilter.Text = EmployeeForm_btn_btnSalaryChartFilter;
             btnSalaryChartFilter.ToolTipText = EmployeeForm_btn_btnSalaryChartFilter_Tooltip;
@@ -146,7 +146,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private DataTable CreateDataTable_SalaryChart(DateTime beginDate, DateTime endDate)
         {
-            Log.Write("EmployeeForm.CreateDataTable_SalaryChart", 0);
+            Log.Write("EmployeeForm.CreateDataTable_SalaryChart", Log.DEBUG);
 
             List<Orh_Emp_EmployeeSalary> salaryItemsList = new List<Orh_Emp_EmployeeSalary>();
             DataTable dtSalaryGrossEmps = new DataTable();
@@ -453,7 +453,7 @@ namespace Neo.forms.orh.employee
 
         private void btnCompetencesChartExportImage_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.btnCompetencesChartExportImage_Click:", 0);
+            Log.Write("EmployeeForm.btnCompetencesChartExportImage_Click:", Log.DEBUG);
             SaveFileDialog dialog = new SaveFileDialog();
 
             dialog.Filter = "Portable Network Graphics (*.png)|*.png|JPEG File Interchange Format (*.jpg)|*.jpg|Graphics Interchange Format (*.gif)|*.gif";
@@ -494,7 +494,7 @@ namespace Neo.forms.orh.employee
             catch
             {
                 NeoMessage.Show(1, Program.AppName, "", EmployeeForm_salaryChart_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                Log.Write("EmployeeForm_btnCompetencesChartExportImage_Click: error al exportar la grafica", 2);
+                Log.Write("EmployeeForm_btnCompetencesChartExportImage_Click: error al exportar la grafica", Log.ERROR);
             }
         }
 
@@ -568,7 +568,7 @@ namespace Neo.forms.orh.employee
         /// <returns></returns>
         private void SetCompetencesChartTabData()
         {
-            Log.Write("EmployeeForm.SetCompetencesChartTabData", 0);
+            Log.Write("EmployeeForm.SetCompetencesChartTabData", Log.DEBUG);
 
             btnShowCompChartFullScreen.Text = EmployeeForm_btn_btnShowCompChartFullScreen;
             btnShowCompChartFullScreen.ToolTipText = EmployeeForm_btn_btnShowCompChartFullScreen_ToolTip;

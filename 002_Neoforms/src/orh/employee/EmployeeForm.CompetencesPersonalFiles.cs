@@ -35,7 +35,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void UpdateCompetences()
         {
-            Log.Write("EmployeeForm.UpdateCompetences", 0);
+            Log.Write("EmployeeForm.UpdateCompetences", Log.DEBUG);
             // With group-by columns active, Rows holds group rows rather than data rows. Clearing
             // them lets the loops below read the Flag, CompetenceID, Level and Remarks cells of
             // each record.
@@ -93,10 +93,10 @@ namespace Neo.forms.orh.employee
                                 if(modifying){
                                     if (daoEmpCompetence.Update(modifiedEmpCompetence) == null)
                                     {
-                                        Log.Write("EmployeeForm.UpdateCompetences: Updating compID=" + modifiedEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 2);
+                                        Log.Write("EmployeeForm.UpdateCompetences: Updating compID=" + modifiedEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.ERROR);
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
-                                    Log.Write("EmployeeForm.UpdateCompetences: Updated compID=" + modifiedEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 0);
+                                    Log.Write("EmployeeForm.UpdateCompetences: Updated compID=" + modifiedEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.DEBUG);
                                     
                                     Orh_Dev_DevelopmentPlanDalbetroDao plansDevelopmentEmpl = new Orh_Dev_DevelopmentPlanDalbetroDao();
                                     // Only plans the DAO returns for this employee and competence
@@ -126,10 +126,10 @@ namespace Neo.forms.orh.employee
                                     newCompetence = daoEmpCompetence.Insert(newCompetence);
                                     if (newCompetence == null)
                                     {
-                                        Log.Write("EmployeeForm.UpdateCompetences: Adding compID=" + newEmpCompID.CompId + " empID=" + this._empleado.ID, 2);
+                                        Log.Write("EmployeeForm.UpdateCompetences: Adding compID=" + newEmpCompID.CompId + " empID=" + this._empleado.ID, Log.ERROR);
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
-                                    Log.Write("EmployeeForm.UpdateCompetences: Added compID=" + newCompetence.ID.CompId + " empID=" + this._empleado.ID, 0);
+                                    Log.Write("EmployeeForm.UpdateCompetences: Added compID=" + newCompetence.ID.CompId + " empID=" + this._empleado.ID, Log.DEBUG);
                                     
                                     Orh_Dev_DevelopmentPlanDalbetroDao plansDevelopmentEmpl = new Orh_Dev_DevelopmentPlanDalbetroDao();
                                     List<Orh_Dev_DevelopmentPlanDalbetro> plansEmpl = plansDevelopmentEmpl.ListByEmployeeByMinPeriodByCompetence(this._empleado.ID, DateTime.Now.Date.Year, newCompetence.ID.CompId);
@@ -158,10 +158,10 @@ namespace Neo.forms.orh.employee
                                 }
                                 if (daoEmpCompetence.Update(updEmpCompetence) == null)
                                 {
-                                    Log.Write("EmployeeForm.UpdateCompetences: Updating compID=" + updEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 2);
+                                    Log.Write("EmployeeForm.UpdateCompetences: Updating compID=" + updEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                Log.Write("EmployeeForm.UpdateCompetences: Updated compID=" + updEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 0);
+                                Log.Write("EmployeeForm.UpdateCompetences: Updated compID=" + updEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.DEBUG);
                                 
                                 Orh_Dev_DevelopmentPlanDalbetroDao plansDevelopmentEmpl2 = new Orh_Dev_DevelopmentPlanDalbetroDao();
                                 List<Orh_Dev_DevelopmentPlanDalbetro> plansEmpl2 = plansDevelopmentEmpl2.ListByEmployeeByMinPeriodByCompetence(this._empleado.ID, DateTime.Now.Date.Year, updEmpCompetence.ID.CompId);
@@ -195,10 +195,10 @@ namespace Neo.forms.orh.employee
 
                                 if (daoEmpCompetence.Delete(delEmpCompetence) == false)
                                 {
-                                    Log.Write("EmployeeForm.UpdateCompetences: Deleting compID=" + delEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 2);
+                                    Log.Write("EmployeeForm.UpdateCompetences: Deleting compID=" + delEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                Log.Write("EmployeeForm.UpdateCompetences: Deleted compID=" + delEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, 0);
+                                Log.Write("EmployeeForm.UpdateCompetences: Deleted compID=" + delEmpCompetence.ID.CompId.ToString() + " empID=" + this._empleado.ID, Log.DEBUG);
                                 if (plansEmpl3 != null && plansEmpl3.Count > 0)
                                 {
                                     foreach (Orh_Dev_DevelopmentPlanDalbetro planEmpl in plansEmpl3)
@@ -216,7 +216,7 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                Log.Write("EmployeeForm.UpdateCompetences " + ex.ToString(), 2);
+                Log.Write("EmployeeForm.UpdateCompetences " + ex.ToString(), Log.ERROR);
                 NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridCompetences_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
             // Runs on both success and failure, so the grid always shows the database state and
@@ -281,7 +281,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void FilesPersonal_beforeCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesPersonal_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), 0);
+            Log.Write("EmployeeForm.FilesPersonal_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + " NewValue=" + e.Cell.Value.ToString(), Log.DEBUG);
             if (!this._settingFilesPersonalData)
             {
                 this._settingFilesPersonalData = true;
@@ -307,7 +307,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void FilesPersonal_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
-            Log.Write("EmployeeForm.FilesPersonal_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), 0);
+            Log.Write("EmployeeForm.FilesPersonal_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
             if (!this._settingFilesPersonalData)
             {
                 this._settingFilesPersonalData = true;
@@ -340,7 +340,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnViewFilesPersonal_Click(object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnViewFilesPersonal_Click", 0);
+            Log.Write("EmployeeForm.btnViewFilesPersonal_Click", Log.DEBUG);
             try
             {
                 using (new NHSession())
@@ -418,7 +418,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnAddFilePersonal_Click(object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnAddFilePersonal_Click", 0);
+            Log.Write("EmployeeForm.btnAddFilePersonal_Click", Log.DEBUG);
             this._settingFilesPersonalData = true;
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -470,7 +470,7 @@ namespace Neo.forms.orh.employee
                 }
                 catch (Exception ex)
                 {
-                    Log.Write("EmployeeForm.btnAddFilePersonal_Click: " + ex.ToString(), 2);
+                    Log.Write("EmployeeForm.btnAddFilePersonal_Click: " + ex.ToString(), Log.ERROR);
                 }
             }
             this._settingFilesPersonalData = false;
@@ -482,7 +482,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnDeleteFilesPersonal_Click(object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnDeleteFilesPersonal_Click", 0);
+            Log.Write("EmployeeForm.btnDeleteFilesPersonal_Click", Log.DEBUG);
             this._settingFilesPersonalData = true;
             List<UltraGridRow> aRows = neoUltraGridFilesPersonal.GetSelectedRows();
             if ((aRows.Count > 0) && (DialogResult.Yes == NeoMessage.Show(NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
@@ -517,7 +517,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnExportFilesPersonal_Click(object sender, System.EventArgs e)
         {
-            Log.Write("EmployeeForm.btnExportFilesPersonal_Click", 0);
+            Log.Write("EmployeeForm.btnExportFilesPersonal_Click", Log.DEBUG);
             this._settingFilesPersonalData = true;
             if (saveExcelDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -558,7 +558,7 @@ namespace Neo.forms.orh.employee
 
         private void InitializeFilesPersonalTab()
         {
-            Log.Write("EmployeeForm.InitializeFilesPersonalTab", 0);
+            Log.Write("EmployeeForm.InitializeFilesPersonalTab", Log.DEBUG);
             // The status values are 'P' for public and 'V' for private. The empty entry lets a row
             // have no status.
             _filePersonalStatusItems = new ValueList();
@@ -574,7 +574,7 @@ namespace Neo.forms.orh.employee
 
         private void SetFilesPersonalTabData()
         {
-            Log.Write("EmployeeForm.SetFilesPersonalTabData", 0);
+            Log.Write("EmployeeForm.SetFilesPersonalTabData", Log.DEBUG);
             // Rebinding the grid raises cell events, so the guard keeps those events from flagging
             // rows while the data is loaded.
             this._settingFilesPersonalData = true;

@@ -148,7 +148,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void SetCompetencesTabData()
 		{
-            Log.Write("EmployeeForm.SetCompetencesTabData", 0);
+            Log.Write("EmployeeForm.SetCompetencesTabData", Log.DEBUG);
 
             // The flag stays raised while the data source is replaced and the grid is formatted,
             // because both steps write cells and commit rows.
@@ -167,7 +167,7 @@ namespace Neo.forms.orh.employee
         /// <returns></returns>
         private DataTable CreateDataTable_Competences()
         {
-            Log.Write("EmployeeForm.CreateDataTable_Competences", 0);
+            Log.Write("EmployeeForm.CreateDataTable_Competences", Log.DEBUG);
 
             DataTable myTable = new DataTable();
             DataColumn col = new DataColumn();
@@ -238,7 +238,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void AddDataToTable_Competences(DataTable myTable)
         {
-            Log.Write("EmployeeForm.AddDataToTable_Competences", 0);
+            Log.Write("EmployeeForm.AddDataToTable_Competences", Log.DEBUG);
 
             IList<object[]> relCompetences;
             
@@ -295,7 +295,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void FormatCompetencesList()
         {
-            Log.Write("EmployeeForm.FormatCompetencesList", 0);
+            Log.Write("EmployeeForm.FormatCompetencesList", Log.DEBUG);
 
             this.neoUltraGridCompetences.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -491,7 +491,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void SetCompetencesModified()
         {
-            Log.Write("EmployeeForm.SetCompetencesModified", 0);
+            Log.Write("EmployeeForm.SetCompetencesModified", Log.DEBUG);
             _competencesTabModified = true;
             SetTabNameModified(this.ultraTabControl1.Tabs["COMPETENCES"]);
             SetModified();

@@ -44,7 +44,7 @@ namespace Neo.forms.orh.employee
             // tools, tabs and labels that must already exist. Each key used below, such as
             // "Refresh", "btnCV" or "PERSONALINFO", must match a tool or tab defined in the
             // designer, or the indexer lookup fails.
-            Log.Write("EmployeeForm.LoadI18N", 0);
+            Log.Write("EmployeeForm.LoadI18N", Log.DEBUG);
             ultraToolbarsManager1.Tools["Refresh"].SharedProps.Caption = this.EmployeeForm_ultraToolbarsManager_lblRefresh; //refreshEMP 
             ultraToolbarsManager1.Tools["Refresh"].SharedProps.ToolTipText = this.EmployeeForm_ultraToolbarsManager_lblRefresh_ToolTip; //_ToolTip_refreshempleadoRRHH
             ultraToolbarsManager1.Tools["Save"].SharedProps.Caption = this.EmployeeForm_ultraToolbarsManager_lblSave; //guardarEMP 
@@ -254,7 +254,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         public EmployeeForm(integradbaccess.Domain.Orh_Emp_Employee emp)
         {
-            Log.Write(String.Format("EmployeeForm.EmployeeForm empID={0}", emp.ID.ToString()), 0);
+            Log.Write(String.Format("EmployeeForm.EmployeeForm empID={0}", emp.ID.ToString()), Log.DEBUG);
             #region progress bar
             double progressBarCurrent = 0;
             double progressBarIncrement = 0.1;
@@ -502,7 +502,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void headerInfo_Modified(object sender, EventArgs e)
         {
-            Log.Write("EmployeeForm.headerInfo_Modified", 0);
+            Log.Write("EmployeeForm.headerInfo_Modified", Log.DEBUG);
             if (!_settingHeaderInfoData)
             {
                 this.SetHeaderInfoModified();
@@ -534,7 +534,7 @@ namespace Neo.forms.orh.employee
                     {
                         fs.Close();
                         NeoMessage.ShowInfo(Program.AppName, this.EmployeeForm_str_strEmpPhotoSizeExceeded);
-                        Log.Write("EmployeeForm.pictureBox1_DoubleClick: Foto demasiado grande", 0);
+                        Log.Write("EmployeeForm.pictureBox1_DoubleClick: Foto demasiado grande", Log.DEBUG);
                         return;
                     }
                     fs.Close();
@@ -548,7 +548,7 @@ namespace Neo.forms.orh.employee
                     }
                     catch (Exception ex)
                     {
-                        Log.Write("EmployeeForm.pictureBox1_DoubleClick: " + ex.ToString(), 2);
+                        Log.Write("EmployeeForm.pictureBox1_DoubleClick: " + ex.ToString(), Log.ERROR);
                     }
                 }
                 else
@@ -585,7 +585,7 @@ namespace Neo.forms.orh.employee
         /************** HEADER ************/
         private void InitializeHeader()
         {
-            Log.Write("EmployeeForm.InitializeHeader", 0);
+            Log.Write("EmployeeForm.InitializeHeader", Log.DEBUG);
             _settingHeaderInfoData = true;
 
             // An ID of 0 stands for "none" when the employee has no work center. The same holds

@@ -7,7 +7,7 @@ namespace Neo.forms.orh.employee {
         // ##### FilesProfessionalTabPage #####
 
         private void FilesProfessional_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.FilesProfessional_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), 0);
+            integradbaccess.util.Log.Write("EmployeeForm.FilesProfessional_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), integradbaccess.util.Log.DEBUG);
             if (!_settingFilesProfessionalData) {
                 _settingFilesProfessionalData = true;
                 switch (e.Cell.Column.Key) {
@@ -30,7 +30,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void btnViewFilesProfessional_Click(object sender, System.EventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.btnViewFilesProfessional_Click", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.btnViewFilesProfessional_Click", integradbaccess.util.Log.DEBUG);
             try {
                 using (new IntegraDBAccess.Core.NHSession()) {
                     global::System.Collections.Generic.List<Infragistics.Win.UltraWinGrid.UltraGridRow> sRows = neoUltraGridFilesProfessional.GetSelectedRows();
@@ -72,7 +72,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void btnAddFileProfessional_Click(object sender, System.EventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.btnAddFileProfessional_Click", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.btnAddFileProfessional_Click", integradbaccess.util.Log.DEBUG);
             _settingFilesProfessionalData = true;
             if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 string sPath = openFileDialog.FileName;
@@ -115,14 +115,14 @@ namespace Neo.forms.orh.employee {
                     SetFilesProfessionalModified();
                     neoUltraGridFilesProfessional.Grid.DisplayLayout.Bands[0].PerformAutoResizeColumns(true, Infragistics.Win.UltraWinGrid.PerformAutoSizeType.VisibleRows);
                 } catch (global::System.Exception ex) {
-                    integradbaccess.util.Log.Write("EmployeeForm.btnAddFileProfessional_Click: " + ex.ToString(), 2);
+                    integradbaccess.util.Log.Write("EmployeeForm.btnAddFileProfessional_Click: " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 }
             }
             _settingFilesProfessionalData = false;
         }
 
         private void btnDeleteFilesProfessional_Click(object sender, System.EventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.btnDeleteFilesProfessional_Click", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.btnDeleteFilesProfessional_Click", integradbaccess.util.Log.DEBUG);
             _settingFilesProfessionalData = true;
             global::System.Collections.Generic.List<Infragistics.Win.UltraWinGrid.UltraGridRow> sRows = neoUltraGridFilesProfessional.GetSelectedRows();
             if ((sRows.Count > 0)
@@ -150,7 +150,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void btnExportFilesProfessional_Click(object sender, System.EventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.btnExportFilesProfessional_Click", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.btnExportFilesProfessional_Click", integradbaccess.util.Log.DEBUG);
             _settingFilesProfessionalData = true;
             if (saveExcelDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 Program.IncWaitCursor();
@@ -178,7 +178,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void InitializeFilesProfessionalTab() {
-            integradbaccess.util.Log.Write("EmployeeForm.InitializeFilesProfessionalTab", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.InitializeFilesProfessionalTab", integradbaccess.util.Log.DEBUG);
             _fileProfessionalStatusItems = new Infragistics.Win.ValueList();
             _fileProfessionalStatusItems.ValueListItems.Add('P', EmployeeForm_uGrid_neoUltraGridFiles_lblPublic);
             _fileProfessionalStatusItems.ValueListItems.Add('V', EmployeeForm_uGrid_neoUltraGridFiles_lblPrivate);
@@ -186,7 +186,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void SetFilesProfessionalTabData() {
-            integradbaccess.util.Log.Write("EmployeeForm.SetFilesProfessionalTabData", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.SetFilesProfessionalTabData", integradbaccess.util.Log.DEBUG);
             _settingFilesProfessionalData = true;
 
             neoUltraGridFilesProfessional.AutoResizeColumns = false;
@@ -197,7 +197,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private global::System.Data.DataTable CreateDataTable_FilesProfessional() {
-            integradbaccess.util.Log.Write("EmployeeForm.CreateDataTable_FilesProfessional", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.CreateDataTable_FilesProfessional", integradbaccess.util.Log.DEBUG);
             global::System.Collections.Generic.List<integradbaccess.Domain.Orh_Emp_EmployeeFile> rFilesProfessional = new global::System.Collections.Generic.List<integradbaccess.Domain.Orh_Emp_EmployeeFile>();
             using (new IntegraDBAccess.Core.NHSession()) {
                 integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao rFilesDao = new integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao();
@@ -276,7 +276,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void FormatFilesProfessionalList() {
-            integradbaccess.util.Log.Write("EmployeeForm.FormatFilesProfessionalList", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.FormatFilesProfessionalList", integradbaccess.util.Log.DEBUG);
             // Ungroup
             neoUltraGridFilesProfessional.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -315,14 +315,14 @@ namespace Neo.forms.orh.employee {
         }
 
         private void SetFilesProfessionalModified() {
-            integradbaccess.util.Log.Write("EmployeeForm.SetFilesProfessionalModified", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.SetFilesProfessionalModified", integradbaccess.util.Log.DEBUG);
             _filesProfessionalTabModified = true;
             this.SetTabNameModified(this.ultraTabControl1.Tabs["FILESPROFESSIONAL"]);
             this.SetModified();
         }
 
         private void UpdateFilesProfessional() {
-            integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional", integradbaccess.util.Log.DEBUG);
             neoUltraGridFilesProfessional.Grid.DisplayLayout.ClearGroupByColumns();
             try {
                 using (new IntegraDBAccess.Core.NHSession()) {
@@ -356,10 +356,10 @@ namespace Neo.forms.orh.employee {
                                 }
                                 integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao addFileDao = new integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao();
                                 if (addFileDao.Insert(file) == null) {
-                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Adding fileID=" + file.FileID + " empID=" + file.Employee, 2);
+                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Adding fileID=" + file.FileID + " empID=" + file.Employee, integradbaccess.util.Log.ERROR);
                                     throw new global::System.Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Added fileID=" + file.FileID + " empID=" + file.Employee, 0);
+                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Added fileID=" + file.FileID + " empID=" + file.Employee, integradbaccess.util.Log.DEBUG);
                                 break;
                             // Update
                             case "U":
@@ -377,33 +377,33 @@ namespace Neo.forms.orh.employee {
                                 updFile.IsDeleted = false;
                                 integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao updFileDao = new integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao();
                                 if (updFileDao.Update(updFile) == null) {
-                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Updating fileID=" + updFile.FileID + " empID=" + updFile.Employee, 2);
+                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Updating fileID=" + updFile.FileID + " empID=" + updFile.Employee, integradbaccess.util.Log.ERROR);
                                     throw new global::System.Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Updated fileID=" + updFile.FileID + " empID=" + updFile.Employee, 0);
+                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Updated fileID=" + updFile.FileID + " empID=" + updFile.Employee, integradbaccess.util.Log.DEBUG);
                                 break;
                             // Delete
                             case "X":
                                 integradbaccess.Domain.Orh_Emp_EmployeeFile delFile = (integradbaccess.Domain.Orh_Emp_EmployeeFile)Row.Cells["EmployeeFiles_Original"].Value;
                                 integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao delFileDao = new integradbaccess.DataAccess.Orh_Emp_EmployeeFileDao();
                                 if (!(delFileDao.Delete(delFile))) {
-                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Deleting fileID=" + delFile.FileID + " empID=" + delFile.Employee, 2);
+                                    integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Deleting fileID=" + delFile.FileID + " empID=" + delFile.Employee, integradbaccess.util.Log.ERROR);
                                     throw new global::System.Exception(EmployeeForm_lbl_messageSaveError);
                                 }
-                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Deleted fileID=" + delFile.FileID + " empID=" + delFile.Employee, 0);
+                                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional: Deleted fileID=" + delFile.FileID + " empID=" + delFile.Employee, integradbaccess.util.Log.DEBUG);
                                 break;
                         }
                     }
                 }
             } catch (global::System.Exception ex) {
-                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("EmployeeForm.UpdateFilesProfessional " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
             }
             SetFilesProfessionalTabData();
         }
 
         private void Contracts_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.Contracts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), 0);
+            integradbaccess.util.Log.Write("EmployeeForm.Contracts_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), integradbaccess.util.Log.DEBUG);
             if (!_settingContractsData) {
                 _settingContractsData = true;
                 switch (e.Cell.Column.Key) {
@@ -429,7 +429,7 @@ namespace Neo.forms.orh.employee {
         }
 
         private void neoUltraGridContracts_beforeCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.BeforeCellUpdateEventArgs e) {
-            integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent", integradbaccess.util.Log.DEBUG);
             if (!_settingContractsData) {
                 _settingContractsData = true;
                 string sInDate = "";
@@ -447,7 +447,7 @@ namespace Neo.forms.orh.employee {
                                   if (Convert.ToDateTime(sInDate)>=Convert.ToDateTime(sOutDate)) {
                                       NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                       e.Cancel = true;
-                                      integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",0);
+                                      integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",integradbaccess.util.Log.DEBUG);
                                     }
                                 }    
                                 
@@ -456,7 +456,7 @@ namespace Neo.forms.orh.employee {
                                         if ((e.Cell.Text.ToString()) == Convert.ToDateTime(Row.Cells["InDate"].Value.ToString()).ToShortDateString()) {
                                             NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_ContractStartDateAlreadyExistsMessage + " " + Row.Cells["InDate"].Text, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                             e.Cancel = true;
-                                            integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message start date already exists " + Row.Cells["InDate"].Text, 0);
+                                            integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message start date already exists " + Row.Cells["InDate"].Text, integradbaccess.util.Log.DEBUG);
                                         }
                                     }    
                                 }
@@ -476,7 +476,7 @@ namespace Neo.forms.orh.employee {
                             if ( Convert.ToDateTime(sInDate)>Convert.ToDateTime(sOutDate)) {
                                 NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.WARNING_BOX, Program.AppName, "", EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 e.Cancel = true;
-                                integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",0);
+                                integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridContracts_beforeCellUpdateEvent: message InDate>Outdate",integradbaccess.util.Log.DEBUG);
                             }       
                         }
                         break;

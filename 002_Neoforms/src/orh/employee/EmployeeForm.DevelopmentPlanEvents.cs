@@ -392,7 +392,7 @@ namespace Neo.forms.orh.employee
                     {
                         // Any failure is logged and reported to the user. The tabs are then left
                         // as they were, because the profile did not change.
-                        integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridDevelopmentPlan_clickCellButtonEvent UpdateProfile" + ex.ToString(), 2);
+                        integradbaccess.util.Log.Write("EmployeeForm.neoUltraGridDevelopmentPlan_clickCellButtonEvent UpdateProfile" + ex.ToString(), integradbaccess.util.Log.ERROR);
                         NeoMessage.ShowError(Program.AppName, EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_ultraTabControl_tabDevelopmentPlan_title);
                         error = true;
                     }

@@ -70,7 +70,7 @@ namespace Neo.forms.orh.employee
 
         private void SetDevelopmentPlanTabData()
         {
-            Log.Write("EmployeeForm.SetDevelopmentPlanTabData", 0);
+            Log.Write("EmployeeForm.SetDevelopmentPlanTabData", Log.DEBUG);
             // The flag stays true only while the data source is swapped and the grid formatted. If
             // either step throws, it is never reset, because there is no try/finally.
             _settingDevelopmentPlanData = true;
@@ -91,7 +91,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private DataTable CreateDataTable_DevelopmentPlan()
         {
-            Log.Write("EmployeeForm.CreateDataTable_DevelopmentPlan", 0);
+            Log.Write("EmployeeForm.CreateDataTable_DevelopmentPlan", Log.DEBUG);
             List<Orh_Dev_DevelopmentPlanDalbetro> developmentPlanDalbetro = new List<Orh_Dev_DevelopmentPlanDalbetro>();
             List<R_Job_Competence> jobCompetence = new List<R_Job_Competence>();
             List<R_Employee_Competence> employeeCompetence = new List<R_Employee_Competence>();
@@ -329,7 +329,7 @@ namespace Neo.forms.orh.employee
 
         private void FormatDevelopmentPlanList()
         {
-            Log.Write("EmployeeForm.FormatDevelopmentPlanList", 0);
+            Log.Write("EmployeeForm.FormatDevelopmentPlanList", Log.DEBUG);
 
             // These are the internal and numeric columns; the readable *LevelName columns are
             // shown instead of the raw levels.
@@ -513,7 +513,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void SetDevelopmentPlanModified()
         {
-            Log.Write("EmployeeForm.SetDevelopmentPlanModified", 0);
+            Log.Write("EmployeeForm.SetDevelopmentPlanModified", Log.DEBUG);
             _developmentPlanTabModified = true;
             SetTabNameModified(ultraTabControl1.Tabs["DevelopmentPlan"]);
             SetModified();

@@ -24,7 +24,7 @@ using System.Data;
         {
             // The log entry is written before the assembly load, so it still appears when the load
             // below throws.
-            Log.Write("EmployeeForm.InitializeLabels", 0);
+            Log.Write("EmployeeForm.InitializeLabels", Log.DEBUG);
             // Assembly.Load takes a display name, so it searches the application's probing paths
             // rather than a file path. If no assembly named "labels" can be found, it throws and
             // no field below is assigned.

@@ -37,7 +37,7 @@ namespace Neo.forms.orh.employee
         #region jobHistory
         private DataTable CreateDataTable_JobHistory()
         {
-            Log.Write("EmployeeForm.CreateDataTable_JobHistory", 0);
+            Log.Write("EmployeeForm.CreateDataTable_JobHistory", Log.DEBUG);
 
             DataTable table = new DataTable();
             
@@ -108,7 +108,7 @@ namespace Neo.forms.orh.employee
         // Mete la lista en un DataTable que usaremos en el listado
         private void AddDataToTable_JobHistory(DataTable myTable)
         {
-            Log.Write("EmployeeForm.AddDataToTable_JobHistory", 0);
+            Log.Write("EmployeeForm.AddDataToTable_JobHistory", Log.DEBUG);
 
             IList<object[]> list;
 
@@ -151,7 +151,7 @@ namespace Neo.forms.orh.employee
         // Ordenar, esconder, setear filtros, multiline, etc
         private void FormatJobHistoryList()
         {
-            Log.Write("EmployeeForm.FormatJobHistoryList", 0);
+            Log.Write("EmployeeForm.FormatJobHistoryList", Log.DEBUG);
 
             // hacemos la llamada a ClearGroupByColumns aqui porque antes teniamos un problema encontrado en algunos casos
             // de que siempre tenia que hacer un Delete + un Update para que aparecieran los datos agrupados correctamente
@@ -201,7 +201,7 @@ namespace Neo.forms.orh.employee
 
         private void UpdateJobHistory()
         {
-            Log.Write("EmployeeForm.UpdateJobHistory", 0);
+            Log.Write("EmployeeForm.UpdateJobHistory", Log.DEBUG);
 
             // nos aseguramos de que haya habido alguna modificacion
             bool found = false;
@@ -287,14 +287,14 @@ namespace Neo.forms.orh.employee
                                 if (dao.Insert(empJobInsert) == null)
                                 {
                                     Log.Write("EmployeeForm.UpdateJobHistory: Adding JobID=" + empJobInsert.ID.JobID +
-                                           " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                           " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.ERROR);
 
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
                                 else
                                 {
                                     Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + empJobInsert.ID.JobID +
-                                           " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                           " beginDate=" + empJobInsert.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.DEBUG);
 
                                     //Para esta empresa, en los contratos que no tienen fecha de fin
                                     //tenemos que poner las competencias de la nueva posicion del jobhistory
@@ -343,13 +343,13 @@ namespace Neo.forms.orh.employee
                                     if (!dao.Delete(relationShipInUpdate))
                                     {
                                         Log.Write("EmployeeForm.UpdateJobHistory: Deleting JobID=" + relationShipInUpdate.ID.JobID +
-                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.ERROR);
 
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
 
                                     Log.Write("EmployeeForm.UpdateJobHistory: Deleted JobID=" + relationShipInUpdate.ID.JobID +
-                                          " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                          " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.DEBUG);
 
                                     // y meto el actualizado
                                     R_Employee_Job.DomainObjectID insertEmpJobID1 = new R_Employee_Job.DomainObjectID("EO",
@@ -383,13 +383,13 @@ namespace Neo.forms.orh.employee
                                     if (dao.Insert(empJobInsert1) == null)
                                     {
                                         Log.Write("EmployeeForm.UpdateJobHistory: Adding JobID=" + empJobInsert1.ID.JobID +
-                                              " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                              " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.ERROR);
 
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
 
                                     Log.Write("EmployeeForm.UpdateJobHistory: Added JobID=" + empJobInsert1.ID.JobID +
-                                          " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                          " beginDate=" + empJobInsert1.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.DEBUG);
                                 }
                                 else
                                 {
@@ -421,13 +421,13 @@ namespace Neo.forms.orh.employee
                                     if (dao.Update(relationShipInUpdate) == null)
                                     {
                                         Log.Write("EmployeeForm.UpdateJobHistory: Updating JobID=" + relationShipInUpdate.ID.JobID +
-                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.ERROR);
 
                                         throw new Exception(EmployeeForm_lbl_messageSaveError);
                                     }
 
                                     Log.Write("EmployeeForm.UpdateJobHistory: Updated JobID=" + relationShipInUpdate.ID.JobID +
-                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                              " beginDate=" + relationShipInUpdate.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.DEBUG);
                                 }
                                 break;
                             // X = Deleted
@@ -451,13 +451,13 @@ namespace Neo.forms.orh.employee
                                 if (!dao.Delete(relationShipInDelete))
                                 {
                                     Log.Write("EmployeeForm.UpdateJobHistory: Deleting JobID=" + relationShipInDelete.ID.JobID +
-                                           " beginDate=" + relationShipInDelete.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 2);
+                                           " beginDate=" + relationShipInDelete.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.ERROR);
 
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
                                 }
 
                                 Log.Write("EmployeeForm.UpdateJobHistory: Deleted JobID=" + relationShipInDelete.ID.JobID +
-                                       " beginDate=" + relationShipInDelete.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, 0);
+                                       " beginDate=" + relationShipInDelete.ID.BeginDate.ToShortDateString() + " empID=" + _empleado.ID, Log.DEBUG);
 
                                 break;
                         }
@@ -466,7 +466,7 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                Log.Write("EmployeeForm.UpdateJobHistory " + ex.ToString(), 2);
+                Log.Write("EmployeeForm.UpdateJobHistory " + ex.ToString(), Log.ERROR);
 
                 NeoMessage.Show(1, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridJobHistory_Header, this,
                     MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -551,7 +551,7 @@ namespace Neo.forms.orh.employee
             // OriginalValue and Value are turned into strings without a null check, so this line
             // assumes both are non-null.
             Log.Write("EmployeeForm.FilesProfessional_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue.ToString() + 
-                      " NewValue=" + e.Cell.Value.ToString(), 0);
+                      " NewValue=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             // Para salirnos directamente si esta ya actualizando los datos de estas tablas
             if (_settingFilesProfessionalData)

@@ -34,7 +34,7 @@ namespace Neo.forms.orh.employee
     /// <returns></returns>
     private DataTable CreateDataTable_FilesPersonal()
     {
-      Log.Write("EmployeeForm.CreateDataTable_FilesPersonal", 0);
+      Log.Write("EmployeeForm.CreateDataTable_FilesPersonal", Log.DEBUG);
       
       // GetFilesWithoutContent loads records without their binary content. Viewing a file
       // therefore loads it again by FileID before writing it out.
@@ -136,7 +136,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void FormatFilesPersonalList()
     {
-      Log.Write("EmployeeForm.FormatFilesPersonalList", 0);
+      Log.Write("EmployeeForm.FormatFilesPersonalList", Log.DEBUG);
       // remove any grouping
       neoUltraGridFilesPersonal.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -213,7 +213,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void SetFilesPersonalModified()
     {
-      Log.Write("EmployeeForm.SetFilesPersonalModified", 0);
+      Log.Write("EmployeeForm.SetFilesPersonalModified", Log.DEBUG);
 
       _filesPersonalTabModified = true;
       // Marks the tab as modified and then the form, so unsaved changes are reported before
@@ -227,7 +227,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void UpdateFilesPersonal()
     {
-      Log.Write("EmployeeForm.UpdateFilesPersonal", 0);
+      Log.Write("EmployeeForm.UpdateFilesPersonal", Log.DEBUG);
 
       neoUltraGridFilesPersonal.Grid.DisplayLayout.ClearGroupByColumns();
 
@@ -285,10 +285,10 @@ namespace Neo.forms.orh.employee
                 // and rows before it have already been written.
                 if (daoEmployeeFileNew.Insert(myOrh_Emp_EmployeeFile) == null)
                 {
-                  Log.Write("EmployeeForm.UpdateFilesPersonal: Adding fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 2);
+                  Log.Write("EmployeeForm.UpdateFilesPersonal: Adding fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.ERROR);
                   throw new Exception(EmployeeForm_lbl_messageSaveError);
                 }
-                Log.Write("EmployeeForm.UpdateFilesPersonal: Added fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 0);
+                Log.Write("EmployeeForm.UpdateFilesPersonal: Added fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.DEBUG);
                 break;
               case "U":
                 // The entity stored in the hidden EmployeeFiles_Original column is changed in
@@ -316,10 +316,10 @@ namespace Neo.forms.orh.employee
                 Orh_Emp_EmployeeFileDao daoEmployeeFileUpdate = new Orh_Emp_EmployeeFileDao();
                 if (daoEmployeeFileUpdate.Update(myOrh_Emp_EmployeeFile) == null)
                 {
-                  Log.Write("EmployeeForm.UpdateFilesPersonal: Updating fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 2);
+                  Log.Write("EmployeeForm.UpdateFilesPersonal: Updating fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.ERROR);
                   throw new Exception(EmployeeForm_lbl_messageSaveError);
                 }
-                Log.Write("EmployeeForm.UpdateFilesPersonal: Updated fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 0);
+                Log.Write("EmployeeForm.UpdateFilesPersonal: Updated fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.DEBUG);
                 break;
               case "X":
                 myOrh_Emp_EmployeeFile = (Orh_Emp_EmployeeFile)uRow.Cells["EmployeeFiles_Original"].Value;
@@ -327,10 +327,10 @@ namespace Neo.forms.orh.employee
                 Orh_Emp_EmployeeFileDao daoEmployeeFileUpdateDelete = new Orh_Emp_EmployeeFileDao();
                 if (!daoEmployeeFileUpdateDelete.Delete(myOrh_Emp_EmployeeFile))
                 {
-                  Log.Write("EmployeeForm.UpdateFilesPersonal: Deleting fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 2);
+                  Log.Write("EmployeeForm.UpdateFilesPersonal: Deleting fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.ERROR);
                   throw new Exception(EmployeeForm_lbl_messageSaveError);
                 }
-                Log.Write("EmployeeForm.UpdateFilesPersonal: Deleted fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, 0);
+                Log.Write("EmployeeForm.UpdateFilesPersonal: Deleted fileID=" + myOrh_Emp_EmployeeFile.FileID + " empID=" + myOrh_Emp_EmployeeFile.Employee, Log.DEBUG);
                 break;
             }
           }
@@ -338,7 +338,7 @@ namespace Neo.forms.orh.employee
       }
       catch (Exception e)
       {
-        Log.Write("EmployeeForm.UpdateFilesPersonal " + e, 2);
+        Log.Write("EmployeeForm.UpdateFilesPersonal " + e, Log.ERROR);
         NeoMessage.Show(1, Program.AppName, "", EmployeeForm_lbl_messageSaveError + ": " + EmployeeForm_uGrid_neoUltraGridFiles_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
       }
 
@@ -353,7 +353,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void FilesCV_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
     {
-      Log.Write("EmployeeForm.FilesCV_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, 0);
+      Log.Write("EmployeeForm.FilesCV_beforeCellUpdateEvent: OriginalValue=" + e.Cell.OriginalValue + " NewValue=" + e.Cell.Value, Log.DEBUG);
 
       // avoid the event while grid form data is set
       if (!_settingFilesCVData)
@@ -380,7 +380,7 @@ namespace Neo.forms.orh.employee
 
     private void FilesCV_afterCellUpdateEvent(object sender, CellEventArgs e)
     {
-      Log.Write("EmployeeForm.FilesCV_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, 0);
+      Log.Write("EmployeeForm.FilesCV_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value, Log.DEBUG);
       if (!_settingFilesCVData)
       {
         _settingFilesCVData = true;
@@ -413,7 +413,7 @@ namespace Neo.forms.orh.employee
 
     private void btnViewFilesCV_Click(object sender, EventArgs e)
     {
-      Log.Write("EmployeeForm.btnViewFilesCV_Click", 0);
+      Log.Write("EmployeeForm.btnViewFilesCV_Click", Log.DEBUG);
 
       // preview the file to local filesystem
       try
@@ -498,7 +498,7 @@ namespace Neo.forms.orh.employee
 
     private void btnAddFileCV_Click(object sender, EventArgs e)
     {
-      Log.Write("EmployeeForm.btnAddFileCV_Click", 0);
+      Log.Write("EmployeeForm.btnAddFileCV_Click", Log.DEBUG);
 
       _settingFilesCVData = true;
       if (openFileDialog.ShowDialog(this) == DialogResult.OK)
@@ -557,7 +557,7 @@ namespace Neo.forms.orh.employee
         }
         catch(Exception exception)
         {
-          Log.Write("EmployeeForm.btnAddFileCV_Click: " + exception, 2);
+          Log.Write("EmployeeForm.btnAddFileCV_Click: " + exception, Log.ERROR);
         }
       }
 
@@ -566,7 +566,7 @@ namespace Neo.forms.orh.employee
 
     private void btnDeleteFilesCV_Click(object sender, EventArgs e)
     {
-      Log.Write("EmployeeForm.btnDeleteFilesCV_Click", 0);
+      Log.Write("EmployeeForm.btnDeleteFilesCV_Click", Log.DEBUG);
       _settingFilesCVData = true;
 
       // see which selected rows have user data
@@ -604,7 +604,7 @@ namespace Neo.forms.orh.employee
 
     private void btnExportFilesCV_Click(object sender, EventArgs e)
     {
-      Log.Write("EmployeeForm.btnExportFilesCV_Click", 0);
+      Log.Write("EmployeeForm.btnExportFilesCV_Click", Log.DEBUG);
 
       _settingFilesCVData = true;
       if (saveExcelDialog.ShowDialog(this) == DialogResult.OK)
@@ -662,7 +662,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void InitializeFilesCVTab()
     {
-      Log.Write("EmployeeForm.InitializeFilesCVTab", 0);
+      Log.Write("EmployeeForm.InitializeFilesCVTab", Log.DEBUG);
 
       // set the value list items displayed with their corresponding values in filescv grid
       _fileCVStatusItems = new ValueList();
@@ -682,7 +682,7 @@ namespace Neo.forms.orh.employee
     /// </summary>
     private void SetFilesCVTabData()
     {
-      Log.Write("EmployeeForm.SetFilesCVTabData", 0);
+      Log.Write("EmployeeForm.SetFilesCVTabData", Log.DEBUG);
 
       // Set while the DataSource is replaced and formatted, so binding-time cell changes are not
       // taken for user edits that would flag rows "U".
@@ -704,7 +704,7 @@ namespace Neo.forms.orh.employee
     /// <returns></returns>
     private DataTable CreateDataTable_FilesCV()
     {
-      Log.Write("EmployeeForm.CreateDataTable_FilesCV", 0);
+      Log.Write("EmployeeForm.CreateDataTable_FilesCV", Log.DEBUG);
 
       List<Orh_Emp_EmployeeFile> employeeFiles = new List<Orh_Emp_EmployeeFile>();
       

@@ -107,7 +107,7 @@ namespace Neo.forms.orh.employee
                                 {
                                     Log.Write(
                                         "DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + objDev.ID +
-                                        " empID=" + objDev.Employee.ID, 2);
+                                        " empID=" + objDev.Employee.ID, Log.ERROR);
                                     throw new Exception();
                                 }
                                 Log.Write(
@@ -156,7 +156,7 @@ namespace Neo.forms.orh.employee
                                 {
                                     Log.Write(
                                         "DevelopmentPlanForm.UpdateGridPlanInfo: Insert planID=" + objDev.ID +
-                                        " empID=" + objDev.Employee.ID, 2);
+                                        " empID=" + objDev.Employee.ID, Log.ERROR);
                                     throw new Exception();
                                 }
                                 Log.Write(
@@ -178,7 +178,7 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception ex)
             {
-                integradbaccess.util.Log.Write("EmployeeForm.UpdateDevelopmentPlan " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("EmployeeForm.UpdateDevelopmentPlan " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.ERROR_BOX, Program.AppName, "",
                     EmployeeForm_lbl_messageSaveError+": "+EmployeeForm_ultraTabControl_tabDevelopmentPlan_title,
                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);

@@ -29,7 +29,7 @@ namespace Neo.forms.orh.employee
         /// <param name="e"></param>
         private void MDITree_QualificationsAccepted( object sender, QualificationsAcceptEventArgs e )
         {
-			Log.Write( "EmployeeForm.MDITree_QualificactionsAccepted", 0 );
+			Log.Write( "EmployeeForm.MDITree_QualificactionsAccepted", Log.DEBUG );
             
             bool exists;
 			R_Employee_Qualification empQual;
@@ -92,7 +92,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		private void btnDeleteQualifications_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnDeleteQualifications_Click", 0);
+			Log.Write("EmployeeForm.btnDeleteQualifications_Click", Log.DEBUG);
 
 			List<UltraGridRow> rowsList = this.neoUltraGridQualifications.GetSelectedRows();
 
@@ -147,7 +147,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		void btnExportQualifications_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnExportQualifications_Click", 0);
+			Log.Write("EmployeeForm.btnExportQualifications_Click", Log.DEBUG);
 
 			// Keeps the edit handlers inactive while the dialog and the export run.
 			_settingQualificationsData = true;
@@ -188,7 +188,7 @@ namespace Neo.forms.orh.employee
 		// Check that the begin date is earlier than the end date; if not, cancel the update
 		private void neoUltraGridQualifications_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
 		{
-			Log.Write(String.Format("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), 0);
+			Log.Write(String.Format("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), Log.DEBUG);
 
 			if (!_settingQualificationsData)
 			{
@@ -230,7 +230,7 @@ namespace Neo.forms.orh.employee
 									NeoUtils.NeoMessage.Show(4, Program.AppName, "", this.EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 									e.Cancel = true;
 
-									Log.Write("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: Message StartDate>EndDate", 0);
+									Log.Write("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
 								}
 							}
 						}
@@ -257,7 +257,7 @@ namespace Neo.forms.orh.employee
 								NeoUtils.NeoMessage.Show(4, Program.AppName, "", this.EmployeeForm_lbl_StartDateGreaterEndDateMessage, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 								e.Cancel = true;
 
-								Log.Write("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: Message StartDate>EndDate", 0);
+								Log.Write("EmployeeForm.neoUltraGridQualifications_beforeCellUpdateEvent: Message StartDate>EndDate", Log.DEBUG);
 							}
 						}
 						break;
@@ -275,7 +275,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void InitializeQualificationsTab()
 		{	
-			Log.Write("EmployeeForm.InitializeQualificationsTab", 0);
+			Log.Write("EmployeeForm.InitializeQualificationsTab", Log.DEBUG);
 			
 			// Qualifications
             // Assign only one time, the items in the ValueList
@@ -293,7 +293,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void SetQualificationsTabData()
 		{	
-			Log.Write("EmployeeForm.SetQualificationsTabData", 0);
+			Log.Write("EmployeeForm.SetQualificationsTabData", Log.DEBUG);
 		
 			_settingQualificationsData = true;
 
@@ -312,7 +312,7 @@ namespace Neo.forms.orh.employee
 		/// <returns></returns>
 		private DataTable CreateDataTable_Qualifications()
 		{
-			Log.Write("EmployeeForm.CreateDataTable_Qualifications", 0);
+			Log.Write("EmployeeForm.CreateDataTable_Qualifications", Log.DEBUG);
 
             List<R_Employee_Qualification> empQuals = new List<R_Employee_Qualification>();
 
@@ -388,7 +388,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="myTable"></param>
 		private void AddDataToTable_Qualifications(R_Employee_Qualification empQualification, DataTable myTable) 
 		{	
-            Log.Write("EmployeeForm.AddDataToTable_Qualifications", 0);
+            Log.Write("EmployeeForm.AddDataToTable_Qualifications", Log.DEBUG);
 
             using (new NHSession())
             {
@@ -422,7 +422,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void FormatQualificationsList()
 		{	
-			Log.Write("EmployeeForm.FormatQualificationsList", 0);
+			Log.Write("EmployeeForm.FormatQualificationsList", Log.DEBUG);
 
 			// Grouping is cleared first so that the formatting below works on a flat row list.
 			neoUltraGridQualifications.Grid.DisplayLayout.ClearGroupByColumns();
@@ -479,7 +479,7 @@ namespace Neo.forms.orh.employee
 		/// </summary>
 		private void SetQualificationsModified()
 		{
-			Log.Write("EmployeeForm.SetQualificationsModified", 0);
+			Log.Write("EmployeeForm.SetQualificationsModified", Log.DEBUG);
 
 			this._qualificationsTabModified = true;
 			// Change name to modified
@@ -492,7 +492,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
 		private void UpdateQualifications()
         {
-            Log.Write("EmployeeForm.UpdateQualifications", 0);
+            Log.Write("EmployeeForm.UpdateQualifications", Log.DEBUG);
 
 			// Chapuzilla
 			neoUltraGridQualifications.Grid.DisplayLayout.ClearGroupByColumns();
@@ -560,10 +560,10 @@ namespace Neo.forms.orh.employee
 								// already written stay saved.
 								if (empQualDao.Insert(empQual) == null)
 								{
-									Log.Write("EmployeeForm.UpdateQualifications: Adding qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 2);
+									Log.Write("EmployeeForm.UpdateQualifications: Adding qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.ERROR);
 									throw new Exception(EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("EmployeeForm.UpdateQualifications: Added qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 0);
+								Log.Write("EmployeeForm.UpdateQualifications: Added qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.DEBUG);
 							}
 							break;
 
@@ -611,10 +611,10 @@ namespace Neo.forms.orh.employee
 
 								if (empQualDao.Update(empQual) == null)
 								{
-									Log.Write("EmployeeForm.UpdateQualifications: Updating qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 2);
+									Log.Write("EmployeeForm.UpdateQualifications: Updating qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.ERROR);
 									throw new Exception(EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("DEBUG: EmployeeForm.UpdateQualifications: Updated qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 0);
+								Log.Write("DEBUG: EmployeeForm.UpdateQualifications: Updated qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.DEBUG);
 							}
 							break;
 
@@ -630,10 +630,10 @@ namespace Neo.forms.orh.employee
 
 								if (!empQualDao.Delete(empQual))
 								{
-									Log.Write("EmployeeForm.UpdateQualifications: Deleting qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 2);
+									Log.Write("EmployeeForm.UpdateQualifications: Deleting qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.ERROR);
 									throw new Exception(EmployeeForm_lbl_messageSaveError);
 								}
-								Log.Write("EmployeeForm.UpdateQualifications: Deleted qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), 0);
+								Log.Write("EmployeeForm.UpdateQualifications: Deleted qualifID=" + empQual.QualificationID.ToString() + " empID=" + empQual.ID.ToString(), Log.DEBUG);
 							}
 							break;
 
@@ -644,7 +644,7 @@ namespace Neo.forms.orh.employee
             }
             catch (Exception exc)
             {
-                Log.Write("EmployeeForm.UpdateQualifications " + exc.ToString(), 2);
+                Log.Write("EmployeeForm.UpdateQualifications " + exc.ToString(), Log.ERROR);
 
                 NeoUtils.NeoMessage.Show(1, Program.AppName, "", this.EmployeeForm_lbl_messageSaveError + ": " + this.EmployeeForm_uGrid_neoUltraGridQualifications_Header, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
@@ -665,7 +665,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		void Languages_afterCellUpdateEvent(object sender, CellEventArgs e)
 		{
-            Log.Write("EmployeeForm.Languages_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), 0);
+            Log.Write("EmployeeForm.Languages_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
 
 			if (!this._settingLanguagesData)
 			{
@@ -704,7 +704,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		private void neoUltraGridLanguage_beforeCellUpdateEvent(object sender, BeforeCellUpdateEventArgs e)
 		{
-			Log.Write(String.Format("EmployeeForm.neoUltraGridLanguages_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), 0);
+			Log.Write(String.Format("EmployeeForm.neoUltraGridLanguages_beforeCellUpdateEvent: NewValue={0} OriginalValue={1}", e.Cell.Value.ToString(), e.Cell.OriginalValue.ToString()), Log.DEBUG);
 
 			if (!this._settingLanguagesData)
 			{
@@ -727,7 +727,7 @@ namespace Neo.forms.orh.employee
 								{
 									NeoUtils.NeoMessage.Show(4, Program.AppName, "", this.EmployeeForm_uGrid_neoUltraGridLanguage_LanguageAlreadyExists, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 									e.Cancel = true;
-									Log.Write("EmployeeForm.neoUltraGridLanguage_beforeCellUpdateEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, 0);
+									Log.Write("EmployeeForm.neoUltraGridLanguage_beforeCellUpdateEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, Log.DEBUG);
 
 									// Delete last registry, because if there is an error the change is cancelled but the last literals remains
 									if (e.Cell.Row.Cells["Flag"].Text == "A")
@@ -767,7 +767,7 @@ namespace Neo.forms.orh.employee
 							// text; on a match the row is deleted without a message.
 							if (e.Cell.Text.ToString() == row.Cells["Language"].Text.ToString())
 							{
-								Log.Write("EmployeeForm.neoUltraGridLanguage_clickDropDownElementEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, 0);
+								Log.Write("EmployeeForm.neoUltraGridLanguage_clickDropDownElementEvent: Idioma a añadir ya existe" + row.Cells["Language"].Text, Log.DEBUG);
 
 								// Delete last registry, because if there is an error the change is cancelled but the last literals remains
 								if (e.Cell.Row.Cells["Flag"].Text == "A")
@@ -790,7 +790,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		void btnAddLanguage_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnAddLanguage_Click", 0);
+			Log.Write("EmployeeForm.btnAddLanguage_Click", Log.DEBUG);
 
 			ValueListItem first = null;
 			bool ok = true;
@@ -863,7 +863,7 @@ namespace Neo.forms.orh.employee
 		/// <param name="e"></param>
 		private void btnDeleteLanguages_Click(object sender, EventArgs e)
 		{
-			Log.Write("EmployeeForm.btnDeleteLanguages_Click", 0);
+			Log.Write("EmployeeForm.btnDeleteLanguages_Click", Log.DEBUG);
 
 			List<UltraGridRow> rowsList = this.neoUltraGridLanguage.GetSelectedRows();
 

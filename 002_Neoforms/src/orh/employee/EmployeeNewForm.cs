@@ -161,7 +161,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeNewForm.btnCancel_Click", 0);
+            Log.Write("EmployeeNewForm.btnCancel_Click", Log.DEBUG);
 
             // close
             this.Close();
@@ -172,7 +172,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeNewForm.btnSave_Click", 0);
+            Log.Write("EmployeeNewForm.btnSave_Click", Log.DEBUG);
 
             // check inputs
             if (this.peldevioTextBoxName.Text.TrimStart().Length == 0 ||
@@ -248,7 +248,7 @@ namespace Neo.forms.orh.employee
                 // error    
                 NeoMessage.ShowError(Program.AppName, EmployeeNewForm_str_strSaveFAIL);
 
-                Log.Write("EmployeeNewForm.btnSave_Click: Error al insertar nuevo empleado", 2);
+                Log.Write("EmployeeNewForm.btnSave_Click: Error al insertar nuevo empleado", Log.ERROR);
                 // do not continue
                 return;
             }
@@ -256,7 +256,7 @@ namespace Neo.forms.orh.employee
 
             // emp.ID is read after the session has been disposed, so it has to be assigned during
             // Insert.
-            Log.Write("EmployeeNewForm.btnSave_Click: new employee created with empID=" + emp.ID, 0);
+            Log.Write("EmployeeNewForm.btnSave_Click: new employee created with empID=" + emp.ID, Log.DEBUG);
 
             // refresh Employee Struct Form
             foreach (Form frm in _parent.MdiChildren)
@@ -285,7 +285,7 @@ namespace Neo.forms.orh.employee
         /// </summary>
         private void btnSaveOpenProfile_Click(object sender, EventArgs e)
         {
-            Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click", 0);
+            Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click", Log.DEBUG);
 
             // check inputs
             if (this.peldevioTextBoxName.Text.TrimStart().Length == 0 ||
@@ -358,7 +358,7 @@ namespace Neo.forms.orh.employee
 
                 // Unlike the plain save, a failed insert here closes the form, so the typed values
                 // are lost.
-                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: Error al insertar nuevo empleado", 2);
+                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: Error al insertar nuevo empleado", Log.ERROR);
 
                 // close this form
                 this.Close();
@@ -367,7 +367,7 @@ namespace Neo.forms.orh.employee
                 return;
             }
 
-            Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, 0);
+            Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, Log.DEBUG);
 
             // create employee card
             this.CreateEmployeeCard(emp);

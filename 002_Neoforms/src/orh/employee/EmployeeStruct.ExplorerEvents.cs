@@ -371,7 +371,7 @@ namespace Neo.forms.orh.employee
 
         private void explorerToolbar_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
         {
-            Log.Write("EmployeeStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("EmployeeStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "cmbViews":
@@ -404,7 +404,7 @@ namespace Neo.forms.orh.employee
 
         private void explorerToolbar_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            Log.Write("EmployeeStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("EmployeeStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "btnNew":

@@ -234,7 +234,7 @@ namespace Neo.forms.orh.employee
 
         public FilterSalaryChartEmployeeForm()
         {
-            Log.Write("FilterSalaryChartEmployeeForm.ctor(): ", 0);
+            Log.Write("FilterSalaryChartEmployeeForm.ctor(): ", Log.DEBUG);
             //
             // Required for Windows Form Designer support
             //
@@ -281,14 +281,14 @@ namespace Neo.forms.orh.employee
 
         private void btnAccept_Click(object sender, EventArgs e)
         {
-            Log.Write("FilterSalaryChartEmployeeForm.btnAccept_Click:", 0);
+            Log.Write("FilterSalaryChartEmployeeForm.btnAccept_Click:", Log.DEBUG);
 
             // Only a start strictly later than the end is refused; equal dates are accepted. On
             // refusal the dialog stays open and DialogResult is left unchanged.
             if (neoDatePickerBeginDate.Value > neoDatePickerEndDate.Value)
             {
                 NeoMessage.Show(4, Program.AppName, "", FilterSalaryChartEmployeeForm_str_msgEndDateMustBeGreaterBeginDate, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                Log.Write("FilterSalaryChartEmployeeForm.btnAccept_Click: message EndDateMustBeGreaterBeginDate", 0);
+                Log.Write("FilterSalaryChartEmployeeForm.btnAccept_Click: message EndDateMustBeGreaterBeginDate", Log.DEBUG);
                 return;
             }
 

@@ -144,7 +144,7 @@ namespace Neo.forms.orh.employee
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("NewEmployeeAndJobForm.btnCancel_Click", 0);
+            Log.Write("NewEmployeeAndJobForm.btnCancel_Click", Log.DEBUG);
             this.Close();
         }
         #endregion Buttons
@@ -182,7 +182,7 @@ namespace Neo.forms.orh.employee
         {
             bool empCreated = false;
             bool jobOK = false;
-            Log.Write("NewEmployeeAndJobForm.btnSave_Click", 0);
+            Log.Write("NewEmployeeAndJobForm.btnSave_Click", Log.DEBUG);
             // A name or surname made only of whitespace counts as empty.
             if (neoTextBoxName.Text.TrimStart().Length == 0 || neoTextBoxSurname.Text.TrimStart().Length == 0)
             {                
@@ -250,10 +250,10 @@ namespace Neo.forms.orh.employee
             if (errorSavingData)
             {
                 NeoMessage.ShowError(Program.AppName, NewEmployeeAndJobForm_str_strSaveFAIL);
-                Log.Write("NewEmployeeAndJobForm.btnSave_Click: Error al insertar nuevo empleado", 2);
+                Log.Write("NewEmployeeAndJobForm.btnSave_Click: Error al insertar nuevo empleado", Log.ERROR);
                 return;
             }
-            Log.Write("NewEmployeeAndJobForm.btnSave_Click: new employee created with empID=" + emp.ID, 0);
+            Log.Write("NewEmployeeAndJobForm.btnSave_Click: new employee created with empID=" + emp.ID, Log.DEBUG);
             #endregion Create employee
             #region Add job            
             List<Orh_Job_Job> jobRootNode = null;
@@ -449,16 +449,16 @@ namespace Neo.forms.orh.employee
             if (empCreated && jobOK)//Both employee and job are OK
             {
                 NeoMessage.ShowInfo(Program.AppName, NewEmployeeAndJobForm_str_strSaveOK);
-                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, 0);
+                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, Log.DEBUG);
             }
             else if (empCreated)//Only employee created
             {                
                 NeoMessage.ShowInfo(Program.AppName, NewEmployeeAndJobForm_str_strSaveEmpOK);
-                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, 0);
+                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: new employee created with empID=" + emp.ID, Log.DEBUG);
             }
             else
             {
-                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: Error al insertar nuevo empleado", 0);
+                Log.Write("EmployeeNewForm.btnSaveOpenProfile_Click: Error al insertar nuevo empleado", Log.DEBUG);
             }
             // The fields are cleared on every path that reaches this point, even when the job part
             // failed, so the form stays ready for the next entry.

@@ -926,7 +926,7 @@ namespace Neo.forms.orh.job
                     catch
                     {
                         NeoMessage.Show(1, Program.AppName, "", EmpsForJobsComparerForm_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                        Log.Write("EmployeeForm_btnSalaryChartExportImage_Click: error al exportar la grafica", 2);
+                        Log.Write("EmployeeForm_btnSalaryChartExportImage_Click: error al exportar la grafica", Log.ERROR);
                     }
                     break;
                 default:

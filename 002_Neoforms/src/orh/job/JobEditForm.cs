@@ -475,14 +475,14 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("JobEditFormProject.btnCancel_Click", 0);
+            Log.Write("JobEditFormProject.btnCancel_Click", Log.DEBUG);
             DialogResult = DialogResult.Cancel;
             this.Close();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Log.Write("JobEditFormProject.btnSave_Click", 0);
+            Log.Write("JobEditFormProject.btnSave_Click", Log.DEBUG);
 
             // A name made only of spaces counts as empty, and nothing is saved.
             if (neoTextBoxName.Text.TrimStart().Length == 0)
@@ -565,12 +565,12 @@ namespace Neo.forms.orh.job
             if (err)
             {
                 NeoMessage.ShowError(Program.AppName, JobEditFormProject_str_strSaveFAIL);
-                Log.Write("JobEditFormProject.btnSave_Click: Error al insertar nuevo puesto", 2);
+                Log.Write("JobEditFormProject.btnSave_Click: Error al insertar nuevo puesto", Log.ERROR);
                 DialogResult = DialogResult.Cancel;
             }
             else
             {
-                Log.Write("JobEditFormProject.btnSave_Click: new job created with jobID=" + job.ID, 0);
+                Log.Write("JobEditFormProject.btnSave_Click: new job created with jobID=" + job.ID, Log.DEBUG);
 
                 // Si no estamos en postMode, se inserta sólo en la estructura activa
                 if (job.Status == 'A')

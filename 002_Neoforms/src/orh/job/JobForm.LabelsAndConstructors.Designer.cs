@@ -13,7 +13,7 @@ namespace Neo.forms.orh.job
 
         private void InitializeLabels()
         {
-            integradbaccess.util.Log.Write("JobForm.InitializeLabels", 0);
+            integradbaccess.util.Log.Write("JobForm.InitializeLabels", integradbaccess.util.Log.DEBUG);
             System.Reflection.Assembly assembly = System.Reflection.Assembly.Load("labels");
             rm = new System.Resources.ResourceManager("labels", assembly);
             if (rm != null) {
@@ -138,7 +138,7 @@ namespace Neo.forms.orh.job
 
         private void LoadI18N()
         {
-            integradbaccess.util.Log.Write("EmployeeForm.LoadI18N", 0);
+            integradbaccess.util.Log.Write("EmployeeForm.LoadI18N", integradbaccess.util.Log.DEBUG);
 
             this.ultraToolbarsManager1.Tools["Refresh"].SharedProps.Caption = JobForm_ultraToolbarsManager_lblRefresh;
             this.ultraToolbarsManager1.Tools["Refresh"].SharedProps.ToolTipText = JobForm_ultraToolbarsManager_lblRefresh_ToolTip;
@@ -225,7 +225,7 @@ namespace Neo.forms.orh.job
             _missionTxt = "";
             _responsabilitiesTxt = "";
 
-            integradbaccess.util.Log.Write(string.Format("CompetenceForm.JobForm jobID={0}", job.ID), 0);
+            integradbaccess.util.Log.Write(string.Format("CompetenceForm.JobForm jobID={0}", job.ID), integradbaccess.util.Log.DEBUG);
             Program.SetProgressBarValue(0.2);
             InitializeComponent();
 
@@ -299,14 +299,14 @@ namespace Neo.forms.orh.job
 
         private void headerInfo_Modified(object sender, System.EventArgs e)
         {
-            integradbaccess.util.Log.Write("JobForm.headerInfo_Modified", 0);
+            integradbaccess.util.Log.Write("JobForm.headerInfo_Modified", integradbaccess.util.Log.DEBUG);
             if (!_settingHeaderInfoData)
                 SetHeaderInfoModified();
         }
 
         private void InitializeHeader()
         {
-            integradbaccess.util.Log.Write("JobForm.InitializeHeader", 0);
+            integradbaccess.util.Log.Write("JobForm.InitializeHeader", integradbaccess.util.Log.DEBUG);
 
             _settingHeaderInfoData = true;
 

@@ -209,7 +209,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void SetRequirementsTabData()
         {
-            Log.Write("JobForm.SetRequirementsTabData", 0);
+            Log.Write("JobForm.SetRequirementsTabData", Log.DEBUG);
 
             neoUltraGridReqQualifications.DataSource = CreateDataTable_ReqQualifications();
             FormatReqQualificationsList();
@@ -275,7 +275,7 @@ namespace Neo.forms.orh.job
 
         private DataTable CreateDataTable_ExternalTraining()
         {
-            Log.Write("JobForm.CreateDataTable_ExternalTraining", 0);
+            Log.Write("JobForm.CreateDataTable_ExternalTraining", Log.DEBUG);
 
             DataTable externalTraining = new DataTable();
 
@@ -316,7 +316,7 @@ namespace Neo.forms.orh.job
 
         private void AddDataToTable_ExternalTraining(DataTable externalTraining)
         {
-            Log.Write("JobForm.AddDataToTable_ExternalTraining", 0);
+            Log.Write("JobForm.AddDataToTable_ExternalTraining", Log.DEBUG);
 
             DataRow row = null;
 
@@ -344,7 +344,7 @@ namespace Neo.forms.orh.job
 
         private void FormatExternalTrainingList()
         {
-            Log.Write("JobForm.FormatExternalTrainingList", 0);
+            Log.Write("JobForm.FormatExternalTrainingList", Log.DEBUG);
 
             // Grouping left over from earlier filtering is cleared before the layout is reapplied.
             neoUltraGridReqExternalTraining.Grid.DisplayLayout.ClearGroupByColumns(); // se quitan las agrupaciones debidas a los filtrados
@@ -376,7 +376,7 @@ namespace Neo.forms.orh.job
 
         private void btnAddExternalTraining_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnAddExternalTraining_Click", 0);
+            Log.Write("JobForm.btnAddExternalTraining_Click", Log.DEBUG);
 
             TreeDialog dlgTree = new TreeDialog(TreeDialog.Type.KnowledgeArea);
             dlgTree.KnowledgeAreasAccepted += new TreeDialog.KnowledgeAreasAcceptHandler(MDITree_ExternalTrainingAccepted);
@@ -396,7 +396,7 @@ namespace Neo.forms.orh.job
 
         private void MDITree_ExternalTrainingAccepted(object sender, TreeDialog.KnowledgeAreasAcceptEventArgs e)
         {
-            Log.Write("JobForm.MDITree_ExternalTrainingAccepted", 0);
+            Log.Write("JobForm.MDITree_ExternalTrainingAccepted", Log.DEBUG);
 
             bool isHere;
             string id;
@@ -440,7 +440,7 @@ namespace Neo.forms.orh.job
 
         private void btnDeleteExternalTraining_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnDeleteExternalTraining_Click", 0);
+            Log.Write("JobForm.btnDeleteExternalTraining_Click", Log.DEBUG);
 
             List<UltraGridRow> rows = neoUltraGridReqExternalTraining.GetSelectedRows();
 
@@ -470,7 +470,7 @@ namespace Neo.forms.orh.job
 
         private void btnExportExternalTraining_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnExportExternalTraining_Click", 0);
+            Log.Write("JobForm.btnExportExternalTraining_Click", Log.DEBUG);
 
             if (saveExcelDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -501,7 +501,7 @@ namespace Neo.forms.orh.job
                 {
                     NeoMessage.Show(1, Program.AppName, string.Empty, JobForm_uGrid_msgExportToImageFAIL,
                                     this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("btnExportExternalTraining_Click: error al exportar la grafica", 2);
+                    Log.Write("btnExportExternalTraining_Click: error al exportar la grafica", Log.ERROR);
                 }
             }
         }
@@ -536,7 +536,7 @@ namespace Neo.forms.orh.job
 
         private void UpdateExternalTraining()
         {
-            Log.Write("JobForm.UpdateExternalTraining", 0);
+            Log.Write("JobForm.UpdateExternalTraining", Log.DEBUG);
 
             bool updateData = false;
 
@@ -611,7 +611,7 @@ namespace Neo.forms.orh.job
             }
             catch (Exception e)
             {
-                Log.Write("JobForm.UpdateExternalTraining " + e, 2);
+                Log.Write("JobForm.UpdateExternalTraining " + e, Log.ERROR);
                 NeoMessage.Show(1, Program.AppName, string.Empty, JobForm_lbl_messageSaveError + ": " + JobForm_ultraTabControl_tabRequirements_title,
                                 this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
@@ -643,7 +643,7 @@ namespace Neo.forms.orh.job
 
         private DataTable CreateDataTable_ReqCompetences()
         {
-            Log.Write("JobForm.CreateDataTable_ReqCompetences", 0);
+            Log.Write("JobForm.CreateDataTable_ReqCompetences", Log.DEBUG);
 
             DataTable competences = new DataTable();
 
@@ -700,7 +700,7 @@ namespace Neo.forms.orh.job
 
         private void AddDataToTable_ReqCompetences(DataTable competences)
         {
-            Log.Write("JobForm.AddDataToTable_ReqCompetences", 0);
+            Log.Write("JobForm.AddDataToTable_ReqCompetences", Log.DEBUG);
 
             // Does a linear search of the area list by ID and returns null when nothing matches.
             ItemFinder itemFinder = new ItemFinder(
@@ -751,7 +751,7 @@ namespace Neo.forms.orh.job
 
         private void FormatReqCompetencesList()
         {
-            Log.Write("JobForm.FormatReqCompetencesList", 0);
+            Log.Write("JobForm.FormatReqCompetencesList", Log.DEBUG);
 
             // Grouping left over from earlier filtering is cleared before the layout, merge and
             // sort are reapplied.
@@ -798,7 +798,7 @@ namespace Neo.forms.orh.job
         #region Required Competences buttons
         private void btnAddRequiredCompetences_Click(object sender, EventArgs e)
         {
-            Log.Write("JobForm.btnAddRequiredCompetences_Click", 0);
+            Log.Write("JobForm.btnAddRequiredCompetences_Click", Log.DEBUG);
 
             TreeDialog dlgTree = new TreeDialog(TreeDialog.Type.Competences);
             dlgTree.CompetencesAccepted += new TreeDialog.CompetencesAcceptHandler(MDITree_RequiredCompetencesAccepted);

@@ -32,7 +32,7 @@ namespace Neo.forms.orh.job
 
         private void UpdateCompetences()
         {
-            Log.Write("JobForm.UpdateCompetences", 0);
+            Log.Write("JobForm.UpdateCompetences", Log.DEBUG);
             // The grid's Rows collection holds group-by rows while columns are grouped. Grouping
             // is cleared first so both loops below visit the data rows and can read their Flag
             // cell.
@@ -108,14 +108,14 @@ namespace Neo.forms.orh.job
                                 //save job competences
                                 if (jobCompDao.Insert(rJobComp) == null)
                                 {
-                                    Log.Write("JobForm.UpdateCompetences: Adding compID=" + rJobComp.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), 2);
+                                    Log.Write("JobForm.UpdateCompetences: Adding compID=" + rJobComp.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), Log.ERROR);
                                     // Insert reports failure by returning null rather than by
                                     // throwing.
                                     throw new Exception(this.JobForm_lbl_messageSaveError);
                                 }
                                 else
                                 {
-                                    Log.Write("JobForm.UpdateCompetences: Added compID=" + rJobComp.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), 0);
+                                    Log.Write("JobForm.UpdateCompetences: Added compID=" + rJobComp.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), Log.DEBUG);
 
                                     //assign new job competences to appropriate employees
                                     R_Employee_JobDao rEmpJobDao = new R_Employee_JobDao();
@@ -128,7 +128,7 @@ namespace Neo.forms.orh.job
                                                                                     orhComp.ID.ToString()))
                                     {
                                         Log.Write("JobForm.UpdateCompetences: AssignJobCompetencesToEmployees jobID=" + this._job.ID.ToString()
-                                                                                                                      + " compID=" + orhComp.ID.ToString(), 2);
+                                                                                                                      + " compID=" + orhComp.ID.ToString(), Log.ERROR);
                                         throw new Exception(this.JobForm_lbl_messageSaveError);
                                     }
                                 }
@@ -167,13 +167,13 @@ namespace Neo.forms.orh.job
                                 //update job competence
                                 if (jobCompDao.Update(rJobCompAux) == null)
                                 {
-                                    Log.Write("JobForm.UpdateCompetences: Updating compID=" + rJobCompAux.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), 2);
+                                    Log.Write("JobForm.UpdateCompetences: Updating compID=" + rJobCompAux.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), Log.ERROR);
                                     throw new Exception(this.JobForm_lbl_messageSaveError);
                                 }
                                 else
                                 {
                                     Log.Write("EmployeeForm.UpdateCompetences: Updated compID=" + rJobCompAux.ID.Competence.ID.ToString() +
-                                        " jobID=" + this._job.ID.ToString(), 0);
+                                        " jobID=" + this._job.ID.ToString(), Log.DEBUG);
 
                                     //get minimum period 
                                     Orh_Dev_DevelopmentPlanDalbetroDao orh_DEV_DPEDao = new Orh_Dev_DevelopmentPlanDalbetroDao();
@@ -236,13 +236,13 @@ namespace Neo.forms.orh.job
                                 //delete job competence
                                 if (!jobCompDao.Delete(rJobCompAux))
                                 {
-                                    Log.Write("JobForm.UpdateCompetences: Deleting compID=" + rJobCompAux.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), 2);
+                                    Log.Write("JobForm.UpdateCompetences: Deleting compID=" + rJobCompAux.ID.Competence.ID.ToString() + " jobID=" + this._job.ID.ToString(), Log.ERROR);
                                     throw new Exception(this.JobForm_lbl_messageSaveError);
                                 }
                                 else
                                 {
                                     Log.Write("EmployeeForm.UpdateCompetences: Deleted compID=" + rJobCompAux.ID.Competence.ID.ToString() +
-                                        " jobID=" + this._job.ID.ToString(), 0);
+                                        " jobID=" + this._job.ID.ToString(), Log.DEBUG);
                                     
                                     //get employees that have already starded the development plan
                                     if (orhDevDpeList != null && orhDevDpeList.Count > 0)
@@ -265,7 +265,7 @@ namespace Neo.forms.orh.job
             {
                 // Errors are logged and shown as one message naming the competences tab, and not
                 // rethrown. The tab is reloaded afterwards whether or not the save failed.
-                Log.Write("JobForm.UpdateCompetences " + ex.ToString(), 2);
+                Log.Write("JobForm.UpdateCompetences " + ex.ToString(), Log.ERROR);
                 NeoMessage.Show(1, Program.AppName, "", this.JobForm_lbl_messageSaveError + ": " + this.JobForm_uGrid_neoUltraGridCompetences_Header, 
                                 this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
@@ -283,7 +283,7 @@ namespace Neo.forms.orh.job
 
         private void SetQualificationsTabData()
         {
-            Log.Write("JobForm.SetQualificationsTabData", 0);
+            Log.Write("JobForm.SetQualificationsTabData", Log.DEBUG);
             using(var session = new NHSession())
             {
                 // The summary table must supply the columns AdmName, JobQuaIsCompulsory and
@@ -350,7 +350,7 @@ namespace Neo.forms.orh.job
 
         private void FormatQualificationsList()
         {
-            Log.Write("JobForm.FormatQualificationsList", 0);
+            Log.Write("JobForm.FormatQualificationsList", Log.DEBUG);
 
             neoUltraGridQualifications.Grid.DisplayLayout.ClearGroupByColumns();
             // Flag stays in the table for change tracking but is hidden from the user.
@@ -382,7 +382,7 @@ namespace Neo.forms.orh.job
 
         private void InitializeProfessionalExpTab()
         {
-            Log.Write("JobForm.InitializeProfessionalExpTab", 0);
+            Log.Write("JobForm.InitializeProfessionalExpTab", Log.DEBUG);
 
             // The blank item is added only when the list is empty. Repeated calls do not stack
             // blanks, and an otherwise empty list still offers a blank choice.
@@ -394,7 +394,7 @@ namespace Neo.forms.orh.job
 
         private void SetProfessionalExpTabData()
         {
-            Log.Write("JobForm.SetProfessionalExpTabData", 0);
+            Log.Write("JobForm.SetProfessionalExpTabData", Log.DEBUG);
 
             this.neoUltraGridProfessionalExp.DataSource = CreateDataTable_ProfessionalExp();
             FormatProfessionalExpList();
@@ -403,7 +403,7 @@ namespace Neo.forms.orh.job
         //Data Bind
         private DataTable CreateDataTable_ProfessionalExp()
         {
-            Log.Write("JobForm.CreateDataTable_ProfessionalExp", 0);
+            Log.Write("JobForm.CreateDataTable_ProfessionalExp", Log.DEBUG);
 
             List<R_Job_ExternalExperience> rExtExpList = new List<R_Job_ExternalExperience>();
 
@@ -445,7 +445,7 @@ namespace Neo.forms.orh.job
 
         private void AddDataToTable_ExtExperience(R_Job_ExternalExperience rExtExp, DataTable myTable)
         {
-            Log.Write("JobForm.AddDataToTable_ExtExperience", 0);
+            Log.Write("JobForm.AddDataToTable_ExtExperience", Log.DEBUG);
             
             DataRow myRow = myTable.NewRow();
 
@@ -469,7 +469,7 @@ namespace Neo.forms.orh.job
 
         private void FormatProfessionalExpList()
         {
-            Log.Write("JobForm.FormatProfessionalExpList", 0);
+            Log.Write("JobForm.FormatProfessionalExpList", Log.DEBUG);
 
             neoUltraGridProfessionalExp.Grid.DisplayLayout.ClearGroupByColumns();
             neoUltraGridProfessionalExp.SetHiddenColumns(new string[] { "Flag" }, true);
@@ -506,7 +506,7 @@ namespace Neo.forms.orh.job
         //
         private void InitializeLanguagesTab()
         {
-            Log.Write("JobForm.InitializeLanguagesTab", 0);
+            Log.Write("JobForm.InitializeLanguagesTab", Log.DEBUG);
 
             List<Orh_Emp_Language> Languages = new List<Orh_Emp_Language>();
 
@@ -543,7 +543,7 @@ namespace Neo.forms.orh.job
 
         private void SetLanguagesTabData()
         {
-            Log.Write("JobForm.SetLanguagesTabData", 0);
+            Log.Write("JobForm.SetLanguagesTabData", Log.DEBUG);
 
             this.neoUltraGridLanguages.DataSource = CreateDataTable_Languages();
             FormatLanguagesList();
@@ -552,7 +552,7 @@ namespace Neo.forms.orh.job
         //Data Bind
         private DataTable CreateDataTable_Languages()
         {
-            Log.Write("JobForm.CreateDataTable_Languages", 0);
+            Log.Write("JobForm.CreateDataTable_Languages", Log.DEBUG);
 
             List<R_Job_Language> rJobLangs = new List<R_Job_Language>();
 
@@ -611,7 +611,7 @@ namespace Neo.forms.orh.job
 
         private void AddDataToTable_Languages(R_Job_Language rJobLang, DataTable myTable)
         {
-            Log.Write("JobForm.AddDataToTable_Languages", 0);
+            Log.Write("JobForm.AddDataToTable_Languages", Log.DEBUG);
             
             DataRow myRow = myTable.NewRow();
 
@@ -645,7 +645,7 @@ namespace Neo.forms.orh.job
 
         private void FormatLanguagesList()
         {
-            Log.Write("JobForm.FormatLanguagesList", 0);
+            Log.Write("JobForm.FormatLanguagesList", Log.DEBUG);
 
             neoUltraGridLanguages.Grid.DisplayLayout.ClearGroupByColumns();
             neoUltraGridLanguages.SetColumnsStyle(new String[] { "Language", "Read", "Write", "Speak" }, Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList);
@@ -737,7 +737,7 @@ namespace Neo.forms.orh.job
 
         private void SetLocksTabData()
         {
-            Log.Write("JobForm.SetLocksTabData", 0);
+            Log.Write("JobForm.SetLocksTabData", Log.DEBUG);
 
             // Setting Checked below raises CheckedChanged whenever the value changes. This flag
             // keeps those handlers from calling SetLocksModified while the boxes are loaded.

@@ -33,7 +33,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void MDITree_RequiredCompetencesAccepted(object sender, Neo.forms.orh.tree.TreeDialog.CompetencesAcceptEventArgs e)
 		{
-            Log.Write("JobForm.MDITree_RequiredCompetencesAccepted", 0);
+            Log.Write("JobForm.MDITree_RequiredCompetencesAccepted", Log.DEBUG);
 
 			string group, subgroup;
 			
@@ -91,7 +91,7 @@ namespace Neo.forms.orh.job
         /// <param name="e"></param>
 		private void btnDeleteRequiredCompetence_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnDeleteRequiredCompetence_Click", 0);
+            Log.Write("JobForm.btnDeleteRequiredCompetence_Click", Log.DEBUG);
 
 			List<UltraGridRow> rows = this.neoUltraGridReqCompetences.GetSelectedRows();
             // The && short-circuits, so the confirmation is only asked when some row is selected.
@@ -120,7 +120,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void btnExportRequiredCompetences_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnExportRequiredCompetences_Click", 0);
+            Log.Write("JobForm.btnExportRequiredCompetences_Click", Log.DEBUG);
 			if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
 			{
                 Program.IncWaitCursor();
@@ -139,7 +139,7 @@ namespace Neo.forms.orh.job
 				catch
 				{
                     NeoMessage.Show(1, Program.AppName, "", this.JobForm_uGrid_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                    Log.Write("btnExportRequiredCompetences_Click: error al exportar la grafica", 2);
+                    Log.Write("btnExportRequiredCompetences_Click: error al exportar la grafica", Log.ERROR);
 				}
 			}
 		}
@@ -176,7 +176,7 @@ namespace Neo.forms.orh.job
 		/// </summary>
 		private void UpdateRequiredCompetences()
 		{
-            Log.Write("JobForm.UpdateRequiredCompetences", 0);
+            Log.Write("JobForm.UpdateRequiredCompetences", Log.DEBUG);
 			bool gridHasModifiedRows = false;
 			// The first pass only checks whether any row carries a flag, so a save with no changes
 			// returns before any database session is opened.
@@ -264,7 +264,7 @@ namespace Neo.forms.orh.job
 			}
 			catch (Exception e)
 			{
-                Log.Write("JobForm.UpdateRequiredCompetences " + e.ToString(), 2);
+                Log.Write("JobForm.UpdateRequiredCompetences " + e.ToString(), Log.ERROR);
                 NeoMessage.Show(1, Program.AppName, "", this.JobForm_lbl_messageSaveError + ": " + this.JobForm_ultraTabControl_tabRequirements_title, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 		}
@@ -304,7 +304,7 @@ namespace Neo.forms.orh.job
 		/// <returns></returns>
 		private DataTable CreateDataTable_ReqTraining()
 		{
-            Log.Write("JobForm.CreateDataTable_ReqTraining", 0);
+            Log.Write("JobForm.CreateDataTable_ReqTraining", Log.DEBUG);
 			DataTable requiredTrainingDataTable = new DataTable();
 
 			DataColumn column = new DataColumn();
@@ -353,7 +353,7 @@ namespace Neo.forms.orh.job
 		/// <param name="training"></param>
 		private void AddDataToTable_ReqTraining(DataTable training)
 		{
-            Log.Write("JobForm.AddDataToTable_ReqProfessionalExp", 0);
+            Log.Write("JobForm.AddDataToTable_ReqProfessionalExp", Log.DEBUG);
 			using (new IntegraDBAccess.Core.NHSession())   // Para que no guarde automaticamente los cambios en la BBDD
 			{
 				// Rows loaded here get no flag, so they are skipped on save unless edited, toggled
@@ -380,7 +380,7 @@ namespace Neo.forms.orh.job
 		/// </summary>
 		private void FormatReqTrainingList()
 		{
-            Log.Write("JobForm.FormatReqTrainingList", 0);
+            Log.Write("JobForm.FormatReqTrainingList", Log.DEBUG);
 			this.neoUltraGridReqTraining.Grid.DisplayLayout.ClearGroupByColumns();
 			this.neoUltraGridReqTraining.ResetMultilineColumns();
 
@@ -410,7 +410,7 @@ namespace Neo.forms.orh.job
         /// <param name="e"></param>
 		private void btnAddRequiredTraining_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnAddRequiredTraining_Click", 0);
+            Log.Write("JobForm.btnAddRequiredTraining_Click", Log.DEBUG);
 			TreeDialog frmSelectCourses = new TreeDialog(TreeDialog.Type.Courses);
 			frmSelectCourses.CoursesAccepted += new TreeDialog.CoursesAcceptHandler(this.MDITree_RequiredTrainingAccepted);
 			frmSelectCourses.ShowDialog();
@@ -437,7 +437,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void MDITree_RequiredTrainingAccepted(object sender, Neo.forms.orh.tree.TreeDialog.CoursesAcceptEventArgs e)
 		{
-            Log.Write("JobForm.MDITree_RequiredTrainingAccepted", 0);
+            Log.Write("JobForm.MDITree_RequiredTrainingAccepted", Log.DEBUG);
 
 			bool addRow;
 			string id;
@@ -479,7 +479,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void btnDeleteRequiredTraining_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnDeleteRequiredTraining_Click", 0);
+            Log.Write("JobForm.btnDeleteRequiredTraining_Click", Log.DEBUG);
 
             List<UltraGridRow> rows = this.neoUltraGridReqTraining.GetSelectedRows();
             if ((rows.Count > 0) && (DialogResult.Yes == NeoMessage.Show(2, Program.AppName, String.Empty, this.JobForm_uGrid_confirmDeleteMessage, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
@@ -507,7 +507,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void btnExportRequiredTraining_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnExportRequiredTraining_Click", 0);
+            Log.Write("JobForm.btnExportRequiredTraining_Click", Log.DEBUG);
 			if (this.saveExcelDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				Program.IncWaitCursor();
@@ -525,7 +525,7 @@ namespace Neo.forms.orh.job
 				catch
 				{
 					NeoMessage.Show(1, Program.AppName, "", this.JobForm_uGrid_msgExportToImageFAIL, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-					Log.Write("btnExportRequiredTraining_Click: error\tal exportar\tla grafica", 2);
+					Log.Write("btnExportRequiredTraining_Click: error\tal exportar\tla grafica", Log.ERROR);
 				}
 			}
 		}
@@ -560,7 +560,7 @@ namespace Neo.forms.orh.job
 		/// </summary>
 		private void UpdateRequiredTraining()
 		{
-            Log.Write("JobForm.UpdateRequiredTraining", 0);
+            Log.Write("JobForm.UpdateRequiredTraining", Log.DEBUG);
 			bool gridHasModifiedRows = false;
 			// This pass only looks for a flagged row, so an unchanged grid returns before any
 			// session is opened.
@@ -638,7 +638,7 @@ namespace Neo.forms.orh.job
 			}
 			catch (Exception e)
 			{
-				Log.Write("JobForm.UpdateRequiredTraining\t" + e.ToString(), 2);
+				Log.Write("JobForm.UpdateRequiredTraining\t" + e.ToString(), Log.ERROR);
 				NeoMessage.Show(1, Program.AppName, "", this.JobForm_lbl_messageSaveError + ": " + this.JobForm_ultraTabControl_tabRequirements_title, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 		}
@@ -679,7 +679,7 @@ namespace Neo.forms.orh.job
 		/// <returns></returns>
 		private DataTable CreateDataTable_ReqProfessionalExp()
 		{
-            Log.Write("JobForm.CreateDataTable_ReqProfessionalExp", 0);
+            Log.Write("JobForm.CreateDataTable_ReqProfessionalExp", Log.DEBUG);
 			DataTable requiredProfessionalExpDataTable = new DataTable();
 
 			DataColumn column = new DataColumn();
@@ -724,7 +724,7 @@ namespace Neo.forms.orh.job
 		/// <param name="professionalExperience"></param>
 		private void AddDataToTable_ReqProfessionalExp(DataTable professionalExperience)
 		{
-            Log.Write("JobForm.AddDataToTable_ReqProfessionalExp", 0);
+            Log.Write("JobForm.AddDataToTable_ReqProfessionalExp", Log.DEBUG);
 			using (new IntegraDBAccess.Core.NHSession())   // Para que no guarde automaticamente los cambios en la BBDD
 			{
 				// Rows loaded here get no flag, so they are skipped on save unless edited, toggled
@@ -751,7 +751,7 @@ namespace Neo.forms.orh.job
 		/// </summary>
 		private void FormatReqProfessionalExpList()
 		{
-            Log.Write("JobForm.FormatReqProfessionalExpList", 0);
+            Log.Write("JobForm.FormatReqProfessionalExpList", Log.DEBUG);
 			this.neoUltraGridReqProfessionalExp.Grid.DisplayLayout.ClearGroupByColumns();
 			this.neoUltraGridReqProfessionalExp.ResetMultilineColumns();
 
@@ -776,7 +776,7 @@ namespace Neo.forms.orh.job
 
 		private void btnAddRequiredProfessionalExp_Click(object sender, EventArgs e)
 		{
-            Log.Write("JobForm.btnAddRequiredProfessionalExp_Click", 0);
+            Log.Write("JobForm.btnAddRequiredProfessionalExp_Click", Log.DEBUG);
 			// Required experience is picked from the professional-area tree, and each chosen
 			// area's ID is stored as ExperienceID.
 			TreeDialog frmSelectProfessionalExp = new TreeDialog(TreeDialog.Type.ProfessionalArea);
@@ -805,7 +805,7 @@ namespace Neo.forms.orh.job
 		/// <param name="e"></param>
 		private void MDITree_RequiredProfessionalExpAccepted(object sender, Neo.forms.orh.tree.TreeDialog.ProfessionalAreasAcceptEventArgs e)
 		{
-            Log.Write("JobForm.MDITree_RequiredProfessionalExpAccepted", 0);
+            Log.Write("JobForm.MDITree_RequiredProfessionalExpAccepted", Log.DEBUG);
 
 			bool addRow;
 			string id;

@@ -63,7 +63,7 @@ namespace Neo.forms.orh.job
 							compInDB = true;
 							break;
 						default:
-							Log.Write("JobForm.UpdateLocksInfo: Incorrect fieldName in BD: " + jobField.ID.LockedField, 2);
+							Log.Write("JobForm.UpdateLocksInfo: Incorrect fieldName in BD: " + jobField.ID.LockedField, Log.ERROR);
 							break;
 					}
 				}
@@ -140,7 +140,7 @@ namespace Neo.forms.orh.job
 						new Orh_Job_LockedFieldDao().Insert(lockedFieldP4);
 						break;
 					default:
-						Log.Write("JobForm.InsertLockedField: Incorrect fieldName: " + fieldName, 2);
+						Log.Write("JobForm.InsertLockedField: Incorrect fieldName: " + fieldName, Log.ERROR);
 						break;
 				}
 			}
@@ -151,7 +151,7 @@ namespace Neo.forms.orh.job
 		#region Form methods
 		private void SetLocksModified()
 		{
-			Log.Write("JobForm.SetLocksModified", 0);
+			Log.Write("JobForm.SetLocksModified", Log.DEBUG);
 			_locksTabModified = true;
 			SetTabNameModified( ultraTabControl1.Tabs[ "LOCKS" ] );
 			this.SetModified();
@@ -513,7 +513,7 @@ namespace Neo.forms.orh.job
 		/// </summary>
 		private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 		{
-			Log.Write( "JobForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key , 0 );
+			Log.Write( "JobForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key , Log.DEBUG );
 			if ( _missionTxt != neoHTMLEditorMission.HtmlContent )
 			{
 				_jobFormModified = true;

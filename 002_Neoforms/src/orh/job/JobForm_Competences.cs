@@ -30,7 +30,7 @@ namespace Neo.forms.orh.job
         /// <param name="myTable"></param>
         private void AddDataToTable_Competences(DataTable myTable)
         {
-            Log.Write("JobForm.AddDataToTable_Competences", 0);
+            Log.Write("JobForm.AddDataToTable_Competences", Log.DEBUG);
 
             IList<object[]> lstComps = null;
             IList<object[]> lstGenJobComps = null;
@@ -158,7 +158,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void FormatCompetencesList()
         {
-            Log.Write("JobForm.FormatCompetencesList", 0);
+            Log.Write("JobForm.FormatCompetencesList", Log.DEBUG);
 
             neoUltraGridCompetences.AutoResizeColumns = false;
 
@@ -419,7 +419,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void SetCompetencesModified()
         {
-            Log.Write("JobForm.SetCompetencesModified", 0);
+            Log.Write("JobForm.SetCompetencesModified", Log.DEBUG);
 
             _competencesTabModified = true;
             // The "COMPETENCES" key must match the key of the competences tab in ultraTabControl1.

@@ -217,7 +217,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("JobNewForm.btnCancel_Click", 0);
+            Log.Write("JobNewForm.btnCancel_Click", Log.DEBUG);
             Close();
         }
 
@@ -226,7 +226,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Log.Write("JobNewForm.btnSave_Click", 0);
+            Log.Write("JobNewForm.btnSave_Click", Log.DEBUG);
             //Validamos que esten  completos los campos necesarios
 
             if (neoTextBoxName.Text.TrimStart().Length == 0)
@@ -305,13 +305,13 @@ namespace Neo.forms.orh.job
             if (error)
             {
                 NeoMessage.ShowError(Program.AppName, JobNewForm_str_strSaveFAIL);
-                Log.Write("JobNewForm.btnSave_Click: Error al insertar nuevo puesto", 2);
+                Log.Write("JobNewForm.btnSave_Click: Error al insertar nuevo puesto", Log.ERROR);
                 return;
             }
             else
             {
                 // job.ID is logged here because it is only known once the insert has succeeded.
-                Log.Write("JobNewForm.btnSave_Click: new job created with jobID=" + job.ID, 0);
+                Log.Write("JobNewForm.btnSave_Click: new job created with jobID=" + job.ID, Log.DEBUG);
             }
 
             UltraTreeNode removedNode;
@@ -365,7 +365,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void btnSaveOpenProfile_Click(object sender, EventArgs e)
         {
-            Log.Write("JobNewForm.btnSaveOpenProfile_Click", 0);
+            Log.Write("JobNewForm.btnSaveOpenProfile_Click", Log.DEBUG);
             if (neoTextBoxName.Text.TrimStart().Length == 0)
             {
                 NeoMessage.ShowInfo(Program.AppName, JobNewForm_str_strFillAllFields);
@@ -432,14 +432,14 @@ namespace Neo.forms.orh.job
             if (error)
             {
                 NeoMessage.ShowError(Program.AppName, JobNewForm_str_strSaveFAIL);
-                Log.Write("JobNewForm.btnSave_Click: Error al insertar nuevo puesto", 2);
+                Log.Write("JobNewForm.btnSave_Click: Error al insertar nuevo puesto", Log.ERROR);
                 // Unlike btnSave_Click, this handler closes the dialog when the save fails.
                 Close();
                 return;
             }
             else
             {
-                Log.Write("JobNewForm.btnSave_Click: new job created with jobID=" + job.ID, 0);
+                Log.Write("JobNewForm.btnSave_Click: new job created with jobID=" + job.ID, Log.DEBUG);
             }
 
             // DialogResult is set to Yes only after a successful insert, so a caller that reads it

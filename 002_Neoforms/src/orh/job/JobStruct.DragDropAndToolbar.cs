@@ -585,7 +585,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void explorerToolbar_ToolClick(object sender, ToolClickEventArgs e)
         {
-            Log.Write("JobStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("JobStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 #region jobs

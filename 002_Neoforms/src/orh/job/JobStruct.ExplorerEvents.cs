@@ -241,7 +241,7 @@ namespace Neo.forms.orh.job
 				foreach(Infragistics.Win.UltraWinTree.UltraTreeNode selectednode in jobExplorer.explorerTree.SelectedNodes)
 				{
 					Infragistics.Win.UltraWinTree.NodeEventArgs args=new Infragistics.Win.UltraWinTree.NodeEventArgs(selectednode);
-					integradbaccess.util.Log.Write("JobStruct.jobExplorer_btnEditClicked: START", 0);
+					integradbaccess.util.Log.Write("JobStruct.jobExplorer_btnEditClicked: START", integradbaccess.util.Log.DEBUG);
 					this.jobExplorer_treeNodeDoubleClicked(sender,args);
 				}
 			}

@@ -140,7 +140,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void LoadJobTree()
         {
-            Log.Write("JobStruct.LoadJobTree", 0);
+            Log.Write("JobStruct.LoadJobTree", Log.DEBUG);
             string strText = this.Text;
             bool blnOpened = false;
             if (this.ParentForm != null)

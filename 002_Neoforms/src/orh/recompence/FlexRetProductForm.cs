@@ -167,7 +167,7 @@ namespace Neo.forms.orh.recompence
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            Log.Write("FlexRetProductForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key, 0);
+            Log.Write("FlexRetProductForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key, Log.DEBUG);
 
             switch (e.Tool.Key)
             {

@@ -61,7 +61,7 @@ namespace Neo.forms.orh.user
 
         public MassiveUserPrivilegesForm()
         {
-            Log.Write("MassiveUserPrivilegesForm", 0);
+            Log.Write("MassiveUserPrivilegesForm", Log.DEBUG);
             InitializeComponent();
 
             // InitializeLabels must run before LoadI18N, which reads the strings it fills;
@@ -500,7 +500,7 @@ namespace Neo.forms.orh.user
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Log.Write("MassiveUserPrivilegesForm.btnSave_Click", 0);
+            Log.Write("MassiveUserPrivilegesForm.btnSave_Click", Log.DEBUG);
             // None means validation stopped the save and the form stays open for correction; Yes
             // and No both close it, the outcome message having already been shown.
             DialogResult result = SavePrivilegesAndAccess();
@@ -512,7 +512,7 @@ namespace Neo.forms.orh.user
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("MassiveUserPrivilegesForm.btnCancel_Click", 0);
+            Log.Write("MassiveUserPrivilegesForm.btnCancel_Click", Log.DEBUG);
             DialogResult = DialogResult.Cancel;
             Close();
         }
@@ -587,7 +587,7 @@ namespace Neo.forms.orh.user
 
         DialogResult SavePrivilegesAndAccess()
         {
-            Log.Write("MassiveUserPrivilegesForm.SavePrivilegesAndAccess", 0);
+            Log.Write("MassiveUserPrivilegesForm.SavePrivilegesAndAccess", Log.DEBUG);
 
             //Cabeceras del árbol de usuarios y privilegios
             string usersTreeHeadersSelected = "";

@@ -665,7 +665,7 @@ namespace Neo.forms.orh.user
 		public UserForm(Gen_User user)
 		{
 			// user.ID is read before anything else, so user must not be null.
-			Log.Write("UserForm.ProjectUserForm; user=" + user.ID, 0);
+			Log.Write("UserForm.ProjectUserForm; user=" + user.ID, Log.DEBUG);
 			InitializeComponent();
 			InitializeLabels();
 			LoadI18N();
@@ -742,7 +742,7 @@ namespace Neo.forms.orh.user
         #region "Botones"
 		private void btnEmployees_Click(object sender, EventArgs e)
 		{
-			Log.Write("UserForm.btnEmployees_Click", 0);
+			Log.Write("UserForm.btnEmployees_Click", Log.DEBUG);
 
             Neo.forms.orh.tree.TreeDialog myTreeDialog = new Neo.forms.orh.tree.TreeDialog(Neo.forms.orh.tree.TreeDialog.Type.ActiveAndExternEmployeesUniqueSelection);
             myTreeDialog.Icon = Neo.Properties.Resources._16_USER_GREEN_ICO;
@@ -752,7 +752,7 @@ namespace Neo.forms.orh.user
 
         private void MDITree_ParticipantsAcceptedUnique(object sender, Neo.forms.orh.tree.TreeDialog.ParticipantsUniqueAcceptEventArgs e)
         {
-			Log.Write("UserForm.MDITree_ParticipantsAcceptedUnique", 0);
+			Log.Write("UserForm.MDITree_ParticipantsAcceptedUnique", Log.DEBUG);
 
             // Each entry has the form "A,B|42". "A" is shown first, "B" is the text after the
             // comma and before '|', and 42 is the employee id.
@@ -837,7 +837,7 @@ namespace Neo.forms.orh.user
 
 		private void ProjectUserForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			Log.Write("UserForm.ProjectUserForm_FormClosing", 0);
+			Log.Write("UserForm.ProjectUserForm_FormClosing", Log.DEBUG);
 
 			// No prompt is shown when the application itself is exiting. Yes saves and cancels the
 			// close if saving fails. No closes without saving.
@@ -925,7 +925,7 @@ namespace Neo.forms.orh.user
 		#region "Carga inicial del formulario"
 		private void InitializeForm()
 		{
-			Log.Write("UserForm.InitializeForm", 0);
+			Log.Write("UserForm.InitializeForm", Log.DEBUG);
 			// Change handlers ignore events while this is true. It must be set before the text
 			// boxes and trees are filled, or loading would mark the form and password as modified.
 			this._loading = true;
@@ -1042,7 +1042,7 @@ namespace Neo.forms.orh.user
 		#region "Actualizar formulario"
 		private bool UpdateUserForm()
 		{
-			Log.Write("UserForm.UpdateUserForm", 0);
+			Log.Write("UserForm.UpdateUserForm", Log.DEBUG);
 			bool userCreated = false;
 			if (_userFormModified)
 			{

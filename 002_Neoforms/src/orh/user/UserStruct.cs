@@ -490,7 +490,7 @@ namespace Neo.forms.orh.user
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            Log.Write("UserStruct.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("UserStruct.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
 
             switch (e.Tool.Key)
             {

@@ -289,7 +289,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
 
         private void LoadViewsList()
         {
-            Log.Write("FlexRetProductStructForm.LoadViewsList", 0);
+            Log.Write("FlexRetProductStructForm.LoadViewsList", Log.DEBUG);
             // Item 0 is the all-products view. The other data values are ProductStatus members so
             // that RefreshTree can map the selection back to a status.
             this.ToolbarCbViews.ValueList.ValueListItems.Add(0, FlexRetProductStructForm_lbl_lblAllProducts);
@@ -338,7 +338,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         /// </summary>
         private void CreateProductCard(Orh_Rec_FlexRetProduct product)
         {
-            Log.Write("FlexRetProductStructForm.CreateProductCard; productID=" + product.ID, 0);
+            Log.Write("FlexRetProductStructForm.CreateProductCard; productID=" + product.ID, Log.DEBUG);
             bool alreadyOpened = false;
             string formType = "FlexRetProductForm-" + product.ID;
             MDIMain main = (MDIMain)this.ParentForm;
@@ -393,7 +393,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         /// </summary>
         private DataTable CreateDataTable_Products()
         {
-            Log.Write("FlexRetPeriodsForm.CreateDataTable_Periods", 0);
+            Log.Write("FlexRetPeriodsForm.CreateDataTable_Periods", Log.DEBUG);
             DataTable myDataTable = new DataTable();
             DataColumn dataColumnID = new DataColumn();
             dataColumnID.ColumnName = _columnProductID;
@@ -485,7 +485,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         /// </summary>
         private void FormatList(NeoTreeGenerator.ProductNodeInfo selectedNode)
         {
-            Log.Write("FlexRetProductStructForm.FormatList", 0);
+            Log.Write("FlexRetProductStructForm.FormatList", Log.DEBUG);
             this.neoUltraExplorer1.explorerGrid.Grid.BeginUpdate();
             this.ProductsGrid.ResetMultilineColumns();
             this.ProductsGrid.ResetGroupByColumns();
