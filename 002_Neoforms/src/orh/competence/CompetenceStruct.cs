@@ -443,7 +443,7 @@ namespace Neo.forms.orh.competence {
             // layout.
             for (int i = this._indexLastFinded; i < this._nodesList.Count; i++) {
                 UltraTreeNode nodeActual = this._nodesList[i];
-                string textTemp = ((string)nodeActual.Text).ToLower();
+                string textTemp = nodeActual.Text.ToLower();
 
                 // Eliminem els accents
                 textTemp = this.replace_a_Accents.Replace(textTemp, "a");

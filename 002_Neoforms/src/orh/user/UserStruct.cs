@@ -726,7 +726,7 @@ namespace Neo.forms.orh.user
                         photoPath = NeoUtils.NeoGlobal.GetTempDir() + "EmpStructEmpPhoto" + employee.ID;
                         FileStream fileStream1;
                         fileStream1 = System.IO.File.Create(photoPath);
-                        fileStream1.Write(photo.Image, 0, (int)photo.Image.Length);
+                        fileStream1.Write(photo.Image, 0, photo.Image.Length);
                         fileStream1.Close();
                         Bitmap image;
                         // Building the Bitmap only checks that the written bytes decode as an
