@@ -494,12 +494,12 @@ namespace Neo.forms.orh.development
                foreach (UltraGridRow row in rows)
                {
 
-                    bool i = false;
+                    bool send = false;
                     // Only a Send value that parses as true counts. A null value would throw on
                     // ToString, and any other text is ignored.
-                    if (Boolean.TryParse(row.Cells["Send"].Value.ToString(), out i))
+                    if (Boolean.TryParse(row.Cells["Send"].Value.ToString(), out send))
                     {
-                         if (i)
+                         if (send)
                          {
 
                               String comp = row.Cells["CompName"].Value.ToString();
