@@ -41,7 +41,7 @@ namespace Neo.forms.application.database
             Refresh();
             label1.Text = "Realizando copia de seguridad.....";
             Refresh();
-            Boolean bResult = BackupDataBase((string)("raldavo"));
+            Boolean bResult = BackupDataBase("raldavo");
             // Both scripts run whatever the backup or the earlier script returned.
             bResult = RunScript(Neo.Properties.Resources.Database.ToString(),  "raldavo");
             bResult = RunScript(Neo.Properties.Resources.Database.ToString(), "DEMO");

@@ -1357,7 +1357,7 @@ namespace Neo.forms.application.homepage
 
             defDays = lDays + oDays + wDays + hDays;
 
-            int numTotalDays = ((TimeSpan)(_endOfYear.Subtract(_beginOfYear))).Days + 1;
+            int numTotalDays = _endOfYear.Subtract(_beginOfYear).Days + 1;
             noDefDays = numTotalDays - defDays;
 
             if (defDays == numTotalDays)

@@ -897,7 +897,7 @@ namespace Neo.forms.application.simulator
                         newGenConfigOption.Value = quota.ToString();
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -916,7 +916,7 @@ namespace Neo.forms.application.simulator
                         newGenConfigOption.Value = numEmp.ToString();
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -936,7 +936,7 @@ namespace Neo.forms.application.simulator
                         else { newGenConfigOption.Value = "False"; }
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -956,7 +956,7 @@ namespace Neo.forms.application.simulator
                         else { newGenConfigOption.Value = "False"; }
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -976,7 +976,7 @@ namespace Neo.forms.application.simulator
                         else { newGenConfigOption.Value = "False"; }
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -995,7 +995,7 @@ namespace Neo.forms.application.simulator
                         newGenConfigOption.Value = this.txtBoxAccountNumEmp.Text.Trim();
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,
@@ -1014,7 +1014,7 @@ namespace Neo.forms.application.simulator
                         newGenConfigOption.Value = this.txtBoxCenterNumEmp.Text.Trim();
                         newGenConfigOption.User = Program.User.User;
 
-                        Gen_ConfigOption newGen_Option = (Gen_ConfigOption)new Gen_ConfigOptionDao().Insert(newGenConfigOption);
+                        Gen_ConfigOption newGen_Option = new Gen_ConfigOptionDao().Insert(newGenConfigOption);
                         if (newGen_Option == null)
                         {
                             NeoMessage.Show(1,

@@ -233,7 +233,7 @@ namespace Neo.forms.application.user
             bool result = false;
             Program.User.User.Password = neoTxtBoxNew.Text.Trim();
             // The cast exposes the integer ID through DomainObject<int>.
-            result = NeoUser.UpdatePassword(((DomainObject<int>)Program.User.User).ID, Program.User.User.Password);
+            result = NeoUser.UpdatePassword(Program.User.User.ID, Program.User.User.Password);
 
             if (result)
             {
