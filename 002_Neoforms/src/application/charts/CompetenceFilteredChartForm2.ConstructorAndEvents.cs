@@ -241,7 +241,7 @@ namespace Neo.forms.application.charts
                         // true. That nested call finds Value below _numElementsToShow and removes
                         // a row. The warning is shown after that.
                         this.ultraNumericEditorNumItems.Value = cont;
-                        NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_NumItems_ValueChanged_noMoreItems, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                        NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_NumItems_ValueChanged_noMoreItems, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                     }
 
                 }
@@ -386,7 +386,7 @@ namespace Neo.forms.application.charts
                     // produced. For example, with 3 matches and 5 shown, both become 3.
                     if (_filteredTable.Rows.Count < _numElementsToShow)
                     {
-                        _numElementsToShow = (int)(_filteredTable.Rows.Count);
+                        _numElementsToShow = _filteredTable.Rows.Count;
                         ultraNumericEditorNumItems.Value = _numElementsToShow;
                     }
 
@@ -394,7 +394,7 @@ namespace Neo.forms.application.charts
                 }
                 else
                 {
-                    NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noItemsInSelectedAreas, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                    NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noItemsInSelectedAreas, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
                     // When the selected areas hold no competences, the user's checks and
                     // highlights are cleared, and the unfiltered view is shown again.
@@ -423,7 +423,7 @@ namespace Neo.forms.application.charts
             }
             else
             {
-                NeoMessage.Show((int)NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noAreasSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                NeoMessage.Show(NeoMessage.WARNING_BOX, Program.AppName, "", CompetenceFilteredChartForm_btnFilter_noAreasSelected, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 showNewGroupOfItems(false);
             }
 

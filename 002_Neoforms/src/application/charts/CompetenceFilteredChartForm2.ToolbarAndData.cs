@@ -545,8 +545,8 @@ namespace Neo.forms.application.charts
 
                     // The percentage is rounded to two decimals and stored back into a Double
                     // column, so the grid and the bubble chart both read the rounded value.
-                    row["PeopleGapsPercentage"] = (decimal)Math.Round(
-                        (decimal)Convert.ToDecimal(row["PeopleGapsPercentage"]),
+                    row["PeopleGapsPercentage"] = Math.Round(
+                        Convert.ToDecimal(row["PeopleGapsPercentage"]),
                         2);
 
 
@@ -556,8 +556,8 @@ namespace Neo.forms.application.charts
                         row["GapsPercentageRelatingToTotal"] = Convert.ToDecimal((1 - totalLevelsOwned / totalLevelsRequired) * 100);
                     else
                         row["GapsPercentageRelatingToTotal"] = 0d;
-                    row["GapsPercentageRelatingToTotal"] = (decimal)Math.Round(
-                       (decimal)Convert.ToDecimal(row["GapsPercentageRelatingToTotal"]),
+                    row["GapsPercentageRelatingToTotal"] = Math.Round(
+                       Convert.ToDecimal(row["GapsPercentageRelatingToTotal"]),
                        2);
 
 					row["PeopleWithMediumGaps"] = item["PeopleWithMediumGaps"];

@@ -655,19 +655,19 @@ namespace Neo.forms.application.charts
             if (Convert.ToInt32(cmbPeriod.SelectedItem.ToString()) < Convert.ToInt32(DateTime.Now.Year.ToString()))
             {
                 neoUltraGridPlan.Column("SendRequest").Hidden = true;
-                ((ToolStrip)this.neoUltraGridPlan.toolBar).Items["btnSend"].Visible = false;
+                this.neoUltraGridPlan.toolBar.Items["btnSend"].Visible = false;
             }
             else
             {
-                ((ToolStrip)this.neoUltraGridPlan.toolBar).Items["btnSend"].Visible = true;
+                this.neoUltraGridPlan.toolBar.Items["btnSend"].Visible = true;
                 neoUltraGridPlan.Column("SendRequest").Hidden = false;
             }
 
             neoUltraGridPlan.Grid.DisplayLayout.UseFixedHeaders = true;
             neoUltraGridPlan.Column("SendRequest").Header.FixedHeaderIndicator = FixedHeaderIndicator.Button;
 
-            ((ToolStrip)this.neoUltraGridPlan.toolBar).Items["btnAdd"].ToolTipText = CompetenceFilterChartForm2_neoUltraGridPlan_btnAdd_Tooltip;
-            ((ToolStrip)this.neoUltraGridPlan.toolBar).Items["btnSend"].ToolTipText = CompetenceFilterChartForm2_grid_Column_SendRequest_tooltip;
+            this.neoUltraGridPlan.toolBar.Items["btnAdd"].ToolTipText = CompetenceFilterChartForm2_neoUltraGridPlan_btnAdd_Tooltip;
+            this.neoUltraGridPlan.toolBar.Items["btnSend"].ToolTipText = CompetenceFilterChartForm2_grid_Column_SendRequest_tooltip;
 
             // Applies the same red colouring for employees below the job level that the training
             // grid uses.
