@@ -42,7 +42,7 @@ namespace Neo.forms.application.assistant
 				}
 			}
 
-			frmNewOnline.MdiParent = (Form)frmMDIMain;
+			frmNewOnline.MdiParent = frmMDIMain;
 			frmNewOnline.WindowState = FormWindowState.Maximized;
 			frmNewOnline.Text = "Partner One";
 			frmNewOnline.Tag = "CCB";
@@ -73,7 +73,7 @@ namespace Neo.forms.application.assistant
 				}
 			}
 
-			frmNewOnline.MdiParent = (Form)frmMDIMain;
+			frmNewOnline.MdiParent = frmMDIMain;
 			frmNewOnline.WindowState = FormWindowState.Maximized;
 			frmNewOnline.Text = "Partner Two";
 			frmNewOnline.Tag = "CCZ";
