@@ -23,7 +23,7 @@ namespace Neo.forms.orh.project
         bool _AllObligatoryDatesFill = true;
         bool _dateSaveOk = true;
         bool _notDeleted = true;
-        List<int> _listIDTask = new List<int>(); //EJE_3351_ALL_ETE_TASKS_MODIF_PRJ_PARAM: Lista con los ids de las tareas que ya existen en la BD
+        List<int> _listIDTask = new List<int>(); //Lista con los ids de las tareas que ya existen en la BD
         List<Orh_Emp_Employee> _listMailEmployee = new List<Orh_Emp_Employee>();
 
         ValueList _documentTypesValueList = new ValueList();
@@ -54,7 +54,6 @@ namespace Neo.forms.orh.project
             // option counts as on only when its value equals "Y".
             using (new NHSession())
             {
-                //EJE_3221_TAREAS_FUNCIONALIDAD_VISUAL_NEO
                 _ShowResources = new Gen_SystemOptionDao().EqualValue("WEB_CFG_PRJSHOWRESOURCES", "Y");
                 _ShowSupplier = new Gen_SystemOptionDao().EqualValue("WEB_CFG_PRJSHOWSUPPLIERS", "Y");
                 _ShowOutputs = new Gen_SystemOptionDao().EqualValue("WEB_CFG_PRJSHOWOUTPUTS", "Y");
@@ -113,7 +112,6 @@ namespace Neo.forms.orh.project
                 this.ultraTabControl1.Tabs[TAB_METODOLOGY].Visible = false;
             }
 
-            //EJE_3221_TAREAS_FUNCIONALIDAD_VISUAL_NEO
             // Recursos
             if (_ShowResources)
             {
@@ -161,7 +159,6 @@ namespace Neo.forms.orh.project
 
                 }
             }
-            //EJE_3221_TAREAS_FUNCIONALIDAD_VISUAL_NEO
 
             //OUTPUTS
             if (_ShowAntecedents)
@@ -212,7 +209,6 @@ namespace Neo.forms.orh.project
             }
 
 
-            //EJE_3347_INDICATORES_CLIENTES
             if (_showClientIndicatorsTab)
             {
                 this.ultraTabControl1.Tabs[TAB_CLIENT_INDICATORS].Visible = true;
@@ -222,7 +218,6 @@ namespace Neo.forms.orh.project
                 this.ultraTabControl1.Tabs[TAB_CLIENT_INDICATORS].Visible = false;
             }
 
-            //EJE_3366_SHOW_EVALUATION_STATE
             if (_showPrjEvaluationState)
             {
                 this.neoListBoxEvaluationStatus.Visible = true;
@@ -242,7 +237,6 @@ namespace Neo.forms.orh.project
 
             if (!_ShowTitle)
             {
-                //EJE_3566_MALAGA_PERSONALIZADA
                 if (!_ShowObjectives)
                 {
                     // With neither title nor objectives, the features group moves to row 0 and
@@ -283,7 +277,6 @@ namespace Neo.forms.orh.project
             LoadI18N();
 
 
-            //EJE_3348_EXTENDED_PLANNING
             if (!_ShowFeatures)
             {
                 // Hiding the features also drops the required check on name and objective,
@@ -329,7 +322,6 @@ namespace Neo.forms.orh.project
                 this.neoUltraGridOthersIndicatorClient.Visible = false;
                 this.tableLayoutPanelOthersIndicators.SetRowSpan(this.neoUltraGridOtherIndicators, 2);
             }
-            //EJE_3348_EXTENDED_PLANNING
             BindPercentagesCombo();
             BindComboPrivilegeGridParticipant();
             BindDocumentTypes();
@@ -358,7 +350,6 @@ namespace Neo.forms.orh.project
             this.ultraProgressBar1.Value = 0;
             _settingPlaningInfoData = false;
 
-            //EJE_3348_EXTENDED_PLANNING
             LoadAdmItems();
 
             // Trends are stored as the single chars I, D and S. Any saved value outside these has
@@ -382,7 +373,7 @@ namespace Neo.forms.orh.project
 
             InicializeFeaturesTabData();
 
-            InicializePlanificationDate(); //EJE_3356_PLANIFICACION_TA
+            InicializePlanificationDate();
         }
 
 
@@ -419,7 +410,6 @@ namespace Neo.forms.orh.project
             this.ultraGroupBoxFeatures.Text = ProjectForm_lbl_UltraGroupBox2;
             this.lblProjectTitle.Text = ProjectForm_General_lbl_neoTextBoxName;
             this.labelObjectives.Text = ProjectForm_Features_lbl_labelObjetives;
-            //EJE_3348_EXTENDED_PLANNING
             neoListBoxAdminFinancial.Label = ProjectForm_Features_lbl_lblFinancialType;
             neoListBoxAdminIniciative.Label = ProjectForm_Features_lbl_lblIniciativeType;
             neoListBoxAdminNotification.Label = ProjectForm_Features_lbl_NotificactionType;
