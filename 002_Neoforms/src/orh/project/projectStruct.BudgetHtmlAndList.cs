@@ -334,8 +334,8 @@ namespace Neo.forms.orh.project
                 
                 if (dicIncomeTarget.TryGetValue(monthEndIndex, out target))
                 {
-                    serieTargetValues[i] = (double)target;
-                    lastTarget = (double)target;
+                    serieTargetValues[i] = target;
+                    lastTarget = target;
                 }
                 else
                 {
@@ -471,8 +471,8 @@ namespace Neo.forms.orh.project
 
                 if (dicExpenseTarget.TryGetValue(monthIndex, out target))
                 {
-                    serieTargetValues[i] = (double)target;
-                    lastTarget = (double)target;
+                    serieTargetValues[i] = target;
+                    lastTarget = target;
                 }
                 else
                 {

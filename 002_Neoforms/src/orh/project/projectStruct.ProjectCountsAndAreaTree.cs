@@ -49,7 +49,7 @@ namespace Neo.forms.orh.project
                 // Adding the char 'R' to a string gives the key "1|R". The same form is used for
                 // every node in this method.
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 // Parsing rule: the count is taken as the text between the first '(' and the next
                 // ')', and the label as everything before the first '('. For example, "Label (5)"
                 // gives label "Label " and count 5, and the text is written back as "Label (4)". A
@@ -63,7 +63,7 @@ namespace Neo.forms.orh.project
                 // show "(-1)".
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects2 = nodeT1.Text.Split('(')[1];
                 numberProjects = numberProjects2.Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
@@ -74,13 +74,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'P' && destination == 'N')
             {
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -90,7 +90,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'P' && destination == 'E')
             {
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -110,7 +110,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'R' && destination == 'E')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -128,13 +128,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'R' && destination == 'A')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "3|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -144,7 +144,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'R' && destination == 'P')
             {
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -152,7 +152,7 @@ namespace Neo.forms.orh.project
                 // round trip therefore restores both counts.
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -162,13 +162,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'R' && destination == 'G')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -178,13 +178,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'R' && destination == 'N')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -194,13 +194,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'A' && destination == 'N')
             {
                 keyS = "3|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -210,13 +210,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'A' && destination == 'R')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "3|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -226,13 +226,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'N' && destination == 'P')
             {
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -242,13 +242,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'N' && destination == 'G')
             {
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -258,13 +258,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'N' && destination == 'A')
             {
                 keyS = "3|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -274,7 +274,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'N' && destination == 'E')
             {
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -291,7 +291,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'G' && destination == 'E')
             {
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -308,13 +308,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'G' && destination == 'N')
             {
                 keyS = "4|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -324,13 +324,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'G' && destination == 'R')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -340,13 +340,13 @@ namespace Neo.forms.orh.project
             else if (origin == 'G' && destination == 'P')
             {
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt + 1) + ")";
                 keyS = "5|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -358,7 +358,7 @@ namespace Neo.forms.orh.project
                 // Every move out of 'E' lowers only "0|R", whatever the destination. No
                 // destination node is raised for these pairs.
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -368,7 +368,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'E' && destination == 'V')
             {
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -378,7 +378,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'E' && destination == 'P')
             {
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -388,7 +388,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'E' && destination == 'R')
             {
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -398,7 +398,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'E' && destination == 'N')
             {
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -408,7 +408,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'E' && destination == 'G')
             {
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -420,13 +420,13 @@ namespace Neo.forms.orh.project
                 // Moving to 'C' changes the same two nodes as 'P' to 'R': one is taken from "1|R"
                 // and one is added to "2|R".
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -436,7 +436,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'V' && destination == 'E')
             {
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -454,7 +454,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'C' && destination == 'H')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -471,14 +471,14 @@ namespace Neo.forms.orh.project
             else if (origin == 'C' && destination == 'V')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
                 // The reverse of 'V' to 'C': one moves from "2|R" back to "1|R".
                 nodeT1.Text = text + "(" + Convert.ToString(numberProjectsInt - 1) + ")";
                 keyS = "1|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -488,7 +488,7 @@ namespace Neo.forms.orh.project
             else if (origin == 'C' && destination == 'E')
             {
                 keyS = "2|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -506,7 +506,7 @@ namespace Neo.forms.orh.project
                 // This is the last branch, so control falls out of the method instead of
                 // returning. Only "0|R" is lowered.
                 keyS = "0|" + 'R';
-                nodeT1 = (UltraTreeNode)neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
+                nodeT1 = neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(keyS);
                 numberProjects = nodeT1.Text.Split('(')[1].Split(')')[0];
                 text = nodeT1.Text.Split('(')[0];
                 numberProjectsInt = Convert.ToInt32(numberProjects);
@@ -528,7 +528,7 @@ namespace Neo.forms.orh.project
             // unique in the tree, so a second call for the same ID finds this node and renames it
             // instead of adding a copy.
             string key = area.ID + "|" + 'A';
-            nodeArea = (UltraTreeNode)this.neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(key);
+            nodeArea = this.neoUltraExplorerProject1.explorerTree.treeView.GetNodeByKey(key);
 
             if (nodeArea != null)  //Significa que estoy renombrando una Area
             {
@@ -544,7 +544,7 @@ namespace Neo.forms.orh.project
 
             // A new area goes under the first selected node. This needs at least one node to be
             // selected, because reading index 0 of an empty selection throws.
-            nodeArea = (UltraTreeNode)this.neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
+            nodeArea = this.neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
             nodeAnotherArea.Text = " " + area.Name;
             nodeAnotherArea.LeftImages.Add(Neo.Properties.Resources._16_FOLDER);
 

@@ -457,7 +457,7 @@ namespace Neo.forms.orh.project
                 int pos = System.Convert.ToInt32(aux);
                 // The parent's Tag status is used as a filter, so a task is shown only if its
                 // state equals the status stored on its parent node.
-                String Tipo = ((UltraTreeNode)nOrg).Tag.ToString().Split('|')[1];
+                String Tipo = nOrg.Tag.ToString().Split('|')[1];
                 char TipoActual = System.Convert.ToChar(Tipo);
                 char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
@@ -497,7 +497,7 @@ namespace Neo.forms.orh.project
             {
                 String aux = nOrg.Tag.ToString().Split('|')[0];
                 int pos = System.Convert.ToInt32(aux);
-                String Tipo = ((UltraTreeNode)nOrg).Tag.ToString().Split('|')[1];
+                String Tipo = nOrg.Tag.ToString().Split('|')[1];
                 char TipoActual = System.Convert.ToChar(Tipo);
                 char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
@@ -537,7 +537,7 @@ namespace Neo.forms.orh.project
             {
                 String aux = nOrg.Tag.ToString().Split('|')[0];
                 int pos = System.Convert.ToInt32(aux);
-                String Tipo = ((UltraTreeNode)nOrg).Tag.ToString().Split('|')[1];
+                String Tipo = nOrg.Tag.ToString().Split('|')[1];
                 char TipoActual = System.Convert.ToChar(Tipo);
                 char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
