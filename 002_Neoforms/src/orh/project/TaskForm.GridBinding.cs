@@ -506,7 +506,7 @@ namespace Neo.forms.orh.project
                     _tabParticipantsModified = true;
                     using (NHSession session = new NHSession())
                     {
-                        _listMailEmployee.Add((Orh_Emp_Employee)new Orh_Emp_EmployeeDao().Load((Convert.ToInt32(row.Cells["IDEmployee"].Value))));
+                        _listMailEmployee.Add(new Orh_Emp_EmployeeDao().Load((Convert.ToInt32(row.Cells["IDEmployee"].Value))));
                     }
                 }
             }

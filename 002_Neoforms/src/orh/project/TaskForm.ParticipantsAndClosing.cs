@@ -140,7 +140,7 @@ namespace Neo.forms.orh.project
                     }
 
                     // Marks the current tab dirty so closing the form triggers Save.
-                    SetTabModified((string)ultraTabControl1.SelectedTab.Key);                
+                    SetTabModified(ultraTabControl1.SelectedTab.Key);                
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace Neo.forms.orh.project
                         neoUltraGridParticipants.SetRowModifiedImage(e.Cell.Row);
                         e.Cell.Row.Cells["Flag"].Value = "U";
                     }
-                    SetTabModified((string)(ultraTabControl1.SelectedTab.Key));
+                    SetTabModified(ultraTabControl1.SelectedTab.Key);
                 }
                 _settingParticipantsData = false;
             }
@@ -222,7 +222,7 @@ namespace Neo.forms.orh.project
                                 break;
                         } 
                     }
-                    SetTabModified((string)(ultraTabControl1.SelectedTab.Key));
+                    SetTabModified(ultraTabControl1.SelectedTab.Key);
                 }
             }
             else

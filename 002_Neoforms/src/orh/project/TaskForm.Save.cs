@@ -189,7 +189,7 @@ namespace Neo.forms.orh.project
                             // With parent "3.2" and max "3.2.7", this gives "3.2.8". A max code
                             // with no dot or a non-numeric last segment makes Convert.ToInt32
                             // throw.
-                            itemCode = str100 + Convert.ToString((int)(Convert.ToInt32(str102) + 1));
+                            itemCode = str100 + Convert.ToString(Convert.ToInt32(str102) + 1);
                         }
                         #endregion
                     }
@@ -866,7 +866,7 @@ namespace Neo.forms.orh.project
                                                         // Looks up the project tasks this employee is
                                                         // responsible for. None means they can be removed
                                                         // from the whole project directly.
-                                                        table2 = new Prj_ActionPlanItemDao().GetTask_InProject_ByResponsible((int)item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
+                                                        table2 = new Prj_ActionPlanItemDao().GetTask_InProject_ByResponsible(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
                                                     }
                                                     if (table2.Rows.Count == 0)
                                                     {
@@ -874,10 +874,10 @@ namespace Neo.forms.orh.project
                                                         {
                                                             // The IDs of the descendant tasks are read before
                                                             // the delete, so the mail can still list them.
-                                                            this._listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee((int)item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
-                                                            if (deleteDao.DeleteByProjectByEmployee((int)item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)))
+                                                            this._listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
+                                                            if (deleteDao.DeleteByProjectByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)))
                                                             {
-                                                                Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + ((int)item.ID).ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
+                                                                Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
                                                                 if (this._nodes != null && this._nodes.Count != 0)
                                                                 {
                                                                     foreach (UltraTreeNode node3 in this._nodes)
@@ -896,7 +896,7 @@ namespace Neo.forms.orh.project
                                                             }
                                                             else
                                                             {
-                                                                Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + ((int)item.ID).ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
+                                                                Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
                                                                 throw new Exception(TaskForm_str_strErrorSaveData);
                                                             }
                                                             continue;
@@ -914,8 +914,8 @@ namespace Neo.forms.orh.project
                                                     NeoMessage.ShowInfo(Program.AppName, str10);
                                                     using (new NHSession())
                                                     {
-                                                        this._listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee((int)item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
-                                                        if (deleteDao.DeleteByProjectByEmployee((int)item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)))
+                                                        this._listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
+                                                        if (deleteDao.DeleteByProjectByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)))
                                                         {
                                                             if (this._nodes != null && this._nodes.Count != 0)
                                                             {
@@ -980,11 +980,11 @@ namespace Neo.forms.orh.project
                                                                     }
                                                                 }
                                                             }
-                                                            Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + ((int)item.ID).ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
+                                                            Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
                                                         }
                                                         else
                                                         {
-                                                            Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + ((int)item.ID).ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
+                                                            Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
                                                             throw new Exception(TaskForm_str_strErrorSaveData);
                                                         }
                                                         continue;
