@@ -117,7 +117,7 @@ namespace Neo.forms.orh.project
 
 		// Project tree keys have the form "id|type". The second field is a one-letter kind, and
 		// 'P' opens a ProjectForm.
-		string type = ((string)node.Key).Split('|')[1];
+		string type = node.Key.Split('|')[1];
 		
 		// Projecte o Tasca
 		if( type.Length == 1 && node.Selected )
@@ -126,7 +126,7 @@ namespace Neo.forms.orh.project
 			{
 				// For 'P' nodes the id comes from the key, while other items take it from the
 				// first field of the node Tag.
-				int id = Convert.ToInt32(((string)node.Key).Split('|')[0]);
+				int id = Convert.ToInt32(node.Key.Split('|')[0]);
 				
 				Prj_ActionPlanItem task;
 				
@@ -260,7 +260,7 @@ namespace Neo.forms.orh.project
     	
     	// Ticking a node whose key ends in "ROOT" passes its checked state down to every
     	// descendant. Other nodes change only themselves.
-    	if ( ((string)e.TreeNode.Key).ToString().EndsWith("ROOT") ) 
+    	if ( e.TreeNode.Key.ToString().EndsWith("ROOT") ) 
     		CheckChildNodes(e.TreeNode);
     		
 		// The View menu is enabled once any employee node has been ticked.
@@ -341,7 +341,7 @@ namespace Neo.forms.orh.project
 				{
 					// Employee keys start with a prefix, and only "ACT" and "EXT" nodes count as
 					// employees. Their id is the second field of the Tag.
-					string t = ((string)node.Key).ToString().Split('|')[0];
+					string t = node.Key.ToString().Split('|')[0];
 					
 					if (t.Equals("ACT") || t.Equals("EXT"))
 					{
@@ -424,7 +424,7 @@ namespace Neo.forms.orh.project
 			{
 				if (node.CheckedState == CheckState.Checked) 
 				{
-					string t = ((string)node.Key).ToString().Split('|')[0];
+					string t = node.Key.ToString().Split('|')[0];
 					
 					// The employee and item lists are fields that fill up here. Every early exit
 					// clears both so that a later action does not reuse stale selections.
@@ -444,7 +444,7 @@ namespace Neo.forms.orh.project
 				{
 					// Only tree items whose kind is "T" or "P" can take a privilege. Deeper levels
 					// are collected by AddProjects.
-					string t = ((string)node.Key).ToString().Split('|')[1];
+					string t = node.Key.ToString().Split('|')[1];
 					
 					if (t.Equals("T") || t.Equals("P")) _nodesProjectList.Add(node);
 	
@@ -497,7 +497,7 @@ namespace Neo.forms.orh.project
 				{
 					if (node.CheckedState == CheckState.Checked) 
 					{
-						string t = ((string)node.Key).ToString().Split('|')[0];
+						string t = node.Key.ToString().Split('|')[0];
 						
 						if (t.Equals("ACT") || t.Equals("EXT")) _nodesEmployeeList.Add(node);
 		
@@ -513,7 +513,7 @@ namespace Neo.forms.orh.project
 				{
 					if (node.CheckedState == CheckState.Checked) 
 					{
-						string t = ((string)node.Key).ToString().Split('|')[1];
+						string t = node.Key.ToString().Split('|')[1];
 						
 						if (t.Equals("T") || t.Equals("P")) _nodesProjectList.Add(node);
 		
@@ -572,7 +572,7 @@ namespace Neo.forms.orh.project
 			{
 				if (node.CheckedState == CheckState.Checked) 
 				{
-					string t = ((string)node.Key).ToString().Split('|')[0];
+					string t = node.Key.ToString().Split('|')[0];
 					
 					if (t.Equals("ACT") || t.Equals("EXT")) _nodesEmployeeList.Add(node);
 	
@@ -588,7 +588,7 @@ namespace Neo.forms.orh.project
 			{
 				if (node.CheckedState == CheckState.Checked) 
 				{
-					string t = ((string)node.Key).ToString().Split('|')[1];
+					string t = node.Key.ToString().Split('|')[1];
 					
 					if (t.Equals("T") || t.Equals("P")) _nodesProjectList.Add(node);
 	
@@ -640,7 +640,7 @@ namespace Neo.forms.orh.project
 			{
 				if (node.CheckedState == CheckState.Checked) 
 				{
-					string t = ((string)node.Key).ToString().Split('|')[0];
+					string t = node.Key.ToString().Split('|')[0];
 					
 					if (t.Equals("ACT") || t.Equals("EXT")) _nodesEmployeeList.Add(node);
 	
@@ -656,7 +656,7 @@ namespace Neo.forms.orh.project
 			{
 				if (node.CheckedState == CheckState.Checked) 
 				{
-					string t = ((string)node.Key).ToString().Split('|')[1];
+					string t = node.Key.ToString().Split('|')[1];
 					
 					if (t.Equals("T") || t.Equals("P")) _nodesProjectList.Add(node);
 	
@@ -707,7 +707,7 @@ namespace Neo.forms.orh.project
 			foreach (UltraTreeNode node in nodes) 
 			{
 
-				type = ((string)node.Key).ToString().Split('|')[1];
+				type = node.Key.ToString().Split('|')[1];
 
 				// Only 'P' nodes are checked against the database. Nodes of other kinds keep their
 				// checked state, and their children are still walked through.
