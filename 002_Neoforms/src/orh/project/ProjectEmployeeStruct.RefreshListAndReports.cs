@@ -119,7 +119,7 @@ namespace Neo.forms.orh.project
                         // Person tags carry a three-character prefix before the id: "AI-42" gives
                         // prefix "AI" and id 42. A tag that is shorter or not numeric after the
                         // prefix makes the conversion throw.
-                        num = Convert.ToInt32(((object)activeNode.Tag).ToString().Substring(3));
+                        num = Convert.ToInt32(activeNode.Tag.ToString().Substring(3));
                         // For this one configured company name both report tabs are shown and
                         // filled; all others get only the main report.
                         if (Program.CompanyName == "SYREREN")
@@ -137,7 +137,7 @@ namespace Neo.forms.orh.project
 
                         // Tags with prefix "AI" get the action menu with every status, delete and
                         // notify entry hidden; other prefixes get entries chosen by status below.
-                        if (((object)activeNode.Tag).ToString().Split(new char[] { '-' })[0].ToString() == "AI")
+                        if (activeNode.Tag.ToString().Split(new char[] { '-' })[0].ToString() == "AI")
                         {
                             this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;
                             this.explorerToolbar.Tools["btnChangeStatusA"].SharedProps.Visible = false;
