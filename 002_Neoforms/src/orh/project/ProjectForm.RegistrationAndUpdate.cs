@@ -80,7 +80,7 @@ namespace Neo.forms.orh.project
             // display text is "35 %".
             for (int i = 0; i <= 100; i += 5)
             {
-                this.cmbProgressPercentage.Items.Add((String)(i.ToString() + " %"));
+                this.cmbProgressPercentage.Items.Add(i.ToString() + " %");
                 this._progressValueList.ValueListItems.Add(i.ToString(), i.ToString() + " %");
             }
 
