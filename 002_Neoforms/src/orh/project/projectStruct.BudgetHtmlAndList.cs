@@ -138,10 +138,7 @@ namespace Neo.forms.orh.project
             html = html.Replace("$OUTCOME$", projectStruct_str_BudgetReportTOTALOUTCOME);
             html = html.Replace("$STATE_TITLE$", projectStruct_str_BudgetReportSTATE);
 
-            string projectName = project.Name;
-            string projectCode = project.Code;
-
-            html = html.Replace("$PROJECTNAME$", projectCode + " - " + projectName);
+            html = html.Replace("$PROJECTNAME$", project.Code + " - " + project.Name);
 
             // Sets the scale of the state bar chart to the larger of real income and real expense,
             // so both bars fit.

@@ -726,8 +726,7 @@ namespace Neo.forms.orh.project
                     {
                         // The parent node's tag id is passed on as the task's project id.
                         string id2 = treeNode.Parent.Tag.ToString().Split('|')[0];
-                        int ID2 = Convert.ToInt32(id2);
-                        int projectID = ID2;                       
+                        int projectID = Convert.ToInt32(id2);                       
                         // Montamos el nombre del formulario
                         bool open = false;
                         string TaskName = "TaskForm-" + ID;

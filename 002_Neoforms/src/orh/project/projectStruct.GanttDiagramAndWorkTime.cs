@@ -219,8 +219,7 @@ namespace Neo.forms.orh.project
                 }
 
                 
-                string projectTitle = projectName;
-                template = template.Replace("$PROJECTNAME$",codeProject + " - "+ projectTitle);
+                template = template.Replace("$PROJECTNAME$",codeProject + " - "+ projectName);
 
                 double maxYValue = totalHoursPlanned;
                 if (totalHoursPlanned < totalInvestedHours)

@@ -364,10 +364,8 @@ namespace Neo.forms.orh.project
                             // closes.
                             _proyTableProposal = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('P');
                             _proyTablePlaninRevision = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('R');
-                            DataTable trrr1 = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('I');
-                            _proyTablePlaninRevision.Merge(trrr1);
-                            DataTable trrr = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('O');
-                            _proyTablePlaninRevision.Merge(trrr);
+                            _proyTablePlaninRevision.Merge(new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('I'));
+                            _proyTablePlaninRevision.Merge(new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('O'));
                             _proyTableAproving = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('A');
                             _proyTableAprovingDean = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('N');
                             _proyTableDetailChanges = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().ListProjectDownRootNode('G');
