@@ -411,8 +411,7 @@ namespace Neo.forms.orh.project
                     }
 
                     // Update last user update data.
-                    DateTime ultimmod = DateTime.Now;
-                    _employee.LastUserUpdate = ultimmod;
+                    _employee.LastUserUpdate = DateTime.Now;
                     // Every save marks the record as not integrated, so it is picked up again by
                     // whatever process reads IsIntegrated.
                     _employee.IsIntegrated = false;

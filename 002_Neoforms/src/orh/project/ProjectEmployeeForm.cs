@@ -117,8 +117,7 @@ namespace Neo.forms.orh.project
 				using (new NHSession()) {
 					// Codes for new staff are generated under the "POT0" prefix. The code box is
 					// limited to 8 characters above.
-					string newcode = new Orh_Emp_EmployeeDao().GetNextUpperCode("POT0");
-					this.neoTxtCode.Text = newcode;
+					this.neoTxtCode.Text = new Orh_Emp_EmployeeDao().GetNextUpperCode("POT0");
 				}
 				
 				// These required flags are set only for a new employee, meaning one with both name

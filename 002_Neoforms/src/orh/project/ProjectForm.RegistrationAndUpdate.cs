@@ -394,8 +394,7 @@ namespace Neo.forms.orh.project
                 }
 
                 //ACTUALIZAR LA FECHA DE MODIFICACION
-                DateTime modifiedTime = DateTime.Now;
-                _proj.LastUpdate = modifiedTime;
+                _proj.LastUpdate = DateTime.Now;
 
                 Program.SetProgressBarValue(0.99);
                 //Actualizando porcentaje de actividad a 100% automaticamente si se la ha dado estado terminado
