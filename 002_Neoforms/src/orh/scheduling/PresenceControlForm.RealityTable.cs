@@ -405,73 +405,73 @@ namespace Neo.forms.orh.scheduling
                         switch (h)
                         {
                             case 0:
-                                myNewRow["0h"] = Convert.ToDouble(myNewRow["0h"].ToString()) + (double)fraction;
+                                myNewRow["0h"] = Convert.ToDouble(myNewRow["0h"].ToString()) + fraction;
                                 break;
                             case 1:
-                                myNewRow["1h"] = Convert.ToDouble(myNewRow["1h"].ToString()) + (double)fraction;
+                                myNewRow["1h"] = Convert.ToDouble(myNewRow["1h"].ToString()) + fraction;
                                 break;
                             case 2:
-                                myNewRow["2h"] = Convert.ToDouble(myNewRow["2h"].ToString()) + (double)fraction;
+                                myNewRow["2h"] = Convert.ToDouble(myNewRow["2h"].ToString()) + fraction;
                                 break;
                             case 3:
-                                myNewRow["3h"] = Convert.ToDouble(myNewRow["3h"].ToString()) + (double)fraction;
+                                myNewRow["3h"] = Convert.ToDouble(myNewRow["3h"].ToString()) + fraction;
                                 break;
                             case 4:
-                                myNewRow["4h"] = Convert.ToDouble(myNewRow["4h"].ToString()) + (double)fraction;
+                                myNewRow["4h"] = Convert.ToDouble(myNewRow["4h"].ToString()) + fraction;
                                 break;
                             case 5:
-                                myNewRow["5h"] = Convert.ToDouble(myNewRow["5h"].ToString()) + (double)fraction;
+                                myNewRow["5h"] = Convert.ToDouble(myNewRow["5h"].ToString()) + fraction;
                                 break;
                             case 6:
-                                myNewRow["6h"] = Convert.ToDouble(myNewRow["6h"].ToString()) + (double)fraction;
+                                myNewRow["6h"] = Convert.ToDouble(myNewRow["6h"].ToString()) + fraction;
                                 break;
                             case 7:
-                                myNewRow["7h"] = Convert.ToDouble(myNewRow["7h"].ToString()) + (double)fraction;
+                                myNewRow["7h"] = Convert.ToDouble(myNewRow["7h"].ToString()) + fraction;
                                 break;
                             case 8:
-                                myNewRow["8h"] = Convert.ToDouble(myNewRow["8h"].ToString()) + (double)fraction;
+                                myNewRow["8h"] = Convert.ToDouble(myNewRow["8h"].ToString()) + fraction;
                                 break;
                             case 9:
-                                myNewRow["9h"] = Convert.ToDouble(myNewRow["9h"].ToString()) + (double)fraction;
+                                myNewRow["9h"] = Convert.ToDouble(myNewRow["9h"].ToString()) + fraction;
                                 break;
                             case 10:
-                                myNewRow["10h"] = Convert.ToDouble(myNewRow["10h"].ToString()) + (double)fraction;
+                                myNewRow["10h"] = Convert.ToDouble(myNewRow["10h"].ToString()) + fraction;
                                 break;
                             case 11:
-                                myNewRow["11h"] = Convert.ToDouble(myNewRow["11h"].ToString()) + (double)fraction;
+                                myNewRow["11h"] = Convert.ToDouble(myNewRow["11h"].ToString()) + fraction;
                                 break;
                             case 12:
-                                myNewRow["12h"] = Convert.ToDouble(myNewRow["12h"].ToString()) + (double)fraction;
+                                myNewRow["12h"] = Convert.ToDouble(myNewRow["12h"].ToString()) + fraction;
                                 break;
                             case 13:
-                                myNewRow["13h"] = Convert.ToDouble(myNewRow["13h"].ToString()) + (double)fraction;
+                                myNewRow["13h"] = Convert.ToDouble(myNewRow["13h"].ToString()) + fraction;
                                 break;
                             case 14:
-                                myNewRow["14h"] = Convert.ToDouble(myNewRow["14h"].ToString()) + (double)fraction;
+                                myNewRow["14h"] = Convert.ToDouble(myNewRow["14h"].ToString()) + fraction;
                                 break;
                             case 15:
-                                myNewRow["15h"] = Convert.ToDouble(myNewRow["15h"].ToString()) + (double)fraction;
+                                myNewRow["15h"] = Convert.ToDouble(myNewRow["15h"].ToString()) + fraction;
                                 break;
                             case 16:
-                                myNewRow["16h"] = Convert.ToDouble(myNewRow["16h"].ToString()) + (double)fraction;
+                                myNewRow["16h"] = Convert.ToDouble(myNewRow["16h"].ToString()) + fraction;
                                 break;
                             case 17:
-                                myNewRow["17h"] = Convert.ToDouble(myNewRow["17h"].ToString()) + (double)fraction;
+                                myNewRow["17h"] = Convert.ToDouble(myNewRow["17h"].ToString()) + fraction;
                                 break;
                             case 18:
-                                myNewRow["18h"] = Convert.ToDouble(myNewRow["18h"].ToString()) + (double)fraction;
+                                myNewRow["18h"] = Convert.ToDouble(myNewRow["18h"].ToString()) + fraction;
                                 break;
                             case 19:
-                                myNewRow["19h"] = Convert.ToDouble(myNewRow["19h"].ToString()) + (double)fraction;
+                                myNewRow["19h"] = Convert.ToDouble(myNewRow["19h"].ToString()) + fraction;
                                 break;
                             case 20:
-                                myNewRow["20h"] = Convert.ToDouble(myNewRow["20h"].ToString()) + (double)fraction;
+                                myNewRow["20h"] = Convert.ToDouble(myNewRow["20h"].ToString()) + fraction;
                                 break;
                             case 21:
-                                myNewRow["21h"] = Convert.ToDouble(myNewRow["21h"].ToString()) + (double)fraction;
+                                myNewRow["21h"] = Convert.ToDouble(myNewRow["21h"].ToString()) + fraction;
                                 break;
                             case 22:
-                                myNewRow["22h"] = Convert.ToDouble(myNewRow["22h"].ToString()) + (double)fraction;
+                                myNewRow["22h"] = Convert.ToDouble(myNewRow["22h"].ToString()) + fraction;
                                 break;
                             case 23:
                                 // Si el último es 0.98 lo ponemos a uno, más bien son 48 segundos
@@ -479,7 +479,7 @@ namespace Neo.forms.orh.scheduling
                                 {
                                     fraction = 1;
                                 }
-                                myNewRow["23h"] = Convert.ToDouble(myNewRow["23h"].ToString()) + (double)fraction;
+                                myNewRow["23h"] = Convert.ToDouble(myNewRow["23h"].ToString()) + fraction;
                                 break;
                         }
                         // Adds the fraction after the hour-23 adjustment, so the total matches the
