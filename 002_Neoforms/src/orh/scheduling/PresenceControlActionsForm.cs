@@ -206,7 +206,7 @@ namespace Neo.forms.orh.scheduling
                     // The tag strings here must match the ones added in InitializeForm. If neither
                     // matches, no call is made, isAllRight stays false and the dialog closes with
                     // No.
-                    if ((string)neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
+                    if (neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
                     {
                         using (NHSession session = new NHSession())
                         {
@@ -240,7 +240,7 @@ namespace Neo.forms.orh.scheduling
                             isAllRight = true;
                         }
                     }
-                    else if ((string)neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
+                    else if (neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
                     {
                         using (NHSession session = new NHSession())
                         {
@@ -268,7 +268,7 @@ namespace Neo.forms.orh.scheduling
                 }
                 else if (_type == 1)
                 {
-                    if ((string)neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
+                    if (neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
                     {
                         using (NHSession session = new NHSession())
                         {
@@ -296,7 +296,7 @@ namespace Neo.forms.orh.scheduling
                             isAllRight = true;
                         }
                     }
-                    else if ((string)neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
+                    else if (neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
                     {
                         using (NHSession session = new NHSession())
                         {
@@ -325,7 +325,7 @@ namespace Neo.forms.orh.scheduling
             }
             else if (_action == ACTION_SEND)
             {
-                if ((string)neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
+                if (neoListBoxEmployee.SelectedItemTag == CLICKED_EMPLOYEE)
                 {
                     using (NHSession session = new NHSession())
                     {
@@ -336,7 +336,7 @@ namespace Neo.forms.orh.scheduling
 
                     }
                 }
-                else if ((string)neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
+                else if (neoListBoxEmployee.SelectedItemTag == EMPLOYEES_IN_RANGE)
                 {
                     using (NHSession session = new NHSession())
                     {
