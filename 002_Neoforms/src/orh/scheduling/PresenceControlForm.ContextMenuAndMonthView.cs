@@ -60,8 +60,7 @@ namespace Neo.forms.orh.scheduling
                     using (NHSession session0 = new NHSession())
                     {
                         Gen_AdministrationItem admItem = (new Gen_AdministrationItemDao()).Load(rWCWC.WorkCenterID);
-                        string strMsg = PresenceControlForm_str_strNotAllowedToEditReality.Replace("$CENTER$", admItem.Name);
-                        NeoMessage.ShowInfo("", strMsg);
+                        NeoMessage.ShowInfo("", PresenceControlForm_str_strNotAllowedToEditReality.Replace("$CENTER$", admItem.Name));
                     }
                     Program.SetProgressBarValue(1.0);
                     Program.DecWaitCursor();
@@ -824,9 +823,7 @@ namespace Neo.forms.orh.scheduling
                     break;
             }
 
-            string headerText = startDate.ToShortDateString() + " - " + endDate.ToShortDateString();
-
-            neoUltraGrid1.HeaderLabel = headerText;
+            neoUltraGrid1.HeaderLabel = startDate.ToShortDateString() + " - " + endDate.ToShortDateString();
 
             neoDatePickerFrom.Value = startDate.Date;
             neoDatePickerTo.Value = endDate.Date;

@@ -141,8 +141,7 @@ namespace Neo.forms.orh.scheduling
                                         {
                                             Gen_AdministrationItem WorkCenter = new Gen_AdministrationItemDao().Load(R_WorkingCalendar_WorkCenter.WorkCenterID);
 
-                                            string sMessage = PresenceControlForm_str_strNotAllowedToEditReality.Replace("$CENTER$", WorkCenter.Name);
-                                            NeoMessage.ShowInfo("", sMessage);
+                                            NeoMessage.ShowInfo("", PresenceControlForm_str_strNotAllowedToEditReality.Replace("$CENTER$", WorkCenter.Name));
                                         }
                                         Program.SetProgressBarValue(1.00);
                                         Program.DecWaitCursor(); 
@@ -168,8 +167,7 @@ namespace Neo.forms.orh.scheduling
 
                                     if (WorkingCalendarsDays.Count == 0)
                                     {
-                                        string sNoCalendar = PresenceControlForm_str_strNoCalendar.Replace("$DAY$", dDate.ToShortDateString());
-                                        NeoMessage.ShowInfo("", sNoCalendar);
+                                        NeoMessage.ShowInfo("", PresenceControlForm_str_strNoCalendar.Replace("$DAY$", dDate.ToShortDateString()));
                                         Program.SetProgressBarValue(1.00);
                                         Program.DecWaitCursor();
                                         return;

@@ -105,8 +105,7 @@ namespace Neo.forms.orh.scheduling
 
 						if (warningsTable.Rows.Count == 1)
 						{
-							string warningText = SetWarnings(warningsTable, nwStart, nwEnd, nwStart, nwEnd);
-							NeoMessage.ShowInfo("", warningText);
+							NeoMessage.ShowInfo("", SetWarnings(warningsTable, nwStart, nwEnd, nwStart, nwEnd));
 							return true;
 						}
 					}

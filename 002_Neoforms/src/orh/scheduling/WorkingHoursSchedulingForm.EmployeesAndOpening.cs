@@ -127,8 +127,7 @@ namespace Neo.forms.orh.scheduling
                         }
                     }
 
-                    string header = beginDateTime.ToShortDateString() + " - " + endDateTime.ToShortDateString();
-                    neoUltraGrid1.HeaderLabel = header;
+                    neoUltraGrid1.HeaderLabel = beginDateTime.ToShortDateString() + " - " + endDateTime.ToShortDateString();
 
                     // This builds a comma-separated list of centre IDs, for example "3,7,12". The
                     // trailing comma is cut off below, and an empty centre table gives an empty

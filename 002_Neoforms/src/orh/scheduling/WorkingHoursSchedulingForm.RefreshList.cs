@@ -518,8 +518,7 @@ namespace Neo.forms.orh.scheduling
                     }
 
                     // The header shows the widened range, not the picked one.
-                    string title2 = realBeginDate.ToShortDateString() + " - " + realEndDate.ToShortDateString();
-                    neoUltraGrid1.HeaderLabel = title2;
+                    neoUltraGrid1.HeaderLabel = realBeginDate.ToShortDateString() + " - " + realEndDate.ToShortDateString();
 
                     // The widened dates are compared, so two picks inside the same weeks do not
                     // reset expansion.
@@ -616,8 +615,7 @@ namespace Neo.forms.orh.scheduling
                     // builds nothing when no limits are found.
                     using (NHSession nhs = new NHSession())
                     {
-                        string title = beginDate.ToShortDateString() + " - " + endDate.ToShortDateString();
-                        neoUltraGrid1.HeaderLabel = title;
+                        neoUltraGrid1.HeaderLabel = beginDate.ToShortDateString() + " - " + endDate.ToShortDateString();
 
                         DataTable openningLimits;
 
