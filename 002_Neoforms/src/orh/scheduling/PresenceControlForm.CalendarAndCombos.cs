@@ -571,7 +571,7 @@ namespace Neo.forms.orh.scheduling
                     {
                         ((ComboBoxTool)ultraToolbarsManager1.Tools["cmbWorkCenter"]).ValueList.ValueListItems.Add(0, PresenceControlForm_lbl_lblAllMyCenters);
 
-                        _selectedView = 10;
+                        _selectedView = ALL_MY_CENTERS_VIEW;
                         ultraToolbarsManager1.Tools["btnAdd"].SharedProps.Enabled = false;
                         ultraToolbarsManager1.Tools["btnView"].SharedProps.Enabled = true;
                         neoListBoxGroupBy.Visible = false;

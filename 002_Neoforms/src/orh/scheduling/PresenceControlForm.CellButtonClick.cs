@@ -157,7 +157,7 @@ namespace Neo.forms.orh.scheduling
             {
                 // The pay button acts differently per view: 4 pays hours only, 7 is the personal
                 // table, 8 is the team table. Other views ignore it.
-                if (_selectedView == 4)
+                if (_selectedView == TABLE_EXTRA_HOURS_VIEW)
                 {
                     int empID = Convert.ToInt32(e.Cell.Row.Cells["EmpIDColumn"].Value);
                     String name = e.Cell.Row.Cells["EmployeeNameColumn"].Value.ToString();
@@ -225,7 +225,7 @@ namespace Neo.forms.orh.scheduling
                         }
                     }
                 }
-                else if (_selectedView == 7)
+                else if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW)
                 {
                     //Payment from table Personal View
                     if (e.Cell.Row.Cells["StatusColumn"].Value.ToString() != Char.ToString('V'))
@@ -370,7 +370,7 @@ namespace Neo.forms.orh.scheduling
                         }
                     }
                 }
-                else if (_selectedView == 8)
+                else if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS)
                 {
                     //Payment from table Team View
                     if (e.Cell.Row.Cells["StatusColumn"].Value.ToString() != Char.ToString('V') && _typeOfUser == 1)

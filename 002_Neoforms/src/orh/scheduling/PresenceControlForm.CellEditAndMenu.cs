@@ -28,7 +28,7 @@ namespace Neo.forms.orh.scheduling
 			integradbaccess.util.Log.Write("PresenceControlForm.neoUltraGrid1_beforeCellUpdateEvent()");
 
 			//ReadsDetail
-			if (_selectedView == 0)
+			if (_selectedView == TABLE_VIEW)
 			{
 				if (System.Convert.ToString(e.Cell.Column.Key).Equals("RemarksColum"))
 				{
@@ -40,7 +40,7 @@ namespace Neo.forms.orh.scheduling
 				}
 			}
 				//DaysXMonthView
-			else if (_selectedView == 1)
+			else if (_selectedView == TABLE_SUMMARY_VIEW)
 			{
 				// In the days-per-month view only the overtime column accepts updates.
 				if (!System.Convert.ToString(e.Cell.Column.Key).Equals("ExtraHoursColumn"))
@@ -134,7 +134,7 @@ namespace Neo.forms.orh.scheduling
 			}
 
 			//Extra Hours cell's can't be edited when it's next month.
-			if (_selectedView == 7)
+			if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW)
 			{
 				// In this view, payable money and hours follow the same current-month rule, then
 				// planners are blocked in states "E" and "V" and supervisors only in "V".
@@ -168,7 +168,7 @@ namespace Neo.forms.orh.scheduling
 					}
 				}
 			}
-			else if (_selectedView == 8)
+			else if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS)
 			{
 				// This view applies the month rule and the planner restriction, but has no extra
 				// restriction for supervisors.

@@ -37,7 +37,7 @@ namespace Neo.forms.orh.scheduling
             if (oldValue == newValue) return false;
 
             // Edits apply only in view 0. Every other view returns false.
-            if (_selectedView == 0)
+            if (_selectedView == TABLE_VIEW)
             {
                 DateTime dt = Convert.ToDateTime(clickedCell.Row.Cells["DateColumn"].Value);
                 int iWorkingCID = Convert.ToInt32(clickedCell.Row.Cells["CalendarIDColumn"].Value);
@@ -641,7 +641,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         void neoUltraGrid1_mouseRigthButtonUpGridEvent(object sender, MouseEventArgs e)
         {
-            if (_selectedView != 0) return;
+            if (_selectedView != TABLE_VIEW) return;
 
             if (e.Button == MouseButtons.Right)
             {
@@ -767,7 +767,7 @@ namespace Neo.forms.orh.scheduling
 
                 // The list is reloaded only when a work centre is chosen, or in views 6 and 10,
                 // which do not need one.
-                if (_workCenter != null || _selectedView == 10 || _selectedView == 6)
+                if (_workCenter != null || _selectedView == ALL_MY_CENTERS_VIEW || _selectedView == ALL_CENTERS_VIEW)
                 {
                     RefreshList();
                 }
@@ -829,7 +829,7 @@ namespace Neo.forms.orh.scheduling
             neoDatePickerTo.Value = endDate.Date;
 
             // Besides the views that reload on a click, the hours summary view also reloads here.
-            if (_workCenter != null || _selectedView == 6 || _selectedView == 10 || _selectedView == HOURS_SUMMARY_VIEW)
+            if (_workCenter != null || _selectedView == ALL_CENTERS_VIEW || _selectedView == ALL_MY_CENTERS_VIEW || _selectedView == HOURS_SUMMARY_VIEW)
             {
                 RefreshList();
             }

@@ -795,7 +795,7 @@ namespace Neo.forms.orh.scheduling
                     r.Cells["EmpIDColumn"].Value.ToString() == currentEmpID &&
                     r.Cells["StatusColumn"].Value.ToString() == _planning)
                 {
-                    if (_selectedView != 0 ||
+                    if (_selectedView != TABLE_VIEW ||
                         Convert.ToInt32(r.Cells["CalendarIDColumn"].Value.ToString()) != currentCalendarID)
                         break;
 

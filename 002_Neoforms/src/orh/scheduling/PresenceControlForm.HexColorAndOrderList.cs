@@ -66,7 +66,7 @@ namespace Neo.forms.orh.scheduling
             Log.Write("PresenceControlForm.OrderList()", 0);
 
             //Time keeping view
-            if (_selectedView == 0)
+            if (_selectedView == TABLE_VIEW)
             {
                 // If the tag matches none of the three groupings, nothing is cleared and the grid
                 // keeps its previous sorting and grouping. The same applies to view 1.
@@ -115,7 +115,7 @@ namespace Neo.forms.orh.scheduling
 
             }
             //Detail work report by month and subject
-            else if (_selectedView == 1)
+            else if (_selectedView == TABLE_SUMMARY_VIEW)
             {
                 if (neoListBoxGroupBy.SelectedItemTag == GROUPBYPERSON)
                 {
@@ -141,19 +141,19 @@ namespace Neo.forms.orh.scheduling
                 }
             }
             //Digital signatures report
-            else if (_selectedView == 2)
+            else if (_selectedView == TABLE_SUMMARY_GROUPED_VIEW)
             {
                 // The signature reports return without clearing, so whatever sort the grid already
                 // has stays in place.
                 return;
             }
             //Signatures detailed report
-            else if (_selectedView == 3)
+            else if (_selectedView == TABLE_BY_FUNCTION_VIEW)
             {
                 return;
             }
             //Imputations report
-            else if (_selectedView == 6)
+            else if (_selectedView == ALL_CENTERS_VIEW)
             {
                 // The three sort columns are added in order: date, then employee, then row type.
                 // The rows in each work centre group follow that order.
@@ -171,7 +171,7 @@ namespace Neo.forms.orh.scheduling
                 if (neoUltraGrid1.Rows.Count > 0)
                     neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Add("WorkCenterColumn", false, true);
             }
-            else if (_selectedView == 10)
+            else if (_selectedView == ALL_MY_CENTERS_VIEW)
             {
                 // Same columns as view 6, but grouped by date, with employee, work centre and row
                 // type as the inner order.

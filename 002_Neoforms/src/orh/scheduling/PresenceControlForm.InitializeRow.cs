@@ -32,7 +32,7 @@ namespace Neo.forms.orh.scheduling
             {
                 switch (_selectedView)
                 {
-                    case 0:              
+                    case TABLE_VIEW:              
                         int id = Convert.ToInt32(e.Row.Cells["CalendarIDColumn"].Value);
 
                         // Employees (type 0) get actions by status. Planned rows can be applied
@@ -334,10 +334,10 @@ namespace Neo.forms.orh.scheduling
 
                         break;
                     // In view 4 every row gets the Pay label, with no status, month or user check.
-                    case 4:
+                    case TABLE_EXTRA_HOURS_VIEW:
                         e.Row.Cells["btnPayColumn"].Value = PresenceControlForm_lbl_lblActionPay;
                         break;
-                    case 7:
+                    case TABLE_NEW_EXTRA_HOURS_VIEW:
                         DateTime date = Convert.ToDateTime(e.Row.Cells["MonthColumn"].Value);
 
                         // The month and the year are both compared, so only a row for the current
@@ -473,7 +473,7 @@ namespace Neo.forms.orh.scheduling
                         e.Row.Update();
 
                         break;
-                    case 8:
+                    case TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS:
                         // View 8 applies the same month and status rules as view 7 to the pay
                         // button.
                         DateTime dateA = Convert.ToDateTime(e.Row.Cells["MonthColumn"].Value);

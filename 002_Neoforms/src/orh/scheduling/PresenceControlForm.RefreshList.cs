@@ -38,7 +38,7 @@ namespace Neo.forms.orh.scheduling
             // Column visibility customisation applies only to the per-center, all-centers and view
             // 3 layouts. The user's current show/hide choices are read from the grid before it is
             // rebound, because the rebinding below rebuilds the columns.
-            if ((_selectedView == 0) || (_selectedView == 3) || (_selectedView == 6))
+            if ((_selectedView == TABLE_VIEW) || (_selectedView == TABLE_BY_FUNCTION_VIEW) || (_selectedView == ALL_CENTERS_VIEW))
             {
                 // Con este blogue se controla la visibilidad de las columnas
                 if (_tableView_HiddenColumnsByCenterScheduleList != null && _tableView_HiddenColumnsByCenterScheduleList.Count > 0)
@@ -46,7 +46,7 @@ namespace Neo.forms.orh.scheduling
                     // Limpian las listas de columnas con personalizacion  de visibilidad (es para desocultar)
                     _tableView_HiddenColumnsByUserList.Clear();
                     _tableView_VisibleColumnsByUserList.Clear();
-                    if (_selectedView == 6)
+                    if (_selectedView == ALL_CENTERS_VIEW)
                     {
                         // In the vertical all-centers view the date column must always be shown,
                         // so it is forced into the visible list before the scan.
@@ -76,7 +76,7 @@ namespace Neo.forms.orh.scheduling
                     }
 
                     // Se quita la columna fecha de la lista de columnas ocultas por personaliozacion de usuario cuando la vista es vertical
-                    if (_selectedView == 6 && _tableView_HiddenColumnsByUserList.Contains("DateColumn") == true)
+                    if (_selectedView == ALL_CENTERS_VIEW && _tableView_HiddenColumnsByUserList.Contains("DateColumn") == true)
                     {
                         // Also keeps the date column out of the hidden list in the vertical view.
                         // This guard only matters if the rule above is changed, since the scan
@@ -141,19 +141,19 @@ namespace Neo.forms.orh.scheduling
             string weekHeader = _beginWeekDate.ToShortDateString() + " - " + _endWeekDate.ToShortDateString();
 
             // To avoid enter a workCenter that has no children when all the user workCenters must be selected
-            if ((_workCenter != null) || (_selectedView == 6) || (_selectedView == 10) || (_selectedView == 8) || (_selectedView == 9))
+            if ((_workCenter != null) || (_selectedView == ALL_CENTERS_VIEW) || (_selectedView == ALL_MY_CENTERS_VIEW) || (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS) || (_selectedView == TABLE_NEW_REPORT_EXTRA_HOURS))
             {
                 //Fechas para el consolidado
-                string monthHeader = (_selectedView == 4 ? new DateTime(DateTime.Now.Year, 1, 1).ToShortDateString() + " - " + DateTime.Today.ToShortDateString() : weekHeader);
+                string monthHeader = (_selectedView == TABLE_EXTRA_HOURS_VIEW ? new DateTime(DateTime.Now.Year, 1, 1).ToShortDateString() + " - " + DateTime.Today.ToShortDateString() : weekHeader);
 
                 // The extra hours view shows the year-to-date range. The other views show the
                 // widened Monday to Sunday week.
-                neoUltraGrid1.HeaderLabel = (_selectedView == 4 ? monthHeader : weekHeader);
+                neoUltraGrid1.HeaderLabel = (_selectedView == TABLE_EXTRA_HOURS_VIEW ? monthHeader : weekHeader);
 
                 using (NHSession session = new NHSession())
                 {
                     // Se lee los colores de las horas asociadas a cada puesto
-                    if (_selectedView == 0)
+                    if (_selectedView == TABLE_VIEW)
                     {
                         // The hour colors come from the employee jobs of the selected center in
                         // the widened week. Views 6 and 10 load colors for all jobs, because their
@@ -161,7 +161,7 @@ namespace Neo.forms.orh.scheduling
                         _colorsTable = new R_Employee_JobDao().ListEmployeeJobsAndColorsByWorkCenterByDate(_workCenter.ID, _beginWeekDate, _endWeekDate);
                     }
                     // Se envía la fecha de inicio y la de fin de acuerdo a la semana
-                    else if (_selectedView == 6 || _selectedView == 10)
+                    else if (_selectedView == ALL_CENTERS_VIEW || _selectedView == ALL_MY_CENTERS_VIEW)
                     {
                         // Es necesario poblar los colores para el resumen de horarios por planta
                         _colorsTable = new R_Employee_JobDao().ListAllEmployeeJobsAndColorsByDates(_beginWeekDate, _endWeekDate);
@@ -169,7 +169,7 @@ namespace Neo.forms.orh.scheduling
                 }
 
                 // El indicador de rangos de horario laboral se utilizan la vista de programacion de personal y en el reporte de horarios
-                if (_selectedView == 0)
+                if (_selectedView == TABLE_VIEW)
                 {
                     using (NHSession session = new NHSession())
                     {
@@ -391,7 +391,7 @@ namespace Neo.forms.orh.scheduling
                         neoUltraGrid1.DataSource = _totalTable;
                     }
                 }
-                else if (_selectedView == 1)//Consolidation View
+                else if (_selectedView == TABLE_SUMMARY_VIEW)//Consolidation View
                 {
                     using (NHSession session = new NHSession())
                     {
@@ -430,7 +430,7 @@ namespace Neo.forms.orh.scheduling
                         neoUltraGrid1.DataSource = _totalSummaryTable;
                     }
                 }
-                else if (_selectedView == 4)//Extra hours accounting view
+                else if (_selectedView == TABLE_EXTRA_HOURS_VIEW)//Extra hours accounting view
                 {
                     // Extra hours are counted from the first of January of the current year up to
                     // today, but never from before the time management setup date.
@@ -445,7 +445,7 @@ namespace Neo.forms.orh.scheduling
                     neoUltraGrid1.DataSource = CreateExtraHoursTable(yearStart, todayDate);
                     neoUltraGrid1.HeaderLabel = yearStart.ToShortDateString() + " - " + todayDate.ToShortDateString();
                 }
-                else if (_selectedView == 5)//Extra payments accounting view
+                else if (_selectedView == TABLE_EXTRA_PAYMENTS_VIEW)//Extra payments accounting view
                 {
                     DateTime yearStart = new DateTime(DateTime.Now.Year, 1, 1);
                     DateTime todayDate = DateTime.Today;
@@ -470,7 +470,7 @@ namespace Neo.forms.orh.scheduling
                     neoUltraGrid1.DataSource = CreateExtraPaymentsTable(yearStart, todayDate);
                     neoUltraGrid1.HeaderLabel = yearStart.ToShortDateString() + " - " + todayDate.ToShortDateString();
                 }
-                else if (_selectedView == 6)//All centers planning view
+                else if (_selectedView == ALL_CENTERS_VIEW)//All centers planning view
                 {
                     using (NHSession session = new NHSession())
                     {
@@ -580,7 +580,7 @@ namespace Neo.forms.orh.scheduling
                         neoUltraGrid1.DataSource = _totalTable;
                     }
                 }
-                else if (_selectedView == 7)//Summary view
+                else if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW)//Summary view
                 {
                     //DATOS PARA LA GENERACION DE DATOS TABULADOS X HORAS
                     DateTime fromMonth = new DateTime(DateTime.Now.Year, 1, 1);
@@ -601,7 +601,7 @@ namespace Neo.forms.orh.scheduling
                     neoUltraGrid1.HeaderLabel = fromMonth.ToString("MMMM") + " - " + todayDate.ToString("MMMM");
                     //DATOS PARA LA GENERACION DE DATOS TOTALIZADOS (END)
                 }
-                else if (_selectedView == 8)
+                else if (_selectedView == TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS)
                 {
                     //DATOS PARA LA GENERACION DE DATOS TABULADOS X H
                     DateTime fromMonth = new DateTime(DateTime.Now.Year, 1, 1);
@@ -627,7 +627,7 @@ namespace Neo.forms.orh.scheduling
                     neoUltraGrid1.HeaderLabel = fromMonth.ToString("MMMM") + " - " + todayDate.ToString("MMMM");
                     //DATOS PARA LA GENERACION DE DATOS TOTALIZADOS (END)
                 }
-                else if (_selectedView == 9)//Reporte de Horas Extra
+                else if (_selectedView == TABLE_NEW_REPORT_EXTRA_HOURS)//Reporte de Horas Extra
                 {
                     //DATOS PARA LA GENERACION DE DATOS TABULADOS X HORAS
                     DateTime fromMonth = new DateTime(DateTime.Now.Year, 1, 1);
@@ -644,7 +644,7 @@ namespace Neo.forms.orh.scheduling
                     neoUltraGrid1.HeaderLabel = fromMonth.ToString("MMMM") + " - " + todayDate.ToString("MMMM");
                     //DATOS PARA LA GENERACION DE DATOS TOTALIZADOS (END)
                 }
-                else if (_selectedView == 10)//Todas las plantas de Usuario
+                else if (_selectedView == ALL_MY_CENTERS_VIEW)//Todas las plantas de Usuario
                 {
                     using (NHSession session = new NHSession())
                     {

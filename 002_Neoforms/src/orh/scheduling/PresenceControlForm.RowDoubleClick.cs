@@ -55,7 +55,7 @@ namespace Neo.forms.orh.scheduling
         
             // Editing only happens in view 0. Any other view just resets the progress bar and the
             // wait cursor.
-            if (_selectedView == 0)
+            if (_selectedView == TABLE_VIEW)
             {
                 iCalendar = Convert.ToInt32(e.Row.Cells["CalendarIDColumn"].Value);
 

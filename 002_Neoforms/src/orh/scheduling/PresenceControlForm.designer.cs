@@ -29,18 +29,18 @@ namespace Neo.forms.orh.scheduling {
           this._expandAll = true;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Visible = true;
           this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ].SharedProps.Enabled = true;
-          if(this._selectedView != 10 && this._selectedView != 6) {
+          if(this._selectedView != ALL_MY_CENTERS_VIEW && this._selectedView != ALL_CENTERS_VIEW) {
             if(!String.IsNullOrEmpty( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value.ToString() )) {
               workcenterID = Convert.ToInt32( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value );
             }
             if(workcenterID == 0) {
-              this._selectedView = 10;
+              this._selectedView = ALL_MY_CENTERS_VIEW;
               this.neoListBoxGroupBy.Visible = false;
               this.ultraGridBagLayoutPanel5.SetPreferredSize( this.ultraGroupBoxFilter, new Size( 250, 150 ) );
               this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
             }
             else {
-              this._selectedView = 0; //Presence Control view is selected
+              this._selectedView = TABLE_VIEW; //Presence Control view is selected
               this.neoListBoxGroupBy.Visible = true;
               this.ultraGridBagLayoutPanel5.SetPreferredSize( this.ultraGroupBoxFilter, new Size( 250, 300 ) );
               this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = true;
@@ -62,7 +62,7 @@ namespace Neo.forms.orh.scheduling {
           }
           if(workcenterID == 0) {
             NeoUtils.NeoMessage.ShowInfo( "", this.PresenceControlForm_str_strNotAllowedViewForAllCenters );
-            _selectedView = 10;
+            _selectedView = ALL_MY_CENTERS_VIEW;
             this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
             this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Visible = true;
             this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ].SharedProps.Enabled = true;
@@ -70,7 +70,7 @@ namespace Neo.forms.orh.scheduling {
             this.ultraGridBagLayoutPanel5.SetPreferredSize( this.ultraGroupBoxFilter, new Size( 250, 150 ) );
           }
           else {
-            this._selectedView = 1;
+            this._selectedView = TABLE_SUMMARY_VIEW;
             this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
             this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Visible = true;
             this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ].SharedProps.Enabled = true;
@@ -80,21 +80,21 @@ namespace Neo.forms.orh.scheduling {
           RefreshList();
           break;
         case "btnExtraHoursView":
-          _selectedView = 4; //Extra hours view is selected
+          _selectedView = TABLE_EXTRA_HOURS_VIEW; //Extra hours view is selected
           this.ultraTabControlRight.Visible = false;
           this.ultraDockManager1.Visible = false;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Visible = false;
           this.RefreshList();
           break;
         case "btnViewExtraPayments":
-          _selectedView = 5; //View Extra Payments is selected
+          _selectedView = TABLE_EXTRA_PAYMENTS_VIEW; //View Extra Payments is selected
           this.ultraTabControlRight.Visible = false;
           this.ultraDockManager1.Visible = false;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Visible = false;
           this.RefreshList();
           break;
         case "btnAllCentersView":
-          _selectedView = 6; // All centers View is selected
+          _selectedView = ALL_CENTERS_VIEW; // All centers View is selected
           this._expandAll = true;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
           this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ].SharedProps.Enabled = false;
@@ -109,10 +109,10 @@ namespace Neo.forms.orh.scheduling {
             workCenterValueToCompare = Convert.ToInt32( ( (ComboBoxTool)this.ultraToolbarsManager1.Tools[ "cmbWorkCenter" ] ).Value );
           }
           if(workCenterValueToCompare == 0) { //It's for all the centers
-            this._selectedView = 8;// New extra Hours View - all centers
+            this._selectedView = TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS;// New extra Hours View - all centers
           }
           else {//It's for a work center
-            this._selectedView = 7;// New extra Hours
+            this._selectedView = TABLE_NEW_EXTRA_HOURS_VIEW;// New extra Hours
           }
           this.ultraTabControlRight.Visible = false;
           this.ultraDockManager1.Visible = false;
@@ -121,7 +121,7 @@ namespace Neo.forms.orh.scheduling {
           this.RefreshList();
           break;
         case "btnNewExtraHoursViewAllCenters":
-          this._selectedView = 8;// New extra Hours View - all centers
+          this._selectedView = TABLE_NEW_EXTRA_HOURS_VIEW_ALL_CENTERS;// New extra Hours View - all centers
           this.ultraTabControlRight.Visible = false;
           this.ultraDockManager1.Visible = false;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
@@ -129,7 +129,7 @@ namespace Neo.forms.orh.scheduling {
           break;
         case "btnNewReportExtraHours":
           //New extra hours
-          _selectedView = 9;
+          _selectedView = TABLE_NEW_REPORT_EXTRA_HOURS;
           this.ultraTabControlRight.Visible = false;
           this.ultraDockManager1.Visible = false;
           this.ultraToolbarsManager1.Tools[ "btnAdd" ].SharedProps.Enabled = false;
