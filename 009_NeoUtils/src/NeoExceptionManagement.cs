@@ -15,9 +15,9 @@ namespace NeoUtils
 		public static void ManageException( System.Exception ex, string message )
 		{
 			if (message == null || message == "")
-				Log.Write("Excepción: " + ex.Message, 2 );
+				Log.Write("Excepción: " + ex.Message, Log.ERROR );
 			else
-				Log.Write(message + ". Excepción: " + ex.Message, 2 );
+				Log.Write(message + ". Excepción: " + ex.Message, Log.ERROR );
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace integradbaccess.Core {
                 T result = (T)this.NHibernateSession.Get(persitentType, id, LockMode.Read);
                 return result;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -62,7 +62,7 @@ namespace integradbaccess.Core {
                 T result = (T)this.NHibernateSession.Load(persitentType, id, lockMode);
                 return result;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -90,11 +90,11 @@ namespace integradbaccess.Core {
                 }
                 else {
                     if (list.Count > 0)
-                        Log.Write("Load con ejemplo de " + typeof(T).Name + " devolvió varios objetos no únicos. list.Count=" + list.Count, 2);
+                        Log.Write("Load con ejemplo de " + typeof(T).Name + " devolvió varios objetos no únicos. list.Count=" + list.Count, Log.ERROR);
                     return default(T);
                 }
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -130,12 +130,12 @@ namespace integradbaccess.Core {
                 if (list.Count == 1)
                     return list[0];
                 if (list.Count > 0) {
-                    Log.Write("Load con diccionario de " + typeof(T).Name + " devolvió varios objetos no únicos. list.Count=" + list.Count, 2);
+                    Log.Write("Load con diccionario de " + typeof(T).Name + " devolvió varios objetos no únicos. list.Count=" + list.Count, Log.ERROR);
                     return default(T);
                 }
                 return default(T);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -151,7 +151,7 @@ namespace integradbaccess.Core {
             try {
                 return ListByCriteria();
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -179,7 +179,7 @@ namespace integradbaccess.Core {
                 // the caller.
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -203,7 +203,7 @@ namespace integradbaccess.Core {
 
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -234,7 +234,7 @@ namespace integradbaccess.Core {
 
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -254,7 +254,7 @@ namespace integradbaccess.Core {
 
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -280,7 +280,7 @@ namespace integradbaccess.Core {
 
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -310,7 +310,7 @@ namespace integradbaccess.Core {
                 }
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -340,7 +340,7 @@ namespace integradbaccess.Core {
                 }
                 return (criteria.List<T>() as List<T>);
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return (new List<T>());
             }
         }
@@ -363,7 +363,7 @@ namespace integradbaccess.Core {
                 else
                     return false;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return false;
             }
         }
@@ -381,7 +381,7 @@ namespace integradbaccess.Core {
                 this.NHibernateSession.Save(entity);
                 return entity;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -402,7 +402,7 @@ namespace integradbaccess.Core {
                 NHibernateSession.Update(entity);
                 return entity;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -418,7 +418,7 @@ namespace integradbaccess.Core {
                 NHibernateSession.SaveOrUpdate(entity);
                 return entity;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
             }
         }
@@ -436,7 +436,7 @@ namespace integradbaccess.Core {
                 NHibernateSession.Delete(entity);
                 return true;
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return false;
             }
         }
@@ -455,7 +455,7 @@ namespace integradbaccess.Core {
                 // RowCount projects an int, so the unbox to int holds.
                 return (int)criteria.UniqueResult();
             } catch (Exception e) {
-                Log.Write(e.ToString(), 2);
+                Log.Write(e.ToString(), Log.ERROR);
                 return -1;
             }
         }
@@ -543,7 +543,7 @@ namespace integradbaccess.Core {
             string[] propertyPath = propertyName.Split('.');
             MethodInfo propertyGetMethod = typeof(TObj).GetMethod("get_" + propertyPath[0]);
             // A missing getter is only logged; the EmitCall below then throws.
-            if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", 2);
+            if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", Log.ERROR);
             // Emitting IL avoids a reflection Invoke on every comparison. The delegate takes TObj
             // and returns object.
             DynamicMethod method = new DynamicMethod(
@@ -557,7 +557,7 @@ namespace integradbaccess.Core {
             il.EmitCall(OpCodes.Callvirt, propertyGetMethod, null);
             for (int i = 1; i < propertyPath.Length; i++) {
                 propertyGetMethod = propertyGetMethod.ReturnType.GetMethod("get_" + propertyPath[i]);
-                if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", 2);
+                if (propertyGetMethod == null) Log.Write("Error en reflection. No se encuentra la propiedad del get", Log.ERROR);
                 il.EmitCall(OpCodes.Callvirt, propertyGetMethod, null);
             }
             // Value-type results must be boxed to fit the object return type.

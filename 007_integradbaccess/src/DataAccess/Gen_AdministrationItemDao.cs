@@ -43,7 +43,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.ListByType admItemConstant=" + admItemTypeConstant + "  " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Gen_AdministrationItem>();
             }
         }
@@ -66,7 +66,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.ListByType admItemConstant=" + admItemTypeConstant + "  " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Gen_AdministrationItem>();
             }
         }
@@ -90,7 +90,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.ListByType admItemConstant=" + admItemTypeConstant + "  " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Gen_AdministrationItem>();
             }
         }
@@ -123,7 +123,7 @@ namespace integradbaccess.DataAccess
                     // logged and null is returned, not the first match.
                     if (list.Count > 1)
                     {
-                        Log.Write(String.Format("Gen_AdministrationItemDao.LoadByTypeByName devolvió varios objetos no únicos. list.Count={0}", list.Count.ToString()), 2);
+                        Log.Write(String.Format("Gen_AdministrationItemDao.LoadByTypeByName devolvió varios objetos no únicos. list.Count={0}", list.Count.ToString()), Log.ERROR);
                         return null;
                     }
                     else
@@ -135,7 +135,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.LoadByTypeByName type=" + type + "  name=" + admItemName + " " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return null;
             }
         }
@@ -168,7 +168,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.ListByTypes  " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Gen_AdministrationItem>();
             }
         }
@@ -190,7 +190,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.ListDecrypted " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Gen_AdministrationItem>();
             }
         }
@@ -235,7 +235,7 @@ namespace integradbaccess.DataAccess
                 // The argument order must match the parameter order of I_AdministrationItem_Add,
                 // since SqlHelper binds them by position.
                 int ID = Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_AdministrationItem_Add", parentID, admItem.Name, admItem.Type.ID, remarks, orderCode, itemCode, "ENCRYPTION_PASSWORD_PLACEHOLDER"));
-                Log.Write("DEBUG: Gen_AdministrationItemDao.InsertEncryptedOrNot: " + ID.ToString(), 0);
+                Log.Write("DEBUG: Gen_AdministrationItemDao.InsertEncryptedOrNot: " + ID.ToString(), Log.DEBUG);
                 return ID;
             }
             catch (SqlException ex)
@@ -285,7 +285,7 @@ namespace integradbaccess.DataAccess
                 // The positional order is the item ID, then the same fields as the insert, then
                 // the password. It must match I_AdministrationItem_Update.
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_AdministrationItem_Update", admItem.ID, parentID, admItem.Name, admItem.Type.ID, remarks, orderCode, itemCode, "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                Log.Write("DEBUG: Gen_AdministrationItemDao.UpdateEncryptedOrNot: " + admItem.ID.ToString(), 0);
+                Log.Write("DEBUG: Gen_AdministrationItemDao.UpdateEncryptedOrNot: " + admItem.ID.ToString(), Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
@@ -315,7 +315,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "Gen_AdministrationItemDao.GetEncryptedOrNot admItemID=" + admItemID + " " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return null;
             }
         }
@@ -330,7 +330,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 int result = Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_AdministrationItem_HasDependencies", admItemID));
-                Log.Write("DEBUG: Gen_AdministrationItemDao.HasDependencies: " + admItemID.ToString(), 0);
+                Log.Write("DEBUG: Gen_AdministrationItemDao.HasDependencies: " + admItemID.ToString(), Log.DEBUG);
                 if (result == 1)
                     return true;
                 else
@@ -354,7 +354,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 int result = Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_AdministrationItem_HasDependenciesProjects", admItemID));
-                Log.Write("DEBUG: Gen_AdministrationItemDao.HasDependenciesProjects: " + admItemID.ToString(), 0);
+                Log.Write("DEBUG: Gen_AdministrationItemDao.HasDependenciesProjects: " + admItemID.ToString(), Log.DEBUG);
                 if (result == 1)
                     return true;
                 else
@@ -397,7 +397,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Gen_AdministrationItem.ListByTypesSimple", 0);
+                    Log.Write("Gen_AdministrationItem.ListByTypesSimple", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -405,7 +405,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Gen_AdministrationItem.ListByTypesSimple" + ex.ToString(), 2);
+                Log.Write("Gen_AdministrationItem.ListByTypesSimple" + ex.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -56,7 +56,7 @@ namespace integradbaccess.DataAccess
             catch (Exception exc)
             {
                 string msg = "Gen_UserDao.IsOkPasswordUser UserLogin=" + userLogin + "  " + exc.ToString();
-                Log.Write(msg,2);
+                Log.Write(msg,Log.ERROR);
                 return false;
             }
         }
@@ -95,7 +95,7 @@ namespace integradbaccess.DataAccess
             catch (Exception exc)
             {
                 string msg = "Gen_UserDao.UpdatePassword UserID=" + userID + "  " + exc.ToString();
-                Log.Write(msg, 2);
+                Log.Write(msg, Log.ERROR);
                 return false;
             }
 
@@ -116,13 +116,13 @@ namespace integradbaccess.DataAccess
                     return null;
                 }
 
-                Log.Write("Gen_User.GetGen_User_ListAdministrator ", 0);
+                Log.Write("Gen_User.GetGen_User_ListAdministrator ", Log.DEBUG);
 
                 return ds.Tables[0];
             }
             catch (SqlException exc)
             {
-                Log.Write("Prj_ActionPlanItem.GetGen_User_ListAdministrator " + exc.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetGen_User_ListAdministrator " + exc.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -41,7 +41,7 @@ namespace integradbaccess.DataAccess
             {
                 // Failures are logged at level 2 and turned into a null result, so callers cannot
                 // tell an error from no match.
-                Log.Write(ex.ToString(), 2);
+                Log.Write(ex.ToString(), Log.ERROR);
                 return null;
             }
         }

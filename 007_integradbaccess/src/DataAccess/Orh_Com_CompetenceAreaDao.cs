@@ -96,7 +96,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException sqlex)
             {
 
-                Log.Write("Orh_Com_CompetenceDao.ChangeStatusAllAreasAndCompetencesDescendants " + areaIdsList + " " + sqlex.ToString(), 2);
+                Log.Write("Orh_Com_CompetenceDao.ChangeStatusAllAreasAndCompetencesDescendants " + areaIdsList + " " + sqlex.ToString(), Log.ERROR);
 
                 return false;
             }
@@ -128,7 +128,7 @@ namespace integradbaccess.DataAccess
             catch (Exception err)
             {
                 string message = "Orh_Emp_EmployeeDao.ListCompetenceAreasByOffer. offerID=" + offerID.ToString() + "  " + err.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return new List<Orh_Com_CompetenceArea>();
             }
         }
@@ -155,7 +155,7 @@ namespace integradbaccess.DataAccess
 
                 if (dsResult.Tables[0] != null)
                 {
-                    Log.Write(string.Format("Orh_Com_CompetenceAreaDao.GetCompetencesUsedInEmpsOrJobProfileByAreaIds"), 0);
+                    Log.Write(string.Format("Orh_Com_CompetenceAreaDao.GetCompetencesUsedInEmpsOrJobProfileByAreaIds"), Log.DEBUG);
                     return dsResult.Tables[0];
                 }
                 else
@@ -166,7 +166,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("Orh_Com_CompetenceAreaDao.GetCompetencesUsedInEmpsOrJobProfileByAreaIds {0} {1}", areaIDs, ex.ToString()), 2);
+                Log.Write(string.Format("Orh_Com_CompetenceAreaDao.GetCompetencesUsedInEmpsOrJobProfileByAreaIds {0} {1}", areaIDs, ex.ToString()), Log.ERROR);
                 return null;
             }
         }

@@ -137,13 +137,13 @@ namespace integradbaccess.DataAccess
                     return null;
                 }
 
-                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfo", 0);
+                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfo", Log.DEBUG);
 
                 return ds.Tables[0];
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfo" + exc.ToString(), 2);
+                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfo" + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -162,13 +162,13 @@ namespace integradbaccess.DataAccess
                     return null;
                 }
 
-                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfoSecondVersion", 0);
+                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfoSecondVersion", Log.DEBUG);
 
                 return ds.Tables[0];
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfoSecondVersion" + exc.ToString(), 2);
+                Log.Write("Orh_Com_CompetenceDao.getBubbleChartGapsInfoSecondVersion" + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -202,7 +202,7 @@ namespace integradbaccess.DataAccess
                 // Any error is logged and an empty list returned, so callers cannot tell a failure
                 // from no matches.
                 string msg = "Orh_Emp_EmployeeDao.ListCompetenceByAreaByOffer. areaID=" + areaID.ToString() + " offerID=" + offerID.ToString() + "  " + exc.ToString();
-                Log.Write(msg, 2);
+                Log.Write(msg, Log.ERROR);
                 return new List<Orh_Com_Competence>();
             }
         }

@@ -32,14 +32,14 @@ namespace integradbaccess.DataAccess
                     compID, period, filterJob);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriodByFilterJob compID=" + compID + " periodID=" + period + " filterjob=" + filterJob, 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriodByFilterJob compID=" + compID + " periodID=" + period + " filterjob=" + filterJob, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriodByFilterJob compID=" + compID + " periodID=" + period + " filterjob=" + filterJob + "  " + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriodByFilterJob compID=" + compID + " periodID=" + period + " filterjob=" + filterJob + "  " + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -81,7 +81,7 @@ namespace integradbaccess.DataAccess
                     "I_DevelopmentPlanDalbetro_GetPeriods");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getPeriods ", 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getPeriods ", Log.DEBUG);
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
                         listPeriods.Add(Convert.ToInt32(dr["Period"]));
@@ -92,7 +92,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getPeriods  " + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getPeriods  " + exc.ToString(), Log.ERROR);
                 return listPeriods;
             }
         }
@@ -160,14 +160,14 @@ namespace integradbaccess.DataAccess
                     "I_DevelopmentPlanDalbetro_Report", "REPORT_KEY_PLACEHOLDER");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getReport ", 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getReport ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getReport" + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.getReport" + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -180,14 +180,14 @@ namespace integradbaccess.DataAccess
                     "I_DevelopmentPlanDalbetro_GetCompsUsedInProfiles");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetCompsUsedInProfiles ", 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetCompsUsedInProfiles ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetCompsUsedInProfiles" + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetCompsUsedInProfiles" + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -213,14 +213,14 @@ namespace integradbaccess.DataAccess
                     "I_DevelopmentPlanDalbetro_GetSelectTrainingInfo", compIdsStr);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSelectTrainingInfo ", 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSelectTrainingInfo ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSelectTrainingInfo" + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSelectTrainingInfo" + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -234,14 +234,14 @@ namespace integradbaccess.DataAccess
                     year);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriod periodID=" + year, 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriod periodID=" + year, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriod periodID=" + year + "  " + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.ListByPeriod periodID=" + year + "  " + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -265,14 +265,14 @@ namespace integradbaccess.DataAccess
                     "I_DevelopmentPlanDalbetro_GetLevelsInfoByEmpIdsByCompetence", compID, empIdsStr);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetLevelsInfoByEmpIdsByCompetence compID=" + compID, 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetLevelsInfoByEmpIdsByCompetence compID=" + compID, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetLevelsInfoByEmpIdsByCompetence compID=" + compID + "  " + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetLevelsInfoByEmpIdsByCompetence compID=" + compID + "  " + exc.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -291,7 +291,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException exc)
             {
                 Log.Write("Orh_Dev_DevelopmentPlanDalbetro.UpdateRequestDateCurrentPeriod" +
-                    "  requestDate=" + requestDate.ToShortDateString() + "  " + exc.ToString(), 2);
+                    "  requestDate=" + requestDate.ToShortDateString() + "  " + exc.ToString(), Log.ERROR);
                 return false;
             }
         }
@@ -306,14 +306,14 @@ namespace integradbaccess.DataAccess
                     year);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSummaryByPeriod periodID=" + year, 0);
+                    Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSummaryByPeriod periodID=" + year, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException exc)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSummaryByPeriod periodID=" + year + "  " + exc.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetro.GetSummaryByPeriod periodID=" + year + "  " + exc.ToString(), Log.ERROR);
                 return null;
             }
         }

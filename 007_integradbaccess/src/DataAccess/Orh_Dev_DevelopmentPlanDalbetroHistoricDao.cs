@@ -33,7 +33,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 // The exception text follows the period number directly, with no separator.
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetroHistoricDao.DeleteByCompByPeriod compID=" + compID + " periodID=" + period + ex.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetroHistoricDao.DeleteByCompByPeriod compID=" + compID + " periodID=" + period + ex.ToString(), Log.ERROR);
                 return false;
             }
         }
@@ -52,7 +52,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Orh_Dev_DevelopmentPlanDalbetroHistoricDao.DeleteByCompByPeriodByEmp compID=" + compID + " periodID=" + period + " empID= " + empID + ex.ToString(), 2);
+                Log.Write("Orh_Dev_DevelopmentPlanDalbetroHistoricDao.DeleteByCompByPeriodByEmp compID=" + compID + " periodID=" + period + " empID= " + empID + ex.ToString(), Log.ERROR);
                 return false;
             }
         }

@@ -32,7 +32,7 @@ namespace integradbaccess.DataAccess
                                                         employeeID,
                                                         mobID);
 
-                Log.Write("DEBUG: Orh_Emp_DesiredGeographicMobility.Remove empid=" + employeeID + " mobID=" + mobID, 0);
+                Log.Write("DEBUG: Orh_Emp_DesiredGeographicMobility.Remove empid=" + employeeID + " mobID=" + mobID, Log.DEBUG);
 
                 return records;
             }
@@ -40,7 +40,7 @@ namespace integradbaccess.DataAccess
             {
                 // A failure sends an error mail and is also logged.
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Orh_Emp_DesiredGeographicMobility.Remove: empid=" + employeeID + " mobID=" + mobID+ " " + ex, 2);
+                Log.Write("ERROR: Orh_Emp_DesiredGeographicMobility.Remove: empid=" + employeeID + " mobID=" + mobID+ " " + ex, Log.ERROR);
                 // -1 marks failure; any other value is the affected-row count the procedure
                 // reports.
                 return -1;
@@ -64,14 +64,14 @@ namespace integradbaccess.DataAccess
                                                         "I_Orh_Emp_DesiredGeographicMobility_Move",
                                                         employeeID, newOrder, oldOrder);
 
-                Log.Write("DEBUG: Orh_Emp_DesiredGeographicMobility.Move empid=" + employeeID + " newOrder=" + newOrder + " oldOrder=" + oldOrder, 0);
+                Log.Write("DEBUG: Orh_Emp_DesiredGeographicMobility.Move empid=" + employeeID + " newOrder=" + newOrder + " oldOrder=" + oldOrder, Log.DEBUG);
 
                 return records;
             }
             catch (Exception ex)
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Orh_Emp_DesiredGeographicMobility.Move empid=" + employeeID + " newOrder=" + newOrder + " oldOrder=" + oldOrder+ " " + ex, 2);
+                Log.Write("ERROR: Orh_Emp_DesiredGeographicMobility.Move empid=" + employeeID + " newOrder=" + newOrder + " oldOrder=" + oldOrder+ " " + ex, Log.ERROR);
                 // -1 marks failure, so callers must tell it apart from a count of 0.
                 return -1;
             }

@@ -91,7 +91,7 @@ namespace integradbaccess.DataAccess
                 string msg = "Gen_AdministrationItemDao.ListCareerDevelopmentResponsibleApprovals empID="
                             + director.ID + "  " + ex;
 
-                Log.Write(msg, 2);
+                Log.Write(msg, Log.ERROR);
                 // On any failure the caller gets an empty list, which looks the same as having no
                 // approvals.
                 return new List<Orh_Emp_EmployeeCareerDevelopmentData>();
@@ -117,7 +117,7 @@ namespace integradbaccess.DataAccess
                 string msg = "Gen_AdministrationItemDao.ListCareerDevelopmentResponsibleApprovals empID="
                             + director.ID + "  " + ex;
 
-                Log.Write(msg, 2);
+                Log.Write(msg, Log.ERROR);
                 // On any failure the caller gets an empty list, which looks the same as having no
                 // approvals.
                 return new List<Orh_Emp_EmployeeCareerDevelopmentData>();

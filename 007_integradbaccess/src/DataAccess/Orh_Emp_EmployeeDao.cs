@@ -153,7 +153,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string s = "Orh_Emp_EmployeeDao.ListEmployeesInitialsByStatus. status=" + cStatus + "  " + e.ToString();
-                Log.Write(s, 2);
+                Log.Write(s, Log.ERROR);
                 return new List<char>();
             }
         }
@@ -178,12 +178,12 @@ namespace integradbaccess.DataAccess
 
                 }
 
-                Log.Write("MyProjectys.GetPrj_ActionPlanItem_ListProjectsDescendantbyProject projectID=" + actionPlanID.ToString(), 0);
+                Log.Write("MyProjectys.GetPrj_ActionPlanItem_ListProjectsDescendantbyProject projectID=" + actionPlanID.ToString(), Log.DEBUG);
                 return l;
             }
             catch (SqlException e)
             {
-                Log.Write("MyProjectys.GetPrj_ActionPlanItem_ListProjectsDescendantbyProject :projectID=" + actionPlanID.ToString() + " " + e.ToString(), 2);
+                Log.Write("MyProjectys.GetPrj_ActionPlanItem_ListProjectsDescendantbyProject :projectID=" + actionPlanID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -302,14 +302,14 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
 
-                    Log.Write("Orh_Emp_EmployeeDao.GetEmployee_ListAllCollaboratorsByProjectID ", 0);
+                    Log.Write("Orh_Emp_EmployeeDao.GetEmployee_ListAllCollaboratorsByProjectID ", Log.DEBUG);
                     return ds.Tables[0];
 
                 }
             }
             catch (SqlException e)
             {
-                Log.Write("Orh_Emp_EmployeeDao.GetEmployee_ListAllCollaboratorsByProjectID " + e.ToString(), 2);
+                Log.Write("Orh_Emp_EmployeeDao.GetEmployee_ListAllCollaboratorsByProjectID " + e.ToString(), Log.ERROR);
             }
             return null;
 
@@ -422,13 +422,13 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Employees_GetEmployeesSuitableForJob", jobID, showOnlyCompulsory, getEmpPhotos, maxResults, onlyEmpsWithoutJob, empIDsStr);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeDao.GetEmployeesSuitableForJob jobID=" + jobID, 0);
+                    Log.Write("Orh_Emp_EmployeeDao.GetEmployeesSuitableForJob jobID=" + jobID, Log.DEBUG);
                     return ds.Tables[0];
                 }
             }
             catch (SqlException e)
             {
-                Log.Write("Orh_Emp_EmployeeDao.GetEmployeesSuitableForJob jobID=" + jobID + " " + e.ToString(), 2);
+                Log.Write("Orh_Emp_EmployeeDao.GetEmployeesSuitableForJob jobID=" + jobID + " " + e.ToString(), Log.ERROR);
             }
 
             return null;
@@ -449,13 +449,13 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Employees_GetEmployeeCompetencesScore", empID, jobID, onlyCompulsory);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(String.Format("Orh_Emp_EmployeeDao.I_Employees_GetEmployeeCompetencesScore empID={0}, jobID={1}, onlyCompulsory={2}", empID, jobID, onlyCompulsory), 0);
+                    Log.Write(String.Format("Orh_Emp_EmployeeDao.I_Employees_GetEmployeeCompetencesScore empID={0}, jobID={1}, onlyCompulsory={2}", empID, jobID, onlyCompulsory), Log.DEBUG);
                     return ds.Tables[0];
                 }
             }
             catch (SqlException se)
             {
-                Log.Write(String.Format("Orh_Emp_EmployeeDao.I_Employees_GetEmployeeCompetencesScore empID={0}, jobID={1}, onlyCompulsory={2}  {3}", empID, jobID, onlyCompulsory, se.ToString()), 2);
+                Log.Write(String.Format("Orh_Emp_EmployeeDao.I_Employees_GetEmployeeCompetencesScore empID={0}, jobID={1}, onlyCompulsory={2}  {3}", empID, jobID, onlyCompulsory, se.ToString()), Log.ERROR);
             }
 
             return null;
@@ -511,12 +511,12 @@ namespace integradbaccess.DataAccess
                 // The scalar is converted with "as", so a database null gives null. A SqlException
                 // is logged and gives null.
                 DateTime? date = SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"], "I_Employees_GetEmployeeExpectativesLastUpdate", empID) as DateTime?;
-                Log.Write(String.Format("Orh_Emp_EmployeeDao.GetEmployeeExpectativesLastUpdate empID={0}", empID), 0);
+                Log.Write(String.Format("Orh_Emp_EmployeeDao.GetEmployeeExpectativesLastUpdate empID={0}", empID), Log.DEBUG);
                 return date;
             }
             catch (SqlException se)
             {
-                Log.Write(String.Format("Orh_Emp_EmployeeDao.GetEmployeeExpectativesLastUpdate empID={0}  {1}", empID, se.ToString()), 2);
+                Log.Write(String.Format("Orh_Emp_EmployeeDao.GetEmployeeExpectativesLastUpdate empID={0}  {1}", empID, se.ToString()), Log.ERROR);
             }
 
             return null;
@@ -801,7 +801,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_Employee_UpdateStatusSYREREN2Integra", sCodes);
-                Log.Write("DEBUG: Orh_Emp_EmployeeDao.UpdateEmployeesStatus ", 0);
+                Log.Write("DEBUG: Orh_Emp_EmployeeDao.UpdateEmployeesStatus ", Log.DEBUG);
             }
             catch (SqlException e)
             {
@@ -932,13 +932,13 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Orh_Emp_Employee_ListUserDirector_UserOffice_UserDean_Collaborators", centerID, projecID, typeList);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_Employee.GetEmployessRelationatedWithProjectToSendMail ", 0);
+                    Log.Write("Orh_Emp_Employee.GetEmployessRelationatedWithProjectToSendMail ", Log.DEBUG);
                     return ds.Tables[0];
                 }
             }
             catch (SqlException e)
             {
-                Log.Write("Orh_Emp_EmployeeDao.GetEmployessRelationatedWithProjectToSendMail" + e.ToString(), 2);
+                Log.Write("Orh_Emp_EmployeeDao.GetEmployessRelationatedWithProjectToSendMail" + e.ToString(), Log.ERROR);
             }
             return null;
         }
@@ -959,13 +959,13 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Employee_ListByEmployeeDescendantByStringSearch", employeeID, keyword, seeOnlyCollaborators);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeDao.ListByEmployeeDescendantByStringSearch employeeID=" + employeeID, 0);
+                    Log.Write("Orh_Emp_EmployeeDao.ListByEmployeeDescendantByStringSearch employeeID=" + employeeID, Log.DEBUG);
                     return ds.Tables[0];
                 }
             }
             catch (SqlException e)
             {
-                Log.Write("Orh_Emp_EmployeeDao.ListByEmployeeDescendantByStringSearch employeeID=" + employeeID + " " + e.ToString(), 2);
+                Log.Write("Orh_Emp_EmployeeDao.ListByEmployeeDescendantByStringSearch employeeID=" + employeeID + " " + e.ToString(), Log.ERROR);
             }
             return null;
         }
@@ -978,13 +978,13 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Employee_ListBySurnameLetter", surnameFirstLetter, empStatus, "SURNAME_LETTER_KEY_PLACEHOLDER");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeDao.ListBySurnameLetter ", 0);
+                    Log.Write("Orh_Emp_EmployeeDao.ListBySurnameLetter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
             }
             catch (SqlException e)
             {
-                Log.Write("Orh_Emp_EmployeeDao.ListBySurnameLetter " + e.ToString(), 2);
+                Log.Write("Orh_Emp_EmployeeDao.ListBySurnameLetter " + e.ToString(), Log.ERROR);
             }
             return null;
 

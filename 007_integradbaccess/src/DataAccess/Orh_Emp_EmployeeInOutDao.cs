@@ -49,7 +49,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (Exception ex)
 			{
-				Log.Write(ex.ToString(), 2);
+				Log.Write(ex.ToString(), Log.ERROR);
 				return -1;
 			}
 		}

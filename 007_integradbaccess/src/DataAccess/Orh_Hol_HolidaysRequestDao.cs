@@ -98,7 +98,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetAbsenceTable: workCenterID=" + workCenterID + " begin=" + begin + " end= " + end,
-                        0);
+                        Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -130,7 +130,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetAllCentersAbsenceTable:  begin=" + from + " end= " + to,
-                        0);
+                        Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -163,7 +163,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetAllUserCentersAbsenceTable:  begin=" + from + " end= " + to,
-                        0);
+                        Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;

@@ -126,7 +126,7 @@ namespace integradbaccess.DataAccess
                     " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString() +
                     " dayType=" + dayType.ToString(),
-					0);
+					Log.DEBUG);
                 return true;
             }
             catch (SqlException PExc)
@@ -137,7 +137,7 @@ namespace integradbaccess.DataAccess
                 " begin=" + beginDate.ToShortDateString() +
                 " dayType=" + dayType.ToString() +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return false;
             }
@@ -187,7 +187,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.AddSchedulingMassiveFromDatesList: calendarID=" + calendarID +
-                        " dayType=" + dayType.ToString(), 0);
+                        " dayType=" + dayType.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -199,7 +199,7 @@ namespace integradbaccess.DataAccess
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.AddSchedulingMassiveFromDatesList: calendarID=" + calendarID +
                 " dayType=" + dayType.ToString() +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -222,7 +222,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.DeleteSchedulingMassiveFromDatesList: calendarID=" + calendarID,
-                         0);
+                         Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -233,7 +233,7 @@ namespace integradbaccess.DataAccess
             {
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.DeleteSchedulingMassiveFromDatesList: calendarID=" + calendarID + 
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -294,7 +294,7 @@ namespace integradbaccess.DataAccess
                 Log.Write("Orh_Hol_WorkingCalendarsDayDao.DeleteSchedulingMassive: calendarID=" + calendarID +
                     " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString(),
-                    0);
+                    Log.DEBUG);
                 return true;
             }
             catch (SqlException PExc)
@@ -303,7 +303,7 @@ namespace integradbaccess.DataAccess
                 " begin=" + beginDate.ToShortDateString() +
                 " end=" + endDate.ToShortDateString() +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return false;
             }
@@ -344,7 +344,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.AddSchedulingToDay:  calendarID=" + calendarID +
                         " date=" + date.ToShortDateString() +
-                        " dayType=" + dayType.ToString(), 0);
+                        " dayType=" + dayType.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -357,7 +357,7 @@ namespace integradbaccess.DataAccess
                 " date=" + date.ToShortDateString() +
                 " dayType=" + dayType.ToString() +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -382,7 +382,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.DeleteSchedulingFromDay: calendarID=" + calendarID +
-                        " date=" + date.ToShortDateString(), 0);
+                        " date=" + date.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -394,7 +394,7 @@ namespace integradbaccess.DataAccess
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.DeleteSchedulingFromDay: calendarID=" + calendarID +
                        " date=" + date.ToShortDateString() + "  " +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -421,7 +421,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.GetOpenningLimitsByDates: calendarID=" + calendarID +
                         " dateBegin=" + dateBegin.ToShortDateString() +
-                        " dateEnd=" + dateEnd.ToShortDateString(), 0);
+                        " dateEnd=" + dateEnd.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -434,7 +434,7 @@ namespace integradbaccess.DataAccess
                 " dateBegin=" + dateBegin.ToShortDateString() +
                 " dateEnd=" + dateEnd.ToShortDateString() + "  " + 
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -457,7 +457,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.GetOpenningLimitsByDatesForAllCenters: dateBegin="
-                        + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString(), 0);
+                        + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -469,7 +469,7 @@ namespace integradbaccess.DataAccess
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.GetOpenningLimitsByDatesForAllCenters: dateBegin="
                 + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString() + "  " +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -494,7 +494,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.GetOpenningLimitsByDatesForAllUserCenters: dateBegin="
-                        + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString(), 0);
+                        + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -506,7 +506,7 @@ namespace integradbaccess.DataAccess
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.GetOpenningLimitsByDatesForAllUserCenters: dateBegin="
                 + dateBegin.ToShortDateString() + " dateEnd=" + dateEnd.ToShortDateString() + "  " +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -535,7 +535,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.GetOpenningAndRealityLimitsByDates: calendarID=" + calendarID +
                         " dateBegin=" + dateBegin.ToShortDateString() +
-                        " dateEnd=" + dateEnd.ToShortDateString(), 0);
+                        " dateEnd=" + dateEnd.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -548,7 +548,7 @@ namespace integradbaccess.DataAccess
                 " dateBegin=" + dateBegin.ToShortDateString() +
                 " dateEnd=" + dateEnd.ToShortDateString() + "  " +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -573,7 +573,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write("Orh_Hol_WorkingCalendarsDayDao.GetOppenningAndRealityLimitsForAllCenters: dateBegin=" 
                         + dateBegin.ToShortDateString()
-                        + " dateEnd=" + dateEnd.ToShortDateString(), 0);
+                        + " dateEnd=" + dateEnd.ToShortDateString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -586,7 +586,7 @@ namespace integradbaccess.DataAccess
                 + dateBegin.ToShortDateString()
                 + " dateEnd=" + dateEnd.ToShortDateString()  + "  " +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return null;
             }
@@ -613,7 +613,7 @@ namespace integradbaccess.DataAccess
                 Log.Write("Orh_Hol_WorkingCalendarsDayDao.CopyCalendarToWorkCenter: calendarID=" + calendarID +
                     " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString(),
-                    0);
+                    Log.DEBUG);
                 return true;
             }
             catch (SqlException PExc)
@@ -623,7 +623,7 @@ namespace integradbaccess.DataAccess
                 string strDesError = "Orh_Hol_WorkingCalendarsDayDao.CopyCalendarToWorkCenter: calendarID=" + calendarID +
                 " begin=" + beginDate.ToShortDateString() +
                 PExc.ToString();
-                Log.Write(strDesError, 2);
+                Log.Write(strDesError, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strDesError);
                 return false;
             }

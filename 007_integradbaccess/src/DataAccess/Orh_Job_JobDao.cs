@@ -215,7 +215,7 @@ namespace integradbaccess.DataAccess
 				{
 					// The log text names a different method than this one, so a search by method
 					// name will not find this trace.
-					Log.Write("Orh_Job_JobDao.getCompetencesSummaryByStatus: status="+status, 0);
+					Log.Write("Orh_Job_JobDao.getCompetencesSummaryByStatus: status="+status, Log.DEBUG);
 					return ds.Tables[0];
 				}
 				// Any SqlException is mailed and logged and the method returns null, so callers
@@ -225,7 +225,7 @@ namespace integradbaccess.DataAccess
 			catch(SqlException ex)
 			{
 				integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				integradbaccess.util.Log.Write("Orh_Job_JobDao.getJobsSummaryByStatus: status="+status+" "+ex.ToString(), 2);
+				integradbaccess.util.Log.Write("Orh_Job_JobDao.getJobsSummaryByStatus: status="+status+" "+ex.ToString(), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}     
@@ -275,13 +275,13 @@ namespace integradbaccess.DataAccess
 				// All job and employee changes for the descendants happen inside the procedure;
 				// this method only reports success or failure.
 				SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"],"I_Job_StatusToHistoricAndDetachEmployeesAllDescendants",jobID,date);
-				integradbaccess.util.Log.Write("DEBUG: Orh_Job_JobDao.StatusToHistoricAndDetachEmployeesAllDescendants: jobID="+jobID.ToString(),0);
+				integradbaccess.util.Log.Write("DEBUG: Orh_Job_JobDao.StatusToHistoricAndDetachEmployeesAllDescendants: jobID="+jobID.ToString(),integradbaccess.util.Log.DEBUG);
 				return true;
 			}
 			catch(SqlException ex)
 			{
 				integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				integradbaccess.util.Log.Write("ERROR: Orh_Job_JobDao.StatusToHistoricAndDetachEmployeesAllDescendants: jobID="+jobID.ToString()+" "+ex.ToString(), 2);
+				integradbaccess.util.Log.Write("ERROR: Orh_Job_JobDao.StatusToHistoricAndDetachEmployeesAllDescendants: jobID="+jobID.ToString()+" "+ex.ToString(), integradbaccess.util.Log.ERROR);
 				// Returning false swallows the error, so callers must check the result to notice
 				// the procedure failed.
 				return false;
@@ -301,7 +301,7 @@ namespace integradbaccess.DataAccess
 				DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"],"I_Job_ObtainAllDescendantsByJob", jobID);
 				if (ds.Tables[0] != null)
 				{
-					Log.Write("Orh_Job_JobDao.getAllJobDescendants: jobID:"+jobID, 0);
+					Log.Write("Orh_Job_JobDao.getAllJobDescendants: jobID:"+jobID, Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
@@ -309,7 +309,7 @@ namespace integradbaccess.DataAccess
 			catch(SqlException ex)
 			{
 				integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllJobDescendants: jobID:"+jobID+" "+ex.ToString(), 2);
+				integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllJobDescendants: jobID:"+jobID+" "+ex.ToString(), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -329,7 +329,7 @@ namespace integradbaccess.DataAccess
 				DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"],"I_Job_ObtainAllEmployeesAndSalariesInDescendantJobsByJob", jobID, salaryConcept);
 				if (ds.Tables[0] != null)
 				{
-					Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalaries: jobID:"+jobID, 0);
+					Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalaries: jobID:"+jobID, Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
@@ -337,7 +337,7 @@ namespace integradbaccess.DataAccess
 			catch(SqlException ex)
 			{
 				integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalaries: jobID:"+jobID+" "+ex.ToString(), 2);
+				integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalaries: jobID:"+jobID+" "+ex.ToString(), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -370,7 +370,7 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Job_ObtainAllEmployeesAndSalariesInOrganizativeUnit", jobID, salaryConcept);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalariesInOrganizativeUnit: jobID:" + jobID, 0);
+                    Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalariesInOrganizativeUnit: jobID:" + jobID, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -378,7 +378,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalariesInOrganizativeUnit: jobID:" + jobID + " " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("Orh_Job_JobDao.getAllEmployeesAndSalariesInOrganizativeUnit: jobID:" + jobID + " " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 return null;
             }
         }
@@ -394,7 +394,7 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Job_ObtainAllDepartmentsActiveAndNumEmployees");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Job_JobDao.GetNumEmployeesInActiveDepartments", 0);
+                    Log.Write("Orh_Job_JobDao.GetNumEmployeesInActiveDepartments", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -402,7 +402,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                integradbaccess.util.Log.Write("Orh_Job_JobDao.GetNumEmployeesInActiveDepartments " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("Orh_Job_JobDao.GetNumEmployeesInActiveDepartments " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 return null;
             }
         }
@@ -449,7 +449,7 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_Job_GetJobsReport", "REPORT_KEY_PLACEHOLDER");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Job_JobDao.GetJobsReport", 0);
+                    Log.Write("Orh_Job_JobDao.GetJobsReport", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -457,7 +457,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 integradbaccess.util.MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                integradbaccess.util.Log.Write("Orh_Job_JobDao.GetReport " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("Orh_Job_JobDao.GetReport " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 return null;
             }
         }
@@ -475,7 +475,7 @@ namespace integradbaccess.DataAccess
                 // sCodes is sent as a single string, so any list format is decided by the
                 // procedure.
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_Job_UpdateStatusSYREREN2Integra", sCodes);
-                integradbaccess.util.Log.Write("DEBUG: Orh_Job_JobDao.UpdateJobsStatus ", 0);
+                integradbaccess.util.Log.Write("DEBUG: Orh_Job_JobDao.UpdateJobsStatus ", integradbaccess.util.Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)

@@ -83,7 +83,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException sqlEx)
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess(sqlEx.Message);
-                Log.Write("ERROR: Orh_Rec_EmployeeRecompenceDataItem.GetEmployeeRecompenceDataAtDate:" + sqlEx.ToString(), 2);
+                Log.Write("ERROR: Orh_Rec_EmployeeRecompenceDataItem.GetEmployeeRecompenceDataAtDate:" + sqlEx.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -73,7 +73,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByEmployeeByDateRangeByWorkingCalendar: workingCalendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() + " end=" +
                     endDate.ToShortDateString() + " employeeID=" + empID +
                          "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -118,7 +118,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByEmployeeByDateRange: begin=" + beginDate.ToShortDateString() + " end=" +
                     endDate.ToShortDateString() + " employeeID=" + empID +
                          "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -147,14 +147,14 @@ namespace integradbaccess.DataAccess
                     "I_EmployeeScheduleRequest_IsClosedSchedulingByDate",
                     calendarID, dateBegin, dateEnd));
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByDate: calendarID=" + calendarID + "dateBegin=" + dateBegin.ToShortDateString(), 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByDate: calendarID=" + calendarID + "dateBegin=" + dateBegin.ToShortDateString(), Log.DEBUG);
                 return isClosed;
 
             }
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByDate: calendarID=" + calendarID + "dateBegin=" + dateBegin.ToShortDateString() +"; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 //se regresa cerrado evitando así ingresar incidencias 
                 return true;
@@ -189,14 +189,14 @@ namespace integradbaccess.DataAccess
                     "I_EmployeeScheduleRequest_IsClosedSchedulingByMultipleWeekDates",
                     calendarID, begin, end, selectedDay));
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByMultipleWeekDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByMultipleWeekDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), Log.DEBUG);
                 return result;
 
             }
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.IsClosedSchedulingByMultipleWeekDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString() + "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return result;
             }
@@ -219,13 +219,13 @@ namespace integradbaccess.DataAccess
                     calendarID, begin, end);
 
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.OpenSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.OpenSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), Log.DEBUG);
                 // The procedure must return at least one result set; otherwise Tables[0] throws
                 // before the null test.
                 if (dSet.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CloseSchedulingByDates:  calendarID=" +
-                    calendarID + "dateBegin=" + begin.ToShortDateString(), 0);
+                    calendarID + "dateBegin=" + begin.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -233,7 +233,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.OpenSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString() + "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -259,11 +259,11 @@ namespace integradbaccess.DataAccess
                     calendarID, begin, end);
 
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CloseSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CloseSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString(), Log.DEBUG);
                 if (dSet.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CloseSchedulingByDates:  calendarID=" +
-                    calendarID + "dateBegin=" + begin.ToShortDateString(), 0);
+                    calendarID + "dateBegin=" + begin.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -271,7 +271,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CloseSchedulingByDates: calendarID=" + calendarID + "dateBegin=" + begin.ToShortDateString() + "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -314,7 +314,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByWorkCenterByDateRange: begin=" + beginDate.ToShortDateString() + " end=" +
                     endDate.ToShortDateString() + " centerID=" + workCenterID +
                          "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -375,7 +375,7 @@ namespace integradbaccess.DataAccess
                     string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByUserCentersByDateRange: begin=" + from.ToShortDateString() + " end=" +
                         to.ToShortDateString() +
                              "; " + exc.ToString();
-                    Log.Write(parameters, 2);
+                    Log.Write(parameters, Log.ERROR);
                     MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                     return null;
                 }
@@ -409,7 +409,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByDateRange: begin=" + beginDate.ToShortDateString() + " end=" +
                     endDate.ToShortDateString() +
                          "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -438,7 +438,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByDateRangeByWorkingCalendar: begin=" + beginDate.ToShortDateString() + " end=" +
                     endDate.ToShortDateString() +
                          "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -501,7 +501,7 @@ namespace integradbaccess.DataAccess
                             (shift2End==null)?System.Data.SqlTypes.SqlDateTime.Null:(System.Data.SqlTypes.SqlDateTime)shift2End.Value, employees);
 
                         Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddEmployeeSchedulingMassive: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
-                    " end=" + endDate.ToShortDateString() + "empList= " + employees, 0);
+                    " end=" + endDate.ToShortDateString() + "empList= " + employees, Log.DEBUG);
                         // True only means the procedure ran without a SqlException; the rows
                         // affected are not checked.
                         result = true;
@@ -511,7 +511,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddEmployeeSchedulingMassive: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
                     "empList= " + employees + "; " + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         result = false;
                     }
@@ -572,7 +572,7 @@ namespace integradbaccess.DataAccess
                                                           allSundays, employees);
 
                         Log.Write("Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveWithEmpList: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
-                    " end=" + endDate.ToShortDateString() + "empList= " + employees, 0);
+                    " end=" + endDate.ToShortDateString() + "empList= " + employees, Log.DEBUG);
                         // The first result set returned by the procedure is handed back. The
                         // procedure must return at least one result set, or Tables[0] throws
                         // before the null test.
@@ -584,7 +584,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveWithEmpList: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
                     "empList= " + employees + "; " + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return null;
                     }
@@ -628,7 +628,7 @@ namespace integradbaccess.DataAccess
                                                   allSundays);
 
                 Log.Write("Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveAllEmp: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
-            " end=" + endDate.ToShortDateString(), 0);
+            " end=" + endDate.ToShortDateString(), Log.DEBUG);
                 if (dSet.Tables[0] != null)
                     return dSet.Tables[0];
                 return null;
@@ -637,7 +637,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.DeleteEmployeeSchedulingMassiveAllEmp: calendarID=" + calendarID + " begin=" + beginDate.ToShortDateString() +
             "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -716,7 +716,7 @@ namespace integradbaccess.DataAccess
 
                         if (dSet.Tables[0] != null)
                         {
-                            Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingMassive: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), 0);
+                            Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingMassive: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), Log.DEBUG);
                             return dSet.Tables[0];
                         }
                         return null;
@@ -725,7 +725,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingMassive: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString() + "; " + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return null;
                     }
@@ -807,7 +807,7 @@ namespace integradbaccess.DataAccess
                                                           allTuesdays, allWednesdays, allThursdays, allFridays, allSaturdays,
                                                           allSundays, shift1Start, shift1End, shift2Start, shift2End, employees);
 
-                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddMassiveCheckingWarnings: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), 0);
+                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddMassiveCheckingWarnings: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), Log.DEBUG);
                         if (result == 1)
                             return true;
                         return false;
@@ -816,7 +816,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddMassiveCheckingWarnings: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString() + ";" + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return false;
                     }
@@ -891,7 +891,7 @@ namespace integradbaccess.DataAccess
                                                           allTuesdays, allWednesdays, allThursdays, allFridays, allSaturdays,
                                                           allSundays, shift1Start, shift1End, shift2Start, shift2End, employees);
 
-                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddMassiveDeletingIncidences: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), 0);
+                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddMassiveDeletingIncidences: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() + " end=" + endDate.ToShortDateString(), Log.DEBUG);
                         if (result == 1)
                             return true;
                         return false;
@@ -900,7 +900,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddMassiveDeletingIncidences: workingCalendarID=" + workingCalendarID + " begin=" + beginDate.ToShortDateString() +
                     " end=" + endDate.ToShortDateString() + ";" + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return false;
                     }
@@ -942,7 +942,7 @@ namespace integradbaccess.DataAccess
 
                     if (dSet.Tables[0] != null)
                     {
-                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingEmployeeIndividualSchedule: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), 0);
+                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingEmployeeIndividualSchedule: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), Log.DEBUG);
                         return dSet.Tables[0];
                     }
                     return null;
@@ -951,7 +951,7 @@ namespace integradbaccess.DataAccess
                 {
                     string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsAddingEmployeeIndividualSchedule: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString() +
                         "; " + exc.ToString();
-                    Log.Write(parameters, 2);
+                    Log.Write(parameters, Log.ERROR);
                     MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                     return null;
                 }
@@ -985,7 +985,7 @@ namespace integradbaccess.DataAccess
                                                   workingCalendarID, date, shift1Start, shift1End, empID);
 
 
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddEmployeeIndividualScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddEmployeeIndividualScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), Log.DEBUG);
                     // True means only that no SqlException occurred.
                     workDone = true;
                 }
@@ -993,7 +993,7 @@ namespace integradbaccess.DataAccess
                 {
                     string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddEmployeeIndividualScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString()+
                         ";" + exc.ToString();
-                    Log.Write(parameters, 2);
+                    Log.Write(parameters, Log.ERROR);
                     MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                     workDone = false;
                 }
@@ -1068,7 +1068,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingIndividualSchedule: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString() + " requestID=" + requestID, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingIndividualSchedule: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString() + " requestID=" + requestID, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1077,7 +1077,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingIndividualSchedule:  workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString() + " requestID=" + requestID+
                     "; " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
@@ -1143,7 +1143,7 @@ namespace integradbaccess.DataAccess
                                               workingCalendarID, requestID, startHour, endHour, beginOfWeek, endOfWeek);
 
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditIndividualScheduleCheckinWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditIndividualScheduleCheckinWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString(), Log.DEBUG);
                 return false;
 
 
@@ -1153,7 +1153,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.EditIndividualScheduleCheckinWarnings: workingCalendarID=" + workingCalendarID + " date=" + date.ToShortDateString()+
                     ";" + exc.ToString();
 
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return true;
@@ -1185,7 +1185,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.WeekEmployeeSchedulingInfo: workingCalendarID=" + workingCalendarID + " firstDay=" + firstDay.ToShortDateString(), 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.WeekEmployeeSchedulingInfo: workingCalendarID=" + workingCalendarID + " firstDay=" + firstDay.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1193,7 +1193,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.WeekEmployeeSchedulingInfo: workingCalendarID=" + workingCalendarID + " firstDay=" + firstDay.ToShortDateString() + ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1239,7 +1239,7 @@ namespace integradbaccess.DataAccess
 
                         if (dSet.Tables[0] != null)
                         {
-                            Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsCopyingWeekSchedule: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, 0);
+                            Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsCopyingWeekSchedule: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, Log.DEBUG);
                             return dSet.Tables[0];
                         }
                         return null;
@@ -1248,7 +1248,7 @@ namespace integradbaccess.DataAccess
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsCopyingWeekSchedule: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber+";"
                             + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return null;
                     }
@@ -1304,14 +1304,14 @@ namespace integradbaccess.DataAccess
                                                       workingCalendarID, weekToCopyNumber, weeks,
                                                       firstDate, firstWeekNumber));
 
-                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, 0);
+                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, Log.DEBUG);
                         return work;
                     }
                     catch (SqlException exc)
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleCheckingWarnings: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber +";"
                          + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return false;
                     }
@@ -1366,14 +1366,14 @@ namespace integradbaccess.DataAccess
                                                       workingCalendarID, weekToCopyNumber, weeks,
                                                       firstDate, firstWeekNumber));
 
-                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleDeletingIncidences: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, 0);
+                        Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleDeletingIncidences: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber, Log.DEBUG);
                         return work;
                     }
                     catch (SqlException exc)
                     {
                         string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddWeekScheduleDeletingIncidences: workingCalendarID=" + workingCalendarID + " weekToCopy=" + weekToCopyNumber +";"
                         + exc.ToString();
-                        Log.Write(parameters, 2);
+                        Log.Write(parameters, Log.ERROR);
                         MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                         return false;
                     }
@@ -1414,7 +1414,7 @@ namespace integradbaccess.DataAccess
                 if (dSet.Tables[0] != null)
                 {
                     Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsReplacingEmployee: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
-                        + " sustituteID=" + sustituteID, 0);
+                        + " sustituteID=" + sustituteID, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1423,7 +1423,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsReplacingEmployee: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
                         + " sustituteID=" + sustituteID + ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1450,7 +1450,7 @@ namespace integradbaccess.DataAccess
                                               workingCalendarID, requestsToReplace, sustituteID));
 
                 Log.Write("Orh_Sch_EmployeeScheduleRequestDao.ReplaceEmployeeCheckingWarnings: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
-                        + " sustituteID=" + sustituteID, 0);
+                        + " sustituteID=" + sustituteID, Log.DEBUG);
 
                 return work;
             }
@@ -1458,7 +1458,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ReplaceEmployeeCheckingWarnings: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
                         + " sustituteID=" + sustituteID+";"+ exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;
             }
@@ -1487,7 +1487,7 @@ namespace integradbaccess.DataAccess
                                               workingCalendarID, requestsToReplace, sustituteID));
 
                 Log.Write("Orh_Sch_EmployeeScheduleRequestDao.ReplaceEmployeeDeletingIncidences: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
-                        + " sustituteID=" + sustituteID, 0);
+                        + " sustituteID=" + sustituteID, Log.DEBUG);
 
                 return work;
             }
@@ -1495,7 +1495,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ReplaceEmployeeDeletingIncidences: workingCalendarID=" + workingCalendarID + " requestsToReplace=" + requestsToReplace
                         + " sustituteID=" + sustituteID+";"+ exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;
             }
@@ -1526,7 +1526,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingMultipleSchedules: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingMultipleSchedules: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1535,7 +1535,7 @@ namespace integradbaccess.DataAccess
             {
 
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.CheckWarningsEditingMultipleSchedules: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests + ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1560,14 +1560,14 @@ namespace integradbaccess.DataAccess
                                               "I_EmployeeScheduleRequest_EditMultipleSchedulesCheckingWarnings",
                                               workingCalendarID, listOfRequests, beginOfWeek, endOfWeek));
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesCheckingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesCheckingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, Log.DEBUG);
 
                 return work;
             }
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesCheckingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests+";"+ exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;
             }
@@ -1590,14 +1590,14 @@ namespace integradbaccess.DataAccess
                                               "I_EmployeeScheduleRequest_EditMultipleSchedulesDeletingWarnings",
                                               workingCalendarID, listOfRequests, beginOfWeek, endOfWeek));
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesDeletingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesDeletingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests, Log.DEBUG);
                 return work;
 
             }
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.EditMultipleSchedulesDeletingWarnings: workingCalendarID=" + workingCalendarID + " listOfRequests=" + listOfRequests + ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;
             }
@@ -1628,7 +1628,7 @@ namespace integradbaccess.DataAccess
                 {
                     // The dates are logged with their full default ToString, so the text depends
                     // on the current culture.
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1638,7 +1638,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end +
                     ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1661,7 +1661,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: userID=" + userID + " begin=" + begin + " end= " + end, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: userID=" + userID + " begin=" + begin + " end= " + end, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1670,7 +1670,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetWeeklySummary: userID=" + userID + " begin=" + begin + " end= " + end+ 
                     ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1694,7 +1694,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetGroupedSummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetGroupedSummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1702,7 +1702,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetGroupedSummary: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end+";"+ exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1729,7 +1729,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetScheduleGridTable: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetScheduleGridTable: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end, Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1738,7 +1738,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetScheduleGridTable: workingCalendarID=" + calendarID + " begin=" + begin + " end= " + end+";"
                     +exc.ToString() ;
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1765,7 +1765,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetHomePageSummaryTable: userID=" + userID + " today=" + today.ToShortDateString(), 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetHomePageSummaryTable: userID=" + userID + " today=" + today.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1774,7 +1774,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetHomePageSummaryTable: userID=" + userID + " today=" + today.ToShortDateString()+";"
                     +exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
             }
@@ -1799,7 +1799,7 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_EmployeeScheduleRequest_AddEmployeesFromListCheckingWarnings"
                        , empsToInsert, calendarID, from, to);
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddEmployeesFromListCheckingWarnings: empsToInsert=" + empsToInsert + " workingCalendarID=" + calendarID + " begin=" + from + " end= " + to, 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestDao.AddEmployeesFromListCheckingWarnings: empsToInsert=" + empsToInsert + " workingCalendarID=" + calendarID + " begin=" + from + " end= " + to, Log.DEBUG);
                 return true;
             }
             catch (SqlException exc)
@@ -1807,7 +1807,7 @@ namespace integradbaccess.DataAccess
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.AddEmployeesFromListCheckingWarnings:  empsToInsert=" + empsToInsert + " workingCalendarID=" + calendarID + " begin=" + from + " end= " + to+";"+
                     exc.ToString();
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 return false;
             }
         }
@@ -1828,14 +1828,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_EmployeeScheduleRequests_ClearEmptyRequestsFromList"
                        , notPlannifiedEmps, calendarID);
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequestsFromList: notPlannifiedEmps=" + notPlannifiedEmps + " workingCalendarID=" + calendarID, 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequestsFromList: notPlannifiedEmps=" + notPlannifiedEmps + " workingCalendarID=" + calendarID, Log.DEBUG);
                 return true;
             }
             catch (SqlException exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequestsFromList:  notPlannifiedEmps=" + notPlannifiedEmps + " workingCalendarID=" + calendarID + ";" +
                     exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;
@@ -1863,7 +1863,7 @@ namespace integradbaccess.DataAccess
 
                 if (dSet.Tables[0] != null)
                 {
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetEmployeesOfOtherCentersUsedByDates: workingCalendarID=" + workingCalendarID + " begin=" + begin.ToShortDateString(), 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetEmployeesOfOtherCentersUsedByDates: workingCalendarID=" + workingCalendarID + " begin=" + begin.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1872,7 +1872,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetEmployeesOfOtherCentersUsedByDates: workingCalendarID=" + workingCalendarID + " begin=" + begin.ToShortDateString() +
                             ";" + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 
@@ -1960,7 +1960,7 @@ namespace integradbaccess.DataAccess
                 if (dSet.Tables[0] != null)
                 {
                     // The logged begin is the widened Monday, not the caller's date.
-                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetClosedInfoTableByDates: workingCalendarID=" + workingCalendarID + " begin=" + beginOfWeek.ToShortDateString(), 0);
+                    Log.Write("Orh_Sch_EmployeeScheduleRequestDao.GetClosedInfoTableByDates: workingCalendarID=" + workingCalendarID + " begin=" + beginOfWeek.ToShortDateString(), Log.DEBUG);
                     return dSet.Tables[0];
                 }
                 return null;
@@ -1969,7 +1969,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.GetClosedInfoTableByDates: workingCalendarID=" + workingCalendarID + " begin=" + beginOfWeek.ToShortDateString()+";"
                     +exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return null;
@@ -2002,7 +2002,7 @@ namespace integradbaccess.DataAccess
             catch (Exception exc)
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestDao.ListByWorkCenterEmployees workCenterID=" + workCenterID + "  " + exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
                 return new List<Orh_Sch_EmployeeScheduleRequest>();
             }
         }
@@ -2020,7 +2020,7 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"],
                                               "I_EmployeeScheduleRequests_ClearEmptyRequestsByCalendar", calendarID);
 
-                Log.Write("Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequests: workingCalendarID=" + calendarID, 0);
+                Log.Write("Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequests: workingCalendarID=" + calendarID, Log.DEBUG);
                 // True means the procedure ran without a SqlException, whether or not any rows
                 // were removed.
                 return true;
@@ -2029,7 +2029,7 @@ namespace integradbaccess.DataAccess
             {
                 string parameters = "Orh_Sch_EmployeeScheduleRequestsDao.ClearEmptyRequests: workingCalendarID=" + calendarID + ";" +
                     exc.ToString();
-                Log.Write(parameters, 2);
+                Log.Write(parameters, Log.ERROR);
 
                 MailSend.SendMailErrorOnCatchOnDataAccess(parameters);
                 return false;

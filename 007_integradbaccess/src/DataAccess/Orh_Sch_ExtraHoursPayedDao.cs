@@ -38,7 +38,7 @@ namespace integradbaccess.DataAccess
                     strLog = "Orh_Sch_ExtraHoursPayedDao.GetSummary: workingCalendarID=" + calendarID
                     + " begin=" + begin + " end= " + end;
                     // Level 0 marks a successful call in the log. The catch blocks use level 2.
-                    Log.Write(strLog, 0);
+                    Log.Write(strLog, Log.DEBUG);
                     return dsGetSummary.Tables[0];
                 }
                 else
@@ -48,7 +48,7 @@ namespace integradbaccess.DataAccess
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.GetSummary: workingCalendarID=" + calendarID
                + " begin=" + begin + " end= " + end + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 // After the failure is mailed, null is returned, so a database failure reaches the
                 // caller the same way as a missing table.
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
@@ -73,7 +73,7 @@ namespace integradbaccess.DataAccess
                 {
                     strLog = "Orh_Sch_ExtraHoursPayedDao.GetExtraHoursReportAllCenters:" +
                     " begin=" + begin + " end= " + end;
-                    Log.Write(strLog, 0);
+                    Log.Write(strLog, Log.DEBUG);
                     return dsGetExtraHoursReportAllCenters.Tables[0];
                 }
                 else
@@ -83,7 +83,7 @@ namespace integradbaccess.DataAccess
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.GetExtraHoursReportAllCenters:" +
                " begin=" + begin + " end= " + end + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return null;
             }
@@ -105,14 +105,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResources", empID, calendarID, extraHoursPayed);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                    + " empID=" + empID + " extraHoursPayedID" + extraHoursPayed;
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                + " empID=" + empID + " extraHoursPayedID" + extraHoursPayed + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }
@@ -133,14 +133,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_ValidateExtraHoursPayedByHumanResourcesByDates", empID, calendarID, begin, end);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateRealitiesByHumanResources: workingCalendarID=" + calendarID
                    + " empID=" + empID + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString();
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateRealitiesByHumanResources: workingCalendarID=" + calendarID
                + " empID=" + empID + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString() + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }
@@ -160,14 +160,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_ValidateAllExtraHoursPayedByHumanResources", calendarID, begin, end);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateAllRealitiesByHumanResources: workingCalendarID=" + calendarID
                    + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString();
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.ValidateAllRealitiesByHumanResources: workingCalendarID=" + calendarID
                + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString() + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }
@@ -186,14 +186,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResources", empID, calendarID, extraHoursPayedID);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                    + " empID=" + empID + " extraHoursPayedID=" + extraHoursPayedID;
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectRealitiesByHumanResources: workingCalendarID=" + calendarID
                + " empID=" + empID + " extraHoursPayedID=" + extraHoursPayedID + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }
@@ -213,14 +213,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_RejectExtraHoursPayedByHumanResourcesByDates", empID, calendarID, begin, end);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                    + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString();
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectAllRealitiesByHumanResources: workingCalendarID=" + calendarID
                + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString() + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }
@@ -240,14 +240,14 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(strConn, "I_ExtraHoursPayed_RejectAllExtraHoursPayedByHumanResources", calendarID, begin, end);
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectAllExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                    + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString();
-                Log.Write(strLog, 0);
+                Log.Write(strLog, Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)
             {
                 strLog = "Orh_Sch_ExtraHoursPayedDao.RejectAllExtraHoursPayedByHumanResources: workingCalendarID=" + calendarID
                + " begin=" + begin.ToShortDateString() + " end= " + end.ToShortDateString() + ";" + ex.ToString();
-                Log.Write(strLog, 2);
+                Log.Write(strLog, Log.ERROR);
                 MailSend.SendMailErrorOnCatchOnDataAccess(strLog);
                 return false;
             }

@@ -105,11 +105,11 @@ namespace integradbaccess.DataAccess
 				// branch is reached only in that case would not apply; callers should expect an
 				// exception rather than null then.
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -142,11 +142,11 @@ namespace integradbaccess.DataAccess
 					_endDate
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_LisByPeriodWithWorkItemsResult ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_LisByPeriodWithWorkItemsResult ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListMyActionByFilter " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -215,11 +215,11 @@ namespace integradbaccess.DataAccess
 					_projectState
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListFavoriteMyActionsByFilter ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListFavoriteMyActionsByFilter ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListFavoriteMyActionsByFilter " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListFavoriteMyActionsByFilter " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -253,11 +253,11 @@ namespace integradbaccess.DataAccess
 					_endDate
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByItemByFilter ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByItemByFilter ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByItemByFilter " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByItemByFilter " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -284,11 +284,11 @@ namespace integradbaccess.DataAccess
 					employeeID
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByActive ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByActive ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByActive " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_ListActionsByActive " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -309,11 +309,11 @@ namespace integradbaccess.DataAccess
 					itemID, date, days
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectRevision ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectRevision ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectRevision " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectRevision " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -330,11 +330,11 @@ namespace integradbaccess.DataAccess
 					itemID, date, days
 				);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectOffer ",0);					
+					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectOffer ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectOffer " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanActions_ActionsFromProjectOffer " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -379,7 +379,7 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null) {
 					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetAllActions beginDate=" 
 					          + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString() 
-					          ,0);					
+					          ,Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
@@ -387,7 +387,7 @@ namespace integradbaccess.DataAccess
 				// log alone.
 				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetAllActions beginDate=" 
 				          + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString() 
-				          + " " + sqlex.ToString(),2);
+				          + " " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -420,13 +420,13 @@ namespace integradbaccess.DataAccess
 				if (ds.Tables[0] != null) {
 					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetActionsByProject beginDate=" 
 					          + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString()
-					          ,0);					
+					          ,Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
 				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetActionsByProject beginDate=" 
 				          + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString() + " " + sqlex.ToString(),
-				          2);
+				          Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -466,14 +466,14 @@ namespace integradbaccess.DataAccess
 					Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetActionsByProjectByEmployee beginDate=" 
 					          + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString()
 					          + " employeeID" + employeeID.ToString()
-					          ,0);					
+					          ,Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
 				Log.Write("Prj_ActionPlanActionDao.GetPrj_ActionPlanAction_GetActionsByProjectByEmployee beginDate=" 
 				          + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString()+
 				          " employeeID" + employeeID.ToString() + " " + sqlex.ToString(),
-				          2);
+				          Log.ERROR);
 				return null;
 			}		                    
 		}
@@ -491,11 +491,11 @@ namespace integradbaccess.DataAccess
 					"I_Prj_ActionPlanItem_GetActionsStateByProject",
 					projID);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProject ",0);					
+					Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProject ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProject " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProject " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}
 		}
@@ -512,11 +512,11 @@ namespace integradbaccess.DataAccess
 					"I_Prj_ActionPlanItem_GetActionsStateByProjectByEmployee",
 					projID);
 				if (ds.Tables[0] != null) {
-					Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProjectByEmployee ",0);					
+					Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProjectByEmployee ",Log.DEBUG);					
 					return ds.Tables[0];
 				} else { return null; }
 			}catch(SqlException sqlex) {
-				Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProjectByEmployee " + sqlex.ToString(),2);
+				Log.Write("Prj_ActionPlanItemDao.GetActionsStateByProjectByEmployee " + sqlex.ToString(),Log.ERROR);
 				return null;
 			}
 		}

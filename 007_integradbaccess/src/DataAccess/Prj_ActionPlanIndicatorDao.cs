@@ -36,7 +36,7 @@ namespace integradbaccess.DataAccess
                 // result set at all.
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots projectID=" + projectID + " type=" + type, 0);
+                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots projectID=" + projectID + " type=" + type, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -46,7 +46,7 @@ namespace integradbaccess.DataAccess
             {
                 // On a database error the caller gets null, the same as with no table, so a null
                 // result cannot tell the two cases apart.
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots :projectID=" + projectID + " type=" + type + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsByProjectRoots :projectID=" + projectID + " type=" + type + " " + ex, Log.ERROR);
                 return null;
             }
         }
@@ -68,7 +68,7 @@ namespace integradbaccess.DataAccess
                 
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsChildren indicatorid=" + indicatorid, 0);
+                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsChildren indicatorid=" + indicatorid, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -76,7 +76,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsChildren :indicatorid=" + indicatorid + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_ListIndicatorsChildren :indicatorid=" + indicatorid + " " + ex, Log.ERROR);
                 return null;
             }
         }
@@ -97,7 +97,7 @@ namespace integradbaccess.DataAccess
                     // procedure; true means only that it ran without error.
                     SqlHelper.ExecuteNonQuery(connectionString, "I_Prj_ActionPlanIndicator_DeleteActionPlanIndicator", actionplanindicatorid);
 
-                    Log.Write("DEBUG: Prj_ActionPlanIndicator.DeleteActionPlanIndicator: id=" + actionplanindicatorid, 0);
+                    Log.Write("DEBUG: Prj_ActionPlanIndicator.DeleteActionPlanIndicator: id=" + actionplanindicatorid, Log.DEBUG);
 
                     return true;
             }
@@ -106,7 +106,7 @@ namespace integradbaccess.DataAccess
                 // Unlike the read methods, a failed delete also sends an error mail before
                 // logging.
                 MailSend.SendMailErrorOnCatchOnDataAccess(sqlex.Message);
-                Log.Write("ERROR: Prj_ActionPlanIndicator.DeleteActionPlanIndicator: id=" + actionplanindicatorid + " " + sqlex, 2);
+                Log.Write("ERROR: Prj_ActionPlanIndicator.DeleteActionPlanIndicator: id=" + actionplanindicatorid + " " + sqlex, Log.ERROR);
                 return false;
             }
         }
@@ -135,7 +135,7 @@ namespace integradbaccess.DataAccess
 
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_GetIndicatorsSituation responsibleID=" + responsibleID, 0);
+                    Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_GetIndicatorsSituation responsibleID=" + responsibleID, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -143,7 +143,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_GetIndicatorsSituation :responsibleID=" + responsibleID + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanIndicator_GetIndicatorsSituation :responsibleID=" + responsibleID + " " + ex, Log.ERROR);
                 return null;
             }
         }
@@ -166,7 +166,7 @@ namespace integradbaccess.DataAccess
                 
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.CalculateBudgets projectState=" + projectState, 0);
+                    Log.Write("Prj_ActionPlanIndicator.CalculateBudgets projectState=" + projectState, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -174,7 +174,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanIndicator.CalculateBudgets  projectState=" + projectState + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.CalculateBudgets  projectState=" + projectState + " " + ex, Log.ERROR);
                 return null;
             }
         }
@@ -195,7 +195,7 @@ namespace integradbaccess.DataAccess
 
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.CalculateBudgetByProject projectID=" + projectID, 0);
+                    Log.Write("Prj_ActionPlanIndicator.CalculateBudgetByProject projectID=" + projectID, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -203,7 +203,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanIndicator.CalculateBudgetByProject  projectID=" + projectID + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.CalculateBudgetByProject  projectID=" + projectID + " " + ex, Log.ERROR);
                 return null;
             }
         }
@@ -223,7 +223,7 @@ namespace integradbaccess.DataAccess
 
                 if (myDataSet.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicator.CalculateClientBudgetByProject projectID=" + projectID, 0);
+                    Log.Write("Prj_ActionPlanIndicator.CalculateClientBudgetByProject projectID=" + projectID, Log.DEBUG);
                     return myDataSet.Tables[0];
                 }
 
@@ -231,7 +231,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanIndicator.CalculateClientBudgetByProject  projectID=" + projectID + " " + ex, 2);
+                Log.Write("Prj_ActionPlanIndicator.CalculateClientBudgetByProject  projectID=" + projectID + " " + ex, Log.ERROR);
                 return null;
             }
         }

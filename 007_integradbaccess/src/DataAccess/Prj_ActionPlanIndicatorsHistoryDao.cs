@@ -33,7 +33,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     // The logged label says projectID but the value logged is the indicator ID.
-                    Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetPrj_ActionPlanIndicatorsHistory_ListIndicatorHistoryByIndicator projectID=" + indicatorID.ToString(), 0);
+                    Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetPrj_ActionPlanIndicatorsHistory_ListIndicatorHistoryByIndicator projectID=" + indicatorID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -41,7 +41,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetPrj_ActionPlanIndicatorsHistory_ListIndicatorHistoryByIndicator :projectID=" 
-                                                                                                + indicatorID.ToString() + " " + e.ToString(), 2);
+                                                                                                + indicatorID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -56,7 +56,7 @@ namespace integradbaccess.DataAccess
                 // date, so one call can delete many rows.
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_Prj_ActionPlanIndicatorsHistory_DeleteActionPlanIndicatorsHistory",
                                 new object[] { actionplanindicatorid, date });
-                Log.Write("DEBUG: Prj_ActionPlanIndicatorsHistoryDao.DeleteActionPlanIndicator: id=" + actionplanindicatorid.ToString() + "date=" + date.ToString(), 0);
+                Log.Write("DEBUG: Prj_ActionPlanIndicatorsHistoryDao.DeleteActionPlanIndicator: id=" + actionplanindicatorid.ToString() + "date=" + date.ToString(), Log.DEBUG);
                 return true;
             }
             catch (SqlException e)
@@ -64,7 +64,7 @@ namespace integradbaccess.DataAccess
                  // A failure sends an error mail before it is logged, then returns false.
                  util.MailSend.SendMailErrorOnCatchOnDataAccess(e.Message);
                  Log.Write("ERROR: Prj_ActionPlanIndicatorsHistoryDao.DeleteActionPlanIndicator: id=" + actionplanindicatorid.ToString() + " date="
-                                                                        + date.ToString() + " " + e.ToString(), 2);
+                                                                        + date.ToString() + " " + e.ToString(), Log.ERROR);
 
                 return false;
             }
@@ -99,7 +99,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write(string.Format("Prj_ActionPlanIndicatorsHistoryDao.SumAllByProjectByIndicatorType() projectID: " + projectID.ToString(), e.ToString()), 2);
+                Log.Write(string.Format("Prj_ActionPlanIndicatorsHistoryDao.SumAllByProjectByIndicatorType() projectID: " + projectID.ToString(), e.ToString()), Log.ERROR);
                 return 0;
             }
         }
@@ -113,14 +113,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetMonthlySumByProjectByIndicatorType projectID=" + proyID.ToString(), 0);
+                    Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetMonthlySumByProjectByIndicatorType projectID=" + proyID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetMonthlySumByProjectByIndicatorType :projectID=" + proyID.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetMonthlySumByProjectByIndicatorType :projectID=" + proyID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -139,7 +139,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetTotalValueByProjectByIndicatorType: projectID=" + proyID.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanIndicatorsHistoryDao.GetTotalValueByProjectByIndicatorType: projectID=" + proyID.ToString() + " " + e.ToString(), Log.ERROR);
                 return 0;
             }
         }
@@ -165,7 +165,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicatorHistoryDao.ListByIndicator :projectID=" + indicator.ID.ToString() + " " + e.ToString() , 2);
+                Log.Write("Prj_ActionPlanIndicatorHistoryDao.ListByIndicator :projectID=" + indicator.ID.ToString() + " " + e.ToString() , Log.ERROR);
                 return null;
             }
         }
@@ -188,7 +188,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (SqlException e)
 			{
-				Log.Write("Prj_ActionPlanIndicatorHistoryDao.ListByIndicator :projectID=" + indicator.ID.ToString() + " " + e.ToString() , 2);
+				Log.Write("Prj_ActionPlanIndicatorHistoryDao.ListByIndicator :projectID=" + indicator.ID.ToString() + " " + e.ToString() , Log.ERROR);
 				return null;
 			}
 		}

@@ -38,7 +38,7 @@ namespace integradbaccess.DataAccess
                 // procedure produces no result set, and that exception is not caught here.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetEconomicIndicatorsTableByProject ", 0);
+                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetEconomicIndicatorsTableByProject ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -47,7 +47,7 @@ namespace integradbaccess.DataAccess
             {
                 // This log text names a different method from the one that failed, so searches of
                 // the log must use this string.
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanArea_ListProjectsDataTable " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -67,14 +67,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject ", 0);
+                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsTableByProject " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -91,14 +91,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject ", 0);
+                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;   
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject" + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetNoEconomicIndicatorsClientTableByProject" + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -116,14 +116,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetClientIndicatorsTableByProject ", 0);
+                    Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetClientIndicatorsTableByProject ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetClientIndicatorsTableByProject " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItem_GetClientIndicatorsTableByProject " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -143,7 +143,7 @@ namespace integradbaccess.DataAccess
                     // The values are concatenated without a separator, for example
                     // projectID=12employeeID=7.
                     Log.Write("I_Prj_ActionPlanItem_GetTaskInProjectByResponsible projectID=" + projectID.ToString() 
-                                                                                + "employeeID=" + employeeID.ToString(), 0);
+                                                                                + "employeeID=" + employeeID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -151,7 +151,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException e)
             {
                 Log.Write("I_Prj_ActionPlanItem_GetTaskInProjectByResponsible projectID=" + projectID.ToString() + "responsibleID=" 
-                                                                                    + employeeID +" " + e.ToString(), 2);
+                                                                                    + employeeID +" " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -223,14 +223,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("GetPlannedAndInvestedHoursByListProjectsIDs ", 0);
+                    Log.Write("GetPlannedAndInvestedHoursByListProjectsIDs ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("GetPlannedAndInvestedHoursByListProjectsIDs " + e.ToString(),2);
+                Log.Write("GetPlannedAndInvestedHoursByListProjectsIDs " + e.ToString(),Log.ERROR);
                 return null;
             }
         }
@@ -259,7 +259,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_DuplicateProjectAndDescendants. OldCode : " + oldCode + "NewCode =" + newCode + e.Message, 0);
+                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_DuplicateProjectAndDescendants. OldCode : " + oldCode + "NewCode =" + newCode + e.Message, Log.DEBUG);
                 return false;
             }
         }
@@ -278,7 +278,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_DuplicateTaskAndDescendants. OldCode : " + oldCode + "NewCode =" + newCode + e.Message, 0);
+                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_DuplicateTaskAndDescendants. OldCode : " + oldCode + "NewCode =" + newCode + e.Message, Log.DEBUG);
                 return false;
             }
 
@@ -302,7 +302,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_ClosedTaskNoFinished. itemID : " + itemID + "; Error: " + e.Message, 0);
+                Log.Write("Prj_ActionPlanItemDao.I_Prj_ActionPlanItem_ClosedTaskNoFinished. itemID : " + itemID + "; Error: " + e.Message, Log.DEBUG);
                 return false;
             }
         }

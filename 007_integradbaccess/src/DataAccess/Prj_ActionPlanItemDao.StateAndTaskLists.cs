@@ -49,7 +49,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 Log.Write("ERROR: Prj_ActionPlanItem.ListProjectsByState: "
-                    + projectState.ToString() + "; Error: " + e.Message.ToString(), 2);
+                    + projectState.ToString() + "; Error: " + e.Message.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -121,7 +121,7 @@ namespace integradbaccess.DataAccess
                 // item.ID is read here, so a null item ends in a NullReferenceException thrown
                 // from inside the catch block.
                 Log.Write("ERROR: Prj_ActionPlanItem.UpdateTasksState: itemId=" + item.ID.ToString()
-                    + "; state: " + state.ToString() + ". " + e.ToString(), 2);
+                    + "; state: " + state.ToString() + ". " + e.ToString(), Log.ERROR);
                 return false;
             }
         }
@@ -558,7 +558,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsOutOfDate " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListInfoCountProjectsOutOfDate " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -585,7 +585,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByStartOutOfDate " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByStartOutOfDate " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -613,7 +613,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByStartOutOfDate " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListByStartOutOfDate " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -639,7 +639,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException e)
             {
-                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsByName " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanItemDao.GetPrj_ActionPlanItem_ListProjectsByName " + e.ToString(), Log.ERROR);
                 return null;
             }           
         }

@@ -727,7 +727,7 @@ namespace integradbaccess.DataAccess
             catch ( Exception ex )
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess( ex.Message );
-                Log.Write( "ERROR: Prj_ActionPlanItem.SetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), 2 );
+                Log.Write( "ERROR: Prj_ActionPlanItem.SetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), Log.ERROR );
                 returnValue = false;
             }
 
@@ -857,7 +857,7 @@ namespace integradbaccess.DataAccess
             catch ( Exception ex )
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess( ex.Message );
-                Log.Write( "ERROR: Prj_ActionPlanItem.GetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), 2 );
+                Log.Write( "ERROR: Prj_ActionPlanItem.GetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), Log.ERROR );
                 nextState = null;
             }
 
@@ -913,7 +913,7 @@ namespace integradbaccess.DataAccess
             catch ( Exception ex )
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess( ex.Message );
-                Log.Write( "ERROR: Prj_ActionPlanItem.SetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), 2 );
+                Log.Write( "ERROR: Prj_ActionPlanItem.SetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), Log.ERROR );
                 returnValue = false;
             }
 
@@ -1001,7 +1001,7 @@ namespace integradbaccess.DataAccess
             catch ( Exception ex )
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess( ex.Message );
-                Log.Write( "ERROR: Prj_ActionPlanItem.GetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), 2 );
+                Log.Write( "ERROR: Prj_ActionPlanItem.GetNextProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), Log.ERROR );
             }
 
 
@@ -1047,7 +1047,7 @@ namespace integradbaccess.DataAccess
             catch ( Exception ex )
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess( ex.Message );
-                Log.Write( "ERROR: Prj_ActionPlanItem.SetRejectProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), 2 );
+                Log.Write( "ERROR: Prj_ActionPlanItem.SetRejectProjectState: itemId=" + item.ID.ToString() + "; user: " + user.Login.ToString() + ". " + ex.ToString(), Log.ERROR );
                 returnValue = false;
             }
 

@@ -40,7 +40,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItemInternalHistory_ListRecordByItem " + ex.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItemInternalHistory_ListRecordByItem " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -63,7 +63,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItemInternalHistory_ListRecordByItemExtended " + ex.ToString(), 2);
+                Log.Write("Prj_ActionPlanItem.GetPrj_ActionPlanItemInternalHistory_ListRecordByItemExtended " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -32,14 +32,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemInfo ", 0);
+                    Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemInfo ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemInfo " + e.ToString() , 2);
+                Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemInfo " + e.ToString() , Log.ERROR);
                 return null;
             }
         }
@@ -73,14 +73,14 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemsAndEmps ", 0);
+                    Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemsAndEmps ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemsAndEmps projectID=" + projectID + "  " + e.ToString(), 2);
+                Log.Write("ProjectSectionControl.GetPrj_ActionPlanItemProgress_ListItemsAndEmps projectID=" + projectID + "  " + e.ToString(), Log.ERROR);
                 return null;
             }
         }

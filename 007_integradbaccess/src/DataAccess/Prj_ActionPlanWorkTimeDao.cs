@@ -61,7 +61,7 @@ namespace integradbaccess.DataAccess
                 {
                     // Nullable.ToString() on a null value gives an empty string, so logging null
                     // filters does not throw.
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListByPeriodByProjectResponsible beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString(), 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListByPeriodByProjectResponsible beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -69,7 +69,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListByPeriodByProjectResponsible : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListByPeriodByProjectResponsible : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -110,7 +110,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListNotPlannedByPeriodByResponsible beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString(), 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListNotPlannedByPeriodByResponsible beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -118,7 +118,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListNotPlannedByPeriodByResponsible : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListNotPlannedByPeriodByResponsible : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " responsibleID=" + responsibleID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -151,7 +151,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString(), 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -159,7 +159,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanIndicator.GetPrj_ActionPlanWorkTimeDao_ListSummaryByPeriod : beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -226,7 +226,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_ListMyEffortByFilter ", 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_ListMyEffortByFilter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -234,7 +234,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_ListMyEffortByFilter " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_ListMyEffortByFilter " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -250,7 +250,7 @@ namespace integradbaccess.DataAccess
                 object dsHours = SqlHelper.ExecuteScalar(connApp, "I_Prj_ActionPlanWorkTime_TotalHoursByProject"
                                                          , projectID);
 
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_TotalHoursByProject ", 0);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_TotalHoursByProject ", Log.DEBUG);
 
                 // A DBNull result prints as an empty string and is treated as zero hours.
                 if (dsHours.ToString() != "")
@@ -259,7 +259,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_TotalHoursByProject " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_TotalHoursByProject " + e.ToString(), Log.ERROR);
                 return 0;
             }
         }
@@ -366,7 +366,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetAllWorkTimes beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString(), 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetAllWorkTimes beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -374,7 +374,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetAllWorkTimes beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetAllWorkTimes beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " status" + status.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }          
         }
@@ -406,7 +406,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProject beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString(), 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProject beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString(), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -414,7 +414,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProject beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString() + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProject beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString() + " " + e.ToString(), Log.ERROR);
                 return null;
             }            
         }
@@ -446,7 +446,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString() + " employeeID" + employeeID, 0);
+                    Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString() + " projectID" + projectID.ToString() + " employeeID" + employeeID, Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -454,7 +454,7 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString()  + " projectID" + projectID.ToString() + "  employeeID" + employeeID + " " + e.ToString(), 2);
+                Log.Write("Prj_ActionPlanWorkTimeDao.GetPrj_ActionPlanWorkTime_GetWorkTimesByProjectByEmployee beginDate=" + beginDate.ToString() + " endDate" + endDate.ToString()  + " projectID" + projectID.ToString() + "  employeeID" + employeeID + " " + e.ToString(), Log.ERROR);
                 return null;
             }            
         }

@@ -57,7 +57,7 @@ namespace integradbaccess.DataAccess
             catch (Exception e)
             {
                 string message = "R_Employee_CompetenceDao.getCompetencesAndGroupsByEmployee empID=" + employeeID + "  " + e.ToString();
-                Log.Write(message, 2);
+                Log.Write(message, Log.ERROR);
                 return null;
             }
         }
@@ -93,7 +93,7 @@ namespace integradbaccess.DataAccess
 
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Employee_CompetenceDao.ListEmpsWithGapsByCompID ", 0);
+                    Log.Write("R_Employee_CompetenceDao.ListEmpsWithGapsByCompID ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -104,7 +104,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("R_Employee_CompetenceDao.ListEmpsWithGapsByCompID compID=" + compID + " filterjob=" + filterJob + "  " + ex.ToString(), 2);
+                Log.Write("R_Employee_CompetenceDao.ListEmpsWithGapsByCompID compID=" + compID + " filterjob=" + filterJob + "  " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -49,7 +49,7 @@ namespace integradbaccess.DataAccess
                 // occurs, so callers must handle null rather than an empty table.
                 if (results.Tables[0]!=null)
                 {
-                    Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID, 0);
+                    Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID, Log.DEBUG);
                     return results.Tables[0];
                 }
 
@@ -58,7 +58,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 // Only SqlException is caught here; any other exception reaches the caller.
-                Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID + "ex=" + ex.Message, 2);
+                Log.Write("R_Job_QualificationDao.GetQualificationsSummaryByJob: jobID=" + jobID + "ex=" + ex.Message, Log.ERROR);
                 return null;
             }
         }

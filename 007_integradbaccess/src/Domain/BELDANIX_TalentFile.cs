@@ -142,7 +142,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.TalentReportName MAX LEN(" + 255
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_talentReportName = value;
@@ -188,7 +188,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.TalentReportDescription MAX LEN(" + 2000
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_talentReportDescription = value;
@@ -221,7 +221,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.IndividualFeedbackName MAX LEN(" + 255
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_individualFeedbackName = value;
@@ -266,7 +266,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.IndividualFeedbackDescription MAX LEN(" + 2000
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_individualFeedbackDescription = value;
@@ -299,7 +299,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.ManagerName MAX LEN(" + 255
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_managerName = value;
@@ -344,7 +344,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.ManagerDescription MAX LEN(" + 2000
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_managerDescription = value;
@@ -377,7 +377,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.InterestsName MAX LEN(" + 255
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_interestsName = value;
@@ -422,7 +422,7 @@ namespace integradbaccess.Domain
 					Log.Write(
 						"BELDANIX_TalentFile.InterestsDescription MAX LEN(" + 2000
 						+ ") Excedida: " + value.Length
-						+ "; Valor: " + value, 2);
+						+ "; Valor: " + value, Log.ERROR);
 					return;
 				}
 				_interestsDescription = value;

@@ -90,14 +90,14 @@ namespace integradbaccess.Domain
 			{
 	            if (value == null) {
 	                string msg = "CALNEREN_Tip.TipText Asignación de NULL a campo no anulable";
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 	            // Up to 1000 characters are kept; anything longer is logged with its length and
 	            // value, and the assignment is silently skipped.
 	            if (value.Length > 1000) {
 	                string msg = "CALNEREN_Tip.TipText MAX LEN(" + 1000 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._tipText = value;
@@ -166,7 +166,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 100) {
 	                string msg = "CALNEREN_Tip.TipButtonText MAX LEN(" + 100 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._tipButtonText = value;
@@ -187,7 +187,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 1000) {
 	                string msg = "CALNEREN_Tip.TipButtonDestination MAX LEN(" + 1000 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._tipButtonDestination = value;

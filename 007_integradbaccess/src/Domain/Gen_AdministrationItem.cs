@@ -218,13 +218,13 @@ namespace integradbaccess.Domain
 				if(value==null)
 				{
 					string ms = "Gen_AdministrationItem.Name Asignación de NULL a campo no anulable";
-					Log.Write(ms, 2);
+					Log.Write(ms, Log.ERROR);
 					return;
 				}
 				if(value.Length > Constraints.Name_MAXLENGTH)
 				{
 					string ms = "Gen_AdministrationItem.Name MAX LEN("+Constraints.Name_MAXLENGTH+") Excedida: "+value.Length;
-					Log.Write(ms, 2);
+					Log.Write(ms, Log.ERROR);
 					return;
 				}
 				this._name = value;
@@ -253,7 +253,7 @@ namespace integradbaccess.Domain
 				if(value!=null && value.Length > Constraints.Remarks_MAXLENGTH)
 				{
 					string ms = "Gen_AdministrationItem.Remarks MAX LEN("+Constraints.Remarks_MAXLENGTH+") Excedida: "+value.Length;
-					Log.Write(ms, 2);
+					Log.Write(ms, Log.ERROR);
 					return;
 				}
 				this._remarks = value;
@@ -271,7 +271,7 @@ namespace integradbaccess.Domain
 				if(value!=null && value.Length > Constraints.ItemCode_MAXLENGTH)
 				{
 					string ms = "Gen_AdministrationItem.Name MAX LEN("+Constraints.ItemCode_MAXLENGTH+") Excedida: "+value.Length;
-					Log.Write(ms, 2);
+					Log.Write(ms, Log.ERROR);
 					return;
 				}
 				this._itemCode = value;

@@ -34,7 +34,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string msg = "Gen_Company.Name Asignación de NULL a campo no anulable";
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -42,7 +42,7 @@ namespace integradbaccess.Domain
                 if (value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -63,7 +63,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string msg = "Gen_Company.Code Asignación de NULL a campo no anulable";
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -71,7 +71,7 @@ namespace integradbaccess.Domain
                 if (value.Length > Constraints.Code_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -92,7 +92,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Domain_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Domain MAX LEN(" + Constraints.Domain_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -113,7 +113,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Banner_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Banner MAX LEN(" + Constraints.Banner_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -134,7 +134,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Logo_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Logo MAX LEN(" + Constraints.Logo_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -155,7 +155,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Logo_MAXLENGTH)
                 {
                     string msg = "Gen_Company.Splash MAX LEN(" + Constraints.Logo_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 

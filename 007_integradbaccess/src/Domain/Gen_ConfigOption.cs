@@ -81,14 +81,14 @@ namespace integradbaccess.Domain
 			{
 	            if (value == null) {
 	                string msg = "Gen_ConfigOption.Name Asignación de NULL a campo no anulable";
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 	            // A 256-character name is accepted; 257 is rejected and logged with the full
 	            // rejected text.
 	            if (value.Length > 256) {
 	                string msg = "Gen_ConfigOption.Name MAX LEN(" + 256 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._name = value;

@@ -77,7 +77,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 100)
 					{
 						string o = "Gen_MailAddress.Mail" + " MAX LEN(" + 100 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -105,7 +105,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 100)
 					{
 						string o = "Gen_MailAddress.Smtp" + " MAX LEN(" + 100 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -133,7 +133,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 50)
 					{
 						string o = "Gen_MailAddress.User" + " MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -162,7 +162,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 50)
 					{
 						string o = "Gen_MailAddress.Pwd" + " MAX LEN(" + 50 + ") Excedida: " + value.Length;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{

@@ -45,7 +45,7 @@ namespace integradbaccess.Domain {
                 if (value != null && value.Length > Constraints.Name_MAXLENGTH) {
                     String s = "Gen_MailArea.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
                     // Level 2 is the same log level the DAO uses for caught errors.
-                    Log.Write(s, 2);
+                    Log.Write(s, Log.ERROR);
                     return;
                 }
                 // Null is accepted and stored as is.

@@ -57,7 +57,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string o = "Gen_MailSentMessage.Sender Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(o, 2 );
+					integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 				}
 				else
 				{
@@ -65,7 +65,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 400)
 					{
 						string o = "Gen_MailSentMessage.Sender" + " MAX LEN(" + 400 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -126,7 +126,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string o = "Gen_MailSentMessage.Subject Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(o, 2 );
+					integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 				}
 				else
 				{
@@ -135,7 +135,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 400)
 					{
 						string o = "Gen_MailSentMessage.Subject" + " MAX LEN(" + 400 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -185,7 +185,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string o = "Gen_MailSentMessage.User Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(o, 2 );
+					integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 				}
 				else
 				{
@@ -193,7 +193,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 70)
 					{
 						string o = "Gen_MailSentMessage.User" + " MAX LEN(" + 70 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{

@@ -53,14 +53,14 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string str = "Gen_MailSentMessageAttachment.FileName Asignación de NULL a campo no anulable";
-                    Log.Write(str, 2);
+                    Log.Write(str, Log.ERROR);
                     return;
                 }
                 else if (value.Length > Constraints.FileName_MAXLENGTH)
                 {
                     string str = 
                         "Gen_MailSentMessageAttachment.FileName MAX LEN(" + Constraints.FileName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(str, 2);
+                    Log.Write(str, Log.ERROR);
                     return;
                 }
                 _fileName = value;

@@ -630,7 +630,7 @@ namespace integradbaccess.Domain
 					// The message carries the whole rejected text, so the log line grows with the
 					// input. At 501 characters the entry holds all 501 of them plus the prefix.
 					string message = "Gen_SystemOption.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(message, 2);
+					Log.Write(message, Log.ERROR);
 					return;
 				}
 				_description = value;
@@ -650,7 +650,7 @@ namespace integradbaccess.Domain
 					// Unlike the Description message, this one records only the length and never
 					// the rejected text itself.
 					string message = "Gen_SystemOption.Value MAX LEN(" + Constraints.Value_MAXLENGTH + ") Excedida: " + value.Length;
-					Log.Write(message, 2);
+					Log.Write(message, Log.ERROR);
 					return;
 				}
 				_value = value;

@@ -76,7 +76,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string o = "Gen_User.Login Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(o, 2 );
+					integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 				}
 				else
 				{
@@ -85,7 +85,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 70)
 					{
 						string o = "Gen_User.Login" + " MAX LEN(" + 70 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -107,7 +107,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string o = "Gen_User.Password Asignación de NULL a campo no anulable";
-					integradbaccess.util.Log.Write(o, 2 );
+					integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 				}
 				else
 				{
@@ -116,7 +116,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 50)
 					{
 						string o = "Gen_User.Password" + " MAX LEN(" + 50 + ") Excedida: " + value.Length;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{

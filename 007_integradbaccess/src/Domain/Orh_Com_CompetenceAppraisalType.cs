@@ -62,13 +62,13 @@ namespace integradbaccess.Domain
 				// object stays null.
 				if (value == null) {
 					string message = "Orh_Com_CompetenceAppraisalType.Code Asignación de NULL a campo no anulable";
-					Log.Write(message, 2);
+					Log.Write(message, Log.ERROR);
 				} else {
 					// The length limit matches Code_MAXLENGTH (50); an overlong value is logged
 					// and not stored.
 					if (value.Length > 50) {
 						string message = "Orh_Com_CompetenceAppraisalType.Code MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-						Log.Write(message, 2);
+						Log.Write(message, Log.ERROR);
 					} else {			
 						_code = value;
 					}
@@ -81,13 +81,13 @@ namespace integradbaccess.Domain
 			set { 
 				if (value == null) {
 					string message = "Orh_Com_CompetenceAppraisalType.Name Asignación de NULL a campo no anulable";
-					Log.Write(message, 2);
+					Log.Write(message, Log.ERROR);
 				} else {
 					// Limit of 200 matches Name_MAXLENGTH; an overlong value is logged and
 					// ignored.
 					if (value.Length > 200) {
 						string message = "Orh_Com_CompetenceAppraisalType.Name MAX LEN(" + 200 + ") Excedida: " + value.Length + "; Valor: " + value;
-						Log.Write(message, 2);
+						Log.Write(message, Log.ERROR);
 					} else {			
 						_name = value;
 					}

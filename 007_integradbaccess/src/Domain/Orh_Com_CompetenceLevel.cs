@@ -69,14 +69,14 @@ namespace integradbaccess.Domain
             	if (value == null)
 	            {
 	                const string message = "Orh_Com_CompetenceLevel.Name" + " " + "Asignación de NULL a campo no anulable";
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	// A name of exactly 300 characters is accepted; 301 is logged and ignored.
             	if (value.Length > 300)
 	            {
 	                string message = "Orh_Com_CompetenceLevel.Name" + " " + "MAX LEN(" + 300 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_name = value;

@@ -82,12 +82,12 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value == null) {
 					string mssg = "Orh_Dev_DevelopmentPlanDalbetroHistoric.JobName Asignación de NULL a campo no anulable";
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				if (value.Length > Constraints.JobName_MAXLENGTH) {
 					string mssg = "Orh_Dev_DevelopmentPlanDalbetroHistoric.JobName MAX LEN(" + Constraints.JobName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_jobName = value; 

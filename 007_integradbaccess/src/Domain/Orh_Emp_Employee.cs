@@ -296,13 +296,13 @@ namespace integradbaccess.Domain {
 				// stored have to read Code back afterwards.
 				if (value == null) {
 					string mssg = "Orh_Emp_Employee.Code Asignación de NULL a campo no anulable";
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				// Length counts UTF-16 chars, not bytes. Exactly 8 chars is still accepted.
 				if (value.Length > Constraints.Code_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_code = value; 
@@ -317,7 +317,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Code2_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Code2 MAX LEN(" + Constraints.Code2_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_code2 = value; 
@@ -332,12 +332,12 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value == null) {
 					string mssg = "Orh_Emp_Employee.Name Asignación de NULL a campo no anulable";
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				if (value.Length > Constraints.Name_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_name = value; 
@@ -352,12 +352,12 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value == null) {
 					string mssg = "Orh_Emp_Employee.Surname Asignación de NULL a campo no anulable";
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				if (value.Length > Constraints.Surname_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Surname MAX LEN(" + Constraints.Surname_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_surname = value; 
@@ -372,7 +372,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.CardID_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.CardID MAX LEN(" + Constraints.CardID_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_cardID = value; 
@@ -387,7 +387,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.HealthID_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.HealthID MAX LEN(" + Constraints.HealthID_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_healthID = value; 
@@ -421,7 +421,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Address_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Address MAX LEN(" + Constraints.Address_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_address = value; 
@@ -436,7 +436,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.PostalCode_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.PostalCode MAX LEN(" + Constraints.PostalCode_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_postalCode = value; 
@@ -451,7 +451,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.City_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.City MAX LEN(" + Constraints.City_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_city = value; 
@@ -466,7 +466,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Region_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Region MAX LEN(" + Constraints.Region_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_region = value; 
@@ -481,7 +481,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Email_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Email MAX LEN(" + Constraints.Email_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_email = value; 
@@ -496,7 +496,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.WorkPhoneNumber_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.WorkPhoneNumber MAX LEN(" + Constraints.WorkPhoneNumber_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_workPhoneNumber = value; 
@@ -511,7 +511,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.WorkMobilePhoneNumber_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.WorkMobilePhoneNumber MAX LEN(" + Constraints.WorkMobilePhoneNumber_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_workMobilePhoneNumber = value; 
@@ -526,7 +526,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Extension_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Extension MAX LEN(" + Constraints.Extension_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_extension = value; 
@@ -541,7 +541,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.PersonalPhoneNumber_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.PersonalPhoneNumber MAX LEN(" + Constraints.PersonalPhoneNumber_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_personalPhoneNumber = value; 
@@ -556,7 +556,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.PersonalMobilePhoneNumber_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.PersonalMobilePhoneNumber MAX LEN(" + Constraints.PersonalMobilePhoneNumber_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_personalMobilePhoneNumber = value; 
@@ -571,7 +571,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.PersonalEmail_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.PersonalEmail MAX LEN(" + Constraints.PersonalEmail_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_personalEmail = value; 
@@ -586,7 +586,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Fax_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Fax MAX LEN(" + Constraints.Fax_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_fax = value; 
@@ -633,7 +633,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.PhotoPath_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.PhotoPath MAX LEN(" + Constraints.PhotoPath_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_photoPath = value; 
@@ -680,7 +680,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.CivilStatus_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.CivilStatus MAX LEN(" + Constraints.CivilStatus_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_civilStatus = value; 
@@ -719,7 +719,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.LastApprovalUser_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.LastApprovalUser MAX LEN(" + Constraints.LastApprovalUser_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_lastApprovalUser = value; 
@@ -774,7 +774,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.LastUpdateManagerUser_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.LastUpdateManagerUser MAX LEN(" + Constraints.LastUpdateManagerUser_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_lastUpdateManagerUser = value; 
@@ -789,7 +789,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.TaxPayerID_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.TaxPayerID MAX LEN(" + Constraints.TaxPayerID_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_taxPayerID = value; 
@@ -812,7 +812,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Web_MAXLENGTH) {
 					string mssg = "Orh_Emp_Employee.Web MAX LEN(" + Constraints.Web_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_web = value; 

@@ -101,7 +101,7 @@ namespace integradbaccess.Domain
             	if (value == null)
 	            {
 	                const string message = "Orh_Emp_EmployeeCareerDevelopmentProcess.CreatorFullname" + " " + "Asignación de NULL a campo no anulable";
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	// A 51-character name is logged and dropped with no exception, so the record keeps
@@ -109,7 +109,7 @@ namespace integradbaccess.Domain
             	if (value.Length > 50)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentProcess.CreatorFullname" + " " + "MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_creatorFullname = value;
@@ -139,7 +139,7 @@ namespace integradbaccess.Domain
             	if (value != null && value.Length > 50)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentProcess.LastUpdateEmployee" + " " + "MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_lastUpdateEmployee = value;

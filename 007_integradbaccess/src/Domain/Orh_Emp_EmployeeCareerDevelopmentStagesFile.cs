@@ -62,7 +62,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Name_MAXLENGTH)
 				{
 					String msg = "Orh_Emp_EmployeeCareerDevelopmentStagesFile.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -80,7 +80,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Remarks_MAXLENGTH)
 				{
 					String msg = "Orh_Emp_EmployeeCareerDevelopmentStagesFile.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{

@@ -84,7 +84,7 @@ namespace integradbaccess.Domain
             	if (value != null && value.Length > 200)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterview.Place" + " " + "MAX LEN(" + 200 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_place = value;
@@ -108,7 +108,7 @@ namespace integradbaccess.Domain
             	if (value != null && value.Length > 100)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterview.PlannedDuration" + " " + "MAX LEN(" + 100 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_plannedDuration = value;

@@ -73,7 +73,7 @@ namespace integradbaccess.Domain
             	if (value == null)
 	            {
 	                const string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Name" + " " + "Asignación de NULL a campo no anulable";
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	// Example: a 51-character name is logged with its length and full text and not
@@ -81,7 +81,7 @@ namespace integradbaccess.Domain
             	if (value.Length > 50)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Name" + " " + "MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_name = value;
@@ -99,13 +99,13 @@ namespace integradbaccess.Domain
             	if (value == null)
 	            {
 	                const string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Surname" + " " + "Asignación de NULL a campo no anulable";
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	if (value.Length > 80)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Surname" + " " + "MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_surname = value;
@@ -123,13 +123,13 @@ namespace integradbaccess.Domain
             	if (value == null)
 	            {
 	                const string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Email" + " " + "Asignación de NULL a campo no anulable";
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	if (value.Length > 70)
 	            {
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Email" + " " + "MAX LEN(" + 70 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_email = value;
@@ -149,7 +149,7 @@ namespace integradbaccess.Domain
 	                // The log message contains the full rejected value, so personal data ends up
 	                // in the log.
 	                string message = "Orh_Emp_EmployeeCareerDevelopmentStagesInterviewExternalAssistant.Phone" + " " + "MAX LEN(" + 20 + ") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(message, 2);
+	                Log.Write(message, Log.ERROR);
 	                return;
 	            }
             	_phone = value;

@@ -44,7 +44,7 @@ namespace integradbaccess.Domain{
 		        	// The log message includes the full rejected value.
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.GrossSalary MAX LEN(" + Constraints.GrossSalary_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _grossSalary = value;
@@ -58,7 +58,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.VariableSalary_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.VariableSalary MAX LEN(" + Constraints.VariableSalary_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _variableSalary = value;
@@ -72,7 +72,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.SocialSecurity_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.SocialSecurity MAX LEN(" + Constraints.SocialSecurity_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _socialSecurity = value;
@@ -86,7 +86,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.Accidents_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Accidents MAX LEN(" + Constraints.Accidents_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _accidents = value;
@@ -100,7 +100,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.Training_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Training MAX LEN(" + Constraints.Training_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _training = value;
@@ -114,7 +114,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.Bonus_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Bonus MAX LEN(" + Constraints.Bonus_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _bonus = value;
@@ -128,7 +128,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.MedicalInsurance_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.MedicalInsurance MAX LEN(" + Constraints.MedicalInsurance_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _medicalInsurance = value;
@@ -142,7 +142,7 @@ namespace integradbaccess.Domain{
 		        if (value != null && value.Length > Constraints.Others_MAXLENGTH) {
 		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Others MAX LEN(" + Constraints.Others_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, 2);
+		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _others = value;

@@ -63,7 +63,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeRelative.Name MAX LEN(", Constraints.Name_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _name = value;
@@ -76,7 +76,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Surname_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeRelative.Surname MAX LEN(", Constraints.Surname_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _surname = value;
@@ -98,7 +98,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.CardID_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeRelative.CardID MAX LEN(", Constraints.CardID_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _cardID = value;
@@ -119,7 +119,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.BirthPlace_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeRelative.BirthPlace MAX LEN(", Constraints.BirthPlace_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _birthPlace = value;
@@ -160,7 +160,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.BirthCountry_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeRelative.BirthCountry MAX LEN(", Constraints.BirthCountry_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _birthCountry = value;

@@ -49,7 +49,7 @@ namespace integradbaccess.Domain
                 // a null Quantity until a non-null value is set.
                 if (value == null) { 
                     string ExceptionMessage = "Orh_Emp_EmployeeSalaryMonthItem.Quantity Asignación de NULL a campo no anulable" ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }
                 // Values over 255 characters are also logged and dropped, keeping the previous
@@ -57,7 +57,7 @@ namespace integradbaccess.Domain
                 if (value.Length > Constraints.Quantity_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryMonthItem.Quantity MAX LEN(", Constraints.Quantity_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _quantity = value;

@@ -58,7 +58,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.GrossSalary_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.GrossSalary MAX LEN(", Constraints.GrossSalary_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _grossSalary = value;
@@ -72,7 +72,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.BaseSalary_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.BaseSalary MAX LEN(", Constraints.BaseSalary_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _baseSalary = value;
@@ -85,7 +85,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.EarnedSalary_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.EarnedSalary MAX LEN(", Constraints.EarnedSalary_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _earnedSalary = value;
@@ -99,7 +99,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Plus1_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.Plus1 MAX LEN(", Constraints.Plus1_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _plus1 = value;
@@ -112,7 +112,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Plus2_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.Plus2 MAX LEN(", Constraints.Plus2_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _plus2 = value;
@@ -125,7 +125,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Plus3_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.Plus3 MAX LEN(", Constraints.Plus3_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _plus3 = value;
@@ -138,7 +138,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Plus4_MAXLENGTH)
                 {
                     string ExceptionMessage = String.Concat("Orh_Emp_EmployeeSalaryYearItem.Plus4 MAX LEN(", Constraints.Plus4_MAXLENGTH, ") Excedida: ", value.Length, "; Valor: ", value) ;
-                    Log.Write(ExceptionMessage, 2);
+                    Log.Write(ExceptionMessage, Log.ERROR);
                     return;
                 }                     
                 _plus4 = value;

@@ -44,13 +44,13 @@ namespace integradbaccess.Domain
 				// a new object is null.
 				if (value == null) {
 					string message = "Orh_Emp_Language.Name Asignación de NULL a campo no anulable";
-					Log.Write(message, 2);
+					Log.Write(message, Log.ERROR);
 				} else {
 					// Names longer than 20 characters are logged and ignored rather than
 					// truncated.
 					if (value.Length > 20) {
 						string message = "Orh_Emp_Language.Name MAX LEN(" + 20 + ") Excedida: " + value.Length + "; Valor: " + value;
-						Log.Write(message, 2);
+						Log.Write(message, Log.ERROR);
 					} else {			
 						_name = value;
 					}

@@ -118,7 +118,7 @@ namespace integradbaccess.Domain
 				// caller.
 				if ((value != null) && (value.Length > 80)) {
 					string message = "Orh_Hol_HolidaysRequest.LastUpdateEmployee MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(message, 2); 
+					Log.Write(message, Log.ERROR); 
 				} else {			
 				_lastUpdateEmployee = value; 
 				}
@@ -137,7 +137,7 @@ namespace integradbaccess.Domain
 				// logged and dropped, with no exception.
 				if ((value != null) && (value.Length > 80)) {
 					string message = "Orh_Hol_HolidaysRequest.LastUpdateEmployeeResponsible MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(message, 2); 
+					Log.Write(message, Log.ERROR); 
 				} else {			
 				_lastUpdateEmployeeResponsible = value; 
 				}

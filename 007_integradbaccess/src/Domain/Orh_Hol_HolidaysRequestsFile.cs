@@ -45,12 +45,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "Orh_Hol_HolidaysRequestsFile.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "Orh_Hol_HolidaysRequestsFile.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -65,7 +65,7 @@ namespace integradbaccess.Domain
 				// The limit here is 256, one more than Name's 255.
 				if (value != null && value.Length > Constraints.Description_MAXLENGTH) {
 					String m = "Orh_Hol_HolidaysRequestsFile.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_description = value;

@@ -88,7 +88,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Description_MAXLENGTH)
 				{
 					String msg = "Orh_Hol_WorkingCalendarsDay.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{

@@ -46,12 +46,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "Orh_Job_GenericArea.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "Orh_Job_GenericArea.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -66,7 +66,7 @@ namespace integradbaccess.Domain
 				// Code may be null; a code longer than 18 characters is logged and not stored.
 				if (value != null && value.Length > Constraints.Code_MAXLENGTH) {
 					String m = "Orh_Job_GenericArea.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_code = value;

@@ -118,14 +118,14 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string logmsg = "Orh_Job_Job.Name Asignación de NULL a campo no anulable";
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 if (value.Length > Orh_Job_Job.Constraints.Name_MAXLENGTH)
                 {
                     string logmsg = "Orh_Job_Job.Name MAX LEN(" + Orh_Job_Job.Constraints.Name_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -144,7 +144,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.Code MAX LEN(" + Orh_Job_Job.Constraints.Code_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -234,7 +234,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.Address MAX LEN(" + Orh_Job_Job.Constraints.Address_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -250,7 +250,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.PhoneNumber MAX LEN(" + Orh_Job_Job.Constraints.PhoneNumber_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -266,7 +266,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.Fax MAX LEN(" + Orh_Job_Job.Constraints.Fax_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -290,7 +290,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.ReleaseNotes MAX LEN(" + Orh_Job_Job.Constraints.ReleaseNotes_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -306,7 +306,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.AlternativeHeaderName MAX LEN(" + Orh_Job_Job.Constraints.AlternativeHeaderName_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -322,7 +322,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.City MAX LEN(" + Orh_Job_Job.Constraints.City_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -338,7 +338,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Job_Job.Country MAX LEN(" + Orh_Job_Job.Constraints.Country_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else

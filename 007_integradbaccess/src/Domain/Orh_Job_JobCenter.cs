@@ -49,12 +49,12 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					String msg = "Orh_Job_JobCenter.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else if(value.Length > Constraints.Name_MAXLENGTH)
 				{
 					String msg = "Orh_Job_JobCenter.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{

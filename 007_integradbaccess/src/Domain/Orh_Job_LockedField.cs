@@ -53,7 +53,7 @@ namespace integradbaccess.Domain
                 if (lockedField == null)
                 {
                     string msg = "Orh_Job_LockedField.DomainObjectID LockedField: asignación de NULL a campo no anulable";
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
 
@@ -61,7 +61,7 @@ namespace integradbaccess.Domain
                 if (lockedField.Length > Constraints.LockedField_MAXLENGTH)
                 {
                     string msg = "Orh_Job_LockedField.DomainObjectID LockedField MAX LEN(" + Constraints.LockedField_MAXLENGTH + ") Excedida: " + lockedField.Length + "; Valor: " + lockedField;
-                    Log.Write(msg, 2);
+                    Log.Write(msg, Log.ERROR);
                     return;
                 }
                 _lockedField = lockedField;

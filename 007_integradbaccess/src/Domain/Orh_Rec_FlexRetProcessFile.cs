@@ -48,12 +48,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "Orh_Rec_FlexRetProcessFile.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "Orh_Rec_FlexRetProcessFile.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -82,7 +82,7 @@ namespace integradbaccess.Domain
 			set {
 				if (value != null && value.Length > Constraints.LastUpdateEmpName_MAXLENGTH) {
 					String m = "Orh_Rec_FlexRetProcessFile.LastUpdateEmpName MAX LEN(" + Constraints.LastUpdateEmpName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_lastUpdateEmpName = value;
@@ -97,7 +97,7 @@ namespace integradbaccess.Domain
 				// logged and ignored.
 				if (value != null && value.Length > Constraints.Description_MAXLENGTH) {
 					String m = "Orh_Rec_FlexRetProcessFile.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_description = value;

@@ -107,7 +107,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 20) {
 	                string msg = "Orh_Rec_FlexRetProduct.Code MAX LEN(" + 20 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._code = value;
@@ -127,12 +127,12 @@ namespace integradbaccess.Domain
 			{
 	            if (value == null) {
 	                string msg = "Orh_Rec_FlexRetProduct.Name Asignación de NULL a campo no anulable";
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 	            if (value.Length > 200) {
 	                string msg = "Orh_Rec_FlexRetProduct.Name MAX LEN(" + 200 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._name = value;

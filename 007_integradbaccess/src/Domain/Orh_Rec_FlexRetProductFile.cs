@@ -46,12 +46,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "Orh_Rec_FlexRetProductFile.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "Orh_Rec_FlexRetProductFile.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -81,7 +81,7 @@ namespace integradbaccess.Domain
 			set {
 				if (value != null && value.Length > Constraints.Description_MAXLENGTH) {
 					String m = "Orh_Rec_FlexRetProductFile.Description MAX LEN(" + Constraints.Description_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_description = value;

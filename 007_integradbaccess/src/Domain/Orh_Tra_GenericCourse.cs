@@ -123,7 +123,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 15) {
 	                string msg = "Orh_Tra_GenericCourse.Code MAX LEN(" + 15 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._code = value;
@@ -144,12 +144,12 @@ namespace integradbaccess.Domain
 			{
 	            if (value == null) {
 	                string msg = "Orh_Tra_GenericCourse.Name Asignación de NULL a campo no anulable";
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 	            if (value.Length > 120) {
 	                string msg = "Orh_Tra_GenericCourse.Name MAX LEN(" + 120 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._name = value;
@@ -220,7 +220,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 150) {
 	                string msg = "Orh_Tra_GenericCourse.ObjectiveGroup MAX LEN(" + 150 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._objectiveGroup = value;
@@ -317,7 +317,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 255) {
 	                string msg = "Orh_Tra_GenericCourse.FileName MAX LEN(" + 255 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._fileName = value;
@@ -334,7 +334,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 255) {
 	                string msg = "Orh_Tra_GenericCourse.Url MAX LEN(" + 255 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._url = value;

@@ -50,12 +50,12 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Name Asignación de NULL a campo no anulable" ;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else if (value.Length > 80)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Name MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -77,7 +77,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 80)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Address MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -99,7 +99,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 60)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.City MAX LEN(" + 60 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -121,7 +121,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 30)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Region MAX LEN(" + 30 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -143,7 +143,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 30)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Country MAX LEN(" + 30 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -166,7 +166,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 5)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.ZipCode MAX LEN(" + 5 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -188,7 +188,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 20)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Phone MAX LEN(" + 20 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -210,7 +210,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 20)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Fax MAX LEN(" + 20 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -233,7 +233,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 80)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Email MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -255,7 +255,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 80)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.ContactPerson MAX LEN(" + 80 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -277,7 +277,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 2)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Type MAX LEN(" + 2 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -299,7 +299,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 500)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Notes MAX LEN(" + 500 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -375,7 +375,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 15)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.CIFCode MAX LEN(" + 15 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -423,7 +423,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 255)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.CertificateFileName MAX LEN(" + 255 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -445,7 +445,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 20)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.Phone2 MAX LEN(" + 20 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -467,7 +467,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 255)
 				{
 					string error = "Orh_Tra_GenericTrainingCenter.ContactPersonEmail MAX LEN(" + 255 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{

@@ -65,12 +65,12 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Code Asignación de NULL a campo no anulable";
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else if(value.Length > Constraints.Code_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -88,12 +88,12 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else if(value.Length > Constraints.Name_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -113,7 +113,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Goals_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Goals MAX LEN(" + Constraints.Goals_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -141,7 +141,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Path_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.Path MAX LEN(" + Constraints.Path_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -166,7 +166,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.ShortDescription_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.ShortDescription MAX LEN(" + Constraints.ShortDescription_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{
@@ -201,7 +201,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.FileName_MAXLENGTH)
 				{
 					String msg = "Orh_Tra_GenericTrainingMaterial.FileName MAX LEN(" + Constraints.FileName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{

@@ -309,7 +309,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 2000)
 					{
 						string o = "Orh_Tra_TrainingAppraisalsZALVAVIA.EmployeeRemarks" + " MAX LEN(" + 2000 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{
@@ -415,7 +415,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 2000)
 					{
 						string o = "Orh_Tra_TrainingAppraisalsZALVAVIA.ResponsibleRemarks" + " MAX LEN(" + 2000 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{

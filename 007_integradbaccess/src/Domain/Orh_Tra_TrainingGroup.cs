@@ -90,7 +90,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.Code Asignación de NULL a campo no anulable";
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 if (value.Length > Orh_Tra_TrainingGroup.Constraints.Code_MAXLENGTH)
@@ -99,7 +99,7 @@ namespace integradbaccess.Domain
                     // refused 1000-plus character text therefore appears whole in the log.
                     string logmsg = "Orh_Tra_TrainingGroup.Code MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.Code_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -116,14 +116,14 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.Name Asignación de NULL a campo no anulable";
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 if (value.Length > Orh_Tra_TrainingGroup.Constraints.Name_MAXLENGTH)
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.Name MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.Name_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -235,7 +235,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.ActualSchedule MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.ActualSchedule_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -283,7 +283,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.ActualTrainerNotes MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.ActualTrainerNotes_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -315,7 +315,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.ActualEmployeeWagesNotes MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.ActualEmployeeWagesNotes_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -331,7 +331,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.Place MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.Place_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -347,7 +347,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.Notes MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.Notes_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else
@@ -383,7 +383,7 @@ namespace integradbaccess.Domain
                 {
                     string logmsg = "Orh_Tra_TrainingGroup.CancelNotes MAX LEN(" + Orh_Tra_TrainingGroup.Constraints.CancelNotes_MAXLENGTH + ") Excedida: "
                                             + value.Length + "; Valor: " + value; 
-                    integradbaccess.util.Log.Write(logmsg, 2);
+                    integradbaccess.util.Log.Write(logmsg, integradbaccess.util.Log.ERROR);
                     return;
                 }
                 else

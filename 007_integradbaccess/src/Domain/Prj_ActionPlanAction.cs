@@ -135,7 +135,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 100)
 				{
 					String strLog = "Prj_ActionPlanAction.LastUpdateEmployee MAX LEN(" + 100 + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(strLog, 2);
+					integradbaccess.util.Log.Write(strLog, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_lastUpdateEmployee = value;

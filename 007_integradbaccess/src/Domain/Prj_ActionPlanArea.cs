@@ -77,12 +77,12 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value == null) {
 					string mssg = "Prj_ActionPlanArea.Name Asignación de NULL a campo no anulable";
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				if (value.Length > Constraints.Name_MAXLENGTH) {
 					string mssg = "Prj_ActionPlanArea.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_name = value; 
@@ -97,7 +97,7 @@ namespace integradbaccess.Domain {
 			set { 
 				if (value != null && value.Length > Constraints.Notes_MAXLENGTH) {
 					string mssg = "Prj_ActionPlanArea.Notes MAX LEN(" + Constraints.Notes_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(mssg, 2);
+					Log.Write(mssg, Log.ERROR);
 					return;
 				}
 				_notes = value; 

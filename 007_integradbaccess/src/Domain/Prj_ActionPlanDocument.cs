@@ -114,7 +114,7 @@ namespace integradbaccess.Domain
                     // The check above uses the literal 255, while the message reports
                     // Constraints.Name_MAXLENGTH; keep the two equal.
                     string message = "Prj_ActionPlanDocument.Name MAX LEN(" + Prj_ActionPlanDocument.Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, 2);
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 else
@@ -154,7 +154,7 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string message = "Prj_ActionPlanDocument.EmployeeLastUpdate Asignación de NULL a campo no anulable";
-                    Log.Write(message, 2);
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
 
@@ -162,7 +162,7 @@ namespace integradbaccess.Domain
                 if (value.Length > 255)
                 {
                     string message = "Prj_ActionPlanDocument.EmployeeLastUpdate MAX LEN(" + Prj_ActionPlanDocument.Constraints.EmployeeLastUpdate_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, 2);
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 else

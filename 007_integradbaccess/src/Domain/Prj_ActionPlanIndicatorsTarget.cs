@@ -136,7 +136,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 200)
 				{
 					String strLog = "Prj_ActionPlanIndicatorsTarget.Employee MAX LEN(" + 200 + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(strLog, 2);
+					integradbaccess.util.Log.Write(strLog, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_employee = value;

@@ -328,7 +328,7 @@ namespace integradbaccess.Domain
 				if(value==null) 
 				{
 					string errLog="Prj_ActionPlanItem.Code Asignación de NULL a campo no anulable";
-					Log.Write(errLog, 2);
+					Log.Write(errLog, Log.ERROR);
 					return;
 				}
 				// A value longer than 50 characters, for example 51, is logged with its length and
@@ -339,7 +339,7 @@ namespace integradbaccess.Domain
 						"MAX LEN("+Prj_ActionPlanItem.Constraints.Code_MAXLENGTH+") " +
 						"Excedida: "+value.Length+"; "+
 						"Valor: "+value;
-					Log.Write(errLog, 2);
+					Log.Write(errLog, Log.ERROR);
 					return;
 				}
 				this._code = value;
@@ -947,7 +947,7 @@ namespace integradbaccess.Domain
 						"MAX LEN("+Constraints.SYRERENCostCenter_MAXLENGTH+") " +
 						"Excedida: "+value.Length+"; "+
 						"Valor: "+value;
-					Log.Write(errLog, 2);
+					Log.Write(errLog, Log.ERROR);
 					return;
 				}
 				this._ESADEcostCenter = value;

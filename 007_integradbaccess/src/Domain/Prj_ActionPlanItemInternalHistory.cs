@@ -194,7 +194,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 150)
 					{
 						string o = "Prj_ActionPlanItemInternalHistory.Employee" + " MAX LEN(" + 150 + ") Excedida: " + value.Length + "; Valor: " + value;
-						integradbaccess.util.Log.Write(o, 2 );
+						integradbaccess.util.Log.Write(o, integradbaccess.util.Log.ERROR );
 					}
 					else
 					{

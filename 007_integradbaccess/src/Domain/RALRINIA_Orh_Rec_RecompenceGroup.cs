@@ -79,12 +79,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "RALRINIA_Orh_Rec_RecompenceGroup.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "RALRINIA_Orh_Rec_RecompenceGroup.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -108,7 +108,7 @@ namespace integradbaccess.Domain
 			set {
 				if (value != null && value.Length > Constraints.LastUpdateEmployee_MAXLENGTH) {
 					String m = "RALRINIA_Orh_Rec_RecompenceGroup.LastUpdateEmployee MAX LEN(" + Constraints.LastUpdateEmployee_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_lastUpdateEmployee = value;

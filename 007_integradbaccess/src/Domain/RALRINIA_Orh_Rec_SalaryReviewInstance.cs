@@ -113,7 +113,7 @@ namespace integradbaccess.Domain
 			{
 	            if (value != null && value.Length > 300) {
 	                string msg = "RALRINIA_Orh_Rec_SalaryReviewInstance.LastUpdateEmployee MAX LEN(" + 300 +") Excedida: " + value.Length + "; Valor: " + value;
-	                Log.Write(msg, 2);
+	                Log.Write(msg, Log.ERROR);
 	                return ;
 	            }
 				this._lastUpdateEmployee = value;

@@ -49,7 +49,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 256)
 				{
 					string error = "R_Employee_Competence.Level MAX LEN(" + 256 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -71,7 +71,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 256)
 				{
 					string error = "R_Employee_Competence.HiddenLevel MAX LEN(" + 256 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{
@@ -94,7 +94,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 500)
 				{
 					string error = "R_Employee_Competence.Remarks MAX LEN(" + 500 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(error, 2);
+					Log.Write(error, Log.ERROR);
 				}
 				else
 				{

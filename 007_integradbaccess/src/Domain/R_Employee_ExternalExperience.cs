@@ -100,7 +100,7 @@ namespace integradbaccess.Domain
                      // The check uses the literal 50, while the message uses the constant, so both
                      // must be changed together.
                      string msg = "R_Employee_ExternalExperience.EnterpriseName MAX LEN(" + Constraints.EnterpriseName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                     Log.Write(msg, 2);
+                     Log.Write(msg, Log.ERROR);
                      return;
                 }
                 this._enterpriseName = value;
@@ -124,7 +124,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > 150)
                 {
                      string msg = "R_Employee_ExternalExperience.JobName MAX LEN(" + Constraints.JobName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                     Log.Write(msg, 2);
+                     Log.Write(msg, Log.ERROR);
                      return;
                 }
                 this._jobName = value;
@@ -180,7 +180,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > 800)
                 {
                      string msg = "R_Employee_ExternalExperience.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                     Log.Write(msg, 2);
+                     Log.Write(msg, Log.ERROR);
                      return;
                 }
                 this._remarks = value;
@@ -204,7 +204,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > 100)
                 {
                      string msg = "R_Employee_ExternalExperience.Country MAX LEN(" + Constraints.Country_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                     Log.Write(msg, 2);
+                     Log.Write(msg, Log.ERROR);
                      return;
                 }
                 this._country = value;

@@ -144,12 +144,12 @@ namespace integradbaccess.Domain
 			set {
 				if (value == null) {
 					String m = "R_Employee_ExternalTrainAction.Name Asignación de NULL a campo no anulable";
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					if (value.Length > Constraints.Name_MAXLENGTH) {
 						String m = "R_Employee_ExternalTrainAction.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-						util.Log.Write(m, 2);
+						util.Log.Write(m, util.Log.ERROR);
 					}
 					else {
 						_name = value;
@@ -165,7 +165,7 @@ namespace integradbaccess.Domain
 					// The log text says "EmpExtTrainCentreName", so search logs by that string
 					// rather than the property name.
 					String m = "R_Employee_ExternalTrainAction.EmpExtTrainCentreName MAX LEN(" + Constraints.CentreName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_centreName = value;
@@ -193,7 +193,7 @@ namespace integradbaccess.Domain
 			set {
 				if (value != null && value.Length > Constraints.Remarks_MAXLENGTH) {
 					String m = "R_Employee_ExternalTrainAction.EmpExtTrainRemarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(m, 2);
+					util.Log.Write(m, util.Log.ERROR);
 				}
 				else {
 					_remarks = value;

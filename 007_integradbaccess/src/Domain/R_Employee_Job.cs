@@ -132,7 +132,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > Constraints.Remarks_MAXLENGTH)
 				{
 					String msg = "R_Employee_Job.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(msg, 2);
+					util.Log.Write(msg, util.Log.ERROR);
 				}
 				else
 				{

@@ -152,7 +152,7 @@ namespace integradbaccess.Domain
 				if (value != null && value.Length > 50)
 				{
 					String strLog = "R_Employee_Language.Qualification MAX LEN(" + 50 + ") Excedida: " + value.Length + "; Valor: " + value;
-					integradbaccess.util.Log.Write(strLog, 2);
+					integradbaccess.util.Log.Write(strLog, integradbaccess.util.Log.ERROR);
 					return;
 				}
 				_qualification = value;

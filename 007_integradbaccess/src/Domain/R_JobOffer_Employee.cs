@@ -175,7 +175,7 @@ EmpID.GetHashCode();
 				if (value != null && value.Length > Constraints.DiscardedByUser_MAXLENGTH)
 				{
 					String StrOutLog = "R_JobOffer_Employee.DiscardedByUser MAX LEN(" + Constraints.DiscardedByUser_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(StrOutLog, 2);
+					util.Log.Write(StrOutLog, util.Log.ERROR);
 				}
 				else
 				{

@@ -143,7 +143,7 @@ Competence.GetHashCode();
 				if (value != null && value.Length > Constraints.JobComRemarks_MAXLENGTH)
 				{
 					String StrOutLog = "R_Job_Competence.Remarks MAX LEN(" + Constraints.JobComRemarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-					util.Log.Write(StrOutLog, 2);
+					util.Log.Write(StrOutLog, util.Log.ERROR);
 				}
 				else
 				{

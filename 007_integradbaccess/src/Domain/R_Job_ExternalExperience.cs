@@ -182,7 +182,7 @@ namespace integradbaccess.Domain
                         "MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") " +
                         "Excedida: " + value.Length + "; " +
                         "Valor: " + value;
-                    Log.Write(errLog, 2);
+                    Log.Write(errLog, Log.ERROR);
                     return;
                 }
                 this._remarks = value;

@@ -81,7 +81,7 @@ namespace integradbaccess.Domain
                 {
                     String s = "R_Job_GenericCours.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length +
                         "; Valor: " + value;
-                    Log.Write(s, 2);
+                    Log.Write(s, Log.ERROR);
                     return;
                 }
                 this._remarks = value;

@@ -63,7 +63,7 @@ namespace integradbaccess.Domain
 				// place. A null is accepted and clears the field.
 				if ((value != null) && (value.Length > 400)) {
 					string message = "R_Job_Language.Remarks MAX LEN(" + 400 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(message, 2); 
+					Log.Write(message, Log.ERROR); 
 				} else {			
 				_remarks = value; 
 				}

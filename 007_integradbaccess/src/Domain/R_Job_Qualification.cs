@@ -61,7 +61,7 @@ namespace integradbaccess.Domain
 				// beforehand if the value matters.
 				if ((value != null) && (value.Length > 400)) {
 					string message = "R_Job_Qualification.Remarks MAX LEN(" + 400 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(message, 2); 
+					Log.Write(message, Log.ERROR); 
 				} else {			
 				_remarks = value; 
 				}

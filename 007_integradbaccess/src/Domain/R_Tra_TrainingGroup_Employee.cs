@@ -251,7 +251,7 @@ namespace integradbaccess.Domain
                         "MAX LEN(" + Constraints.TraGrEmpNotes_MAXLENGTH + ") " +
                         "Excedida: " + value.Length + "; " +
                         "Valor: " + value;
-                    Log.Write(errLog, 2);
+                    Log.Write(errLog, Log.ERROR);
 					return;
                 }
                 this._traGrEmpNotes = value;

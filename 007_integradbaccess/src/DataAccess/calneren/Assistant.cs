@@ -43,7 +43,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 				// the null branch below is not where an empty result ends up. An empty table is
 				// returned as is.
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetSectionPeopleInfo"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetSectionPeopleInfo"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				// Reached only if the first table slot is null.
@@ -53,7 +53,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				// Logs the parameters and the exception at level 2, then swallows it. Only
 				// SqlException is caught, and any other exception propagates.
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetSectionPeopleInfo {0} {1}", currentDate, ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetSectionPeopleInfo {0} {1}", currentDate, ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -66,14 +66,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 				// Same pattern as above, with no parameters.
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetSectionJobsInfo");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionJobsInfo"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionJobsInfo"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionJobsInfo {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionJobsInfo {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -85,14 +85,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetJobsWithoutMission");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutMission"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutMission"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutMission {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutMission {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -104,14 +104,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetJobsWithoutResponsabilities");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutResponsabilities"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutResponsabilities"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutResponsabilities {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutResponsabilities {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -123,14 +123,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetSectionCompetencesInfo");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionCompetencesInfo"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionCompetencesInfo"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionCompetencesInfo {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistantGetSectionCompetencesInfo {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -142,14 +142,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetJobsWithoutCompetences");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutCompetences"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutCompetences"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutCompetences {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetJobsWithoutCompetences {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -161,14 +161,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutCompetences");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCompetences"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCompetences"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCompetences {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCompetences {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -182,14 +182,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 				// keep the procedure string as it is.
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutPersonalDataCompleted");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutPersonalDataComplete"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutPersonalDataComplete"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutPersonalDataComplete {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutPersonalDataComplete {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -202,14 +202,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 				// The procedure name ends in "Completed" as well.
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutProfessionalDataCompleted");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutProfessionalDataComplete"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutProfessionalDataComplete"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutProfessionalDataComplete {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutProfessionalDataComplete {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -225,7 +225,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesFinishContractSoon", currentDate, limitDate);  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesFinishContractSoon"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesFinishContractSoon"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
@@ -233,7 +233,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 			catch (SqlException ex)
 			{
 				// The dates are logged in short date form, which follows the current culture.
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesFinishContractSoon {0} {1} {2}", currentDate.ToShortDateString(), limitDate.ToShortDateString(), ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesFinishContractSoon {0} {1} {2}", currentDate.ToShortDateString(), limitDate.ToShortDateString(), ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -245,14 +245,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutOpenContract", currentDate);  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutOpenContract"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutOpenContract"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutOpenContract {0} {1}", currentDate.ToShortDateString(), ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutOpenContract {0} {1}", currentDate.ToShortDateString(), ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -264,14 +264,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutQualifications");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutQualifications"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutQualifications"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutQualifications {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutQualifications {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -283,14 +283,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutLanguages");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutLanguages"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutLanguages"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutLanguages {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutLanguages {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -302,14 +302,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutExternalExperience");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutExternalExperience"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutExternalExperience"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutExternalExperience {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutExternalExperience {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -321,7 +321,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutSalary", currentDate);  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutSalary"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutSalary"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
@@ -329,7 +329,7 @@ namespace IntegraDBAccess.DataAccess.calneren
 			catch (SqlException ex)
 			{
 				// currentDate is sent to the procedure but left out of this log line.
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutSalary {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutSalary {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -341,14 +341,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.I_RaldaVoAssistant_GetEmployeesWithoutWorkCenter {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -363,14 +363,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetWorkCentersWithoutEmployees");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetWorkCentersWithoutEmployees"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetWorkCentersWithoutEmployees"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetWorkCentersWithoutEmployees {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetWorkCentersWithoutEmployees {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -385,14 +385,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVo_GetCompetencesReport");  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVo_GetCompetencesReport"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVo_GetCompetencesReport"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVo_GetCompetencesReport {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVo_GetCompetencesReport {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -404,14 +404,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesWithoutCosts", currentDate);  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCosts"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCosts"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCosts {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesWithoutCosts {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
@@ -426,14 +426,14 @@ namespace IntegraDBAccess.DataAccess.calneren
 			{
 				System.Data.DataSet ds = integradbaccess.util.SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod", periodYear);  
 				if(ds.Tables[0] != null) {
-					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod"), 0);
+					integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod"), integradbaccess.util.Log.DEBUG);
 					return ds.Tables[0];
 				}
 				return null;
 			}
 			catch (SqlException ex)
 			{
-				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod {0}", ex.ToString()), 2);
+				integradbaccess.util.Log.Write(string.Format("Orh_Emp_EmployeeDao.RaldaVoAssistant_GetEmployeesHasDevelopmentPlanByPeriod {0}", ex.ToString()), integradbaccess.util.Log.ERROR);
 				return null;
 			}
 		}
