@@ -44,8 +44,7 @@ namespace integradbaccess.Core {
             try {
                 // Get returns null for an id that is not found, so a missing row gives default(T)
                 // without logging.
-                T result = (T)this.NHibernateSession.Get(persitentType, id, LockMode.Read);
-                return result;
+                return (T)this.NHibernateSession.Get(persitentType, id, LockMode.Read);
             } catch (Exception e) {
                 Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
@@ -59,8 +58,7 @@ namespace integradbaccess.Core {
         public T Load(IdT id, LockMode lockMode) {
             try {
                 // The caught exceptions only cover failures raised during the call itself.
-                T result = (T)this.NHibernateSession.Load(persitentType, id, lockMode);
-                return result;
+                return (T)this.NHibernateSession.Load(persitentType, id, lockMode);
             } catch (Exception e) {
                 Log.Write(e.ToString(), Log.ERROR);
                 return default(T);

@@ -418,13 +418,12 @@ namespace integradbaccess.DataAccess
         /// <returns></returns>
         public List<Gen_AdministrationItem> ListByTypeLikeName(string type, string name)
         {
-            List<Gen_AdministrationItem> childrenItems = new BurrowFramework()
+            return new BurrowFramework()
                     .GetSession().CreateCriteria(typeof(Gen_AdministrationItem))
                         .Add(Restrictions
                             .Eq("Type", new Gen_AdministrationParameterType(type)))
                         .Add(Expression.Like("Name", name, MatchMode.Exact))
                         .List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
-            return childrenItems;
         }
 
 

@@ -29,8 +29,7 @@ namespace integradbaccess.DataAccess
                 ISession session = bf.GetSession();
                 // Load may return a proxy without touching the database, so a missing row can fail
                 // later, outside this catch.
-                Gen_MailAddress gen_ma = (Gen_MailAddress)session.Load(typeof(Gen_MailAddress), id, LockMode.Upgrade);
-                return gen_ma;
+                return (Gen_MailAddress)session.Load(typeof(Gen_MailAddress), id, LockMode.Upgrade);
             }
             catch (Exception ex)
             {

@@ -25,8 +25,7 @@ namespace integradbaccess.DataAccess
             {
                 // LockMode.Upgrade asks the database for a row lock held until the transaction
                 // ends, so concurrent updaters of the same option wait.
-                Gen_SystemOption ret = (Gen_SystemOption)new BurrowFramework().GetSession().Load(typeof(Gen_SystemOption), id, LockMode.Upgrade);
-                return ret;
+                return (Gen_SystemOption)new BurrowFramework().GetSession().Load(typeof(Gen_SystemOption), id, LockMode.Upgrade);
             }
             catch(Exception e)
             {

@@ -21,11 +21,10 @@ namespace integradbaccess.DataAccess
 		{
 			BurrowFramework burrowFramework = new BurrowFramework();
 			ISession session = burrowFramework.GetSession();
-			IList<Orh_Emp_EmployeeCareerDevelopmentStage> books = session.CreateCriteria(typeof(Orh_Emp_EmployeeCareerDevelopmentStage))
+			return session.CreateCriteria(typeof(Orh_Emp_EmployeeCareerDevelopmentStage))
 				.Add(Expression.Eq("Process", process))
 				.AddOrder(Order.Asc("Order"))
 				.List<Orh_Emp_EmployeeCareerDevelopmentStage>();
-			return books;
 		}
 		
 	}

@@ -22,10 +22,9 @@ namespace integradbaccess.DataAccess
         {
             // Newest cost first (false = descending); matched by employee key through a stub
             // object.
-            List<Orh_Emp_EmployeeCost> resultList = NHibernateSession.CreateCriteria(typeof(Orh_Emp_EmployeeCost))
+            return NHibernateSession.CreateCriteria(typeof(Orh_Emp_EmployeeCost))
                 .Add(Expression.Eq("Employee", new Orh_Emp_Employee(empID)))
                 .AddOrder(new Order("BeginDate", false)).List<Orh_Emp_EmployeeCost>() as List<Orh_Emp_EmployeeCost>;
-            return resultList;
         }
 
         /// <summary>

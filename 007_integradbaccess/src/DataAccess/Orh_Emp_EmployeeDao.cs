@@ -43,20 +43,18 @@ namespace integradbaccess.DataAccess
 
             d.Add(crit);
 
-            IList<Orh_Emp_Employee> resultat = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
                 .Add(Subqueries.PropertyIn("ID", d))
                 .AddOrder(Order.Asc("Surname"))
                 .AddOrder(Order.Asc("Name"))
                 .List<Orh_Emp_Employee>();
-            return resultat;
         }
 
 
         public bool HasPhoto(int empID)
         {
             Orh_Emp_EmployeePhotoDao myDao = new Orh_Emp_EmployeePhotoDao();
-            bool hasPhoto = myDao.Exist(empID);            
-            return hasPhoto;
+            return myDao.Exist(empID);            
         }
 
 
@@ -205,7 +203,7 @@ namespace integradbaccess.DataAccess
             // ones.
             if (searchExternal)
             {
-                IList<Orh_Emp_Employee> list = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+                return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
                     .Add((Restrictions.Like("Code", search, MatchMode.Anywhere)
                     || Restrictions.Like("Surname", search, MatchMode.Anywhere)
                     || Restrictions.Like("Name", search, MatchMode.Anywhere))
@@ -214,11 +212,10 @@ namespace integradbaccess.DataAccess
                     .AddOrder(Order.Asc("Code"))
                     .AddOrder(Order.Asc("Name"))
                     .List<Orh_Emp_Employee>();
-                return list;
             }
             else
             {
-                IList<Orh_Emp_Employee> list = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+                return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
                     .Add((Restrictions.Like("Code", search, MatchMode.Anywhere) 
                     || Restrictions.Like("Surname", search, MatchMode.Anywhere)
                     || Restrictions.Like("Name", search, MatchMode.Anywhere)) 
@@ -227,7 +224,6 @@ namespace integradbaccess.DataAccess
                     .AddOrder(Order.Asc("Code"))
                     .AddOrder(Order.Asc("Name"))
                     .List<Orh_Emp_Employee>();
-                return list;
             }
         }
 
@@ -335,13 +331,12 @@ namespace integradbaccess.DataAccess
 
             d.Add(crit);
 
-            List<Orh_Emp_Employee> resultat = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
                 .Add(Subqueries.PropertyNotIn("ID", d))
                 .Add(Restrictions.Eq("Status", 'A'))
                 .AddOrder(Order.Asc("Surname"))
                 .AddOrder(Order.Asc("Name"))
                 .List<Orh_Emp_Employee>() as List<Orh_Emp_Employee>;
-            return resultat;
         }
 
         /// <summary>
@@ -569,13 +564,12 @@ namespace integradbaccess.DataAccess
                 .SetProjection(NHibernate.Criterion.Projections.Property("Employee"))
                 .Add(Restrictions.Like("Login", keyword, MatchMode.Anywhere));
 
-            IList<Orh_Emp_Employee> list = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
                 .Add((Restrictions.Like("Code", keyword, MatchMode.Anywhere) || Restrictions.Like("Surname", keyword, MatchMode.Anywhere) || Restrictions.Like("Name", keyword, MatchMode.Anywhere) || Subqueries.PropertyIn("ID", d)) && Restrictions.Eq("Status", 'A'))
                 .AddOrder(Order.Asc("Surname"))
                 .AddOrder(Order.Asc("Code"))
                 .AddOrder(Order.Asc("Name"))
                 .List<Orh_Emp_Employee>();
-            return list;
         }
 
 
@@ -993,11 +987,10 @@ namespace integradbaccess.DataAccess
 
         public List<string> GetEmpCodes()
         {
-            List<string> result = new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Emp_Employee))
 
                 .SetProjection(NHibernate.Criterion.Projections.Property("Code"))
                 .List<string>() as List<string>;
-            return result;
         }
     }
 }

@@ -74,8 +74,7 @@ namespace integradbaccess.DataAccess
             }
 
             // If the provider returns an IList that is not a List, the as-cast yields null.
-            List<Orh_Hol_HolidaysRequest> tmpList = crit.Add(crit2).AddOrder(Order.Asc("BeginDate")).List<Orh_Hol_HolidaysRequest>() as List<Orh_Hol_HolidaysRequest>;
-            return tmpList;
+            return crit.Add(crit2).AddOrder(Order.Asc("BeginDate")).List<Orh_Hol_HolidaysRequest>() as List<Orh_Hol_HolidaysRequest>;
         }
 
         /// <summary>

@@ -76,10 +76,9 @@ namespace integradbaccess.DataAccess
 
             // The days come back ordered by BeginDay ascending; callers that walk the list in date
             // order rely on this.
-            List<Orh_Hol_WorkingCalendarsDay> result = criteria.Add(where)
+            return criteria.Add(where)
                 .AddOrder(Order.Asc("BeginDay"))
                 .List<Orh_Hol_WorkingCalendarsDay>() as List<Orh_Hol_WorkingCalendarsDay>;
-            return result;
         }
 
 

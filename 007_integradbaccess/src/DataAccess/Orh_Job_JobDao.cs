@@ -353,8 +353,7 @@ namespace integradbaccess.DataAccess
 		{
 			// There is no try/catch here, unlike the other procedure calls, so SqlException
 			// reaches the caller. Convert.ToInt32 of a null result gives 0.
-			int childrenCount = Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_Job_CountJobChildren",jobID,status));
-			return childrenCount;
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(ConfigurationManager.AppSettings["conn"],"I_Job_CountJobChildren",jobID,status));
 		}
 
         /// <summary>

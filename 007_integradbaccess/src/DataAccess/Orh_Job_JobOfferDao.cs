@@ -32,12 +32,11 @@ namespace integradbaccess.DataAccess
         {
              // Newest internal publication comes first. Offers with no internal publish date sort
              // wherever the database puts nulls in a descending order.
-             IList<Orh_Job_JobOffer> joList = new BurrowFramework().GetSession().
+             return new BurrowFramework().GetSession().
                  CreateCriteria(typeof(Orh_Job_JobOffer)).
                  Add(Restrictions.Eq ("Status",status)).
                  AddOrder(Order.Desc("PublishDateInternalChannel")).
                  List<Orh_Job_JobOffer>();
-             return joList;
         }
 
         /// <summary>

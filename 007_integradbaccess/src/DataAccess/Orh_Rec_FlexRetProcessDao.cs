@@ -16,8 +16,7 @@ namespace integradbaccess.DataAccess
 
             D.Add("Employee", employee);
             D.Add("Period", period);
-            List<Orh_Rec_FlexRetProcess> list = this.ListByProperties(D);
-            return list;
+            return this.ListByProperties(D);
 
         }
     }

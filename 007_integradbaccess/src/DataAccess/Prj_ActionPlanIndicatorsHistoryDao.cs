@@ -180,8 +180,7 @@ namespace integradbaccess.DataAccess
 				List <Prj_ActionPlanIndicatorsHistory> all = this.ListByIndicator(indicator);
 				if (all != null && all.Count > 0)
 				{
-					Prj_ActionPlanIndicatorsHistory ind = (Prj_ActionPlanIndicatorsHistory) all[0];
-					return ind;
+					return (Prj_ActionPlanIndicatorsHistory) all[0];
 				}
 				else
 					return null;

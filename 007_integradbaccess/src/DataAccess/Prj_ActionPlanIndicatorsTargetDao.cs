@@ -60,8 +60,7 @@ namespace integradbaccess.DataAccess
                 {
                     Dictionary<String, object> dic = new Dictionary<String, object>();
                     dic.Add("ID.ActionPlanIndicatorID", indicator.ID);
-                    List<Prj_ActionPlanIndicatorsTarget> target = new Prj_ActionPlanIndicatorsTargetDao().ListByProperties(dic);
-                    return target;
+                    return new Prj_ActionPlanIndicatorsTargetDao().ListByProperties(dic);
                 }
                 else return null;
             }

@@ -114,10 +114,9 @@ namespace integradbaccess.DataAccess
 	    public Int32 GetNumberApprovalHistory (Int32 actionPlanItemID)
 	    {
 	 		// Counts the history rows for one item.
-	 		int total = (int)NHibernateSession.CreateCriteria(typeof(Prj_ActionPlanItemApprovalHistory))
+	 		return (int)NHibernateSession.CreateCriteria(typeof(Prj_ActionPlanItemApprovalHistory))
 								.Add(Expression.Eq( "ID.ActionPlanItem", (new Prj_ActionPlanItemDao()).Load(actionPlanItemID)))
 					.SetProjection(Projections.RowCount()).UniqueResult();
-			return total;
 	    }
 		
 		/// <summary>

@@ -238,8 +238,7 @@ namespace integradbaccess.DataAccess
         public List<Prj_ActionPlanItem> getProjectsHaveSYRERENCostCenter()
         {
             // Returns every item whose SYRERENCostCenter is set, with no project or level filter.
-            List<Prj_ActionPlanItem> projects = ListByCriteria(Restrictions.IsNotNull("SYRERENCostCenter"));
-            return projects;
+            return ListByCriteria(Restrictions.IsNotNull("SYRERENCostCenter"));
         }
 
         /// <summary>

@@ -623,8 +623,7 @@ namespace integradbaccess.DataAccess
 				IntegraDBAccess.Core.NHSessionWeb.FlushSession();
 			
 				// Operations
-				bool result = MakeBackup(item, planningbackupType, date, item); 
-				return result;
+				return MakeBackup(item, planningbackupType, date, item); 
 			} 
 			catch (SqlException ex) 
 			{	
@@ -699,8 +698,7 @@ namespace integradbaccess.DataAccess
 			// Backups are found only by their derived code. Changing the live item's code makes
 			// its existing backups unreachable through this method.
 			properties.Add("Code", "P" + planningbackupType.ToString() + "_" + item.Code);
-            Prj_ActionPlanItem backup = (new Prj_ActionPlanItemDao()).Load(properties);
-            return backup;
+            return (new Prj_ActionPlanItemDao()).Load(properties);
         }
         
 

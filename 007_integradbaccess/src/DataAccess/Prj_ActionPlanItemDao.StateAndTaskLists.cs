@@ -43,8 +43,7 @@ namespace integradbaccess.DataAccess
                 // The query runs through a new DAO instance rather than this one. Both use the
                 // same ListByProperties lookup.
                 Prj_ActionPlanItemDao auxDao = new Prj_ActionPlanItemDao();
-                List<Prj_ActionPlanItem> auxList = auxDao.ListByProperties(searchProperties);
-                return auxList;
+                return auxDao.ListByProperties(searchProperties);
             }
             catch (Exception e)
             {
@@ -337,8 +336,7 @@ namespace integradbaccess.DataAccess
             // Load returns the project instance used as the Parent value to match against.
             parameters.Add("Parent", new Prj_ActionPlanItemDao().Load(ProjectID));
 
-            List<Prj_ActionPlanItem> prils = new Prj_ActionPlanItemDao().ListByProperties(parameters);
-            return prils;
+            return new Prj_ActionPlanItemDao().ListByProperties(parameters);
         }
 
         /// <summary>

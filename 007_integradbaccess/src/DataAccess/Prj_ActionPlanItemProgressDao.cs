@@ -52,11 +52,10 @@ namespace integradbaccess.DataAccess
                     SetProjection(Projections.Property("ActionPlanItem")).Add(Expression.Eq("ActionPlanItem", item));
 
             // Newest first, so element 0 is the latest progress.
-            IList<Prj_ActionPlanItemProgress> ret = new BurrowFramework().GetSession().CreateCriteria(typeof(Prj_ActionPlanItemProgress))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(Prj_ActionPlanItemProgress))
                 .Add(Subqueries.PropertyIn("ActionPlanItem", subquery))
                 .AddOrder(Order.Desc("Date"))
                 .List<Prj_ActionPlanItemProgress>();
-            return ret;
         }
 
         //Function to read Prj_ActionPlanItemProgress_ListItemsAndEmps table in order to get the Datatable

@@ -55,8 +55,7 @@ namespace integradbaccess.DataAccess
             {
                 Dictionary<string, object> criteria = new Dictionary<string, object>();
                 criteria.Add("ID.ProjectID", proyID);
-                List<Prj_SYREREN_Accounting> list = new Prj_SYREREN_AccountingDao().ListByProperties(criteria);
-                return list;
+                return new Prj_SYREREN_AccountingDao().ListByProperties(criteria);
             }
             catch (Exception ex)
             {

@@ -134,11 +134,10 @@ namespace integradbaccess.DataAccess
       /// </summary>
       public IList<RALRINIA_Orh_Rec_SalaryReviewInstance> ListInstancesIdByGroup(RALRINIA_Orh_Rec_RecompenceGroup group)
       {
-         IList<RALRINIA_Orh_Rec_SalaryReviewInstance> le = new BurrowFramework().GetSession()
+         return new BurrowFramework().GetSession()
            .GetNamedQuery("LoadSalaryReviewInstancesByGroup")
            .SetString("group", group.ID.ToString())
            .List<RALRINIA_Orh_Rec_SalaryReviewInstance>();
-         return le;
       }
 
    }

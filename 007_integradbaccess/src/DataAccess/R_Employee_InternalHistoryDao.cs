@@ -22,12 +22,11 @@ namespace integradbaccess.DataAccess
         /// </summary>
         public IList<R_Employee_InternalHistory> GetR_Employee_InternalHistoryByEmployeeByType(Orh_Emp_Employee emp, Gen_AdministrationParameterType type)
         {
-            IList<R_Employee_InternalHistory> details = new BurrowFramework().GetSession().CreateCriteria(typeof(R_Employee_InternalHistory))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(R_Employee_InternalHistory))
                                                                  .Add(Restrictions.Eq("Employee", emp))
                                                                  .Add(Restrictions.Eq("Type", type))
                                                                  .AddOrder(Order.Asc("Date"))
                                                                  .List<R_Employee_InternalHistory>();
-            return details;
         }
 
         /// <summary>
@@ -36,11 +35,10 @@ namespace integradbaccess.DataAccess
         /// </summary>
         public IList<R_Employee_InternalHistory> GetR_Employee_InternalHistoryByEmployee(Orh_Emp_Employee emp)
         {
-            IList<R_Employee_InternalHistory> details = new BurrowFramework().GetSession().CreateCriteria(typeof(R_Employee_InternalHistory))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(R_Employee_InternalHistory))
                                                                  .Add(Restrictions.Eq("Employee", emp))
                                                                  .AddOrder(Order.Asc("Date"))
                                                                  .List<R_Employee_InternalHistory>();
-            return details;
         }
     }
 }

@@ -23,8 +23,7 @@ namespace integradbaccess.DataAccess
             Dictionary<String, Object> sortCriteria = new Dictionary<string, object>();
             sortCriteria.Add("User", NHibernate.FetchMode.Eager);
             sortCriteria.Add("Center", NHibernate.FetchMode.Eager);
-            List<R_Gen_User_Center> list = ListByProperties(dict, sortCriteria);
-            return list;
+            return ListByProperties(dict, sortCriteria);
         }
         /// <summary>
         /// Same as ListByUser but filtered by centre.
@@ -37,8 +36,7 @@ namespace integradbaccess.DataAccess
             Dictionary<String, Object> sortCriteria = new Dictionary<string, object>();
             sortCriteria.Add("User", NHibernate.FetchMode.Eager);
             sortCriteria.Add("Center", NHibernate.FetchMode.Eager);
-            List<R_Gen_User_Center> list = ListByProperties(dict, sortCriteria);
-            return list;
+            return ListByProperties(dict, sortCriteria);
         }
 
         /// <summary>

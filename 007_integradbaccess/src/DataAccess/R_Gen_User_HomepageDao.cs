@@ -18,8 +18,7 @@ namespace integradbaccess.DataAccess
             properties.Add("User", user);
             // Queries through a fresh DAO instance filtered on the mapped "User" property; an
             // empty list comes back when the user has no panels.
-            List<R_Gen_User_Homepage> lista = new R_Gen_User_HomepageDao().ListByProperties(properties);
-            return lista;
+            return new R_Gen_User_HomepageDao().ListByProperties(properties);
         } //ListByUser
 
         //GetByUserByHomepageTitle

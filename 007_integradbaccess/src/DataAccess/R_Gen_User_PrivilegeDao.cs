@@ -21,10 +21,9 @@ namespace integradbaccess.DataAccess
 		public List<R_Gen_User_Privilege> GetPrivilegesByUser(int userID)
 		{
 			NHibernate.ISession session = new BurrowFramework().GetSession();
-			List<R_Gen_User_Privilege> toret = session.CreateCriteria(typeof(R_Gen_User_Privilege))
+			return session.CreateCriteria(typeof(R_Gen_User_Privilege))
                 .Add(NHibernate.Criterion.Restrictions.Eq("ID.UserId", userID))
 				.List<R_Gen_User_Privilege>() as List<R_Gen_User_Privilege>;
-			return toret;
 		}
 
 		public R_Gen_User_Privilege GetByUserByPrivilegeName(int userID, String privilegeName)

@@ -133,10 +133,9 @@ namespace integradbaccess.DataAccess {
 
             // A competence required by two current jobs appears twice, once per job; no
             // de-duplication is done.
-            List<R_Job_Competence> competences = new BurrowFramework().GetSession().CreateCriteria(typeof(R_Job_Competence))
+            return new BurrowFramework().GetSession().CreateCriteria(typeof(R_Job_Competence))
                                         .Add(Subqueries.PropertyIn("ID.Job.ID", jobCriteria))
                                         .List<R_Job_Competence>() as List<R_Job_Competence>;
-            return competences;
         }
 
         /// <summary>

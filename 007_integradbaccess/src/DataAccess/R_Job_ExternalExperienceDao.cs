@@ -22,8 +22,7 @@ namespace integradbaccess.DataAccess
 			NHibernate.ISession session = new BurrowFramework().GetSession();
 			NHibernate.ICriteria criteria = session.CreateCriteria(typeof(R_Job_ExternalExperience));
 			criteria.Add(NHibernate.Criterion.Restrictions.Eq("ID.ExperienceJobId", new Orh_Job_Job(jobID).ID)).SetFetchMode("ID.ExperienceJobId", NHibernate.FetchMode.Eager);
-			List<R_Job_ExternalExperience> toret = criteria.List<R_Job_ExternalExperience>() as List<R_Job_ExternalExperience>;
-			return toret;
+			return criteria.List<R_Job_ExternalExperience>() as List<R_Job_ExternalExperience>;
 		}
 	}
 }

@@ -185,8 +185,7 @@ namespace JallaRa.Web
         public int GetItemPositionFromListData(string item)
         {
             List<string> currentListData = GetListStringFromListData();
-            int pos = currentListData.IndexOf(item);
-            return pos;
+            return currentListData.IndexOf(item);
         }
 
         public int GetNextItemFromListData(int currentData)
