@@ -25,7 +25,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_CompetenceAppraisalCoach_ListByAppraiseeByPeriod",appraiseeID, periodID);
-                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID, (int)Log.DEBUG);
+                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID, Log.DEBUG);
                 if (ds.Tables[0] != null)
                     return ds.Tables[0];
                 else
@@ -33,7 +33,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
 
@@ -52,7 +52,7 @@ namespace integradbaccess.DataAccess
                 else
                     periodIDParam = System.DBNull.Value;
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_CompetenceAppraisalCoach_ListByCoachByPeriod", coachID, periodIDParam);
-                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListAppraiseesByCoachByPeriod: coachID=" + coachID.ToString() + " periodID=" + periodID, (int)Log.DEBUG);
+                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListAppraiseesByCoachByPeriod: coachID=" + coachID.ToString() + " periodID=" + periodID, Log.DEBUG);
                 if (ds.Tables[0] != null)
                     return ds.Tables[0];
                 else
@@ -60,7 +60,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListAppraiseesByCoachByPeriod: coachID=" + coachID.ToString() + " periodID=" + periodID + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListAppraiseesByCoachByPeriod: coachID=" + coachID.ToString() + " periodID=" + periodID + " " + ex.ToString(), Log.ERROR);
                 return null;
             }
 
@@ -99,13 +99,13 @@ namespace integradbaccess.DataAccess
             try
             {
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_CompetenceAppraisalCoach_Get", appraiseeID, periodID, coachID);
-                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, (int)Log.DEBUG);
+                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, Log.DEBUG);
                 int existe = ds.Tables[0].Rows.Count;
                 return (existe > 0);
             }
             catch (SqlException ex)
             {
-                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), Log.ERROR);
                 return false;
             }
 
@@ -121,11 +121,11 @@ namespace integradbaccess.DataAccess
             try
             {
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_CompetenceAppraisalCoach_Add", appraiseeID, periodID, coachID);
-                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, (int)Log.DEBUG);
+                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, Log.DEBUG);
             }
             catch (SqlException ex)
             {
-                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), Log.ERROR);
             }
 
 
@@ -139,11 +139,11 @@ namespace integradbaccess.DataAccess
             try
             {
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_CompetenceAppraisalCoach_Delete", appraiseeID, periodID, coachID);
-                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, (int)Log.DEBUG);
+                Log.Write("Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID, Log.DEBUG);
             }
             catch (SqlException ex)
             {
-                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR:  Orh_Com_CompetenceAppraisalCoachDao.ListCoachesByAppraiseeByPeriod: appraiseeID=" + appraiseeID.ToString() + " periodID=" + periodID + " coachID=" + coachID + " " + ex.ToString(), Log.ERROR);
             }
 
 

@@ -24,13 +24,13 @@ namespace integradbaccess.DataAccess
             try
             {
                 int result = SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_Orh_Emp_DesiredBusinessUnitMobility_Delete", employeeID, mobID);
-                Log.Write("DEBUG: Orh_Emp_DesiredBusinessUnitMobility.Remove empid=" + employeeID.ToString() + " mobID=" + mobID.ToString(), (int)Log.DEBUG);
+                Log.Write("DEBUG: Orh_Emp_DesiredBusinessUnitMobility.Remove empid=" + employeeID.ToString() + " mobID=" + mobID.ToString(), Log.DEBUG);
                 return result;
             }
             catch (Exception ex)
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Orh_Emp_DesiredBusinessUnitMobility.Remove: empid=" + employeeID.ToString() + " mobID=" + mobID.ToString() + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR: Orh_Emp_DesiredBusinessUnitMobility.Remove: empid=" + employeeID.ToString() + " mobID=" + mobID.ToString() + " " + ex.ToString(), Log.ERROR);
                 return -1;
             }
         }
@@ -43,13 +43,13 @@ namespace integradbaccess.DataAccess
             try
             {
                 int result = SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], "I_Orh_Emp_DesiredBusinessUnitMobility_Move", employeeID, newOrder, oldOrder);
-                Log.Write("DEBUG: Orh_Emp_DesiredBusinessUnitMobility.Move empid=" + employeeID.ToString() + " newOrder=" + newOrder.ToString() + " oldOrder=" + oldOrder.ToString(), (int)Log.DEBUG);
+                Log.Write("DEBUG: Orh_Emp_DesiredBusinessUnitMobility.Move empid=" + employeeID.ToString() + " newOrder=" + newOrder.ToString() + " oldOrder=" + oldOrder.ToString(), Log.DEBUG);
                 return result;
             }
             catch (Exception ex)
             {
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Orh_Emp_DesiredBusinessUnitMobility.Move empid=" + employeeID.ToString() + " newOrder=" + newOrder.ToString() + " oldOrder=" + oldOrder.ToString() + " " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR: Orh_Emp_DesiredBusinessUnitMobility.Move empid=" + employeeID.ToString() + " newOrder=" + newOrder.ToString() + " oldOrder=" + oldOrder.ToString() + " " + ex.ToString(), Log.ERROR);
                 return -1;
             }
         }

@@ -78,7 +78,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (Exception ex)
 			{
-				Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployee() empID="+employeeID.ToString() + ex.ToString(), (int)Log.ERROR);
+				Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployee() empID="+employeeID.ToString() + ex.ToString(), Log.ERROR);
 				// Errors give an empty list, never null, so callers cannot tell a failed query
 				// from an employee with no records.
 				return new List<Orh_Emp_EmployeeInOut>();
@@ -119,7 +119,7 @@ namespace integradbaccess.DataAccess
 			}
 			catch (Exception ex)
 			{
-				Log.Write("Orh_Emp_EmployeeInOutDao.GetByEmpByInDateEager() empID=" + employeeID.ToString() + ex.ToString(), (int)Log.ERROR);
+				Log.Write("Orh_Emp_EmployeeInOutDao.GetByEmpByInDateEager() empID=" + employeeID.ToString() + ex.ToString(), Log.ERROR);
 				return null;
 			}
 		}
@@ -143,7 +143,7 @@ namespace integradbaccess.DataAccess
                 {
                     // The text is already concatenated before string.Format, so the empty argument
                     // array is never used.
-                    Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenter() workCenterID: " + workCenterID.ToString(), new object[0]), (int)Log.DEBUG);
+                    Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenter() workCenterID: " + workCenterID.ToString(), new object[0]), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -153,7 +153,7 @@ namespace integradbaccess.DataAccess
             {
                 // The exception text is passed as a format argument but the message has no
                 // placeholder, so it never reaches the log.
-                Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenter() workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.ERROR);
+                Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenter() workCenterID: " + workCenterID.ToString(), ex.ToString()), Log.ERROR);
                 return null;
             }
         }
@@ -173,7 +173,7 @@ namespace integradbaccess.DataAccess
                 {
                     Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenterByDates() workCenterID: " + workCenterID.ToString()
                                                                                     + ", begin: " + begin.ToShortDateString()
-                                                                                    + ", end: " + end.ToShortDateString(), new object[0]), (int)Log.DEBUG);
+                                                                                    + ", end: " + end.ToShortDateString(), new object[0]), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -184,7 +184,7 @@ namespace integradbaccess.DataAccess
                 Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.ListEmployeeWorkingPercentageByWorkCenterByDates() workCenterID: " + workCenterID.ToString()
                                                                                     + ", begin: " + begin.ToShortDateString()
                                                                                     + ", end: " + end.ToShortDateString()
-                                                                ,ex.ToString()), (int)Log.ERROR);
+                                                                ,ex.ToString()), Log.ERROR);
                 return null;
             }
         }
@@ -204,7 +204,7 @@ namespace integradbaccess.DataAccess
                 if (ds.Tables[0] != null)
                 {
                     Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() begin: " + begin.ToShortDateString()
-                                                                                                                 + ", end: " + end.ToShortDateString(), new object[0]), (int)Log.DEBUG);
+                                                                                                                 + ", end: " + end.ToShortDateString(), new object[0]), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -213,7 +213,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() begin: " + begin.ToShortDateString()
-                                                                                                            + ", end: " + end.ToShortDateString(),ex.ToString()), (int)Log.ERROR);
+                                                                                                            + ", end: " + end.ToShortDateString(),ex.ToString()), Log.ERROR);
                 return null;
             }
         }
@@ -274,7 +274,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
                 // Only the exception message is logged here, without the stack trace.
-                Log.Write("Orh_Emp_EmployeeInOutDao.ListByWorkCenterByDates() workCenter= "+workCenter+"ex="+ex.Message, (int)Log.ERROR);
+                Log.Write("Orh_Emp_EmployeeInOutDao.ListByWorkCenterByDates() workCenter= "+workCenter+"ex="+ex.Message, Log.ERROR);
 				return new List<Orh_Emp_EmployeeInOut>();
 			}
 		}
@@ -313,7 +313,7 @@ namespace integradbaccess.DataAccess
             }
             catch (Exception ex)
             {
-                Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployeeByDates() EmployeeID= " + empID + "ex=" + ex.Message, (int)Log.ERROR);
+                Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployeeByDates() EmployeeID= " + empID + "ex=" + ex.Message, Log.ERROR);
                 return new List<Orh_Emp_EmployeeInOut>();
             }
         }
@@ -352,7 +352,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
 				// The log text names ListByEmployee although it is written from this method.
-				Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployee() empStatus="+empStatus.ToString() + ex.ToString(), (int)Log.ERROR);
+				Log.Write("Orh_Emp_EmployeeInOutDao.ListByEmployee() empStatus="+empStatus.ToString() + ex.ToString(), Log.ERROR);
 				return new List<Orh_Emp_EmployeeInOut>();
 			}
 		}
@@ -371,7 +371,7 @@ namespace integradbaccess.DataAccess
                 {
                     // The log text names GetInfoForAllCentersEmployeesTree although it is written
                     // from this method.
-                    Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() empStatus: " + empStatus, new object[0]), (int)Log.DEBUG);
+                    Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() empStatus: " + empStatus, new object[0]), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -379,7 +379,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() empStatus: " + empStatus, ex.ToString()), (int)Log.ERROR);
+                Log.Write(string.Format("Orh_Emp_EmployeeInOutDao.GetInfoForAllCentersEmployeesTree() empStatus: " + empStatus, ex.ToString()), Log.ERROR);
                 return null;
             }
         }

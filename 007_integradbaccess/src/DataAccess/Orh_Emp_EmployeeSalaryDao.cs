@@ -174,7 +174,7 @@ namespace integradbaccess.DataAccess
                 // test does not catch an empty result set.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeSalaryDao.ListSalaryGrossEmpsSameWorkLevel ",(int) Log.DEBUG);
+                    Log.Write("Orh_Emp_EmployeeSalaryDao.ListSalaryGrossEmpsSameWorkLevel ",Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -183,7 +183,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Orh_Emp_EmployeeSalaryDao.ListSalaryGrossEmpsSameWorkLevel " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("Orh_Emp_EmployeeSalaryDao.ListSalaryGrossEmpsSameWorkLevel " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -199,7 +199,7 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_EmployeeSalary_GetReport");
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("Orh_Emp_EmployeeSalaryDao.getReport ", (int)Log.DEBUG);
+                    Log.Write("Orh_Emp_EmployeeSalaryDao.getReport ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 else
@@ -208,7 +208,7 @@ namespace integradbaccess.DataAccess
             }
             catch (SqlException ex)
             {
-                Log.Write("Orh_Emp_EmployeeSalaryDao.getReport " + ex.ToString(), (int)Log.ERROR);
+                Log.Write("Orh_Emp_EmployeeSalaryDao.getReport " + ex.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -288,7 +288,7 @@ namespace integradbaccess.DataAccess
                 // Failures are reported by mail and log and then swallowed, so the caller's state
                 // change goes ahead even when no mail was sent.
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), Log.ERROR);
             }
         }
 
@@ -367,7 +367,7 @@ namespace integradbaccess.DataAccess
                 MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
                 // The log text names SendMailChangeNextState even though it comes from this
                 // method, so search for both names when tracing errors.
-                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), (int)Log.ERROR);
+                Log.Write("ERROR: Prj_ActionPlanItem.SendMailChangeNextState: state=" + state + ";" + ex.ToString(), Log.ERROR);
             }
         }
 
@@ -486,7 +486,7 @@ namespace integradbaccess.DataAccess
             catch (Exception ex)
             {
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveIndicators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveIndicators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), Log.ERROR);
             } 
         }
 
@@ -522,7 +522,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), Log.ERROR);
 			}
         }
 
@@ -562,7 +562,7 @@ namespace integradbaccess.DataAccess
 			catch (Exception ex)
 			{
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), (int)Log.ERROR);
+				Log.Write("ERROR: Prj_ActionPlanItem.DuplicateAndSaveCollaborators: originalItem id=" + originalItem.ID + ";" + ex.ToString(), Log.ERROR);
 			}
         }
 
@@ -583,13 +583,13 @@ namespace integradbaccess.DataAccess
                 SqlHelper.ExecuteNonQuery(ConfigurationManager.AppSettings["conn"], 
                                           "I_Prj_ActionPlanItem_MakePlanningBackup", 
                                           new object[] {actionplanitemid,planningbackupType,date});
-    			Log.Write("DEBUG: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid, (int)Log.DEBUG);
+    			Log.Write("DEBUG: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid, Log.DEBUG);
 				return true;
             }
             catch (SqlException sqlex)
             {
 				MailSend.SendMailErrorOnCatchOnDataAccess(sqlex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid + " " + sqlex.ToString(), (int)Log.ERROR);
+				Log.Write("ERROR: Prj_ActionPlanItem.MakePlanningBackup: id=" + actionplanitemid + " " + sqlex.ToString(), Log.ERROR);
 				// false is returned only for SqlException. Other exceptions, such as a missing
 				// "conn" setting, reach the caller.
 				return false;
@@ -628,7 +628,7 @@ namespace integradbaccess.DataAccess
 			catch (SqlException ex) 
 			{	
 				MailSend.SendMailErrorOnCatchOnDataAccess(ex.Message);
-				Log.Write("ERROR: Prj_ActionPlanItem.MakeBackup: id=" + item.ID + " " + ex.ToString(), (int)Log.ERROR);
+				Log.Write("ERROR: Prj_ActionPlanItem.MakeBackup: id=" + item.ID + " " + ex.ToString(), Log.ERROR);
 				return false;
 			}
         }

@@ -252,14 +252,14 @@ namespace integradbaccess.DataAccess
                 // Callers get null both when the query fails and when there is no first table.
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Employee_JobDao.ListBySurnameLetter ", (int)Log.DEBUG);
+                    Log.Write("R_Employee_JobDao.ListBySurnameLetter ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write("R_Employee_JobDao.ListBySurnameLetter " + ex.ToString(), (int)Log.WARN);
+                Log.Write("R_Employee_JobDao.ListBySurnameLetter " + ex.ToString(), Log.WARN);
                 return null;
             }
         }
@@ -291,7 +291,7 @@ namespace integradbaccess.DataAccess
             catch (System.Exception ex)
             {
                 strApendToLog = "R_Employee_JobDao.getJobHistoryNEO empID=" + employeeID + " isNotConsolidated=" + isNotConsolidated.ToString() + " " + ex.ToString();
-                Log.Write(strApendToLog, (int)Log.WARN);
+                Log.Write(strApendToLog, Log.WARN);
                 return null;
             }
         }
@@ -310,14 +310,14 @@ namespace integradbaccess.DataAccess
                     "I_R_Employee_Job_GetNumCollaboratorsAllDescendants", rootJobID, jobStatus);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants ", (int)Log.DEBUG);
+                    Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants ", Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants rootJobID=" + rootJobID + " " + ex.ToString(), (int)Log.WARN);
+                Log.Write("R_Employee_JobDao.GetNumCollaboratorsAllDescendants rootJobID=" + rootJobID + " " + ex.ToString(), Log.WARN);
                 return null;
             }
         }
@@ -337,14 +337,14 @@ namespace integradbaccess.DataAccess
                     "R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered", jobID, strEmpName, strEmpSurname);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2}", jobID, strEmpName, strEmpSurname), (int)Log.DEBUG);
+                    Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2}", jobID, strEmpName, strEmpSurname), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2} {3}", jobID, strEmpName, strEmpSurname, ex.ToString()), (int)Log.WARN);
+                Log.Write(string.Format("R_Employee_JobDao.R_EmployeeJob_GetEmpsAndJobsWithPhotosFiltered jobID={0}, strEmpName={1}, strEmpSurname={2} {3}", jobID, strEmpName, strEmpSurname, ex.ToString()), Log.WARN);
                 return null;
             }
         }
@@ -358,7 +358,7 @@ namespace integradbaccess.DataAccess
                 {
                     // The concatenated string holds no format items, so string.Format passes it
                     // through unchanged.
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobColorsByWorkCenter workCenterID: " + workCenterID.ToString()), (int)Log.DEBUG);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobColorsByWorkCenter workCenterID: " + workCenterID.ToString()), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
@@ -367,7 +367,7 @@ namespace integradbaccess.DataAccess
             {
                 // The exception text goes as a format argument, but the format string has no {0},
                 // so the exception does not appear in the log.
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndJobColorsByWorkCenter workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.WARN);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndJobColorsByWorkCenter workCenterID: " + workCenterID.ToString(), ex.ToString()), Log.WARN);
                 return null;
             }
         }
@@ -379,14 +379,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListEmployeesAndJobColorsByWorkCenterByDates", workCenterID, begin, end);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString()), (int)Log.DEBUG);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString()), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString(), ex.ToString()), (int)Log.WARN);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByWorkCenterByDate workCenterID: " + workCenterID.ToString(), ex.ToString()), Log.WARN);
                 return null;
             }
         }
@@ -398,14 +398,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListAllEmployeeJobsAndColorsByDates", begin, end);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates"), (int)Log.DEBUG);
+                    Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates"), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates ", ex.ToString()), (int)Log.WARN);
+                Log.Write(string.Format("R_Employee_JobDao.ListAllEmployeeJobsAndColorsByDates ", ex.ToString()), Log.WARN);
                 return null;
             }
         }
@@ -418,14 +418,14 @@ namespace integradbaccess.DataAccess
                 DataSet ds = SqlHelper.ExecuteDataset(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_ListEmployeesAndJobColorsByDates", begin, end, empList);
                 if (ds.Tables[0] != null)
                 {
-                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates "), (int)Log.DEBUG);
+                    Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates "), Log.DEBUG);
                     return ds.Tables[0];
                 }
                 return null;
             }
             catch (SqlException ex)
             {
-                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates", ex.ToString()), (int)Log.WARN);
+                Log.Write(string.Format("R_Employee_JobDao.ListEmployeeJobsAndColorsByDates", ex.ToString()), Log.WARN);
                 return null;
             }
         }
@@ -455,7 +455,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 Log.Write(string.Format("R_Employee_JobDao.AssignEmployeesAndAddCompetences empsIDs={0} jobID={1} jobType={2} beginDate={3} isNotConsolidated={4} addCompulsoryComps={5}  {6}",
-                    empIDS, jobID, jobType, beginDate.ToShortDateString(), isNotConsolidated, addCompulsoryComps, ex.ToString()), (int)Log.WARN);
+                    empIDS, jobID, jobType, beginDate.ToShortDateString(), isNotConsolidated, addCompulsoryComps, ex.ToString()), Log.WARN);
                 return false;
             }
         }
@@ -472,7 +472,7 @@ namespace integradbaccess.DataAccess
             catch (SqlException ex)
             {
                 Log.Write(string.Format("R_Employee_JobDao.AssignJobCompetencesToEmployees jobID={0} jobType={1} isNotConsolidated={2} compIDS={3}  {4}",
-                    jobID, jobType, isNotConsolidated, compIDS, ex.ToString()), (int)Log.WARN);
+                    jobID, jobType, isNotConsolidated, compIDS, ex.ToString()), Log.WARN);
                 return false;
             }
         }
@@ -482,7 +482,7 @@ namespace integradbaccess.DataAccess
             try
             {
                 SqlHelper.ExecuteNonQuery(System.Configuration.ConfigurationManager.AppSettings["conn"], "I_R_Employee_Job_FinishSYRERENIntegration");
-                Log.Write("DEBUG: R_Employee_JobDao.FinishEmployeeJobIntegration ", (int)Log.DEBUG);
+                Log.Write("DEBUG: R_Employee_JobDao.FinishEmployeeJobIntegration ", Log.DEBUG);
                 return true;
             }
             catch (SqlException ex)

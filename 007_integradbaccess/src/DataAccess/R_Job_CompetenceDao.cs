@@ -43,14 +43,14 @@ namespace integradbaccess.DataAccess {
                 // set. This check therefore never catches the no-table case.
                 if (rowReturned.Tables[0] != null)
                 {
-                    Log.Write("R_Job_CompetenceDao.ListCompetencesByJob ", (int)Log.DEBUG);
+                    Log.Write("R_Job_CompetenceDao.ListCompetencesByJob ", Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("R_Job_CompetenceDao.ListCompetencesByJob " + e.ToString() , (int)Log.ERROR);
+                Log.Write("R_Job_CompetenceDao.ListCompetencesByJob " + e.ToString() , Log.ERROR);
                 return null;
             }
         }
@@ -70,7 +70,7 @@ namespace integradbaccess.DataAccess {
             catch (Exception e)
             {
                 string message = "R_Job_CompetenceDao.getCompetencesAndGroupsByJob jobID=" + jobID + "  " +  e.ToString();
-                Log.Write(message, (int)Log.ERROR);
+                Log.Write(message, Log.ERROR);
                 return null;
             }
         }
@@ -86,14 +86,14 @@ namespace integradbaccess.DataAccess {
 
                 if (rowReturned.Tables[0] != null)
                 {
-                    Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob ", (int)Log.DEBUG);
+                    Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob ", Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e)
             {
-                Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob " + e.ToString(), (int)Log.ERROR);
+                Log.Write("R_Job_CompetenceDao.getCompulsoryCompetencesByJob " + e.ToString(), Log.ERROR);
                 return null;
             }
         }
@@ -107,13 +107,13 @@ namespace integradbaccess.DataAccess {
                 DataSet rowReturned = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_EmployeeJob_GetCompetencesAndJobsByEmployeeJobs", empID);
 
                 if (rowReturned.Tables[0] != null) {
-                    Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs ", (int)Log.DEBUG);
+                    Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs ", Log.DEBUG);
                     return rowReturned.Tables[0];
                 }
                 return null;
             }
             catch (SqlException e) {
-                Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs " + e.ToString(), (int)Log.ERROR);
+                Log.Write("R_Job_CompetenceDao.GetCompetencesByEmployeeJobs " + e.ToString(), Log.ERROR);
                 return null;
             }
 
@@ -146,14 +146,14 @@ namespace integradbaccess.DataAccess {
                 DataSet rowReturned = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_Job_Competence_getCompetencesByJobAreaSorted", jobID, onlyCompulsory);
 
                 if (rowReturned.Tables[0] != null) {
-                    Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted ", (int)Log.DEBUG);
+                    Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted ", Log.DEBUG);
                     return rowReturned.Tables[0];
 
                 }
                 return null;
             }
             catch (SqlException e) {
-                Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted jobID=" + jobID + " " + e.ToString(), (int)Log.ERROR);
+                Log.Write("R_Job_CompetenceDao.getCompetencesByJobAreaSorted jobID=" + jobID + " " + e.ToString(), Log.ERROR);
                 return null;
             }
         }

@@ -41,7 +41,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Code_MAXLENGTH)
                 {
                     string message = "Orh_Com_Competence.Code MAX LEN(" + Constraints.Code_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else
                     _code = value;
@@ -59,12 +59,12 @@ namespace integradbaccess.Domain
                 if (value == null)
                 {
                     string message = "Orh_Com_Competence.Name Asignación de NULL a campo no anulable";
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else if (value.Length > Constraints.Name_MAXLENGTH)
                 {
                     string message = "Orh_Com_Competence.Name MAX LEN(" + Constraints.Name_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else
                     _name = value;
@@ -81,7 +81,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.Remarks_MAXLENGTH)
                 {
                     string message = "Orh_Com_Competence.Remarks MAX LEN(" + Constraints.Remarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else
                     _remarks = value;
@@ -118,7 +118,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.EnglishName_MAXLENGTH)
                 {
                     string message = "Orh_Com_Competence.EnglishName MAX LEN(" + Constraints.EnglishName_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else
                     _englishName = value;
@@ -135,7 +135,7 @@ namespace integradbaccess.Domain
                 if (value != null && value.Length > Constraints.EnglishRemarks_MAXLENGTH)
                 {
                     string message = "Orh_Com_Competence.EnglishRemarks MAX LEN(" + Constraints.EnglishRemarks_MAXLENGTH + ") Excedida: " + value.Length + "; Valor: " + value;
-                    Log.Write(message, (int)Log.ERROR);
+                    Log.Write(message, Log.ERROR);
                 }
                 else
                     _englishRemarks = value;

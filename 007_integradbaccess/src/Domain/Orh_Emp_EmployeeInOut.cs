@@ -170,7 +170,7 @@ namespace integradbaccess.Domain
                     && value.Length > 500)
                 {
 					string logThis = "Orh_Emp_EmployeeInOut.OutNotes MAX LEN(" + 500 + ") Excedida: " + value.Length + "; Valor: " + value;
-					Log.Write(logThis, (int)Log.WARN);
+					Log.Write(logThis, Log.WARN);
                     return;
                 }
                 _outNotes = value;

@@ -128,7 +128,7 @@ namespace integradbaccess.Domain
 				if (value == null)
 				{
 					string message = "Orh_Obj_PerformancePeriod.Year Asignación de NULL a campo no anulable";
-					Log.Write(message, (int)Log.ERROR);
+					Log.Write(message, Log.ERROR);
 					return;
 				}
 				else
@@ -137,7 +137,7 @@ namespace integradbaccess.Domain
 					if (value.Length > 255)
 					{
 						string message = "Orh_Obj_PerformancePeriod.Year MAX LEN(" + 255 + ") Excedida: " + value.Length + "; Valor: " + value;
-						Log.Write(message, (int)Log.ERROR);
+						Log.Write(message, Log.ERROR);
 						return;
 					}
 					else
