@@ -20,7 +20,7 @@ namespace integradbaccess.DataAccess
 		{
 			// Newest entries first, sorted by Date descending. The session comes from Burrow's
 			// current conversation.
-			return (IList<Orh_Com_LearningPlanCompetenceMonitoring>)new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Com_LearningPlanCompetenceMonitoring))
+			return new BurrowFramework().GetSession().CreateCriteria(typeof(Orh_Com_LearningPlanCompetenceMonitoring))
 				.Add(Expression.Eq("LearningPlanCompetence", competence))
 				.AddOrder(Order.Desc("Date"))
 				.List<Orh_Com_LearningPlanCompetenceMonitoring>();

@@ -910,7 +910,7 @@ namespace integradbaccess.DataAccess
             // because both tables query type 'I' for the same item.
             FillCell(_rtf, _style.txt9BBold, 1, 1, StringUtil.RTFEncode(indicatorsIncomesGoal.ToString("#,##0.00")));
             FillCell(_rtf, _style.txt9BBold, 1, 2, StringUtil.RTFEncode(indicatorsIncomesActual.ToString("#,##0.00")));
-            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode(((double)(indicatorsIncomesActual - indicatorsIncomesGoal)).ToString("#,##0.00")));
+            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode((indicatorsIncomesActual - indicatorsIncomesGoal).ToString("#,##0.00")));
             _rtf.SetAlignmentCenter();
             FillCell(_rtf, _style.txt9BBold, 1, 4, StringUtil.RTFEncode("---"));
             _rtf.SetAlignmentLeft();
@@ -1015,7 +1015,7 @@ namespace integradbaccess.DataAccess
             // The expense goal total reuses totalSpending from the type 'E' goal table.
             FillCell(_rtf, _style.txt9BBold, 1, 1, StringUtil.RTFEncode(totalSpending.ToString("#,##0.00")));
             FillCell(_rtf, _style.txt9BBold, 1, 2, StringUtil.RTFEncode(expensesSpendingActual.ToString("#,##0.00")));
-            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode(((double)(expensesSpendingActual - totalSpending)).ToString("#,##0.00")));
+            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode((expensesSpendingActual - totalSpending).ToString("#,##0.00")));
             _rtf.SetAlignmentLeft();
             if (getCustomReportSectionVisibleByState(apItem, 'R'))
             {
@@ -1232,7 +1232,7 @@ namespace integradbaccess.DataAccess
             _rtf.SetAlignmentRight();
             FillCell(_rtf, _style.txt9BBold, 1, 1, StringUtil.RTFEncode(profitsTotalGoal.ToString("#,##0.00")));
             FillCell(_rtf, _style.txt9BBold, 1, 2, StringUtil.RTFEncode(incomesProfitsActual.ToString("#,##0.00")));
-            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode(((double)(incomesProfitsActual - profitsTotalGoal)).ToString("#,##0.00")));
+            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode((incomesProfitsActual - profitsTotalGoal).ToString("#,##0.00")));
             _rtf.SetAlignmentLeft();
             if (getCustomReportSectionVisibleByState(apItem, 'R'))
             {
@@ -1334,7 +1334,7 @@ namespace integradbaccess.DataAccess
             _rtf.SetAlignmentRight();
             FillCell(_rtf, _style.txt9BBold, 1, 1, StringUtil.RTFEncode(spendingsTotalGoal.ToString("#,##0.00")));
             FillCell(_rtf, _style.txt9BBold, 1, 2, StringUtil.RTFEncode(expensesProfitsActual.ToString("#,##0.00")));
-            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode(((double)(expensesProfitsActual - spendingsTotalGoal)).ToString("#,##0.00")));
+            FillCell(_rtf, _style.txt9BBold, 1, 3, StringUtil.RTFEncode((expensesProfitsActual - spendingsTotalGoal).ToString("#,##0.00")));
             _rtf.SetAlignmentLeft();
             if (getCustomReportSectionVisibleByState(apItem, 'R'))
             {
