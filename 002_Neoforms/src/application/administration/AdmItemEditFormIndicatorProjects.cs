@@ -127,7 +127,7 @@ namespace Neo.forms.application.administration
         /// <param name="parameterTYPE">Tipo</param>
         public AdmItemEditFormIndicatorProjects(int? parentID, string parameterTYPE)
         {
-            Log.Write("AdmItemEditFormIndicatorProjects", 0);
+            Log.Write("AdmItemEditFormIndicatorProjects", Log.DEBUG);
 
             // Order matters. InitializeComponent creates the controls, InitializeLabels fills the
             // text fields, and LoadI18N copies those fields onto the controls. Swapping the last
@@ -165,7 +165,7 @@ namespace Neo.forms.application.administration
         /// <param name="admItemID">Identificador del item administrativo</param>
         public AdmItemEditFormIndicatorProjects(int admItemID)
         {
-            Log.Write("AdmItemEditFormIndicatorProjects; admItemID:" + admItemID, 0);
+            Log.Write("AdmItemEditFormIndicatorProjects; admItemID:" + admItemID, Log.DEBUG);
 
             InitializeComponent();
             InitializeLabels();
@@ -204,7 +204,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            Log.Write("AdmItemEditFormIndicatorProjects.btnCancel_Click", 0);
+            Log.Write("AdmItemEditFormIndicatorProjects.btnCancel_Click", Log.DEBUG);
             // Closing a modal form without setting DialogResult makes ShowDialog return Cancel.
             this.Close();
         }
@@ -216,7 +216,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         private void btnAccept_Click(object sender, System.EventArgs e)
         {
-            Log.Write("AdmItemEditFormIndicatorProjects.btnAccept_Click", 0);
+            Log.Write("AdmItemEditFormIndicatorProjects.btnAccept_Click", Log.DEBUG);
 
 
             /**

@@ -64,7 +64,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         public AdmItemEditFormProjects(System.Nullable<int> parentID, String parameterTYPE)
         {
-            Log.Write("AdmItemEditFormProjects.btnAccept_Click", 0);
+            Log.Write("AdmItemEditFormProjects.btnAccept_Click", Log.DEBUG);
             InitializeComponent();
             InitializeLabels();
             LoadI18N();
@@ -90,7 +90,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         public AdmItemEditFormProjects(int admItemID)
         {
-            Log.Write("AdmItemEditFormProjects.btnAccept_Click; admItemID:" + admItemID, 0);
+            Log.Write("AdmItemEditFormProjects.btnAccept_Click; admItemID:" + admItemID, Log.DEBUG);
             InitializeComponent();
             InitializeLabels();
             LoadI18N();
@@ -216,13 +216,13 @@ namespace Neo.forms.application.administration
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("AdmItemEditFormProjects.btnAccept_Click", 0);
+            Log.Write("AdmItemEditFormProjects.btnAccept_Click", Log.DEBUG);
 			Close();
         }
 
         private void btnAccept_Click(object sender, EventArgs e)
         {
-            Log.Write("AdmItemEditFormProjects.btnAccept_Click", 0);
+            Log.Write("AdmItemEditFormProjects.btnAccept_Click", Log.DEBUG);
             // Whitespace-only input counts as empty.
             if (tbName.Text.Trim() == "")
             {               

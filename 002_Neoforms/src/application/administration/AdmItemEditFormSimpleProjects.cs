@@ -65,7 +65,7 @@ namespace Neo.forms.application.administration
 		/// </summary>
 		public AdmItemEditFormSimpleProjects(int? parentID, String parameterTYPE)
 		{
-			Log.Write("AdmItemEditFormSimpleProjects", 0);
+			Log.Write("AdmItemEditFormSimpleProjects", Log.DEBUG);
 			InitializeComponent();
 			// The order matters here. Controls must exist before LoadI18N assigns text to them,
 			// and the strings must be loaded before LoadI18N reads them.
@@ -88,7 +88,7 @@ namespace Neo.forms.application.administration
 		/// </summary>
 		public AdmItemEditFormSimpleProjects(int admItemID)
 		{
-			Log.Write("AdmItemEditFormSimpleProjects; admItemID:" + admItemID, 0);
+			Log.Write("AdmItemEditFormSimpleProjects; admItemID:" + admItemID, Log.DEBUG);
 			InitializeComponent();
 			InitializeLabels();
 			LoadI18N();
@@ -117,13 +117,13 @@ namespace Neo.forms.application.administration
 		#region Event Handlers
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			Log.Write("AdmItemEditFormSimpleProjects.btnCancel_Click", 0);
+			Log.Write("AdmItemEditFormSimpleProjects.btnCancel_Click", Log.DEBUG);
 			this.Close();
 		}
 
 		private void btnAccept_Click(object sender, EventArgs e)
 		{
-			Log.Write("AdmItemEditFormSimpleProjects.btnAccept_Click", 0);
+			Log.Write("AdmItemEditFormSimpleProjects.btnAccept_Click", Log.DEBUG);
 			// Names made only of whitespace are rejected as empty.
 			if (tbName.Text.Trim() == "")
 			{

@@ -247,7 +247,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         private void BindTree()
         {
-            Log.Write("AdmItemsForm.BindTree:", 0);
+            Log.Write("AdmItemsForm.BindTree:", Log.DEBUG);
             // The type code (DataValue) is what the query filters on; the display text only titles
             // the root.
             string selectedItem = GetSelectedValueListItem().DataValue.ToString();
@@ -476,7 +476,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         private void CloseAllProjectAndTaskForms()
         {
-            Log.Write("AdmItemsForm.CloseAllProjectAndTaskForms", 0);
+            Log.Write("AdmItemsForm.CloseAllProjectAndTaskForms", Log.DEBUG);
 
             string formName = "TaskForm";
             // Any MDI child whose Tag starts with "Edit" is closed, whatever its class, and no
@@ -496,7 +496,7 @@ namespace Neo.forms.application.administration
         /// </summary>
         private void BindCmbTypes()
         {
-            Log.Write("AdmItemsForm.BindCmbTypes:", 0);
+            Log.Write("AdmItemsForm.BindCmbTypes:", Log.DEBUG);
 
             Infragistics.Win.UltraWinToolbars.ComboBoxTool oTool = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["cmbAdmItems"];
             List<string> types = new List<string>();
@@ -892,7 +892,7 @@ namespace Neo.forms.application.administration
         /// <param name="e"></param>
         private void ultraToolbarsManager1_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
         {
-            Log.Write("AdmItemsForm.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("AdmItemsForm.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "cmbAdmItems":

@@ -147,7 +147,7 @@ namespace Neo.forms.application.charts
             }
             catch (Exception exc)
             {
-                integradbaccess.util.Log.Write(exc.ToString(), 2);
+                integradbaccess.util.Log.Write(exc.ToString(), integradbaccess.util.Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
             }
 

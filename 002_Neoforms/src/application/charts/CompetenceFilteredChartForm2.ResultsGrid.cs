@@ -329,7 +329,7 @@ namespace Neo.forms.application.charts
                     }
                     catch (Exception ex)
                     {
-                        Log.Write("CompetenceFilterChartForm2.neoUltraGridResults_clickCellButtonEvent UpdateProfile" + ex.ToString(), 2);
+                        Log.Write("CompetenceFilterChartForm2.neoUltraGridResults_clickCellButtonEvent UpdateProfile" + ex.ToString(), Log.ERROR);
                         NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
                         errorProcess = true;
                     }
@@ -422,11 +422,11 @@ namespace Neo.forms.application.charts
                                 // shows the save error.
                                 if (_planDalbetroDao.Update(_plan) == null)
                                 {
-                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + _plan.ID + " empID=" + _plan.Employee.ID, 2);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + _plan.ID + " empID=" + _plan.Employee.ID, Log.ERROR);
                                     throw new Exception();
                                 }
                                 else
-                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + _plan.ID + " empID=" + _plan.Employee.ID, 0);
+                                    Log.Write("DevelopmentPlanForm.UpdateGridMonitoringInfo: Update planID=" + _plan.ID + " empID=" + _plan.Employee.ID, Log.DEBUG);
                             }
                         }
                     }
@@ -434,7 +434,7 @@ namespace Neo.forms.application.charts
             }
             catch (Exception ex)
             {
-                Log.Write(ex.ToString(), 2);
+                Log.Write(ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
             }
             // The modified flag is cleared after the attempt, whether the save succeeded or not.

@@ -471,7 +471,7 @@ namespace Neo.forms.application.charts
             }
             catch (Exception exception)
             {
-                Log.Write(exception.ToString(), 2);
+                Log.Write(exception.ToString(), Log.ERROR);
                 NeoUtils.NeoMessage.ShowError(Program.AppName, CompetenceFilterChartForm2_lbl_messageSaveError);
             }
 

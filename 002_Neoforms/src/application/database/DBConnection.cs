@@ -265,7 +265,7 @@ namespace Neo.forms.application.database {
 		#region Gestión de botones
 
 		private void btnServer_Click(object sender, EventArgs e) {
-			Log.Write("DBConnection.btnServer_Click", 0);
+			Log.Write("DBConnection.btnServer_Click", Log.DEBUG);
 			if(NeoMessage.ShowQuestion(DBConnection_srchServers_Title, DBConnection_srchServers_Content)==DialogResult.Yes) {
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 				cmbServer.Items.Clear();
@@ -294,7 +294,7 @@ namespace Neo.forms.application.database {
 		}
 
 		private void btnSave_Click(object sender, EventArgs e) {
-			Log.Write("DBConnection.btnSave_Click", 0);
+			Log.Write("DBConnection.btnSave_Click", Log.DEBUG);
 			if(_modified) {
 				if(NeoMessage.ShowQuestion(DBConnection_saveBox_Title, DBConnection_saveBox_Content)==DialogResult.Yes) {
 					if(CheckData()) {
@@ -307,7 +307,7 @@ namespace Neo.forms.application.database {
 		}
 
 		private void btnClose_Click(object sender, EventArgs e) {
-			Log.Write("DBConnection.btnAccept_Click", 0);
+			Log.Write("DBConnection.btnAccept_Click", Log.DEBUG);
 			if(_modified) {
 				if(NeoMessage.ShowQuestion(DBConnection_saveBox_Title, DBConnection_saveBox_Content)==DialogResult.Yes) {
 					if(CheckData()) {
@@ -324,18 +324,18 @@ namespace Neo.forms.application.database {
 		}
 
 		private void btnTest_Click(object sender, EventArgs e) {
-			Log.Write("DBConnection.btnTest_Click", 0);
+			Log.Write("DBConnection.btnTest_Click", Log.DEBUG);
 			if(CheckData()) {
 				this.Cursor = Cursors.WaitCursor;
 				string connectionString = BuildConnectionString();
-				Log.Write("Testing connection string: "+connectionString.Replace(";pwd=" + neoTxtBoxPwd.Text.Trim(), ";pwd=***"), 0);
+				Log.Write("Testing connection string: "+connectionString.Replace(";pwd=" + neoTxtBoxPwd.Text.Trim(), ";pwd=***"), Log.DEBUG);
 				SqlConnection conn = new SqlConnection(connectionString+";Timeout=6");
 				try {
 					conn.Open();
-					Log.Write("Testing connection succeeded", 0);
+					Log.Write("Testing connection succeeded", Log.DEBUG);
 					NeoMessage.ShowInfo(DBConnection_testConnection_Title, DBConnection_testConnection_OK_Content);
 				} catch {
-					Log.Write("Testing connection error", 0);
+					Log.Write("Testing connection error", Log.DEBUG);
 					NeoMessage.ShowWarning(DBConnection_testConnection_Title, DBConnection_testConnection_ERROR_Content);
 				}
 				this.Cursor = Cursors.Default;

@@ -69,7 +69,7 @@ namespace Neo.forms.application.homepage
 
         private void InitializeLabels()
         {
-            Log.Write("AdvertisingForm.InitializeLabels", 0);
+            Log.Write("AdvertisingForm.InitializeLabels", Log.DEBUG);
             System.Reflection.Assembly ensamblado = Assembly.Load("labels");
             rm = new ResourceManager("labels", ensamblado);
             if (rm != null)

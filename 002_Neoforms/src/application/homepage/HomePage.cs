@@ -399,7 +399,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_PrjEndOutOfDate(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_PrjEndOutOfDate", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_PrjEndOutOfDate", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Prj_ActionPlanItem> listItem = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListByEndOutOfDate('P');
@@ -410,7 +410,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_PrjStartOutOfDate(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_PrjStartOutOfDate", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_PrjStartOutOfDate", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Prj_ActionPlanItem> listItem = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListByStartOutOfDate('P');
@@ -421,7 +421,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_TasksEndOutOfDate(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_TasksEndOutOfDate", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_TasksEndOutOfDate", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Prj_ActionPlanItem> listItem = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListByEndOutOfDate('T');
@@ -432,7 +432,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_TasksStartOutOfDate(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_TasksStartOutOfDate", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_TasksStartOutOfDate", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Prj_ActionPlanItem> listItem = new integradbaccess.DataAccess.Prj_ActionPlanItemDao().GetPrj_ActionPlanItem_ListByStartOutOfDate('T');
@@ -443,7 +443,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_NotConsolidated(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_NotConsolidated", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_NotConsolidated", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Orh_Emp_Employee> listEmployee = new integradbaccess.DataAccess.Orh_Emp_EmployeeDao().ListByStatus('P');
@@ -454,7 +454,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_NoUser(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_NoUser", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_NoUser", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Orh_Emp_Employee> listEmployee = new integradbaccess.DataAccess.Orh_Emp_EmployeeDao().GetAllActiveExternalOrPotentialEmployeesWithoutUser();
@@ -465,7 +465,7 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_NoJob(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_NoJob", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_NoJob", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 List<integradbaccess.Domain.Orh_Emp_Employee> listEmployee = new integradbaccess.DataAccess.Orh_Emp_EmployeeDao().GetAllUnassignedActiveEmployees();
@@ -476,14 +476,14 @@ namespace Neo.forms.application.homepage
 
         private void Click_Button_Reload(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("HomePage.Click_Button_Reload", 0);
+            integradbaccess.util.Log.Write("HomePage.Click_Button_Reload", integradbaccess.util.Log.DEBUG);
             LoadProjectsHomePage();
         }
 
         private void LoadProjectsHomePage()
         {
             integradbaccess.Domain.R_Gen_User_Privilege URPriv = null;
-            integradbaccess.util.Log.Write("HomePage.LoadProjectsHomePage", 0);
+            integradbaccess.util.Log.Write("HomePage.LoadProjectsHomePage", integradbaccess.util.Log.DEBUG);
             using (new IntegraDBAccess.Core.NHSession())
             {
                 URPriv = new integradbaccess.DataAccess.R_Gen_User_PrivilegeDao().GetByUserByPrivilegeName(Program.User.User.ID, "COM_PROJECTS_ADMIN");

@@ -572,7 +572,7 @@ namespace Neo.forms.application.simulator
         #region Common Methods
         private void InitializeLabels()
         {
-            Log.Write("CreditSimForm.InitializeLabels", 0);
+            Log.Write("CreditSimForm.InitializeLabels", Log.DEBUG);
 
             //Get resource file
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
@@ -624,7 +624,7 @@ namespace Neo.forms.application.simulator
         /// </summary>
         private void LoadI18N()
         {
-            Log.Write("CreditSimulatorForm.LoadI18N", 0);
+            Log.Write("CreditSimulatorForm.LoadI18N", Log.DEBUG);
 
             //Labels localization
             this.lblTrainingQuotaTitle.Text = CreditSimulatorForm_lbl_TrainingQuotaTitle_Label;
@@ -652,7 +652,7 @@ namespace Neo.forms.application.simulator
         #region Specific Methods
         public CreditSimulatorForm()
         {
-            Log.Write("CreditSimulatorForm", 0);
+            Log.Write("CreditSimulatorForm", Log.DEBUG);
             Program.SetProgressBarValue(0.0);
             InitializeComponent();
             this.Icon = Neo.Properties.Resources._16_CALCULATOR_ICO;
@@ -1036,7 +1036,7 @@ namespace Neo.forms.application.simulator
             {
                 // Any exception raised while saving is logged and reported with the invalid-data
                 // message rather than a save-specific one.
-                Log.Write("CreditSimForm.btnCalculate_Click: " + ex.ToString(), 2);
+                Log.Write("CreditSimForm.btnCalculate_Click: " + ex.ToString(), Log.ERROR);
                 NeoMessage.Show(4,
                                                     Program.AppName,
                                                     "",

@@ -395,7 +395,7 @@ namespace Neo.forms.application.startup
 
         private void buttonConnections_Click(object sender, EventArgs e)
         {
-            Log.Write("Login.buttonConnections_Click", 0);
+            Log.Write("Login.buttonConnections_Click", Log.DEBUG);
             var neoConns = new DBConnectionList();
             neoConns.FormClosed += neoConns_FormClosed;
             neoConns.ShowDialog(this);
@@ -403,7 +403,7 @@ namespace Neo.forms.application.startup
 
         private void neoConns_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Log.Write("Login.neoConns_FormClosed", 0);
+            Log.Write("Login.neoConns_FormClosed", Log.DEBUG);
 
             // The list is rebuilt after the connection editor closes, so added or removed
             // connections appear.

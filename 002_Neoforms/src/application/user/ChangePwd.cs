@@ -104,7 +104,7 @@ namespace Neo.forms.application.user
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ChangePwd.btnSave_Click", 0);
+            integradbaccess.util.Log.Write("ChangePwd.btnSave_Click", integradbaccess.util.Log.DEBUG);
 
             if (NeoMessage.Show(2, ChangePwd_saveBox_Title, "", ChangePwd_saveBox_Content, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
@@ -121,7 +121,7 @@ namespace Neo.forms.application.user
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ChangePwd.btnClose_Click", 0);
+            integradbaccess.util.Log.Write("ChangePwd.btnClose_Click", integradbaccess.util.Log.DEBUG);
 
             if (_modified)
             {
@@ -165,7 +165,7 @@ namespace Neo.forms.application.user
         {
             if (e.KeyChar == Convert.ToChar(Keys.Return))
             {
-                integradbaccess.util.Log.Write("DEBUG: ChangePwd.FormElement_KeyPressed: RETURN", 0);
+                integradbaccess.util.Log.Write("DEBUG: ChangePwd.FormElement_KeyPressed: RETURN", integradbaccess.util.Log.DEBUG);
 
                 e.Handled = true;
                 btnSave.PerformClick();
@@ -179,7 +179,7 @@ namespace Neo.forms.application.user
         /// </summary>
         private bool CheckData()
         {
-            integradbaccess.util.Log.Write("ChangePwd.CheckData", 0);
+            integradbaccess.util.Log.Write("ChangePwd.CheckData", integradbaccess.util.Log.DEBUG);
 
             bool resul = true;
             //Comprobamos los campos obligatorios estén rellenos
@@ -198,7 +198,7 @@ namespace Neo.forms.application.user
 
             if (!resul)
             {
-                integradbaccess.util.Log.Write("ChangePwd.CheckData: Empty fields", 0);
+                integradbaccess.util.Log.Write("ChangePwd.CheckData: Empty fields", integradbaccess.util.Log.DEBUG);
                 NeoMessage.Show(3, ChangePwd_checkData_Title, "", ChangePwd_checkData_Content_EmptyData, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -206,7 +206,7 @@ namespace Neo.forms.application.user
             //Comprobamos el campo nueva contraseña y repetir contraseña son iguales
             if (!neoTxtBoxNew.Text.Trim().Equals(neoTxtBoxRepeat.Text.Trim()))
             {
-                integradbaccess.util.Log.Write("ChangePwd.CheckData: New password and repeat password differ", 0);
+                integradbaccess.util.Log.Write("ChangePwd.CheckData: New password and repeat password differ", integradbaccess.util.Log.DEBUG);
                 NeoMessage.Show(3, ChangePwd_checkData_Title, "", ChangePwd_checkData_Content_RepeatPwd, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -214,7 +214,7 @@ namespace Neo.forms.application.user
             // Comprovamos la contraseña actual es correcta
             if (!NeoUser.IsOkPasswordUser(Program.User.User.Login, neoTxtBoxCurrent.Text.Trim()))
             {
-                integradbaccess.util.Log.Write("ChangePwd.CheckData: Wrong current password", 0);
+                integradbaccess.util.Log.Write("ChangePwd.CheckData: Wrong current password", integradbaccess.util.Log.DEBUG);
                 NeoMessage.Show(3, ChangePwd_checkData_Title, "", ChangePwd_checkData_Content_WrongPwd, this, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -227,7 +227,7 @@ namespace Neo.forms.application.user
         /// </summary>
         public void SaveNewPassword()
         {
-            integradbaccess.util.Log.Write("ChangePwd.SaveNewPassword", 0);
+            integradbaccess.util.Log.Write("ChangePwd.SaveNewPassword", integradbaccess.util.Log.DEBUG);
 
             //Actualizamos el usuario
             bool result = false;

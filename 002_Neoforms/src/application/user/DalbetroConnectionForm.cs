@@ -475,7 +475,7 @@ namespace Neo.forms.application.user
         #region acciones ventana
         private void btnAccept_Click(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("DalbetroConnectionForm.btnAccept_Click", 0);
+            integradbaccess.util.Log.Write("DalbetroConnectionForm.btnAccept_Click", integradbaccess.util.Log.DEBUG);
             // Combo boxes count as unfilled when their tag is "", the tag of the blank first item
             // each bind method adds. Text fields are trimmed, so whitespace alone counts as empty.
             // CIF, postal code, address, web page, employee count and work-centre count are
@@ -888,7 +888,7 @@ namespace Neo.forms.application.user
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("DalbetroConnectionForm.btnCancel_Click", 0);
+            integradbaccess.util.Log.Write("DalbetroConnectionForm.btnCancel_Click", integradbaccess.util.Log.DEBUG);
             this.Close();
         }
         #endregion

@@ -1235,7 +1235,7 @@ namespace Neo.forms.application.user
         private void btnAccept_Click(object sender, EventArgs e)
         {
 
-            Log.Write("DalbetroConnectionForm.btnAccept_Click", 0);
+            Log.Write("DalbetroConnectionForm.btnAccept_Click", Log.DEBUG);
 
             // Trim makes whitespace-only input count as empty. Country and province are tested by
             // tag, where "" is the blank first entry.
@@ -1617,7 +1617,7 @@ namespace Neo.forms.application.user
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("DalbetroConnectionForm.btnCancel_Click", 0);
+            Log.Write("DalbetroConnectionForm.btnCancel_Click", Log.DEBUG);
             Close();
         }
         #endregion

@@ -181,7 +181,7 @@ namespace Neo.forms.orh.project
                 if (notSaved)
                 {
                     NeoMessage.ShowError(Program.AppName, AreaForm_str_SaveError);
-                    Log.Write("AreaForm.btnAcep_Click: " + AreaForm_str_SaveError, 2);
+                    Log.Write("AreaForm.btnAcep_Click: " + AreaForm_str_SaveError, Log.ERROR);
                     // The dialog closes on failure too. The edits stay on the in-memory _prjArea,
                     // and no tree is refreshed.
                     this.Close(); 

@@ -255,7 +255,7 @@ namespace Neo.forms.orh.project
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.Write("DuplicateProjectForm.btnCancel_Click", 0);
+            Log.Write("DuplicateProjectForm.btnCancel_Click", Log.DEBUG);
             this.Close();
         }
         #endregion

@@ -108,7 +108,7 @@ namespace Neo.forms.orh.project
             {
                 // Any failure stops the remaining pairs and shows only the error message. Pairs
                 // written before the failure are not undone by this method.
-                integradbaccess.util.Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRead " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRead " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 errorBool = true;
             }
 
@@ -267,12 +267,12 @@ namespace Neo.forms.orh.project
                                                 // the error message.
                                                 if (new DataAccess.R_ActionPlanItem_EmployeeDao().DeleteByProjectByEmployee(pApiResponsibleProject.ID, empID))
                                                 { 
-                                                    integradbaccess.util.Log.Write("MassivePrivilegePRojectForm.detelePrivileges: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 0);
+                                                    integradbaccess.util.Log.Write("MassivePrivilegePRojectForm.detelePrivileges: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.DEBUG);
                                                     privilegeRemoved = true;
                                                 }
                                                 else
                                                 {
-                                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 2);
+                                                    integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.ERROR);
                                                     errorBool = true;
                                                     throw new Exception(MassivePrivilegesProjectForm_str_DeletedPrivilegesError);
                                                 }
@@ -304,7 +304,7 @@ namespace Neo.forms.orh.project
 
                                             if (result)
                                             {
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 0);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.DEBUG);
                                                 privilegeRemoved = true;
 
                                                 using (NHSession nhSessionPrjDelResponsible = new NHSession())
@@ -364,7 +364,7 @@ namespace Neo.forms.orh.project
                                             }
                                             else
                                             {
-                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 2);
+                                                integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.ERROR);
                                                 errorBool = true;
                                                 throw new Exception(MassivePrivilegesProjectForm_str_DeletedPrivilegesError);
                                             }
@@ -464,7 +464,7 @@ namespace Neo.forms.orh.project
 
                                         if (result)
                                         { 
-                                            integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 0);
+                                            integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.DEBUG);
                                             privilegeRemoved = true;
                                             _nodesProjectDeleted.Add(nProject);
                                             
@@ -553,7 +553,7 @@ namespace Neo.forms.orh.project
                                         }
                                         else
                                         {
-                                            integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), 2);
+                                            integradbaccess.util.Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + pApiResponsibleProject.ID.ToString() + " empID=" + empID.ToString(), integradbaccess.util.Log.ERROR);
                                             errorBool = true;
                                             throw new Exception(MassivePrivilegesProjectForm_str_DeletedPrivilegesError);
                                         }
@@ -574,7 +574,7 @@ namespace Neo.forms.orh.project
             }
             catch (Exception ex)
             {
-                integradbaccess.util.Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRead " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRead " + ex.ToString(), integradbaccess.util.Log.ERROR);
                 errorBool = true;
             }
 

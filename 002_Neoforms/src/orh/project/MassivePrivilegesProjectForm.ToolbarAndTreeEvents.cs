@@ -19,7 +19,7 @@ namespace Neo.forms.orh.project
 //    *************************************************************************	
 	void buttonSearchProjects_Click(object sender, EventArgs e)
 	{
-			Log.Write("MassivePrivilegeProjectForm.buttonSearchEmployees_Click",0);
+			Log.Write("MassivePrivilegeProjectForm.buttonSearchEmployees_Click",Log.DEBUG);
 			
 			string text = textBoxSearchProjects.Text.ToLower().Trim();
 			if (text == "") 
@@ -287,7 +287,7 @@ namespace Neo.forms.orh.project
     
 	void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 	{
-		Log.Write("MassivePrivilegeProjectForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption,0);
+		Log.Write("MassivePrivilegeProjectForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption,Log.DEBUG);
 		
 		switch (e.Tool.Key) 
 		{

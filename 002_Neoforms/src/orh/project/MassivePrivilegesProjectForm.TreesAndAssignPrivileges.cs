@@ -479,7 +479,7 @@ namespace Neo.forms.orh.project
 
 			catch (Exception ex)
 			{
-				Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesWrite " + ex.ToString(), 2);
+				Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesWrite " + ex.ToString(), Log.ERROR);
 				hasError = true;
 			}
 			if (!hasError)
@@ -578,7 +578,7 @@ namespace Neo.forms.orh.project
 
 			catch (Exception ex)
 			{
-				Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRestricted " + ex.ToString(), 2);
+				Log.Write("MassivePrivilegeProjectForm.AssignPrivilegesRestricted " + ex.ToString(), Log.ERROR);
 				hasError = true;
 			}
 			if (!hasError)

@@ -39,7 +39,7 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		public ProjectEmployeeForm() {
 
-			Log.Write("ProjectEmployeeForm", 0);
+			Log.Write("ProjectEmployeeForm", Log.DEBUG);
 			InitializeComponent();
 			InitializeLabels();
 			LoadI18N();
@@ -57,7 +57,7 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		public ProjectEmployeeForm(integradbaccess.Domain.Orh_Emp_Employee employee) {
 			
-			Log.Write("ProjectEmployeeForm; employeeID=" + employee.ID, 0);
+			Log.Write("ProjectEmployeeForm; employeeID=" + employee.ID, Log.DEBUG);
 			InitializeComponent();
 			InitializeLabels();
 			LoadI18N();
@@ -163,7 +163,7 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		public void LoadAdmItems()
 		{
-			Log.Write("ProjectEmployeeForm.LoadAdmItems", 0);
+			Log.Write("ProjectEmployeeForm.LoadAdmItems", Log.DEBUG);
 
 			List<string> admParTypes = new List<string>();
 			admParTypes.Add("CT");
@@ -369,7 +369,7 @@ namespace Neo.forms.orh.project
 
 		private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 		{	
-			Log.Write("ProjectEmployeeForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key, 0);
+			Log.Write("ProjectEmployeeForm.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.Key, Log.DEBUG);
 			switch (e.Tool.Key) {
 				case "btnSave":
 					// Focus moves to the header first, so the editor being typed into loses focus
@@ -423,7 +423,7 @@ namespace Neo.forms.orh.project
 					if (fs.Length > 2048000) {
 						fs.Close();
 						NeoMessage.ShowInfo(Program.AppName, ProjectEmployeeForm_str_strEmpPhotoSizeExceeded);
-						Log.Write("ProjectEmployeeForm.pictureBox1_DoubleClick: Foto demasiado grande", 0);
+						Log.Write("ProjectEmployeeForm.pictureBox1_DoubleClick: Foto demasiado grande", Log.DEBUG);
 						return;
 					}
 					else {
@@ -443,7 +443,7 @@ namespace Neo.forms.orh.project
 							pictureBox1.ImageLocation =@Application.StartupPath + "\\html\\employees\\00000000.jpg";
 							this.SetModified();
 							this.SetTabNameModified(this.ultraTabControl1.Tabs["INFO"]);
-							Log.Write("ProjectEmployeeForm.pictureBox1_DoubleClick: " + ex.ToString(), 0);
+							Log.Write("ProjectEmployeeForm.pictureBox1_DoubleClick: " + ex.ToString(), Log.DEBUG);
 						}
 					}
 				}
@@ -459,7 +459,7 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		private void formInfo_Modified(object sender, EventArgs e) 
 		{ 
-			Log.Write("ProjectEmployeeForm.formInfo_Modified", 0);
+			Log.Write("ProjectEmployeeForm.formInfo_Modified", Log.DEBUG);
 			if (!this._settingInfoData) {
 				this.SetModified();
 				this.SetTabNameModified(this.ultraTabControl1.Tabs["INFO"]);
@@ -471,14 +471,14 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		private void headerForm_Modified(object sender, EventArgs e) 
 		{ 
-			Log.Write("ProjectEmployeeForm.formInfo_Modified", 0);
+			Log.Write("ProjectEmployeeForm.formInfo_Modified", Log.DEBUG);
 			if (!this._settingInfoData)
 				this.SetModified();
 		}
 
 		private void neoTxtBxEmail_Changed(object sender, EventArgs e) 
 		{
-            Log.Write("ProjectEmployeeForm.neoTxtBxEmail_Changed", 0);
+            Log.Write("ProjectEmployeeForm.neoTxtBxEmail_Changed", Log.DEBUG);
 			if (!this._settingInfoData) {
 				this.SetModified();
 				this.SetTabNameModified(this.ultraTabControl1.Tabs["INFO"]);
@@ -496,7 +496,7 @@ namespace Neo.forms.orh.project
 		/// </summary>
 		private void btnEmailProfessional_Click(object sender, EventArgs e)
 		{
-			Log.Write("ProjectEmployeeForm.btnEmailProfessional_Click", 0);
+			Log.Write("ProjectEmployeeForm.btnEmailProfessional_Click", Log.DEBUG);
 
 			// Only an empty address is rejected here. Any other text is handed to the mailto
 			// handler as typed.
@@ -516,7 +516,7 @@ namespace Neo.forms.orh.project
 
 		private void ProjectEmployeeForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			Log.Write("ProjectEmployeeForm.ProjectEmployeeForm_FormClosing", 0);
+			Log.Write("ProjectEmployeeForm.ProjectEmployeeForm_FormClosing", Log.DEBUG);
 			// No prompt is shown when the whole application is exiting, or when the caller has set
 			// CloseWithoutSave. Unsaved changes are then dropped silently.
 			if (_employeeFormModified && e.CloseReason != CloseReason.ApplicationExitCall && !_closeWithoutSave) {

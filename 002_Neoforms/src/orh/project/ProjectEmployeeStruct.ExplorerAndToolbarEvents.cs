@@ -33,7 +33,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void employeeExplorerToolBar_buttonEditClick(object sender, EventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorerToolBar_buttonEditClick", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorerToolBar_buttonEditClick", Log.DEBUG);
             Program.IncWaitCursor();
 
             int employeeId;
@@ -81,7 +81,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void employeeExplorerToolBar_comboViewsIndexChanged(object sender, EventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorerToolBar_comboViewsIndexChanged", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorerToolBar_comboViewsIndexChanged", Log.DEBUG);
             Program.IncWaitCursor();
 
             // This combo only knows three views. Any other index keeps the current status.
@@ -145,7 +145,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void employeeExplorer_btnEditClicked(object sender, EventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorer_btnEditClicked", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorer_btnEditClicked", Log.DEBUG);
             UltraTreeNode node = employeeExplorer.explorerTree.SelectedNodes[0];
 
             if (node != null && !node.Tag.Equals(TAG_LETTER) && !node.Tag.Equals(TAG_ROOT))
@@ -221,7 +221,7 @@ namespace Neo.forms.orh.project
 
         private void employeeExplorer_listRowDoubleClicked(object sender, Infragistics.Win.UltraWinGrid.DoubleClickRowEventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorer_listRowDoubleClicked", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorer_listRowDoubleClicked", Log.DEBUG);
             Program.IncWaitCursor();
 
             UltraGridRow row = e.Row;
@@ -289,7 +289,7 @@ namespace Neo.forms.orh.project
 
         private void explorerToolbar_ToolValueChanged(object sender, ToolEventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("ProjectEmployeeStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "cmbViews":
@@ -435,7 +435,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void explorerToolbar_ToolClick(object sender, ToolClickEventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("ProjectEmployeeStruct.explorerToolbar_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             bool encontrado;
             switch (e.Tool.Key)
             {
@@ -546,7 +546,7 @@ namespace Neo.forms.orh.project
 
         private void employeeToolBar_buttonSearchClick()
         {
-            Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonSearchClick", 0);
+            Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonSearchClick", Log.DEBUG);
 
             string textToFind = ((TextBoxTool)explorerToolbar.Tools["tbSearch"]).Text.ToLower().Trim();
             if (textToFind == "")

@@ -210,7 +210,7 @@ namespace Neo.forms.orh.project
 
         private void employeeExplorer_listSelectChanged(object sender, AfterSelectChangeEventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorer_listSelectChanged", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorer_listSelectChanged", Log.DEBUG);
             // These flags stay set while the tree selection is changed from code.
             // employeeExplorer_treeNodesSelected reads _changingNodes and skips RefreshList, so
             // selecting nodes to mirror the grid does not reload the grid it came from. Both flags
@@ -297,7 +297,7 @@ namespace Neo.forms.orh.project
 
         private void employeeExplorer_treeNodeDoubleClicked(object sender, NodeEventArgs e)
         {
-            Log.Write("ProjectEmployeeStruct.employeeExplorer_treeNodeDoubleClicked", 0);
+            Log.Write("ProjectEmployeeStruct.employeeExplorer_treeNodeDoubleClicked", Log.DEBUG);
             UltraTreeNode aNode = e.TreeNode;
             // Every IncWaitCursor is paired with DecWaitCursor at the end. An exception from the
             // report builders or the DAO would skip the decrement and leave the wait cursor shown.

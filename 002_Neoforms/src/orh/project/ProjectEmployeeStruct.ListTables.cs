@@ -22,7 +22,7 @@ namespace Neo.forms.orh.project
         private DataTable CreateDataTable(List<Orh_Emp_Employee> employeeList)
         {
             // Both overloads log under the same name, so the log does not show which one ran.
-            Log.Write("ProjectEmployeeStruct.CreateDataTable", 0);
+            Log.Write("ProjectEmployeeStruct.CreateDataTable", Log.DEBUG);
             DataTable myTable = new DataTable();
             DataColumn modelColumn;
 
@@ -242,7 +242,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private DataTable CreateDataTable(List<Orh_Emp_Employee> employeeList, List<Gen_User> userList)
         {
-            Log.Write("ProjectEmployeeStruct.CreateDataTable", 0);
+            Log.Write("ProjectEmployeeStruct.CreateDataTable", Log.DEBUG);
             DataTable myTable = new DataTable();
             DataColumn modelColumn;
 
@@ -468,7 +468,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void AddDataToTable(Orh_Emp_Employee emp, Gen_User user, DataTable myTable)
         {
-            Log.Write("ProjectEmployeeStruct.AddDataToTable", 0);
+            Log.Write("ProjectEmployeeStruct.AddDataToTable", Log.DEBUG);
             DataRow row = myTable.NewRow();
             row["EmployeeID"] = emp.ID;
             // The name is shown surname first. With a null surname or name the result still
@@ -621,7 +621,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void AddDataToTable(Orh_Emp_Employee emp, DataTable myTable)
         {
-            Log.Write("ProjectEmployeeStruct.AddDataToTable", 0);
+            Log.Write("ProjectEmployeeStruct.AddDataToTable", Log.DEBUG);
             DataRow row = myTable.NewRow();
             row["EmployeeID"] = emp.ID;
             // The name is shown surname first, separated by ", ".

@@ -27,7 +27,7 @@ namespace Neo.forms.orh.project
     {
         private void LocateEmployeeInTree(string initial, int id)
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.LocateEmployeeInTree", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.LocateEmployeeInTree", integradbaccess.util.Log.DEBUG);
 
             // The tree groups employees under unaccented capital letters, so the Spanish-style
             // accented capital vowels are folded onto their base letter first. Lower-case accented

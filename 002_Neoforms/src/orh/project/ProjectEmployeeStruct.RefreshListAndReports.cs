@@ -23,7 +23,7 @@ namespace Neo.forms.orh.project
         {
             Infragistics.Win.UltraWinTree.UltraTreeNode activeNode;
             int num;
-            Log.Write("ProjectEmployeeStruct.RefreshList", 0);
+            Log.Write("ProjectEmployeeStruct.RefreshList", Log.DEBUG);
             ((ComboBoxTool)this.explorerToolbar.Tools["cmbViews"]).SharedProps.Enabled = true;
             this.explorerToolbar.Tools["lblViews"].SharedProps.Enabled = true;
             this.explorerToolbar.Tools["btnItemActions"].SharedProps.Enabled = true;

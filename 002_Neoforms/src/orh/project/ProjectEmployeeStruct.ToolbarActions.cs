@@ -27,9 +27,9 @@ namespace Neo.forms.orh.project
             bool errorShown = false;
             bool doSubForm = false;
 
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: START", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: START", integradbaccess.util.Log.DEBUG);
 
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: Items selected = " + Convert.ToString(employeeExplorer.explorerTree.SelectedNodes.Count), 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: Items selected = " + Convert.ToString(employeeExplorer.explorerTree.SelectedNodes.Count), integradbaccess.util.Log.DEBUG);
 
             // *************************************
             // Si el estado seleccionado es PRESELECCIONADO (P) y se pasa a potencial (X) o 
@@ -104,7 +104,7 @@ namespace Neo.forms.orh.project
                         // so Substring(3) yields the ID; a tag shorter than three characters or
                         // without a numeric tail makes Convert.ToInt32 throw.
                         integradbaccess.Domain.Orh_Emp_Employee emp = (new integradbaccess.DataAccess.Orh_Emp_EmployeeDao()).Load(Convert.ToInt32(node.Tag.ToString().Substring(3)));
-                        integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: New Status = '" + status + "', Employee = " + Convert.ToString(emp.ID), 0);
+                        integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: New Status = '" + status + "', Employee = " + Convert.ToString(emp.ID), integradbaccess.util.Log.DEBUG);
                         emp.Status = status;
 
                         List<integradbaccess.Domain.R_Employee_Job> relations = new integradbaccess.DataAccess.R_Employee_JobDao().ListByEmployee(emp.ID, false);
@@ -130,7 +130,7 @@ namespace Neo.forms.orh.project
                         using (IntegraDBAccess.Core.NHSession nhSession = new IntegraDBAccess.Core.NHSession())
                         {
                             employee = (new integradbaccess.DataAccess.Orh_Emp_EmployeeDao()).Load(Convert.ToInt32(node.Tag.ToString().Substring(3)));
-                            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: New Status = '" + status + "', Employee = " + Convert.ToString(employee.ID), 0);
+                            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonChangeStatusClick: New Status = '" + status + "', Employee = " + Convert.ToString(employee.ID), integradbaccess.util.Log.DEBUG);
                             employee.Status = status;
                         }
                         // Notification and user creation run per employee, so with several nodes
@@ -294,9 +294,9 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void employeeToolBar_buttonDeleteClick()
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: START", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: START", integradbaccess.util.Log.DEBUG);
 
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: Items selected = " + Convert.ToString(employeeExplorer.explorerTree.SelectedNodes.Count), 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: Items selected = " + Convert.ToString(employeeExplorer.explorerTree.SelectedNodes.Count), integradbaccess.util.Log.DEBUG);
 
             // *************************************
             // Comprobamos que haya algún elemento seleccionado
@@ -353,7 +353,7 @@ namespace Neo.forms.orh.project
                         }
                     }
                     (new integradbaccess.DataAccess.Orh_Emp_EmployeeDao()).Delete(emp);
-                    integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: Deleting employee = " + Convert.ToString(emp.ID), 0);
+                    integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonDeleteClick: Deleting employee = " + Convert.ToString(emp.ID), integradbaccess.util.Log.DEBUG);
                 }
             }
 
@@ -371,7 +371,7 @@ namespace Neo.forms.orh.project
             if (employeeExplorer.explorerTree.SelectedNodes.Count >= 1)
             {
                 Infragistics.Win.UltraWinTree.NodeEventArgs e = new Infragistics.Win.UltraWinTree.NodeEventArgs(employeeExplorer.explorerTree.SelectedNodes[0]);
-                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonEditClick: START", 0);
+                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonEditClick: START", integradbaccess.util.Log.DEBUG);
                 employeeExplorer_treeNodeDoubleClicked(sender, e);
             }
         }
@@ -380,7 +380,7 @@ namespace Neo.forms.orh.project
         {
             try
             {
-                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonNewClick: START", 0);
+                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonNewClick: START", integradbaccess.util.Log.DEBUG);
 
                 Program.IncWaitCursor();
 
@@ -397,7 +397,7 @@ namespace Neo.forms.orh.project
             {
                 // Any failure is only logged; DecWaitCursor is repeated here because the call in
                 // the try block was skipped.
-                integradbaccess.util.Log.Write(ex.StackTrace, 0);
+                integradbaccess.util.Log.Write(ex.StackTrace, integradbaccess.util.Log.DEBUG);
                 Program.DecWaitCursor();
             }
         }
@@ -433,13 +433,13 @@ namespace Neo.forms.orh.project
                     // with the addresses joined by ';'.
                     System.Diagnostics.Process.Start("mailto:" + emails);
                 }
-                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonEditClick: Open SenMailProgram emails= " + emails, 0);
+                integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonEditClick: Open SenMailProgram emails= " + emails, integradbaccess.util.Log.DEBUG);
             } // Fin si hay items seleccionados
         }
 
         private void employeeToolBar_buttonNotifyNewUser()
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonNotifyNewUser", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.employeeToolBar_buttonNotifyNewUser", integradbaccess.util.Log.DEBUG);
 
             integradbaccess.Domain.Orh_Emp_Employee employee = null;
             bool alreadySent = false;
@@ -513,7 +513,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         public void RefreshEmployeeStructForm()
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.RefreshEmployeeStructForm", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.RefreshEmployeeStructForm", integradbaccess.util.Log.DEBUG);
             // *************************************
             // Opciones de estructura expandidas
             // *************************************
@@ -580,7 +580,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void LoadViewsList()
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.LoadViewsList", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.LoadViewsList", integradbaccess.util.Log.DEBUG);
             ((ComboBoxTool)explorerToolbar.Tools["cmbViews"]).ValueList.ValueListItems.Add(0, ProjectEmployeeStruct_lbl_active);
             ((ComboBoxTool)explorerToolbar.Tools["cmbViews"]).ValueList.ValueListItems.Add(2, ProjectEmployeeStruct_lbl_external);
             ((ComboBoxTool)explorerToolbar.Tools["cmbViews"]).ValueList.ValueListItems.Add(5, ProjectEmployeeStruct_lbl_historical);
@@ -597,7 +597,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void CreateEmployeeCard(integradbaccess.Domain.Orh_Emp_Employee emp)
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.CreateEmployeeCard; empID=" + emp.ID, 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.CreateEmployeeCard; empID=" + emp.ID, integradbaccess.util.Log.DEBUG);
             bool existsForm = false;
             // A new employee has the default ID, so all unsaved new cards share one key and one
             // tab.

@@ -25,7 +25,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         public void LoadAdmItems()
         {
-            Log.Write("ProjectEmployeeStruct.LoadAdmItems", 0);
+            Log.Write("ProjectEmployeeStruct.LoadAdmItems", Log.DEBUG);
 
             List<string> admParTypes = new List<string>();
             admParTypes.Add("CT");

@@ -207,7 +207,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         public ProjectEmployeeStruct()
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.ProjectEmployeeStruct", 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.ProjectEmployeeStruct", integradbaccess.util.Log.DEBUG);
 
             // Set again here so the default constructor never depends on the field initializer.
             _selectedStatus = 'A';
@@ -302,7 +302,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         public ProjectEmployeeStruct(char newStatus)
         {
-            integradbaccess.util.Log.Write("ProjectEmployeeStruct.ProjectEmployeeStruct; newStatus=" + newStatus, 0);
+            integradbaccess.util.Log.Write("ProjectEmployeeStruct.ProjectEmployeeStruct; newStatus=" + newStatus, integradbaccess.util.Log.DEBUG);
 
             _selectedStatus = newStatus;
             

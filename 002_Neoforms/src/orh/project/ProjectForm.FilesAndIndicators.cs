@@ -26,7 +26,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridFiles_deleteEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridFiles_deleteEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridFiles_deleteEvent", Log.DEBUG);
             List<UltraGridRow> selectedRows = neoUltraGridFiles.GetSelectedRows();
             // The flag is set for the whole delete so the cell update handlers do not react to the
             // Flag changes made here. It is cleared on every path, including when the user
@@ -116,7 +116,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridFiles_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridFiles_exportToExcelEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridFiles_exportToExcelEvent", Log.DEBUG);
             // The files flag is held during the export so grid events raised while exporting are
             // treated as form-driven, not user edits.
             _settingFilesData = true;
@@ -154,7 +154,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridFiles_viewEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridFiles_viewEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridFiles_viewEvent", Log.DEBUG);
             try
             {
                 Prj_ActionPlanDocumentDao dao = new Prj_ActionPlanDocumentDao();
@@ -570,7 +570,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridIndicators_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridIndicators_exportToExcelEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridIndicators_exportToExcelEvent", Log.DEBUG);
             _settingIndicatorsData = true;
             if (saveExcelDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
@@ -604,7 +604,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridIndicators_rightEvent(object sender, EventArgs e)
         {
-            Log.Write("EditIndicatorsForm.neoUltraGridIndicators_rightEvent", 0);
+            Log.Write("EditIndicatorsForm.neoUltraGridIndicators_rightEvent", Log.DEBUG);
             Prj_ActionPlanIndicator indicatorToClient;
             List<UltraGridRow> selectedRows = neoUltraGridIndicators.GetSelectedRows();
             if (selectedRows.Count > 0 && System.Windows.Forms.DialogResult.Yes == NeoUtils.NeoMessage.Show(2, Program.AppName, "", this.ProjectForm_str_strIndicatorToClient, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1))
@@ -724,7 +724,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridIndicators_addEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridIndicators_addEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridIndicators_addEvent", Log.DEBUG);
             _settingIndicatorsData = true;
             // Indicators need a stored project to attach to, so adding is refused while the form
             // is still in the NEW state.
@@ -766,7 +766,7 @@ namespace Neo.forms.orh.project
                 }
                 catch (Exception ex)
                 {
-                    Log.Write("ProjectForm.neoUltraGridIndicators_addEvent: " + ex.ToString(), 2);
+                    Log.Write("ProjectForm.neoUltraGridIndicators_addEvent: " + ex.ToString(), Log.ERROR);
                 }
                 _settingIndicatorsData = false;
             }
@@ -774,7 +774,7 @@ namespace Neo.forms.orh.project
 
         private void SetIndicatorsInfoModified()
         {
-            Log.Write("ProjectForm.SetIndicatorsInfoModified", 0);
+            Log.Write("ProjectForm.SetIndicatorsInfoModified", Log.DEBUG);
             _indicatorsTabModified = true;
             // Tab marking and the form-level modified state are applied only once the tab control
             // has tabs. The modified flag itself is always set.

@@ -888,7 +888,7 @@ namespace Neo.forms.orh.project
                 {
                     // A failure while reading the file or adding the row is only logged. The user
                     // gets no message, and the tab is not marked modified.
-                    Log.Write("ProjectForm.neoUltraGridFiles_addEvent: " + ex.ToString(), 2);
+                    Log.Write("ProjectForm.neoUltraGridFiles_addEvent: " + ex.ToString(), Log.ERROR);
                 }
             }
             _settingFilesData = false;

@@ -653,7 +653,7 @@ namespace Neo.forms.orh.project
             }
             catch (Exception ex)
             {
-                Log.Write("ProjectForm.neoUltraGridOtherIndicators_addEvent: " + ex.ToString(), 2);
+                Log.Write("ProjectForm.neoUltraGridOtherIndicators_addEvent: " + ex.ToString(), Log.ERROR);
             }
             this._settingOtherIndicatorsData = false;
         }

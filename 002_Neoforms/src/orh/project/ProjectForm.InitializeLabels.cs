@@ -35,7 +35,7 @@ namespace Neo.forms.orh.project
 		{
 			// Writes the method name to the log with level 0, so a failure during label loading
 			// can be traced to this step.
-			Log.Write("ProjectForm.InitializeLabels",0);
+			Log.Write("ProjectForm.InitializeLabels",Log.DEBUG);
 			// Loads the assembly by its short name "labels". If it cannot be found, Assembly.Load
 			// throws FileNotFoundException out of this method, and none of the fields below are
 			// set.

@@ -581,7 +581,7 @@ namespace Neo.forms.orh.project
 
 		private void SetClientIndicatorsInfoModified()
 		{
-			Log.Write("ProjectForm.SetClientIndicatorsInfoModified", 0);
+			Log.Write("ProjectForm.SetClientIndicatorsInfoModified", Log.DEBUG);
 			_clientIndicatorsTabModified = true;
 			// The tab caption is marked only when tabs exist, since TAB_CLIENT_INDICATORS would
 			// otherwise index an empty collection.

@@ -337,7 +337,7 @@ namespace Neo.forms.orh.project
         /// </summary>        
         private void neoUltraGridOtherIndicators_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridOtherIndicators_exportToExcelEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridOtherIndicators_exportToExcelEvent", Log.DEBUG);
 
             // The flag is raised during export so cell events fired while exporting do not flag
             // rows as modified.
@@ -624,7 +624,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridOthersIndicatorClient_deleteEvent(object sender, EventArgs e)
         {
-            Log.Write("EditIndicatorsForm.neoUltraGridOtherIndicators_deleteEvent", 0);
+            Log.Write("EditIndicatorsForm.neoUltraGridOtherIndicators_deleteEvent", Log.DEBUG);
 
             List<UltraGridRow> list = this.neoUltraGridOthersIndicatorClient.GetSelectedRows();
             if (list.Count > 0 &&
@@ -670,7 +670,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridOthersIndicatorClient_addEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridOthersIndicatorClient_addEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridOthersIndicatorClient_addEvent", Log.DEBUG);
 
             _settingOtherIndicatorsData = true;
             // Indicators need a saved project to attach to, so adding one is refused while the
@@ -725,7 +725,7 @@ namespace Neo.forms.orh.project
             }
             catch (Exception ex)
             {
-                Log.Write("ProjectForm.neoUltraGridOthersIndicatorClient_addEvent: " + ex.ToString(), 2);
+                Log.Write("ProjectForm.neoUltraGridOthersIndicatorClient_addEvent: " + ex.ToString(), Log.ERROR);
             }
 
             _settingOtherIndicatorsData = false;
@@ -759,7 +759,7 @@ namespace Neo.forms.orh.project
         /// </summary>        
         private void neoUltraGridOthersIndicatorClient_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridOtherIndicators_exportToExcelEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridOtherIndicators_exportToExcelEvent", Log.DEBUG);
 
             // The same suppression as in the other export, so cells touched during the export are
             // not flagged.

@@ -26,7 +26,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void planingInfo_modified(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.planingInfo_modified", 0);
+            Log.Write("ProjectForm.planingInfo_modified", Log.DEBUG);
 
             if (!_settingPlaningInfoData)
             {
@@ -111,7 +111,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void SetPlaningInfoModified()
         {
-            Log.Write("ProjectForm.SetPlaningInfoModified", 0);
+            Log.Write("ProjectForm.SetPlaningInfoModified", Log.DEBUG);
 
             _planingInfoTabModified = true;
             if (this.ultraTabControl1.Tabs.Count > 0)
@@ -127,7 +127,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         public void SetPlaningTabData()
         {
-            Log.Write("ProjectForm.SetFeaturesTabData", 0);
+            Log.Write("ProjectForm.SetFeaturesTabData", Log.DEBUG);
             _settingPlaningInfoData = true;
 
             using (NHSession session = new NHSession())
@@ -242,7 +242,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void BindGridMonitoring()
         {
-            Log.Write("ProjectForm.BindGridMonitoring", 0);
+            Log.Write("ProjectForm.BindGridMonitoring", Log.DEBUG);
             _settingPlaningInfoData = true;
 
             // ID is kept hidden in the grid so that rows flagged "U" or "X" can be loaded back by
@@ -346,7 +346,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridMonitoring_addEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridMonitoring_addEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridMonitoring_addEvent", Log.DEBUG);
 
             _settingPlaningInfoData = true;
 
@@ -405,7 +405,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridMonitoring_deleteEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridMonitoring_deleteEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridMonitoring_deleteEvent", Log.DEBUG);
 
             List<UltraGridRow> glRows = this.neoUltraGridMonitoring.GetSelectedRows();
 
@@ -447,7 +447,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridMonitoring_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridMonitoring_exportToExcelEvent", 0);
+            Log.Write("ProjectForm.neoUltraGridMonitoring_exportToExcelEvent", Log.DEBUG);
 
             _settingPlaningInfoData = true;
 
@@ -491,7 +491,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridMonitoring_afterCellUpdateEvent(object sender, CellEventArgs e)
         {
-            Log.Write("ProjectForm.neoUltraGridMonitoring_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), 0);
+            Log.Write("ProjectForm.neoUltraGridMonitoring_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
 
             if (!_settingPlaningInfoData)
             {
@@ -530,7 +530,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void UpdatePlaningInfo()
         {
-            Log.Write("ProjectForm.UpdateResourcesInfo", 0);
+            Log.Write("ProjectForm.UpdateResourcesInfo", Log.DEBUG);
             DateTime dtTMP;
 
             if (this.TAG_STATE == NEW)

@@ -18,7 +18,7 @@ namespace Neo.forms.orh.project
 
         private void MDITree_ParticipantsProjectsAccepted(object sender, TreeDialog.ParticipantsProjectsAcceptEventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.MDITree_QualificactionsAccepted", 0);
+            integradbaccess.util.Log.Write("ProjectForm.MDITree_QualificactionsAccepted", integradbaccess.util.Log.DEBUG);
             string employeeWS;
             string employeeSN;
             int IDEmployeeWS;
@@ -93,7 +93,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridParticipants_deleteParticipant(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridParticipants_deleteEvent", 0);
+            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridParticipants_deleteEvent", integradbaccess.util.Log.DEBUG);
             // This flag is raised while rows change, so that grid change handlers do not treat the
             // deletion as a user edit. It must be lowered on every path out of this method,
             // including the early return when nothing is selected.
@@ -457,7 +457,7 @@ namespace Neo.forms.orh.project
 
         private void InitializeHeaderData()
         {
-            integradbaccess.util.Log.Write("ProjectForm.InitializeHeaderData", 0);
+            integradbaccess.util.Log.Write("ProjectForm.InitializeHeaderData", integradbaccess.util.Log.DEBUG);
             // The setting flag keeps filling the controls from raising modification events.
             _settingHeaderInfoData = true;
             neoTextBoxCode.MaxLength = 50;
@@ -473,7 +473,7 @@ namespace Neo.forms.orh.project
 
         private void SetHeaderData()
         {
-            integradbaccess.util.Log.Write("ProjectForm.SetHeaderData", 0);
+            integradbaccess.util.Log.Write("ProjectForm.SetHeaderData", integradbaccess.util.Log.DEBUG);
             _settingHeaderInfoData = true;
             neoTextBoxCode.Text = _proj.Code;
             neoTextBoxAcronim.Text = _proj.Name;
@@ -491,7 +491,7 @@ namespace Neo.forms.orh.project
 
         private void headerInfo_Modified(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.headerInfo_Modified", 0);
+            integradbaccess.util.Log.Write("ProjectForm.headerInfo_Modified", integradbaccess.util.Log.DEBUG);
             if (!_settingHeaderInfoData)
             {
                 this.SetHeaderInfoModified();
@@ -500,7 +500,7 @@ namespace Neo.forms.orh.project
 
         private void SetHeaderInfoModified()
         {
-            integradbaccess.util.Log.Write("ProjectForm.SetHeaderInfoModified", 0);
+            integradbaccess.util.Log.Write("ProjectForm.SetHeaderInfoModified", integradbaccess.util.Log.DEBUG);
             // This check repeats the test in the caller because this method is also called
             // directly.
             if (!_settingHeaderInfoData)
@@ -512,7 +512,7 @@ namespace Neo.forms.orh.project
 
         private void UpdateHeaderInfo()
         {
-            integradbaccess.util.Log.Write("ProjectForm.UpdateHeaderInfo", 0);
+            integradbaccess.util.Log.Write("ProjectForm.UpdateHeaderInfo", integradbaccess.util.Log.DEBUG);
             // Slashes and backslashes in the name are replaced with underscores. For example,
             // "A/B\C" becomes "A_B_C". The box is updated too, so the user sees the stored value.
             neoTextBoxAcronim.Text = neoTextBoxAcronim.Text.Trim().Replace("/", "_").Replace("\\", "_").Trim();
@@ -535,7 +535,7 @@ namespace Neo.forms.orh.project
 
         private void SetFeaturesTabData()
         {
-            integradbaccess.util.Log.Write("ProjectForm.SetFeaturesTabData", 0);
+            integradbaccess.util.Log.Write("ProjectForm.SetFeaturesTabData", integradbaccess.util.Log.DEBUG);
             _settingFeaturesInfoData = true;
             neoTextBoxName.Text = _proj.LongTitle;
             neoTextBoxObjective.Text = _proj.Objectives;
@@ -552,7 +552,7 @@ namespace Neo.forms.orh.project
 
         private void InicializeFeaturesTabData()
         {
-            integradbaccess.util.Log.Write("ProjectForm.InicializeFeaturesTabData", 0);
+            integradbaccess.util.Log.Write("ProjectForm.InicializeFeaturesTabData", integradbaccess.util.Log.DEBUG);
             _settingFeaturesInfoData = true;
             neoListBoxAdminNotification.AddItem("", "");
             neoListBoxAdminParticipation.AddItem("", "");
@@ -616,7 +616,7 @@ namespace Neo.forms.orh.project
 
         private void featuresInfoTab_Modified(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.headerInfo_Modified", 0);
+            integradbaccess.util.Log.Write("ProjectForm.headerInfo_Modified", integradbaccess.util.Log.DEBUG);
             if (!_settingFeaturesInfoData)
             {
                 SetFeaturesInfoTabModified();
@@ -625,7 +625,7 @@ namespace Neo.forms.orh.project
 
         private void SetFeaturesInfoTabModified()
         {
-            integradbaccess.util.Log.Write("ProjectForm.SetFeaturesInfoTabModified", 0);
+            integradbaccess.util.Log.Write("ProjectForm.SetFeaturesInfoTabModified", integradbaccess.util.Log.DEBUG);
             _featuresInfoTabModified = true;
             // The tab is looked up by key only when tabs exist, so a call made before the tabs are
             // built only sets the flag.
@@ -638,7 +638,7 @@ namespace Neo.forms.orh.project
 
         private void UpdateFeaturesInfo()
         {
-            integradbaccess.util.Log.Write("ProjectForm.UpdateResourcesInfo", 0);
+            integradbaccess.util.Log.Write("ProjectForm.UpdateResourcesInfo", integradbaccess.util.Log.DEBUG);
             _proj.LongTitle = neoTextBoxName.Text;
             _proj.Objectives = neoTextBoxObjective.Text;
             _proj.NotificationInfo = neoTextBoxNotification.Text;

@@ -146,7 +146,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void resourcesInfoTab_Modified(object sender, EventArgs e)
         {
-            Log.Write("ProjectForm.resourcesInfoTab_Modified", 0);
+            Log.Write("ProjectForm.resourcesInfoTab_Modified", Log.DEBUG);
 
             // While SetResourcesTabData fills the text boxes, their change events must not mark
             // the tab as modified. Otherwise just loading the project would flag it dirty.
@@ -156,7 +156,7 @@ namespace Neo.forms.orh.project
 
         private void SetResourcesInfoTabModified()
         {
-            Log.Write("ProjectForm.SetResourcesInfoTabModified", 0);
+            Log.Write("ProjectForm.SetResourcesInfoTabModified", Log.DEBUG);
 
             _resourcesInfoTabModified = true;
 
@@ -174,7 +174,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void SetResourcesTabData()
         {
-            Log.Write("ProjectForm.SetResourcesTabData", 0);
+            Log.Write("ProjectForm.SetResourcesTabData", Log.DEBUG);
 
             // The flag is set before the text boxes are filled and cleared afterwards. If an
             // exception is thrown between the two, it stays true and later edits are not reported.

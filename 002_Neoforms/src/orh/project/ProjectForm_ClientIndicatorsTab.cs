@@ -278,7 +278,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridClientIndicators_addEvent(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_addEvent",0);
+            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_addEvent",integradbaccess.util.Log.DEBUG);
 
             // Setting this flag makes the cell-update handlers ignore edits made from code while
             // the row is being set up.
@@ -315,7 +315,7 @@ namespace Neo.forms.orh.project
             }
             catch(Exception ex)
             {
-                integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_addEvent: " + ex.ToString(), 2);
+                integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_addEvent: " + ex.ToString(), integradbaccess.util.Log.ERROR);
             }
 
             _settingClientIndicatorsData = false;
@@ -326,7 +326,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridClientIndicators_deleteEvent(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("EditIndicatorsForm.neoUltraGridClientIndicators_deleteEvent",0);
+            integradbaccess.util.Log.Write("EditIndicatorsForm.neoUltraGridClientIndicators_deleteEvent",integradbaccess.util.Log.DEBUG);
             List<UltraGridRow> selectedRows = neoUltraGridClientIndicators.GetSelectedRows();
 
             if ((selectedRows.Count > 0) && (DialogResult.Yes == NeoMessage.Show(2, Program.AppName, "", this.ProjectForm_str_strIndicatorToDelete, this, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)))
@@ -367,7 +367,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void neoUltraGridClientIndicators_exportToExcelEvent(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_exportToExcelEvent", 0);
+            integradbaccess.util.Log.Write("ProjectForm.neoUltraGridClientIndicators_exportToExcelEvent", integradbaccess.util.Log.DEBUG);
             // The flag stays set during the export so that grid events raised by the exporter are
             // not treated as user edits.
             _settingClientIndicatorsData = true;

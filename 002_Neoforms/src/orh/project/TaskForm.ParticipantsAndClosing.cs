@@ -28,7 +28,7 @@ namespace Neo.forms.orh.project
         private void MDITree_ParticipantsProjectsAccepted(Object sender, 
             TreeDialog.ParticipantsProjectsAcceptEventArgs e)
         {
-            Log.Write("TaskForm.MDITree_ParticipantsProjectsAccepted", 0);
+            Log.Write("TaskForm.MDITree_ParticipantsProjectsAccepted", Log.DEBUG);
 
             foreach (string participantString in e.SelectedParticipantProjectsList)
             {
@@ -148,7 +148,7 @@ namespace Neo.forms.orh.project
         private void neoUltraGridParticipants_afterCellUpdateEvent(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
             Log.Write("TaskForm.neoUltraGridParticipants_afterCellUpdateEvent: Column=" + e.Cell.Column.Key + 
-                          " Value=" + e.Cell.Value.ToString(), 0);
+                          " Value=" + e.Cell.Value.ToString(), Log.DEBUG);
             
             // Guard against re-entry. Writing the Flag cell below raises this event again, and
             // other handlers set the flag to stop rows being marked as changed while they edit
@@ -175,7 +175,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridParticipants_deleteParticipant(object sender, EventArgs e)
         {
-            Log.Write("TaskForm.neoUltraGridParticipants_deleteParticipant", 0);
+            Log.Write("TaskForm.neoUltraGridParticipants_deleteParticipant", Log.DEBUG);
             // Set before touching cells, so flag and activation changes do not mark rows "U"
             // through the cell update handler.
             _settingParticipantsData = true;
@@ -253,7 +253,7 @@ namespace Neo.forms.orh.project
 
         private void neoUltraGridParticipants_exportToExcelEvent(object sender, EventArgs e)
         {
-            Log.Write("TaskForm.neoUltraGridParticipants_exportToExcelEvent", 0);
+            Log.Write("TaskForm.neoUltraGridParticipants_exportToExcelEvent", Log.DEBUG);
             // Keeps cell updates during export from marking rows as changed.
             _settingParticipantsData = true;
             SaveFileDialog dlg = new SaveFileDialog();

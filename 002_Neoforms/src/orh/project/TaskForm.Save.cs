@@ -26,7 +26,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private int Save()
         {
-            Log.Write("TaskForm.Save", 0);
+            Log.Write("TaskForm.Save", Log.DEBUG);
             Prj_ActionPlanItem item = new Prj_ActionPlanItem();
             Prj_ActionPlanItem existingItem = null;
             string itemCode = "";
@@ -699,10 +699,10 @@ namespace Neo.forms.orh.project
                                             {
                                                 if (participantDao.Insert(participant) == null)
                                                 {
-                                                    Log.Write("TaskForm.Save: Adding ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), 2);
+                                                    Log.Write("TaskForm.Save: Adding ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), Log.ERROR);
                                                     throw new Exception(TaskForm_str_strErrorSaveData);
                                                 }
-                                                Log.Write("TaskForm.Save: Added ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), 0);
+                                                Log.Write("TaskForm.Save: Added ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), Log.DEBUG);
                                                 this._AddOrUpdates = true;
                                                 // _nodes holds the employees to mail. A tag's text
                                                 // before the first '-' is the employee ID.
@@ -745,10 +745,10 @@ namespace Neo.forms.orh.project
                                             {
                                                 if (participantDao.Update(participant) == null)
                                                 {
-                                                    Log.Write("TaskForm.Save: Adding ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), 2);
+                                                    Log.Write("TaskForm.Save: Adding ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), Log.ERROR);
                                                     throw new Exception(TaskForm_str_strErrorSaveData);
                                                 }
-                                                Log.Write("TaskForm.Save: Added ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), 0);
+                                                Log.Write("TaskForm.Save: Added ProjectID =" + participant.ItemID.ToString() + " empID=" + participant.EmployeeID.ToString(), Log.DEBUG);
                                                 this._AddOrUpdates = true;
                                                 if (this._nodes != null && this._nodes.Count != 0)
                                                 {
@@ -837,7 +837,7 @@ namespace Neo.forms.orh.project
                                                         {
                                                             if (!deleteDao.Delete(employee))
                                                             {
-                                                                Log.Write("TaskForm.Save: Deleting ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), 2);
+                                                                Log.Write("TaskForm.Save: Deleting ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), Log.ERROR);
                                                                 throw new Exception(TaskForm_str_strErrorSaveData);
                                                             }
                                                             if (this._nodes != null && this._nodes.Count != 0)
@@ -856,7 +856,7 @@ namespace Neo.forms.orh.project
                                                                     }
                                                                 }
                                                             }
-                                                            Log.Write("TaskForm.Save: Deleted ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), 0);
+                                                            Log.Write("TaskForm.Save: Deleted ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), Log.DEBUG);
                                                             continue;
                                                         }
                                                     }
@@ -877,7 +877,7 @@ namespace Neo.forms.orh.project
                                                             this._listIDTask = new R_ActionPlanItem_EmployeeDao().ListByProjectDescendantByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value));
                                                             if (deleteDao.DeleteByProjectByEmployee(item.ID, Convert.ToInt32(row8.Cells["IDEmployee"].Value)))
                                                             {
-                                                                Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
+                                                                Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), Log.DEBUG);
                                                                 if (this._nodes != null && this._nodes.Count != 0)
                                                                 {
                                                                     foreach (UltraTreeNode node3 in this._nodes)
@@ -896,7 +896,7 @@ namespace Neo.forms.orh.project
                                                             }
                                                             else
                                                             {
-                                                                Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
+                                                                Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), Log.ERROR);
                                                                 throw new Exception(TaskForm_str_strErrorSaveData);
                                                             }
                                                             continue;
@@ -980,11 +980,11 @@ namespace Neo.forms.orh.project
                                                                     }
                                                                 }
                                                             }
-                                                            Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 0);
+                                                            Log.Write("UpdateResourcesInfo: Deleted ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), Log.DEBUG);
                                                         }
                                                         else
                                                         {
-                                                            Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), 2);
+                                                            Log.Write("UpdateResourcesInfo: Deleting ProjectID =" + item.ID.ToString() + " empID=" + Convert.ToInt32(row8.Cells["IDEmployee"].Value).ToString(), Log.ERROR);
                                                             throw new Exception(TaskForm_str_strErrorSaveData);
                                                         }
                                                         continue;
@@ -1051,10 +1051,10 @@ namespace Neo.forms.orh.project
                                             {
                                                 if (dao2.Update(employee) == null)
                                                 {
-                                                    Log.Write("TaskForm.Save: Updating ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), 2);
+                                                    Log.Write("TaskForm.Save: Updating ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), Log.ERROR);
                                                     throw new Exception(TaskForm_str_strErrorSaveData);
                                                 }
-                                                Log.Write("TaskForm.Save: Updated ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), 0);
+                                                Log.Write("TaskForm.Save: Updated ProjectID =" + employee.ItemID.ToString() + " empID=" + employee.EmployeeID.ToString(), Log.DEBUG);
                                                 row8.Cells["Flag"].Value = "";
                                                 this._AddOrUpdates = true;
                                             }
@@ -1077,7 +1077,7 @@ namespace Neo.forms.orh.project
                     }
                     catch (Exception ex)
                     {
-                        Log.Write("TaskForm.UpdateResourcesInfo " + ex.ToString(), 2);
+                        Log.Write("TaskForm.UpdateResourcesInfo " + ex.ToString(), Log.ERROR);
                         NeoMessage.ShowError(Program.AppName, TaskForm_str_strError);
                         hasError = true;
                     }
@@ -1110,7 +1110,7 @@ namespace Neo.forms.orh.project
             }
             catch (Exception ex)
             {
-                Log.Write("TaskForm.Save" + ex.ToString(), 2);
+                Log.Write("TaskForm.Save" + ex.ToString(), Log.ERROR);
                 NeoMessage.ShowError(Program.AppName, TaskForm_str_strError);
                 hasError = true;
             }

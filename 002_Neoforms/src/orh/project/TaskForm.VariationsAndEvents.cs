@@ -599,7 +599,7 @@ namespace Neo.forms.orh.project
                 }
                 catch (Exception fileDontExistException)
                 {
-                    Log.Write("TaskForm.neoUltraGridFiles_addEvent: " + fileDontExistException.ToString(), 2);                    
+                    Log.Write("TaskForm.neoUltraGridFiles_addEvent: " + fileDontExistException.ToString(), Log.ERROR);                    
                 }
             }
             _settingFilesData = false;

@@ -362,7 +362,7 @@ namespace Neo.forms.orh.project
                 catch (Exception err)
                 {
                     NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected2 = true;
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), Log.ERROR); errorDetected2 = true;
                 }
 
                 // The tree node moves only after a save that raised no error; a cancelled question
@@ -479,7 +479,7 @@ namespace Neo.forms.orh.project
                 catch (Exception err)
                 {
                     NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2);
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), Log.ERROR);
                 }
             }
             #endregion
@@ -533,7 +533,7 @@ namespace Neo.forms.orh.project
                 catch (Exception err)
                 {
                     NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), 2); errorDetected3 = true;
+                    Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop " + err.ToString(), Log.ERROR); errorDetected3 = true;
                 }
 
                 if (!errorDetected3) dragUltraNode.Reposition(_dragDropNode.Nodes);
@@ -600,7 +600,7 @@ namespace Neo.forms.orh.project
                         catch (Exception err)
                         {
                             NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop AreaSobreRoot " + err.ToString(), 2); errorDetected5 = true;
+                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop AreaSobreRoot " + err.ToString(), Log.ERROR); errorDetected5 = true;
                         }
 
                         if (!errorDetected5) dragUltraNode.Reposition(_dragDropNode.Nodes);
@@ -681,7 +681,7 @@ namespace Neo.forms.orh.project
                         catch (Exception err)
                         {
                             NeoMessage.ShowError(Program.AppName, projectStruct_str_ErrorOnOperation);
-                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop ProyectoSobreRoot " + err.ToString(), 2); errorDetected6 = true;
+                            Log.Write("ProjectStruct.neoUltraExplorerProject1_treeNodeDragDrop ProyectoSobreRoot " + err.ToString(), Log.ERROR); errorDetected6 = true;
                         }
 
                         if (errorDetected6) break;

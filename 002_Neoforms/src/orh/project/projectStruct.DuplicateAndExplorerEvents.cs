@@ -151,7 +151,7 @@ namespace Neo.forms.orh.project
                 {
                     // The exception is logged and turned into an error message below. It is not
                     // rethrown, so a partial copy made before the failure stays in the database.
-                    Log.Write("ProjectStruct.duplicateItem " + exp.ToString(), 2);
+                    Log.Write("ProjectStruct.duplicateItem " + exp.ToString(), Log.ERROR);
                     hasError = true;
                 }
                 // Success is shown only when the DAO reported success and no exception was caught.
@@ -286,7 +286,7 @@ namespace Neo.forms.orh.project
                 }
                 catch (Exception exp)
                 {
-                    Log.Write("ProjectStruct.duplicateItem " + exp.ToString(), 2);
+                    Log.Write("ProjectStruct.duplicateItem " + exp.ToString(), Log.ERROR);
                     hasError = true;
                 }
                 // For tasks, only failures produce a message. A successful duplication is silent.

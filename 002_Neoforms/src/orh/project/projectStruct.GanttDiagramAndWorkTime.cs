@@ -503,7 +503,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void Click_Button_WorkTimeDetails(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("projectStruct.Click_Button_WorkTimeDetails", 0);
+            integradbaccess.util.Log.Write("projectStruct.Click_Button_WorkTimeDetails", integradbaccess.util.Log.DEBUG);
 
             UltraTreeNode parentNode = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
 
@@ -555,7 +555,7 @@ namespace Neo.forms.orh.project
         /// <param name="e"></param>
         private void Click_Button_ActionsDetails(object sender, EventArgs e)
         {
-            integradbaccess.util.Log.Write("projectStruct.Click_Button_ActionsDetails", 0);
+            integradbaccess.util.Log.Write("projectStruct.Click_Button_ActionsDetails", integradbaccess.util.Log.DEBUG);
 
             UltraTreeNode parentNode = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
 

@@ -133,7 +133,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void ultraToolbarsManager1_ToolClick(object sender, ToolClickEventArgs e)
         {
-            Log.Write("projectStrcut.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("projectStrcut.ultraToolbarsManager1_ToolClick: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             // Tool keys are matched as exact strings and must equal the keys defined on the
             // toolbar manager; an unknown key falls through the switch and does nothing except the
             // log line above.
@@ -189,7 +189,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         private void ultraToolbarsManager1_ToolValueChanged(object sender, ToolEventArgs e)
         {
-            Log.Write("ProjectStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("ProjectStruct.explorerToolbar_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
 
             if (e.Tool.Key == "cmbType")
             {
@@ -246,7 +246,7 @@ namespace Neo.forms.orh.project
         /// </summary>
         void ultraToolbarsManager1_buttonSearchClick()
         {
-            Log.Write("projectStrcut.ultraToolbarsManager1_buttonSearchClick", 0);
+            Log.Write("projectStrcut.ultraToolbarsManager1_buttonSearchClick", Log.DEBUG);
             string textToSearch = ((TextBoxTool)ultraToolbarsManager1.Tools["tbSearch"]).Text.ToLower().Trim();
             // Trimming happens before this check, so input made only of spaces counts as empty and
             // the search index is left untouched.

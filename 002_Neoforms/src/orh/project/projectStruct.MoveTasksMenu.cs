@@ -324,7 +324,7 @@ namespace Neo.forms.orh.project
             catch (Exception exc)
             {
                 NeoMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
-                Log.Write("ProjectStruct.toolStripMenuItemMoveTasks_Click " + exc.ToString(), 2);
+                Log.Write("ProjectStruct.toolStripMenuItemMoveTasks_Click " + exc.ToString(), Log.ERROR);
             }
             Cursor = Cursors.Default;
         }
@@ -531,7 +531,7 @@ namespace Neo.forms.orh.project
             catch (Exception exc)
             {
                 NeoMessage.ShowError(Program.AppName, this.projectStruct_str_ErrorOnOperation);
-                Log.Write("ProjectStruct.toolStripMenuItemUnder_Click " + exc.ToString(), 2);
+                Log.Write("ProjectStruct.toolStripMenuItemUnder_Click " + exc.ToString(), Log.ERROR);
             }
         }
         

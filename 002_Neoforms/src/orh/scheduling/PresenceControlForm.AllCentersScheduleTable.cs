@@ -30,7 +30,7 @@ namespace Neo.forms.orh.scheduling
 			// Builds one planning row per employee, day and working calendar, and adds later
 			// requests for the same key into that row. An empty request list gives a table with
 			// columns but no rows. A null list throws at the foreach.
-			integradbaccess.util.Log.Write("PresenceControlForm.CreateScheduleTable()", 0);
+			integradbaccess.util.Log.Write("PresenceControlForm.CreateScheduleTable()", integradbaccess.util.Log.DEBUG);
 			DataTable scheduleTable = new DataTable();
 
 			// The calendar and center table is loaded once and kept on the form, so later calls

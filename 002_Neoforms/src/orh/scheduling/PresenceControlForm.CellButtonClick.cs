@@ -28,7 +28,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void neoUltraGrid1_clickCellButtonEvent(Object sender, CellEventArgs e)
         {
-            integradbaccess.util.Log.Write("PresenceControlForm.neoUltraGrid1_clickCellButtonEvent()", 0);
+            integradbaccess.util.Log.Write("PresenceControlForm.neoUltraGrid1_clickCellButtonEvent()", integradbaccess.util.Log.DEBUG);
             if (e.Cell.Column.Key == "btnCell")
             {
                 String Status = e.Cell.Row.Cells["StatusColumn"].Value.ToString();

@@ -709,7 +709,7 @@ namespace Neo.forms.orh.scheduling
 
         private void CalendarInfo_BeforeSelectedDateRangeChange(object sender, BeforeSelectedDateRangeChangeEventArgs e)
         {
-            Log.Write("PresenceControlForm.CalendarInfo_BeforeSelectedDateRangeChange", 0);
+            Log.Write("PresenceControlForm.CalendarInfo_BeforeSelectedDateRangeChange", Log.DEBUG);
             // Selections on the calendar control are always cancelled. Weeks are chosen by
             // clicking instead, in the MouseClick handler.
             e.Cancel = true;
@@ -721,7 +721,7 @@ namespace Neo.forms.orh.scheduling
 
             if (day != null)
             {
-                Log.Write("PresenceControlForm.ultraMonthViewMulti1_MouseClick() on day " + day.Date, 0);
+                Log.Write("PresenceControlForm.ultraMonthViewMulti1_MouseClick() on day " + day.Date, Log.DEBUG);
 
                 _clickedDay = day.Date;
 
@@ -776,7 +776,7 @@ namespace Neo.forms.orh.scheduling
 
         private void ultraMonthViewMulti1_AfterMonthScroll(object sender, EventArgs e)
         {
-            Log.Write("PresenceControlForm.ultraMonthViewMulti1_AfterMonthScroll", 0);
+            Log.Write("PresenceControlForm.ultraMonthViewMulti1_AfterMonthScroll", Log.DEBUG);
             ultraMonthViewMulti1.CalendarInfo.SelectedDateRanges.Clear();
             ReloadCalendar();
 
@@ -843,7 +843,7 @@ namespace Neo.forms.orh.scheduling
         /// <param name="e"></param>
         private void PresenceControlForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Log.Write("PresenceControlForm.PresenceControlForm_FormClosing", 0);
+            Log.Write("PresenceControlForm.PresenceControlForm_FormClosing", Log.DEBUG);
 
             // Empty reality records created for unplanned employees are removed on close. The list
             // is then reset so they are not cleared twice.

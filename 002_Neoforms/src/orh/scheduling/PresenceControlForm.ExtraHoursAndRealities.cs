@@ -50,7 +50,7 @@ namespace Neo.forms.orh.scheduling
         {
             DataTable result = null;
             DataTable workingPlanning = null;
-            Log.Write("PresenceControlForm.CreateNewExtraHoursTable()", 0);
+            Log.Write("PresenceControlForm.CreateNewExtraHoursTable()", Log.DEBUG);
 
             DataTable returnTable = new DataTable();
             DataColumn col = new DataColumn();
@@ -521,7 +521,7 @@ namespace Neo.forms.orh.scheduling
         private DataTable CreateNewReportExtraHours(DateTime begin, DateTime end)
         {
             DataTable result = null;
-            Log.Write("PresenceControlForm.CreateExtraPaymentsTable()", 0);
+            Log.Write("PresenceControlForm.CreateExtraPaymentsTable()", Log.DEBUG);
 
             using (NHSession s = new NHSession())
             {
@@ -549,7 +549,7 @@ namespace Neo.forms.orh.scheduling
         private DataTable CreateExtraPaymentsTable(DateTime begin, DateTime end)
         {
             DataTable result = null;
-            Log.Write("PresenceControlForm.CreateExtraPaymentsTable()", 0);
+            Log.Write("PresenceControlForm.CreateExtraPaymentsTable()", Log.DEBUG);
 
             // With no working calendar selected the method returns null and the caller has to
             // handle that.
@@ -583,7 +583,7 @@ namespace Neo.forms.orh.scheduling
         /// </returns>
         private bool InsertNewEmployeeReality(int empID, int calendarID, DateTime day, DateTime from, DateTime to)
         {
-            Log.Write("PresenceControlForm.InsertNewEmployeeReality()", 0);
+            Log.Write("PresenceControlForm.InsertNewEmployeeReality()", Log.DEBUG);
 
             // Compruebo que la fecha de inicio sea anterior a la fecha de fin.
             if (from > to)
@@ -671,7 +671,7 @@ namespace Neo.forms.orh.scheduling
         /// </returns>
         private bool InsertNotPlannifiedEmployees(string empsToInsert, int calendarID)
         {
-            Log.Write("PresenceControlForm.InsertNotPlannifiedEmployees()", 0);
+            Log.Write("PresenceControlForm.InsertNotPlannifiedEmployees()", Log.DEBUG);
 
             // FECHAS POR DEFECTO
             DateTime fromDate = new DateTime(1900, 01, 01, 0, 0, 0);
@@ -695,7 +695,7 @@ namespace Neo.forms.orh.scheduling
         /// </returns>
         private bool InsertNotPlannifiedEmployees(string empsToInsert, int calendarID, char status)
         {
-            Log.Write("PresenceControlForm.InsertNotPlannifiedEmployees()", 0);
+            Log.Write("PresenceControlForm.InsertNotPlannifiedEmployees()", Log.DEBUG);
 
             // FECHAS POR DEFECTO
             DateTime fromDate = new DateTime(1900, 01, 01, 0, 0, 0);
@@ -719,7 +719,7 @@ namespace Neo.forms.orh.scheduling
         /// </returns>
         private bool EditScheduleReality(int realityToEditID, DateTime date, DateTime newStart, DateTime newEnd, int calendarID, int empID)
         {
-            Log.Write("PresenceControlForm.EditScheduleReality()", 0);
+            Log.Write("PresenceControlForm.EditScheduleReality()", Log.DEBUG);
 
             DataTable result;
             using (NHSession s = new NHSession())
@@ -780,7 +780,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void SearchInWholeGrid(UltraGridRow row)
         {
-            Log.Write("PresenceControlForm.SearchInWholeGrid()", 0);
+            Log.Write("PresenceControlForm.SearchInWholeGrid()", Log.DEBUG);
              
             string currentDate = row.Cells["DateColumn"].Value.ToString();
             string currentEmpID = row.Cells["EmpIDColumn"].Value.ToString();

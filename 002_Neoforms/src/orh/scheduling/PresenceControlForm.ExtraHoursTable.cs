@@ -18,7 +18,7 @@ namespace Neo.forms.orh.scheduling
         private System.Data.DataTable CreateExtraHoursTable(DateTime begin, DateTime end)
         {
 
-            integradbaccess.util.Log.Write("PresenceControlForm.CreateExtraHoursTable()", 0);
+            integradbaccess.util.Log.Write("PresenceControlForm.CreateExtraHoursTable()", integradbaccess.util.Log.DEBUG);
 
             System.Data.DataTable extraHoursSummaryDT;
 

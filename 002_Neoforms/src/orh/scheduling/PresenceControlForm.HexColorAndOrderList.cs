@@ -26,7 +26,7 @@ namespace Neo.forms.orh.scheduling
         /// <returns>.NET color</returns>
         public static System.Drawing.Color HexToColor(string hexColor)
         {
-            Log.Write("PresenceControlForm.HexToColor()", 0);
+            Log.Write("PresenceControlForm.HexToColor()", Log.DEBUG);
 
             // Removes every '#', not only a leading one. A null argument throws here.
             if (hexColor.IndexOf('#') != -1)
@@ -63,7 +63,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void OrderList()
         {
-            Log.Write("PresenceControlForm.OrderList()", 0);
+            Log.Write("PresenceControlForm.OrderList()", Log.DEBUG);
 
             //Time keeping view
             if (_selectedView == TABLE_VIEW)

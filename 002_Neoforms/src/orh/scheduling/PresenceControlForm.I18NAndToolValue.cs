@@ -235,7 +235,7 @@ namespace Neo.forms.orh.scheduling
 		private void ultraToolbarsManager1_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
 		{
 			// The 0 passed with the method name is the logging level argument for this trace line.
-			Log.Write("PresenceControlForm.ultraToolbarsManager1_ToolValueChanged()", 0);
+			Log.Write("PresenceControlForm.ultraToolbarsManager1_ToolValueChanged()", Log.DEBUG);
 			// Reload only once the work-centre list exists. While the form is still initializing,
 			// a reload happens only when the list has exactly one row, or when it has rows and
 			// _typeOfUser is 0. Otherwise the value assigned to the combo while the form is being

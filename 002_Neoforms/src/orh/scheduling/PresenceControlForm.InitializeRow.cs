@@ -24,7 +24,7 @@ namespace Neo.forms.orh.scheduling
 	{	
         private void neoUltraGrid1_initializeRowEvent(object sender, Infragistics.Win.UltraWinGrid.InitializeRowEventArgs e)
         {
-            Log.Write("PresenceControlForm.neoUltraGrid1_initializeRowEvent()", 0);
+            Log.Write("PresenceControlForm.neoUltraGrid1_initializeRowEvent()", Log.DEBUG);
 
             // Buttons are styled only while _settingData is true. Rows initialized at any other
             // time keep whatever value, activation and colours they already have.

@@ -77,7 +77,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void AddEmployeeByDates(DateTime begin, DateTime end)
         {
-            Log.Write("PresenceControlForm.AddEmployeeByDates()", 0);
+            Log.Write("PresenceControlForm.AddEmployeeByDates()", Log.DEBUG);
 
             if (_workingCalendar == null)
             {
@@ -140,7 +140,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void DeleteEmpRealityFromGrid(int empID, DateTime date, string name, int calendarID)
         {
-            Log.Write("PresenceControlForm.DeleteEmpRealityFromGrid()", 0);
+            Log.Write("PresenceControlForm.DeleteEmpRealityFromGrid()", Log.DEBUG);
 
             string message = PresenceControlForm_str_strQuestionDeleteFromGrid;
             message = message.Replace("$NAME$", name);
@@ -258,7 +258,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void FormatList()
         {
-            Log.Write("PresenceControlForm.FormatList()", 0);
+            Log.Write("PresenceControlForm.FormatList()", Log.DEBUG);
 
             if (neoUltraGrid1.DataSource == null || neoUltraGrid1.Grid.DisplayLayout.Bands.Count == 0)
             {

@@ -32,7 +32,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void neoUltraGrid1_rowDoubleClickEvent(object sender, DoubleClickRowEventArgs e)
         {
-            Log.Write("PresenceControlForm.neoUltraGrid1_rowDoubleClickEvent()", 0);
+            Log.Write("PresenceControlForm.neoUltraGrid1_rowDoubleClickEvent()", Log.DEBUG);
             int iColumn, iCalendar, iEmp, iFirstHourMark;
             string sTypeOfRow, sStatus;
             bool bMoved = false;

@@ -17,7 +17,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         DataTable CreateScheduleTable(List<Orh_Sch_EmployeeScheduleRequest> selectedDayRequests)
         {
-            Log.Write("PresenceControlForm.CreateScheduleTable()", 0);
+            Log.Write("PresenceControlForm.CreateScheduleTable()", Log.DEBUG);
 
             DataTable scheduleTable = new DataTable();
 

@@ -18,7 +18,7 @@ namespace Neo.forms.orh.scheduling
 	{
 		private bool EditScheduleRequest(Orh_Sch_EmployeeScheduleRequest request, DateTime day, DateTime newStart, DateTime newEnd)
 		{
-			Log.Write("WorkingHoursSchedulingForm.EditScheduleRequest()", 0);
+			Log.Write("WorkingHoursSchedulingForm.EditScheduleRequest()", Log.DEBUG);
 
             bool result = true;
 
@@ -136,7 +136,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
 		private void MoveAppointments()
 		{
-			Log.Write("WorkingHoursSchedulingForm.MoveAppointment()", 0);
+			Log.Write("WorkingHoursSchedulingForm.MoveAppointment()", Log.DEBUG);
             
             DataTable warningsTable;
 
@@ -249,7 +249,7 @@ namespace Neo.forms.orh.scheduling
 
 		private void MoveAppointments(object sender, AfterAppointmentsMovedEventArgs e)
 		{
-			Log.Write("WorkingHoursSchedulingForm.MoveAppointments()", 0);
+			Log.Write("WorkingHoursSchedulingForm.MoveAppointments()", Log.DEBUG);
 
 			//Obtengo los apointments y lo añado a un array
 			Appointment[] appointments = e.Appointments;
@@ -292,7 +292,7 @@ namespace Neo.forms.orh.scheduling
 
         private void DeleteAppointments(object sender, BeforeAppointmentsDeletedEventArgs e)
 		{
-			Log.Write("WorkingHoursSchedulingForm.DeleteAppointments()", 0);
+			Log.Write("WorkingHoursSchedulingForm.DeleteAppointments()", Log.DEBUG);
 
 			// The control's own confirmation prompt is turned off because this handler asks its
 			// own question with the count of items.
@@ -413,7 +413,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
 		private void AddAppointment(object sender, EventArgs e)
 		{
-			Log.Write("WorkingHoursSchedulingForm.AddAppointment()", 0);
+			Log.Write("WorkingHoursSchedulingForm.AddAppointment()", Log.DEBUG);
 
 			List<Orh_Emp_EmployeeInOut> employeeInOuts = null;
 
@@ -542,7 +542,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void EditSelectedAppointment(object sender, EventArgs e)
         {
-            Log.Write("WorkingHoursSchedulingForm.EditSelectedAppointment()", 0);
+            Log.Write("WorkingHoursSchedulingForm.EditSelectedAppointment()", Log.DEBUG);
 
             if (_lastClickedAppointment != null)
             {
@@ -630,7 +630,7 @@ namespace Neo.forms.orh.scheduling
         
         private void DeleteActivitiesOrAppointments(object sender, BeforeActivitiesDeletedEventArgs e)
 		{
-			Log.Write("WorkingHoursSchedulingForm.DeleteActivitiesOrAppointments()", 0);
+			Log.Write("WorkingHoursSchedulingForm.DeleteActivitiesOrAppointments()", Log.DEBUG);
 
 			e.DisplayPromptMsg = false;
 			string msg = WorkingHoursSchedulingForm_str_strQuestionDeleteSeveralAppointments;

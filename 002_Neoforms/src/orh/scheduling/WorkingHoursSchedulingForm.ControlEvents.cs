@@ -629,7 +629,7 @@ namespace Neo.forms.orh.scheduling
 
             if (day != null)
             {
-                Log.Write("WorkingHoursScheduling.ultraMonthViewMulti1_MouseClick() on day " + day.Date, 0);
+                Log.Write("WorkingHoursScheduling.ultraMonthViewMulti1_MouseClick() on day " + day.Date, Log.DEBUG);
 
                 _clickedDay = day.Date;
                 toolStripLabelDayDate.Text = _clickedDay.ToShortDateString();

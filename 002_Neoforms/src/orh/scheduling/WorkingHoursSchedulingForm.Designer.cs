@@ -413,7 +413,7 @@ namespace Neo.forms.orh.scheduling
 
         private void FormatList()
         {
-            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.FormatList()", 0);
+            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.FormatList()", integradbaccess.util.Log.DEBUG);
             Boolean bColumns = false;
 
             if (_selectedView == 3)

@@ -186,7 +186,7 @@ namespace Neo.forms.orh.scheduling
         /// <param name="end"></param>
         private void AddEmployeeOfOtherCentersByDates(DateTime begin, DateTime end)
         {
-            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.AddEmployeeByDates()", 0); // (log - session)
+            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.AddEmployeeByDates()", integradbaccess.util.Log.DEBUG); // (log - session)
 
             Neo.forms.orh.tree.TreeDialog treeDialog;
             // A sub-centre searches from its parent, so employees of sibling centres can be
@@ -349,7 +349,7 @@ namespace Neo.forms.orh.scheduling
         /// <param name="end"></param>
         private void AddEmployeeByDates(DateTime begin, DateTime end)
         {
-            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.AddEmployeeByDates()", 0); // (log - session)
+            integradbaccess.util.Log.Write("WorkingHoursSchedulingForm.AddEmployeeByDates()", integradbaccess.util.Log.DEBUG); // (log - session)
 
             if (_workingCalendar == null)
             {

@@ -23,7 +23,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private string FormatShifts(DateTime? shift1begin, DateTime? shift1end, DateTime? shift2begin, DateTime? shift2end)
         {
-            Log.Write("WorkingHoursSchedulingForm.FormatShifts()", 0);
+            Log.Write("WorkingHoursSchedulingForm.FormatShifts()", Log.DEBUG);
 
             string formatedShifts = "";
             // Without a complete first shift the result is an empty string, even when a second
@@ -89,7 +89,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private bool InsertNewEmployeeScheduling(int empID, int workingCalendarID, DateTime day, DateTime from, DateTime to)
         {
-            Log.Write("WorkingHoursSchedulingForm.InsertNewEmployeeScheduling()", 0);
+            Log.Write("WorkingHoursSchedulingForm.InsertNewEmployeeScheduling()", Log.DEBUG);
 
             DateTime startWeek = new DateTime();
             DateTime endWeek = new DateTime();
@@ -227,7 +227,7 @@ namespace Neo.forms.orh.scheduling
         private string SetWarnings(DataTable warningsTable, DateTime desiredBegin1, DateTime desiredEnd1,
             DateTime desiredBegin2, DateTime desiredEnd2)
         {
-            Log.Write("WorkingHoursSchedulingForm.SetWarnings()", 0);
+            Log.Write("WorkingHoursSchedulingForm.SetWarnings()", Log.DEBUG);
 
             string strWarnings = "";
             // The requested times are formatted once and reused in every vacation-overlap message.

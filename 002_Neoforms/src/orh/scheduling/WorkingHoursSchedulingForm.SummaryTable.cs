@@ -40,7 +40,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private DataTable CreateSummaryTable(DateTime begin, DateTime end)
         {
-            Log.Write("WorkingHoursSchedulingForm.CreateSummaryTable()", 0);
+            Log.Write("WorkingHoursSchedulingForm.CreateSummaryTable()", Log.DEBUG);
 
             // Column names are the keys the rest of this method reads back, so any rename has to
             // be made in every place they are used.

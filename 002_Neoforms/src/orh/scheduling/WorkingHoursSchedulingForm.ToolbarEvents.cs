@@ -701,7 +701,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>
         private void ultraToolbarsManager1_ToolValueChanged(object sender, ToolEventArgs e)
         {
-            Log.Write("WorkingHoursScheduling.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, 0);
+            Log.Write("WorkingHoursScheduling.ultraToolbarsManager1_ToolValueChanged: Tool = " + e.Tool.SharedProps.Caption, Log.DEBUG);
             switch (e.Tool.Key)
             {
                 case "cmbWorkCenter": 
