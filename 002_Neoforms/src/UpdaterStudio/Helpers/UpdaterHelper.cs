@@ -186,8 +186,8 @@ namespace UpdaterStudio.Helpers
 
                 // The exit code is looked up among the enum values: 10 gives DownloadsComplete,
                 // while 7 is not listed and gives NoInfo.
-                int[] socketexceptions = (int[])Enum.GetValues(typeof(UpdaterResults));
-                foreach (int i in socketexceptions)
+                int[] updaterResults = (int[])Enum.GetValues(typeof(UpdaterResults));
+                foreach (int i in updaterResults)
                 {
                     if (p.ExitCode == i)
                     {
