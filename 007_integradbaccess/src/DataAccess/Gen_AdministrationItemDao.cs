@@ -128,7 +128,7 @@ namespace integradbaccess.DataAccess
                     }
                     else
                     {
-                        return list[0] as Gen_AdministrationItem;
+                        return list[0];
                     }
                 }
             }
@@ -162,7 +162,7 @@ namespace integradbaccess.DataAccess
                         il.Add(ai);
                     }
                 }
-                return il as List<Gen_AdministrationItem>;
+                return il;
 
             }
             catch (Exception e)

@@ -180,7 +180,7 @@ namespace integradbaccess.DataAccess
 				List <Prj_ActionPlanIndicatorsHistory> all = this.ListByIndicator(indicator);
 				if (all != null && all.Count > 0)
 				{
-					return (Prj_ActionPlanIndicatorsHistory) all[0];
+					return all[0];
 				}
 				else
 					return null;

@@ -648,7 +648,7 @@ namespace integradbaccess.DataAccess
 
                     // The state is assigned before the save so that the save, the task cascade and
                     // the history entry all see the new state.
-                    item.State = (char?) nextState;
+                    item.State = nextState;
 
                     // On entering 'E', the variation is logged with the current moment as the
                     // actual start. ActualStart is then stored truncated to midnight. For example,
@@ -890,7 +890,7 @@ namespace integradbaccess.DataAccess
                     char prevState = ( item.State != null ? item.State.Value : ' ' );
 
 
-                    item.State = (char?) previousState;
+                    item.State = previousState;
                     new Prj_ActionPlanItemDao().Save( item );
                     new Prj_ActionPlanItemDao().UpdateTasksState( item, item.State );
 

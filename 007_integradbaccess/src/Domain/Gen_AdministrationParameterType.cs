@@ -39,7 +39,7 @@ namespace integradbaccess.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 _name = value;

@@ -226,7 +226,7 @@ namespace integradbaccess.Domain
 		/// </summary>
 		public override int GetHashCode()
         {
-            return (int) this.ID;
+            return this.ID;
         }
 	}
 }

@@ -343,7 +343,7 @@ namespace integradbaccess.Domain
 		/// </summary>
 		public override int GetHashCode()
         {
-            return (int) this.ID;
+            return this.ID;
         }
 	}
 }

@@ -67,7 +67,7 @@ namespace integradbaccess.Domain {
                 // not told.
                 if ((value == null)) {
                     string message = "Orh_Emp_EmployeeFile.Name Asignación de NULL a campo no anulable";
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 // The 255 here must match Constraints.Name_MAXLENGTH. Longer names are dropped,
@@ -78,7 +78,7 @@ namespace integradbaccess.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 _name = value;
@@ -117,7 +117,7 @@ namespace integradbaccess.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 _desc = value;

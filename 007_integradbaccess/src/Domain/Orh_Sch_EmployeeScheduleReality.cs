@@ -194,7 +194,7 @@ namespace integradbaccess.Domain
 		/// </summary>
 		public override int GetHashCode()
         {
-            return (int) this.ID;
+            return this.ID;
         }
 	}
 }

@@ -69,7 +69,7 @@ namespace integradbaccess.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 _employee = value;
@@ -98,7 +98,7 @@ namespace integradbaccess.Domain {
                                 + value.Length) 
                                 + "; Valor: ") 
                                 + value);
-                    Log.Write(message, ((int)(Log.ERROR)));
+                    Log.Write(message, Log.ERROR);
                     return;
                 }
                 _remarks = value;

@@ -244,7 +244,7 @@ namespace integradbaccess.Domain
 		/// </summary>
 		public override int GetHashCode()
         {
-            return (int) this.ID;
+            return this.ID;
         }
 	}
 }

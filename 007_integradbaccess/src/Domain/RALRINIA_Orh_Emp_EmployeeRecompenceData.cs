@@ -129,7 +129,7 @@ namespace integradbaccess.Domain
                 get { return this._employeeID; }
                 // Setters are protected so the key cannot change from outside once built, which
                 // keeps the hash stable while it sits in a session.
-                protected set { this._employeeID = (Int32)value; }
+                protected set { this._employeeID = value; }
 
             }
             
@@ -137,7 +137,7 @@ namespace integradbaccess.Domain
             public DateTime Date
             {
                 get { return this._date; }
-                protected set { this._date = (DateTime)value; }
+                protected set { this._date = value; }
             }
 
 

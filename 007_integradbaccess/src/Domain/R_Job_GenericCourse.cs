@@ -134,14 +134,14 @@ namespace integradbaccess.Domain
                 get { return this._jobId; }
                 // These setters are public, so changing a key part after the object is in a set or
                 // session changes its hash and can lose it from hashed collections.
-                set { this._jobId = (Int32)value; }
+                set { this._jobId = value; }
 
             }
 
             public Int32 CourseId
             {
                 get { return this._courseId; }
-                set { this._courseId = (Int32)value; }
+                set { this._courseId = value; }
 
             }
 
