@@ -44,7 +44,7 @@ namespace integradbaccess.Core {
             try {
                 // Get returns null for an id that is not found, so a missing row gives default(T)
                 // without logging.
-                return (T)this.NHibernateSession.Get(persitentType, id, LockMode.Read);
+                return (T)this.NHibernateSession.Get(persistentType, id, LockMode.Read);
             } catch (Exception e) {
                 Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
@@ -58,7 +58,7 @@ namespace integradbaccess.Core {
         public T Load(IdT id, LockMode lockMode) {
             try {
                 // The caught exceptions only cover failures raised during the call itself.
-                return (T)this.NHibernateSession.Load(persitentType, id, lockMode);
+                return (T)this.NHibernateSession.Load(persistentType, id, lockMode);
             } catch (Exception e) {
                 Log.Write(e.ToString(), Log.ERROR);
                 return default(T);
@@ -110,7 +110,7 @@ namespace integradbaccess.Core {
         /// </returns>
         public T Load(Dictionary<String, Object> dict) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
                 // A null value becomes IS NULL, because Eq with null would never match. An empty
                 // dictionary adds no filter and matches every row.
                 foreach (String key in dict.Keys) {
@@ -162,7 +162,7 @@ namespace integradbaccess.Core {
         /// <returns>Lista de objetos que concuerdan con la instancia de ejemplo. En caso de no haber ninguno se devuelta una lista vacía.</returns>
         public List<T> List(T exampleInstance, params string[] propertiesToExclude) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
 
                 // Example ignores null properties by default, so only set properties filter the
                 // query; the id is not part of an Example.
@@ -189,7 +189,7 @@ namespace integradbaccess.Core {
         /// <returns>Lista de objetos que concuerdan con las condiciones. En caso de no haber ninguno se devuelta una lista vacía.</returns>
         public List<T> ListByProperties(Dictionary<String, Object> dict) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
                 
                 foreach (String key in dict.Keys) {
                     if (dict[key] == null) {
@@ -214,7 +214,7 @@ namespace integradbaccess.Core {
         /// <returns>Lista de objetos que concuerdan con las condiciones. En caso de no haber ninguno se devuelta una lista vacía.</returns>
         public List<T> ListByProperties(Dictionary<String, Object> dict, IDictionary fetchModes) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
 
                 foreach (String key in dict.Keys) {
                     if (dict[key] == null) {
@@ -244,7 +244,7 @@ namespace integradbaccess.Core {
         /// o hay algún error en la consulta, devuelve la lista vacía.</returns>
         protected List<T> ListByCriteria(params ICriterion[] criterion) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
                 // No criteria means no filter: every row of T is returned.
                 foreach (ICriterion crit in criterion) {
                     criteria.Add(crit);
@@ -266,7 +266,7 @@ namespace integradbaccess.Core {
         /// o hay algún error en la consulta, devuelve la lista vacía.</returns>
         protected List<T> ListByCriteria(IDictionary fetchModes, params ICriterion[] criterion) {
             try {
-                ICriteria criteria = this.NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = this.NHibernateSession.CreateCriteria(persistentType);
 
                 foreach (ICriterion crit in criterion) {
                     criteria.Add(crit);
@@ -298,7 +298,7 @@ namespace integradbaccess.Core {
         /// </returns>
         public List<T> ListSorted(Boolean isAscending, params string[] propertiesToSort) {
             try {
-                ICriteria criteria = NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = NHibernateSession.CreateCriteria(persistentType);
                 // Order of the property names sets sort priority; all use the same direction.
                 foreach (string propertyToSort in propertiesToSort) {
                     if (isAscending)
@@ -327,7 +327,7 @@ namespace integradbaccess.Core {
         /// </returns>
         public List<T> ListSorted(Dictionary<String, String> sortFields) {
             try {
-                ICriteria criteria = NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = NHibernateSession.CreateCriteria(persistentType);
                 // Dictionary enumeration order is the insertion order only in practice, not by
                 // contract. Priority follows that enumeration.
                 foreach (String key in sortFields.Keys) {
@@ -448,7 +448,7 @@ namespace integradbaccess.Core {
         /// </returns>
         public int CountAll() {
             try {
-                ICriteria criteria = NHibernateSession.CreateCriteria(persitentType);
+                ICriteria criteria = NHibernateSession.CreateCriteria(persistentType);
                 criteria.SetProjection(Projections.RowCount());
                 // RowCount projects an int, so the unbox to int holds.
                 return (int)criteria.UniqueResult();
@@ -588,7 +588,7 @@ namespace integradbaccess.Core {
 		/// <summary>
 		/// Cached type used for CreateCriteria and Get; always typeof(T).
 		/// </summary>
-		private Type persitentType = typeof(T);
+		private Type persistentType = typeof(T);
 
 		#endregion
 	}

@@ -14,8 +14,8 @@ namespace integradbaccess.DataAccess
         {
             Dictionary<string, object> properties = new Dictionary<string, object>();
             properties.Add("Name", templateName);
-            Gen_Report_Template raportTemplate = new Gen_Report_TemplateDao().Load(properties);
-            return raportTemplate.Template;
+            Gen_Report_Template reportTemplate = new Gen_Report_TemplateDao().Load(properties);
+            return reportTemplate.Template;
         }
     }
 }

@@ -275,7 +275,7 @@ namespace integradbaccess.DataAccess
         /// </summary>
         public IList<object[]> getJobHistoryNEO(int employeeID, bool isNotConsolidated)
         {
-            string strApendToLog;
+            string strAppendToLog;
             try
             {
                 BurrowFramework bf = new BurrowFramework();
@@ -290,8 +290,8 @@ namespace integradbaccess.DataAccess
             }
             catch (System.Exception ex)
             {
-                strApendToLog = "R_Employee_JobDao.getJobHistoryNEO empID=" + employeeID + " isNotConsolidated=" + isNotConsolidated.ToString() + " " + ex.ToString();
-                Log.Write(strApendToLog, Log.WARN);
+                strAppendToLog = "R_Employee_JobDao.getJobHistoryNEO empID=" + employeeID + " isNotConsolidated=" + isNotConsolidated.ToString() + " " + ex.ToString();
+                Log.Write(strAppendToLog, Log.WARN);
                 return null;
             }
         }

@@ -42,9 +42,9 @@ namespace integradbaccess.Domain{
 		        // cost field below.
 		        if (value != null && value.Length > Constraints.GrossSalary_MAXLENGTH) {
 		        	// The log message includes the full rejected value.
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.GrossSalary MAX LEN(" + Constraints.GrossSalary_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.GrossSalary MAX LEN(" + Constraints.GrossSalary_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _grossSalary = value;
@@ -56,9 +56,9 @@ namespace integradbaccess.Domain{
 		    get { return _variableSalary; }
 		    set {
 		        if (value != null && value.Length > Constraints.VariableSalary_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.VariableSalary MAX LEN(" + Constraints.VariableSalary_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.VariableSalary MAX LEN(" + Constraints.VariableSalary_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _variableSalary = value;
@@ -70,9 +70,9 @@ namespace integradbaccess.Domain{
 		    get { return _socialSecurity; }
 		    set {
 		        if (value != null && value.Length > Constraints.SocialSecurity_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.SocialSecurity MAX LEN(" + Constraints.SocialSecurity_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.SocialSecurity MAX LEN(" + Constraints.SocialSecurity_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _socialSecurity = value;
@@ -84,9 +84,9 @@ namespace integradbaccess.Domain{
 		    get { return _accidents; }
 		    set {
 		        if (value != null && value.Length > Constraints.Accidents_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Accidents MAX LEN(" + Constraints.Accidents_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.Accidents MAX LEN(" + Constraints.Accidents_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _accidents = value;
@@ -98,9 +98,9 @@ namespace integradbaccess.Domain{
 		    get { return _training; }
 		    set {
 		        if (value != null && value.Length > Constraints.Training_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Training MAX LEN(" + Constraints.Training_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.Training MAX LEN(" + Constraints.Training_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _training = value;
@@ -112,9 +112,9 @@ namespace integradbaccess.Domain{
 		    get { return _bonus; }
 		    set {
 		        if (value != null && value.Length > Constraints.Bonus_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Bonus MAX LEN(" + Constraints.Bonus_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.Bonus MAX LEN(" + Constraints.Bonus_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _bonus = value;
@@ -126,9 +126,9 @@ namespace integradbaccess.Domain{
 		    get { return _medicalInsurance; }
 		    set {
 		        if (value != null && value.Length > Constraints.MedicalInsurance_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.MedicalInsurance MAX LEN(" + Constraints.MedicalInsurance_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.MedicalInsurance MAX LEN(" + Constraints.MedicalInsurance_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _medicalInsurance = value;
@@ -140,9 +140,9 @@ namespace integradbaccess.Domain{
 		    get { return _others; }
 		    set {
 		        if (value != null && value.Length > Constraints.Others_MAXLENGTH) {
-		        	string lenghtMsg = "Orh_Emp_EmployeeCost.Others MAX LEN(" + Constraints.Others_MAXLENGTH
+		        	string lengthMsg = "Orh_Emp_EmployeeCost.Others MAX LEN(" + Constraints.Others_MAXLENGTH
 		        					+ ") Excedida: " + value.Length + "; Valor: " + value;
-		        	util.Log.Write(lenghtMsg, util.Log.ERROR);
+		        	util.Log.Write(lengthMsg, util.Log.ERROR);
 		        	return;
 		        }
 		        _others = value;

@@ -163,13 +163,13 @@ namespace integradbaccess.util
                 // operator account from app settings. That identity ends when the using block is
                 // left.
                 using ( Impersonator imp = new Impersonator(adoperatorUser,adoperatorDomain,adoperatorPwd)){
-                    string objectDistingquishedName = GetObjectDistinguishedName(username, domain);
+                    string objectDistinguishedName = GetObjectDistinguishedName(username, domain);
 
                     // The old password is checked against the user's own entry before anything
                     // changes. A wrong old password returns false without logging or mailing.
-                    if (IsAuthenticated(objectDistingquishedName, username, pwd))
+                    if (IsAuthenticated(objectDistinguishedName, username, pwd))
                     {
-                        DirectoryEntry usrRoot = new DirectoryEntry(objectDistingquishedName);
+                        DirectoryEntry usrRoot = new DirectoryEntry(objectDistinguishedName);
                         usrRoot.Invoke("SetPassword", new object[] { newPwd });
                         usrRoot.Properties["LockOutTime"].Value = 0; //desbloquear y resetear el contador de intentos fallidos
                         usrRoot.CommitChanges();
