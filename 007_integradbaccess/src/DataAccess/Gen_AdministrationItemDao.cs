@@ -29,16 +29,16 @@ namespace integradbaccess.DataAccess
             // Every query in this DAO passes the same "passw" parameter, so the named query can
             // decrypt the stored values; a query that leaves it out will not get decrypted fields
             // back.
-            IQuery T;
+            IQuery query;
             try
             {
                 BurrowFramework BurrowFw = new BurrowFramework();
-                T = BurrowFw.GetSession().GetNamedQuery("ListByType");
-                T.SetString("strType", admItemTypeConstant);
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                query = BurrowFw.GetSession().GetNamedQuery("ListByType");
+                query.SetString("strType", admItemTypeConstant);
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
                 // The "as" cast yields null if NHibernate returns an IList that is not a List, so
                 // callers may receive null here, not an empty list.
-                return T.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
+                return query.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
             }
             catch (Exception e)
             {
@@ -54,14 +54,14 @@ namespace integradbaccess.DataAccess
         /// </summary>
         public List<Gen_AdministrationItem> ListByTypeRootNodes(string admItemTypeConstant)
         {
-            IQuery T;
+            IQuery query;
             try
             {
                 BurrowFramework BurrowFw = new BurrowFramework();
-                T = BurrowFw.GetSession().GetNamedQuery("ListByTypeRootNodes");
-                T.SetString("strType", admItemTypeConstant);
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                return T.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
+                query = BurrowFw.GetSession().GetNamedQuery("ListByTypeRootNodes");
+                query.SetString("strType", admItemTypeConstant);
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                return query.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
             }
             catch (Exception e)
             {
@@ -77,15 +77,15 @@ namespace integradbaccess.DataAccess
         /// </summary>
         public List<Gen_AdministrationItem> ListByTypeChildrenNodes(string admItemTypeConstant, int admItemID)
         {
-            IQuery T;
+            IQuery query;
             try
             {
                 BurrowFramework BurrowFw = new BurrowFramework();
-                T = BurrowFw.GetSession().GetNamedQuery("ListByTypeChildrenNodes");
-                T.SetString("strType", admItemTypeConstant);
-                T.SetInt32("parentID", admItemID);
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                return T.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
+                query = BurrowFw.GetSession().GetNamedQuery("ListByTypeChildrenNodes");
+                query.SetString("strType", admItemTypeConstant);
+                query.SetInt32("parentID", admItemID);
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                return query.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
             }
             catch (Exception e)
             {
@@ -103,14 +103,14 @@ namespace integradbaccess.DataAccess
         /// <returns></returns>
         public Gen_AdministrationItem LoadByTypeByName(string type, string admItemName)
         {
-            IQuery T;
+            IQuery query;
             try
             {
-                T = (new BurrowFramework()).GetSession().GetNamedQuery("LoadByTypeByName");
-                T.SetString("strType", type);
-                T.SetString("strName", admItemName);
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                List<Gen_AdministrationItem> list = T.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
+                query = (new BurrowFramework()).GetSession().GetNamedQuery("LoadByTypeByName");
+                query.SetString("strType", type);
+                query.SetString("strName", admItemName);
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                List<Gen_AdministrationItem> list = query.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
                 // null is returned both when nothing matches and when the name is ambiguous, so
                 // null does not prove the name is free.
                 if (list.Count == 0)
@@ -179,13 +179,13 @@ namespace integradbaccess.DataAccess
         /// <returns></returns>
         public List<Gen_AdministrationItem> ListDecrypted()
         {
-            IQuery T;
+            IQuery query;
             try
             {
                 BurrowFramework BurrowFw = new BurrowFramework();
-                T = BurrowFw.GetSession().GetNamedQuery("ListDecrypted");
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                return T.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
+                query = BurrowFw.GetSession().GetNamedQuery("ListDecrypted");
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                return query.List<Gen_AdministrationItem>() as List<Gen_AdministrationItem>;
             }
             catch (Exception e)
             {
@@ -303,14 +303,14 @@ namespace integradbaccess.DataAccess
         /// <returns></returns>
         public Gen_AdministrationItem GetEncryptedOrNot(int admItemID)
         {
-            IQuery T;
+            IQuery query;
             try
             {
                 BurrowFramework BurrowFw = new BurrowFramework();
-                T = BurrowFw.GetSession().GetNamedQuery("GetEncryptedOrNot");
-                T.SetInt32("admItemID", admItemID);
-                T.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
-                return ((List<Gen_AdministrationItem>)T.List<Gen_AdministrationItem>())[0];
+                query = BurrowFw.GetSession().GetNamedQuery("GetEncryptedOrNot");
+                query.SetInt32("admItemID", admItemID);
+                query.SetString("passw", "ENCRYPTION_PASSWORD_PLACEHOLDER");
+                return ((List<Gen_AdministrationItem>)query.List<Gen_AdministrationItem>())[0];
             }
             catch (Exception e)
             {
