@@ -299,9 +299,9 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$COMMENTS", StringParser.parseTextToHtml(remarks, false));
                 message.Body = message.Body.Replace("$LINK", link);
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
                 
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.CC.Add(new MailAddress(mailaddr.Mail));
 
                 message.From = new MailAddress(mailaddr.Mail);
@@ -362,9 +362,9 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$LINK", link);
 
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.CC.Add(new MailAddress(mailaddr.Mail));
 
                 message.From = new MailAddress(mailaddr.Mail);
@@ -436,9 +436,9 @@ namespace integradbaccess.util
                         break;
                 }
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.CC.Add(new MailAddress(mailaddr.Mail));
 
                 message.From = new MailAddress(mailaddr.Mail);
@@ -501,7 +501,7 @@ namespace integradbaccess.util
                 }
 
                 message.Subject = message.Subject.Replace("$PROJECT_NAME", project.shortName);
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
                 String proyecto = "al proyecto";
                 String tarea = "a la tarea";
@@ -518,9 +518,9 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$USER_NAME", HttpUtility.HtmlEncode(usuario.Surname + " , " + usuario.Name));
                 message.Body = message.Body.Replace("$TASKS", tasks);
                 message.Body = message.Body.Replace("$LINK", link);
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
 
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.From = new MailAddress(mailaddr.Mail);
                 message.Priority = MailPriority.High;
                 message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
@@ -576,9 +576,9 @@ namespace integradbaccess.util
 
                 message.Subject = message.Subject.Replace("$PROJECT_NAME", project.shortName);
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
                 
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
                 message.Body = message.Body.Replace("$TASK", HttpUtility.HtmlEncode(task.Name));
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(project.Name));
                 message.Body = message.Body.Replace("$USER_NAME", HttpUtility.HtmlEncode(userName));
@@ -650,15 +650,15 @@ namespace integradbaccess.util
 
                 message.Subject = message.Subject.Replace("$PROJECT_NAME", project.shortName);
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
 
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(project.Name));
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
                 message.Body = message.Body.Replace("$USER_NAME", HttpUtility.HtmlEncode(userName));
                 message.Body = message.Body.Replace("$STATE_VALU", state + "%");
                 message.Body = message.Body.Replace("$LINK", link);
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.From = new MailAddress(mailaddr.Mail);
 
                 message.Priority = MailPriority.High;
@@ -767,10 +767,10 @@ namespace integradbaccess.util
                     message.Subject = message.Subject.Replace("$PROJECT_NAME", projectParent.shortName);
                 }
 
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(project.Name));
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
 
                 String proyecto = PROJECT_MESSAGE;
                 String tarea = TASK_MESSAGE;
@@ -791,8 +791,8 @@ namespace integradbaccess.util
 
                 string mail = "";
 
-                if (GetEmployeeMail(incontroller.ID) != "" && GetEmployeeMail(incontroller.ID) != null)
-                    mail += GetEmployeeMail(incontroller.ID);
+                if (GetEmployeeMail(responsible.ID) != "" && GetEmployeeMail(responsible.ID) != null)
+                    mail += GetEmployeeMail(responsible.ID);
 
                 message.Body = message.Body.Replace("$MAIL", mail);
 
@@ -1032,10 +1032,10 @@ namespace integradbaccess.util
                 }
 
                 message.Subject = message.Subject.Replace("$PROJECT_NAME", project.shortName);
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(project.Name));
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
 
                 String proyecto = "al proyecto";
                 String tarea = "a la tarea";
@@ -1051,7 +1051,7 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$USER_NAME", HttpUtility.HtmlEncode(usuario.Surname + " , " + usuario.Name));
                 message.Body = message.Body.Replace("$TASKS", tasks);
                 message.Body = message.Body.Replace("$LINK", link);
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(responsible.ID));
                 message.From = new MailAddress(mailaddr.Mail);
                 message.Priority = MailPriority.High;
                 message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
@@ -1230,10 +1230,10 @@ namespace integradbaccess.util
                 Prj_ActionPlanDocument document = new Prj_ActionPlanDocumentDao().Load(documentID);
 
                 message.Subject = message.Subject.Replace("$DOCUMENT", document.shortName);
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(project.Name));
-                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(incontroller.Surname + " , " + incontroller.Name));
+                message.Body = message.Body.Replace("$RESPONSIBLE", HttpUtility.HtmlEncode(responsible.Surname + " , " + responsible.Name));
 
                 String proyecto = "al proyecto";
                 String tarea = "a la tarea";
@@ -1250,9 +1250,9 @@ namespace integradbaccess.util
                 message.Body = message.Body.Replace("$LINK", link);
                 message.From = new MailAddress(mailaddr.Mail);
 
-                if (user != incontroller)
+                if (user != responsible)
                 {
-                    message.To.Add(GetEmployeeMail(incontroller.ID));
+                    message.To.Add(GetEmployeeMail(responsible.ID));
                 }
 
                 if (dtCollaborators.Rows.Count > 0)
@@ -1332,7 +1332,7 @@ namespace integradbaccess.util
                 message.Subject = message.Subject.Replace("$PROJECT_NAME", item.shortName);
 
                 Orh_Emp_Employee userChanger = new Orh_Emp_EmployeeDao().Load(user.ID);
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(collaborator);
+                Orh_Emp_Employee collaboratorEmployee = new Orh_Emp_EmployeeDao().Load(collaborator);
 
                 message.Body = message.Body.Replace("$PROJECT_NAME", HttpUtility.HtmlEncode(item.Name));
                 message.Body = message.Body.Replace("$USER_NAME", HttpUtility.HtmlEncode(userChanger.Surname + " , " + userChanger.Name));
@@ -1361,7 +1361,7 @@ namespace integradbaccess.util
                 }
 
                 message.Body = message.Body.Replace("$TASKS", string.Join("<br>", listNames.ToArray()));
-                message.To.Add(GetEmployeeMail(incontroller.ID));
+                message.To.Add(GetEmployeeMail(collaboratorEmployee.ID));
                 message.From = new MailAddress(mailaddr.Mail);
                 message.Priority = MailPriority.High;
                 message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
@@ -1465,11 +1465,11 @@ namespace integradbaccess.util
 
                 message.Body = message.Body.Replace("$LINK", link);
                 message.From = new MailAddress(mailaddr.Mail);
-                Orh_Emp_Employee incontroller = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
+                Orh_Emp_Employee responsible = new Orh_Emp_EmployeeDao().Load(project.Responsible.ID);
 
-                if (user != incontroller)
+                if (user != responsible)
                 {
-                    message.To.Add(GetEmployeeMail(incontroller.ID));
+                    message.To.Add(GetEmployeeMail(responsible.ID));
                 }
 
                 if (dtCollaborators.Rows.Count > 0)
