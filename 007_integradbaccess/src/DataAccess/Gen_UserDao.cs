@@ -134,9 +134,7 @@ namespace integradbaccess.DataAccess
             Dictionary<string, object> query = new Dictionary<string, object>();
 
             query.Add("Login", login);
-            Gen_User result = new Gen_UserDao().Load(query);
-
-            return result;
+            return new Gen_UserDao().Load(query);
         }
 
         /// <summary>

@@ -43,9 +43,7 @@ namespace integradbaccess.DataAccess
                 Subqueries.PropertyIn("Employee", crit))
                 .AddOrder(Order.Desc("HRBPStatusDate"));
 
-            IList<Orh_Emp_EmployeeCareerDevelopmentData> list = criteria.List<Orh_Emp_EmployeeCareerDevelopmentData>();
-
-            return list;
+            return criteria.List<Orh_Emp_EmployeeCareerDevelopmentData>();
         }
 
         /// <summary>
@@ -64,9 +62,7 @@ namespace integradbaccess.DataAccess
                 Subqueries.PropertyIn("Employee", crit))
                 .AddOrder(Order.Desc("HRBPStatusDate"));
 
-            IList<Orh_Emp_EmployeeCareerDevelopmentData> list = criteria.List<Orh_Emp_EmployeeCareerDevelopmentData>();
-
-            return list;
+            return criteria.List<Orh_Emp_EmployeeCareerDevelopmentData>();
         }
 
         /// <summary>

@@ -159,10 +159,7 @@ namespace integradbaccess.DataAccess
             Dictionary<String, Object> dict = new Dictionary<string, object>();
             dict.Add(Orh_Tra_TrainingAppraisalsZALVAVIA.Properties.Status, status);
             // Makes a new DAO instance instead of using this one; the result is the same.
-            List<Orh_Tra_TrainingAppraisalsZALVAVIA> l = new Orh_Tra_TrainingAppraisalsZALVAVIADao().ListByProperties(dict);
-          
-
-            return l;
+            return new Orh_Tra_TrainingAppraisalsZALVAVIADao().ListByProperties(dict);
         }
 
         /// <summary>

@@ -50,9 +50,7 @@ namespace integradbaccess.DataAccess
                 _query = new BurrowFramework().GetSession().GetNamedQuery("getCompetencesAndGroupsByEmployee");
                 _query.SetInt32("empID", employeeID);
 
-                IList<object[]> list = _query.List<object[]>();
-
-                return list;
+                return _query.List<object[]>();
             }
             catch (Exception e)
             {

@@ -284,9 +284,7 @@ namespace integradbaccess.DataAccess
                 query.SetInt32("empID", employeeID);
                 query.SetBoolean("isNotConsolidated", isNotConsolidated);
 
-                IList<object[]> hql = query.List<object[]>();
-
-                return hql;
+                return query.List<object[]>();
             }
             catch (System.Exception ex)
             {

@@ -50,9 +50,7 @@ namespace integradbaccess.util
         {
 
             // Secure makes the bind use Windows authentication with the given user and password.
-            AuthenticationTypes at = AuthenticationTypes.Secure; 
-
-            DirectoryEntry _ldapEntry = new DirectoryEntry(domain, username, pwd, at);
+            DirectoryEntry _ldapEntry = new DirectoryEntry(domain, username, pwd, AuthenticationTypes.Secure);
             try
             {
                 // DirectoryEntry binds lazily, so reading Name is what sends the credentials; a
@@ -244,8 +242,7 @@ namespace integradbaccess.util
 		string lDAPpath = string.Empty;
 		DirectoryEntry entry;
 
-		string domainAndUsername = LdapDomain;
-		entry = new DirectoryEntry( domainAndUsername );
+		entry = new DirectoryEntry( LdapDomain );
 
 		//Create a DirectorySearcher object
 		DirectorySearcher mySearcher = new DirectorySearcher( entry );
@@ -287,8 +284,7 @@ namespace integradbaccess.util
 		string lDAPpath = string.Empty;
 		DirectoryEntry entry;
 
-		string domainAndUsername = LdapDomain;
-		entry = new DirectoryEntry( domainAndUsername );
+		entry = new DirectoryEntry( LdapDomain );
 
 		//Create a DirectorySearcher object
 		DirectorySearcher mySearcher = new DirectorySearcher( entry );

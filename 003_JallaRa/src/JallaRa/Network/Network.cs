@@ -61,11 +61,8 @@ namespace JallaRa.Network
         public static string GetIP()
         {
             string hostName;
-            string myIP;
             hostName = Dns.GetHostName(); // Obtenemos el nombre de equipo
-            myIP = Dns.GetHostEntry(hostName).AddressList[0].ToString(); // Obtenemos la direccion IP
-
-            return myIP;
+            return Dns.GetHostEntry(hostName).AddressList[0].ToString(); // Obtenemos la direccion IP
         }
     }
 }

@@ -142,8 +142,7 @@ namespace JallaRa.DataStructure.Collections
                     _selected = selected;
                     for (int i = 1; i < items.Count; i++)
                     {
-                        string val = items[i];
-                        T value = (T)Convert.ChangeType(val, typeof(T));
+                        T value = (T)Convert.ChangeType(items[i], typeof(T));
                         this.Add(value);
                     }
                 }
