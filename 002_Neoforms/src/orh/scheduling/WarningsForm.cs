@@ -561,8 +561,8 @@ namespace Neo.forms.orh.scheduling {
                                            row["WarningWorkCenterName"].ToString() : "") : "");
                             numOfWarnings += 1;
 
-                            string infoShifts = FormatShifts((DateTime?)warningShift1begin, (DateTime?)warningShift1end,
-                                (DateTime?)warningShift2begin, (DateTime?)warningShift2end);
+                            string infoShifts = FormatShifts(warningShift1begin, warningShift1end,
+                                warningShift2begin, warningShift2end);
 
                             // CodeID is read through its string form, so any numeric column type
                             // works. Non-numeric text throws FormatException, which propagates out

@@ -356,7 +356,7 @@ namespace Neo.forms.orh.scheduling
 
                         // Rounded before it is stored, so 59 minutes (0.9833) becomes 0.98. Each
                         // hour is rounded on its own, and the total adds these rounded values.
-                        hourly = Math.Round(hourly, ((int)2));
+                        hourly = Math.Round(hourly, 2);
 
                         if (hourly != 0)
                         {
@@ -620,7 +620,7 @@ namespace Neo.forms.orh.scheduling
                             hourly = end_minutes / 60.0;
                         }
 
-                        hourly = Math.Round(hourly, ((int)2));
+                        hourly = Math.Round(hourly, 2);
 
                         switch (h)
                         {
@@ -705,7 +705,7 @@ namespace Neo.forms.orh.scheduling
                         }
                         totalh = totalh + hourly;
                     }
-                    row["TotalHoursColumn"] = Math.Round(totalh, ((int)2));
+                    row["TotalHoursColumn"] = Math.Round(totalh, 2);
                 }
 
                 // A new row is added only after all of its columns are filled. A found row is
