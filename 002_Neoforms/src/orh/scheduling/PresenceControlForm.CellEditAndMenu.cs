@@ -253,15 +253,15 @@ namespace Neo.forms.orh.scheduling
 					string sNewHours = e.Cell.Value.ToString();
 					// The status letter stored with the overtime depends on who edits: a
 					// supervisor always writes 'V', and a planner keeps the row's current state.
-					char capa = 'C';
+					char statusLetter = 'C';
 					if (_typeOfUser == 1) // Soy Superv_
-						capa = 'V';
+						statusLetter = 'V';
 					else if (e.Cell.Row.Cells["StatusColumn"].Value.ToString() == _sent)
-						capa = 'E';
+						statusLetter = 'E';
 					else if (e.Cell.Row.Cells["StatusColumn"].Value.ToString() == _inProcess)
-						capa = 'C';
+						statusLetter = 'C';
 					else if (e.Cell.Row.Cells["StatusColumn"].Value.ToString() == _verified)
-						capa = 'V';
+						statusLetter = 'V';
 
 					// Esto lo hacen porque el sistema viejo los autocompletaba con ceros y puede ser que esté todo el sistema sucio.
 					double dNewHours = 0;
@@ -351,7 +351,7 @@ namespace Neo.forms.orh.scheduling
 									if (dNewHours != 0)
 									{
 										oExtraHours.DayHoursToPay = dNewHours;
-										oExtraHours.Status = capa;
+										oExtraHours.Status = statusLetter;
 									}
 									else
 									{
@@ -371,7 +371,7 @@ namespace Neo.forms.orh.scheduling
 									if (dNewHours != 0)
 									{
 										oExtraHours.NightHoursToPay = dNewHours;
-										oExtraHours.Status = capa;
+										oExtraHours.Status = statusLetter;
 									}
 										//Delete.
 									else
@@ -403,7 +403,7 @@ namespace Neo.forms.orh.scheduling
 								oExtraHours.Employee = (new Orh_Emp_EmployeeDao()).Load(iEmpID);
 								oExtraHours.WorkingCalendar = (new Orh_Hol_WorkingCalendarDao()).Load(iWkCalendar);
 								oExtraHours.DayDate = dDate;
-								oExtraHours.Status = capa;
+								oExtraHours.Status = statusLetter;
 								if (sColName == "ExtraDayHoursColumn")
 									oExtraHours.DayHoursToPay = dNewHours;
 								else if (sColName == "ExtraNightHoursColumn")

@@ -288,9 +288,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterLab;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             // dHoursL.ToString() uses the current culture, so the
                                             // decimal separator in the remark follows the machine
                                             // settings.
@@ -309,9 +309,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterFinde;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             strRemarks = strRemarks.Replace("$HOURS$", dHoursL.ToString());
                                             if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                                 dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -327,9 +327,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterFest;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             strRemarks = strRemarks.Replace("$HOURS$", dHoursL.ToString());
                                             if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                                 dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -346,9 +346,9 @@ namespace Neo.forms.orh.scheduling
                             {
                                 using (NHSession session2 = new NHSession())
                                 {
-                                    Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                    Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                     strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterNoct;
-                                    strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                    strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                     strRemarks = strRemarks.Replace("$HOURS$", dHoursO.ToString());
                                     if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                         dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -427,9 +427,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterLab;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             strRemarks = strRemarks.Replace("$HOURS$", dHoursL.ToString());
                                             if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                                 dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -445,9 +445,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterFinde;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             strRemarks = strRemarks.Replace("$HOURS$", dHoursL.ToString());
                                             if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                                 dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -463,9 +463,9 @@ namespace Neo.forms.orh.scheduling
                                     {
                                         using (NHSession session2 = new NHSession())
                                         {
-                                            Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                            Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                             strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterFest;
-                                            strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                            strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                             strRemarks = strRemarks.Replace("$HOURS$", dHoursL.ToString());
                                             if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                                 dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
@@ -480,9 +480,9 @@ namespace Neo.forms.orh.scheduling
                             {
                                 using (NHSession session2 = new NHSession())
                                 {
-                                    Gen_AdministrationItem ggi = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
+                                    Gen_AdministrationItem workCenterItem = new Gen_AdministrationItemDao().GetEncryptedOrNot(wcID);
                                     strRemarks = PresenceControlForm_lbl_lblEmployeeInOtherCenterNoct;
-                                    strRemarks = strRemarks.Replace("$CENTER$", ggi.Name);
+                                    strRemarks = strRemarks.Replace("$CENTER$", workCenterItem.Name);
                                     strRemarks = strRemarks.Replace("$HOURS$", dHoursO.ToString());
                                     if (!String.IsNullOrEmpty(dr["RemarksSummaryColumn"].ToString()))
                                         dr["RemarksSummaryColumn"] = dr["RemarksSummaryColumn"].ToString() + "\n" + strRemarks;
