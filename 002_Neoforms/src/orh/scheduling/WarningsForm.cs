@@ -744,8 +744,8 @@ namespace Neo.forms.orh.scheduling {
                         if (!string.IsNullOrEmpty(row[1].ToString())) {
                             string warning_code = row[1].ToString();
                             numOfWarnings += 1;
-                            int wringCode = Convert.ToInt32(warning_code);
-                            if (wringCode == 10) {
+                            int warningCodeNumber = Convert.ToInt32(warning_code);
+                            if (warningCodeNumber == 10) {
                                 warningInfoDetails = WarningsForm_msg_warningMessage10;
                                 string beginDate = Convert.ToDateTime(row[2].ToString()).ToShortDateString();
                                 string endDate = Convert.ToDateTime(row[3].ToString()).ToShortDateString();
@@ -755,7 +755,7 @@ namespace Neo.forms.orh.scheduling {
 
                                 textBoxWarnings_text += "\r\n" + numOfWarnings.ToString() + ")  " + warningInfoDetails;
                             }
-                            else if (wringCode == 11) {
+                            else if (warningCodeNumber == 11) {
                                 warningInfoDetails = WarningsForm_msg_warningMessage11;
                                 string beginDate = Convert.ToDateTime(row[2].ToString()).ToShortDateString();
                                 string endDate = Convert.ToDateTime(row[3].ToString()).ToShortDateString();
