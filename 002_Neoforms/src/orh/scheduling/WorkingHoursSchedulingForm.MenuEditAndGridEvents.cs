@@ -177,9 +177,9 @@ namespace Neo.forms.orh.scheduling {
 					
 					DataTable workCenters = _workCentersTable.Copy();
 					workCenters.DefaultView.RowFilter = rowFilterCudCenters;
-					DataTable temdWorkCenters = workCenters.DefaultView.ToTable();
+					DataTable filteredWorkCenters = workCenters.DefaultView.ToTable();
 
-					if(temdWorkCenters == null)
+					if(filteredWorkCenters == null)
 					{
 						using (NHSession session = new NHSession())
 						{
@@ -192,7 +192,7 @@ namespace Neo.forms.orh.scheduling {
 						Program.DecWaitCursor();
 						return false;
 					}
-					if(temdWorkCenters.Rows.Count == 0)
+					if(filteredWorkCenters.Rows.Count == 0)
 					{
 						using (NHSession session = new NHSession())
 						{
@@ -618,14 +618,14 @@ namespace Neo.forms.orh.scheduling {
 						
 						DataTable empInfo = _infoTable.Copy();
 						empInfo.DefaultView.RowFilter = rowFilter;
-						DataTable tempos = empInfo.DefaultView.ToTable();
-						if (tempos.Rows.Count >= 1)
+						DataTable filteredEmpInfo = empInfo.DefaultView.ToTable();
+						if (filteredEmpInfo.Rows.Count >= 1)
 						{
-							if (!String.IsNullOrEmpty(tempos.Rows[0]["GenericColor"].ToString()))
+							if (!String.IsNullOrEmpty(filteredEmpInfo.Rows[0]["GenericColor"].ToString()))
 							{
 								// GenericColor holds an integer and is formatted as hex for
 								// HexToColor.
-								string colorRGB = String.Format("{0:x}", Convert.ToInt32(tempos.Rows[0]["GenericColor"].ToString()));
+								string colorRGB = String.Format("{0:x}", Convert.ToInt32(filteredEmpInfo.Rows[0]["GenericColor"].ToString()));
 								clickedCell.Appearance.BackColor = this.HexToColor(colorRGB);
 							}
 							else
