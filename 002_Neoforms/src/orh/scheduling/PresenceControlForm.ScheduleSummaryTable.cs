@@ -380,7 +380,7 @@ namespace Neo.forms.orh.scheduling
                             else
                                 dr["GenericFunctionColumn"] = PresenceControlForm_lbl_lblNoGenericJob;
 
-                            double ddd = Convert.ToDouble(drSummary["NumTotalHoursInContract"].ToString());
+                            double hoursInContract = Convert.ToDouble(drSummary["NumTotalHoursInContract"].ToString());
 
 
 
@@ -396,7 +396,7 @@ namespace Neo.forms.orh.scheduling
                                 }
                             }
 
-                            dr["HoursInContractColumn"] = ddd;
+                            dr["HoursInContractColumn"] = hoursInContract;
                             double dHoursL = 0;
                             double dHoursO = 0;
 
