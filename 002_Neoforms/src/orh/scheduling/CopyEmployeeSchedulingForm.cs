@@ -187,8 +187,7 @@ namespace Neo.forms.orh.scheduling
 		private void InitializeLabels() {
 			// Strings come from a separate "labels" assembly; Assembly.Load throws if it cannot be
 			// found.
-			System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
-			rm = new ResourceManager("labels", myAssembly);
+			rm = new ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 			if (rm != null) {
 				//I18N 
 				CopyEmployeeSchedulingForm_lbl_btnCancel = rm.GetString("CopyEmployeeSchedulingForm_lbl_btnCancel");

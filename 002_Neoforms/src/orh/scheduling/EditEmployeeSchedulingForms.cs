@@ -70,8 +70,7 @@ namespace Neo.forms.orh.scheduling
 
         private void InitializeLabels()
         {
-            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
-            rm = new ResourceManager("labels", myAssembly);
+            rm = new ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (rm != null)
             {
                 EditEmployeeSchedulingForms_lbl_formTitle = rm.GetString("EditEmployeeSchedulingForms_lbl_formTitle");

@@ -102,8 +102,7 @@ namespace Neo.forms.orh.scheduling
 
         private void InitializeLabels()
         {
-            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
-            rm = new ResourceManager("labels", myAssembly);
+            rm = new ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (rm != null)
             {
                 NewEmployeeSchedulingForm_lbl_formTitle = rm.GetString("NewEmployeeSchedulingForm_lbl_formTitle");

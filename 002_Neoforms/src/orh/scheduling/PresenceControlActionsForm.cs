@@ -136,8 +136,7 @@ namespace Neo.forms.orh.scheduling
         {
             // Assembly.Load throws if the labels assembly cannot be found, so the form cannot be
             // built without it.
-            System.Reflection.Assembly asml = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", asml);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -100,8 +100,7 @@ namespace Neo.forms.orh.scheduling
         /// </summary>        
         private void InitializeLabels()
         {
-            Assembly a = Assembly.Load("labels");
-            rm = new ResourceManager("labels", a);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
                 WarningsWorkCenterForm_lbl_formTitleLabel = rm.GetString("WarningsWorkCenterForm_lbl_formTitleLabel");
