@@ -567,8 +567,7 @@ namespace Neo.forms.orh.scheduling
 				{
 					if (weekNode.Tag != null && !string.IsNullOrEmpty(weekNode.Tag.ToString()))
 					{
-						int weekNumber = Convert.ToInt32(weekNode.Tag.ToString());
-						_listWeekNumbers.Add(weekNumber);
+						_listWeekNumbers.Add(Convert.ToInt32(weekNode.Tag.ToString()));
 					}
 				}
 				if (weekNode.Enabled)

@@ -549,8 +549,7 @@ namespace Neo.forms.orh.scheduling
                         {
                             foreach (DataRow rowCalendar in _workCentersTable.Rows)
                             {
-                                int calendarID = Convert.ToInt32(rowCalendar["CalendarID"].ToString());
-                                _userCalendars.Add(calendarID);
+                                _userCalendars.Add(Convert.ToInt32(rowCalendar["CalendarID"].ToString()));
                             }
                         }
                     }

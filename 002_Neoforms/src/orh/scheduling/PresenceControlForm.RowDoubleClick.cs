@@ -158,8 +158,7 @@ namespace Neo.forms.orh.scheduling
                                     // no calendar day for this date, so the edit is refused.
                                     if (WorkingCalendarsDays == null)
                                     {
-                                        string sNoCalendar = PresenceControlForm_str_strNoCalendar.Replace("$DAY$", dDate.ToShortDateString());
-                                        NeoMessage.ShowInfo("", sNoCalendar);
+                                        NeoMessage.ShowInfo("", PresenceControlForm_str_strNoCalendar.Replace("$DAY$", dDate.ToShortDateString()));
                                         Program.SetProgressBarValue(1.00);
                                         Program.DecWaitCursor();
                                         return;

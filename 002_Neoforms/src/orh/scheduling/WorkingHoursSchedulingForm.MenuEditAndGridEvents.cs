@@ -184,8 +184,7 @@ namespace Neo.forms.orh.scheduling {
 						using (NHSession session = new NHSession())
 						{
 							Gen_AdministrationItem gai = new Gen_AdministrationItemDao().Load(r_Cale_WorkCenter.WorkCenterID);
-							string str = this.WorkingHoursSchedulingForm_str_strNotAllowedToEdit.Replace("$CENTER$", gai.Name);
-							NeoMessage.ShowInfo("",str);
+							NeoMessage.ShowInfo("",this.WorkingHoursSchedulingForm_str_strNotAllowedToEdit.Replace("$CENTER$", gai.Name));
 						}
 						
 						Program.SetProgressBarValue(1);
