@@ -659,7 +659,7 @@ namespace Neo.forms.orh.competence
                         // Rows added since the last save are simply dropped. Rows that exist in
                         // the database are only flagged "X" and locked, and are deleted when the
                         // tab is saved.
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             case "A":
                                 {//Eliminamos los registros añadidos
@@ -821,7 +821,7 @@ namespace Neo.forms.orh.competence
                 {
                     foreach (UltraGridRow row in neoUltraGridIndicators.Rows)
                     {
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             case "A":
                                 {//Insertamos el nuevo indicador
@@ -1041,7 +1041,7 @@ namespace Neo.forms.orh.competence
                     {
                         // Same rule as for indicators: added rows go at once, while loaded rows
                         // and area template rows are flagged "X" and locked.
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             case "A":
                                 {//Eliminamos los registros añadidos
@@ -1233,7 +1233,7 @@ namespace Neo.forms.orh.competence
                 {
                     foreach (UltraGridRow row in neoUltraGridDevelopmentLevel.Rows)
                     {
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             case "A":
                                 {//Insertamos el nuevo nivel de desarrollo
@@ -1490,7 +1490,7 @@ namespace Neo.forms.orh.competence
                 {
                     foreach (UltraGridRow row in selectedRows)
                     {
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             case "A":
                                 {//Eliminamos los registros añadidos

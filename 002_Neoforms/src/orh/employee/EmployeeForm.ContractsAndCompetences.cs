@@ -52,7 +52,7 @@ namespace Neo.forms.orh.employee
                     //Recorrem les files del grid
                     foreach (UltraGridRow row in neoUltraGridContracts.Rows)
                     {
-                        switch ((string)row.Cells["Flag"].Text)
+                        switch (row.Cells["Flag"].Text)
                         {
                             // Added rows are skipped here; they are persisted when the employee
                             // itself is saved, so inserting them here too would create duplicates.
@@ -483,7 +483,7 @@ namespace Neo.forms.orh.employee
                 foreach (UltraGridRow uGridRow in selectedRows)
                 {
   
-                    switch ((string)uGridRow.Cells["Flag"].Text)
+                    switch (uGridRow.Cells["Flag"].Text)
                     {
                         case "A":
 

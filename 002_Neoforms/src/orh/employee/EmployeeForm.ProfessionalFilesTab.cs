@@ -128,7 +128,7 @@ namespace Neo.forms.orh.employee {
             if ((sRows.Count > 0)
                     && (System.Windows.Forms.DialogResult.Yes == NeoUtils.NeoMessage.Show(NeoUtils.NeoMessage.QUESTION_BOX, Program.AppName, "", EmployeeForm_uGrid_confirmDeleteMessage, this, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxDefaultButton.Button1))) {
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow sRow in sRows) {
-                    switch ((string)sRow.Cells["Flag"].Text) {
+                    switch (sRow.Cells["Flag"].Text) {
                         // Delete Row which was added in this moment
                         case "A":
                             sRow.Delete(false);

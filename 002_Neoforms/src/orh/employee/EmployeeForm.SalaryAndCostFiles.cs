@@ -53,8 +53,8 @@ namespace Neo.forms.orh.employee
                                 Orh_Emp_EmployeeFile eFile0 = new Orh_Emp_EmployeeFile(new Orh_Emp_EmployeeFile.DomainObjectID(false));
 
                                 eFile0.LastUpdate = DateTime.Now;
-                                eFile0.Name = (string)row.Cells["FileName"].Text;
-                                eFile0.Desc = (string)row.Cells["Description"].Text;
+                                eFile0.Name = row.Cells["FileName"].Text;
+                                eFile0.Desc = row.Cells["Description"].Text;
                                 eFile0.IsDeleted = false;
                                 eFile0.IsCompressed = false;
                                 // Status holds the value-list key ('P' or 'V'), stored as a single
@@ -102,12 +102,12 @@ namespace Neo.forms.orh.employee
                                 eFile.LastUpdate = DateTime.Now;
                                 eFile.Employee = new Orh_Emp_Employee(this._empleado.ID);
 
-                                eFile.Name = (string)row.Cells["FileName"].Text;
+                                eFile.Name = row.Cells["FileName"].Text;
                                 // An empty Status is stored as a null type instead of being
                                 // converted, which matches the empty entry in the status value
                                 // list.
                                 eFile.Type = string.IsNullOrEmpty((row.Cells["Status"].Value).ToString()) ? (char?)null : System.Convert.ToChar(row.Cells["Status"].Value);
-                                eFile.Desc = (string)row.Cells["Description"].Text;
+                                eFile.Desc = row.Cells["Description"].Text;
                                 eFile.SectionType = 'S';
                                 eFile.IsDeleted = false;
 

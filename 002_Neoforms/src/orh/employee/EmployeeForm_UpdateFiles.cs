@@ -57,8 +57,8 @@ namespace Neo.forms.orh.employee
                             case "A":
                                 employeeFile = new Orh_Emp_EmployeeFile(new Orh_Emp_EmployeeFile.DomainObjectID(false));
                                 employeeFile.LastUpdate = DateTime.Now;
-                                employeeFile.Name = (string)row.Cells["FileName"].Text;
-                                employeeFile.Desc = (string)row.Cells["Description"].Text;
+                                employeeFile.Name = row.Cells["FileName"].Text;
+                                employeeFile.Desc = row.Cells["Description"].Text;
                                 employeeFile.IsDeleted = false;
                                 employeeFile.IsCompressed = false;
                                 employeeFile.Type = String.IsNullOrEmpty(row.Cells["Status"].Value.ToString()) ? (char?)null : Convert.ToChar(row.Cells["Status"].Value);
@@ -68,7 +68,7 @@ namespace Neo.forms.orh.employee
                                 employeeFile.Employee = new Orh_Emp_Employee(this._empleado.ID);
 
                                 //Read file
-                                FileStream fs = new FileStream((string)row.Cells["FilePath"].Text, FileMode.Open, FileAccess.Read);
+                                FileStream fs = new FileStream(row.Cells["FilePath"].Text, FileMode.Open, FileAccess.Read);
                                 BinaryReader br = new BinaryReader(fs);
                                 int FileLength = (int)fs.Length;
                                 Byte[] FileData = br.ReadBytes(FileLength);
@@ -102,14 +102,14 @@ namespace Neo.forms.orh.employee
                                 employeeFile = (Orh_Emp_EmployeeFile)row.Cells["EmployeeFiles_Original"].Value;
                                 employeeFile.LastUpdate = DateTime.Now;
                                 employeeFile.Employee = new Orh_Emp_Employee(this._empleado.ID);
-                                employeeFile.Name = (string)row.Cells["FileName"].Text;
+                                employeeFile.Name = row.Cells["FileName"].Text;
                                 // An empty status means no type. Convert.ToChar would throw on an
                                 // empty string, so this case is handled before converting.
                                 if (string.IsNullOrEmpty(row.Cells["Status"].Value.ToString()))
                                     employeeFile.Type = null;
                                 else
                                     employeeFile.Type = Convert.ToChar(row.Cells["Status"].Value);
-                                employeeFile.Desc = (string)row.Cells["Description"].Text;
+                                employeeFile.Desc = row.Cells["Description"].Text;
                                 employeeFile.SectionType = 'C';
                                 employeeFile.IsDeleted = false;
 

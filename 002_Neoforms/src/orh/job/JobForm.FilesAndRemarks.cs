@@ -226,8 +226,8 @@ namespace Neo.forms.orh.job
                                 
                                 jobFileSave = new Orh_Job_JobFile();
                                 jobFileSave.LastUpdate = DateTime.Now;
-                                jobFileSave.Name = (string)row.Cells[_JobFileCol_FileName].Text;
-                                jobFileSave.Desc = (string)row.Cells[_JobFileCol_Descritpion].Text;                               
+                                jobFileSave.Name = row.Cells[_JobFileCol_FileName].Text;
+                                jobFileSave.Desc = row.Cells[_JobFileCol_Descritpion].Text;                               
                                 jobFileSave.IsCompressed = false;
                                 // An empty status stores a null type; any other value is taken as
                                 // a single character.
@@ -254,7 +254,7 @@ namespace Neo.forms.orh.job
                                 
                                 jobFileSave.LastUpdate = DateTime.Now;
                                 jobFileSave.Job = _job;
-                                jobFileSave.Name = (string)row.Cells[_JobFileCol_FileName].Text;
+                                jobFileSave.Name = row.Cells[_JobFileCol_FileName].Text;
 
                                 // An empty status clears the type instead of failing the character
                                 // conversion.
@@ -267,7 +267,7 @@ namespace Neo.forms.orh.job
                                     jobFileSave.Type = null;
                                 }
 
-                                jobFileSave.Desc = (string)row.Cells[_JobFileCol_Descritpion].Text;
+                                jobFileSave.Desc = row.Cells[_JobFileCol_Descritpion].Text;
 
                                 if (jobFileDao.Update(jobFileSave) == null)
                                 {
