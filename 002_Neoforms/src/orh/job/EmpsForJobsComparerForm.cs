@@ -652,7 +652,7 @@ namespace Neo.forms.orh.job
             foreach (UltraGridRow gridRow in this.ultraGrid1.Rows)
             {
                 //pongo el color al numero
-                int colValue = Convert.ToInt32(((Object)gridRow.Cells["EmpScorePercentage"].Value).ToString());
+                int colValue = Convert.ToInt32(gridRow.Cells["EmpScorePercentage"].Value.ToString());
                 // The column has no DataType, so it holds strings, and the value parses as an int
                 // only before " %" is appended below. 75 and above is YellowGreen, 50 to 74 is
                 // Gold, and below 50 is LightCoral.
@@ -664,10 +664,10 @@ namespace Neo.forms.orh.job
                     gridRow.Cells["EmpScorePercentage"].Appearance.ForeColor = Color.LightCoral;
 
                 //le pongo el % a la celda
-                gridRow.Cells["EmpScorePercentage"].Value = ((Object)gridRow.Cells["EmpScorePercentage"].Value).ToString() + " %";
+                gridRow.Cells["EmpScorePercentage"].Value = gridRow.Cells["EmpScorePercentage"].Value.ToString() + " %";
                 // Reads the value after " %" was added, giving e.g. "Compatibilidad: 80 %"
                 // followed by the Results text.
-                gridRow.Cells["EmpScorePercentage"].ToolTipText = "Compatibilidad: " + ((Object)gridRow.Cells["EmpScorePercentage"].Value).ToString() + Environment.NewLine + ((Object)gridRow.Cells["Results"].Value).ToString();
+                gridRow.Cells["EmpScorePercentage"].ToolTipText = "Compatibilidad: " + gridRow.Cells["EmpScorePercentage"].Value.ToString() + Environment.NewLine + gridRow.Cells["Results"].Value.ToString();
             }
             this.ultraGrid1.EndUpdate();
             // With rows, the chart is built by ultraGrid1_AfterSelectChange once the first row is
