@@ -804,7 +804,7 @@ namespace Neo.forms.orh.user
 					empPhoto = (new Orh_Emp_EmployeePhotoDao()).Load(_user.Employee.ID);
 					if (empPhoto != null && empPhoto.Image != null)
 					{
-						MemoryStream stream = new MemoryStream(empPhoto.Image, 0, ((Orh_Emp_EmployeePhoto)empPhoto).Image.Length);
+						MemoryStream stream = new MemoryStream(empPhoto.Image, 0, empPhoto.Image.Length);
 						stream.Write(empPhoto.Image, 0, empPhoto.Image.Length);
 						pictureBox1.Image = Image.FromStream(stream, true);
 					}
@@ -961,7 +961,7 @@ namespace Neo.forms.orh.user
                                 // stopping the load.
                                 try
                                 {
-                                    MemoryStream stream = new MemoryStream(empPhoto.Image, 0, ((Orh_Emp_EmployeePhoto)empPhoto).Image.Length);
+                                    MemoryStream stream = new MemoryStream(empPhoto.Image, 0, empPhoto.Image.Length);
                                     stream.Write(empPhoto.Image, 0, empPhoto.Image.Length);
                                     pictureBox1.Image = Image.FromStream(stream, true);
                                 }
