@@ -277,7 +277,7 @@ namespace Neo.forms.orh.employee
         {
             Dictionary<string, string> fields = new Dictionary<string,string>();
 
-            DataTable fieldsTable = ultraGrid.DataSource as DataTable;
+            DataTable fieldsTable = ultraGrid.DataSource;
             foreach (DataRow row in fieldsTable.Rows)
             {
                 if ((bool)row["checkBox"])

@@ -66,7 +66,7 @@ namespace Neo.forms.orh.employee
                 // replacements below still run and emit empty values instead of throwing.
                 if (empList.Count > 0)
                 {
-                    employee = ((Orh_Emp_Employee)(empList[0]));
+                    employee = empList[0];
                 }
 
                 Orh_Emp_EmployeePhoto photo = null;
@@ -258,7 +258,7 @@ namespace Neo.forms.orh.employee
                     //STEP 1: initial nodes with 0 children
                     while ((initials.Count > 0) && (initials[0].ToString().ToUpper()[0] < n.Text.ToUpper()[0]))
                     {
-                        char initial = (char)initials[0];
+                        char initial = initials[0];
                         UltraTreeNode newNode = new UltraTreeNode(initial.ToString().ToUpper());
                         newNode.LeftImages.Add(Neo.Properties.Resources._16_FOLDER);
                         newNode.Tag = TAG_LETTER;
@@ -276,7 +276,7 @@ namespace Neo.forms.orh.employee
                         // Only the head of the list is compared. This relies on the loop above
                         // having consumed every smaller initial, so an equal letter here means the
                         // node is still valid.
-                        if (((char)initials[0]).ToString().ToUpper()[0] == (n.Text.ToUpper()[0]))
+                        if (initials[0].ToString().ToUpper()[0] == (n.Text.ToUpper()[0]))
                         {
                             // An expanded node is reloaded at once so its open list shows the new
                             // status. A collapsed node just gets its placeholder back and reloads

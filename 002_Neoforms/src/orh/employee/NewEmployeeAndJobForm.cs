@@ -380,7 +380,7 @@ namespace Neo.forms.orh.employee
                                         // The new job keeps the same parent as the job that was
                                         // matched, so it sits beside that job rather than at the
                                         // root of the tree.
-                                        parentJob = (Orh_Job_Job)newJob.Parent;
+                                        parentJob = newJob.Parent;
                                     }
                                     else//Si no, lo asignaremos directamente al árbol
                                     {
