@@ -213,7 +213,7 @@ namespace Neo.forms.orh.job
 						{
 							case "A":
 								competenceId = (int)row.Cells["CompetenceID"].Value;
-								competence = new Orh_Com_CompetenceDao().Load((int)competenceId);
+								competence = new Orh_Com_CompetenceDao().Load(competenceId);
 								
 								// The relation is built from its key (job and competence) rather
 								// than loaded. Insert and Update then take the Key flag and both
@@ -230,7 +230,7 @@ namespace Neo.forms.orh.job
 
 							case "X":
 								competenceId = (int)row.Cells["CompetenceID"].Value;
-								competence = new Orh_Com_CompetenceDao().Load((int)competenceId);
+								competence = new Orh_Com_CompetenceDao().Load(competenceId);
 								
 								// Delete needs only the key, so no other field is filled.
 								job_competence = new R_Job_Competence(new R_Job_Competence.DomainObjectID(_job, competence));	
@@ -241,7 +241,7 @@ namespace Neo.forms.orh.job
 
 							case "U":
 								competenceId = (int)row.Cells["CompetenceID"].Value;
-								competence = new Orh_Com_CompetenceDao().Load((int)competenceId);
+								competence = new Orh_Com_CompetenceDao().Load(competenceId);
 								
 								job_competence = new R_Job_Competence(new R_Job_Competence.DomainObjectID(_job, competence));
 								job_competence.IsCompulsory = Boolean.Parse(row.Cells["Key"].Value.ToString());

@@ -455,7 +455,7 @@ namespace Neo.forms.orh.job
                     if (jobExplorer.explorerGrid.DataSource != null)
                     {
                         // Selecting the unassigned root empties the grid instead of loading data.
-                        ((DataTable)jobExplorer.explorerGrid.DataSource).Clear();    
+                        jobExplorer.explorerGrid.DataSource.Clear();    
                     }
                 }
             }
