@@ -67,17 +67,17 @@ namespace Neo.forms.orh.job
 
            // Each selected node is expanded so that its descendants are present in the tree and
            // can be selected below.
-           foreach (UltraTreeNode currenttNode in jobExplorer.explorerTree.SelectedNodes)
+           foreach (UltraTreeNode selectedNode in jobExplorer.explorerTree.SelectedNodes)
            {
                // Expand All childs
-               currenttNode.ExpandAll();
+               selectedNode.ExpandAll();
 
                // The nodes to be done must count the children of the selected
-               listaSelected.Add(currenttNode);
+               listaSelected.Add(selectedNode);
                // The list is seeded with the selected nodes themselves, and SelectChildNodes
                // receives it below for their descendants. The counts in the messages therefore
                // include descendants.
-               listDeactivateNodes.Add(currenttNode);
+               listDeactivateNodes.Add(selectedNode);
            }
 
            // For each selected avbove and it's descendants
@@ -180,13 +180,13 @@ namespace Neo.forms.orh.job
                                 jobActive.Parent = null;
 
                                 // S-08-109
-                                foreach (R_Employee_Job recassignedEmployeesList in assignedEmployeesList)
+                                foreach (R_Employee_Job assignedEmployee in assignedEmployeesList)
                                 {
                                     // Closes each open assignment as of today with the time
                                     // dropped. The value goes through ToShortDateString and back,
                                     // so 14:35 today becomes 00:00 today, using the current
                                     // culture both ways.
-                                    recassignedEmployeesList.EndDate = Convert.ToDateTime(DateTime.Now.ToShortDateString());
+                                    assignedEmployee.EndDate = Convert.ToDateTime(DateTime.Now.ToShortDateString());
                                 }
                                 // Counts only jobs actually deactivated; this number is reported
                                 // at the end.
@@ -629,12 +629,12 @@ namespace Neo.forms.orh.job
                     if (employees2Assign.Count > 0)
                     {
                      // Detach old
-                     Dictionary<string, object> dicTargetEmployeescdxxs = new Dictionary<string, object>();
-                     dicTargetEmployeescdxxs.Add("ID.Type", "EO");
-                     dicTargetEmployeescdxxs.Add("EndDate", null);
-                     dicTargetEmployeescdxxs.Add("ID.JobID", jobId);
-                     dicTargetEmployeescdxxs.Add("ID.EmpID", empId);
-                     assignedEmpList = vdao.ListByProperties(dicTargetEmployeescdxxs);
+                     Dictionary<string, object> dicOldAssignment = new Dictionary<string, object>();
+                     dicOldAssignment.Add("ID.Type", "EO");
+                     dicOldAssignment.Add("EndDate", null);
+                     dicOldAssignment.Add("ID.JobID", jobId);
+                     dicOldAssignment.Add("ID.EmpID", empId);
+                     assignedEmpList = vdao.ListByProperties(dicOldAssignment);
                      // The old assignment ends on the same date the new one starts, so the job is
                      // held without a gap.
                      if (assignedEmpList.Count > 0)
