@@ -528,14 +528,14 @@ namespace Neo.forms.orh.tree
 
                         competenceRootSM.Nodes.Add(mainCategory);
 
-                        foreach (var ssarea in areaSMList)
-                            if (ssarea.Parent != null && ssarea.Parent.ID == area.ID)
+                        foreach (var subArea in areaSMList)
+                            if (subArea.Parent != null && subArea.Parent.ID == area.ID)
                             {
                                 var subCategory = new UltraTreeNode();
 
-                                subCategory.Key = ssarea.ID + "-AA";
-                                subCategory.Tag = ssarea.ID + "-AA";
-                                subCategory.Text = ssarea.Name;
+                                subCategory.Key = subArea.ID + "-AA";
+                                subCategory.Tag = subArea.ID + "-AA";
+                                subCategory.Text = subArea.Name;
                                 subCategory.Override.NodeStyle = NodeStyle.CheckBox;
                                 subCategory.CheckedState = CheckState.Unchecked;
                                 subCategory.LeftImages.Add(Resources._16_FOLDER);
@@ -543,7 +543,7 @@ namespace Neo.forms.orh.tree
                                 mainCategory.Nodes.Add(subCategory);
 
                                 foreach (var comp in competenceSMList)
-                                    if (comp.Area != null && (comp.Area).ID == ssarea.ID)
+                                    if (comp.Area != null && (comp.Area).ID == subArea.ID)
                                     {
                                         var childNode = new UltraTreeNode();
 
@@ -1757,10 +1757,10 @@ namespace Neo.forms.orh.tree
             // The top-level children of the generated node become the dialog's roots; Accept later
             // reads the first three.
             var sections = new List<UltraTreeNode>();
-            foreach (UltraTreeNode childern in rootNPC.Nodes)
-                sections.Add(childern);
-            foreach (UltraTreeNode childern in sections)
-                neoUltraTree1.RootNodes.Add(childern);
+            foreach (UltraTreeNode section in rootNPC.Nodes)
+                sections.Add(section);
+            foreach (UltraTreeNode section in sections)
+                neoUltraTree1.RootNodes.Add(section);
 
             // Children are sorted in descending order from the second level down; the tree-level
             // Sort set above governs the roots.
