@@ -557,11 +557,11 @@ namespace Neo.forms.orh.development
                // heading per competence with its selected rows listed below it.
                foreach (String compName in competences.Keys)
                {
-                    List<UltraGridRow> completences = competences[compName];
+                    List<UltraGridRow> compRows = competences[compName];
 
                     comunication += Environment.NewLine + DevelopmentPlanDalbetroForm_str_strCompetence + " " + compName + Environment.NewLine;
 
-                    foreach (UltraGridRow row in completences)
+                    foreach (UltraGridRow row in compRows)
                     {
                          String empLevel = row.Cells["EmpLevelName"].Text;
                          String jobLevel = row.Cells["JobLevelName"].Text;

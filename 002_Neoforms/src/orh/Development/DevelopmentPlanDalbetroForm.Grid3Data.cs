@@ -467,10 +467,10 @@ namespace Neo.forms.orh.development
             // Group by Employee (default) and select column
             if (neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns.Count == 0)
             {
-                var _with1 = neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns;
+                var sortedColumns = neoUltraGrid3.Grid.DisplayLayout.Bands[0].SortedColumns;
        
                 // Grouped by Employee, so the button offers the other mode, Competence.
-                _with1.Add("Employee", false, true);
+                sortedColumns.Add("Employee", false, true);
 
                 // Change button text
                 btnGroupByGrid3.Text = DevelopmentPlanDalbetroForm_btn_btnGroupBy_Competence;
