@@ -152,8 +152,8 @@ namespace Neo.forms.orh.employee
                                 // Deletion works on the stored entity, not on the grid row, so the
                                 // row must still carry its original object.
                                 var oDeleteFile = (Orh_Emp_EmployeeFile) row.Cells["EmployeeFiles_Original"].Value;
-                                Orh_Emp_EmployeeFileDao oDeleteFileDaro = new Orh_Emp_EmployeeFileDao();
-                                if (!oDeleteFileDaro.Delete(oDeleteFile))
+                                Orh_Emp_EmployeeFileDao oDeleteFileDao = new Orh_Emp_EmployeeFileDao();
+                                if (!oDeleteFileDao.Delete(oDeleteFile))
                                 {
                                     Log.Write("EmployeeForm.UpdateFilesCV: Deleting fileID=" + oDeleteFile.FileID + " empID=" + oDeleteFile.Employee, Log.ERROR);
                                     throw new Exception(EmployeeForm_lbl_messageSaveError);
@@ -245,33 +245,33 @@ namespace Neo.forms.orh.employee
                                 // The file goes to the temp folder under its stored name, so
                                 // opening two files with the same name overwrites the earlier
                                 // copy.
-                                var strPathtTemp = Path.Combine(Path.GetTempPath(), Path.GetFileName(oFiles.Name));
-                                var fs = new FileStream(strPathtTemp, FileMode.Create, FileAccess.Write);
+                                var strPathTemp = Path.Combine(Path.GetTempPath(), Path.GetFileName(oFiles.Name));
+                                var fs = new FileStream(strPathTemp, FileMode.Create, FileAccess.Write);
                                 var oFilesDao = new Orh_Emp_EmployeeFileDao();
                                 // The entity in the grid has no content, so it is loaded again by
                                 // ID before its bytes are written to the temporary file.
                                 oFiles = oFilesDao.Load(new Orh_Emp_EmployeeFile.DomainObjectID(oFiles.FileID, false));
                                 fs.Write(oFiles.File, 0, oFiles.File.Length);
                                 fs.Close();
-                                if (File.Exists(strPathtTemp))
+                                if (File.Exists(strPathTemp))
                                 {
-                                    var opento = false;
+                                    var openAsFailed = false;
                                     try
                                     {
                                         // The "openas" verb is tried first; if it throws, the file
                                         // is started with its default program, and only if that
                                         // also fails is the user told no program is available.
-                                        Process.Start(new ProcessStartInfo(strPathtTemp) {Verb = "openas"});
+                                        Process.Start(new ProcessStartInfo(strPathTemp) {Verb = "openas"});
                                     }
                                     catch
                                     {
-                                        opento = true;
+                                        openAsFailed = true;
                                     }
-                                    if (opento)
+                                    if (openAsFailed)
                                     {
                                         try
                                         {
-                                            var startInfo = new ProcessStartInfo(strPathtTemp);
+                                            var startInfo = new ProcessStartInfo(strPathTemp);
                                             Process.Start(startInfo);
                                         }
                                         catch

@@ -80,7 +80,7 @@ namespace Neo.forms.orh.employee
                 allJobCompetences = allJobCompetences.DefaultView.ToTable();
             }
 
-            DataTable graficoesDT = new DataTable();
+            DataTable chartTable = new DataTable();
 
             // Only the selected job's competences become chart columns, and with the compulsory
             // option only those where JobComIsCompulsory=1.
@@ -96,7 +96,7 @@ namespace Neo.forms.orh.employee
             {
                 // Creo la nueva columna y la añado a la tabla que almacenará los datos del grafico
                 DataColumn col = new DataColumn("COMP-" + dr["CompID"].ToString(), typeof(double));
-                graficoesDT.Columns.Add(col);
+                chartTable.Columns.Add(col);
 
                 _competenceNames.Add(dr["ComName"].ToString());
             }
@@ -105,18 +105,18 @@ namespace Neo.forms.orh.employee
             /// EN ESTA FILA DOBLE (EMP, JOB)
 
             DataColumn colT = new DataColumn("SERIE_NAME", typeof(string));
-            graficoesDT.Columns.Add(colT);
+            chartTable.Columns.Add(colT);
 
             // Two rows, one per chart series: the employee's levels first, then the levels the job
             // requires. The first LineAppearance styles the employee and the second the job, so
             // keep this order.
-            DataRow empVarDataRow = graficoesDT.NewRow();
-            DataRow jobDataRow = graficoesDT.NewRow();
+            DataRow empVarDataRow = chartTable.NewRow();
+            DataRow jobDataRow = chartTable.NewRow();
 
             // Recorremos todas las competencias de los puestos del empleado
-            for (int counter = 0; counter < graficoesDT.Columns.Count; counter++)
+            for (int counter = 0; counter < chartTable.Columns.Count; counter++)
             {
-                DataColumn col = graficoesDT.Columns[counter];
+                DataColumn col = chartTable.Columns[counter];
 
                 // SERIE_NAME holds the legend text of each row rather than a competence value, so
                 // it is skipped here.
@@ -185,16 +185,16 @@ namespace Neo.forms.orh.employee
                     dtCompetenceChartScore.Rows[0]["TotalScoreJob"];
             }
 
-            graficoesDT.Rows.Add(empVarDataRow);
-            graficoesDT.Rows.Add(jobDataRow);
+            chartTable.Rows.Add(empVarDataRow);
+            chartTable.Rows.Add(jobDataRow);
 
             // With no competence columns only SERIE_NAME is left; a single numeric column set to
             // -1 gives the chart a value to plot without showing a point inside the 0 to 5 axis
             // range.
-            if (graficoesDT.Columns.Count == 1) // las filas SERIE_NAME estan siempre
+            if (chartTable.Columns.Count == 1) // las filas SERIE_NAME estan siempre
             {
                 DataColumn colX = new DataColumn(" ", typeof(double));
-                graficoesDT.Columns.Add(colX);
+                chartTable.Columns.Add(colX);
 
                 empVarDataRow[" "] = -1;
                 jobDataRow[" "] = -1;
@@ -207,12 +207,12 @@ namespace Neo.forms.orh.employee
                 // Columns are renamed by position, so this relies on the COMP- columns having been
                 // added first and in the same order as _competenceNames; SERIE_NAME and the " "
                 // placeholder come after them and keep their names.
-                graficoesDT.Columns[columnCounter].ColumnName = competenceName;
+                chartTable.Columns[columnCounter].ColumnName = competenceName;
                 // Find the maximum width of a competence name
                 if (competenceName.Length > _nameMaxLenght) _nameMaxLenght = competenceName.Length;
                 columnCounter++;
             }
-            return graficoesDT;
+            return chartTable;
         }
 
         private void FormatCompetencesChart()

@@ -488,20 +488,20 @@ namespace Neo.forms.orh.employee
         {
             #region solo permitira que se puedan añadir empleados de 1 en 1
             List<R_Employee_Job> empleado = new List<R_Employee_Job>();
-            Dictionary<string, object> propreties = new Dictionary<string, object>();
-            propreties.Add("ID.JobID", jobID);
-            propreties.Add("ID.Type", "EO");
-            propreties.Add("EndDate", null);
+            Dictionary<string, object> properties = new Dictionary<string, object>();
+            properties.Add("ID.JobID", jobID);
+            properties.Add("ID.Type", "EO");
+            properties.Add("EndDate", null);
             R_Employee_JobDao daoEmployee = new R_Employee_JobDao();
-            empleado = daoEmployee.ListByProperties(propreties);
+            empleado = daoEmployee.ListByProperties(properties);
             if (empleado.Count == 0)
                 return true;
 
-            Dictionary<string, object> propreties1 = new Dictionary<string, object>();
-            propreties1.Add("Parent", new Orh_Job_Job(jobID));
-            propreties1.Add("Status", 'A');
+            Dictionary<string, object> properties1 = new Dictionary<string, object>();
+            properties1.Add("Parent", new Orh_Job_Job(jobID));
+            properties1.Add("Status", 'A');
             Orh_Job_JobDao daoJob = new Orh_Job_JobDao();
-            List<Orh_Job_Job> job = daoJob.ListByProperties(propreties1);
+            List<Orh_Job_Job> job = daoJob.ListByProperties(properties1);
             if (job.Count > 0)
                 return false;
             return true;
@@ -518,20 +518,20 @@ namespace Neo.forms.orh.employee
         {
             #region solo permitira que se puedan añadir empleados de 1 en 1
             List<R_Employee_Job> empleado = new List<R_Employee_Job>();
-            Dictionary<string, object> propreties = new Dictionary<string, object>();
-            propreties.Add("ID.JobID", jobID);
-            propreties.Add("ID.Type", "EO");
-            propreties.Add("EndDate", null);
+            Dictionary<string, object> properties = new Dictionary<string, object>();
+            properties.Add("ID.JobID", jobID);
+            properties.Add("ID.Type", "EO");
+            properties.Add("EndDate", null);
             R_Employee_JobDao daoEmployee = new R_Employee_JobDao();
-            empleado = daoEmployee.ListByProperties(propreties);
+            empleado = daoEmployee.ListByProperties(properties);
             if (empleado.Count == 0)
                 return true;
 
-            Dictionary<string, object> propreties1 = new Dictionary<string, object>();
-            propreties1.Add("Parent", new Orh_Job_Job(jobID));
-            propreties1.Add("Status", 'A');
+            Dictionary<string, object> properties1 = new Dictionary<string, object>();
+            properties1.Add("Parent", new Orh_Job_Job(jobID));
+            properties1.Add("Status", 'A');
             Orh_Job_JobDao daoJob = new Orh_Job_JobDao();
-            List<Orh_Job_Job> job = daoJob.ListByProperties(propreties1);
+            List<Orh_Job_Job> job = daoJob.ListByProperties(properties1);
 
             if (job.Count > 0)
             {

@@ -83,8 +83,8 @@ namespace Neo.forms.orh.employee
                                     eFile0.Size = nBytes / 1024 + 1;
                                 }
 
-                                Orh_Emp_EmployeeFileDao daoa = new Orh_Emp_EmployeeFileDao();
-                                if (daoa.Insert(eFile0) == null)
+                                Orh_Emp_EmployeeFileDao daoInsert = new Orh_Emp_EmployeeFileDao();
+                                if (daoInsert.Insert(eFile0) == null)
                                 {
                                     Log.Write("EmployeeForm.UpdateFilesSalary: Adding fileID=" + eFile0.FileID.ToString() + " empID=" + eFile0.Employee, Log.ERROR);
                                     throw new Exception(this.EmployeeForm_lbl_messageSaveError);

@@ -519,10 +519,10 @@ namespace Neo.forms.orh.employee
                 {
                     // The initial value is discarded. TryParse overwrites it, and Year is only set
                     // when the parse succeeds.
-                    DateTime parsering = new DateTime(1990, 1, 1);
-                    if (DateTime.TryParse(e.Cell.Value.ToString(), out parsering))
+                    DateTime parsedDate = new DateTime(1990, 1, 1);
+                    if (DateTime.TryParse(e.Cell.Value.ToString(), out parsedDate))
                     {
-                        e.Cell.Row.Cells["Year"].Value = parsering.Year.ToString();
+                        e.Cell.Row.Cells["Year"].Value = parsedDate.Year.ToString();
                     }
                 }
                 // Only unflagged rows (loaded from the database) become "U". Rows already flagged

@@ -39,16 +39,16 @@ namespace Neo.forms.orh.employee
         switch (e.Cell.Column.Key)
         {
           case "Date":
-            string sDataNfr;
+            string sNewDate;
             if (e.NewValue == DBNull.Value)
-              sDataNfr = "";
+              sNewDate = "";
             else
-              sDataNfr = (string)e.NewValue;
-            if (!string.IsNullOrEmpty(sDataNfr))
+              sNewDate = (string)e.NewValue;
+            if (!string.IsNullOrEmpty(sNewDate))
             {
               // Convert.ToDateTime uses the current culture, so "31/12/2020" parses only where day
               // comes first.
-              DateTime aux = Convert.ToDateTime(sDataNfr);
+              DateTime aux = Convert.ToDateTime(sNewDate);
               if (aux < new DateTime(1900, 1, 1) || aux > new DateTime(9999, 1, 1))
                 e.Cancel = true;
             }
