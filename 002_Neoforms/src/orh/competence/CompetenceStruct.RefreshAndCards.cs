@@ -459,12 +459,12 @@ namespace Neo.forms.orh.competence
                         dict.Add("Status", 'A');
 
                         IList<Orh_Com_CompetenceArea> areaList = new List<Orh_Com_CompetenceArea>();
-                        IList<Orh_Com_Competence> comptenceList = new List<Orh_Com_Competence>();
+                        IList<Orh_Com_Competence> competenceList = new List<Orh_Com_Competence>();
 
                         using (new NHSession())
                         {
                             areaList = new Orh_Com_CompetenceAreaDao().ListByProperties(dict);
-                            comptenceList = new Orh_Com_CompetenceDao().ListParentAreaIsTechnical();
+                            competenceList = new Orh_Com_CompetenceDao().ListParentAreaIsTechnical();
                         }
 
                         // Only two levels are built: top-level area, then child area, then
@@ -497,7 +497,7 @@ namespace Neo.forms.orh.competence
 
                                         areaNode.Nodes.Add(childAreaNode);
 
-                                        foreach (Orh_Com_Competence competence in comptenceList)
+                                        foreach (Orh_Com_Competence competence in competenceList)
                                         {
                                             if ((competence.Area != null) && (competence.Area.ID == childArea.ID))
                                             {

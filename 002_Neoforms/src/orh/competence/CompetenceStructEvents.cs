@@ -106,16 +106,16 @@ namespace Neo.forms.orh.competence
                     }
                     else if (CompetencesExplorer.explorerTree.SelectedNodes.Count == 1)
                     {
-                        string tagsop = "";
+                        string selectedRowID = "";
                         // Node tags have the form "id-suffix", so "42-C" yields "42".
                         string valueID = CompetencesExplorer.explorerTree.SelectedNodes[0].Tag.ToString().Split(new char[]{'-'})[0];
                         if (((UltraGrid)sender).Selected.Rows[0].Cells != null)
                         {
-                            tagsop = ((UltraGrid)sender).Selected.Rows[0].Cells["CompetenceID"].Text;
+                            selectedRowID = ((UltraGrid)sender).Selected.Rows[0].Cells["CompetenceID"].Text;
                         }
                         // The tree selection is cleared only when the row has an ID and it differs
                         // from the selected node's ID. A node that already matches stays selected.
-                        if (tagsop != "" && valueID != tagsop)
+                        if (selectedRowID != "" && valueID != selectedRowID)
                         {
                             List<UltraTreeNode> nodesToClean = new List<UltraTreeNode>();
                             foreach (UltraTreeNode nd in CompetencesExplorer.explorerTree.SelectedNodes)
