@@ -179,7 +179,6 @@ namespace Neo.forms.orh.job
                                 jobActive.Status = 'H';
                                 jobActive.Parent = null;
 
-                                // S-08-109
                                 foreach (R_Employee_Job assignedEmployee in assignedEmployeesList)
                                 {
                                     // Closes each open assignment as of today with the time
@@ -202,7 +201,6 @@ namespace Neo.forms.orh.job
                             jobActive.Status = 'H';
                             jobActive.Parent = null;
 
-                            // S-08-109
                             foreach (R_Employee_Job rc in assignedEmployeesList)
                             {
                                 rc.EndDate = Convert.ToDateTime(DateTime.Now.ToShortDateString());
