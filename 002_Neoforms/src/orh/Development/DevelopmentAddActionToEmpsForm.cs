@@ -105,8 +105,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void InitializeLabels()
         {
-            System.Reflection.Assembly asm = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", asm);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
             if (rm != null)
             {

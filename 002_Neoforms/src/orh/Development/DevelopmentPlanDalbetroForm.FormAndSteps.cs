@@ -32,8 +32,7 @@ namespace Neo.forms.orh.development
         /// </summary>
         private void InitializeLabels()
         {
-            Assembly a = Assembly.Load("labels");
-            rm = new ResourceManager("labels", a);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
                 DevelopmentPlanDalbetroForm_ultraToolbarsManager_btnGaps_Text = rm.GetString("DevelopmentPlanDalbetroForm_ultraToolbarsManager_btnGaps_Text");

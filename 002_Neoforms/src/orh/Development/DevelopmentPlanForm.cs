@@ -86,8 +86,7 @@ namespace Neo.forms.orh.Development
         {
             // Assembly.Load throws when the labels assembly cannot be found, so the form then
             // fails to build.
-            Assembly asm = Assembly.Load("labels");
-            rm = new ResourceManager("labels", asm);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
                 DevelopmentPlanForm_gridGaps_column_EMPLOYEE = rm.GetString("DevelopmentPlanForm_gridGaps_column_EMPLOYEE");

@@ -367,8 +367,7 @@ namespace Neo.forms.orh.competence
         {
             Log.Write("CompetenceForm.InitializeLabels", Log.DEBUG);
 
-            System.Reflection.Assembly a = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", a);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -65,8 +65,7 @@ namespace Neo.forms.orh.competence
         {
             // Assembly.Load throws if the labels assembly cannot be found, so the form cannot be
             // built without it.
-            Assembly assembly = Assembly.Load("labels");
-            rm = new ResourceManager("labels", assembly);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
                 CompetenceNewForm_str_strFillAllFields = rm.GetString("CompetenceNewForm_str_strFillAllFields");

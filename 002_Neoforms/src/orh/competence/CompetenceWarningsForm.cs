@@ -39,8 +39,7 @@ namespace Neo.forms.orh.competence
 
         private void InitializeLabels()
         {
-            Assembly assembly = Assembly.Load("labels");
-            rm = new ResourceManager("labels", assembly);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
                 CompetenceWarningsForm_lbl_lblTitle = rm.GetString("CompetenceWarningsForm_lbl_lblTitle");

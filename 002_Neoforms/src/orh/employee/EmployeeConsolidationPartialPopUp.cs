@@ -168,8 +168,7 @@ namespace Neo.forms.orh.employee
         private void InitializeLabels()
         {
             // Load resource manager...
-            Assembly resAssembly = Assembly.Load("labels");
-            rm = new ResourceManager("labels", resAssembly);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -107,8 +107,7 @@ namespace Neo.forms.orh.employee
         private void InitializeLabels()
         {
             // load i18n
-            Assembly a1 = Assembly.Load("labels");
-            rm = new ResourceManager("labels", a1);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
             if (rm != null)
             {
 

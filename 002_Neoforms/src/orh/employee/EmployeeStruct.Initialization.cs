@@ -248,8 +248,7 @@ namespace Neo.forms.orh.employee
         {
             // Assembly.Load throws if the "labels" assembly cannot be found. In that case the
             // constructor stops here, before the tree is built.
-            Assembly SampleAssembly = Assembly.Load("labels");
-            this.rm = new ResourceManager("labels", SampleAssembly);
+            this.rm = new ResourceManager("labels", Assembly.Load("labels"));
 
             // The ResourceManager constructor never returns null, so this check always passes once
             // the line above succeeds.

@@ -183,9 +183,7 @@ namespace Neo.forms.orh.employee
         {
             // If a key is missing from the resources, GetString returns null and that control gets
             // no text.
-            Assembly assembly = Assembly.Load("labels");
-
-            this.rm = new System.Resources.ResourceManager("labels", assembly);
+            this.rm = new System.Resources.ResourceManager("labels", Assembly.Load("labels"));
 
             if (this.rm != null)
             {

@@ -91,8 +91,7 @@ namespace Neo.forms.orh.employee
 
         private void InitializeLabels()
         {
-            Assembly myAssembly = Assembly.Load("labels");
-            rm = new ResourceManager("labels", myAssembly);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -417,8 +417,7 @@ namespace Neo.forms.orh.job
         /// </summary>
         private void InitializeLabels()
         {
-            Assembly asm = Assembly.Load("labels");
-            rm = new ResourceManager("labels", asm);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -14,8 +14,7 @@ namespace Neo.forms.orh.job
         private void InitializeLabels()
         {
             integradbaccess.util.Log.Write("JobForm.InitializeLabels", integradbaccess.util.Log.DEBUG);
-            System.Reflection.Assembly assembly = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", assembly);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (rm != null) {
                 JobForm_ultraToolbarsManager_lblRefresh = rm.GetString("JobForm_ultraToolbarsManager_lblRefresh");
                 JobForm_ultraToolbarsManager_lblRefresh_ToolTip = rm.GetString("JobForm_ultraToolbarsManager_lblRefresh_ToolTip");

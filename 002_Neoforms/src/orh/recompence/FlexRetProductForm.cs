@@ -113,8 +113,7 @@ namespace Neo.forms.orh.recompence
         {
             // Throws if the "labels" assembly cannot be loaded. A missing key leaves its field
             // null.
-            System.Reflection.Assembly thisAssembly = System.Reflection.Assembly.Load("labels");
-            rm = new ResourceManager("labels", thisAssembly);
+            rm = new ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (null != rm)
             {
                 FlexRetProductForm_explorerToolbar_btnSave = rm.GetString("FlexRetProductForm_explorerToolbar_btnSave");

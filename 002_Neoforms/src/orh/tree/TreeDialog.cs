@@ -180,8 +180,7 @@ namespace Neo.forms.orh.tree
         {
             // Loads an assembly named "labels" that holds the strings. GetString returns null for
             // a missing key, and that null is then used as control text.
-            Assembly thisAssembly = Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", thisAssembly);
+            rm = new System.Resources.ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -75,8 +75,7 @@ namespace Neo.forms.orh.user
 
         void InitializeLabels()
         {
-            var assembly = Assembly.Load("labels");
-             rm = new ResourceManager("labels", assembly);
+             rm = new ResourceManager("labels", Assembly.Load("labels"));
 
              if (rm != null)
              {

@@ -681,8 +681,7 @@ namespace Neo.forms.orh.user
 		private void InitializeLabels()
 		{
 			// Assembly.Load throws when the "labels" assembly cannot be found.
-			System.Reflection.Assembly asm = System.Reflection.Assembly.Load("labels");
-			rm = new System.Resources.ResourceManager("labels", asm);
+			rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
 			// si el objeto de labels existe
 			if (rm != null)

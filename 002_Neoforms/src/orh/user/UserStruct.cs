@@ -356,8 +356,7 @@ namespace Neo.forms.orh.user
         {
             // Captions come from the "labels" assembly, and Assembly.Load throws if it cannot be
             // found. A key missing from the resources gives null.
-            Assembly a = Assembly.Load("labels");
-            rm = new ResourceManager("labels", a);
+            rm = new ResourceManager("labels", Assembly.Load("labels"));
 
             if (rm != null)
             {

@@ -133,8 +133,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
 
         private void InitializeLabels()
         {
-            System.Reflection.Assembly a = System.Reflection.Assembly.Load("labels");
-            System.Resources.ResourceManager rm = new System.Resources.ResourceManager("labels", a);
+            System.Resources.ResourceManager rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
             if (rm != null)
             {
                 this.FlexRetPeriodsAddEditForm_explorerToolbar_btnSave = rm.GetString("FlexRetPeriodsAddEditForm_explorerToolbar_btnSave");

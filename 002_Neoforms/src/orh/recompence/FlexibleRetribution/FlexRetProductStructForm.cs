@@ -123,8 +123,7 @@ namespace Neo.forms.orh.recompence.FlexibleRetribution
         private void InitializeLabels()
         {
             //Loading labels from resource file
-            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.Load("labels");
-            rm = new System.Resources.ResourceManager("labels", myAssembly);
+            rm = new System.Resources.ResourceManager("labels", System.Reflection.Assembly.Load("labels"));
 
 
             if ((rm != null))
