@@ -271,8 +271,7 @@ namespace Neo.forms.orh.employee
                                     {
                                         try
                                         {
-                                            var startInfo = new ProcessStartInfo(strPathTemp);
-                                            Process.Start(startInfo);
+                                            Process.Start(new ProcessStartInfo(strPathTemp));
                                         }
                                         catch
                                         {

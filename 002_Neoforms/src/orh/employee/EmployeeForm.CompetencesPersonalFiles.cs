@@ -387,8 +387,7 @@ namespace Neo.forms.orh.employee
                                     {
                                         try
                                         {
-                                            System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(sPath);
-                                            System.Diagnostics.Process.Start(startInfo);
+                                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(sPath));
                                         }
                                         catch
                                         {

@@ -471,8 +471,7 @@ namespace Neo.forms.orh.employee
                   {
                     try
                     {
-                      System.Diagnostics.ProcessStartInfo process = new System.Diagnostics.ProcessStartInfo(tempFilePath);
-                      System.Diagnostics.Process.Start(process);
+                      System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(tempFilePath));
                     }
                     catch
                     {

@@ -267,8 +267,7 @@ namespace Neo.forms.orh.employee
                                     {
                                         try
                                         {
-                                            ProcessStartInfo psi_2 = new ProcessStartInfo(tmpFileName);
-                                            Process.Start(psi_2);                                            
+                                            Process.Start(new ProcessStartInfo(tmpFileName));                                            
                                         }
                                         catch
                                         {

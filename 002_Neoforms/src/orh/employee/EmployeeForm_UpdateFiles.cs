@@ -257,8 +257,7 @@ namespace Neo.forms.orh.employee
                                     {
                                         try
                                         {
-                                            System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(fileTempName);
-                                            System.Diagnostics.Process.Start(startInfo);
+                                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(fileTempName));
                                         }
                                         catch
                                         {

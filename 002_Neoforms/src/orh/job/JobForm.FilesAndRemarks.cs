@@ -164,8 +164,7 @@ namespace Neo.forms.orh.job
                                     {
                                         try
                                         {
-                                            System.Diagnostics.ProcessStartInfo pstarinfo = new System.Diagnostics.ProcessStartInfo(path);
-                                            System.Diagnostics.Process.Start(pstarinfo);
+                                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path));
                                         }
                                         catch
                                         {
