@@ -1630,9 +1630,8 @@ namespace Neo.forms.orh.tree
                     // '|' throws here. Example: Tag "E|123" with text "Smith, Ann" yields "Smith,
                     // Ann|123".
                     string key = tn.Tag.ToString().Split('|')[1];
-                    string d = tn.Text + "|" + key;
 
-                    _selectedPartipantList.Add(d);
+                    _selectedPartipantList.Add(tn.Text + "|" + key);
                 }
                 SearchCheckedParticipants(tn.Nodes);
             }
@@ -1730,9 +1729,8 @@ namespace Neo.forms.orh.tree
                 if (tn.CheckedState == CheckState.Checked)
                 {
                     string key = tn.Tag.ToString().Split('|')[1];
-                    string d = tn.Text + "|" + key;
 
-                    _selectedPartipantList.Add(d);
+                    _selectedPartipantList.Add(tn.Text + "|" + key);
                 }
                 SearchCheckedParticipantsUnique(tn.Nodes);
             }
@@ -1844,9 +1842,8 @@ namespace Neo.forms.orh.tree
                 if (tn.CheckedState == CheckState.Checked && tn.Tag.ToString().Contains("|"))
                 {
                     string key = tn.Tag.ToString().Split('|')[1];
-                    string d = tn.Text + "|" + key;
 
-                    _selectedPartipantProjectsList.Add(d);
+                    _selectedPartipantProjectsList.Add(tn.Text + "|" + key);
                 }
                 SearchCheckedParticipantsProjects(tn.Nodes);
             }
