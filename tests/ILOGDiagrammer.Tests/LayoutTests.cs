@@ -111,6 +111,33 @@ namespace ILOGDiagrammer.Tests
             Assert.Equal(b.Bounds.Left, wide.Bounds.Left, 1);
         }
 
+        // With the default flow to the right the levels run along Y; nodes fixed in Y for an
+        // incremental run keep their Y when they sit in swim lanes.
+        [Fact]
+        public void HierarchicalLayoutKeepsSwimLaneNodesFixedInTheLevelDirection()
+        {
+            Group graph = new Group();
+            HierarchicalLayout layout = new HierarchicalLayout();
+            graph.GraphLayout = layout;
+            Rect a = Node(graph, 0, 0), b = Node(graph, 300, 400), c = Node(graph, 0, 600);
+            Connect(graph, a, b);
+            Connect(graph, a, c);
+            HierarchicalNodeGroup first = new HierarchicalNodeGroup(), second = new HierarchicalNodeGroup();
+            first.Add(a);
+            second.Add(b);
+            second.Add(c);
+            layout.AddConstraint(new HierarchicalSwimLaneConstraint(first, 0, 0));
+            layout.AddConstraint(new HierarchicalSwimLaneConstraint(second, 0, 1));
+            layout.IncrementalMode = true;
+            layout.IncrementalNodeMovementMode = HierarchicalLayoutMovementMode.FixedInY;
+
+            graph.PerformGraphLayout();
+
+            Assert.Equal(0, a.Bounds.Y, 1);
+            Assert.Equal(400, b.Bounds.Y, 1);
+            Assert.Equal(600, c.Bounds.Y, 1);
+        }
+
         // Nodes of the same size keep their order in the model, whichever way the sort runs.
         [Fact]
         public void GridLayoutKeepsTheOrderOfEqualNodesWhenSortingBySize()

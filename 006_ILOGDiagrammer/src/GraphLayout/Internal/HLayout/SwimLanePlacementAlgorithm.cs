@@ -33,6 +33,7 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
         internal SwimLanePlacementAlgorithm(HGraph graph)
         {
             Init(graph);
+            _levelFlowDirection = graph.GetLevelFlow();
             _swimLanes = null;
             if (graph.HasSwimLanes())
             {
@@ -41,7 +42,6 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.HLayout
             _nodeShiftMarker = new HIntNodeMarker(graph);
             _visitedNodeIndexPhase1 = new int[graph.GetNumberOfLevels()];
             _visitedNodeIndexPhase2 = new int[graph.GetNumberOfLevels()];
-            _levelFlowDirection = graph.GetLevelFlow();
         }
 
         #endregion Constructors
