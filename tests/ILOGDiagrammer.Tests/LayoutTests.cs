@@ -160,6 +160,27 @@ namespace ILOGDiagrammer.Tests
             }
         }
 
+        // In incremental mode, the first run on rows after a run on the grid lays the nodes out
+        // on one row.
+        [Fact]
+        public void GridLayoutPutsNodesOnRowsAfterAnIncrementalRunOnTheGrid()
+        {
+            Group graph = new Group();
+            GridLayout layout = new GridLayout();
+            layout.IncrementalMode = true;
+            layout.LayoutMode = GridLayoutMode.TileToGridFixedWidth;
+            graph.GraphLayout = layout;
+            Rect a = Node(graph, 0, 0), b = Node(graph, 500, 300), c = Node(graph, 37, 900);
+            graph.PerformGraphLayout();
+
+            layout.LayoutMode = GridLayoutMode.TileToRows;
+            graph.PerformGraphLayout();
+
+            Assert.Equal(a.Bounds.Top, b.Bounds.Top, 1);
+            Assert.Equal(a.Bounds.Top, c.Bounds.Top, 1);
+            AssertNoOverlap(a, b, c);
+        }
+
         [Fact]
         public void ALayoutSetInPlaceOfAnotherLaysOutTheGroup()
         {

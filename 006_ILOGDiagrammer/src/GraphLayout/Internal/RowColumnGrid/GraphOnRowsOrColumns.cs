@@ -56,9 +56,10 @@ namespace ILOG.Diagrammer.GraphLayout.Internal.RowColumnGrid {
             IJavaStyleEnumerator nodes = TranslateUtil.Collection2JavaStyleEnum(GetGraphModel().Nodes);
             while (nodes.HasMoreElements()) {
                 node = nodes.NextElement();
-                // In incremental mode a node that still carries ATTACH_PROPERTY only has the
-                // property cleared; it is neither fixed nor floating for this run.
-                if (isIncrementalLayout && gl.GetProperty(model, node, ATTACH_PROPERTY) != null) { gl.SetProperty(model, node, ATTACH_PROPERTY, null); }
+                // In incremental mode a node that the row update kept in its row (ATTACH_PROPERTY
+                // set to RowsCollection) only has the property cleared; it is neither fixed nor
+                // floating for this run. A value left by the grid mode does not count.
+                if (isIncrementalLayout && gl.GetProperty(model, node, ATTACH_PROPERTY) == (object) typeof(RowsCollection)) { gl.SetProperty(model, node, ATTACH_PROPERTY, null); }
                 else if (shouldTakeFixedPosIntoAccount && IsFixedNodeValid(node) && IsFixed(node)) { fixedNodesVector.Add(node);  }
                 else if (IsFloatingNodeValid(node)) { floatingNodesVector.Add(node); }                
             }
