@@ -276,5 +276,26 @@ namespace ILOGDiagrammer.Tests
                     Assert.Equal(0, ColoredPixels(visible));
             }
         }
+
+        // A view zoomed to twice the size, with no interactor: the view point (80, 40) is the
+        // diagram point (40, 20).
+        [Fact]
+        public void ALinkEndReconnectedInAZoomedViewStartsAtTheDiagramPoint()
+        {
+            using (DiagramView view = new DiagramView())
+            {
+                view.Size = new Size(400, 300);
+                Group graph = Diagram();
+                view.Content = graph;
+                view.Transform = new Transform(2, 0, 0, 2, 0, 0);
+                view.Interactor = null;
+                Point start = Point.Empty;
+                view.FilterAnchors += delegate(object sender, FilterAnchorsEventArgs e) { start = e.Point; };
+
+                CreateLinkInteractor.StartLinkConnection(view, (Link)graph.Objects[2], new CreateLinkInteractor(), new Point(80, 40), true);
+
+                Assert.Equal(new Point(40, 20), start);
+            }
+        }
     }
 }

@@ -68,10 +68,9 @@ namespace ILOG.Diagrammer.Windows.Forms
 
             interactor._currentPoint = startPoint;
 
-            // The start point is in view coordinates. With an interactor already active it is
-            // mapped back through the inverse transform; with none it is kept as given.
-            if (view.Interactor != null)
-                interactor._currentPoint = Point.Round(view.Transform.Inverse().TransformPoint(interactor._currentPoint));
+            // The start point is in view coordinates, so it is mapped back through the inverse
+            // transform.
+            interactor._currentPoint = Point.Round(view.Transform.Inverse().TransformPoint(interactor._currentPoint));
 
             // The interactor must be installed on the view before StartInteraction so the
             // interaction runs against this view.
