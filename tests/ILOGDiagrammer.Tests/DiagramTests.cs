@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -275,6 +277,18 @@ namespace ILOGDiagrammer.Tests
                 using (Bitmap visible = view.ToBitmap(400, 300, false, Color.White, true))
                     Assert.Equal(0, ColoredPixels(visible));
             }
+        }
+
+        // The designer writes a dash pattern to code through its converter's instance descriptor.
+        [Fact]
+        public void ADashPatternWrittenToCodeRecreatesTheSameValues()
+        {
+            TypeConverter converter = TypeDescriptor.GetProperties(typeof(Stroke))["DashPattern"].Converter;
+            float[] dashes = { 3f, 1.5f };
+
+            InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo(dashes, typeof(InstanceDescriptor));
+
+            Assert.Equal(dashes, descriptor.Invoke());
         }
 
         // A view zoomed to twice the size, with no interactor: the view point (80, 40) is the

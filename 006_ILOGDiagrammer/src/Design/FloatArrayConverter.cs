@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.ComponentModel.Design.Serialization;
 using System.Reflection;
+using System.Linq;
 
 namespace ILOG.Diagrammer.Design
 {
@@ -27,9 +28,10 @@ namespace ILOG.Diagrammer.Design
 		/// </summary>
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
 			if (destinationType == typeof(InstanceDescriptor)) {
-				ConstructorInfo info = typeof(Stroke).GetConstructor(new Type[0]);
+				// The code copies the values with Enumerable.ToArray, which gives a float array.
+				MethodInfo info = typeof(Enumerable).GetMethod("ToArray").MakeGenericMethod(typeof(float));
 				if (info != null) {
-					return new InstanceDescriptor(info, null, false);
+					return new InstanceDescriptor(info, new object[] { value });
 				}
 			}
 			else if (destinationType == typeof(string)) {
