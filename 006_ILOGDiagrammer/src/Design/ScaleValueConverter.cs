@@ -63,9 +63,9 @@ namespace ILOG.Diagrammer.Design
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            // Strings are date-formatted only for DateTime scales; the context must carry a
-            // ScaleBase instance.
-            if (destinationType == typeof(string) && ((ScaleBase)context.Instance).LabelType == ScaleLabelType.DateTime)
+            // Strings are date-formatted only for DateTime scales, known from the context's
+            // ScaleBase instance; without a context (saving to XML) the value stays a number.
+            if (destinationType == typeof(string) && context != null && ((ScaleBase)context.Instance).LabelType == ScaleLabelType.DateTime)
             {
                 DateTime date = new DateTime((long) ((float) value * 1e7));
                 // A date on day one of year one was a time-only value, so only the time is shown,
