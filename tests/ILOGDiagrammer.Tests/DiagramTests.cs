@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using ILOG.Diagrammer;
 using ILOG.Diagrammer.Graphic;
 using ILOG.Diagrammer.Windows.Forms;
@@ -309,6 +311,34 @@ namespace ILOGDiagrammer.Tests
                 CreateLinkInteractor.StartLinkConnection(view, (Link)graph.Objects[2], new CreateLinkInteractor(), new Point(80, 40), true);
 
                 Assert.Equal(new Point(40, 20), start);
+            }
+        }
+
+        // A scale saved to XML and read back on a machine whose decimal mark is a comma.
+        [Fact]
+        public void AScaleMaximumSavedToXmlReadsBackTheSameOnASpanishMachine()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                Group graph = new Group();
+                LinearScale scale = new LinearScale();
+                scale.Maximum = 50.5f;
+                graph.Objects.Add(scale);
+                Group copy;
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    graph.SaveAsXml(stream);
+                    stream.Position = 0;
+                    copy = GraphicObject.FromXmlStream(stream) as Group;
+                }
+
+                Assert.Equal(50.5f, ((LinearScale)copy.Objects[0]).Maximum);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }

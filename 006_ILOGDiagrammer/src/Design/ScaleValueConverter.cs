@@ -32,7 +32,7 @@ namespace ILOG.Diagrammer.Design
             if (value is string)
             {
                 float testFloat;
-                bool ok = float.TryParse((string)value, out testFloat);
+                bool ok = float.TryParse((string)value, NumberStyles.Float | NumberStyles.AllowThousands, culture, out testFloat);
                 if (ok) 
                     return testFloat;
                 DateTime testDate;
