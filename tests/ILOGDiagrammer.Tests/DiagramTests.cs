@@ -300,7 +300,6 @@ namespace ILOGDiagrammer.Tests
         {
             using (DiagramView view = new DiagramView())
             {
-                view.Size = new Size(400, 300);
                 Group graph = Diagram();
                 view.Content = graph;
                 view.Transform = new Transform(2, 0, 0, 2, 0, 0);
