@@ -41,10 +41,11 @@ namespace integradbaccess.DataAccess
             try
             {
                 // The stored procedure takes the job ID and a password argument in this order; the
-                // connection string comes from the "conn" app setting.
+                // connection string comes from the "conn" app setting, the password from
+                // "qualificationsSummaryPwd".
                 DataSet results = SqlHelper.ExecuteDataset( ConfigurationManager.AppSettings["conn"], 
                                                             "I_R_Job_Qualification_GetQualificationsSummaryByJob",
-                                                            jobID, "YOUR_PROCEDURE_PASSWORD");
+                                                            jobID, ConfigurationManager.AppSettings["qualificationsSummaryPwd"]);
                 // The method returns null both when there is no first table and when a SQL error
                 // occurs, so callers must handle null rather than an empty table.
                 if (results.Tables[0]!=null)
