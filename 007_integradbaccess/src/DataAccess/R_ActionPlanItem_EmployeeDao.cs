@@ -432,7 +432,7 @@ namespace integradbaccess.DataAccess
 		{
 			try
 			{
-				DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo",projectID,"oiejrjfksñlkfjdsñkl323");
+				DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"],"I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo",projectID,ConfigurationManager.AppSettings["participantsKey"]);
 				if (ds.Tables[0] != null)
 				{
 					Log.Write("I_R_ActionPlanItem_Employee_ListByProjectAllDescendantWithRolInfo projectID=" + projectID.ToString()
@@ -473,7 +473,7 @@ namespace integradbaccess.DataAccess
         {
             try
             {
-                DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_ActionPlanItem_Employee_ListByProject", projectID, "oiejrjfksñlkfjdsñkl323");
+                DataSet ds = SqlHelper.ExecuteDataset(ConfigurationManager.AppSettings["conn"], "I_R_ActionPlanItem_Employee_ListByProject", projectID, ConfigurationManager.AppSettings["participantsKey"]);
                 if (ds.Tables[0] != null)
                 {
                     Log.Write("I_R_ActionPlanItem_Employee_ListByProject projectID=" + projectID.ToString()
