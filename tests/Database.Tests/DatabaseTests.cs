@@ -93,6 +93,13 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void AJobLockThatCannotBeReadIsReportedLocked()
+        {
+            // With no session open the lock query fails; the job form must not then take the field as free.
+            Assert.True(new Orh_Job_LockedFieldDao().IsLockedByGenericJob(1, "MI"));
+        }
+
+        [Fact]
         public void SchemaOfTheScriptMatchesTheMappings()
         {
             NHibernate.Cfg.Configuration cfg = new BurrowFramework().BurrowEnvironment.GetNHConfig("PersistenceUnit");

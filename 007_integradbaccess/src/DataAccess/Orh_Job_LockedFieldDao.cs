@@ -47,11 +47,11 @@ public class Orh_Job_LockedFieldDao: GenericDao<Orh_Job_LockedField, Orh_Job_Loc
         }
         catch (Exception e)
         {
-            // Any failure is logged and reported as not locked, so an error lets the process go
-            // ahead as if no lock existed.
+            // Any failure is logged and reported as locked, so an error never lets the process go
+            // ahead on a field that may be locked.
             string strMessage = "Orh_Job_LockedFieldDao.IsLockedByGenericJob. cGenericJobID=" + cGenericJobID + ", ctypeOfLock=" + ctypeOfLock + " " + e.ToString();
             Log.Write(strMessage, Log.ERROR);
-            return false;
+            return true;
         }
     }
 
