@@ -190,6 +190,34 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>The portfolio's view (the toolbar's type combo) chosen as a user picks it.</summary>
+        private static void View(projectStruct portfolio, char type)
+        {
+            ((Infragistics.Win.UltraWinToolbars.ComboBoxTool)((Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(portfolio, "ultraToolbarsManager1")).Tools["cmbType"]).Value = type;
+        }
+
+        [Fact]
+        public void AFolderChosenInTheClosingViewStaysChosen()
+        {
+            TestSession.Start();
+            using (new NHSession())
+                new Prj_ActionPlanItemDao().Insert(new Prj_ActionPlanItem { Code = Unique("T50C"), Name = "Closing", Type = 'P', State = 'C', CreationDate = DateTime.Now });
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                View(portfolio, 'C');
+                AllNodes(Tree(portfolio).Nodes).Single(n => n.Key == "2|R").Selected = true;
+                Application.DoEvents();
+                Assert.Equal("2|R", Tree(portfolio).SelectedNodes.Cast<UltraTreeNode>().Single().Key);
+                Assert.NotEmpty(((ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1")).explorerGrid.Rows);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         [Fact]
         public void ParticipantsTickedInThePickerAreSavedWithTheirCostPerHour()
         {

@@ -39,11 +39,9 @@ namespace Neo.forms.orh.project
                {
                     case 'C': // CAPTION HEAD
                        {
-                            // Selecting the root node changes the tree selection itself, not just
-                            // a local value. In the 'C' view every row therefore reads the root
-                            // node, whatever the user had selected before.
-                            neoUltraExplorerProject1.explorerTree.RootNodes[0].Selected = true;
-                            parent = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
+                            // Each row reads the user's current selection, or the root node when
+                            // nothing is selected.
+                            parent = neoUltraExplorerProject1.explorerTree.SelectedNodes.Count == 0 ? neoUltraExplorerProject1.explorerTree.RootNodes[0] : neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
                             // Tree keys have the form "number|code". Split('|')[1] throws
                             // IndexOutOfRangeException if a key has no '|'. The first character of
                             // the code decides the branch taken below.
@@ -269,9 +267,8 @@ namespace Neo.forms.orh.project
                             }
                             e.Row.Update();
 
-                            // Unlike 'C' and 'P', this view does not force the root node. It reads
-                            // the user's current selection, or the root node when nothing is
-                            // selected.
+                            // Unlike 'P', this view does not force the root node. It reads the
+                            // user's current selection, or the root node when nothing is selected.
                             if (neoUltraExplorerProject1.explorerTree.SelectedNodes.Count == 0)
                             {
                                 selectedNodeResourceType = neoUltraExplorerProject1.explorerTree.RootNodes[0].Key.ToString().Split('|')[1];
