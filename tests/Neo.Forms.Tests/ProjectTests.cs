@@ -196,6 +196,30 @@ namespace Neo.Forms.Tests
             ((Infragistics.Win.UltraWinToolbars.ComboBoxTool)((Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(portfolio, "ultraToolbarsManager1")).Tools["cmbType"]).Value = type;
         }
 
+        /// <summary>Areas and projects are numbered apart, so a project at the root can bear its area's parent's ID.</summary>
+        [Fact]
+        public void ASubAreaIsShownOnlyUnderItsParentArea()
+        {
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                Prj_ActionPlanArea area = new Prj_ActionPlanArea(900001) { Name = "Area", Status = 'E' };
+                Prj_ActionPlanArea subArea = new Prj_ActionPlanArea(900002) { Name = "Sub-area", Status = 'E', ParentArea = area };
+                // As LoadAreasAndPlanItems lists them.
+                typeof(projectStruct).GetField("_listAreas", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(portfolio, new List<Prj_ActionPlanArea> { area, subArea });
+                typeof(projectStruct).GetField("_listProy", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(portfolio,
+                    new List<Prj_ActionPlanItem> { new Prj_ActionPlanItem(900001) { Code = "T50A", Name = "Project", Type = 'P', State = 'E' } });
+                typeof(projectStruct).GetField("_listTask", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(portfolio, new List<Prj_ActionPlanItem>());
+                portfolio.LoadActiveProjectsTree();
+                Assert.Equal(new[] { "900001|A" }, AllNodes(Tree(portfolio).Nodes).Where(n => n.Key == "900002|A").Select(n => n.Parent.Key));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         [Fact]
         public void AFolderChosenInTheClosingViewStaysChosen()
         {

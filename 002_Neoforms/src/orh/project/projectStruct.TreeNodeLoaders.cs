@@ -37,13 +37,15 @@ namespace Neo.forms.orh.project
                 // Tag's first field must be an integer ID, or the conversion throws.
                 String aux = nOrg.Tag.ToString().Split('|')[0];
                 int pos = System.Convert.ToInt32(aux);
+                char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
                 bool b = false;
                 foreach (Prj_ActionPlanArea item in _listAreas)
                 {
-                    // Only areas whose parent ID matches this node become child folders. Top-level
-                    // areas must already be in the collection before the first call.
-                    if (item.ParentArea != null && pos == item.ParentArea.ID)
+                    // Only areas whose parent ID matches this area node ('A') become child
+                    // folders. Top-level areas must already be in the collection before the first
+                    // call.
+                    if (st.Equals('A') && item.ParentArea != null && pos == item.ParentArea.ID)
                     {
                         nProyecto = new UltraTreeNode();
                         nProyecto.Text = " " + item.Name;
@@ -76,11 +78,12 @@ namespace Neo.forms.orh.project
             {
                 String aux = nOrg.Tag.ToString().Split('|')[0];
                 int pos = System.Convert.ToInt32(aux);
+                char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
                 bool b = false;
                 foreach (Prj_ActionPlanArea item in _listAreas)
                 {
-                    if (item.ParentArea != null && pos == item.ParentArea.ID)
+                    if (st.Equals('A') && item.ParentArea != null && pos == item.ParentArea.ID)
                     {
                         // The history view shows only areas with status 'H'.
                         if (item.Status == 'H')
@@ -113,11 +116,12 @@ namespace Neo.forms.orh.project
             {
                 String aux = nOrg.Tag.ToString().Split('|')[0];
                 int pos = System.Convert.ToInt32(aux);
+                char st = System.Convert.ToChar(nOrg.Key.ToString().Split('|')[1]);
 
                 bool b = false;
                 foreach (Prj_ActionPlanArea item in _listAreas)
                 {
-                    if (item.ParentArea != null && pos == item.ParentArea.ID)
+                    if (st.Equals('A') && item.ParentArea != null && pos == item.ParentArea.ID)
                     {
                         // The cancelled view shows only areas with status 'X'.
                         if (item.Status == 'X')
