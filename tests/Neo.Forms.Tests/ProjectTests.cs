@@ -196,6 +196,35 @@ namespace Neo.Forms.Tests
             ((Infragistics.Win.UltraWinToolbars.ComboBoxTool)((Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)Field(portfolio, "ultraToolbarsManager1")).Tools["cmbType"]).Value = type;
         }
 
+        [Fact]
+        public void TheHistoryViewShowsOnlyTheHistoricProjectsOfAHistoricArea()
+        {
+            TestSession.Start();
+            string code = Unique("T50H");
+            Prj_ActionPlanArea area = new Prj_ActionPlanArea { Name = code, Status = 'H' };
+            Prj_ActionPlanItem historic = new Prj_ActionPlanItem { Code = code + "H", Name = code, Type = 'P', State = 'H', CreationDate = DateTime.Now, Area = area };
+            Prj_ActionPlanItem running = new Prj_ActionPlanItem { Code = code + "E", Name = code, Type = 'P', State = 'E', CreationDate = DateTime.Now, Area = area };
+            using (new NHSession())
+            {
+                new Prj_ActionPlanAreaDao().Insert(area);
+                new Prj_ActionPlanItemDao().Insert(historic);
+                new Prj_ActionPlanItemDao().Insert(running);
+            }
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                View(portfolio, 'H');
+                List<string> keys = AllNodes(Tree(portfolio).Nodes).Select(n => n.Key).ToList();
+                Assert.Contains(historic.ID + "|Y", keys);
+                Assert.DoesNotContain(running.ID + "|Y", keys);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         /// <summary>Areas and projects are numbered apart, so a project at the root can bear its area's parent's ID.</summary>
         [Fact]
         public void ASubAreaIsShownOnlyUnderItsParentArea()

@@ -208,9 +208,8 @@ namespace Neo.forms.orh.project
                 {
                     foreach (Prj_ActionPlanItem item in _listProy)
                     {
-                        // No state filter here: every root project of the area is added and tagged
-                        // 'H'. Tasks are filtered later by LoadTaskHistory against this tag.
-                        if (item.Parent == null && item.Area != null && pos == item.Area.ID)
+                        // Only root projects of the area in state 'H' appear in the history tree.
+                        if (item.Parent == null && item.Area != null && pos == item.Area.ID && item.State == 'H')
                         {
                                 nProyecto = new UltraTreeNode();
                                 nProyecto.Text = item.Code + " " + item.Name;
