@@ -249,21 +249,26 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>The closing view's closing folder and the planning view's planning folder.</summary>
         [Fact]
-        public void AFolderChosenInTheClosingViewStaysChosen()
+        public void AFolderChosenInTheClosingOrPlanningViewStaysChosen()
         {
             TestSession.Start();
             using (new NHSession())
-                new Prj_ActionPlanItemDao().Insert(new Prj_ActionPlanItem { Code = Unique("T50C"), Name = "Closing", Type = 'P', State = 'C', CreationDate = DateTime.Now });
+                foreach (char state in new[] { 'C', 'P' })
+                    new Prj_ActionPlanItemDao().Insert(new Prj_ActionPlanItem { Code = Unique("T50" + state), Name = "State " + state, Type = 'P', State = state, CreationDate = DateTime.Now });
             MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
             try
             {
                 projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
-                View(portfolio, 'C');
-                AllNodes(Tree(portfolio).Nodes).Single(n => n.Key == "2|R").Selected = true;
-                Application.DoEvents();
-                Assert.Equal("2|R", Tree(portfolio).SelectedNodes.Cast<UltraTreeNode>().Single().Key);
-                Assert.NotEmpty(((ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1")).explorerGrid.Rows);
+                foreach (KeyValuePair<char, string> folder in new Dictionary<char, string> { { 'C', "2|R" }, { 'P', "1|R" } })
+                {
+                    View(portfolio, folder.Key);
+                    AllNodes(Tree(portfolio).Nodes).Single(n => n.Key == folder.Value).Selected = true;
+                    Application.DoEvents();
+                    Assert.Equal(folder.Value, Tree(portfolio).SelectedNodes.Cast<UltraTreeNode>().Single().Key);
+                    Assert.NotEmpty(((ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1")).explorerGrid.Rows);
+                }
             }
             finally
             {

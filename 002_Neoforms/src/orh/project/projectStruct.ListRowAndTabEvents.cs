@@ -267,8 +267,8 @@ namespace Neo.forms.orh.project
                             }
                             e.Row.Update();
 
-                            // Unlike 'P', this view does not force the root node. It reads the
-                            // user's current selection, or the root node when nothing is selected.
+                            // As in 'C' and 'P', this view reads the user's current selection, or
+                            // the root node when nothing is selected.
                             if (neoUltraExplorerProject1.explorerTree.SelectedNodes.Count == 0)
                             {
                                 selectedNodeResourceType = neoUltraExplorerProject1.explorerTree.RootNodes[0].Key.ToString().Split('|')[1];
@@ -418,10 +418,9 @@ namespace Neo.forms.orh.project
                     // This case has no braces. Its statements run up to the break that closes the
                     // switch.
                     case 'P': //APROVAL
-                      // As in 'C', the root node is forced to be selected, so the branches below
-                      // test the root node's code and id.
-                      neoUltraExplorerProject1.explorerTree.RootNodes[0].Selected = true;
-                      parent = neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
+                      // As in 'C', each row reads the user's current selection, or the root node
+                      // when nothing is selected.
+                      parent = neoUltraExplorerProject1.explorerTree.SelectedNodes.Count == 0 ? neoUltraExplorerProject1.explorerTree.RootNodes[0] : neoUltraExplorerProject1.explorerTree.SelectedNodes[0];
                       selectedNodeResourceType = parent.Key.ToString().Split('|')[1];
                       actionPlanId = Convert.ToInt32(parent.Key.ToString().Split('|')[0]);
                       if ((e.Row.Cells["StartDate"] != null) && (e.Row.Cells["StartDate"].Value != System.DBNull.Value))
