@@ -128,6 +128,8 @@ namespace Neo.forms.orh.scheduling
                 }
                 else if (neoListBoxGroupBy.SelectedItemTag == GROUPBYWEEK || neoListBoxGroupBy.SelectedItemTag == GROUPBYDAY)
                 {
+                    neoUltraGrid1.Grid.DisplayLayout.Bands[0].SortedColumns.Clear();
+
                     if (!neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Exists("EmpNameColumn"))
                     {
                         neoUltraGrid1.Column("EmpNameColumn").Band.SortedColumns.Add("EmpNameColumn", false);
