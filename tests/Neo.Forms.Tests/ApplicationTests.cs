@@ -132,6 +132,15 @@ namespace Neo.Forms.Tests
             }
         }
 
+        [Fact]
+        public void TheBackupsListTellsWhyItCouldNotBeRead()
+        {
+            // The session's connection (connName raldavo) names no SQL Server instance, whose setup folder holds the backups.
+            TestSession.Start();
+            List<Form> dialogs = Dismissing(() => new Neo.forms.application.database.DBBackupsForm().Dispose(), new List<string>());
+            Assert.Contains(dialogs, d => d.GetType().Name == "MessageBoxForm");
+        }
+
         private static int Execute(string sql, params object[] values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["raldavo"].ConnectionString))

@@ -120,8 +120,8 @@ namespace Neo.forms.application.database
 
         /// <summary>
         /// Lists the backups through the SQL Server service rather than System.IO, so the folder
-        /// and the files are the ones the server sees. Any exception here leaves the grid with
-        /// the files listed so far, none when the server refuses the listing.
+        /// and the files are the ones the server sees. Any exception here is shown and leaves the
+        /// grid with the files listed so far, none when the server refuses the listing.
         /// </summary>
         private void InitializeData2()
         {
@@ -261,8 +261,9 @@ namespace Neo.forms.application.database
                 sqlCmd.ExecuteNonQuery();
 
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message);
             }
             finally
             {
