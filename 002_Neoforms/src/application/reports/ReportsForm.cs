@@ -4083,9 +4083,9 @@ namespace Neo.forms.application.reports
         {
             if (this._tableToFilter != null)
             {
-                if (!filterFromDate.Value.Equals(DBNull.Value) && filterFromDate.Value != null)
+                if (filterFromDate.Value != null && !filterFromDate.Value.Equals(DBNull.Value))
                 {
-                    if (!filterToDate.Value.Equals(DBNull.Value) && filterToDate.Value != null)
+                    if (filterToDate.Value != null && !filterToDate.Value.Equals(DBNull.Value))
                     {
 
                         if ((!string.IsNullOrEmpty(filterFromDate.Value.ToString())) &&
@@ -4110,7 +4110,7 @@ namespace Neo.forms.application.reports
                 }
                 else
                 {
-                    if (!filterToDate.Value.Equals(DBNull.Value) && filterToDate.Value != null)
+                    if (filterToDate.Value != null && !filterToDate.Value.Equals(DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(filterToDate.Value.ToString()))
                         {
