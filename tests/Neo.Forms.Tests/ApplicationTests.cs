@@ -133,6 +133,20 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AProjectsWorkTimeReportKeepsItsIDColumnsHiddenWhenItsDatesAreFiltered()
+        {
+            TestSession.Start();
+            int project = Execute("INSERT INTO Prj_ActionPlanItem (Name, Type, State, CreationDate) VALUES (@p0, 'P', 'A', @p1)", "Proyecto " + DateTime.Now.Ticks, DateTime.Now);
+            using (ReportsForm form = new ReportsForm(ReportsForm.ReportType.WorkTimeByProject, project))
+            {
+                form.Show();
+                // The first date a user picks: the other box is still empty.
+                Find<NeoDatePickerInfragistics>(form, "filterFromDate").Value = DateTime.Today.AddMonths(-1);
+                Assert.True(Find<NeoUltraGrid>(form, "neoUltraGrid1").Grid.DisplayLayout.Bands[0].Columns["EmployeeID"].Hidden);
+            }
+        }
+
+        [Fact]
         public void TheBackupsListTellsWhyItCouldNotBeRead()
         {
             // The session's connection (connName raldavo) names no SQL Server instance, whose setup folder holds the backups.

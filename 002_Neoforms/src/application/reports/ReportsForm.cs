@@ -4128,11 +4128,15 @@ namespace Neo.forms.application.reports
                     }
                 }
 
-                if (this._reportType == ReportType.Actions)
+                if ((this._reportType == ReportType.Actions) ||
+                    (this._reportType == ReportType.ActionsByProject) ||
+                    (this._reportType == ReportType.ActionsByProjectByEmployee))
                 {
                     FormatActionsReport();
                 }
-                else if (this._reportType == ReportType.WorkTime)
+                else if ((this._reportType == ReportType.WorkTime) ||
+                    (this._reportType == ReportType.WorkTimeByProject) ||
+                    (this._reportType == ReportType.WorkTimeByProjectByEmployee))
                 {
                     FormatWorkTimeReport();
                 }
