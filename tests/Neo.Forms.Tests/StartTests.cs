@@ -324,7 +324,8 @@ namespace Neo.Forms.Tests
             try
             {
                 Assert.True(TestSession.Field<UltraToolbarsManager>(main, "ultraToolbarsManager1").Tools.Exists(MDIMain.NAV_DALBETRO_BACKUPS));
-                // Restore without a backup chosen, then a new backup, which the server refuses (run
+                // The list's own error (the connection names no SQL Server instance) at the start and after the
+                // backup; restore without a backup chosen, then a new backup, which the server refuses (run
                 // from the form's own loop, where the answerer's timer reaches their messages).
                 List<Form> seen = TestSession.Answering(() => TestSession.Call(main, "ManageNavigation", "Backups", MDIMain.NAV_DALBETRO_BACKUPS),
                     form => form.BeginInvoke(new MethodInvoker(() =>
@@ -334,8 +335,8 @@ namespace Neo.Forms.Tests
                         form.Close();
                     })));
                 string[] messages = seen.Where(f => f.GetType().Name == "MessageBoxForm").Select(f => TestSession.Field<string>(f, "msgbox_text")).ToArray();
-                Assert.Equal(3, messages.Length);
-                Assert.StartsWith("3013 ", messages[2]);
+                Assert.Equal(5, messages.Length);
+                Assert.StartsWith("3013 ", messages[3]);
             }
             finally
             {

@@ -754,8 +754,8 @@ namespace Neo.forms.orh.scheduling
 
             bool retorno = EditScheduleRequest(employeeScheduleRequestFromDB, day, newStartTimeDateTime, newEndTimeDateTime);
 
-            // On success the appointment is given the times read before the edit, not the new
-            // ones.
+            // When the edit was not saved (retorno true), the appointment goes back to the times
+            // read before the edit.
             if (retorno)
             {
                 appointment.StartDateTime = StartAppointment;
