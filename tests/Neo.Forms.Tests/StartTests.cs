@@ -49,6 +49,19 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void AUserIsLoadedByItsIdAndAnIdOfNoUserLoadsNone()
+        {
+            TestSession.Start();
+            NeoUser user = new NeoUser();
+            using (new NHSession())
+            {
+                Assert.True(user.Load(1));
+                Assert.Equal("admin", user.User.Login);
+                Assert.False(user.Load(int.MaxValue));
+            }
+        }
+
+        [Fact]
         public void IntegraRefusesAWrongPasswordWithTheWarningInTheLogAndOpensMDIMainWithTheModulesTabs()
         {
             // An Integra customer's database: any company but the raldaVo one gets the module tabs.

@@ -20,9 +20,7 @@ namespace Neo.classes.orh.user
 
 		public bool Load(int userID)
 		{
-			_user = new Gen_User(userID);
-			// A constructor result is never null, so this check always passes and Load always
-			// returns true, even when no row matches userID.
+			_user = new Gen_UserDao().Load(userID);
 			if (_user != null)
 				return true;
 			return false;
