@@ -169,7 +169,7 @@ namespace Neo
                     _oUser = new NeoUser();
                     if (_oUser.LoadByLogin(sUser))
                     {
-                        if (!(bool)_oUser.User.Inactive)
+                        if (_oUser.User.Inactive == null || !(bool)_oUser.User.Inactive)
                         {
                             Log.Write("LDAP Login succeeded through login window: user=" + sUser);
                             return true;
