@@ -280,6 +280,46 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheDirectoryLoginAsksAnAccountOutsideItsDomainAndLetsInADirectoryUserWithInactiveUnset()
+        {
+            // The directory of setup-ldap.sh; program users named as this machine's account and as
+            // jsmith's entry (Inactive not set), with admin's privileges and another password than the directory's.
+            const string john = "cn=jsmith,ou=people,dc=neo,dc=local";
+            Dictionary<string, string> old = Options("raldavo", "WEB_SYS_%");
+            SetOption("raldavo", "WEB_SYS_ISACTIVEDIRECTORYINTEGRATED", "Y");
+            SetOption("raldavo", "WEB_SYS_DOMAINNAME", "127.0.0");
+            SetOption("raldavo", "WEB_SYS_DOMAINNAMEEXTENSION", "1");
+            Users("INSERT INTO Gen_User (Login, Password, IsAdmin, Inactive, fk_UserEmployeeID) VALUES (@os, 'x', 1, 0, 1), (@dn, 'x', 1, NULL, 1); INSERT INTO R_Gen_User_Privilege SELECT pk_UserID, "
+                + "pk_UserPrivilegePrivilegeName, PrivilegeValue FROM Gen_User, R_Gen_User_Privilege WHERE Login IN (@os, @dn) AND fk_UserPrivilegeUserId = 1", john);
+            try
+            {
+                string[] seen = RunProgram(Integra, "raldavo", john + ":Secret-1");
+                Assert.Contains("Login " + john, seen);
+                Assert.StartsWith("MDIMain ", seen.Last());
+            }
+            finally
+            {
+                Users("DELETE FROM R_Gen_User_Privilege WHERE fk_UserPrivilegeUserId IN (SELECT pk_UserID FROM Gen_User WHERE Login IN (@os, @dn)); "
+                    + "DELETE FROM Gen_User WHERE Login IN (@os, @dn)", john);
+                foreach (KeyValuePair<string, string> option in old)
+                    SetOption("raldavo", option.Key, option.Value);
+            }
+        }
+
+        /// <summary>Runs sql on raldavo with @os, this machine's account, and @dn.</summary>
+        static void Users(string sql, string dn)
+        {
+            using (SqlConnection connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["raldavo"].ConnectionString))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@os", SystemInformation.UserName);
+                command.Parameters.AddWithValue("@dn", dn);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
         public void TheDalbetroInboxSignsInWithTheSeededAccountEachTime()
         {
             // The service allows two connections to a host: a response left open holds one.

@@ -639,7 +639,9 @@ namespace Neo
                 _oUser = new NeoUser();
                 using (new NHSession())
                 {
-                    _oUser.LoadByLogin(SystemInformation.UserName);
+                    // Only a Windows account of the directory's domain logs in without the login window.
+                    if (String.Equals(SystemInformation.UserDomainName, new Gen_SystemOptionDao().Load("WEB_SYS_DOMAINNAME").Value, StringComparison.OrdinalIgnoreCase))
+                        _oUser.LoadByLogin(SystemInformation.UserName);
                 }
 
                 if (_oUser != null)
