@@ -144,6 +144,14 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void ClosingTheSessionOnTheRaldaVoRouteAsksForTheLoginAgain()
+        {
+            string[] seen = RunProgram(RaldaVo, "raldavo", "admin:admin", "close", "admin:admin");
+            Assert.Equal(2, seen.Count(s => s == "Login admin"));
+            Assert.StartsWith("MDIMain ", seen.Last());
+        }
+
+        [Fact]
         public void TheDemoOpensTheCalnerenRibbonForTheDemoUser()
         {
             Assert.Equal("MDIMain ribbonTabDalbetro", RunProgram(RaldaVo, "raldavo", "DEMO").Last());
@@ -512,7 +520,7 @@ namespace Neo.Forms.Tests
         /// <summary>
         /// Runs Program.Main from the folder, with the folder as the local application data folder;
         /// answers as StartDriver does (DEMO first starts the demo; "user:password" answers a Login,
-        /// "mail:password" the Dalbetro registration); returns the forms StartDriver saw, in order.
+        /// "mail:password" the Dalbetro registration, "close" closes the session at MDIMain); returns the forms StartDriver saw, in order.
         /// </summary>
         internal static string[] Run(string dir, params string[] answers)
         {
@@ -538,7 +546,7 @@ namespace Neo.Forms.Tests
     /// <summary>
     /// Inside the program's process: runs Program.Main (with DEMO when that is the first argument)
     /// and answers its forms as a user would, printing "FORM type [what it shows]" for each. Ends the
-    /// process at MDIMain, at a Login or registration form with no answer left, at the server choice
+    /// process at MDIMain (unless "close" is the next answer), at a Login or registration form with no answer left, at the server choice
     /// (DBSelectServer) shown when the connection does not answer, or once a connection is saved.
     /// </summary>
     public static class StartDriver
@@ -610,6 +618,13 @@ namespace Neo.Forms.Tests
                 // Yes closes a message as OK does, and answers a question.
                 Console.WriteLine("FORM MessageBoxForm " + Field<string>(form, "msgbox_text"));
                 form.DialogResult = DialogResult.Yes;
+            }
+            else if (name == "MDIMain" && logins.Count > 0 && logins.Peek() == "close")
+            {
+                // "close" closes the session from the main window.
+                logins.Dequeue();
+                Console.WriteLine("FORM MDIMain close");
+                typeof(MDIMain).GetMethod("CloseSessionToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             }
             else if (name == "MDIMain")
             {

@@ -493,6 +493,10 @@ namespace Neo
                     }
                 }
             }
+            else if (!AuthenticateUser())
+            {
+                return;
+            }
 
             CallContext.SetData("UserLogin", _oUser.User.Login); 
 
