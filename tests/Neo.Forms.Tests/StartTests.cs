@@ -135,6 +135,9 @@ namespace Neo.Forms.Tests
                 Assert.Contains("DalbetroConnectionFormShort " + mail, seen);
                 Assert.Equal("MDIMain ribbonTabDalbetro", seen.Last());
                 Assert.Equal(mail, Options("raldavo", "CALNEREN_DALBETROUSER_LOGIN")["CALNEREN_DALBETROUSER_LOGIN"]);
+                // The password is stored under the key of the config's appSetting dalbetroPasswdKey.
+                Assert.Equal("clave1", integradbaccess.util.RijndaelMethod.Decrypt(Options("raldavo", "CALNEREN_DALBETROUSER_PASSWD")["CALNEREN_DALBETROUSER_PASSWD"],
+                    System.Configuration.ConfigurationManager.AppSettings["dalbetroPasswdKey"]));
             }
             finally
             {
@@ -492,7 +495,8 @@ namespace Neo.Forms.Tests
                 + "<configProtectedData><providers><remove name=\"DataProtectionConfigurationProvider\" />"
                 + "<add name=\"DataProtectionConfigurationProvider\" type=\"DataProtection.UserDataProtectionProvider, DataProtection\" /></providers></configProtectedData>"
                 + "<appSettings><add key=\"TYPE\" value=\"" + type + "\" /><add key=\"connName\" value=\"" + connName + "\" />"
-                + "<add key=\"conn\" value=\"" + server + database + "\" /></appSettings><connectionStrings>"
+                + "<add key=\"conn\" value=\"" + server + database + "\" /><add key=\"dalbetroPasswdKey\" value=\""
+                + System.Configuration.ConfigurationManager.AppSettings["dalbetroPasswdKey"] + "\" /></appSettings><connectionStrings>"
                 + "<add name=\"raldavo\" connectionString=\"" + server + "raldaVo\" /><add name=\"DEMO\" connectionString=\"" + server + "DEMO\" /></connectionStrings>"
                 + "<NHibernate.Burrow><persistenceUnits><add name=\"PersistenceUnit\" nh-config-file=\"hibernate.cfg.xml\" /></persistenceUnits></NHibernate.Burrow>"
                 + log4net + runtime + "</configuration>";

@@ -165,6 +165,9 @@ namespace Neo.forms.application.user
 
 		private bool _closeWithoutAsk;
 
+        // The key of the Dalbetro account's stored password: the appSetting dalbetroPasswdKey.
+        private static readonly string _passwdKey = System.Configuration.ConfigurationManager.AppSettings["dalbetroPasswdKey"];
+
         #endregion
 
         private System.Windows.Forms.Timer _timer;
@@ -261,8 +264,8 @@ namespace Neo.forms.application.user
                         tbLogin.Text = soLogin.Value;
                         // Both boxes get the same decrypted value, so the password-match check
                         // passes when the user does not retype it.
-                        tbPasswd.Text = RijndaelMethod.Decrypt(soPasswd.Value, "CHANGE_ME_ENCRYPTION_KEY");
-                        tbPasswdConfirm.Text = RijndaelMethod.Decrypt(soPasswd.Value, "CHANGE_ME_ENCRYPTION_KEY");
+                        tbPasswd.Text = RijndaelMethod.Decrypt(soPasswd.Value, _passwdKey);
+                        tbPasswdConfirm.Text = RijndaelMethod.Decrypt(soPasswd.Value, _passwdKey);
                         tbCompany.Text = soCompany.Value;
 
                         // Country must be set before province. Setting the country tag rebuilds
@@ -1429,7 +1432,7 @@ namespace Neo.forms.application.user
                 int userWrongInfo = 0;
                 if (!_isFirstRegistry)
                 {
-                    userWrongInfo = EI.checkUserPasswordByIdUser(soID.Value, RijndaelMethod.Decrypt(soPasswd.Value, "CHANGE_ME_ENCRYPTION_KEY"));
+                    userWrongInfo = EI.checkUserPasswordByIdUser(soID.Value, RijndaelMethod.Decrypt(soPasswd.Value, _passwdKey));
                     
                     if (userWrongInfo == -1)
                     {
@@ -1480,7 +1483,7 @@ namespace Neo.forms.application.user
                 else //Si no es de registro inicial, se usa la contraseña guardada.
                 {
                     dalbetroUserData = EI.insertUserEmpresa(tbLogin.Text.Trim(),
-                                    RijndaelMethod.Decrypt(soPasswd.Value, "CHANGE_ME_ENCRYPTION_KEY").Trim(),
+                                    RijndaelMethod.Decrypt(soPasswd.Value, _passwdKey).Trim(),
                                     cbRecieveBonusInfo.Checked ? "1" : "0",
                                     tbCompany.Text.Trim(),
                                     "",
@@ -1537,7 +1540,7 @@ namespace Neo.forms.application.user
                     // The encrypted password is written only on the first registry. Later saves
                     // keep the stored value, which is what the portal checks against.
                     if (_isFirstRegistry)
-                        soPasswd.Value = RijndaelMethod.Encrypt(tbPasswd.Text.Trim(), "CHANGE_ME_ENCRYPTION_KEY");
+                        soPasswd.Value = RijndaelMethod.Encrypt(tbPasswd.Text.Trim(), _passwdKey);
                     // Stored as "1" or "0", the values the constructor reads back.
                     soRecieveBonusInfo.Value = cbRecieveBonusInfo.Checked ? "1" : "0";
                     soCompany.Value = tbCompany.Text.Trim();
