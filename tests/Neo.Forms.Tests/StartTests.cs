@@ -155,6 +155,13 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void ThreeWrongPasswordsAfterClosingTheSessionEndTheProgram()
+        {
+            string[] seen = RunProgram(RaldaVo, "raldavo", "admin:admin", "close", "admin:x", "admin:x", "admin:x");
+            Assert.StartsWith("MessageBoxForm ", seen.Last());
+        }
+
+        [Fact]
         public void TheDemoOpensTheCalnerenRibbonForTheDemoUser()
         {
             Assert.Equal("MDIMain ribbonTabDalbetro", RunProgram(RaldaVo, "raldavo", "DEMO").Last());

@@ -953,6 +953,9 @@ namespace Neo
             _oUser = null;
             _systemOptions = null;
             InitApplication(false);
+            // With no user logged in again the program ends, as when the login is cancelled.
+            if (_oUser == null)
+                Application.Exit();
         }
 
         public static void ExitApplication()
