@@ -1,10 +1,13 @@
 #!/usr/bin/env bash
 # Builds the whole solution, starts the services the tests need and runs every test project of
 # the solution under a virtual display, one at a time. A test host that Mono brings down before
-# the run ends ("Test Run Aborted") is started once more, on a freshly loaded database. Prints "N passed, N failed" at the end.
+# the run ends ("Test Run Aborted"), or that has not ended within 20 minutes, is started up to
+# twice more, each time on a freshly loaded database. Mono's crash handler forks for a gdb
+# backtrace, which deadlocks when the crash came from inside malloc (libgdiplus freeing a font
+# twice), so it is told not to. Prints "N passed, N failed" at the end.
 set -uo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_DEBUG=no-gdb-backtrace
 dotnet build Neo.slnx -nologo -v q || exit 1
 bash 002_Neoforms/database/setup-mariadb.sh --reset || exit 1
 for s in stubs/SqlServer/start.sh tests/Services.Tests/setup-ldap.sh; do
@@ -15,11 +18,12 @@ bash stubs/Dalbetro/start.sh 8085 --user 1,admin, || exit 1
 out=$(mktemp)
 rc=0
 for proj in $(grep -o 'tests/[^"]*\.csproj' Neo.slnx); do
-  for try in 1 2; do
+  for try in 1 2 3; do
     log=$(mktemp)
-    xvfb-run -a dotnet test "$proj" --no-build -nologo 2>&1 | tee "$log"
+    timeout -k 30 1200 xvfb-run -a dotnet test "$proj" --no-build -nologo 2>&1 | tee "$log"
     r=${PIPESTATUS[0]}
-    grep -q "Test Run Aborted" "$log" && [ $try = 1 ] && { bash 002_Neoforms/database/setup-mariadb.sh --reset >/dev/null || exit 1; continue; }
+    case $r in 124|137) echo "Test Run Aborted: no end within 1200 s" | tee -a "$log";; esac
+    grep -q "Test Run Aborted" "$log" && [ $try != 3 ] && { bash 002_Neoforms/database/setup-mariadb.sh --reset >/dev/null || exit 1; continue; }
     break
   done
   cat "$log" >> "$out"
