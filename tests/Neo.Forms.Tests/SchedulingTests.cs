@@ -479,6 +479,43 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheAllCentresExtraHoursViewGivesEachCentresRowItsOwnRealHours()
+        {
+            TestSession.Start();
+            string tag = "K" + DateTime.Now.Ticks % 100000000;
+            int[] home = NewCentre(tag), other = NewCentre(tag + "o");
+            // Ane worked an hour at her centre and two at the other today, with an extra hour to pay at each.
+            using (new NHSession())
+            {
+                foreach (int[] worked in new[] { new[] { home[1], 10, 11 }, new[] { other[1], 12, 14 } })
+                {
+                    new Orh_Sch_EmployeeScheduleRealityDao().AddEmpIndividualRealityCheckingWarnings(worked[0], DateTime.Today,
+                        new DateTime(1900, 1, 1, worked[1], 0, 0), new DateTime(1900, 1, 1, worked[2], 0, 0), home[2]);
+                    new Orh_Sch_ExtraHoursToPayDao().Insert(new Orh_Sch_ExtraHoursToPay { DayDate = DateTime.Today, DayHoursToPay = 1, Status = 'C',
+                        Employee = new Orh_Emp_EmployeeDao().Load(home[2]), WorkingCalendar = new Orh_Hol_WorkingCalendarDao().Load(worked[0]) });
+                }
+                NHSession.FlushSession();
+            }
+
+            // As MDIMain opens it for human resources.
+            PresenceControlForm form = null;
+            Answering(() => { form = new PresenceControlForm(1); form.Show(); }, d => d.Close(), new List<string>());
+            try
+            {
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
+                Answering(() => Call(form, "ultraToolbarsManager1_ToolClick", bar, new ToolClickEventArgs(bar.Tools["btnNewExtraHoursViewAllCenters"], null)), d => d.Close(), new List<string>());
+                Func<int, double> real = centre => Convert.ToDouble(((ZalnoTra.NeoUltraGrid)Field(form, "neoUltraGrid1")).Grid.Rows.Cast<UltraGridRow>()
+                    .Single(r => Convert.ToInt32(r.Cells["EmpIDColumn"].Value) == home[2] && r.Cells["WorkCenterIDColumn"].Value.ToString() == centre.ToString()).Cells["RealTotalColumn"].Value);
+                Assert.Equal(1.0, real(home[0]));
+                Assert.Equal(2.0, real(other[0]));
+            }
+            finally
+            {
+                Answering(form.Close, d => d.Close(), new List<string>());
+            }
+        }
+
+        [Fact]
         public void TwoAdjacentHoursDoubleClickedOnThePresenceControlMakeOneRealityThatClearsByHalfHours()
         {
             OnPresenceControl("D", (form, grid, ids, row) =>

@@ -396,11 +396,11 @@ namespace Neo.forms.orh.scheduling
 
                         foreach (DataRow r in returnTable.Rows)
                         {
-                            // Rows match on employee and month only, not work centre, so the first
-                            // row found for that employee and month receives every centre's
-                            // planning for it.
+                            // Rows match on employee, month and work centre, so each centre's row
+                            // receives that centre's planning.
                             if (r["EmpIDColumn"].ToString() == oResource["EmpID"].ToString() &&
-                                r["MonthColumn"].ToString() == currentMonth.ToString())
+                                r["MonthColumn"].ToString() == currentMonth.ToString() &&
+                                r["WorkCenterIDColumn"].ToString() == oResource["WorkCenterID"].ToString())
                             {
                                 encontrado = true;
                                 break;
@@ -423,6 +423,7 @@ namespace Neo.forms.orh.scheduling
                         else // caso contrario inserto uno nuevo alimentado con estos datos
                         {
                             newRow = returnTable.NewRow();
+                            newRow["WorkCenterIDColumn"] = oResource["WorkCenterID"];
                             newRow["ContractTotalHoursColumn"] = Math.Round(Convert.ToDouble(oResource["NumTotalHoursInContract"].ToString()), 2);
                             newRow["EmpIDColumn"] = oResource["EmpID"];
                             newRow["EmployeeNameColumn"] = oResource["EmpSurname"].ToString() + ", " + oResource["EmpName"].ToString();
