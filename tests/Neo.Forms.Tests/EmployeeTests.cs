@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
+using Neo.forms.orh.competence;
 using Neo.forms.orh.employee;
 using Neo.forms.orh.tree;
 using Neo.forms.orh.user;
@@ -350,6 +351,33 @@ namespace Neo.Forms.Tests
                 Assert.Equal(competence.ID.ToString(), row["CompetenceID"].ToString());
                 Assert.Equal("3", row["Level"].ToString());
                 again.Close();
+            }
+            finally
+            {
+                TestSession.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void ACompetenceCardSavedAfterItsCompetenceWasDeletedSaysItWasNotSaved()
+        {
+            MDIMain main = TestSession.OpenMain(MDIMain.NAV_COM_COMPETENCESCURRENT);
+            try
+            {
+                string code = "L" + DateTime.Now.Ticks % 1000000;
+                Orh_Com_Competence competence = new Orh_Com_Competence { Name = "Lateral" + code, Code = code, Status = 'A', IsLateral = true };
+                using (new NHSession()) new Orh_Com_CompetenceDao().Save(competence);
+                Call(main.MdiChildren.OfType<CompetenceStruct>().Single(), "CreateCompetenceCard", competence);
+                CompetenceForm card = main.MdiChildren.OfType<CompetenceForm>().Single(f => f.Tag.ToString() == "CompetenceForm-" + competence.ID);
+                Field<NeoTextBox>(card, "neoTxtName").Text = "Renamed" + code;
+                // Meanwhile the competence is deleted elsewhere; the card's save answered Yes cannot store it.
+                using (new NHSession()) new Orh_Com_CompetenceDao().Delete(competence);
+                UltraToolbarsManager bar = Field<UltraToolbarsManager>(card, "ultraToolbarsManager");
+                List<string> messages = Answering(() => Call(card, "ultraToolbarsManager_ToolClick", bar, new ToolClickEventArgs(bar.Tools["Save"], null)));
+                card.SetUnmodified();
+                card.Close();
+                Assert.Equal(new[] { Field<string>(card, "CompetenceForm_lbl_SaveChangesMessage").Replace("$1", "Lateral" + code),
+                    Field<string>(card, "CompetenceForm_lbl_messageSaveError") }, messages);
             }
             finally
             {

@@ -1945,8 +1945,9 @@ namespace Neo.forms.orh.competence
             {
                 // Balances the IncWaitCursor of UpdateCompetenceForm or RefreshData when they
                 // throw after raising the wait cursor.
-                Log.Write(exp.StackTrace, Log.DEBUG);
+                Log.Write(exp.StackTrace, Log.ERROR);
                 Program.DecWaitCursor();
+                NeoMessage.Show(NeoMessage.ERROR_BOX, Program.AppName, "", CompetenceForm_lbl_messageSaveError, this, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             }
         }
 
