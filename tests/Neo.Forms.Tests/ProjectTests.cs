@@ -276,6 +276,52 @@ namespace Neo.Forms.Tests
             }
         }
 
+        /// <summary>A project in execution planned at a loss of 100 (expense 100, no income) that has spent 95 so far.</summary>
+        [Fact]
+        public void AProjectLosingLessThanPlannedHasAGreenBudgetBallInTheExecutionView()
+        {
+            TestSession.Start();
+            Prj_ActionPlanItem project = new Prj_ActionPlanItem { Code = Unique("T52B"), Name = "Budget", Type = 'P', State = 'E', CreationDate = DateTime.Now };
+            using (new NHSession())
+            {
+                new Prj_ActionPlanItemDao().Insert(project);
+                Prj_ActionPlanIndicator expense = new Prj_ActionPlanIndicator { ActionPlanItem = project, Name = "Expense", Type = 'E', Trend = 'D', IsFixed = false, Remarks = "" };
+                new Prj_ActionPlanIndicatorDao().Insert(expense);
+                new Prj_ActionPlanIndicatorsTargetDao().Insert(new Prj_ActionPlanIndicatorsTarget(new Prj_ActionPlanIndicatorsTarget.DomainObjectID(expense.ID, DateTime.Today)) { Value = 100 });
+                new Prj_ActionPlanIndicatorsHistoryDao().Insert(new Prj_ActionPlanIndicatorsHistory(new Prj_ActionPlanIndicatorsHistory.DomainObjectID(expense, DateTime.Today)) { Value = 95 });
+            }
+            ResourceManagerField.SetValue(null, new NamedImages());
+            MDIMain main = OpenMain(MDIMain.NAV_PROYECTS);
+            try
+            {
+                projectStruct portfolio = main.MdiChildren.OfType<projectStruct>().Single();
+                View(portfolio, 'E');
+                UltraGridRow row = ((ZalnoTra.NeoUltraExplorerProjects)Field(portfolio, "neoUltraExplorerProject1")).explorerGrid.Rows.Cast<UltraGridRow>()
+                    .Single(r => Convert.ToInt32(r.Cells["ProyID"].Value) == project.ID);
+                Assert.Equal("_10_BALL_GREEN", ((System.Drawing.Image)row.Cells["Budget"].Appearance.Image).Tag);
+            }
+            finally
+            {
+                main.Close();
+                ResourceManagerField.SetValue(null, null);
+            }
+        }
+
+        private static readonly FieldInfo ResourceManagerField = typeof(Neo.Properties.Resources).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>The program's resources, each image tagged with its name, as the balls' images are one picture here.</summary>
+        private class NamedImages : System.Resources.ResourceManager
+        {
+            public NamedImages() : base("Neo.Properties.Resources", typeof(Neo.Properties.Resources).Assembly) { }
+
+            public override object GetObject(string name, System.Globalization.CultureInfo culture)
+            {
+                object found = base.GetObject(name, culture);
+                if (found is System.Drawing.Image) ((System.Drawing.Image)found).Tag = name;
+                return found;
+            }
+        }
+
         [Fact]
         public void ParticipantsTickedInThePickerAreSavedWithTheirCostPerHour()
         {

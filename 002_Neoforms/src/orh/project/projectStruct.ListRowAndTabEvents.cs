@@ -308,10 +308,10 @@ namespace Neo.forms.orh.project
                                 // green. A planned margin of 0 sets no image.
                                 if ((incomePlanned - expensePlanned) != 0)
                                 {
-                                    // With a negative planned margin, 0.9 moves the threshold
-                                    // towards zero. A planned margin of -100 gives a threshold of
-                                    // -90, so a real margin of -95 is red.
-                                    if (((incomePlanned - expensePlanned) * 0.9) > (incomeReal - expenseReal))
+                                    // With a negative planned margin the threshold lies 10%
+                                    // further below it: a planned margin of -100 gives -110, so a
+                                    // real margin of -105 is yellow and -95 is green.
+                                    if (Math.Min((incomePlanned - expensePlanned) * 0.9, (incomePlanned - expensePlanned) * 1.1) > (incomeReal - expenseReal))
                                     {
                                         e.Row.Cells["Budget"].Appearance.Image = global::Neo.Properties.Resources._10_BALL_RED;
                                     }
@@ -373,7 +373,7 @@ namespace Neo.forms.orh.project
 
                                 if ((incomePlanned - expensePlanned) != 0)
                                 {
-                                    if (((incomePlanned - expensePlanned) * 0.9) > (incomeReal - expenseReal))
+                                    if (Math.Min((incomePlanned - expensePlanned) * 0.9, (incomePlanned - expensePlanned) * 1.1) > (incomeReal - expenseReal))
                                     {
                                         e.Row.Cells["Budget"].Appearance.Image = global::Neo.Properties.Resources._10_BALL_RED;
                                     }
