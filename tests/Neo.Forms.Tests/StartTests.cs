@@ -170,21 +170,25 @@ namespace Neo.Forms.Tests
         [Fact]
         public void TheDatabaseUpdateShowsTheFailedBackupAndReloadsTheDatabase()
         {
-            // A database older than the program.
-            SetOption("raldavo", "CALNEREN_DBVERSION", "0.9.0.0");
-            string dir = ProgramDir(RaldaVo, "raldavo");
-            try
+            // The second connection string holds an empty segment (;;).
+            foreach (string host in new[] { "127.0.0.1", "127.0.0.1;" })
             {
-                string[] seen = Run(dir);
-                Assert.Contains("DBUpdate", seen);
-                Assert.Contains(seen, s => s.StartsWith("MessageBoxForm 2812 "));
-                Assert.Equal("Login", seen.Last());
-                Assert.Equal(new Version(1, 0, 0, 0), Program.GetDBVersion("raldavo"));
-            }
-            finally
-            {
-                SetOption("raldavo", "CALNEREN_DBVERSION", "1.0.0.0");
-                Directory.Delete(dir, true);
+                // A database older than the program.
+                SetOption("raldavo", "CALNEREN_DBVERSION", "0.9.0.0");
+                string dir = ProgramDir(RaldaVo, "raldavo", host);
+                try
+                {
+                    string[] seen = Run(dir);
+                    Assert.Contains("DBUpdate", seen);
+                    Assert.Contains(seen, s => s.StartsWith("MessageBoxForm 2812 "));
+                    Assert.Equal("Login", seen.Last());
+                    Assert.Equal(new Version(1, 0, 0, 0), Program.GetDBVersion("raldavo"));
+                }
+                finally
+                {
+                    SetOption("raldavo", "CALNEREN_DBVERSION", "1.0.0.0");
+                    Directory.Delete(dir, true);
+                }
             }
         }
 

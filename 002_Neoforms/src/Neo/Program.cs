@@ -1003,11 +1003,11 @@ namespace Neo
             connDataStruct.PWD = "";
             connDataStruct.INTEGRATEDSECURITY = "";
 
-            string[] datosConexion = conn.Split(';');
+            string[] datosConexion = conn.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string sDatoConexion in datosConexion)
             {
                 string sPropiedadConexion = sDatoConexion.Trim().Split('=')[0];
-                string sValorPropiedadConexion = sDatoConexion.Trim().Split('=')[1];
+                string sValorPropiedadConexion = sDatoConexion.Trim().Split(new char[] { '=' }, 2)[1];
 
                 if (String.Equals("server", sPropiedadConexion, StringComparison.CurrentCultureIgnoreCase))
                 {
