@@ -225,6 +225,15 @@ namespace Neo.Forms.Tests
         }
 
         [Fact]
+        public void TheDatabaseUpdateSplitsAScriptOnlyAtItsGOLines()
+        {
+            // A line that ends in a name ending in "go", and a last GO with no line break after it.
+            using (DBUpdate update = new DBUpdate())
+                Assert.Empty(TestSession.Answering(() => update.RunScript(
+                    "SELECT SysOptionValue AS Lago\r\nFROM Gen_SystemOptions\r\nGO\r\nDELETE FROM Gen_SystemOptions WHERE 1 = 0\r\nGO", "raldavo"), null));
+        }
+
+        [Fact]
         public void AUserCreatedInTheProgramLogsInForTheFirstTime()
         {
             // Administration, Users, New user: UserForm saves the user and gives it home page 3.

@@ -128,9 +128,9 @@ namespace Neo.forms.application.database
         }
         public Boolean RunScript(string strFile, string connName)
         {
-            // Batches split on "GO" followed by CRLF, ignoring case, so a script with LF-only line
-            // endings stays one batch. Any line ending in "go" also splits there.
-            string[] commandTextArray = System.Text.RegularExpressions.Regex.Split(strFile, @"GO\r\n", RegexOptions.IgnoreCase);
+            // Batches split on a line that is "GO" alone, followed by CRLF or the end of the script,
+            // ignoring case, so a script with LF-only line endings stays one batch.
+            string[] commandTextArray = System.Text.RegularExpressions.Regex.Split(strFile, @"^GO(?:\r\n|\z)", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
             int count = commandTextArray.Length;
             // Value is reset to 0 before Maximum changes, so it never exceeds a smaller new
