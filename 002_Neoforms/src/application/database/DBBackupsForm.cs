@@ -190,17 +190,17 @@ namespace Neo.forms.application.database
                         string currentString = rdr.GetValue(0).ToString().Trim();
                         if (re.Matches(currentString).Count > 0)
                         {
-                            currentDBName = currentString.Replace(".bak", "");
+                            string currentFileName = currentString.Replace(".bak", "");
                             // The prefix is 14 characters, 13 for the timestamp and one
                             // underscore. "yyMMdd_HHmmss_Name.bak" becomes "Name" after ".bak" is
                             // removed, and it is compared case-insensitively with the connection's
                             // database. Length > 14 rejects a name that is only the prefix.
-                            if (currentDBName.Length > 14 && currentDBName.Substring(14).ToLower() == conn.DATABASE.Trim().ToLower())
+                            if (currentFileName.Length > 14 && currentFileName.Substring(14).ToLower() == conn.DATABASE.Trim().ToLower())
                             {
                                 DataRow row = _auxFileTable.NewRow();
                                 row[Columns.Name] = currentString;
                                 row[Columns.Path] = _backupPathFolder + currentString;
-                                currentDBName = currentDBName.Substring(14);
+                                currentDBName = currentFileName.Substring(14);
                                 _auxFileTable.Rows.Add(row);
                             }
                         }
