@@ -600,7 +600,7 @@ namespace Neo
                     UpdateAppSettingsKeyAndValue("conn", ConfigurationManager.ConnectionStrings[0].ConnectionString);
                 }
 
-                ConfigurationManager.RefreshSection("ConnectionStrings");
+                ConfigurationManager.RefreshSection("connectionStrings");
 
                 sConnName = GetAppSettingsValue("connName");
             }
