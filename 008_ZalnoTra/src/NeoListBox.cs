@@ -221,11 +221,11 @@ namespace ZalnoTra
             }
             set
             {
-                // The value is matched against each item's tag, the same way SelectedItemTag does
-                // it.
+                // The value is matched against each item's display text, the text the getter
+                // returns.
                 foreach (var oItem in listBox.Items)
                 {
-                    if (value == Convert.ToString(oItem.Tag))
+                    if (value == oItem.DisplayText)
                     {
                         listBox.SelectedItem = oItem;
                     }

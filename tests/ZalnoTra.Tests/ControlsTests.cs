@@ -61,6 +61,17 @@ namespace ZalnoTra.Tests
         }
 
         [Fact]
+        public void ListBoxSelectsTheItemByItsText()
+        {
+            NeoListBox list = new NeoListBox();
+            list.AddItem("Spain", "ES");
+            list.AddItem("France", "FR");
+            list.SelectedItemText = "France";
+            Assert.Equal("FR", list.SelectedItemTag);
+            Assert.Equal("France", list.SelectedItemText);
+        }
+
+        [Fact]
         public void PickersGiveBackTheDateAndTimeSet()
         {
             NeoDatePicker date = new NeoDatePicker();
