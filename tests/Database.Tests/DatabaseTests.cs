@@ -228,6 +228,37 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void AdministrationItemsListedByTypeAreOnlyThoseOfThatType()
+        {
+            Gen_AdministrationItemDao dao = new Gen_AdministrationItemDao();
+            int id;
+            using (new NHSession())
+            {
+                Gen_AdministrationItem result = new Gen_AdministrationItem();
+                result.Name = "Test global evaluation result";
+                result.Type = new Gen_AdministrationParameterType(Gen_AdministrationItem.Constants.RESULTGLOBALEVALUATION);
+                dao.Save(result);
+                NHSession.FlushSession();
+                id = result.ID;
+            }
+            try
+            {
+                using (new NHSession())
+                {
+                    Assert.Contains(dao.ListByType(Gen_AdministrationItem.Constants.RESULTGLOBALEVALUATION), i => i.ID == id);
+                    Assert.DoesNotContain(dao.ListByType(Gen_AdministrationItem.Constants.RECRUITMENTCOMPANY), i => i.ID == id);
+                }
+            }
+            finally
+            {
+                using (new NHSession())
+                {
+                    dao.Delete(dao.Load(id));
+                }
+            }
+        }
+
+        [Fact]
         public void FilesListedWithoutTheirContentAndRenamedKeepTheirContent()
         {
             // As the Files tabs of the employee card and the job form do: the files listed without

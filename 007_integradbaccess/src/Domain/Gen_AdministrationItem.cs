@@ -67,7 +67,7 @@ namespace integradbaccess.Domain
 			public const string RECRUITMENTMINEXPERIENCETIME		= "OX";
 			public const string RECRUITMENTLEVEL					= "OT";
 			public const string RECRUITMENTOTHERREQUIREMENTS		= "OR";
-			public const string RECRUITMENTCOMPANY					= "RE";
+			public const string RECRUITMENTCOMPANY					= "RP";
 			public const string RECRUITMENTSPECIALITY				= "SP";
 			public const string DOMAININTERESTS						= "CI";
 			public const string LOCALIZATION						= "LO";
