@@ -36,7 +36,7 @@ namespace ILOG.Diagrammer.Windows.Forms
         }
 
         /// <summary>
-        /// Outlines an L shape within the handle square, covering its top edge and right half, with
+        /// Outlines an L shape within the handle square, covering its top half and right half, with
         /// the notch at the square's center. This is the top-right orientation; the other corners
         /// rotate it about the handle center.
         /// </summary>
@@ -46,10 +46,10 @@ namespace ILOG.Diagrammer.Windows.Forms
             return new PointF[] {
                                     new PointF(r.X, r.Y),
                                     new PointF(r.Right, r.Y),
-                                    new PointF(r.Right, c.Y),
-                                    new PointF(c.X, c.Y),
+                                    new PointF(r.Right, r.Bottom),
                                     new PointF(c.X, r.Bottom),
-                                    new PointF(r.X, r.Bottom)
+                                    new PointF(c.X, c.Y),
+                                    new PointF(r.X, c.Y)
                                };
         }
 
