@@ -33,13 +33,17 @@ namespace ILOGDiagrammer.Tests
             }
         }
 
-        // Each corner handle is an L along the two outer sides of its corner.
+        // Each corner handle is an L along the two outer sides of its corner, and each edge handle
+        // the half on the outer side of its edge.
         [Fact]
         public void PrintAreaHandlesCoverTheSidesFacingAwayFromTheArea()
         {
             Assert.Equal("1110", FilledQuarters((int)SelectionHandleIndex.TopRightCorner));
             Assert.Equal("0111", FilledQuarters((int)SelectionHandleIndex.BottomRightCorner));
             Assert.Equal("1011", FilledQuarters((int)SelectionHandleIndex.BottomLeftCorner));
+            Assert.Equal("1101", FilledQuarters((int)SelectionHandleIndex.TopLeftCorner));
+            Assert.Equal("1001", FilledQuarters((int)SelectionHandleIndex.LeftCenter));
+            Assert.Equal("0110", FilledQuarters((int)SelectionHandleIndex.RightCenter));
         }
     }
 }

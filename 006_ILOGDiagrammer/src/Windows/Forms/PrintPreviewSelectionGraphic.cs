@@ -67,10 +67,10 @@ namespace ILOG.Diagrammer.Windows.Forms
         protected override void DrawHandle(DrawingContext context, int index, Point2D point, float angle, Pen pen, Brush brush)
         {
             // Only corner and edge-center handles get the custom shapes; this relies on those enum
-            // values forming one contiguous range from TopRightCorner to RightCenter, and other
+            // values forming one contiguous range from TopLeftCorner to LeftCenter, and other
             // indices fall through to the base drawing.
-            if (index >= (int)SelectionHandleIndex.TopRightCorner &&
-                index <= (int)SelectionHandleIndex.RightCenter)
+            if (index >= (int)SelectionHandleIndex.TopLeftCorner &&
+                index <= (int)SelectionHandleIndex.LeftCenter)
             {
                 Rectangle2D r = GetHandleRect(point, SelectionHandleType.Square);
 
@@ -119,7 +119,7 @@ namespace ILOG.Diagrammer.Windows.Forms
                         break;
                     
                     case (int)SelectionHandleIndex.LeftCenter:
-                        path.AddRectangle(new RectangleF(r.X + r.Width / 2, r.Y, r.Width / 2, r.Height));
+                        path.AddRectangle(new RectangleF(r.X, r.Y, r.Width / 2, r.Height));
                         break;
                     
                     case (int)SelectionHandleIndex.BottomCenter:
@@ -127,7 +127,7 @@ namespace ILOG.Diagrammer.Windows.Forms
                         break;
                     
                     case (int)SelectionHandleIndex.RightCenter:
-                        path.AddRectangle(new RectangleF(r.X, r.Y, r.Width / 2, r.Height));
+                        path.AddRectangle(new RectangleF(r.X + r.Width / 2, r.Y, r.Width / 2, r.Height));
                         break;
                 }
 
