@@ -740,9 +740,9 @@ namespace ILOG.Diagrammer.Windows.Forms
 		}
 
 		private void UpdateFields() {
-			// While this is set, the header combo handler does not replace _localHeader from the
-			// default list. A custom header therefore survives the combos being rebuilt and
-			// refilled.
+			// While this is set, the header and footer combo handlers do not replace _localHeader
+			// or _localFooter from the default lists. A custom header or footer therefore survives
+			// the combos being rebuilt and refilled.
 			_updatingFields = true;
 			UpdatePageSettingsField();
 			UpdateHeaderFooterFields();
@@ -880,8 +880,10 @@ namespace ILOG.Diagrammer.Windows.Forms
 		}
 		private void FooterComboBox_SelectedIndexChanged(object sender,
 			System.EventArgs e) {
-			UpdateWithLocalSettings(false);
-			UpdatePanel(_footerGroupBox);
+			if (!_updatingFields) {
+				UpdateWithLocalSettings(false);
+				UpdatePanel(_footerGroupBox);
+			}
 		}
 		private void FooterCustomButton_Click(object sender,
 			System.EventArgs e) {
@@ -1028,7 +1030,7 @@ namespace ILOG.Diagrammer.Windows.Forms
 		/// <summary>
 		/// Edits the local header or footer in place, or creates one if it was null. Returns true
 		/// only when the user confirms with OK. The combo text is then set to the new string, which
-		/// usually matches no predefined item.
+		/// usually matches no predefined item; one that does match keeps the edited fonts.
 		/// </summary>
 		private bool ShowCustomizeDialog(bool isHeader) {
 			bool hasChanged = false;
@@ -1074,7 +1076,9 @@ namespace ILOG.Diagrammer.Windows.Forms
 				currentHeaderFooter.LeftFont = dialog.LeftFont;
 				currentHeaderFooter.CenterFont = dialog.CenterFont;
 				currentHeaderFooter.RightFont = dialog.RightFont;
+				_updatingFields = true;
 				comboBox.Text = currentHeaderFooter.ToString(Document);
+				_updatingFields = false;
 				hasChanged = true;
 			}
 			return hasChanged;
