@@ -951,19 +951,43 @@ namespace ILOG.Diagrammer.Windows.Forms
 		}
 
 		private void LeftMarginTextBox_Validated(object sender, EventArgs e) {
-			_localPageSettings.Margins.Left = ComputeMargin(this._leftMarginTextBox.Text);
+			try {
+				_localPageSettings.Margins.Left = ComputeMargin(this._leftMarginTextBox.Text);
+			}
+			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 		private void TopMarginTextBox_Validated(object sender, EventArgs e) {
-			_localPageSettings.Margins.Top = ComputeMargin(this._topMarginTextBox.Text);
+			try {
+				_localPageSettings.Margins.Top = ComputeMargin(this._topMarginTextBox.Text);
+			}
+			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 		private void RightMarginTextBox_Validated(object sender, EventArgs e) {
-			_localPageSettings.Margins.Right = ComputeMargin(this._rightMarginTextBox.Text);
+			try {
+				_localPageSettings.Margins.Right = ComputeMargin(this._rightMarginTextBox.Text);
+			}
+			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 		private void BottomMarginTextBox_Validated(object sender, EventArgs e) {
-			_localPageSettings.Margins.Bottom = ComputeMargin(this._bottomMarginTextBox.Text);
+			try {
+				_localPageSettings.Margins.Bottom = ComputeMargin(this._bottomMarginTextBox.Text);
+			}
+			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 
