@@ -958,6 +958,10 @@ namespace ILOG.Diagrammer.Windows.Forms
 				UnsafeNativeMethods.MessageBeep(1);
 				UpdatePageSettingsField();
 			}
+			catch (System.ArgumentException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 		private void TopMarginTextBox_Validated(object sender, EventArgs e) {
@@ -965,6 +969,10 @@ namespace ILOG.Diagrammer.Windows.Forms
 				_localPageSettings.Margins.Top = ComputeMargin(this._topMarginTextBox.Text);
 			}
 			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
+			catch (System.ArgumentException) {
 				UnsafeNativeMethods.MessageBeep(1);
 				UpdatePageSettingsField();
 			}
@@ -978,6 +986,10 @@ namespace ILOG.Diagrammer.Windows.Forms
 				UnsafeNativeMethods.MessageBeep(1);
 				UpdatePageSettingsField();
 			}
+			catch (System.ArgumentException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
 			this.PageSettingsChanged();
 		}
 		private void BottomMarginTextBox_Validated(object sender, EventArgs e) {
@@ -985,6 +997,10 @@ namespace ILOG.Diagrammer.Windows.Forms
 				_localPageSettings.Margins.Bottom = ComputeMargin(this._bottomMarginTextBox.Text);
 			}
 			catch (System.FormatException) {
+				UnsafeNativeMethods.MessageBeep(1);
+				UpdatePageSettingsField();
+			}
+			catch (System.ArgumentException) {
 				UnsafeNativeMethods.MessageBeep(1);
 				UpdatePageSettingsField();
 			}
